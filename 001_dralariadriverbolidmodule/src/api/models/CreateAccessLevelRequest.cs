@@ -1,0 +1,11 @@
+using dralaria.driver.bolid.api.models;
+
+namespace dralaria.driver.bolid.module.api.models;
+
+/// <summary>
+/// Required: the compiler rejects creating this without an AccessLevel initializer.
+/// </summary>
+public record CreateAccessLevelRequest : RequestWithToken
+{
+    public required TAccessLevel AccessLevel { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace dralaria.driver.bolid.module.api.models;
+
+public record GetSectionsGroupsCountRequest : RequestWithToken
+{
+    /// <summary>
+    /// Defaults to false unless the caller sets it.
+    /// </summary>
+    public bool IsIncludeItems { get; set; }
+}

@@ -1,0 +1,13 @@
+namespace dralaria.driver.bolid.module.api.models;
+
+public record GetSectionsRequest : RequestWithToken
+{
+    public bool IsIncludeItems { get; set; }
+
+    /// <summary>
+    /// Offset and Count default to zero; nothing here checks their range.
+    /// </summary>
+    public int Offset { get; set; }
+
+    public int Count { get; set; }
+}

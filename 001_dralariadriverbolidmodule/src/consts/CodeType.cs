@@ -1,0 +1,19 @@
+namespace dralaria.driver.bolid.module.consts;
+
+/// <summary>
+/// Values are explicit and not contiguous, so new members must keep existing numbers; a stored or
+/// transmitted value depends on them.
+/// </summary>
+internal enum CodeType
+{
+    PasswordProgram = 1,
+    PinCode = 2,
+    TochMemoryKey = 3,
+    ProxyCard = 4,
+    CarNumber = 5,
+    Fingerprint = 7,
+    FaceFingerprint = 8,
+    PalmFingerprint = 9,
+    PinCode2 = 12,
+    FaceFingerprintS1007 = 16
+}

@@ -1,0 +1,266 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace dralaria.driver.bolid.data.migration
+{
+    /// <inheritdoc />
+    public partial class AddReferences : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The old keys sit on the columns renamed below, so each link table's primary key is
+            // dropped before its columns change and gets a new key later.
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidTimeZoneLinks",
+                table: "BolidTimeZoneLinks");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidPersonLinks",
+                table: "BolidPersonLinks");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidAccessLevelLinks",
+                table: "BolidAccessLevelLinks");
+
+            // BolidId becomes OuterId, the integer identifier on the device side of the mapping.
+            migrationBuilder.RenameColumn(
+                name: "BolidId",
+                table: "BolidTimeZoneLinks",
+                newName: "OuterId");
+
+            // IntellectId becomes BolidDeviceId, so a column that was the primary key now holds
+            // the owning device's Guid and the foreign key.
+            migrationBuilder.RenameColumn(
+                name: "IntellectId",
+                table: "BolidTimeZoneLinks",
+                newName: "BolidDeviceId");
+
+            migrationBuilder.RenameColumn(
+                name: "BolidId",
+                table: "BolidPersonLinks",
+                newName: "OuterId");
+
+            migrationBuilder.RenameColumn(
+                name: "IntellectId",
+                table: "BolidPersonLinks",
+                newName: "BolidDeviceId");
+
+            migrationBuilder.RenameColumn(
+                name: "BolidId",
+                table: "BolidAccessLevelLinks",
+                newName: "OuterId");
+
+            migrationBuilder.RenameColumn(
+                name: "IntellectId",
+                table: "BolidAccessLevelLinks",
+                newName: "BolidDeviceId");
+
+            // Existing rows get an empty InnerId, so two or more old rows in one table give
+            // duplicate keys and the AddPrimaryKey below fails.
+            migrationBuilder.AddColumn<string>(
+                name: "InnerId",
+                table: "BolidTimeZoneLinks",
+                type: "TEXT",
+                nullable: false,
+                defaultValue: "");
+
+            migrationBuilder.AddColumn<string>(
+                name: "InnerId",
+                table: "BolidPersonLinks",
+                type: "TEXT",
+                nullable: false,
+                defaultValue: "");
+
+            // Rows with a null Address get an empty string so the column can be made required.
+            migrationBuilder.AlterColumn<string>(
+                name: "Address",
+                table: "BolidDevices",
+                type: "TEXT",
+                nullable: false,
+                defaultValue: "",
+                oldClrType: typeof(string),
+                oldType: "TEXT",
+                oldNullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "InnerId",
+                table: "BolidAccessLevelLinks",
+                type: "TEXT",
+                nullable: false,
+                defaultValue: "");
+
+            // InnerId, this system's identifier, is now the key, so each of this system's
+            // identifiers maps to at most one row per table, across all devices.
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidTimeZoneLinks",
+                table: "BolidTimeZoneLinks",
+                column: "InnerId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidPersonLinks",
+                table: "BolidPersonLinks",
+                column: "InnerId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidAccessLevelLinks",
+                table: "BolidAccessLevelLinks",
+                column: "InnerId");
+
+            // The foreign key lookups and the cascade delete by device go through these indexes.
+            migrationBuilder.CreateIndex(
+                name: "IX_BolidTimeZoneLinks_BolidDeviceId",
+                table: "BolidTimeZoneLinks",
+                column: "BolidDeviceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BolidPersonLinks_BolidDeviceId",
+                table: "BolidPersonLinks",
+                column: "BolidDeviceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_BolidAccessLevelLinks_BolidDeviceId",
+                table: "BolidAccessLevelLinks",
+                column: "BolidDeviceId");
+
+            // Cascade delete removes every link row of a device when the device is deleted; an
+            // existing BolidDeviceId with no matching device row makes this step fail.
+            migrationBuilder.AddForeignKey(
+                name: "FK_BolidAccessLevelLinks_BolidDevices_BolidDeviceId",
+                table: "BolidAccessLevelLinks",
+                column: "BolidDeviceId",
+                principalTable: "BolidDevices",
+                principalColumn: "BolidDeviceId",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_BolidPersonLinks_BolidDevices_BolidDeviceId",
+                table: "BolidPersonLinks",
+                column: "BolidDeviceId",
+                principalTable: "BolidDevices",
+                principalColumn: "BolidDeviceId",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_BolidTimeZoneLinks_BolidDevices_BolidDeviceId",
+                table: "BolidTimeZoneLinks",
+                column: "BolidDeviceId",
+                principalTable: "BolidDevices",
+                principalColumn: "BolidDeviceId",
+                onDelete: ReferentialAction.Cascade);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Foreign keys are dropped first, since the key columns they use are renamed and
+            // rekeyed below.
+            migrationBuilder.DropForeignKey(
+                name: "FK_BolidAccessLevelLinks_BolidDevices_BolidDeviceId",
+                table: "BolidAccessLevelLinks");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_BolidPersonLinks_BolidDevices_BolidDeviceId",
+                table: "BolidPersonLinks");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_BolidTimeZoneLinks_BolidDevices_BolidDeviceId",
+                table: "BolidTimeZoneLinks");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidTimeZoneLinks",
+                table: "BolidTimeZoneLinks");
+
+            migrationBuilder.DropIndex(
+                name: "IX_BolidTimeZoneLinks_BolidDeviceId",
+                table: "BolidTimeZoneLinks");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidPersonLinks",
+                table: "BolidPersonLinks");
+
+            migrationBuilder.DropIndex(
+                name: "IX_BolidPersonLinks_BolidDeviceId",
+                table: "BolidPersonLinks");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_BolidAccessLevelLinks",
+                table: "BolidAccessLevelLinks");
+
+            migrationBuilder.DropIndex(
+                name: "IX_BolidAccessLevelLinks_BolidDeviceId",
+                table: "BolidAccessLevelLinks");
+
+            // Dropping InnerId loses this system's side of every mapping, so a rollback cannot be
+            // undone without losing data.
+            migrationBuilder.DropColumn(
+                name: "InnerId",
+                table: "BolidTimeZoneLinks");
+
+            migrationBuilder.DropColumn(
+                name: "InnerId",
+                table: "BolidPersonLinks");
+
+            migrationBuilder.DropColumn(
+                name: "InnerId",
+                table: "BolidAccessLevelLinks");
+
+            migrationBuilder.RenameColumn(
+                name: "OuterId",
+                table: "BolidTimeZoneLinks",
+                newName: "BolidId");
+
+            migrationBuilder.RenameColumn(
+                name: "BolidDeviceId",
+                table: "BolidTimeZoneLinks",
+                newName: "IntellectId");
+
+            migrationBuilder.RenameColumn(
+                name: "OuterId",
+                table: "BolidPersonLinks",
+                newName: "BolidId");
+
+            migrationBuilder.RenameColumn(
+                name: "BolidDeviceId",
+                table: "BolidPersonLinks",
+                newName: "IntellectId");
+
+            migrationBuilder.RenameColumn(
+                name: "OuterId",
+                table: "BolidAccessLevelLinks",
+                newName: "BolidId");
+
+            migrationBuilder.RenameColumn(
+                name: "BolidDeviceId",
+                table: "BolidAccessLevelLinks",
+                newName: "IntellectId");
+
+            // Making Address nullable again leaves the empty strings written by Up as they are.
+            migrationBuilder.AlterColumn<string>(
+                name: "Address",
+                table: "BolidDevices",
+                type: "TEXT",
+                nullable: true,
+                oldClrType: typeof(string),
+                oldType: "TEXT");
+
+            // IntellectId now holds device Guids, so a device with more than one link in a table
+            // gives duplicate keys and this step fails.
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidTimeZoneLinks",
+                table: "BolidTimeZoneLinks",
+                column: "IntellectId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidPersonLinks",
+                table: "BolidPersonLinks",
+                column: "IntellectId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_BolidAccessLevelLinks",
+                table: "BolidAccessLevelLinks",
+                column: "IntellectId");
+        }
+    }
+}

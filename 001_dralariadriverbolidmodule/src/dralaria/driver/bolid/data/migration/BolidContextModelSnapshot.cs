@@ -1,0 +1,152 @@
+using System;
+using dralaria.driver.bolid.module.service;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+#nullable disable
+
+namespace dralaria.driver.bolid.data.migration
+{
+    [DbContext(typeof(BolidContext))]
+    partial class BolidContextModelSnapshot : ModelSnapshot
+    {
+        /// <summary>
+        /// EF Core compares this model with the current entity configuration to work out the next
+        /// migration, so it must stay the same as the target model of the latest migration.
+        /// </summary>
+        protected override void BuildModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder.HasAnnotation("ProductVersion", "8.0.20");
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidAccessLevelLink", b =>
+                {
+                    // InnerId is a string key with no value generation, so the code must set it
+                    // before saving.
+                    b.Property<string>("InnerId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("BolidDeviceId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("OuterId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("InnerId");
+
+                    b.HasIndex("BolidDeviceId");
+
+                    b.ToTable("BolidAccessLevelLinks");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidDevice", b =>
+                {
+                    // The device key is generated on add when left at the default Guid.
+                    b.Property<Guid>("BolidDeviceId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("TEXT");
+
+                    // Required to match the not-null column set by AddReferences.
+                    b.Property<string>("Address")
+                        .IsRequired()
+                        .HasColumnType("TEXT");
+
+                    b.Property<DateTime>("LastDate")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("LastOffset")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("BolidDeviceId");
+
+                    b.ToTable("BolidDevices");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidPersonLink", b =>
+                {
+                    b.Property<string>("InnerId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("BolidDeviceId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("OuterId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("InnerId");
+
+                    b.HasIndex("BolidDeviceId");
+
+                    b.ToTable("BolidPersonLinks");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidTimeZoneLink", b =>
+                {
+                    b.Property<string>("InnerId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<Guid>("BolidDeviceId")
+                        .HasColumnType("TEXT");
+
+                    b.Property<int>("OuterId")
+                        .HasColumnType("INTEGER");
+
+                    b.HasKey("InnerId");
+
+                    b.HasIndex("BolidDeviceId");
+
+                    b.ToTable("BolidTimeZoneLinks");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidAccessLevelLink", b =>
+                {
+                    // The link needs its device and is deleted with it, matching the database
+                    // cascade, so tracked links are also removed when EF deletes the device.
+                    b.HasOne("dralaria.driver.bolid.module.api.models.BolidDevice", "BolidDevice")
+                        .WithMany("AccessLevels")
+                        .HasForeignKey("BolidDeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("BolidDevice");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidPersonLink", b =>
+                {
+                    b.HasOne("dralaria.driver.bolid.module.api.models.BolidDevice", "BolidDevice")
+                        .WithMany("People")
+                        .HasForeignKey("BolidDeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("BolidDevice");
+                });
+
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidTimeZoneLink", b =>
+                {
+                    b.HasOne("dralaria.driver.bolid.module.api.models.BolidDevice", "BolidDevice")
+                        .WithMany("Timezones")
+                        .HasForeignKey("BolidDeviceId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("BolidDevice");
+                });
+
+            // The collection navigations let a device load or delete its access level, person and
+            // time zone links through EF.
+            modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidDevice", b =>
+                {
+                    b.Navigation("AccessLevels");
+
+                    b.Navigation("People");
+
+                    b.Navigation("Timezones");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

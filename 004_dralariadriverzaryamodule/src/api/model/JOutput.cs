@@ -1,0 +1,20 @@
+using System.Text.Json.Serialization;
+
+namespace dralaria.driver.zarya.module.api.model;
+
+/// <summary>
+/// <para>
+/// This model contains information about each output item (due to NDA, not all contents are documented).
+/// </para>
+/// <para>
+/// The only items for which the <c>is</c> part is relevant are
+/// <see cref="JController.Outputs"/>. We maintain the original names,
+/// even it they are misleading.
+/// </para>
+/// </summary>
+public record JOutput(
+    [property: JsonPropertyName("id")] int Id,
+    [property: JsonPropertyName("item_type")] int ItemType,
+    [property: JsonPropertyName("addr")] int Addr,
+    [property: JsonPropertyName("relay_status")] int RelayStatus
+);

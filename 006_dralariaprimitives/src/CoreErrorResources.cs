@@ -1,0 +1,10 @@
+using System.Resources;
+using Microsoft.Extensions.Localization;
+
+namespace dralaria.primitives
+{
+    public class CoreErrorResources
+    {
+
+    }
+}

@@ -1,0 +1,20 @@
+namespace dralaria.primitives.consts;
+public enum UnitType
+{
+    /// <summary>
+    /// Undefined is 0, so default(UnitType) and unset fields read as Undefined.
+    /// </summary>
+    Undefined,
+    Root,
+    Controller,
+    Loop,
+    Reader,
+    Sensor,
+    Relay,
+    Lock,
+    Area,
+    GroupArea,
+    Fence,
+    Radar,
+    Verifier
+}

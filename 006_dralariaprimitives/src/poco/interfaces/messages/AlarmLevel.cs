@@ -1,0 +1,12 @@
+namespace dralaria.primitives.poco.interfaces.messages;
+
+public enum AlarmLevel
+{
+    /// <summary>
+    /// Normal is 0, so default(AlarmLevel) is Normal.
+    /// </summary>
+    Normal,
+    Warning,
+    Alarm,
+    Failure
+}

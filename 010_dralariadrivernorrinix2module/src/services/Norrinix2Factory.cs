@@ -1,0 +1,46 @@
+using dralaria.primitives.consts;
+using dralaria.primitives.poco;
+using dralaria.primitives.poco.interfaces;
+using dralaria.lib.driver.abstraction;
+using dralaria.primitives.poco.interfaces.messages;
+using Microsoft.Extensions.Localization;
+using Microsoft.Extensions.Logging;
+
+namespace dralaria.driver.norrinix2.module.services
+{
+    public class Norrinix2Factory : UnitFactory<Norrinix2Factory>
+    {
+        public override string Brand => "Norrinix";
+
+        public override string Model => "2.0";
+
+        public override string Version => "1.0.0";
+
+        public override string ServiceOwner => "AX_NORRINIX2_SERVER";
+
+        public Norrinix2Factory(
+            ILogger<Norrinix2Factory> logger,
+            IStringLocalizer<Norrinix2Factory> localizer
+
+        ) : base(logger, localizer)
+        {
+
+        }
+
+        /// <summary>
+        /// Only AX_NORRINIX2_READER can be built here; any other type throws, so every type yielded
+        /// from the driver's download must be handled by this method.
+        /// </summary>
+        public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
+        {
+            IxrarenUnit unit;
+            if (internalType == "AX_NORRINIX2_READER")
+            {
+                // Readers are created as devices with the uid, name and settings passed in.
+                unit = new (uid, "AX_NORRINIX2_READER", name, UnitType.UT_DEVICE, settings);
+            }
+            else throw new InvalidOperationException("Bad tree structure");
+            return unit;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace dralaria.driver.ixdalin.module.api.responses.facial_recognition_device;
+
+/// <summary>
+/// Adds no fields to BaseResponse; the redownload reply carries only the base data.
+/// </summary>
+public record RedownloadFRDevicePersonnelInformationResponse : BaseResponse;

@@ -1,0 +1,15 @@
+namespace dralaria.driver.perco.module.services.api.interfaces;
+
+/// <summary>
+/// Time is a byte, so callers must keep durations within 0 to 255 units.
+/// </summary>
+public record struct CommandReaderParameters(int Address, int Direction, byte Time);
+
+public record struct CommandIOParameters(int Address, int Direction, byte Time);
+
+public record struct CommandExecParameters(int Address, int Direction, byte Time);
+
+/// <summary>
+/// Record struct equality compares all five fields.
+/// </summary>
+public record struct ConnectionSettings(string Address, string Password, string TypeDevice, bool IsServer, bool VerifyIsActive);

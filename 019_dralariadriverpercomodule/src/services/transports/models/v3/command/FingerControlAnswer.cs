@@ -1,0 +1,11 @@
+using System.Text.Json.Serialization;
+
+namespace dralaria.driver.perco.module.services.transports.models.v3.command;
+
+/// <summary>
+/// Документация
+/// </summary>
+public record struct FingerControlAnswer(
+    [property: JsonPropertyName("finger")]
+    string Finger
+    );

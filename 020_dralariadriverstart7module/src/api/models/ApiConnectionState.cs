@@ -1,0 +1,3 @@
+namespace dralaria.driver.start7.module.api.models;
+
+public record struct ApiConnectionState(Boolean IsConnected);

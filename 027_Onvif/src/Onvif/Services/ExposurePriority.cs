@@ -1,0 +1,18 @@
+namespace Onvif.Services {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public enum ExposurePriority {
+        
+        /// <remarks/>
+        LowNoise,
+        
+        /// <remarks/>
+        FrameRate,
+    }
+
+#pragma warning restore 1591
+}

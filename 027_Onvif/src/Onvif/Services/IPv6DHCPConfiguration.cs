@@ -1,0 +1,22 @@
+namespace Onvif.Services {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public enum IPv6DHCPConfiguration {
+        
+        /// <remarks/>
+        Auto,
+        
+        /// <remarks/>
+        Stateful,
+        
+        /// <remarks/>
+        Stateless,
+        
+        /// <remarks/>
+        Off,
+    }
+
+#pragma warning restore 1591
+}

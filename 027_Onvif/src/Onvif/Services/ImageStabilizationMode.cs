@@ -1,0 +1,24 @@
+namespace Onvif.Services {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3056.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public enum ImageStabilizationMode {
+        
+        /// <remarks/>
+        OFF,
+        
+        /// <remarks/>
+        ON,
+        
+        /// <remarks/>
+        AUTO,
+        
+        /// <remarks/>
+        Extended,
+    }
+
+#pragma warning restore 1591
+}

@@ -1,0 +1,14 @@
+namespace dralaria.driver.modbus.module.consts
+{
+    /// <summary>
+    /// Values start at 0 in declaration order. Reordering changes any stored numeric value.
+    /// </summary>
+    public enum InterpretationType
+    {
+        Int2,
+        UInt2,
+        Int4,
+        UInt4,
+        Float
+    }
+}

@@ -1,0 +1,68 @@
+using dralaria.primitives.consts;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.nodes;
+
+namespace dralaria.driver.punktir_a.module.models.tree;
+
+/// <summary>
+/// Module node that can switch between manual and automatic control.
+/// </summary>
+internal class ScpModuleUnit(string uid, string name, ISettings settings)
+  : UnitBase(uid, "AX_PUNKTIR_A_SCP_MODULE", name, settings, UnitType.IO, _binds)
+{
+  private const byte NONEXISTENT_DEVICE_STATE = 0x01;
+  private const byte DISABLED_STATE = 0x0A;
+  private const byte MANUAL_MODE_STATE = 0x29;
+  private const byte AUTO_MODE_RELAY_OFF_STATE = 0x2A;
+  private const byte AUTO_MODE_RELAY_ON_STATE = 0x2B;
+  private const int MODULE_NO_FAULTS = 0x0000;
+  private const int MODULE_POWER_ERROR = 0x0001;
+  private const int MODULE_DATA_ERROR = 0x0002;
+  private const int MODULE_LINE_SECTION_FAULTY = 0x0010;
+
+  private static string[][] _binds =>
+  [
+    [
+      "STATE_UNKNOWN", "STATE_CONNECTED", "STATE_DISCONNECTED",
+      "STATE_NONEXISTENT_DEVICE", "STATE_DISABLED", "STATE_MANUAL_MODE",
+      "STATE_AUTO_MODE", "STATE_MODULE_POWER_ERROR", "STATE_MODULE_DATA_ERROR",
+      "STATE_MODULE_LINE_SECTION_FAULTY"
+    ]
+  ];
+
+  internal override IEnumerable<string> SetupStates(params int[] states)
+  {
+    foreach (var x in states)
+    {
+      // Both automatic codes, 42 (relay off) and 43 (relay on), report STATE_AUTO_MODE, so the
+      // relay position is not visible in the name.
+      yield return x switch
+      {
+        0 => "STATE_UNKNOWN",
+        3 => "STATE_CONNECTED",
+        2 => "STATE_DISCONNECTED",
+        1 => "STATE_NONEXISTENT_DEVICE",
+        10 => "STATE_DISABLED",
+        41 => "STATE_MANUAL_MODE",
+        42 => "STATE_AUTO_MODE",
+        43 => "STATE_AUTO_MODE",
+        _ => "STATE_UNKNOWN"
+      };
+    }
+  }
+  
+  /// <summary>
+  /// Exact match on the fault word; combined bits such as 0x0011 fall back to STATE_CONNECTED.
+  /// </summary>
+  internal string SetupModuleFaults(int moduleFault)
+  {
+    return moduleFault switch
+    {
+      0x0000 => "STATE_CONNECTED",
+      0x0001 => "STATE_MODULE_POWER_ERROR",
+      0x0002 => "STATE_MODULE_DATA_ERROR",
+      0x0010 => "STATE_MODULE_LINE_SECTION_FAULTY",
+      _ => "STATE_CONNECTED"
+    };
+  }
+}

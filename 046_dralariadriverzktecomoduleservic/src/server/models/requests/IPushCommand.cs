@@ -1,0 +1,28 @@
+namespace dralaria.driver.zkteco.module.services.server.models.requests; 
+
+/// <summary>
+/// GetCommand returns the text of the command as it is sent to the device.
+/// </summary>
+public interface IPushMessage {
+
+    string GetCommand();
+
+}
+
+public interface IPushIndexedMessage : IPushMessage {
+    /// <summary>
+    /// Lets a device reply be matched to the command that caused it.
+    /// </summary>
+    int Id { get; }
+}
+
+public interface IPushQueryIndexedMessage : IPushIndexedMessage {
+    /// <summary>
+    /// Query messages name the table they read.
+    /// </summary>
+    string Table { get; }
+}
+
+public interface IPushOptionQueryIndexedMessage : IPushQueryIndexedMessage {
+    string Option { get; }
+}

@@ -1,0 +1,298 @@
+using dralaria.driver.trezor2.module.services.api.models;
+using dralaria.primitives.@extension;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
+using Microsoft.Extensions.Localization;
+using System.Linq;
+
+namespace dralaria.driver.trezor2.module.extensions
+{
+    /// <summary>
+    /// Extension helpers that write driver state names onto a unit's current state list; each
+    /// setter returns true when at least one Update reported a change.
+    /// </summary>
+    internal static class StateExtensions
+    {
+        /// <summary>
+        /// Every state a circle status can map to; SetCircleStatus writes all of them so exactly
+        /// one is active afterwards.
+        /// </summary>
+        static readonly string[] ALL_CIRCLE_STATES =
+        {
+            "NORMAL", "BROKEN", "UNABLE_CONNECT",
+            "NOT_CONNECTED", "NO_DEVICES", "DEVICE_LOST",
+            "DEVICE_PROBLEM", "DEVICES_FINDING", "UNKNOWN"
+        };
+
+        /// <summary>
+        /// Order matters: ClearAlarm skips the first entry, so ALARM must stay first.
+        /// </summary>
+        static readonly string[] ANOMALY_STATES =
+        {
+            "ALARM", "FAULT", "CABLE_BREAK", "CABLE_SHORT_CIRCUIT"
+        };
+
+        internal static bool IsActiveState(this IUnit unit, string state) =>
+            unit.ListCurrentStates.StatesCollection.Any(x => x.State == state && x.IsActive);
+
+        internal static bool IsAlarmSticky(this IUnit unit) => unit.IsActiveState("ALARM");
+
+        /// <summary>
+        /// Non-short-circuit | is used so every Update runs; with || the later states would be
+        /// skipped once an earlier one reported a change.
+        /// </summary>
+        internal static bool SetConnected(this IUnit unit, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("DISCONNECTED", ((string)localizer["DISCONNECTED".ToLower()]), false)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("UNKNOWN", ((string)localizer["UNKNOWN".ToLower()]), false)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("CONNECTED", ((string)localizer["CONNECTED".ToLower()]), true));
+
+        /// <summary>
+        /// Besides the connection states this also clears NORMAL, so a disconnected unit never
+        /// shows as normal.
+        /// </summary>
+        internal static bool SetDisconnected(this IUnit unit, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("DISCONNECTED", ((string)localizer["DISCONNECTED".ToLower()]), true)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("UNKNOWN", ((string)localizer["UNKNOWN".ToLower()]), false)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("CONNECTED", ((string)localizer["CONNECTED".ToLower()]), false)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+
+        /// <summary>
+        /// An unrecognised status maps to UNKNOWN, so one state is still active, e.g. "offline"
+        /// activates UNKNOWN and clears the other eight.
+        /// </summary>
+        internal static bool SetCircleStatus(this IUnit unit, string apiStatus, IStringLocalizer localizer)
+        {
+            var Expected = MapCircleStatus(apiStatus);
+            var changed = false;
+            foreach (var s in ALL_CIRCLE_STATES)
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState(s, ((string)localizer[s.ToLower()]), s == Expected));
+            return changed;
+        }
+
+        /// <summary>
+        /// Only the alarm state carries ALARM_CLASS_1; the other single-state setters use
+        /// CreateState's default level.
+        /// </summary>
+        internal static bool SetPortAlarm(this IUnit unit, bool active, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("ALARM", ((string)localizer["ALARM".ToLower()]), active,
+                    AlarmLevel.ALARM_CLASS_1));
+
+        internal static bool SetFault(this IUnit unit, bool active, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("FAULT", ((string)localizer["FAULT".ToLower()]), active));
+
+        internal static bool SetCableBreak(this IUnit unit, bool active, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("CABLE_BREAK", ((string)localizer["CABLE_BREAK".ToLower()]), active));
+
+        internal static bool SetCableShortCircuit(this IUnit unit, bool active, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("CABLE_SHORT_CIRCUIT", ((string)localizer["CABLE_SHORT_CIRCUIT".ToLower()]), active));
+
+        internal static bool SetTamper(this IUnit unit, bool active, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("TAMPER", ((string)localizer["TAMPER".ToLower()]), active));
+
+        internal static bool SetArm(this IUnit unit, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("ARM", ((string)localizer["ARM".ToLower()]), true)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("DISARM", ((string)localizer["DISARM".ToLower()]), false));
+
+        internal static bool SetDisarm(this IUnit unit, IStringLocalizer localizer) =>
+            unit.ListCurrentStates.Update(
+                unit.CreateState("DISARM", ((string)localizer["DISARM".ToLower()]), true)) |
+            unit.ListCurrentStates.Update(
+                unit.CreateState("ARM", ((string)localizer["ARM".ToLower()]), false));
+
+        /// <summary>
+        /// Clears every anomaly and tamper, then marks NORMAL and disarmed; OFF and connection
+        /// states are left as they are.
+        /// </summary>
+        internal static bool SetDisarmClearAnomalies(this IUnit unit, IStringLocalizer localizer)
+        {
+            var changed = false;
+            foreach (var s in ANOMALY_STATES)
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState(s, ((string)localizer[s.ToLower()]), false));
+            changed |= unit.SetTamper(false, localizer);
+            changed |= unit.ListCurrentStates.Update(
+                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+            changed |= unit.SetDisarm(localizer);
+            return changed;
+        }
+
+        /// <summary>
+        /// NORMAL is set again only when no anomaly other than ALARM is active, or when TAMPER is
+        /// active.
+        /// </summary>
+        internal static bool ClearAlarm(this IUnit unit, IStringLocalizer localizer)
+        {
+            var changed = unit.SetPortAlarm(false, localizer);
+            // Skip(1) drops ALARM, which was just cleared above.
+            if (!ANOMALY_STATES.Skip(1).Any(s => unit.IsActiveState(s)) || unit.IsActiveState("TAMPER"))
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+            return changed;
+        }
+
+        /// <summary>
+        /// A null missing counts as connected; active is not used here.
+        /// </summary>
+        internal static bool SetDeviceStatus(this IUnit unit, bool? missing, bool? active, bool? enabled, IStringLocalizer localizer)
+        {
+            var changed = false;
+            if (missing == true) changed |= unit.SetDisconnected(localizer);
+            else changed |= unit.SetConnected(localizer);
+            // Only a disabled device sets OFF; enabled true or null leaves OFF untouched rather
+            // than clearing it.
+            if (enabled == false)
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), true));
+            return changed;
+        }
+
+        /// <summary>
+        /// Writes the full port picture at once, so every flag both sets and clears its state.
+        /// </summary>
+        internal static bool SetPortStates(this IUnit unit,
+            bool alarm, bool fault, bool off,
+            bool cableBreak, bool cableShortCircuit,
+            bool deviceMissing, IStringLocalizer localizer)
+        {
+            var changed = false;
+            // A missing device clears all port states including NORMAL, so stale anomalies do not
+            // outlive the connection.
+            if (deviceMissing)
+            {
+                changed |= unit.SetDisconnected(localizer);
+                changed |= unit.SetPortAlarm(false, localizer);
+                changed |= unit.SetFault(false, localizer);
+                changed |= unit.ListCurrentStates.Update(unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), false));
+                changed |= unit.SetCableBreak(false, localizer);
+                changed |= unit.SetCableShortCircuit(false, localizer);
+                changed |= unit.ListCurrentStates.Update(unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+                return changed;
+            }
+
+            changed |= unit.SetConnected(localizer);
+            // OFF counts as an anomaly here, so a switched-off port is never NORMAL.
+            var anyAnomaly = alarm || fault || off || cableBreak || cableShortCircuit;
+            changed |= unit.SetPortAlarm(alarm, localizer);
+            changed |= unit.SetFault(fault, localizer);
+            changed |= unit.ListCurrentStates.Update(unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), off));
+            changed |= unit.SetCableBreak(cableBreak, localizer);
+            changed |= unit.SetCableShortCircuit(cableShortCircuit, localizer);
+            changed |= unit.ListCurrentStates.Update(unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), !anyAnomaly));
+            return changed;
+        }
+
+        /// <summary>
+        /// Unknown event types change nothing and return false.
+        /// </summary>
+        internal static bool ApplyEventToState(this IUnit unit, string eventType, IStringLocalizer localizer)
+        {
+            switch (eventType)
+            {
+                case "DEVICE_MISSING":
+                    return unit.SetDisconnected(localizer);
+                case "DEVICE_FOUND":
+                    return unit.SetConnected(localizer);
+                case "ARM":
+                    return unit.SetArm(localizer);
+                case "DISARM":
+                    return unit.SetDisarm(localizer);
+                // TAMPER only sets tamper; NORMAL and the other anomalies stay as they are.
+                case "TAMPER":
+                    return unit.SetTamper(true, localizer);
+                // OFF is set without touching NORMAL, unlike SetPortStates.
+                case "OFF":
+                    return unit.ListCurrentStates.Update(
+                        unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), true));
+                case "NORMAL":
+                    return clearAnomaliesSetNormal(unit, localizer);
+                case "ALARM":
+                    return setExclusiveAnomaly(unit, "ALARM", localizer);
+                case "FAULT":
+                    return setExclusiveAnomaly(unit, "FAULT", localizer);
+                case "CABLE_BREAK":
+                    return setExclusiveAnomaly(unit, "CABLE_BREAK", localizer);
+                case "CABLE_SHORT_CIRCUIT":
+                    return setExclusiveAnomaly(unit, "CABLE_SHORT_CIRCUIT", localizer);
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// Does not clear TAMPER or OFF, unlike SetDisarmClearAnomalies.
+        /// </summary>
+        static bool clearAnomaliesSetNormal(IUnit unit, IStringLocalizer localizer)
+        {
+            var changed = false;
+            foreach (var s in ANOMALY_STATES)
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState(s, ((string)localizer[s.ToLower()]), false));
+            changed |= unit.ListCurrentStates.Update(
+                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+            return changed;
+        }
+
+        /// <summary>
+        /// Anomalies are mutually exclusive on events: the target goes active at ALARM_CLASS_1, the
+        /// others are cleared at OK, and NORMAL is cleared.
+        /// </summary>
+        static bool setExclusiveAnomaly(IUnit unit, string anomaly, IStringLocalizer localizer)
+        {
+            var changed = false;
+            foreach (var s in ANOMALY_STATES)
+            {
+                var isTarget = s == anomaly;
+                changed |= unit.ListCurrentStates.Update(
+                    unit.CreateState(s, ((string)localizer[s.ToLower()]), isTarget,
+                        isTarget ? AlarmLevel.ALARM_CLASS_1 : AlarmLevel.OK));
+            }
+            changed |= unit.ListCurrentStates.Update(
+                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+            return changed;
+        }
+
+        internal static bool ApplyDeviceStates(this IUnit unit, ApiDevice device, IStringLocalizer localizer) =>
+            unit.SetDeviceStatus(device.Missing, device.Active, device.Enabled, localizer);
+
+        internal static bool ApplyPortStates(this IUnit unit, ApiDevicePort port, bool deviceMissing, IStringLocalizer localizer) =>
+            unit.SetPortStates(
+                port.Alarm,
+                port.Fault,
+                port.Off,
+                port.CableBreak,
+                port.CableShortCircuit,
+                deviceMissing,
+                localizer);
+
+        /// <summary>
+        /// Matching is exact and case-sensitive; any other text, e.g. "Normal", falls to UNKNOWN.
+        /// </summary>
+        internal static string MapCircleStatus(string apiStatus) => apiStatus switch
+        {
+            "normal"            => "NORMAL",
+            "broken"            => "BROKEN",
+            "unable to connect" => "UNABLE_CONNECT",
+            "not connected"     => "NOT_CONNECTED",
+            "no devices"        => "NO_DEVICES",
+            "device lost"       => "DEVICE_LOST",
+            "device problem"    => "DEVICE_PROBLEM",
+            "devices finding"   => "DEVICES_FINDING",
+            _                   => "UNKNOWN"
+        };
+    }
+}

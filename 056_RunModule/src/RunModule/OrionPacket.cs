@@ -1,0 +1,83 @@
+using System.Xml.Linq;
+using System.Xml.XPath;
+
+namespace RunModule;
+
+internal class OrionPacket(
+  string methodName,
+  bool hasServerAndSessionData,
+  params RPCValue[] values)
+{  
+  internal readonly string MethodName = methodName;
+  internal readonly bool HasServerAndSessionData = hasServerAndSessionData;
+  
+  internal List<RPCValue> Values { get; private set; } = values.ToList();
+
+  internal OrionPacket(string methodName, params RPCValue[] values) 
+    : this(methodName, false, values) { }
+
+  /// <summary>
+  /// Empty response with an empty params element, used to acknowledge an incoming call.
+  /// </summary>
+  internal static string GetConfirmation() => new XElement((XName) "methodResponse", (object) new XElement((XName) "params", (object) "")).ToString();
+
+  internal string GetRequest()
+  {
+    XElement content1 = new XElement("methodCall");
+    content1.Add((object) new XElement("methodName", (object) this.MethodName));
+    // A call with no values gets no params element at all.
+    if (this.Values.Count > 0)
+    {
+      XElement content2 = new XElement("params");
+      foreach (RPCValue rpcValue in this.Values)
+      {
+        XElement content3 = new XElement("param");
+        content3.Add((object) rpcValue.GetRawData());
+        content2.Add((object) content3);
+      }
+      content1.Add((object) content2);
+    }
+    using (Win1251Writer win1251Writer = new Win1251Writer())
+    {
+      // Formatting is off so the request goes out as a single line.
+      content1.Save((TextWriter) win1251Writer, SaveOptions.DisableFormatting);
+      return ((object) win1251Writer).ToString();
+    }
+  }
+
+  internal T Navigate<T>(int paramIndex, params object[] logicPath) where T : RPCValue => this.Values == null || paramIndex < 0 || this.Values.Count <= paramIndex || this.Values[paramIndex] == null ? default (T) : this.Values[paramIndex].Navigate<T>(logicPath);
+
+  internal static bool TryParse(string source, out OrionPacket packet, bool isEvent)
+  {
+    packet = (OrionPacket) null;
+    // Text before the root tag is skipped, so leading headers or noise do not break parsing.
+    int num = source.IndexOf(isEvent ? "<methodCall>" : "<methodResponse>");
+    if (num == -1)
+      return false;
+    XElement element = XElement.Parse(source.Substring(num, source.Count<char>() - num));
+    string str1 = string.Empty;
+    // For responses the method name is the first child's tag, such as fault or params.
+    string str2 = element.Elements().First<XElement>().Name.LocalName;
+    switch (element.Elements().First<XElement>().Name.LocalName)
+    {
+      case "fault":
+        str1 = "fault/value";
+        break;
+      case "methodName":
+        // Incoming events carry a real method name, which replaces the tag name.
+        str2 = element.Elements().First<XElement>().Value;
+        str1 = "params/param/value";
+        break;
+      case "params":
+        str1 = "params/param/value";
+        break;
+      default:
+        throw new InvalidOperationException("bad start element");
+    }
+    RPCValue source1 = (RPCValue) null;
+    // Only the first param value is read; further params are dropped.
+    PacketUtils.ParseValue(ref source1, element.XPathSelectElement(str1));
+    packet = new OrionPacket(str2, source1);
+    return true;
+  }
+}

@@ -1,0 +1,15 @@
+using dralaria.driver.adapter.abstractions;
+using dralaria.driver.adapter.abstractions.extension;
+using dralaria.primitives.poco.interfaces.messages;
+using dralaria.primitives.poco.interfaces.messages.indicator;
+
+namespace RunModule
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// Read-only flag that stays false for the whole run.
+        /// </summary>
+        internal static readonly bool DEBUG = false;
+    }
+}

@@ -1,0 +1,53 @@
+using System.Xml.Linq;
+
+namespace RunModule;
+
+/// <summary>
+/// Array value of an XML-RPC message; elements keep their order, and the index path steps through
+/// them.
+/// </summary>
+internal class RPCArray : RPCValue
+{
+  internal List<RPCValue> Values { get; private set; }
+
+  internal static RPCArray Default => new([]);
+
+  internal RPCArray() => this.Values = [];
+
+  internal RPCArray(params RPCValue[] values) => this.Values = [.. values];
+
+  internal RPCArray(IEnumerable<RPCValue> values) => this.Values = new List<RPCValue>(values);
+
+  internal override T Navigate<T>(params object[] path)
+  {
+    // The first path step must be a boxed int; any other type or an empty path yields default.
+    if (path == null || path.Length < 1 || !(path.First() is int index))
+      return default;
+    int num = index;
+    // Out-of-range or null elements yield default; the rest of the path goes to the chosen
+    // element.
+    return num >= 0 && num < this.Values.Count && this.Values[num] != null ? this.Values[num].Navigate<T>(path.Skip(1).ToArray()) : default;
+  }
+
+  internal static RPCArray Parse(XElement element)
+  {
+    RPCArray values = new();
+    foreach (XElement element1 in element.Element("data").Elements())
+    {
+      RPCValue source = null;
+      // Each child under data is parsed in turn, so element order matches the XML.
+      PacketUtils.ParseValue(ref source, element1);
+      values.Values.Add(source);
+    }
+    return values;
+  }
+
+  protected override void injectRawData(XElement element)
+  {
+    XElement content1 = new XElement("array");
+    XElement content2 = new XElement("data");
+    this.Values.ForEach((Action<RPCValue>) (x => content2.Add((object) x.GetRawData())));
+    content1.Add((object) content2);
+    element.Add((object) content1);
+  }
+}

@@ -1,0 +1,9 @@
+namespace Brivimex.Driver.NC60KM;
+
+public class ControllerAPI
+{
+    /// <summary>
+    /// Lowercase identifier for this controller model, kept separate from the other drivers' names.
+    /// </summary>
+    public const string Name = "nc60km";
+}

@@ -1,0 +1,17 @@
+using AutoMapper;
+using AxxOpcRcw.Misc;
+using dralaria.driver.opc.da.module.api.models;
+
+namespace dralaria.driver.opc.da.module.map;
+
+internal sealed class OpcDaProfile : Profile
+{
+    public OpcDaProfile()
+    {
+        _ = CreateMap<ConfigIn, IEnumerable<ConfigOut>>().ConvertUsing<ConfigConverter>();
+        // ReadResult and ValueData share one converter class, which has an overload for each
+        // source.
+        _ = CreateMap<ReadResult, ItemData>().ConvertUsing<ValueDataConverter>();
+        _ = CreateMap<ValueData, ItemData>().ConvertUsing<ValueDataConverter>();
+    }
+}

@@ -1,0 +1,198 @@
+using dralaria.driver.telnemex.module.models;
+using dralaria.driver.telnemex.module.models.api_models;
+using dralaria.driver.telnemex.module.extensions;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Diagnostics;
+
+namespace dralaria.driver.telnemex.module.api
+{
+    public class TelnemexApi : ITelnemexApi, IDisposable
+    {
+        private readonly Func<ConnectionSettings, TelnemexClient> _clientFactory;
+        private TelnemexClient _client;
+        private bool _disposed;
+        public TelnemexApi(Func<ConnectionSettings, TelnemexClient> clientFactory)
+        {
+            _clientFactory = clientFactory;
+        }
+
+        /// <summary>
+        /// Dövri olaraq cihazların məlumatlarını və alarm statusunu almaq üçün metod, alarmlar sonuncu sorğudan keçən vaxta əsasən alınır
+        /// </summary>
+        /// <param name="connectionSettings">AKRC ilə əlaqəni təmin edəcək url, timeout və interval ayarları</param>
+        /// <returns>AKRC-dən parse edilmiş Deviceinfo ya da AlarmList modelləri öyrənilir</returns>
+        public async IAsyncEnumerable<AcrcApiModels> Poll(ConnectionSettings connectionSettings, [EnumeratorCancellation] CancellationToken token)
+        {
+            // Each call replaces the shared client that the other methods reuse, so Poll must have
+            // run before they can succeed.
+            _client = _clientFactory(connectionSettings);
+            AcrcApiModels Result;
+
+            // The first result is always the complete alarm list. After that, the loop alternates
+            // device states and recent alarms.
+            var allAlarm = await _client.GetAlarmList(token);
+            Result = allAlarm.Blackbox.Alarms.ToInternalStates();
+            yield return Result;
+            // Started only after the full alarm list has been handed to the consumer, so the first
+            // incremental window covers time from here on.
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (!token.IsCancellationRequested)
+            {
+                var devices = await _client.GetDevicesInfo(token);
+                Result = devices.Blackbox.Devices.ToInternalStates();
+                yield return Result;
+
+                // A cancelled token ends the delay with an exception rather than through the loop
+                // condition.
+                await Task.Delay(connectionSettings.PollInterval, token);
+                var elapsedMilliseconds = stopwatch.ElapsedMilliseconds;
+                // Restarting right after reading keeps each window starting where the previous one
+                // ended, as measured by the stopwatch.
+                stopwatch.Restart();
+                // The window reaches back by the time measured since the stopwatch last restarted,
+                // which includes the delay and the device request. For example, with a 5000 ms
+                // interval and a 200 ms device request, alarms from about the last 5200 ms are
+                // asked for.
+                var lastAlarms = await _client.GetAlarmList(DateTime.Now.AddMilliseconds(-elapsedMilliseconds), token);
+                Result = lastAlarms.Blackbox.Alarms.ToInternalStates();
+                yield return Result;
+            }
+        }
+
+        /// <summary>
+        /// Cihazların konfiqurasiya məlumatlarının alınması üçün metod
+        /// </summary>
+        /// <returns>TELNEMEX-dən parse edilmiş cihaz modelləri öyrənilir</returns>
+        public async IAsyncEnumerable<InternalUnit> GetConfiguration([EnumeratorCancellation] CancellationToken token)
+        {
+            // Fails when Poll has not yet created a client.
+            _client = _client ?? throw new ArgumentNullException(nameof(_client));
+            var deviceInfoReponse = await _client.GetDevicesInfo(token);
+            foreach (var item in deviceInfoReponse.Blackbox.Devices.Device)
+            {
+                var unit = item.ToInternalUnit();
+                yield return unit;
+            }
+        }
+
+        /// <summary>
+        /// Get the last alarm in TELNEMEX.
+        /// </summary>
+        /// <param name="deviceId"></param>
+        /// <param name="token"></param>
+        /// <returns>The last alarm of the device</returns>
+        public async ValueTask<AlarmInfo> GetAlarmInfo(string deviceId, CancellationToken token)
+        {
+            var result = await getAlarmInfoInternal(deviceId, token: token);
+            return result;
+        }
+
+        /// <summary>
+        /// Get the device alarm state from updated TELNEMEX in relevant time
+        /// </summary>
+        /// <param name="deviceId">Target Device</param>
+        /// <param name="from">Start time of the alarm search</param>
+        /// <param name="token"></param>
+        /// <returns>AlarnInfo entity</returns>
+        public async ValueTask<AlarmInfo> CheckAlarm(string deviceId, DateTime? from, CancellationToken token)
+        {
+            var result = await getAlarmInfoInternal(deviceId, from, token);
+            return result;
+        }
+
+        /// <summary>
+        /// Müəyyən edilmiş cihazın alarm statusunu əldə etmək üçün metod, 
+        /// </summary>
+        /// <param name="deviceId">String</param>
+        /// <param name="from"></param>
+        /// <param name="token"></param>
+        /// <returns>cihazın alarm statusu</returns>
+        private async ValueTask<AlarmInfo> getAlarmInfoInternal(string deviceId, DateTime? from = null, CancellationToken token = default)
+        {
+            _client = _client ?? throw new ArgumentNullException(nameof(_client));
+            Acrc allAlarmList;
+
+            // With no start time, the whole alarm list on the server is searched.
+            if (from != null)
+                allAlarmList = await _client.GetAlarmList(from.Value, token);
+            else
+                allAlarmList = await _client.GetAlarmList(token);
+
+            // Device ids are matched without regard to letter case.
+            var alarms = allAlarmList.Blackbox.Alarms.Alarm.Where(x => x.DeviceId.ToLower() == deviceId.ToLower());
+
+            // A device with no alarms in the window yields default instead of an error.
+            if (!alarms.Any()) return default;
+
+            // When several alarms share the latest time, the first one in list order is used.
+            var lastDeviceAlarmTime = alarms.Max(x => x.Time)!;
+            var lastAlarm = alarms.First(x => x.Time == lastDeviceAlarmTime);
+            // The list holds only summaries, so a second request fetches the full details of the
+            // chosen alarm.
+            var response = await _client.GetAlarmInfo(lastAlarm.Id, token);
+            return response.Blackbox.Alarminfo.ToAlarmInfo();
+        }
+
+        /// <summary>
+        /// AKRC ilə əlaqəni yoxlamaq üçün metod, cihaz məlumatlarının sorğusu uğurla icra olunursa əlaqə etibarlı sayılır
+        /// </summary> 
+        /// <returns>əlaqə etibarlı qurulubsa true, başqa hallarda false</returns>
+        public async ValueTask<bool> CheckConnection(CancellationToken token)
+        {
+            // Any failure, including a missing client before Poll has run, is reported as false
+            // and never thrown.
+            try
+            {
+                _client = _client ?? throw new ArgumentNullException(nameof(_client));
+
+                var response = await _client.GetDevicesInfo(token);
+
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public void Dispose()
+        {
+            // Repeated calls are harmless. The client is disposed at most once, and only if Poll
+            // created one.
+            if (!_disposed)
+            {
+                _client?.Dispose();
+                _disposed = true;
+            }
+        }
+    }
+}
+
+public static class TiterConstants
+{
+    internal const string EVENT_RECEIVED_NUMBER = "1";
+    internal const string MAX_GAMMA_EVENT_NUMBER = "2";
+    internal const string MAX_NEUTRON_EVENT_NUMBER = "3";
+    internal const string AVERAGE_GAMMA_EVENT_NUMBER = "4";
+    internal const string AVERAGE_NEUTRON_EVENT_NUMBER = "5";
+    internal const string PROLOG_NUMBER = "6";
+    internal const string EPILOG_NUMBER = "7";
+    internal const string EVENT_RECEIVED = "event_received";
+    internal const string MAX_GAMMA_EVENT = "max_gamma_event";
+    internal const string MAX_NEUTRON_EVENT = "max_neutron_event";
+    internal const string AVERAGE_GAMMA_EVENT = "average_gamma_event";
+    internal const string AVERAGE_NEUTRON_EVENT = "average_neutron_event";
+    internal const string PROLOG_EVENT = "prolog_event";
+    internal const string EPILOG_EVENT = "epilog_event";
+    internal const string EVENT = "event";
+    internal const string UNIT_NAME = "unit_name";
+    internal const string ALARM_TYPE = "document_id";
+    internal const string ALARM_LEVEL = "document_index";
+    internal const string MEASURMENT = "purchase_product_item_price";
+
+}

@@ -1,0 +1,75 @@
+using dralaria.driver.telnemex.module.models.api_models;
+using dralaria.primitives;
+using dralaria.primitives.dto.meta;
+using System.Text.RegularExpressions;
+using dralaria.primitives.poco.interfaces;
+using dralaria.lib.driver.abstraction;
+using dralaria.driver.telnemex.module.api;
+
+namespace dralaria.driver.telnemex.module.extensions
+{
+    internal static class SettingsExtensions
+    {
+        private const string _ipPattern = @"^(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])\.(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])\.(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])\.(25[0-5]|2[0-4][0-9]|1[0-9]{2}|[1-9]?[0-9])$";
+
+        internal static ConnectionSettings GetConnectionSettings(this RootNode<ITelnemexApi> root)
+        {
+            // Get parameters.
+            var rawIp = root.Settings.Get("param_address");
+            // Settings may be a Param wrapper or a raw value; both forms are unwrapped below.
+            var rawPort = root.Settings.Get("param_port");
+            var rawPollInterval = root.Settings.Get("param_poll_interval");
+
+            // Parse.
+            return getConnectionSettings(rawIp is Param ipParam ? ipParam.Value : rawIp,
+                                         rawPort is Param portParam ? portParam.Value : rawPort,
+                                         rawPollInterval is Param pollIntervalParam ? pollIntervalParam.Value : rawPollInterval);
+        }
+
+        internal static DataTitratorSettings GetDataTitratorSettings(this IUnit unit)
+        {
+            // Get parameters.
+            var rawIp = unit.Settings.Get("param_data_titrator_ip_address");
+            var rawPort = unit.Settings.Get("param_data_titrator_port");
+
+            // Parse.
+            return getDataTitratorSettings(rawIp is Param ipParam ? ipParam.Value : rawIp,
+                                           rawPort is Param portParam ? portParam.Value : rawPort);
+        }
+
+        private static ConnectionSettings getConnectionSettings(object ipSetting, object portSetting, object pollIntervalSetting)
+        {
+            // The IP must already be a string; port and interval may be any value whose text
+            // parses as an int. A null port or interval throws NullReferenceException, not
+            // FormatException.
+            if (ipSetting is not string ip || !int.TryParse(portSetting.ToString(), out int port) || !int.TryParse(pollIntervalSetting.ToString(), out int pollInterval))
+                throw new FormatException();
+
+            // Check the ip address.
+            if (!Regex.IsMatch(ip, _ipPattern) || port < 1 || pollInterval < 1)
+                throw new FormatException();
+
+            return new ConnectionSettings(ip, port, pollInterval);
+        }
+
+        private static DataTitratorSettings getDataTitratorSettings(object ipSetting, object portSetting)
+        {
+            // Same rules as the connection settings, without a poll interval.
+            if (ipSetting is not string ip || !int.TryParse(portSetting.ToString(), out int port))
+                throw new FormatException();
+
+            // Check the ip address.
+            if (!Regex.IsMatch(ip, _ipPattern) || port < 1)
+                throw new FormatException();
+
+            return new DataTitratorSettings(ip, port);
+        }
+
+        internal static bool IsAdditionalInfoRequired(this RootNode<ITelnemexApi> root)
+        {
+            // Defaults to false when the setting is absent.
+            return root.Settings.Get("param_is_add_info_req", false);
+        }
+
+    }
+}

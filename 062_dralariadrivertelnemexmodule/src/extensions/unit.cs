@@ -1,0 +1,236 @@
+using dralaria.lib.data_titrator.model;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
+using dralaria.driver.telnemex.module.models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using dralaria.driver.telnemex.module.consts;
+using dralaria.driver.telnemex.module.models.api_models;
+using dralaria.lib.data_titrator;
+using dralaria.primitives.extension;
+using Microsoft.Extensions.Localization;
+
+namespace dralaria.driver.telnemex.module.extensions;
+
+/// <summary>
+/// Builds the records sent to the data collector; every group is framed by a prolog record (type
+/// "6") and an epilog record (type "7"), each stamped with the unit's device id and name.
+/// </summary>
+internal static class TiterExtensions
+{
+
+    /// <summary>
+    /// Yields eight records: the gamma group of four, then the neutron group of four, each with its
+    /// own prolog and epilog.
+    /// </summary>
+    internal static IEnumerable<ITiter> CreateTiters(this IUnit unit, IStringLocalizer localizer, AlarmInfo alarmInfo)
+    {
+        // Concat is lazy, but both groups are collection expressions built at call time, so all
+        // timestamps come from this call.
+        return unit.CreateGammaTiters(localizer, alarmInfo).Concat(unit.CreateNeutronTiters(localizer, alarmInfo));
+    }
+    
+    /// <summary>
+    /// Order matters to the consumer: prolog, average (type "4"), maximum (type "2"), epilog.
+    /// </summary>
+    internal static IEnumerable<ITiter> CreateGammaTiters(this IUnit unit, IStringLocalizer localizer, AlarmInfo alarmInfo)
+    {
+        return [ 
+            createPrologTiter(unit, localizer),
+            createAverageGammaTiter(unit, localizer, alarmInfo),
+            createMaxGammaTiter(unit, localizer, alarmInfo),
+            createEpilogTiter(unit, localizer)];
+    }
+    /// <summary>
+    /// Same framing as the gamma group, with average neutron as type "5" and maximum neutron as
+    /// type "3".
+    /// </summary>
+    internal static IEnumerable<ITiter> CreateNeutronTiters(this IUnit unit, IStringLocalizer localizer,AlarmInfo alarmInfo)
+    {
+        return [
+            createPrologTiter(unit, localizer),
+            createAverageNeutronTiter(unit, localizer, alarmInfo),
+            createMaxNeutronTiter(unit, localizer, alarmInfo),
+            createEpilogTiter(unit, localizer)];
+    }
+
+    /// <summary>
+    /// An event group holds three records: prolog, the event (type "1") and epilog.
+    /// </summary>
+    internal static IEnumerable<ITiter> CreateEventTiters(this IUnit unit, IStringLocalizer localizer, IEvent ev)
+    {
+        return [createPrologTiter(unit, localizer), 
+            createEventTiter(unit, localizer, ev), 
+            createEpilogTiter(unit, localizer)];
+    }
+        
+    /// <summary>
+    /// The alarm type is passed through the localizer as a key, so each alarm type string needs a
+    /// localization entry or the raw key is shown.
+    /// </summary>
+    private static  ITiter createAverageGammaTiter(this IUnit unit, IStringLocalizer localizer, AlarmInfo alarmInfo)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "4",
+            message: localizer["average_gamma_event"],
+            created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "document_id", localizer[alarmInfo.Type]},
+                { "document_index", alarmInfo.Level},
+                { "purchase_product_item_price", alarmInfo.AvGamma},
+                { "unit_name", unit.Name },
+            }
+        );
+    }
+    private static  ITiter createAverageNeutronTiter(this IUnit unit, IStringLocalizer localizer,AlarmInfo alarmInfo)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "5",
+            message: localizer["average_neutron_event"],
+            created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "document_id", localizer[alarmInfo.Type]},
+                { "document_index", alarmInfo.Level},
+                { "purchase_product_item_price", alarmInfo.AvNeutron},
+                { "unit_name", unit.Name },
+            }
+        );
+    }
+    
+    private static  ITiter createMaxGammaTiter(this IUnit unit, IStringLocalizer localizer,AlarmInfo alarmInfo)
+    {
+
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "2",
+            message: localizer["max_gamma_event"],
+           created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "document_id", localizer[alarmInfo.Type]},
+                { "document_index", alarmInfo.Level},
+                { "purchase_product_item_price", alarmInfo.MaxGamma},
+                { "unit_name", unit.Name },
+
+            }
+        );
+    }
+    
+    private static  ITiter createMaxNeutronTiter(this IUnit unit, IStringLocalizer localizer,AlarmInfo alarmInfo)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "3",
+            message: localizer["max_neutron_event"],
+            created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "document_id", localizer[alarmInfo.Type]},
+                { "document_index", alarmInfo.Level},
+                { "purchase_product_item_price", alarmInfo.MaxNeutron},
+                { "unit_name", unit.Name },
+
+            }
+        );
+    }
+    
+    /// <summary>
+    /// Unlike the alarm records, this one takes its time from the event date converted to local
+    /// time, not from the clock.
+    /// </summary>
+    private static  ITiter createEventTiter(this IUnit unit, IStringLocalizer localizer, IEvent ev)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "1",
+            message: localizer["event_received"],
+            created_at: ev.Date.ToLocalTime(),
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "event", ev.FriendlyName },
+                { "unit_name", unit.Name },
+            }
+        );
+    }
+    
+    private static ITiter createPrologTiter(this IUnit unit, IStringLocalizer localizer)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "6",
+            message : localizer["prolog_event"],
+            created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "unit_name", unit.Name },
+            }
+        );
+    }
+    private static ITiter createEpilogTiter(this IUnit unit, IStringLocalizer localizer)
+    {
+        return new Titer
+        (
+            source : unit.GetDeviceId(),
+            type_id : "7",
+            message : localizer["epilog_event"],
+            created_at: DateTime.Now,
+            invoice_currency: new Dictionary<string, object>
+            {
+                { "unit_name", unit.Name },
+            }
+        );
+    }
+}
+
+
+
+/// <summary>
+/// Helpers over the unit's settings and state list.
+/// </summary>
+internal static class UnitExtensions
+{
+    /// <summary>
+    /// An unset device id gives an empty string, so records are still built with an empty source.
+    /// </summary>
+    internal static string GetDeviceId(this IUnit unit)
+    {
+        return unit.Settings.Get<string>(TelnemexConsts.DEVICE_ID, string.Empty);
+    }
+
+    internal static bool ContainsAlarm(this IUnit unit)
+    {
+        return unit.ListCurrentStates.StatesCollection.Any(x => x.State == TelnemexConsts.ALARM && x.IsActive);
+    }
+    
+    /// <summary>
+    /// Takes the active states before the update so that the CONNECTED state set by it is not among
+    /// those disabled afterwards; Where and Select are deferred, so the check runs when
+    /// DisableStates enumerates.
+    /// </summary>
+    internal static bool HandleAlarm(this IUnit unit, IStringLocalizer localizer)
+    {
+        var activeStateIds = unit.ListCurrentStates.StatesCollection
+            .Where(x => x.IsActive)
+            .Select(x => x.State);
+
+        // Only a change counts: if Update reports no change, no state is disabled and false is
+        // returned.
+        if (unit.ListCurrentStates.Update(unit.CreateState(TelnemexConsts.CONNECTED, localizer[TelnemexConsts.CONNECTED.ToLower()] , true)))
+        {
+            unit.ListCurrentStates.DisableStates(activeStateIds);
+            return true;
+        }
+        return false;
+    }
+}

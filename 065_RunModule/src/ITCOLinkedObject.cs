@@ -1,0 +1,7 @@
+namespace RunModule
+{
+	interface ITCOLinkedObject
+	{
+		SNID CreateLinkedSNID(ushort element);
+	}
+}

@@ -1,0 +1,22 @@
+using static dralaria.primitives.consts;
+
+using DRAREREX.Misc;
+
+
+namespace RunModule
+{
+    /// <summary>
+    /// ТУ БКВ 
+    /// </summary>
+    internal class LadogaBKV : LadogaChildBase
+    {
+        public override UnitType Type { get => UnitType.t; }
+
+        public LadogaBKV(Msg message) : base(message) { }
+
+        /// <summary>
+        /// This type code is written into the panel config slot and into bind requests.
+        /// </summary>
+        internal override Protocol.LadogaDevTypes TRType => Protocol.LadogaDevTypes.BKV_RK;
+    }
+}

@@ -1,0 +1,21 @@
+using static dralaria.primitives.consts;
+
+using DRAREREX.Misc;
+
+namespace RunModule
+{
+    /// <summary>
+    /// ТУ КТЦ1
+    /// </summary>
+    internal class LadogaKTC1 : LadogaChildBase
+    {
+        public override UnitType Type { get => UnitType.metranit; }
+
+        public LadogaKTC1(Msg message) : base(message) { }
+
+        /// <summary>
+        /// This type code is written into the panel config slot and into bind requests.
+        /// </summary>
+        internal override Protocol.LadogaDevTypes TRType => Protocol.LadogaDevTypes.KTC1_RK;
+    }
+}

@@ -1,0 +1,21 @@
+using static dralaria.primitives.consts;
+
+using DRAREREX.Misc;
+
+namespace RunModule
+{
+    /// <summary>
+    /// ТУ СТЗ
+    /// </summary>
+    internal class LadogaSTZ : LadogaChildBase
+    {
+        public override UnitType Type { get => UnitType.st; }
+
+        public LadogaSTZ(Msg message) : base(message) { }
+
+        /// <summary>
+        /// This type code is written into the config slot and into bind requests.
+        /// </summary>
+        internal override Protocol.LadogaDevTypes TRType => Protocol.LadogaDevTypes.STZ_RK;
+    }
+}

@@ -1,0 +1,17 @@
+namespace RunModule
+{
+	/// <summary>
+	/// Kind 2 variant that only overrides the unit type.
+	/// </summary>
+	internal class RubiconKA2AUAR1 : RubiconPPKAUAR1
+	{
+        public override dralaria.primitives.consts.UnitType Type
+        {
+            get { return dralaria.primitives.consts.UnitType.AUSensor; }
+        }
+
+		internal RubiconKA2AUAR1(DRAREREX.Misc.Msg message)
+			: base(message)
+		{ }
+	}
+}

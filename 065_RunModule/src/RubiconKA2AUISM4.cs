@@ -1,0 +1,17 @@
+namespace RunModule
+{
+	/// <summary>
+	/// Kind 2 variant reported as a technical object.
+	/// </summary>
+	internal class RubiconKA2AUISM4 : RubiconPPKAUISM4
+	{
+        public override dralaria.primitives.consts.UnitType Type
+        {
+            get { return dralaria.primitives.consts.UnitType.AUTechObject; }
+        }
+
+		internal RubiconKA2AUISM4(DRAREREX.Misc.Msg message)
+			: base(message)
+		{ }
+	}
+}

@@ -1,0 +1,17 @@
+namespace RunModule
+{
+	/// <summary>
+	/// Kind 2 variant reported as an executive unit.
+	/// </summary>
+	internal class RubiconKA2AUMPT : RubiconPPKAUMPT
+	{
+        public override dralaria.primitives.consts.UnitType Type
+        {
+            get { return dralaria.primitives.consts.UnitType.AUExecutional; }
+        }
+
+		internal RubiconKA2AUMPT(DRAREREX.Misc.Msg message)
+			: base(message)
+		{ }
+	}
+}

@@ -1,0 +1,17 @@
+namespace RunModule
+{
+	/// <summary>
+	/// Loop that belongs to the panel itself; device discovery uses this type to pick core types.
+	/// </summary>
+	internal class RubiconPPKTrain : RubiconTrainBase
+	{
+        public override dralaria.primitives.consts.UnitType Type
+        {
+            get { return dralaria.primitives.consts.UnitType.AUSensor; }
+        }
+
+		internal RubiconPPKTrain(DRAREREX.Misc.Msg message)
+			: base(message)
+		{ }
+	}
+}

@@ -1,0 +1,23 @@
+namespace RunModule;
+
+using dralaria.brivirio.module.services;
+using DRAREREX.Misc;
+
+/// <summary>
+/// Arm-output technical output; the output base reports on/off transitions before the shared status
+/// update.
+/// </summary>
+internal class RubiconTCOArmOutput(Msg message) : RubiconTCOOutputBase(message)
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.ARM_OUTPUT;
+    #endregion
+
+    #region Public methods
+
+    #endregion
+}

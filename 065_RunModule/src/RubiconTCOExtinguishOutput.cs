@@ -1,0 +1,26 @@
+namespace RunModule;
+
+using dralaria.brivirio.module.services;
+using DRAREREX.Misc;
+
+/// <summary>
+/// Extinguishing output; the output base sends on/off transition events, then the shared status
+/// update follows.
+/// </summary>
+internal class RubiconTCOExtinguishOutput : RubiconTCOOutputBase
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.EXTINGUISH_OUTPUT;
+    #endregion
+
+    #region Public operations
+    internal RubiconTCOExtinguishOutput(Msg message)
+        : base(message)
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,28 @@
+namespace RunModule;
+
+using DRAREREX.Misc;
+
+using dralaria.brivirio.module.services;
+
+
+/// <summary>
+/// Failure input; configuration, status mapping and operator commands are inherited unchanged from
+/// RubiconTCOBase.
+/// </summary>
+internal class RubiconTCOFailureInput : RubiconTCOBase
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.FAILURE_INPUT;
+    #endregion
+
+    #region Public constructors
+    internal RubiconTCOFailureInput(Msg message)
+        : base(message)
+    {
+    }
+    #endregion
+}

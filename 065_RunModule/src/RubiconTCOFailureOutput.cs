@@ -1,0 +1,28 @@
+namespace RunModule;
+
+using DRAREREX.Misc;
+
+using dralaria.brivirio.module.services;
+
+
+/// <summary>
+/// Failure output; the output base sends on/off transition events, then the shared status update
+/// follows.
+/// </summary>
+internal class RubiconTCOFailureOutput : RubiconTCOOutputBase
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.FAILURE_OUTPUT;
+    #endregion
+
+    #region Public constructors
+    internal RubiconTCOFailureOutput(Msg message)
+        : base(message)
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,28 @@
+namespace RunModule;
+
+using DRAREREX.Misc;
+
+using dralaria.brivirio.module.services;
+
+
+/// <summary>
+/// Launch-canceled input; configuration, status mapping and operator commands are inherited
+/// unchanged from RubiconTCOBase.
+/// </summary>
+internal class RubiconTCOLaunchCInput : RubiconTCOBase
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.LAUNCH_CANCELED_INPUT;
+    #endregion
+
+    #region Public constructors
+    internal RubiconTCOLaunchCInput(Msg message)
+        : base(message)
+    {
+    }
+    #endregion
+}

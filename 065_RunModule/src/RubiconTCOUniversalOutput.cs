@@ -1,0 +1,26 @@
+namespace RunModule;
+
+using dralaria.brivirio.module.services;
+using DRAREREX.Misc;
+
+/// <summary>
+/// Universal output; the output base sends on/off transition events, then the shared status update
+/// follows.
+/// </summary>
+internal class RubiconTCOUniversalOutput : RubiconTCOOutputBase
+{
+    #region ReactiveUnitBase implementation
+    public override consts.UnitType Type 
+        => consts.UnitType.TCO;
+
+    protected override Protocol.TCUsecases Usecase
+        => Protocol.TCUsecases.UNIVERSAL_OUTPUT;
+    #endregion
+
+    #region Public constructors
+    internal RubiconTCOUniversalOutput(Msg message)
+        : base(message)
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,31 @@
+using dralaria.primitives;
+using dralaria.primitives.service;
+using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Configuration;
+
+namespace dralaria.driver.hikvision.module.service;
+
+/// <summary>
+/// Module hook that adds the driver's services to the host container; the config parameter is
+/// unused here, so registrations never vary with configuration.
+/// </summary>
+public class HikvisionDi : IDiModule
+{
+    /// <summary>
+    /// The controller is scoped, one per scope, while factories are transient and created fresh on
+    /// each resolve.
+    /// </summary>
+    public void ConfigureServices(IServiceCollection services, IConfiguration config)
+    {
+        // Register Driver as the IDeviceController implementation
+        services.AddScoped<IDeviceController, HikvisionDriver>();
+
+        // Register the Factory
+        services.AddTransient<IUnitFactory, HikvisionFactory>();
+
+        // API và Client Factory
+        services.AddTransient<dralaria.driver.hikvision.module.api.interfaces.IHikvisionApiFactory, dralaria.driver.hikvision.module.api.HikvisionApiFactory>();
+        services.AddTransient<dralaria.driver.hikvision.module.api.interfaces.IHikvisionClientFactory, dralaria.driver.hikvision.module.api.HikvisionClientFactory>();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+using System.Collections.Generic;
+
+[XmlRoot(ElementName = "Data", Namespace = "http://www.onvif.org/ver10/schema")]
+public class Data {
+  /// <summary>
+  /// Every repeated SimpleItem element becomes one list entry; the list stays null when none occur.
+  /// </summary>
+  [XmlElement(ElementName = "SimpleItem", Namespace = "http://www.onvif.org/ver10/schema")]
+  public List<SimpleItem> SimpleItems;
+}

@@ -1,0 +1,18 @@
+using dralaria.driver.integral.module.api.events.models;
+using System.Runtime.Serialization;
+
+namespace dralaria.driver.integral.module.utils;
+
+/// <summary>
+/// Типы событий системы интроскопии
+/// </summary>
+public enum IntegralIntroscopyTypeEvent
+{
+    /// <summary>
+    /// Превышение порога.
+    /// </summary>
+    [EnumMember(Value = "EVENTLIMITEXCEEDED")]
+    [Description("Event.LimitExceeded")]
+    LimitExceeded,
+    
+}

@@ -1,0 +1,18 @@
+using dralaria.driver.integral.module.api.events.models;
+using System.Runtime.Serialization;
+
+namespace dralaria.driver.integral.module.utils;
+
+/// <summary>
+/// Steam detector event types; its only value is detection.
+/// </summary>
+public enum IntegralSteamDetectorTypeEvent
+{
+    /// <summary>
+    /// Обнаружение.
+    /// </summary>
+    [EnumMember(Value = "EVENTDETECT")]
+    [Description("Event.Detect")]
+    Detect,
+    
+}

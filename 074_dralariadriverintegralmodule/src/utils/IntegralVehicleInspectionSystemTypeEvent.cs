@@ -1,0 +1,18 @@
+using dralaria.driver.integral.module.api.events.models;
+using System.Runtime.Serialization;
+
+namespace dralaria.driver.integral.module.utils;
+
+/// <summary>
+/// Типы событий системы автомобильного контроля
+/// </summary>
+public enum IntegralVehicleInspectionSystemTypeEvent
+{
+    /// <summary>
+    /// Обнаружение.
+    /// </summary>
+    [EnumMember(Value = "EVENTDETECT")]
+    [Description("Event.Detect")] 
+    Detect,
+
+}

@@ -1,0 +1,12 @@
+using Microsoft.Extensions.Logging;
+
+namespace dralaria.driver.vanderbilt.module.impl.Message
+{
+    internal class ReconnectAckMessage : BaseAckMessage
+    {
+        internal ReconnectAckMessage(ILogger logger, uint sessionId, uint sptSeq, uint rctSeq, uint sptAccountCode, uint rctId, byte[] rndData)
+            : base(logger, 3, sessionId, sptSeq, rctSeq, sptAccountCode, rctId, rndData)
+        {
+        }
+    }
+}

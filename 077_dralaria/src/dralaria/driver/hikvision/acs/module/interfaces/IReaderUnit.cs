@@ -1,0 +1,14 @@
+using dralaria.primitives.poco.abstracts;
+using dralaria.primitives.poco.interfaces.nodes;
+using dralaria.primitives.poco.interfaces.structures.access;
+
+namespace dralaria.driver.hikvision.acs.module.interfaces;
+
+internal interface IReaderUnit
+    : INumberedUnit
+{
+    /// <summary>
+    /// True for a reader that takes biometric input, as opposed to card-only use.
+    /// </summary>
+    bool Biometrical { get; }
+}

@@ -1,0 +1,15 @@
+using dralaria.primitives;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace dralaria.driver.activemq.module.services;
+
+/// <summary>
+/// Registers the driver as a scoped device controller and its unit factory as transient.
+/// </summary>
+public class ActiveMqDi : IDiModule
+{
+    public void ConfigureServices(IServiceCollection services, IConfiguration config)
+        => services.AddScoped<primitives.service.interfaces.IDeviceController, ActiveMqDriver>()
+                   .AddTransient<primitives.service.interfaces.IUnitFactory, ActiveMqFactory>();
+}

@@ -1,0 +1,5 @@
+namespace dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessPointListData;
+/// <summary>
+/// Holds no members, so the list request sends no filter.
+/// </summary>
+public record PacsaxisGetAccessPointList{}

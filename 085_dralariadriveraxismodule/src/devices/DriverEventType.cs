@@ -1,0 +1,11 @@
+namespace dralaria.driver.axis.module.devices;
+
+/// <summary>
+/// None is the first member and thus the default value.
+/// </summary>
+public enum DriverEventType
+{
+    None,
+    Event,
+    StateAccessPoint
+}

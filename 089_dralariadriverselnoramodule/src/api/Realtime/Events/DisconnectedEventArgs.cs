@@ -1,0 +1,13 @@
+namespace dralaria.driver.selnora.module.api.Realtime.Events
+{
+    /// <summary>
+    /// Contains the information provided when a controller is disconnected
+    /// </summary>
+    public class DisconnectedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// The MacAddress of the Controller
+        /// </summary>
+        public string MacAddress { get; set; } = string.Empty;
+    }
+}

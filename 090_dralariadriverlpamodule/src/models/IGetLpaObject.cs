@@ -1,0 +1,6 @@
+namespace dralaria.driver.lpa.module.models;
+
+public interface IGetLpaObject
+{
+    string GetObjectId();
+}

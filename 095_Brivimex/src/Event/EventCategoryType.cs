@@ -1,0 +1,87 @@
+using System.Runtime.Serialization;
+
+using Brivimex.UISchema.Attributes;
+
+namespace Brivimex.Event;
+
+/// <summary>
+/// Categories that an event can carry. Each EnumMember value is the name written when the enum is
+/// serialized, so renaming a value changes the data.
+/// </summary>
+public enum EventCategoryType
+{
+    /// <summary>
+    /// Zero is default(EventCategoryType), so an unset field reads as Undefined. Unlike every other
+    /// member, it has no localized title or description and is marked UISchemaIgnore.
+    /// </summary>
+    [UISchemaIgnore]
+    [EnumMember(Value = "undefined")]
+    Undefined = 0,
+
+    /// <summary>
+    /// All named members share the same title and description resource types, so adding a member
+    /// also needs entries in both.
+    /// </summary>
+    [EnumMember(Value = "diagnostics")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Diagnostics = 1,
+
+    [EnumMember(Value = "warning")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Warning = 2,
+
+    [EnumMember(Value = "alarm")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Alarm = 3,
+
+    [EnumMember(Value = "hardware")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Hardware = 4,
+
+    /// <summary>
+    /// "access_point" is also a wire name in CategoryType, but there it maps to 9, not 5.
+    /// </summary>
+    [EnumMember(Value = "access_point")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    AccessPoint = 5,
+
+    [EnumMember(Value = "territory")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Territory = 6,
+
+    [EnumMember(Value = "access")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Access = 7,
+
+    [EnumMember(Value = "access_denial")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    AccessDenial = 8,
+
+    [EnumMember(Value = "audit")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Audit = 9,
+
+    [EnumMember(Value = "video")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Video = 10,
+
+    [EnumMember(Value = "guard")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Guard = 11,
+
+    [EnumMember(Value = "integration")]
+    [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
+    [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
+    Integration = 12
+}

@@ -1,0 +1,17 @@
+using System.Globalization;
+using System.Reflection;
+
+namespace Brivimex.UISchema.Attributes;
+
+/// <summary>
+/// Employee autocomplete; type follows from the property.
+/// </summary>
+public class UIControlEmployeesAttribute : UIControlAttribute
+{
+    protected override void FillSchemaDetails(UISchemaItem schemaItem, PropertyInfo property, CultureInfo culture)
+    {
+        schemaItem.BrivimexMetadata ??= new UISchemaBrivimexMetadata();
+
+        schemaItem.BrivimexMetadata.UIControlInputType = UIControlInputType.EmployeesAutocomplete;
+    }
+}

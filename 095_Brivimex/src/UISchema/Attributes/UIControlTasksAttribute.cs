@@ -1,0 +1,17 @@
+using System.Globalization;
+using System.Reflection;
+
+namespace Brivimex.UISchema.Attributes
+{
+    /// <summary>
+    /// Marks a property to be shown as a tasks autocomplete, keeping any existing metadata.
+    /// </summary>
+    public class UIControlTasksAttribute : UIControlAttribute
+    {
+        protected override void FillSchemaDetails(UISchemaItem schemaItem, PropertyInfo property, CultureInfo culture)
+        {
+            schemaItem.BrivimexMetadata ??= new();
+            schemaItem.BrivimexMetadata.UIControlInputType = UIControlInputType.TasksAutocomplete;
+        }
+    }
+}

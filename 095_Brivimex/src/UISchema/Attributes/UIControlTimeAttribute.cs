@@ -1,0 +1,19 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+
+namespace Brivimex.UISchema.Attributes
+{
+    /// <summary>
+    /// Forces the schema type to string and shows a time picker.
+    /// </summary>
+    public class UIControlTimeAttribute : UIControlAttribute
+    {
+        protected override void FillSchemaDetails(UISchemaItem schemaItem, PropertyInfo property, CultureInfo culture)
+        {
+            schemaItem.Type = "string";
+            schemaItem.BrivimexMetadata ??= new();
+            schemaItem.BrivimexMetadata.UIControlInputType = UIControlInputType.Time;
+        }
+    }
+}

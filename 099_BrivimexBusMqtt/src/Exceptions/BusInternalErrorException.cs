@@ -1,0 +1,12 @@
+using Brivimex.Bus.Mqtt.Payload;
+
+namespace Brivimex.Bus.Mqtt.Exceptions;
+
+public class BusInternalErrorException : BusException
+{
+	public BusInternalErrorException(MqttResult mqttResult) : base(mqttResult) { }
+	/// <summary>
+	/// Destination and Name are empty when the result has no request.
+	/// </summary>
+	public override string Message => $"{Destination} [{Name}] internal error";
+}

@@ -1,0 +1,42 @@
+using Brivimex.Mifare.Resources;
+using System.Runtime.Serialization;
+
+namespace Brivimex.Mifare
+{
+    /// <summary>
+    /// MIFARE Plus mode type.
+    /// </summary>
+    public enum MifarePlusModeType : byte
+    {
+        /// <summary>
+        /// Disabled.
+        /// </summary>
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "disabled")]
+        Disabled = 0,
+        /// <summary>
+        /// UID
+        /// </summary>
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "uid")]
+        UID = 1,
+        /// <summary>
+        /// UID + Keys protection
+        /// </summary>
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "uid_protected")]
+        UIDProtected = 2,
+        /// <summary>
+        /// UID + Keys + Brivimex protection
+        /// </summary>
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "brivimex_protected")]
+        BrivimexProtected = 3,
+        /// <summary>
+        /// UID + Keys + SLS Application.
+        /// </summary>
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "sls_application")]
+        SLSApplication = 4,
+    }
+}

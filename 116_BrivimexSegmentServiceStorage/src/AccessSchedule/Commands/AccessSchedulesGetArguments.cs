@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using Brivimex.Storage.Abstractions;
+
+namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
+{
+    /// <summary>
+    /// Shares the command name with AccessSchedulesGetResponse so that request and reply pair up.
+    /// </summary>
+    [Name("access_schedules_get")]
+    public class AccessSchedulesGetArguments : EntityIDs<string>
+    {
+        public AccessSchedulesGetArguments()
+        {
+        }
+
+        public AccessSchedulesGetArguments(string id) : base(id)
+        {
+        }
+
+        public AccessSchedulesGetArguments(IEnumerable<string> ids) : base(ids)
+        {
+        }
+    }
+}

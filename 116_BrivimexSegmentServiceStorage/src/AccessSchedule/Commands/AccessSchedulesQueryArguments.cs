@@ -1,0 +1,14 @@
+using Brivimex.Segment.Service.Storage.AccessSchedule.Filters;
+using Brivimex.Storage.Abstractions;
+
+namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
+{
+    /// <summary>
+    /// Query takes a structured AccessScheduleFilter plus the query options inherited from
+    /// EntityQuery.
+    /// </summary>
+    [Name("access_schedules_query")]
+    public class AccessSchedulesQueryArguments : EntityQuery<AccessScheduleFilter>
+    {
+    }
+}

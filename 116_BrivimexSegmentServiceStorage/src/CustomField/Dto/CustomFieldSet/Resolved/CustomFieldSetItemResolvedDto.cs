@@ -1,0 +1,23 @@
+using Newtonsoft.Json;
+
+namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet.Resolved
+{
+    public class CustomFieldSetItemResolvedDto
+    {
+        [JsonProperty(PropertyName = "field")]
+        [JsonRequired]
+        public Dto.Resolved.CustomFieldResolvedDto Field { get; set; }
+
+
+        [JsonProperty(PropertyName = "scope_read")]
+        public Security.MandatorySecurityScope ScopeRead { get; set; }
+
+        [JsonProperty(PropertyName = "scope_write")]
+        public Security.MandatorySecurityScope ScopeWrite { get; set; }
+
+
+        [JsonProperty(PropertyName = "parameters")]
+        [JsonRequired]
+        public CustomFieldSetItemParametersDto Parameters { get; set; } = new CustomFieldSetItemParametersDto();
+    }
+}

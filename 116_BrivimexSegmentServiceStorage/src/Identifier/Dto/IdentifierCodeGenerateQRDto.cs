@@ -1,0 +1,17 @@
+using Brivimex.Arango;
+using Brivimex.AccessControl;
+using Brivimex.Arango.Query.Sort;
+using Brivimex.Reflection;
+using Newtonsoft.Json;
+
+namespace Brivimex.Segment.Service.Storage.Identifier.Dto
+{
+	/// <summary>
+	/// Code is optional here, unlike IdentifierCodeDto.
+	/// </summary>
+	public class IdentifierCodeGenerateQRDto
+	{
+		[JsonProperty(PropertyName = "code")]
+		public IdentifierCode Code { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+namespace Brivimex.Segment.Service.Storage.Operator.Commands;
+
+using System.ComponentModel.DataAnnotations;
+
+using Dto;
+
+[System.Name("operators_validate")]
+public class OperatorsValidateArguments: EntityItems<OperatorValidateDto>
+{
+    public OperatorsValidateArguments() {}
+    public OperatorsValidateArguments(OperatorValidateDto item): base(item) {}
+    public OperatorsValidateArguments(IEnumerable<OperatorValidateDto> items): base(items) {}
+}

@@ -1,0 +1,17 @@
+namespace Brivimex.Segment.Service.Storage.Operator.Commands;
+
+using System.ComponentModel.DataAnnotations;
+
+using Dto;
+
+/// <summary>
+/// The response holds one validation result for each submitted OperatorValidateDto, rather than the
+/// stored entities.
+/// </summary>
+[System.Name("operators_validate")]
+public class OperatorsValidateResponse: EntityValidations<OperatorValidateDto>
+{
+    public OperatorsValidateResponse() {}
+    public OperatorsValidateResponse(EntityValidation<OperatorValidateDto> item): base(item) {}
+    public OperatorsValidateResponse(IEnumerable<EntityValidation<OperatorValidateDto>> items): base(items) {}
+}

@@ -1,0 +1,31 @@
+using Newtonsoft.Json;
+
+namespace Brivimex.Segment.Service.Storage.ProductionCalendar.Dto
+{
+    /// <summary>
+    /// Dto объект Производственного календаря
+    /// </summary>
+    public class ProductionCalendarDto
+    {
+        /// <summary>
+        /// Идентификатор
+        /// </summary>
+        [JsonProperty(PropertyName = "id")]
+        [JsonRequired]
+        public string Id { get; set; }
+
+        /// <summary>
+        /// Год
+        /// </summary>
+        [JsonProperty(PropertyName = "year")]
+        [JsonRequired]
+        public short Year { get; set; }
+
+        /// <summary>
+        /// Календарь
+        /// </summary>
+        [JsonProperty(PropertyName = "calendar")]
+        [JsonRequired]
+        public Brivimex.Calendar.ProductionCalendar Calendar { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+using Brivimex.Json.Formatting;
+using Brivimex.Text;
+using System.Collections.Generic;
+
+namespace Brivimex.Service.Informer.Commands
+{
+	[Name("entries_get")]
+	public class EntriesGetArguments : EntityNames
+	{
+		public EntriesGetArguments() : base() { }
+		public EntriesGetArguments(string name) : base(name) { }
+		public EntriesGetArguments(IEnumerable<string> names) : base(names) { }
+	}
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Brivimex.Json.Formatting;
+using Brivimex.Text;
+using System.Collections.Generic;
+
+namespace Brivimex.Service.Informer.Commands
+{
+	[Name("entries_query")]
+	public class EntriesQueryResponse : EntityItems<CatalogEntry>
+	{
+		public EntriesQueryResponse() : base() => this.Items = new List<CatalogEntry>();
+		public EntriesQueryResponse(IEnumerable<CatalogEntry> items) : base(items) { }
+	}
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using Brivimex.Json.Formatting;
+
+namespace Brivimex.Service.Informer.Configuration
+{
+    public class InformerServiceConfiguration
+    {
+		/// <summary>
+		/// Locale used when a request gives none; defaults to "en" if configuration omits it.
+		/// </summary>
+		[JsonProperty(PropertyName = "locale_default")]
+		public string LocaleDefault { get; set; } = "en";
+	}
+}

@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+using SystemX.Net;
+
+namespace Brivimex.Service.MqttQueue.Commands {
+    /// <summary>
+    /// Returns digests rather than full DTOs, keeping the list response small.
+    /// </summary>
+    [Name("queues_list")]
+    public class MqttQueuesListResponse : EntityItems<MqttQueueDigestDto> { }
+}

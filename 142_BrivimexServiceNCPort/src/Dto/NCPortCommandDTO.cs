@@ -1,0 +1,20 @@
+using Brivimex.Attributes;
+using Newtonsoft.Json;
+using System.Json.Serialization;
+using System.Json.Serialization.Conversion;
+
+namespace Brivimex.Service.NCPort.Dto
+{
+    /// <summary>
+    /// One raw command for a port: a code byte plus an optional payload sent as a hex string.
+    /// </summary>
+    [Name("nc_port_command")]
+    public class NCPortCommandDto
+    {
+        [JsonProperty(PropertyName = "code"), JsonRequired]
+        public byte Code { get; set; }
+
+        [JsonProperty(PropertyName = "data"), JsonConverter(typeof(ByteArrayAsHexJsonConverter))]
+        public byte[] Data { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace System.Collections.Generic
+{
+    public interface ISizeExactConstraint
+    {
+        /// <summary>
+        /// The exact number of elements required.
+        /// </summary>
+        int SizeExact { get; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace System
+{
+    public interface IValueContainer
+    {
+        /// <summary>
+        /// Check this before using Value.
+        /// </summary>
+        bool HasValue { get; }
+
+        object Value { get; }
+
+        Type ValueType { get; }
+    }
+}

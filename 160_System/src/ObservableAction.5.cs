@@ -1,0 +1,39 @@
+namespace System
+{
+	public class ObservableAction<TArg0, TArg1, TArg2, TArg3> :
+		ObservableDelegateBase<Action<TArg0, TArg1, TArg2, TArg3>>
+	{
+		public ObservableAction() { }
+		public ObservableAction(Action<TArg0, TArg1, TArg2, TArg3> value) : base(value) { }
+		public ObservableAction(ObservableAction<TArg0, TArg1, TArg2, TArg3> other) : base(other) { }
+
+		/// <summary>
+		/// Each subscriber gets the same arguments; an exception from one stops the rest from
+		/// running, and order follows the set.
+		/// </summary>
+		public void Invoke(TArg0 arg0, TArg1 arg1, TArg2 arg2, TArg3 arg3)
+		{
+			foreach (var subscriber in _invocationList)
+				subscriber.Invoke(arg0, arg1, arg2, arg3);
+		}
+
+		/// <summary>
+		/// A null left side produces a fresh list holding only the handler, with no first/last
+		/// callbacks set.
+		/// </summary>
+		public static ObservableAction<TArg0, TArg1, TArg2, TArg3> operator +(ObservableAction<TArg0, TArg1, TArg2, TArg3> lhs, Action<TArg0, TArg1, TArg2, TArg3> rhs)
+		{
+			if (lhs.IsNotNull()) lhs.Add(rhs);
+			else lhs = new ObservableAction<TArg0, TArg1, TArg2, TArg3>(rhs);
+
+			return lhs;
+		}
+
+		public static ObservableAction<TArg0, TArg1, TArg2, TArg3> operator -(ObservableAction<TArg0, TArg1, TArg2, TArg3> lhs, Action<TArg0, TArg1, TArg2, TArg3> rhs)
+		{
+			if (lhs.IsNotNull()) lhs.Remove(rhs);
+
+			return lhs;
+		}
+	}
+}
