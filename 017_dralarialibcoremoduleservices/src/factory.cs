@@ -1,5 +1,4 @@
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.serialization;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
 using dralaria.lib.core;

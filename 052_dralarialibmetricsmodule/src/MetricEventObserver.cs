@@ -61,7 +61,7 @@ internal class MetricEventObserver: IMetricEventObserver
                         .Metrics
                         .SelectMany(m => m.Devices)
                         .SelectMany(d => d.Units
-                                        .Where(u => u.AnalogValueOptions is {Value: not null})
+                                        .Where(u => u.AnalogValueOptions is not null)
                                         .Select(u => (u.InternalType, u.AnalogValueOptions.Value!.Id))
                                     )
                         .ToHashSet();
@@ -89,7 +89,7 @@ internal class MetricEventObserver: IMetricEventObserver
         // The monitoring flag is read on every event, so clearing it takes effect on the next
         // matching event rather than immediately.
         var sendResult = unit.Properties.FirstOrDefault(x => x.Id == "_is_monitored");
-        if (sendResult?.Value is true)
+        if (sendResult.Value is true)
         {
             // Only the latest event per event Id is kept; a newer event with the same Id
             // overwrites the older one.

@@ -11,7 +11,7 @@ public static class AxcnfgJsonExtensions
 	/// </summary>
 	public static string CombineAxcnfg(string ivDir, string asmName) => CombineAxcnfgAsync(ivDir, asmName, CancellationToken.None).Result;
 
-	public static async ValueTask<string> CombineAxcnfgAsync(string ivDir, string asmName, CancellationToken token)
+	public static async ValueTask<string> CombineAxcnfgAsync(this string ivDir, string asmName, CancellationToken token)
 	{
 		string json = await File.ReadAllTextAsync(Path.Combine(ivDir, $"{asmName}.axcnfg"), token);
 

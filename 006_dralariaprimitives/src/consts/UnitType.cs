@@ -16,5 +16,6 @@ public enum UnitType
     GroupArea,
     Fence,
     Radar,
-    Verifier
+    Verifier,
+    NOT_AVAILABLE
 }

@@ -97,7 +97,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = new IxrarenSettings<object>(),
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             // Runs after construction, so it replaces any INTERNAL_TYPE entry already present in
@@ -121,7 +121,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = new IxrarenSettings<object>(),
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             ev.Settings.Set(INTERNAL_TYPE, unit.InternalType);
@@ -148,7 +148,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = settings,
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             ev.Settings.Set(INTERNAL_TYPE, unit.InternalType);
@@ -174,7 +174,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = settings,
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             ev.Settings.Set(INTERNAL_TYPE, unit.InternalType);
@@ -196,7 +196,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = new IxrarenSettings<object>(settings),
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             ev.Settings.Set(INTERNAL_TYPE, unit.InternalType);
@@ -218,7 +218,7 @@ namespace dralaria.primitives.extension
                 ModelUID = Guid.NewGuid(),
                 Settings = new IxrarenSettings<object>(),
                 UnitName = unit.Name,
-                EventFlags = new()
+                EventFlags = new EventFlags()
             };
 
             ev.Settings.Set(INTERNAL_TYPE, unit.InternalType);

@@ -92,6 +92,30 @@ public class IxrarenSettings<T> : ISettings<T>
     }
 
     /// <summary>
+    /// Typed read: a missing name gives default, a stored Param is unwrapped to its Value and a
+    /// value of another type is converted through unwrapParam.
+    /// </summary>
+    public TParam? Get<TParam>(string propertyName)
+    {
+        var value = this[propertyName];
+        if (value is null or TParam) return (TParam?)value;
+        var type = Nullable.GetUnderlyingType(typeof(TParam)) ?? typeof(TParam);
+        if (type.IsEnum) return (TParam)Enum.Parse(type, value.ToString()!, true);
+        if (value is not IConvertible convertible) return (TParam)parseObject<TParam>(value);
+        return (TParam)unwrapParam<TParam>(Type.GetTypeCode(type), convertible);
+    }
+
+    /// <summary>
+    /// Stores the value and returns the previous and the new one.
+    /// </summary>
+    public (TResult oldOne, TResult newOne) Set<TResult>(string propertyName, TResult newOne)
+    {
+        var old = Get(propertyName);
+        Params[propertyName] = (T)(object)newOne!;
+        return (old is TResult oldOne ? oldOne : default!, newOne);
+    }
+
+    /// <summary>
     /// Method that tries to get param and if it fails, return defaultValue.
     /// </summary>
     /// <typeparam name="TParam">TYpe to cast param</typeparam>

@@ -1,6 +1,5 @@
 using dralaria.primitives.consts;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.commands;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
 using System;

@@ -91,6 +91,8 @@ namespace dralaria.primitives.poco
             _ => "custom"
         };
 
+        private static T getT<T>(TValue v) => v is T t ? t : (T)Convert.ChangeType(v, typeof(T))!;
+
         /// <summary>
         /// Value types come back boxed.
         /// </summary>

@@ -7,6 +7,9 @@ namespace dralaria.boilerplate.data.enumeration
         /// </summary>
         Default = 0,
         Wiegand26 = 1,
-        Hex = 2
+        Hex = 2,
+        Formatted = 3,
+        Byte = 4,
+        Format0 = 5
     }
 }

@@ -11,5 +11,6 @@ public enum DataError
     Pallas,
     Hygiea,
     Europa,
-    Eris
+    Eris,
+    Success = NoError
 }

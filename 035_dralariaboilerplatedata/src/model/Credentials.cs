@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Text.Json.Serialization;
 using System.Xml.Linq;
-using dralaria.boilerplate.data.util;
 
 namespace dralaria.boilerplate.data.model;
 

@@ -3,7 +3,6 @@ using dralaria.boilerplate.common.extension;
 using dralaria.boilerplate.common.factories;
 using dralaria.boilerplate.common.interfaces;
 using dralaria.boilerplate.data.enumeration;
-using dralaria.boilerplate.data.extension;
 using dralaria.boilerplate.data.model;
 using dralaria.lib.driver.@extension;
 using dralaria.lib.driver.module.consts;
@@ -358,7 +357,7 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   /// <param name="uid">Root node uuid</param>
   /// <param name="token">Cancellation token</param>
   /// <returns>Async enumerable. uid - Conf item as string</returns>
-  public async IAsyncEnumerable<(string uid, Unit data)> DownloadConfiguration(string uid,
+  public async IAsyncEnumerable<(string, Unit)> DownloadConfiguration(string uid,
                                                                                [EnumeratorCancellation]
                                                                                CancellationToken token)
   {

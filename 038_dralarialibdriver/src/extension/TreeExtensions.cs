@@ -86,7 +86,7 @@ internal static class TreeExtensions
     internal static async IAsyncEnumerable<TreeUpdate> UpdateTree<T>(this RootNode<T> root, IUnit rootClone, string owner, IUnit unit, TreeUpdate parentUpdate, IDeviceController device, IMediator mediator, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         where T : IDisposable
     {
-        UnitDto unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName), token);
+        UnitDto unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName, false), token);
         string prevUid = unit.Uid;
         var uniqueUnit = await rootClone.FindUnique(root, unitDto, device, mediator, token, parentUpdate);
 
@@ -105,7 +105,7 @@ internal static class TreeExtensions
             {
                 unit = await unit.AssignNewOwnerForced(parentUpdate.OldUnit.Uid, device.ServiceOwner, mediator, token);
 
-                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName), token);
+                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName, false), token);
             }
             // A uid still present in the device tree would collide with an existing node, so a
             // free uid is requested from the mediator instead.
@@ -116,7 +116,7 @@ internal static class TreeExtensions
                 unit = correctedUnit;
                 // The DTO is fetched again because the unit was rebuilt with a new uid and its
                 // properties must describe that instance.
-                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName), token);
+                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName, false), token);
             }
             unit.Settings.MergeSettings(unitDto.Properties.CreateSettings());
             var clone = await unit.CloneUnit(device.ServiceOwner, mediator);
@@ -129,7 +129,7 @@ internal static class TreeExtensions
             uniqueUnit = await uniqueUnit.CloneUnit(device.ServiceOwner, mediator);
             uniqueUnit.Settings.MergeSettings(unit.Settings);
 
-            result = new TreeUpdate(true, prevUid, owner, await unit.CloneUnit(device.ServiceOwner, mediator), uniqueUnit, await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(uniqueUnit, device.AsmName), token));
+            result = new TreeUpdate(true, prevUid, owner, await unit.CloneUnit(device.ServiceOwner, mediator), uniqueUnit, await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(uniqueUnit, device.AsmName, false), token));
         }
 
         yield return result;
@@ -147,7 +147,7 @@ internal static class TreeExtensions
         if (result.IsCached && result.UnitDto.ResetOperations.Any(x => x.Id == "download_config_from_device"))
             foreach (var x in rootClone.GetNode(result.OldUnit.Uid)?.GetChildren() ?? Array.Empty<IUnit>())
             {
-                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(x, device.AsmName), token);
+                unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(x, device.AsmName, false), token);
                 yield return new TreeUpdate(true, x.Uid, result.OldUnit.Uid, x, x, unitDto);
             }
     }
@@ -245,7 +245,7 @@ internal static class TreeExtensions
             // unique properties.
             if (scope != parentUpdate.OldUnit)
             {
-                var scopeDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(scope, device.AsmName), token);
+                var scopeDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(scope, device.AsmName, false), token);
                 scope = rootClone.GetNode(x => x.InternalType == scopeDto.InternalType && scopeDto.Properties.CompareUniques(x.Settings));
             }
         }

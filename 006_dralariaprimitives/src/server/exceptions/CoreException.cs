@@ -25,6 +25,13 @@ namespace dralaria.primitives.server.exceptions
         /// On any failure this returns false, leaves error at its default, and hands back raw
         /// unchanged as coreMessage.
         /// </summary>
+        /// <summary>
+        /// A message with no error name of its own takes the first one, as TryParse does.
+        /// </summary>
+        public CoreException(string message, Exception? ex = null) : this(message, CoreError.Lynx, ex)
+        {
+        }
+
         public static bool TryParse(string raw, out CoreError error, out string prefix, out string coreMessage)
         {
             error = CoreError.Lynx;

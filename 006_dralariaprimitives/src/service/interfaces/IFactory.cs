@@ -24,7 +24,7 @@ public interface IFactory : IService
 	/// Each status gets a freshly generated Guid.
 	/// </summary>
 	IUnitStatus CreateStatus(string uid, string internalType, string displayName, bool? isActive) =>
-		new IxrarenStatus(Guid.NewGuid(), uid, internalType, name: displayName, isActive: isActive);
+		new IxrarenStatus(Guid.NewGuid(), uid, internalType, DisplayName: displayName, IsActive: isActive);
 
 	IAction CreateAction(string uid, string headLine, ISettings settings) =>
 		new IxrarenAction(uid, headLine, settings);

@@ -52,3 +52,10 @@ public interface IMetaProvider
     /// <returns>Parent type name</returns>
     public ValueTask<string> GetParentType(string objType, CancellationToken token = default);
 }
+
+/// <summary>
+/// Meta provider of the assembly that holds T.
+/// </summary>
+public interface IMetaProvider<T> : IMetaProvider
+{
+}

@@ -2,6 +2,7 @@ using dralaria.lib.draw.model;
 using dralaria.lib.draw.model.primitives;
 using dralaria.primitives.server.exceptions;
 using ImageMagick;
+using ImageMagick.Drawing;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.lib.draw.service.impl;
@@ -29,7 +30,7 @@ public class Draw : IDraw
     {
         _logger.LogDebug("Draw GetBase64Image: {sizeX}:{sizeY} {effects}", sizeX, sizeY, effects);
         // Canvas starts fully transparent, so pixels no figure covers stay clear in the PNG.
-        using var image = new MagickImage(new MagickColor("#00000000"), sizeX, sizeY);
+        using var image = new MagickImage(new MagickColor("#00000000"), (uint)sizeX, (uint)sizeY);
 
         var draw = getDrawables(layers);
         if (effects.HasFlag(EffectTypes.Blur))
@@ -66,7 +67,7 @@ public class Draw : IDraw
     public async ValueTask CreateImage(string path, int sizeX, int sizeY, EffectTypes effects, CancellationToken token, params Figure[] layers)
     {
         _logger.LogDebug("Draw CreateImage: {sizeX}:{sizeY} {effects}", sizeX, sizeY, effects);
-        using var image = new MagickImage(new MagickColor("#00000000"), sizeX, sizeY);
+        using var image = new MagickImage(new MagickColor("#00000000"), (uint)sizeX, (uint)sizeY);
         var draw = getDrawables(layers);
         if (effects.HasFlag(EffectTypes.Blur))
         {

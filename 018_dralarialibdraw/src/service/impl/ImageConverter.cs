@@ -28,7 +28,7 @@ internal class ImageConverter<T> : IImageConverter<T>
 
         using var image = new MagickImage(inputPath);
         // Resize keeps the aspect ratio, fitting the image inside targetX by targetY.
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         var formats = getDefines(imageFormat);
 
         await image.WriteAsync(outputPath, formats, token);
@@ -46,7 +46,7 @@ internal class ImageConverter<T> : IImageConverter<T>
         }
 
         using var image = new MagickImage(data.Span);
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         // Cancellation is checked only after decoding and resizing have finished.
         token.ThrowIfCancellationRequested();
         var formats = getDefines(imageFormat);
@@ -66,7 +66,7 @@ internal class ImageConverter<T> : IImageConverter<T>
         }
 
         using var image = new MagickImage(data.Span);
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         token.ThrowIfCancellationRequested();
         var formats = getDefines(format);
         return image.ToBase64(formats);
@@ -86,7 +86,7 @@ internal class ImageConverter<T> : IImageConverter<T>
         _logger.LogDebug("Draw convert: {inputPath}", inputPath);
 
         using var image = new MagickImage(inputPath);
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         var formats = getDefines(imageFormat);
 
         await image.WriteAsync(Path.Combine(path, outputPath), formats, token);
@@ -98,7 +98,7 @@ internal class ImageConverter<T> : IImageConverter<T>
 
         using var image = new MagickImage(inputPath);
         (var format, var targetX, var targetY) = getSettings();
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         var defines = getDefines(format);
 
         await image.WriteAsync(outputPath, defines, token);
@@ -117,7 +117,7 @@ internal class ImageConverter<T> : IImageConverter<T>
 
         using var image = new MagickImage(inputPath);
         (var format, var targetX, var targetY) = getSettings();
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         var defines = getDefines(format);
 
         await image.WriteAsync(Path.Combine(path, outputPath), defines, token);
@@ -136,7 +136,7 @@ internal class ImageConverter<T> : IImageConverter<T>
         }
 
         using var image = new MagickImage(data.Span);
-        image.Resize(targetX, targetY);
+        image.Resize((uint)targetX, (uint)targetY);
         token.ThrowIfCancellationRequested();
         var formats = getDefines(format);
         return image.ToByteArray(formats);
@@ -194,7 +194,7 @@ internal class ImageConverter<T> : IImageConverter<T>
     {
         // Raw bytes are read as one 8-bit channel, so the resource must hold width times height
         // bytes, e.g. 100 by 50 needs 5000.
-        var settings = new PixelReadSettings(width, height, StorageType.Char, "R");
+        var settings = new PixelReadSettings((uint)width, (uint)height, StorageType.Char, "R");
 
         var data = await resource.GetBinaryAsync(token);
         using var image = new MagickImage(data.ToArray(), settings);

@@ -1,9 +1,3 @@
-using dralaria.boilerplate.common.module;
-using dralaria.boilerplate.data.entity;
-using dralaria.primitives.configuration;
-using dralaria.primitives.localizer;
-using dralaria.primitives.module;
-using dralaria.primitives.module.logger;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;

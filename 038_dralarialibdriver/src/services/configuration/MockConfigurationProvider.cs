@@ -11,6 +11,7 @@ using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
 using MediatR;
+using Unit = dralaria.primitives.dto.meta.Unit;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using System;

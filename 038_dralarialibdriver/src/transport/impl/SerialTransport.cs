@@ -2,7 +2,6 @@ using System.IO.Ports;
 using dralaria.lib.driver.module.consts;
 using dralaria.lib.driver.module.transports;
 using dralaria.lib.driver.utility;
-using dralaria.primitives.utility;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.lib.driver.transport.impl;
@@ -154,7 +153,7 @@ internal sealed class SerialTransport<T> : ITransport<T>, IConfigurable
     }
 
     ValueTask<TransportState> IBaseTransport.IsAlive(CancellationToken token) =>
-        ValueTask.FromResult(_serialPort.IsOpen ? TransportState.IsOpen : TransportState.IsClosed);
+        ValueTask.FromResult(_serialPort.IsOpen ? TransportState.Alive : TransportState.Dead);
 
     public async ValueTask Disconnect(CancellationToken token)
     {
@@ -203,7 +202,7 @@ internal sealed class SerialTransport<T> : ITransport<T>, IConfigurable
             string sendBuffer = "";
             
             for (int i = 0; i < dataBuffer.Length; i++)
-                sendBuffer = $"{sendBuffer} {dataBuffer.Span[i]:X2}";
+                sendBuffer = $"{sendBuffer} {dataBuffer[i]:X2}";
 
             _logger.LogTrace(Local.LogID, "|{id}| Serial port {PortName} send: ====> {sentData}", traceId, PortName, sendBuffer);
         }

@@ -2,7 +2,6 @@ using System.Net;
 using System.Net.Sockets;
 using dralaria.lib.driver.module.consts;
 using dralaria.lib.driver.module.transports;
-using dralaria.primitives.utility;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.lib.driver.transport.impl;
@@ -105,7 +104,7 @@ namespace dralaria.lib.driver.transport.impl;
             => await _client.ConnectAsync(_endpoint.Address, _endpoint.Port);
 
         ValueTask<TransportState> IBaseTransport.IsAlive(CancellationToken token) =>
-            ValueTask.FromResult(_client.Connected ? TransportState.IsOpen : TransportState.IsClosed);
+            ValueTask.FromResult(_client.Connected ? TransportState.Alive : TransportState.Dead);
 
         public async ValueTask Disconnect(CancellationToken token)
         {

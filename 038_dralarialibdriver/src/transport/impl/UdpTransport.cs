@@ -74,7 +74,7 @@ internal sealed class UdpTransport<T> : ITransport<T>, IConfigurable
 	public Task<bool> IsAlive(CancellationToken token) => Task.FromResult(_client.Client.Connected);
 
 	ValueTask<TransportState> IBaseTransport.IsAlive(CancellationToken token) =>
-		ValueTask.FromResult(_client.Client.Connected ? TransportState.IsOpen : TransportState.IsClosed);
+		ValueTask.FromResult(_client.Client.Connected ? TransportState.Alive : TransportState.Dead);
 
 	public async ValueTask<T> Push(T model, int ReceivePackageDelay, CancellationToken token)
 	{

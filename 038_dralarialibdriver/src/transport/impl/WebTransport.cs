@@ -1,7 +1,6 @@
 using dralaria.lib.driver.exception;
 using dralaria.lib.driver.module.consts;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.mapping;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,7 @@ namespace dralaria.lib.driver.transport.impl;
 /// WebSocket transport for one data model type. Push runs one request and reply at a time; Send and
 /// Receive never take the semaphore.
 /// </summary>
-internal sealed class WebTransport<T> : ITransport<T> where T : IIxrarenModel
+internal sealed class WebTransport<T> : ITransport<T>
 {
     private readonly string _url;
     private readonly string _subProtocol;

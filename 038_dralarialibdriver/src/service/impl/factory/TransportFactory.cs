@@ -50,7 +50,7 @@ namespace dralaria.lib.driver.service.impl.factory
 
         public async ValueTask<T> ConnectTcpSocket<TData>(IPEndPoint endPoint, IDataConverter<TData> dataConverter, CancellationToken token)
         {
-            TcpTransport<TData> tcp = new(endPoint, dataConverter, _factory);
+            TcpTransport<TData> tcp = new(_factory.CreateLogger<TcpTransport<TData>>(), endPoint, dataConverter);
             await this.connectAsync(tcp, token);
 
             // Casting through IBaseTransport allows the conversion to the generic T; it throws
@@ -60,7 +60,7 @@ namespace dralaria.lib.driver.service.impl.factory
 
         public async ValueTask<T> ConnectUdpSocket<TData>(IPEndPoint endPoint, IDataConverter<TData> dataConverter, CancellationToken token)
         {
-            UdpTransport<TData> tcp = new(endPoint, dataConverter, _factory);
+            UdpTransport<TData> tcp = new(_factory.CreateLogger<UdpTransport<TData>>(), endPoint, dataConverter);
             // Disposes and rethrows like connectAsync, but leaves the failure unlogged.
             try
             {
@@ -81,7 +81,7 @@ namespace dralaria.lib.driver.service.impl.factory
             // For example, the UTF-8 bytes of "binary" encode to the subprotocol "YmluYXJ5".
             string subProtocol = Convert.ToBase64String(subProtocolBuffer);
 
-            WebTransport<TData> transport = new(url, subProtocol, dataConverter, _factory, token);
+            WebTransport<TData> transport = new(_factory.CreateLogger<WebTransport<TData>>(), url, subProtocol, dataConverter, WebSocketMessageType.Binary);
             await this.connectAsync(transport, token);
 
             return (T)(IBaseTransport)transport;
@@ -89,7 +89,7 @@ namespace dralaria.lib.driver.service.impl.factory
 
         public async ValueTask<T> ConnectTextWebSocket<TData>(string url, string subProtocol, IDataConverter<TData> dataConverter, CancellationToken token)
         {
-            WebTransport<TData> transport = new(url, subProtocol, dataConverter, _factory, token);
+            WebTransport<TData> transport = new(_factory.CreateLogger<WebTransport<TData>>(), url, subProtocol, dataConverter, WebSocketMessageType.Text);
             await this.connectAsync(transport, token);
 
             return (T)(IBaseTransport)transport;
@@ -98,23 +98,14 @@ namespace dralaria.lib.driver.service.impl.factory
         public async ValueTask<T> CreateConnection<TData>(string url, WebSocket ws, IDataConverter<TData> dataConverter, CancellationToken token)
         {
             // Wraps an already accepted socket, with an empty subprotocol.
-            WebTransport<TData> transport = new(url, "", dataConverter, _factory);
-            try
-            {
-                await transport.Connect(ws, token);
-            }
-            catch
-            {
-                await transport.DisposeAsync();
-                throw;
-            }
+            WebTransport<TData> transport = new(_factory.CreateLogger<WebTransport<TData>>(), url, dataConverter, ws);
 
             return (T)(IBaseTransport)transport;
         }
 
         public async ValueTask<T> ConnectSerialPort<TData>(string port, int speed, IDataConverter<TData> dataConverter, CancellationToken token)
         {
-            var serialPort = new SerialTransport<TData>(port, speed, dataConverter, _factory);
+            var serialPort = new SerialTransport<TData>(_factory.CreateLogger<SerialTransport<TData>>(), port, speed, dataConverter);
             await this.connectAsync(serialPort, token);
             return (T)(IBaseTransport)serialPort;
         }

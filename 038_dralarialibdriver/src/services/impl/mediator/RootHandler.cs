@@ -76,23 +76,23 @@ public class RootHandler(IStringLocalizer<RootHandler> localizer, IMetaProviderF
 
     private static UnitType getType(string unitType)
     {
-        // Exact, case-sensitive match; any other string maps to UnitType.none, which then also
+        // Exact, case-sensitive match; any other string maps to UnitType.Undefined, which then also
         // gets a zero entry in the filters.
         return unitType switch
         {
-            "IXRAREN" => UnitType.IXRAREN,
-            "IXRARENController" => UnitType.IXRARENController,
-            "IXRARENLoop" => UnitType.IXRARENLoop,
-            "IXRARENReader" => UnitType.IXRARENReader,
-            "IXRARENSensor" => UnitType.IXRARENSensor,
-            "IXRARENRelay" => UnitType.IXRARENRelay,
-            "IXRARENLock" => UnitType.IXRARENLock,
-            "IXRARENArea" => UnitType.IXRARENArea,
-            "IXRARENGroupArea" => UnitType.IXRARENGroupArea,
-            "IXRARENFence" => UnitType.IXRARENFence,
-            "IXRARENRadar" => UnitType.IXRARENRadar,
-            "IXRARENVerifier" => UnitType.IXRARENVerifier,
-            _ => UnitType.none
+            "IXRAREN" => UnitType.Root,
+            "IXRARENController" => UnitType.Controller,
+            "IXRARENLoop" => UnitType.Loop,
+            "IXRARENReader" => UnitType.Reader,
+            "IXRARENSensor" => UnitType.Sensor,
+            "IXRARENRelay" => UnitType.Relay,
+            "IXRARENLock" => UnitType.Lock,
+            "IXRARENArea" => UnitType.Area,
+            "IXRARENGroupArea" => UnitType.GroupArea,
+            "IXRARENFence" => UnitType.Fence,
+            "IXRARENRadar" => UnitType.Radar,
+            "IXRARENVerifier" => UnitType.Verifier,
+            _ => UnitType.Undefined
         };
     }
 }

@@ -1,7 +1,6 @@
 using dralaria.boilerplate.common.localization;
 using dralaria.lib.core.module.services;
 using dralaria.primitives;
-using dralaria.primitives.module.containers;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Caching.Memory;
