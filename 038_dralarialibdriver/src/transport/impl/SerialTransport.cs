@@ -12,7 +12,7 @@ using Local = LibDriver;
 /// Serial implementation. Push holds _semaphore for the whole request/reply, and Receive and Push
 /// read into the same buffer.
 /// </summary>
-internal sealed class SerialTransport<T> : ITransport<T>, IConfigurable
+internal sealed class SerialTransport<T> : ITransport<T>, IBlockingTransport<T>, IConfigurable
 {
     /// <summary> Port resource </summary>
     readonly SerialPort _serialPort = new SerialPort();

@@ -9,7 +9,7 @@ namespace dralaria.lib.driver.transport.impl;
     /// <summary>
     /// Implementation of ITransport for TCP communications
     /// </summary>
-    internal sealed class TcpTransport<T> : ITransport<T>, IConfigurable
+    internal sealed class TcpTransport<T> : ITransport<T>, IBlockingTransport<T>, IConfigurable
     {
         public ILogger Logger { get; }
         

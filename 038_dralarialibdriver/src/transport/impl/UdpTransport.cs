@@ -9,7 +9,7 @@ namespace dralaria.lib.driver.transport.impl;
 /// <summary>
 /// Implementation of ITransport for UDP communications
 /// </summary>
-internal sealed class UdpTransport<T> : ITransport<T>, IConfigurable
+internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IConfigurable
 {
 	public ILogger Logger { get; }
 	

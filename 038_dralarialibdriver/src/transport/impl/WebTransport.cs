@@ -16,7 +16,7 @@ namespace dralaria.lib.driver.transport.impl;
 /// WebSocket transport for one data model type. Push runs one request and reply at a time; Send and
 /// Receive never take the semaphore.
 /// </summary>
-internal sealed class WebTransport<T> : ITransport<T>
+internal sealed class WebTransport<T> : ITransport<T>, IBlockingTransport<T>
 {
     private readonly string _url;
     private readonly string _subProtocol;
