@@ -92,12 +92,14 @@ public class IxrarenSettings<T> : ISettings<T>
     }
 
     /// <summary>
-    /// Typed read: a missing name gives default, a stored Param is unwrapped to its Value and a
-    /// value of another type is converted through unwrapParam.
+    /// Typed read: a missing name gives default, a group Param is read as settings, a stored Param
+    /// is unwrapped to its Value and a value of another type is converted through unwrapParam.
     /// </summary>
     public TParam? Get<TParam>(string propertyName)
     {
-        var value = this[propertyName];
+        if (Get(propertyName) is Param { ValuePropertiesGroup: not null } group && typeof(TParam) == typeof(ISettings))
+            return (TParam)group.ValuePropertiesGroup.CreateSettings();
+        var value = this[propertyName] is System.Text.Json.JsonElement element ? element.ToValue() : this[propertyName];
         if (value is null or TParam) return (TParam?)value;
         var type = Nullable.GetUnderlyingType(typeof(TParam)) ?? typeof(TParam);
         if (type.IsEnum) return (TParam)Enum.Parse(type, value.ToString()!, true);

@@ -1,0 +1,34 @@
+using System.Drawing;
+using dralaria.lib.draw;
+using dralaria.lib.draw.model;
+using dralaria.lib.draw.model.primitives;
+using dralaria.lib.draw.service;
+using ImageMagick;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace dralaria.lib.draw.Tests;
+
+public class DrawTests
+{
+    [Fact]
+    public async Task GetBase64Image_PaintsLayersInOrderAndCachesTheIcon()
+    {
+        var data = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(data, "icons"));
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", data);
+        var services = new ServiceCollection().AddLogging();
+        new DrawDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        var draw = services.BuildServiceProvider().GetRequiredService<IDraw>();
+
+        var base64 = await draw.GetBase64Image(20, 20, EffectTypes.None, CancellationToken.None,
+            new Figure(FigureTypes.Square, Color.Red, new Point(0, 0), new Size(20, 20)),
+            new Figure(FigureTypes.Circle, Color.Blue, new Point(10, 10), new Size(3, 3)));
+
+        using var image = new MagickImage(Convert.FromBase64String(base64));
+        using var pixels = image.GetPixels();
+        Assert.Equal(new MagickColor(255, 0, 0), pixels.GetPixel(1, 1).ToColor());
+        Assert.Equal(new MagickColor(0, 0, 255), pixels.GetPixel(10, 10).ToColor());
+        Assert.Single(Directory.GetFiles(Path.Combine(data, "icons")));
+    }
+}
