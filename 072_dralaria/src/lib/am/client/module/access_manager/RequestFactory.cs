@@ -1,6 +1,6 @@
 using Ixraren.Am;
+using PageToken = Ixraren.Am.PageToken;
 using dralaria.boilerplate.data.model;
-using dralaria.boilerplate.data.model.impl;
 using dralaria.lib.am.client.module.access_manager.extensions;
 using dralaria.lib.am.client.module.access_manager.options;
 using Microsoft.Extensions.Options;
@@ -147,7 +147,7 @@ public class RequestFactory: IRequestFactory
                             new NumericConstraint
                             {
                                 Id = "serial_id",
-                                Comparator = FieldNumericComparator.Equal,
+                                Comparator = FieldNumericComparator.Equals,
                                 IntValue = person.SerialId
                             }
                         }
@@ -275,7 +275,7 @@ public class RequestFactory: IRequestFactory
                         new StringConstraint
                         {
                             Id = fieldId,
-                            Comparator = FieldStringComparator.Equal,
+                            Comparator = FieldStringComparator.Matches,
                             Value = value
                         }
                     }

@@ -1,5 +1,5 @@
 using Ixraren.Am;
-using Ixraren.Am.TimezonesManagement;
+using static Ixraren.Am.TimezonesManagement;
 
 namespace dralaria.lib.am.client.module.access_manager;
 

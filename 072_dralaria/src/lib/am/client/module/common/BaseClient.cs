@@ -2,7 +2,6 @@ using AutoMapper;
 
 using dralaria.boilerplate.client.module;
 using dralaria.lib.am.client.module.access_manager;
-using dralaria.lib.am.client.module.access_manager.mapper.extensions;
 
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;

@@ -68,7 +68,7 @@ internal static class BiometricExtensions
         // null result.
         return source.Constraint switch
         {
-            Ixraren.Am.BiometricConstraints.FingerConstraint => 
+            Ixraren.Am.BiometricConstraints.Fingerprint => 
                 new Identifier<Finger>(
                     source.Id,
                     source.SerialId,
@@ -78,9 +78,9 @@ internal static class BiometricExtensions
                     emptyBoundaries,
                     emptyBoundaries,
                     additionalProps,
-                    new Finger(id: source.DriverId, index: source.Index, blob)
+                    new Finger(Id: source.DriverId, Index: source.Index, blob)
                 ),
-            Ixraren.Am.BiometricConstraints.PalmConstraint => 
+            Ixraren.Am.BiometricConstraints.Palm => 
                 new Identifier<Palm>(
                     source.Id,
                     source.SerialId,
@@ -90,9 +90,9 @@ internal static class BiometricExtensions
                     emptyBoundaries,
                     emptyBoundaries,
                     additionalProps,
-                    new Palm(id: source.DriverId, index: source.Index, blob)
+                    new Palm(Id: source.DriverId, Index: source.Index, blob)
                 ),
-            Ixraren.Am.BiometricConstraints.FaceConstraint => 
+            Ixraren.Am.BiometricConstraints.Face => 
                 new Identifier<Face>(
                     source.Id,
                     source.SerialId,
@@ -102,7 +102,7 @@ internal static class BiometricExtensions
                     emptyBoundaries,
                     emptyBoundaries,
                     additionalProps,
-                    new Face(id: source.DriverId, blob)
+                    new Face(Id: source.DriverId, blob)
                 ),
             _ => null
         };
@@ -119,7 +119,7 @@ internal static class BiometricExtensions
         {
             DriverId = identifier.Id.Id,
             Index = identifier.Id.Index,
-            Constraint = Ixraren.Am.BiometricConstraints.FingerConstraint,
+            Constraint = Ixraren.Am.BiometricConstraints.Fingerprint,
             Blob = Google.Protobuf.ByteString.CopyFrom(identifier.Id.Resource.GetBinary()),
             Blocked = new Ixraren.Am.BoolValue { BoolValue_ = identifier.Blocked },
             AntiPassBack = new Ixraren.Am.BoolValue { BoolValue_ = identifier.AntiPassBack },
@@ -140,7 +140,7 @@ internal static class BiometricExtensions
         {
             DriverId = identifier.Id.Id,
             Index = identifier.Id.Index,
-            Constraint = Ixraren.Am.BiometricConstraints.PalmConstraint,
+            Constraint = Ixraren.Am.BiometricConstraints.Palm,
             Blob = Google.Protobuf.ByteString.CopyFrom(Convert.FromBase64String(identifier.Id.Resource.GetBase64())),
             Blocked = new Ixraren.Am.BoolValue { BoolValue_ = identifier.Blocked },
             AntiPassBack = new Ixraren.Am.BoolValue { BoolValue_ = identifier.AntiPassBack },
@@ -160,7 +160,7 @@ internal static class BiometricExtensions
         => new Ixraren.Am.BiometricDescriptor()
         {
             DriverId = identifier.Id.Id,
-            Constraint = Ixraren.Am.BiometricConstraints.FaceConstraint,
+            Constraint = Ixraren.Am.BiometricConstraints.Face,
             Blob = Google.Protobuf.ByteString.CopyFrom(Convert.FromBase64String(identifier.Id.Resource.GetBase64())),
             Blocked = new Ixraren.Am.BoolValue { BoolValue_ = identifier.Blocked },
             AntiPassBack = new Ixraren.Am.BoolValue { BoolValue_ = identifier.AntiPassBack },

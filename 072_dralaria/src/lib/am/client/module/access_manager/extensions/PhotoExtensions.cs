@@ -1,7 +1,6 @@
 using Ixraren.Am;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.resources;
-using dralaria.boilerplate.model;
 using dralaria.lib.am.client.module.access_manager.resources;
 using Google.Protobuf;
 

@@ -10,7 +10,7 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
         /// NotSupportedException. Because matching is by exact boxed type, a short must be widened
         /// by the caller first.
         /// </summary>
-        internal static PropertyValueDescriptor GetAdditionalParamFromValueDescriptor(string key, object value)
+        internal static PropertyValueDescriptor GetAdditionalParamFromValueDescriptor(this string key, object value)
         {
             var rtn = new PropertyValueDescriptor()
             {

@@ -48,7 +48,7 @@ public class AccessManagerProfile : Profile
       .ConvertUsing<ParamConverter>();
     
     // Passages map only outward to the log message; no reverse map is registered.
-    CreateMap<dralaria.boilerplate.data.models.Passage, Ixraren.Am.Internal.PassageLog>()
+    CreateMap<dralaria.boilerplate.data.models.Passage, Ixraren.Am.Internal.PassageRequest.Types.PassageLog>()
       .ConvertUsing<PassageConverter>();
   }
 }

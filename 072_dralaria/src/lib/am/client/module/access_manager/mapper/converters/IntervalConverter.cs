@@ -1,7 +1,6 @@
 using Ixraren.Am;
 using AutoMapper;
 using dralaria.boilerplate.data.model;
-using dralaria.lib.am.client.module.access_manager.v1;
 using Google.Protobuf.WellKnownTypes;
 using System;
 

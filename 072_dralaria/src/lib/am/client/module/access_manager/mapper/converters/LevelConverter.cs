@@ -2,7 +2,6 @@ using Ixraren.Am;
 using AutoMapper;
 using dralaria.boilerplate.data.model;
 using dralaria.lib.am.client.module.access_manager.extensions;
-using dralaria.lib.am.client.module.access_manager.v1;
 using Google.Protobuf.WellKnownTypes;
 using System;
 using System.Collections.Generic;
@@ -52,6 +51,21 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters
                 descriptor.Source = sourceoflevel?.ToString() ?? string.Empty;
           
             return descriptor;
+        }
+
+        public Level Convert(AccessLevelDescriptor source, Level destination, ResolutionContext context)
+        {
+            // The access manager's all-time level is the drivers' Everywhere level.
+            if (source.Id == _alwaysUid)
+                return Level.Everywhere;
+
+            var additionalParams = source.ExtendedParams.ToDictionary(p => p.PropertySchemaId, PropertyDescriptorHelper.GetExtentedParamValue);
+            additionalParams["external_id"] = source.ExternalId;
+            if (!string.IsNullOrEmpty(source.Source))
+                additionalParams["dralaria_source"] = source.Source;
+
+            return FactoryExtension.CreateLevel(source.Id, 0, source.Name,
+                source.AccessPoints.Select(ap => context.Mapper.Map<AccessPoint>(ap)).ToArray(), additionalParams);
         }
     }
 }

@@ -1,6 +1,7 @@
 using AutoMapper;
 using dralaria.boilerplate.data.models;
-using Ixraren.Am.Internal;
+using Passage = dralaria.boilerplate.data.models.Passage;
+using PassageLog = Ixraren.Am.Internal.PassageRequest.Types.PassageLog;
 using Google.Protobuf.WellKnownTypes;
 
 namespace dralaria.lib.am.client.module.access_manager.mapper.converters

@@ -1,4 +1,3 @@
-using dralaria.boilerplate.data.collection;
 using dralaria.boilerplate.data.model;
 using AutoMapper;
 

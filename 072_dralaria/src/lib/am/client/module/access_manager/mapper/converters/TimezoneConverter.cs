@@ -9,7 +9,7 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters;
 public partial class TimezoneConverter : ITypeConverter<Timezone, TimezoneDescriptor>, ITypeConverter<TimezoneDescriptor, Timezone>
 {
     /// <summary>
-    /// Schedule uid made up of all f digits; it is not referenced in the conversion shown.
+    /// Schedule uid made up of all f digits; it marks the access manager's all-time schedule.
     /// </summary>
     private const string _alwaysUid = "ffffffff-ffff-ffff-ffff-ffffffffffff";
 
@@ -54,5 +54,22 @@ public partial class TimezoneConverter : ITypeConverter<Timezone, TimezoneDescri
                     .Select(s => context.Mapper.Map<ShiftIntervalDescriptor>(s)));
         }
         return timezoneDescriptor;
+    }
+
+    public Timezone Convert(TimezoneDescriptor source, Timezone destination, ResolutionContext context)
+    {
+        // The access manager's all-time schedule is the drivers' Always timezone.
+        if (source.Id == _alwaysUid)
+            return Timezone.Always;
+
+        var additionalParams = source.ExtendedParams.ToDictionary(p => p.PropertySchemaId, PropertyDescriptorHelper.GetExtentedParamValue);
+        additionalParams["external_id"] = source.ExternalId;
+        if (!string.IsNullOrEmpty(source.Source))
+            additionalParams["dralaria_source"] = source.Source;
+
+        return FactoryExtension.CreateTimezone(source.Id, 0, source.Name,
+            source.WeeklySchedule?.Intervals.Select(i => context.Mapper.Map<TimezoneInterval>(i)).ToArray(),
+            source.ShiftSchedule?.Intervals.Select(s => context.Mapper.Map<TimezoneShiftworkInterval>(s)).ToArray(),
+            additionalParams);
     }
 }
