@@ -1,8 +1,6 @@
 using dralaria.ixraren.driver.module.grpc;
-using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.services;
 using dralaria.ixraren.driver.module.workers;
-using dralaria.boilerplate.data.extensions;
 using Grpc.Net.Client;
 using MediatR;
 using Microsoft.AspNetCore.Builder;

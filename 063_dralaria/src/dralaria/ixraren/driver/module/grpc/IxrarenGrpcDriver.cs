@@ -1,8 +1,6 @@
 using AutoMapper;
-using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.services;
 using dralaria.server.ixraren.driver.module.graphic;
-using dralaria.boilerplate.am.contracts;
 using dralaria.lib.driver.extension;
 using dralaria.lib.metrics.module.interfaces;
 using dralaria.lib.metrics.module.models;
@@ -10,7 +8,6 @@ using Drivers.Ixraren.V2;
 using dralaria.primitives;
 using dralaria.primitives.consts;
 using dralaria.primitives.dto.meta;
-using dralaria.primitives.errors;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -34,7 +31,6 @@ using dralaria.boilerplate.data.service;
 using dralaria.lib.draw.model;
 using dralaria.lib.draw.service;
 using dralaria.ixraren.driver.module.utility;
-using dralaria.ixraren.driver.module.models;
 using System.Runtime.CompilerServices;
 
 namespace dralaria.ixraren.driver.module.grpc;

@@ -14,7 +14,6 @@ using dralaria.boilerplate.data.service;
 
 using dralaria.primitives.dto;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;

@@ -1,4 +1,3 @@
-using common;
 using Microsoft.Extensions.Hosting;
 
 namespace dralaria.ixraren.driver.module.utility

@@ -7,7 +7,6 @@ using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.service;
 using dralaria.primitives.service.interfaces;
 
-using common;
 
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;

@@ -16,7 +16,6 @@ using Microsoft.Extensions.Options;
 
 using Quartz;
 
-using common;
 
 namespace dralaria.ixraren.driver.module.workers
 {

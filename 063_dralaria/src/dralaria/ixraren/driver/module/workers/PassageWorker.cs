@@ -1,7 +1,6 @@
 using AutoMapper;
 
 using dralaria.ixraren.driver.module.adapters.nbl;
-using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.repository;
 using dralaria.ixraren.driver.module.utility;
 using dralaria.boilerplate.data.models;
@@ -16,7 +15,6 @@ using Microsoft.Extensions.Options;
 using Quartz;
 
 
-using common;
 #pragma warning disable CA1416
 namespace dralaria.ixraren.driver.module.workers
 {

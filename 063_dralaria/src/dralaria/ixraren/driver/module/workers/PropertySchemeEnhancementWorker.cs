@@ -17,7 +17,6 @@ using Microsoft.Extensions.Logging;
 using Prometheus;
 
 using Quartz;
-using common;
 
 namespace dralaria.ixraren.driver.module.workers
 {

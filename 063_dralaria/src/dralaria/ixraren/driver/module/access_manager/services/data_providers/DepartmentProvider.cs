@@ -1,6 +1,4 @@
 using AutoMapper;
-using dralaria.ixraren.driver.module.access_manager.services.grpc;
-using dralaria.ixraren.driver.module.access_manager.services.mapper;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.lib.am.client.module.access_manager;

@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using AccessManager;
 using Ixraren.Am;
 using AutoMapper;
 using dralaria.boilerplate.data.model;

@@ -1,6 +1,5 @@
 using Ixraren.Am;
 using dralaria.boilerplate.data.model;
-using dralaria.boilerplate.data.model.enums;
 using AutoMapper;
 
 namespace dralaria.ixraren.driver.module.services.data_importers.extensions;

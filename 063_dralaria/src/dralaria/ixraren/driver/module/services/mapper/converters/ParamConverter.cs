@@ -1,7 +1,6 @@
 using System.Text.Json;
 using AutoMapper;
 using dralaria.ixraren.driver.extensions;
-using dralaria.ixraren.driver.module.services.ixraren;
 using dralaria.primitives.dto.meta;
 using Drivers.Ixraren.V2;
 using Microsoft.Extensions.Localization;

@@ -1,4 +1,3 @@
-using ixraren.driver.module.services.agent.pipelines.middleware.interfaces;
 using dralaria.primitives.service.interfaces;
 namespace dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline
 {

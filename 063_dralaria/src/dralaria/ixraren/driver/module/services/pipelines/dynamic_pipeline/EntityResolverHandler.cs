@@ -1,6 +1,5 @@
 using Ixraren.Am;
 using Ixraren.Am.Dynamic;
-using ixraren.driver.module.services.agent.pipelines.middleware.interfaces;
 using dralaria.primitives.service.interfaces;
 using System.Linq;
 namespace dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline

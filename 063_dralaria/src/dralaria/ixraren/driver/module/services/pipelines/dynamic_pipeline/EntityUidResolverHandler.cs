@@ -1,5 +1,4 @@
 using Ixraren.Am.Dynamic;
-using ixraren.driver.module.services.agent.pipelines.middleware.interfaces;
 using dralaria.primitives.service.interfaces;
 
 

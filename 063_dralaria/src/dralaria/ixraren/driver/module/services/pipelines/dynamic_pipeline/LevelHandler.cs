@@ -1,11 +1,9 @@
-using ixraren.driver.module.services.agent.pipelines.middleware.interfaces;
 using dralaria.primitives.service.interfaces;
 using AutoMapper;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using Ixraren.Am;
 using Ixraren.Am.Dynamic;
-using dralaria.primitives.service.extensions;
 
 namespace dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline
 {

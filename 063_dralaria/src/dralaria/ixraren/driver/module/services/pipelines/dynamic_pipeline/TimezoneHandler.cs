@@ -1,10 +1,8 @@
 using Ixraren.Am.Dynamic;
 using AutoMapper;
 using dralaria.boilerplate.data.model;
-using dralaria.boilerplate.data.model.unity;
 using dralaria.boilerplate.data.service;
 using dralaria.lib.am.client.module.access_manager.extensions;
-using dralaria.lib.am.client.module.access_manager.handlers.dynamic;
 using dralaria.primitives.service.interfaces;
 using Grpc.Core;
 using static Ixraren.Am.Dynamic.ListUpdatesResponse.Types;

@@ -3,7 +3,6 @@ using System.Text.Json.Nodes;
 using Ixraren.Am;
 using AutoMapper;
 using dralaria.boilerplate.data.enumeration;
-using dralaria.boilerplate.data.misc.impl;
 using dralaria.boilerplate.data.model;
 
 namespace dralaria.ixraren.driver.module.adapters.access_manager.mapper.converters;
