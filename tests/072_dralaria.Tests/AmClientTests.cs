@@ -2,6 +2,7 @@ using AutoMapper;
 using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.lib.am.client.module;
+using dralaria.lib.core.module.containers;
 using dralaria.lib.am.client.module.access_manager;
 using dralaria.lib.am.client.module.access_manager.options;
 using Ixraren.Am;
@@ -25,7 +26,8 @@ public class AmClientTests
             ["AmConfiguration:ListRequestConfiguration:Person:PageSize"] = "25",
             ["AmConfiguration:ListRequestConfiguration:Person:Includes:IncludePhoto"] = "false",
         }).Build();
-        var collection = new ServiceCollection().AddLogging().AddLocalization();
+        var collection = new ServiceCollection().AddLogging();
+        collection.ConfigureCoreDralariaServices(config);
         collection.AddAmGrpcClient(config);
         return collection.BuildServiceProvider();
     }
@@ -131,6 +133,30 @@ public class AmClientTests
         var shiftOnly = mapper.Map<TimezoneDescriptor>(timezone with { Intervals = [] });
         Assert.Equal(shift, Assert.Single(mapper.Map<Timezone>(shiftOnly).ShiftworkIntervals));
         Assert.Equal(Timezone.Always.Uid, mapper.Map<Timezone>(new TimezoneDescriptor { Id = "ffffffff-ffff-ffff-ffff-ffffffffffff" }).Uid);
+    }
+
+    [Fact]
+    public void Person_KnownParamsGoToTheirFieldsAndTheRestComeBackKeyedByTheirScheme()
+    {
+        var card = new Identifier<Wiegand>("c", 0, "", false, false, [], [], parameters(), new Wiegand(1, 0xFF, 3));
+        var pin = new Identifier<Pin>("pin", 0, "", new Pin("4321"));
+        var person = new Person("p-1", 7, new Bio("Anna", "Lind", ""),
+            new Properties { IsBlocked = true, Begin = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Local) },
+            new AccessData([], [card, pin]), new Department(),
+            parameters(("email", "a@b.c"), ("external_id", "e-1"), ("hikvision_user_type", 2)), []);
+
+        var descriptor = mapper.Map<PersonDescriptor>(person);
+
+        Assert.Equal(("a@b.c", "e-1", true), (descriptor.Email, descriptor.ExternalId, descriptor.Blocked));
+        Assert.Equal("hikvision_user_type", Assert.Single(descriptor.ExtendedParams).PropertySchemaId);
+        Assert.Equal("100FF", Assert.Single(descriptor.Identifiers).Identifier.Code);
+        Assert.Equal("4321", Assert.Single(descriptor.PinCodes).Code);
+
+        var back = mapper.Map<Person>(descriptor);
+
+        Assert.Equal((2, "a@b.c", "e-1"), (back.AdditionalParams["hikvision_user_type"], back.AdditionalParams["email"], back.AdditionalParams["external_id"]));
+        Assert.Equal((person.Properties.Begin, true), (back.Properties.Begin, back.Properties.IsBlocked));
+        Assert.Equal(2, back.AccessData.Identifiers.Count(x => x.Equals(card) || x.Equals(pin)));
     }
 
     [Fact]

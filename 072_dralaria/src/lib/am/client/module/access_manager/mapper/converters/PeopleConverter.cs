@@ -125,7 +125,7 @@ public partial class PeopleConverter : ITypeConverter<Person, PersonDescriptor>,
         var accessData = mapAccessData(source, context);
         var extendedParams =
             source.ExtendedParams.ToDictionary(
-                p => p.Id,
+                p => p.PropertySchemaId,
                 PropertyDescriptorHelper.GetExtentedParamValue
             ) ?? new Dictionary<string, object>();
         // Dictionary.Add throws on a duplicate key, so an extended parameter whose id is "email",
