@@ -23,6 +23,7 @@ public class SettingsTests
         Assert.Equal(7L, settings.Get<long>("wrapped"));
         Assert.Equal(System.Net.IPEndPoint.Parse("127.0.0.1:5000"), settings.Get<System.Net.IPEndPoint>("address"));
         Assert.Null(settings.Get<string>("missing"));
+        Assert.Equal(0, settings.Get<int>("missing"));
         Assert.Equal(9, settings.Get("text", 9));
         Assert.Equal(9, settings.Get("missing", 9));
     }

@@ -100,7 +100,8 @@ public class IxrarenSettings<T> : ISettings<T>
         if (Get(propertyName) is Param { ValuePropertiesGroup: not null } group && typeof(TParam) == typeof(ISettings))
             return (TParam)group.ValuePropertiesGroup.CreateSettings();
         var value = this[propertyName] is System.Text.Json.JsonElement element ? element.ToValue() : this[propertyName];
-        if (value is null or TParam) return (TParam?)value;
+        if (value is null) return default;
+        if (value is TParam typed) return typed;
         var type = Nullable.GetUnderlyingType(typeof(TParam)) ?? typeof(TParam);
         if (type.IsEnum) return (TParam)Enum.Parse(type, value.ToString()!, true);
         if (value is not IConvertible convertible) return (TParam)parseObject<TParam>(value);

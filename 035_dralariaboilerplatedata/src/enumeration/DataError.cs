@@ -12,5 +12,8 @@ public enum DataError
     Hygiea,
     Europa,
     Eris,
-    Success = NoError
+    Success = NoError,
+    NONE = NoError,
+    NotFound,
+    InvalidEntityTypeId
 }

@@ -26,7 +26,7 @@ public interface IDriverContext : IService
  
     public IDeviceController? GetDeviceControllerByOwner(string serviceOwner);
 
-    public IDeviceController? GetDeviceController(string vendor, string model, string version);
+    public IDeviceController? GetDeviceController(string vendor, string model, string version = "");
     
     public IEnumerable<IDeviceController> GetDeviceControllers();
 

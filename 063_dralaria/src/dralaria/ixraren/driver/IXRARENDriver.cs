@@ -1,7 +1,9 @@
 using dralaria.ixraren.driver.module.grpc;
+using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.utility;
 using dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline;
 using dralaria.boilerplate.client.module.credentials;
+using dralaria.common.module.services;
 using Microsoft.AspNetCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -18,6 +20,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using dralaria.ixraren.driver.module.containers;
+using dralaria.boilerplate.client.module.extensions;
 using dralaria.lib.core.module.services;
 
 namespace dralaria.ixraren.driver;

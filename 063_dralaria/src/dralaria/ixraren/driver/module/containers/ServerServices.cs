@@ -1,6 +1,12 @@
 using dralaria.ixraren.driver.module.grpc;
+using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.services;
 using dralaria.ixraren.driver.module.workers;
+using dralaria.ixraren.driver.module.access_manager.services.data_providers;
+using dralaria.ixraren.driver.module.adapters.nbl;
+using dralaria.boilerplate.data.model;
+using dralaria.boilerplate.data.service;
+using dralaria.primitives.service.interfaces;
 using Grpc.Net.Client;
 using MediatR;
 using Microsoft.AspNetCore.Builder;
@@ -19,6 +25,29 @@ namespace dralaria.ixraren.driver.module.containers;
 /// </summary>
 internal static class ServerServices
 {
+    /// <summary>
+    /// The gRPC server, its services and the options the host binds
+    /// </summary>
+    internal static IServiceCollection ConfigureServerServices(
+        this IServiceCollection services,
+        IConfiguration configuration)
+    {
+        services.AddGrpc();
+        services.AddControllers();
+        services.Configure<PassageOptions>(configuration.GetSection("Passages"));
+
+        services.AddSingleton<ProcessManager>();
+        services.AddSingleton<IGrpcCancellationTokenStore, GrpcCancellationTokenStore>();
+        services.AddTransient<IMessageProcessor, EventProcessing>();
+        services.AddSingleton<AmNodeServer>();
+        services.AddTransient<IDataProvider<Person>, PersonProvider>();
+        services.AddTransient<IDataProvider<Department>, DepartmentProvider>();
+        services.AddTransient<IDataProvider<Level>, LevelProvider>();
+        services.AddTransient<IExternalEntityResolver, ExternalEntityResolver>();
+
+        return services;
+    }
+
     /// <summary>
     /// Add Quarts Jobs
     /// </summary>

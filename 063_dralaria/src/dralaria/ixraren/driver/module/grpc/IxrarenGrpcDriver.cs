@@ -1,4 +1,5 @@
 using AutoMapper;
+using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.services;
 using dralaria.server.ixraren.driver.module.graphic;
 using dralaria.lib.driver.extension;
@@ -31,7 +32,12 @@ using dralaria.boilerplate.data.service;
 using dralaria.lib.draw.model;
 using dralaria.lib.draw.service;
 using dralaria.ixraren.driver.module.utility;
+using dralaria.ixraren.driver.module.models;
 using System.Runtime.CompilerServices;
+
+using Empty = Google.Protobuf.WellKnownTypes.Empty;
+using Progression = Drivers.Ixraren.V2.Progression;
+using Unit = dralaria.primitives.dto.meta.Unit;
 
 namespace dralaria.ixraren.driver.module.grpc;
 
@@ -180,12 +186,12 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             {
                 var node = await controller.GetElement(uid, token);
                 var message =
-                _factory.CreateEvent(id: id,
+                _factory.CreateEvent(headLine: id,
                     friendlyName: friendlyName,
-                    source: node.Uid,
+                    uid: node.Uid,
                     description: description,
-                    sourceName: node.DisplayName,
-                    time: DateTime.UtcNow,
+                    unitName: node.DisplayName,
+                    wasOccured: DateTime.UtcNow,
                     settings);
 
                 await _router.PushMessage(message, token);
@@ -596,7 +602,7 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
         try
         {
             // read card id
-            await foreach (var res in reader.GetIdentifier(uid, ReaderOption.ReadCardId, cancellationToken))
+            await foreach (var res in reader.GetIdentifier(uid, ReaderOption.Read, cancellationToken))
             {
                 var identifier = res.Identifiers.FirstOrDefault();
                 if (identifier is not null)
@@ -657,7 +663,7 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
 
         var resp = new ListUnitTypesResponse();
 
-        var unitTypes = Enum.GetValues<UnitType>().Select(x =>
+        var unitTypes = System.Enum.GetValues<UnitType>().Select(x =>
         {
             var name = x.GetUnitType();
             var displayName = _localizer[name];
@@ -821,7 +827,7 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
                     break;
             }
 
-            unitEvents.Events.AddRange(_mapper.Map<RepeatedField<Event>>(unit.Events));
+            unitEvents.Events.AddRange(_mapper.Map<RepeatedField<Drivers.Ixraren.V2.Event>>(unit.Events));
             response.Items.Add(unitEvents);
         }
 
@@ -970,14 +976,14 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             // areas.
             if (!unit.Visuals.Any(x => x.Icons is not null))
             {
-                var lines = unit.Visuals.FirstOrDefault(x => x.Lines is not null)?.Lines;
+                var lines = unit.Visuals.FirstOrDefault(x => x.Lines is not null).Lines;
                 if (lines is not null)
                 {
                     unitVisualizations.Visualizations.Add(createGeneratedIcons(lines));
                 }
                 else
                 {
-                    var areas = unit.Visuals.FirstOrDefault(x => x.Areas is not null)?.Areas;
+                    var areas = unit.Visuals.FirstOrDefault(x => x.Areas is not null).Areas;
                     if (areas is not null)
                     {
                         unitVisualizations.Visualizations.Add(createGeneratedIcons(areas));
@@ -1312,7 +1318,7 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             {
                 _logger.LogDebug("GRPC Driver service|GetFile|: return generated data {dataId}", dataId);
                 var generatedFigure = Graphic.GetCircle(dataId.Split('_').Last());
-                var base64 = await _drawService.GetBase64Image(32, 32, EffectTypes.Solid, localContext.Token, generatedFigure);
+                var base64 = await _drawService.GetBase64Image(32, 32, EffectTypes.None, localContext.Token, generatedFigure);
 
                 await responseStream.WriteAsync(new DownloadDataResponse
                 {

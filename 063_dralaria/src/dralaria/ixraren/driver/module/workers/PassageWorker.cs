@@ -1,6 +1,7 @@
 using AutoMapper;
 
 using dralaria.ixraren.driver.module.adapters.nbl;
+using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.repository;
 using dralaria.ixraren.driver.module.utility;
 using dralaria.boilerplate.data.models;
@@ -16,6 +17,7 @@ using Quartz;
 
 
 #pragma warning disable CA1416
+using PassageLog = Ixraren.Am.Internal.PassageRequest.Types.PassageLog;
 namespace dralaria.ixraren.driver.module.workers
 {
     /// <summary>

@@ -64,7 +64,7 @@ internal class DepartmentProvider : IDataProvider<Department>
 
     public async IAsyncEnumerable<Department?> GetAll([EnumeratorCancellation] CancellationToken token)
     {
-        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.PageSize);
+        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.ListRequestConfiguration.Department.PageSize);
 
         ListDepartmentsResponse response;
         int pageOffset;
@@ -77,8 +77,8 @@ internal class DepartmentProvider : IDataProvider<Department>
             pageOffset = response.Departments.Count;
 
             // The next request starts after this page: the backend's reported start plus the
-            // number of records returned. For example, Site 40 with 20 records gives offset 60.
-            request.PageOffset = response.Token.Site + pageOffset;
+            // number of records returned. For example, offset 40 with 20 records gives offset 60.
+            request.Token.PageOffset = response.Token.PageOffset + pageOffset;
 
             foreach (Department? department in response.Departments
                          .Select(tryMapDepartment)
@@ -112,7 +112,7 @@ internal class DepartmentProvider : IDataProvider<Department>
     public async IAsyncEnumerable<Department?> FindAll(Department probe,
         [EnumeratorCancellation] CancellationToken token)
     {
-        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.PageSize, probe);
+        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.ListRequestConfiguration.Department.PageSize, probe);
 
         ListDepartmentsResponse response;
         int pageOffset;
@@ -122,7 +122,7 @@ internal class DepartmentProvider : IDataProvider<Department>
             response = await _client.ListDepartments(request, token);
             pageOffset = response.Departments.Count;
 
-            request.PageOffset = response.Token.Site + pageOffset;
+            request.Token.PageOffset = response.Token.PageOffset + pageOffset;
 
             foreach (Department? department in response.Departments
                          .Select(tryMapDepartment)
@@ -152,7 +152,7 @@ internal class DepartmentProvider : IDataProvider<Department>
     
     public async IAsyncEnumerable<PagedResponse<Department?>> GetAllPaged([EnumeratorCancellation] CancellationToken token)
     {
-        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.PageSize);
+        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.ListRequestConfiguration.Department.PageSize);
 
         ListDepartmentsResponse response;
         int pageOffset;
@@ -164,14 +164,14 @@ internal class DepartmentProvider : IDataProvider<Department>
             
             PageToken pageToken = createPageToken(response.Token, pageOffset);
             
-            request.PageOffset = response.Token.Site + pageOffset;
+            request.Token.PageOffset = response.Token.PageOffset + pageOffset;
 
             // Unlike GetAll, the page keeps null entries for records that could not be mapped, so
             // each page's item count matches the count in its token. Select is lazy, so mapping
-            // runs only when the consumer enumerates the page.
+            // runs as the page is built.
             yield return new PagedResponse<Department?>(
-                response.Departments.Select(tryMapDepartment),
-                pageToken);
+                pageToken,
+                response.Departments.Select(tryMapDepartment).ToList());
         } while (!shouldBreak(response, pageOffset));
 
         _logger.LogTrace("[{service}] {method} finished", nameof(DepartmentProvider), nameof(GetAllPaged));
@@ -179,7 +179,7 @@ internal class DepartmentProvider : IDataProvider<Department>
     
     public async IAsyncEnumerable<PagedResponse<Department?>> FindAllPaged(Department probe, [EnumeratorCancellation] CancellationToken token)
     {
-        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.PageSize, probe);
+        ListDepartmentsRequest request = _requestFactory.CreateDepartmentRequest(0, _amOptions.Value.ListRequestConfiguration.Department.PageSize, probe);
 
         ListDepartmentsResponse response;
         int pageOffset;
@@ -191,11 +191,11 @@ internal class DepartmentProvider : IDataProvider<Department>
             
             PageToken pageToken = createPageToken(response.Token, pageOffset);
             
-            request.PageOffset = response.Token.Site + pageOffset;
+            request.Token.PageOffset = response.Token.PageOffset + pageOffset;
 
             yield return new PagedResponse<Department?>(
-                response.Departments.Select(tryMapDepartment),
-                pageToken);
+                pageToken,
+                response.Departments.Select(tryMapDepartment).ToList());
         } while (!shouldBreak(response, pageOffset));
 
         _logger.LogTrace("[{service}] {method} finished", nameof(DepartmentProvider), nameof(FindAllPaged));

@@ -8,7 +8,6 @@ using dralaria.lib.am.client.module.access_manager;
 using dralaria.lib.am.client.module.access_manager.options;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using Grpc = Ixraren.Am.Grpc;
 
 namespace dralaria.ixraren.driver.module.access_manager.services.data_providers;
 
@@ -58,8 +57,8 @@ internal class PersonProvider : IDataProvider<Person>
 
     public async IAsyncEnumerable<Person> GetAll([EnumeratorCancellation] CancellationToken token)
     {
-        var request  = _requestFactory.CreatePeopleRequestAll();
-        var pageSize = _amOptions.Value.PageSize;
+        var request  = _requestFactory.CreatePeopleRequest(0, _amOptions.Value.ListRequestConfiguration.Person.PageSize);
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Person.PageSize;
 
         try
         {
@@ -69,7 +68,7 @@ internal class PersonProvider : IDataProvider<Person>
             {
                 // The same request object is reused, so only the page token changes between calls;
                 // any other field set by the factory stays the same for every page.
-                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, Offset = offset };
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
 
                 // Unlike Get and Find, errors from the remote call are not caught here and reach
                 // the caller, after the finally block logs the trace.
@@ -117,13 +116,13 @@ internal class PersonProvider : IDataProvider<Person>
         // The initial paging arguments are overwritten by the page token set on every pass of the
         // loop below.
         var request  = _requestFactory.CreatePeopleRequest(0, int.MaxValue, probe);
-        var pageSize = _amOptions.Value.PageSize;
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Person.PageSize;
 
         try
         {
             for (var offset = 0;; offset += pageSize)
             {
-                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, Offset = offset };
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
 
                 var response = await _client.ListPeople(request, token);
 
@@ -154,18 +153,17 @@ internal class PersonProvider : IDataProvider<Person>
 
     public async IAsyncEnumerable<PagedResponse<Person>> GetAllPaged([EnumeratorCancellation] CancellationToken token)
     {
-        var request  = _requestFactory.CreatePeopleRequestAll();
-        var pageSize = _amOptions.Value.PageSize;
+        var request  = _requestFactory.CreatePeopleRequest(0, _amOptions.Value.ListRequestConfiguration.Person.PageSize);
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Person.PageSize;
 
         try
         {
             for (var offset = 0;; offset += pageSize)
             {
-                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, Offset = offset };
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
 
                 var response  = await _client.ListPeople(request, token);
-                // This query is lazy, so mapping and its error logging run only when the caller
-                // enumerates the page's collection, not when the page is yielded.
+                // Mapping and its error logging run as the page is built; unmapped people are dropped.
                 var responses = response.People.Select(tryMapPerson).Where(x => x != null);
 
                 if (shouldBreak(response, offset))
@@ -174,7 +172,7 @@ internal class PersonProvider : IDataProvider<Person>
                 yield return new PagedResponse<Person>
                 {
                     PageToken  = createPageToken(response.Token, offset),
-                    Collection = responses
+                    Items      = responses.ToList()!
                 };
             }
         }
@@ -188,13 +186,13 @@ internal class PersonProvider : IDataProvider<Person>
                                                                   [EnumeratorCancellation] CancellationToken token)
     {
         var request  = _requestFactory.CreatePeopleRequest(0, int.MaxValue, probe);
-        var pageSize = _amOptions.Value.PageSize;
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Person.PageSize;
 
         try
         {
             for (var offset = 0;; offset += pageSize)
             {
-                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, Offset = offset };
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
 
                 var response  = await _client.ListPeople(request, token);
                 var responses = response.People.Select(tryMapPerson).Where(x => x != null);
@@ -205,7 +203,7 @@ internal class PersonProvider : IDataProvider<Person>
                 yield return new PagedResponse<Person>
                 {
                     PageToken  = createPageToken(response.Token, offset),
-                    Collection = responses
+                    Items      = responses.ToList()!
                 };
             }
         }

@@ -41,7 +41,7 @@ namespace dralaria.ixraren.driver.module.services.mapper.converters
         private static object getValue(PropertyDescriptor pd) =>
             pd.ValueCase switch
             {
-                PropertyDescriptor.ValueOneofCase.None => new Null(),
+                PropertyDescriptor.ValueOneofCase.None => new primitives.dto.meta.Empty(),
                 PropertyDescriptor.ValueOneofCase.ValueString => pd.ValueString,
                 PropertyDescriptor.ValueOneofCase.ValueInt32 => pd.ValueInt32,
                 PropertyDescriptor.ValueOneofCase.ValueDouble => pd.ValueDouble,

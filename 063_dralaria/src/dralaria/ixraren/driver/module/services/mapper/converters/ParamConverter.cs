@@ -5,6 +5,10 @@ using dralaria.primitives.dto.meta;
 using Drivers.Ixraren.V2;
 using Microsoft.Extensions.Localization;
 
+using RangeConstraint = Drivers.Ixraren.V2.RangeConstraint;
+using SingleReferenceConstraint = Drivers.Ixraren.V2.SingleReferenceConstraint;
+using MultipleReferenceConstraint = Drivers.Ixraren.V2.MultipleReferenceConstraint;
+
 namespace dralaria.ixraren.driver.module.services.mapper.converters;
 
 /// <summary>
@@ -18,7 +22,7 @@ public class ParamConverter : ITypeConverter<Param, PropertyDescriptor>,
 
     public ParamConverter(IStringLocalizerFactory localizerFactory)
     {
-        _localizer = localizerFactory.Create(typeof(EventConverter));
+        _localizer = localizerFactory.Create(typeof(ParamConverter));
     }
 
     /// <summary>

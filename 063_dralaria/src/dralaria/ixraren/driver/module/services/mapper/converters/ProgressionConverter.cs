@@ -3,6 +3,8 @@ using dralaria.boilerplate.data.model;
 using dralaria.primitives.dto;
 using Drivers.Ixraren.V2;
 
+using Progression = dralaria.boilerplate.data.model.Progression;
+
 namespace dralaria.ixraren.driver.module.services.mapper.converters;
 
 /// <summary>
@@ -19,7 +21,7 @@ public class ProgressionConverter :
         {
             Percentage = source.Percentage,
             IsDone = source.IsDone,
-            IsError = source.Error != primitives.dto.Error.None,
+            IsError = source.Error != boilerplate.data.enumeration.DataError.NoError,
             Description = source.Description
         };
     }
