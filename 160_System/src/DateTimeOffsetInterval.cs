@@ -69,7 +69,7 @@ namespace System
         public DateTimeOffsetInterval(DateTimeOffset? start = null, DateTimeOffset? end = null)
         {
             if (start.IsNotNull() && end.IsNotNull())
-                System.Diagnostics.Xtensions.CheckIsLessThen<DateTimeOffset>(start, end, _ => $"interval end {end} must be greater then interval start {start}");
+                global::System.Diagnostics.Xtensions.CheckIsLessThen<DateTimeOffset>(start, end, _ => $"interval end {end} must be greater then interval start {start}");
 
             Start = start;
             End = end;

@@ -52,7 +52,7 @@ namespace System
                 Value = value,
                 UnderlyingValue = ((IConvertible)value).ToInt64(null),
                 StringValue = value.ToString(),
-                SerializationStringValue = field.GetCustomAttribute<System.Runtime.Serialization.EnumMemberAttribute>()?.Value ?? value.ToString(),
+                SerializationStringValue = field.GetCustomAttribute<global::System.Runtime.Serialization.EnumMemberAttribute>()?.Value ?? value.ToString(),
                 Title = field.GetCustomAttribute<TitleAttribute>()?.Title ?? field.Name,
                 Description = field.GetCustomAttribute<DescriptionAttribute>()?.Description,
                 DisplayName = field.GetCustomAttribute<DisplayNameAttribute>()?.DisplayName,
@@ -328,7 +328,7 @@ namespace System
             return (T)Enum.ToObject(typeof(T), enumValue);
         }
 
-        public static System.Collections.Generic.List<T> UnfoldFlags(T value)
+        public static global::System.Collections.Generic.List<T> UnfoldFlags(T value)
         {
             var type      = typeof(T);
             long enumValue = GetValueConvertable(value);

@@ -43,7 +43,7 @@ namespace System
 
 		public static byte[] NextBytes(int count, int probabilityPercentage = 50) => ClassMaybeNull(() => Randomizer.NextBytes(count), probabilityPercentage);
 
-		public static System.Numerics.BigInteger? NextInt128(int probabilityPercentage = 50) => StructMaybeNull(Randomizer.NextInt128, probabilityPercentage);
+		public static global::System.Numerics.BigInteger? NextInt128(int probabilityPercentage = 50) => StructMaybeNull(Randomizer.NextInt128, probabilityPercentage);
 		public static short? NextShort(int probabilityPercentage = 50) => StructMaybeNull(Randomizer.NextShort, probabilityPercentage);
 		public static bool? NextBool(int probabilityPercentage = 50) => StructMaybeNull(Randomizer.NextBool, probabilityPercentage);
 		public static double? NextDouble(int probabilityPercentage = 50) => StructMaybeNull(Randomizer.NextDouble, probabilityPercentage);

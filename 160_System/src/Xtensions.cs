@@ -69,6 +69,10 @@ namespace System
     public static string ToHexString(this byte[] @this, int startIndex = 0)
       => @this.AsSpan(startIndex).ToHexString();
 
+    public static byte[] ToUTF8ByteArray(this string @this) => Encoding.UTF8.GetBytes(@this);
+
+    public static string ToUTF8String(this byte[] @this) => Encoding.UTF8.GetString(@this);
+
     /// <summary>
     /// An empty array counts as blank because All is true over no elements.
     /// </summary>
@@ -631,8 +635,8 @@ namespace System
     /// </summary>
     public static int GetHashCode2(this Delegate me) => $"{me.Method}{me.Method.DeclaringType}{me.Target?.GetHashCode()}".GetHashCode();
     
-    public static DisposableWrapper<T> AsDisposable<T>(this T @this, Action<T> onDispose = null, Action<T> onDisposeUnmanaged = null)
-      => new DisposableWrapper<T>(@this, onDispose, onDisposeUnmanaged);
+    public static DisposableWrapper<T> AsDisposable<T>(this T @this, Action<T> onDisposing = null, Action<T> onDisposeUnmanaged = null)
+      => new DisposableWrapper<T>(@this, onDisposing, onDisposeUnmanaged);
     
     /// <summary>
     /// The result is the text after the first '.' of the default, culture-dependent ToString,
@@ -1566,7 +1570,7 @@ namespace System
     /// <summary>
     /// This is true for any IEnumerable, including string and arrays.
     /// </summary>
-    public static bool IsEnumerable(this Type @this) => typeof(System.Collections.IEnumerable).IsAssignableFrom(@this);
+    public static bool IsEnumerable(this Type @this) => typeof(global::System.Collections.IEnumerable).IsAssignableFrom(@this);
 
     /// <summary>
     /// This walks from the type up through every base type. A nested type name already seen on a

@@ -1,7 +1,7 @@
 namespace System.Diagnostics
 {
   using System.Collections.Generic;
-  using static System.Xtensions;
+  using static global::System.Xtensions;
 
   public static class Dump
   {

@@ -1,7 +1,7 @@
 namespace System.Diagnostics
 {
   using Newtonsoft.Json;
-  using static System.Xtensions;
+  using static global::System.Xtensions;
 
   /// <summary>
   /// Process cpu state.

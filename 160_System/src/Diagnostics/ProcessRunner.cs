@@ -1,9 +1,9 @@
 namespace System.Diagnostics
 {
   using System;
-  using System.Diagnostics;
-  using System.IO;
-  using System.Linq;
+  using global::System.Diagnostics;
+  using global::System.IO;
+  using global::System.Linq;
 
   /// <summary>
   /// Default process runner.
@@ -76,7 +76,7 @@ namespace System.Diagnostics
               // disposed instance.
               Process = default;
               // Start failures are swallowed. Callers find out through IsRunning.
-              Process = System.Diagnostics.Process.Start(startInfo);
+              Process = global::System.Diagnostics.Process.Start(startInfo);
             }
             catch
             {

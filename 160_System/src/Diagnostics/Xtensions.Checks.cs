@@ -1,11 +1,11 @@
 namespace System.Diagnostics
 {
-  using System.Collections;
+  using global::System.Collections;
   using System.Collections.Generic;
-  using System.Runtime.CompilerServices;
-  using FluentValidation;
-  using static System.Runtime.CompilerServices.MethodImplOptions;
-  using static System.Xtensions;
+  using global::System.Runtime.CompilerServices;
+  using global::FluentValidation;
+  using static global::System.Runtime.CompilerServices.MethodImplOptions;
+  using static global::System.Xtensions;
 
   /// <summary>
   /// Xtensions helper class.

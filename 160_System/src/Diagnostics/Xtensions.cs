@@ -1,9 +1,9 @@
 namespace System.Diagnostics
 {
   using System;
-  using System.Diagnostics;
-  using System.Threading;
-  using System.Threading.Tasks;
+  using global::System.Diagnostics;
+  using global::System.Threading;
+  using global::System.Threading.Tasks;
 
   /// <summary>
   /// Specific xtensions for process and sampling.
@@ -149,12 +149,12 @@ namespace System.Diagnostics
     /// </summary>
     /// <param name="this">Watch to query against.</param>
     /// <returns>Nanoseconds as long.</returns>
-    public static long ElapsedNanoSeconds(this Stopwatch @this) => (@this.ElapsedTicks / (double)System.Diagnostics.Stopwatch.Frequency * 1E9).ToLong();
+    public static long ElapsedNanoSeconds(this Stopwatch @this) => (@this.ElapsedTicks / (double)global::System.Diagnostics.Stopwatch.Frequency * 1E9).ToLong();
     /// <summary>
     /// Returns the micro seconds elapsed on the watch.
     /// </summary>
     /// <param name="this">Watch to query against.</param>
     /// <returns>Microseconds as long.</returns>
-    public static long ElapsedMicroSeconds(this Stopwatch @this) => (@this.ElapsedTicks / (double)System.Diagnostics.Stopwatch.Frequency * 1E6).ToLong();
+    public static long ElapsedMicroSeconds(this Stopwatch @this) => (@this.ElapsedTicks / (double)global::System.Diagnostics.Stopwatch.Frequency * 1E6).ToLong();
   }
 }

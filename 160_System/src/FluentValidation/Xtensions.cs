@@ -42,12 +42,11 @@ namespace FluentValidation
         }
 
         /// <summary>
-        /// Validates the whole sequence as a single value through the generic overload and throws
-        /// once for all errors.
+        /// Validates each value of the sequence and throws once for all errors.
         /// </summary>
         public static void ValidateAndThrow<T>(this IValidator<T> @this, IEnumerable<T> values, CultureInfo culture = default)
         {
-            var errors = @this.Validate(values, culture).Errors;
+            var errors = values.SelectMany(value => @this.Validate(value, culture).Errors).ToList();
             if (errors.IsNotEmpty())
                 throw new ValidationException(errors);
         }

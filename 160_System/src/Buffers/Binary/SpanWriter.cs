@@ -41,8 +41,8 @@ namespace System.Buffers.Binary
         /// </summary>
         private Endianness CurrentEndianness
         {
-            [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-                 System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+            [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+                 global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
             get
                 => Endianness == Endianness.Native
                     ? BitConverter.IsLittleEndian
@@ -55,8 +55,8 @@ namespace System.Buffers.Binary
         /// Returns false without moving Position when no byte is left; the Try methods never throw
         /// for lack of room.
         /// </summary>
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(byte value)
         {
             if (!CanWrite)
@@ -68,8 +68,8 @@ namespace System.Buffers.Binary
             return true;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(ReadOnlySpan<byte> value)
         {
             // Copies all or nothing: a value longer than the space left writes no bytes and leaves
@@ -84,8 +84,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(short value)
         {
             // BinaryPrimitives returns false without writing when Slice is too short, and Position
@@ -100,8 +100,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(int value)
         {
             var status = CurrentEndianness == Endianness.Little
@@ -114,8 +114,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(long value)
         {
             var status = CurrentEndianness == Endianness.Little
@@ -128,8 +128,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(ushort value)
         {
             var status = CurrentEndianness == Endianness.Little
@@ -142,8 +142,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(uint value)
         {
             var status = CurrentEndianness == Endianness.Little
@@ -156,8 +156,8 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(ulong value)
         {
             var status = CurrentEndianness == Endianness.Little
@@ -170,13 +170,13 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(float value)
         {
             // The float's bit pattern is reinterpreted as a uint, not converted, so the exact IEEE
             // bits are written in the chosen byte order.
-            var num = System.Runtime.CompilerServices.Unsafe.As<float, uint>(ref value);
+            var num = global::System.Runtime.CompilerServices.Unsafe.As<float, uint>(ref value);
 
             var status = CurrentEndianness == Endianness.Little
                 ? BinaryPrimitives.TryWriteUInt32LittleEndian(Slice, num)
@@ -188,12 +188,12 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public bool TryWrite(double value)
         {
             // Same bit reinterpretation as for float, using eight bytes.
-            var num = System.Runtime.CompilerServices.Unsafe.As<double, ulong>(ref value);
+            var num = global::System.Runtime.CompilerServices.Unsafe.As<double, ulong>(ref value);
 
             var status = CurrentEndianness == Endianness.Little
                 ? BinaryPrimitives.TryWriteUInt64LittleEndian(Slice, num)
@@ -205,16 +205,16 @@ namespace System.Buffers.Binary
             return status;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(bool value) => Write(value.ToByte());
 
         /// <summary>
         /// Unlike TryWrite, the Write methods throw when the buffer is full instead of reporting
         /// it.
         /// </summary>
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(byte value)
         {
             // Indexing an empty Slice throws before Position moves, so a failed write leaves
@@ -223,12 +223,12 @@ namespace System.Buffers.Binary
             ++Position;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(sbyte value) => Write(value.ToByte());
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(ReadOnlySpan<byte> value)
         {
             // Throws if value does not fit; Position advances only after the copy succeeds.
@@ -236,8 +236,8 @@ namespace System.Buffers.Binary
             Position += value.Length;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(short value)
         {
             // For example, with Big order the short 0x0102 is written as bytes 01 02 and Position
@@ -250,8 +250,8 @@ namespace System.Buffers.Binary
             Position += 2;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(int value)
         {
             if (CurrentEndianness == Endianness.Little)
@@ -262,8 +262,8 @@ namespace System.Buffers.Binary
             Position += 4;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(long value)
         {
             if (CurrentEndianness == Endianness.Little)
@@ -274,8 +274,8 @@ namespace System.Buffers.Binary
             Position += 8;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(ushort value)
         {
             if (CurrentEndianness == Endianness.Little)
@@ -286,8 +286,8 @@ namespace System.Buffers.Binary
             Position += 2;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(uint value)
         {
             if (CurrentEndianness == Endianness.Little)
@@ -298,8 +298,8 @@ namespace System.Buffers.Binary
             Position += 4;
         }
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(ulong value)
         {
             if (CurrentEndianness == Endianness.Little)
@@ -313,13 +313,13 @@ namespace System.Buffers.Binary
         /// <summary>
         /// Delegates to the uint overload, so bit layout and byte order match TryWrite(float).
         /// </summary>
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-        public void Write(float value) => Write(System.Runtime.CompilerServices.Unsafe.As<float, uint>(ref value));
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void Write(float value) => Write(global::System.Runtime.CompilerServices.Unsafe.As<float, uint>(ref value));
 
-        [DebuggerStepThrough, System.Runtime.CompilerServices.MethodImpl(
-             System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        [DebuggerStepThrough, global::System.Runtime.CompilerServices.MethodImpl(
+             global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public void Write(double value) =>
-            Write(System.Runtime.CompilerServices.Unsafe.As<double, ulong>(ref value));
+            Write(global::System.Runtime.CompilerServices.Unsafe.As<double, ulong>(ref value));
     }
 }

@@ -114,16 +114,16 @@ namespace System.Collections.Concurrent
             }
         }
 
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+        global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
-        void System.Collections.ICollection.CopyTo(Array array, int index)
+        void global::System.Collections.ICollection.CopyTo(Array array, int index)
         {
             if (array.Length - index < Count) throw new ArgumentException("destination array is not large enough");
             foreach (var item in this) array.SetValue(item, index++);
         }
 
-        bool System.Collections.ICollection.IsSynchronized => false;
+        bool global::System.Collections.ICollection.IsSynchronized => false;
 
-        object System.Collections.ICollection.SyncRoot => null;
+        object global::System.Collections.ICollection.SyncRoot => null;
     }
 }

@@ -72,6 +72,6 @@ namespace System.Collections.Concurrent
 
         public IEnumerator<T> GetEnumerator() => _inner.Select(x => x.Key).GetEnumerator();
 
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+        global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -1,6 +1,6 @@
 namespace System.Threading.Tasks
 {
-    using System.Runtime.CompilerServices;
+    using global::System.Runtime.CompilerServices;
 
     /// <summary>
     /// Starts the factory on the thread pool on first access. The task is cached, so a failure is

@@ -1,6 +1,6 @@
 namespace System.Threading.Tasks
 {
-    using System.Diagnostics;
+    using global::System.Diagnostics;
     using static Delay;
 
     /// <summary>

@@ -1,6 +1,6 @@
 namespace System.Threading.Tasks
 {
-    using System.Runtime.CompilerServices;
+    using global::System.Runtime.CompilerServices;
 
     /// <summary>
     /// Represents a disposable resource that has an asynchronous initialization function

@@ -1,8 +1,8 @@
 namespace System.Threading.Tasks
 {
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Runtime.CompilerServices;
+    using global::System.Linq;
+    using global::System.Runtime.CompilerServices;
     using Microsoft.Extensions.Logging;
 
     /// <summary>
