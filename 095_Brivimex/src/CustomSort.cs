@@ -20,6 +20,6 @@ namespace Brivimex
         /// <summary>
         /// An unregistered PropertyName yields null, with no exception thrown.
         /// </summary>
-        public override Expression GetCustomSortExpression() => _dic.GetValueOrDefault(PropertyName, default(Expression));
+        public override Expression GetCustomSortExpression() => _dic.TryGetValue(PropertyName, out var expression) ? expression : null;
     }
 }

@@ -1,6 +1,6 @@
 using System.Json.Serialization;
-using System; using System.Xtensions;
-using System.Collections.Generic; using System.Collections.Generic.Xtensions;
+using System; using static System.Xtensions;
+using System.Collections.Generic; using static System.Collections.Generic.Xtensions;
 using System.Linq;
 using Newtonsoft.Json;
 

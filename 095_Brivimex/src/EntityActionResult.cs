@@ -2,7 +2,7 @@ using System;
 using System.Json.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using System.Xtensions;
+using static System.Xtensions;
 
 namespace Brivimex
 {

@@ -1,8 +1,8 @@
 using System;
-using System.Collections.Generic; using System.Collections.Generic.Xtensions;
+using System.Collections.Generic; using static System.Collections.Generic.Xtensions;
 using System.Linq;
 using Newtonsoft.Json;
-using System.Xtensions;
+using static System.Xtensions;
 
 namespace Brivimex
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using System.Xtensions;
+using static System.Xtensions;
 
 namespace Brivimex
 {

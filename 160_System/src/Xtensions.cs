@@ -635,6 +635,11 @@ namespace System
     /// </summary>
     public static int GetHashCode2(this Delegate me) => $"{me.Method}{me.Method.DeclaringType}{me.Target?.GetHashCode()}".GetHashCode();
     
+    /// <summary>
+    /// Applies the evaluator to a value that is not null; a null value gives the default.
+    /// </summary>
+    public static TResult With<T, TResult>(this T @this, Func<T, TResult> evaluator) => @this.IsNull() ? default : evaluator(@this);
+
     public static DisposableWrapper<T> AsDisposable<T>(this T @this, Action<T> onDisposing = null, Action<T> onDisposeUnmanaged = null)
       => new DisposableWrapper<T>(@this, onDisposing, onDisposeUnmanaged);
     

@@ -48,7 +48,7 @@ namespace Brivimex.AccessControl
             // 3 and 4 are 0x12 and 0x34, output byte 3 is 0x26.
             return new[]
                    {
-                       Convert.ToByte(value[0] ^ Xtensions.Crc8Maxim(value)),
+                       Convert.ToByte(value[0] ^ global::System.Xtensions.Crc8Maxim(value)),
                        Convert.ToByte(value[1] ^ value[6]),
                        Convert.ToByte(value[2] ^ value[5]),
                        Convert.ToByte(value[3] ^ value[4])

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 
 using Brivimex.API;
 using Brivimex.Event.Verbalized;
-using Brivimex.Linq;
 
 
 namespace System.Json.Serialization
