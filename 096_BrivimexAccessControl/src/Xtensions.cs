@@ -47,13 +47,13 @@ namespace Brivimex.AccessControl {
                 Identifier = @this.Identifier,
                 ObjectSignature = request.ObjectSignature,
                 Schedule = request.Direction switch {
-                    Direction.Primary => @this.Schedule?.ToObject<AccessSchedule>(),
-                    Direction.Secondary => @this.PropertiesSecondary?.Schedule ?? @this.Schedule?.ToObject<AccessSchedule>(),
+                    Direction.Direction0 => @this.Schedule?.ToObject<AccessSchedule>(),
+                    Direction.Direction1 => @this.PropertiesSecondary?.Schedule ?? @this.Schedule?.ToObject<AccessSchedule>(),
                     _ => @this.Schedule?.ToObject<AccessSchedule>()
                 },
                 Rules = request.Direction switch {
-                    Direction.Primary => @this.Rules?.ToObject<ACLRulesDto>(),
-                    Direction.Secondary => @this.PropertiesSecondary?.Rules?.ToObject<ACLRulesDto>(),
+                    Direction.Direction0 => @this.Rules?.ToObject<ACLRulesDto>(),
+                    Direction.Direction1 => @this.PropertiesSecondary?.Rules?.ToObject<ACLRulesDto>(),
                     _ => @this.Rules?.ToObject<ACLRulesDto>()
                 },
                 Version = @this.Version
@@ -97,13 +97,13 @@ namespace Brivimex.AccessControl {
                 Identifier = @this.Identifier,
                 ObjectSignature = request.ObjectSignature,
                 Schedule = request.Direction switch {
-                    Direction.Primary => @this.Schedule.ToObject<AccessSchedule>(),
-                    Direction.Secondary => @this.PropertiesSecondary?.Schedule ?? @this.Schedule.ToObject<AccessSchedule>(),
+                    Direction.Direction0 => @this.Schedule.ToObject<AccessSchedule>(),
+                    Direction.Direction1 => @this.PropertiesSecondary?.Schedule ?? @this.Schedule.ToObject<AccessSchedule>(),
                     _ => @this.Schedule.ToObject<AccessSchedule>()
                 },
                 Rules = request.Direction switch {
-                    Direction.Primary => @this.Rules?.ToObject<ACLRulesDto>(),
-                    Direction.Secondary => @this.PropertiesSecondary?.Rules?.ToObject<ACLRulesDto>(),
+                    Direction.Direction0 => @this.Rules?.ToObject<ACLRulesDto>(),
+                    Direction.Direction1 => @this.PropertiesSecondary?.Rules?.ToObject<ACLRulesDto>(),
                     _ => @this.Rules?.ToObject<ACLRulesDto>()
                 },
                 Version = @this.Version

@@ -76,11 +76,11 @@ public LocalizedString DisplayValue
   {
   case LicenseFeatureModeType.ScalarValue:
     // Numbers are stored once with a null culture rather than per culture.
-    if (this.Value is not null) lrResult.SetValue(this.Value.Value.ToString(), null);
+    if (this.Value is not null) lrResult.SetValue(this.Value.Value.ToString());
     else lrResult = ResourceLookup.AvailableCulturesStringGet(() => Brivimex.License.Resources.LicenseFeature.Unavailable);
     break;
   case LicenseFeatureModeType.QuantityLimit:
-    if (this.Value is not null) lrResult.SetValue(this.Value.Value.ToString(), null);
+    if (this.Value is not null) lrResult.SetValue(this.Value.Value.ToString());
     else lrResult = ResourceLookup.AvailableCulturesStringGet(() => Brivimex.License.Resources.LicenseFeature.Unlimited);
     break;
   case LicenseFeatureModeType.Availability:
