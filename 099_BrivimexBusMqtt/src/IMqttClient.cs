@@ -4,13 +4,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Publishing;
-using MQTTnet.Client.Subscribing;
-using MQTTnet.Client.Unsubscribing;
 
 namespace Brivimex.Bus.Mqtt
 {
@@ -59,7 +53,7 @@ namespace Brivimex.Bus.Mqtt
 		/// </summary>
 		/// <param name="cancellationToken"></param>
 		/// <returns>Rasult of authentication handshake</returns>
-		Task<MqttClientAuthenticateResult> Connect(CancellationToken cancellationToken = default);
+		Task<MqttClientConnectResult> Connect(CancellationToken cancellationToken = default);
 
 		/// <summary>
 		/// Waits for the connection to the broker to be established

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using System.Xtensions;
+using static System.Xtensions;
 
 namespace Brivimex.Bus.Mqtt
 {

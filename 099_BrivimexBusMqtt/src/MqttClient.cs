@@ -7,14 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Options;
-using MQTTnet.Client.Publishing;
-using MQTTnet.Client.Receiving;
-using MQTTnet.Client.Subscribing;
-using MQTTnet.Client.Unsubscribing;
+using MQTTnet.Packets;
 using MQTTnet.Extensions.ManagedClient;
 using MQTTnet.Formatter;
 using MQTTnet.Protocol;
@@ -22,11 +15,11 @@ using Newtonsoft.Json;
 
 namespace Brivimex.Bus.Mqtt;
 
-public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandler, IMqttClientDisconnectedHandler, IMqttApplicationMessageReceivedHandler
+public class MqttClient: AsyncDisposable, IMqttClient
 {
     private readonly ILogger? _logger;
-    private readonly IMqttClientOptions _clientOptions;
-    private readonly MQTTnet.Client.IMqttClient _client;
+    private readonly MqttClientOptions _clientOptions;
+    private readonly MQTTnet.IMqttClient _client;
     private MqttClient(string signature, MqttConnectionConfiguration configuration, ILogger<MqttClient>? logger = null)
     {
         _logger = logger;
@@ -42,10 +35,10 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
             optionsBuilder.WithClientId(Signature.Replace('/', '_'));
         });
 
-        _client = new MqttFactory().CreateMqttClient();
-        _client.ApplicationMessageReceivedHandler = this;
-        _client.ConnectedHandler = this;
-        _client.DisconnectedHandler = this;
+        _client = new MqttClientFactory().CreateMqttClient();
+        _client.ApplicationMessageReceivedAsync += HandleApplicationMessageReceivedAsync;
+        _client.ConnectedAsync += HandleConnectedAsync;
+        _client.DisconnectedAsync += HandleDisconnectedAsync;
     }
     protected override async ValueTask DisposeAsyncCore()
     {
@@ -62,7 +55,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     public string Signature { get; }
     public MqttMessageBuilder MessageBuilder { get; }
 
-    public Task<MqttClientAuthenticateResult> Connect(CancellationToken cancellationToken = default) => _client.ConnectAsync(_clientOptions, cancellationToken);
+    public Task<MqttClientConnectResult> Connect(CancellationToken cancellationToken = default) => _client.ConnectAsync(_clientOptions, cancellationToken);
     private readonly AsyncBoolean _connected = new(false);
 
     public Task<bool> WaitUntilConnected(TimeSpan? timeout = null, CancellationToken cancellationToken = default) => _connected.WaitUntilTrue(timeout, cancellationToken);
@@ -178,7 +171,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
         }
 
         // A default result is returned without contacting the broker when no topic became empty.
-        if (topicsToUnsubscribe.IsEmpty()) return new MqttClientUnsubscribeResult();
+        if (topicsToUnsubscribe.IsEmpty()) return new MqttClientUnsubscribeResult(0, [], null, []);
 
         var unsubscribeOptions = new MqttClientUnsubscribeOptions();
         unsubscribeOptions.TopicFilters.AddRange(topicsToUnsubscribe);
@@ -219,7 +212,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
                     await Task.Delay(Configuration.PublishQuotaExceededRetryTimeout, cancellationToken);
                 }
                 else
-                    return new MqttClientPublishResult { ReasonCode = MqttClientPublishReasonCode.QuotaExceeded };
+                    return new MqttClientPublishResult(null, MqttClientPublishReasonCode.QuotaExceeded, null, []);
             }
         }
         while (publishQuotaExceeded);
@@ -378,20 +371,19 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     /// Clean session together with MQTT 5 means the broker keeps no subscriptions across
     /// connections, which is why they are restored on connect.
     /// </summary>
-    private static IMqttClientOptions ClientOptionsBuild(MqttConnectionConfiguration configuration, Action<MqttClientOptionsBuilder>? configureBuilder = null)
+    private static MqttClientOptions ClientOptionsBuild(MqttConnectionConfiguration configuration, Action<MqttClientOptionsBuilder>? configureBuilder = null)
     {
         var optionsBuilder = new MqttClientOptionsBuilder()
             .WithTcpServer(optionsBuilder =>
             {
-                optionsBuilder.Server = configuration.TcpServer.Address;
-                optionsBuilder.Port = configuration.TcpServer.Port;
+                optionsBuilder.RemoteEndpoint = new System.Net.DnsEndPoint(configuration.TcpServer.Address, configuration.TcpServer.Port);
                 optionsBuilder.BufferSize = configuration.TcpServer.BufferSize;
             })
             .WithProtocolVersion(MqttProtocolVersion.V500)
             .WithCleanSession(true);
 
         if (configuration.TcpServer.Tls)
-            optionsBuilder.WithTls(new()
+            optionsBuilder.WithTlsOptions(new MqttClientTlsOptions
             {
                 UseTls = true,
                 SslProtocol = System.Security.Authentication.SslProtocols.Tls11 | System.Security.Authentication.SslProtocols.Tls12,
@@ -401,7 +393,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
             optionsBuilder.WithCredentials(configuration.Login, configuration.Password);
 
         optionsBuilder
-            .WithCommunicationTimeout(configuration.CommunicationTimeout)
+            .WithTimeout(configuration.CommunicationTimeout)
             .WithKeepAlivePeriod(configuration.KeepAlivePeriod);
 
         configureBuilder?.Invoke(optionsBuilder);
@@ -436,7 +428,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     /// Blocks until the client is disconnected, then makes one connect attempt. Connection failures
     /// are absorbed, and NotConnected is returned so the caller can delay before retrying.
     /// </summary>
-    private async Task<(ReconnectionResult reconnectResult, MqttClientAuthenticateResult? authenticateResult)> ReconnectIfRequiredAsync(CancellationToken cancellationToken)
+    private async Task<(ReconnectionResult reconnectResult, MqttClientConnectResult? authenticateResult)> ReconnectIfRequiredAsync(CancellationToken cancellationToken)
     {
         // WaitUntilFalse returns false only when it ends without the flag having dropped, so no
         // reconnect is attempted in that case.
@@ -469,12 +461,12 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     /// resubscribes any topics that the Connected handlers did not already subscribe again
     /// themselves.
     /// </summary>
-    async Task IMqttClientConnectedHandler.HandleConnectedAsync(MqttClientConnectedEventArgs arguments)
+    private async Task HandleConnectedAsync(MqttClientConnectedEventArgs arguments)
     {
         _connected.Value = true;
         _connectionAttempt = 0;
 
-        _logger?.LogDebug("connected at {host}:{port} as {login} with {@authResult}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.AuthenticateResult);
+        _logger?.LogDebug("connected at {host}:{port} as {login} with {@authResult}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ConnectResult);
 
         // The known topics are snapshotted and cleared, so that subscriptions made from Connected
         // handlers can be detected by what reappears in _subscriptions.
@@ -496,7 +488,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
         // With clean sessions requested, the broker normally keeps no session, so subscriptions
         // are rebuilt here. If the broker reports a session present, they are assumed to survive
         // on the broker.
-        if (arguments.AuthenticateResult.IsSessionPresent.IsFalse())
+        if (arguments.ConnectResult.IsSessionPresent.IsFalse())
         {
             // Topics that were already resubscribed by Connected handlers are removed so they are
             // not subscribed twice.
@@ -522,7 +514,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     /// Marking the client disconnected releases MaintainConnectionAsync, which is waiting in
     /// WaitUntilFalse, so that it attempts a reconnect.
     /// </summary>
-    async Task IMqttClientDisconnectedHandler.HandleDisconnectedAsync(MqttClientDisconnectedEventArgs arguments)
+    private async Task HandleDisconnectedAsync(MqttClientDisconnectedEventArgs arguments)
     {
         _connected.Value = false;
 
@@ -532,10 +524,10 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
             // resets on a successful connect. For example, the 5th consecutive drop is no longer
             // logged.
             if (++_connectionAttempt < _connectionFailureReportAfterAttempt)
-                _logger?.LogDebug(arguments.Exception, "disconnected at {host}:{port} as {login} when wasConnected={wasConnected} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ClientWasConnected, arguments.AuthenticateResult);
+                _logger?.LogDebug(arguments.Exception, "disconnected at {host}:{port} as {login} when wasConnected={wasConnected} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ClientWasConnected, arguments.ConnectResult);
         }
         else
-            _logger?.LogWarning(arguments.Exception, "connecting failed at {host}:{port} as {login} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.AuthenticateResult);
+            _logger?.LogWarning(arguments.Exception, "connecting failed at {host}:{port} as {login} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ConnectResult);
 
         await Disconnected.InvokeAsync(this, arguments);
     }
@@ -549,7 +541,7 @@ public class MqttClient: AsyncDisposable, IMqttClient, IMqttClientConnectedHandl
     /// slow handler cannot stall the broker's receive loop. Only request correlation is awaited
     /// here, before callbacks are dispatched.
     /// </summary>
-    async Task IMqttApplicationMessageReceivedHandler.HandleApplicationMessageReceivedAsync(MqttApplicationMessageReceivedEventArgs arguments)
+    private async Task HandleApplicationMessageReceivedAsync(MqttApplicationMessageReceivedEventArgs arguments)
     {
         // Raw listeners see every message, including ones that do not parse into a delivery.
         ReceivedRaw.InvokeAsync(this, arguments.ApplicationMessage).NoWait(_logger);

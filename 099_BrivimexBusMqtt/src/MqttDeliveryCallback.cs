@@ -6,5 +6,5 @@ namespace Brivimex.Bus.Mqtt
     /// <summary>
     /// Handler invoked with the receiving client and the parsed delivery.
     /// </summary>
-    public delegate System.Threading.Tasks.Task MqttDeliveryCallback(MQTTnet.Client.IMqttClient client, MqttDelivery delivery);
+    public delegate System.Threading.Tasks.Task MqttDeliveryCallback(MQTTnet.IMqttClient client, MqttDelivery delivery);
 }

@@ -1,6 +1,6 @@
 using System;
 using MQTTnet;
-using MQTTnet.Diagnostics;
+using MQTTnet.Diagnostics.Logger;
 using MQTTnet.Server;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -17,7 +17,7 @@ namespace Brivimex.Bus.Mqtt
     public class MqttNetLogger : IMqttNetLogger
     {
         private readonly ILogger                _logger         ;
-        private readonly MQTTnet.Diagnostics.MqttNetLogger _inner = new MQTTnet.Diagnostics.MqttNetLogger();
+        private readonly MqttNetEventLogger _inner = new MqttNetEventLogger();
         private readonly LogLevel?              _confineToLevel ;
 
         public MqttNetLogger(ILogger logger, LogLevel? confineToLevel = null)
@@ -28,8 +28,10 @@ namespace Brivimex.Bus.Mqtt
             _inner.LogMessagePublished+= LogMessagePublished;
         }
 
-        public IMqttNetScopedLogger CreateScopedLogger(string source)
-            => _inner.CreateScopedLogger(source);
+        public MqttNetSourceLogger CreateScopedLogger(string source)
+            => _inner.WithSource(source);
+
+        public bool IsEnabled => _inner.IsEnabled;
 
         public void Publish(MqttNetLogLevel logLevel, string source, string message, object[] parameters, Exception exception)
             => _inner.Publish(logLevel, source, message, parameters, exception);

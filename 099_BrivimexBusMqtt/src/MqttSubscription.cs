@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Brivimex.Bus.Mqtt;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
-using MQTTnet.Client.Subscribing;
 
 
 namespace Brivimex.Bus.Mqtt

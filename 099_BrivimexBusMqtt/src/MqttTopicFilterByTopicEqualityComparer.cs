@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MQTTnet;
+using MQTTnet.Packets;
 using MQTTnet.Protocol;
 
 namespace Brivimex.Bus.Mqtt;

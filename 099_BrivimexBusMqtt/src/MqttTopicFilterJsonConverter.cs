@@ -1,5 +1,6 @@
 using System;
 using MQTTnet;
+using MQTTnet.Packets;
 using MQTTnet.Protocol;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

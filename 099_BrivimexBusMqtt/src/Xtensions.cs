@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Buffers;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,8 +12,6 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 
 using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Client.Receiving;
 using MQTTnet.Packets;
 using MQTTnet.Protocol;
 
@@ -34,13 +33,12 @@ namespace Brivimex.Bus.Mqtt
         /// timeout (default one second) passes; non-retained messages are ignored but still passed
         /// to the original handler.
         /// </summary>
-        public static async Task<IReadOnlyCollection<MqttApplicationMessage>> RetainedGet(this MQTTnet.Client.IMqttClient @this, string topic, int? expectedCount = null, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
+        public static async Task<IReadOnlyCollection<MqttApplicationMessage>> RetainedGet(this MQTTnet.IMqttClient @this, string topic, int? expectedCount = null, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
         {
             TaskCompletionSource<IReadOnlyCollection<MqttApplicationMessage>> completionToken = new TaskCompletionSource<IReadOnlyCollection<MqttApplicationMessage>>();
             // ConcurrentBag because the handler may run on the client's receive thread while the
             // caller reads the result after timeout; order of messages is not preserved.
             ConcurrentBag<MqttApplicationMessage> received = new ConcurrentBag<MqttApplicationMessage>();            
-            IMqttApplicationMessageReceivedHandler definedHandler = null;
 
             Task Complete(MqttApplicationMessageReceivedEventArgs arguments)
             {
@@ -63,9 +61,9 @@ namespace Brivimex.Bus.Mqtt
                     }
                 }
 
-                // The previous handler is still called for every message, so other consumers of
-                // this client keep receiving while the query runs.
-                return definedHandler?.HandleApplicationMessageReceivedAsync(arguments) ?? Task.CompletedTask;
+                // Other handlers of this client's event keep receiving every message while the
+                // query runs.
+                return Task.CompletedTask;
             }
 
             try
@@ -79,10 +77,8 @@ namespace Brivimex.Bus.Mqtt
 
                 try
                 {
-                    // The current handler is saved before being replaced so the finally block can
-                    // put it back.
-                    definedHandler = @this.ApplicationMessageReceivedHandler;
-                    @this.UseApplicationMessageReceivedHandler(Complete);
+                    // The handler is added beside the others and removed in the finally block.
+                    @this.ApplicationMessageReceivedAsync += Complete;
 
                     // Retained messages are sent by the broker right after subscribing, which is
                     // why a short default timeout of one second is enough to collect them.
@@ -114,14 +110,14 @@ namespace Brivimex.Bus.Mqtt
                 // Unsubscribe and handler restore run on every path, including timeout and
                 // failure, so the temporary subscription never outlives the call.
                 await @this.UnsubscribeAsync(topic);
-                @this.ApplicationMessageReceivedHandler = definedHandler;
+                @this.ApplicationMessageReceivedAsync -= Complete;
             }            
         }        
 
         /// <summary>
         /// Returns null when nothing retained arrives in time or the lookup fails.
         /// </summary>
-        public static async Task<MqttApplicationMessage> RetainedGetSingle(this MQTTnet.Client.IMqttClient @this, string topic, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
+        public static async Task<MqttApplicationMessage> RetainedGetSingle(this MQTTnet.IMqttClient @this, string topic, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
         {
             return (await @this.RetainedGet(topic, 1, timeout, cancellationToken))?.FirstOrDefault();
         }
@@ -130,7 +126,7 @@ namespace Brivimex.Bus.Mqtt
         /// Clears retained messages by publishing an empty retained message to each topic; a
         /// wildcard topic is first expanded by reading what is currently retained under it.
         /// </summary>
-        public static async Task RetainedClear(this MQTTnet.Client.IMqttClient @this, string topic, int? expectedCount = null, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
+        public static async Task RetainedClear(this MQTTnet.IMqttClient @this, string topic, int? expectedCount = null, TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
         {
             // A wildcard cannot be published to, so the concrete topics must be discovered first.
             if (MqttTopic.IsWildcard(topic.CheckIsNotNullOrWhitespace()))
@@ -151,6 +147,8 @@ namespace Brivimex.Bus.Mqtt
                 await @this.PublishAsync(new MqttApplicationMessageBuilder().WithTopic(topic).WithRetainFlag(true).Build(), cancellationToken ?? CancellationToken.None);
             }
         }
+
+        public static bool IsWildcard(this string @this) => MqttTopic.IsWildcard(@this);
 
         public static RequestParameters ToRequestParameters(this ITraceContext @this) => new RequestParameters
         {
@@ -177,7 +175,7 @@ namespace Brivimex.Bus.Mqtt
             // "If the payload is empty, then the server MUST NOT store..."
             // "Previous messages are removed for the given Topic..."
             // https://docs.oasis-open.org/mqtt/mqtt/v5.0/mqtt-v5.0.html#_Toc3901106
-            if (@this.Retain && @this.Payload.IsNullOrEmpty())
+            if (@this.Retain && @this.Payload.IsEmpty)
             {
                 delivery = new MqttDelivery
                 {
@@ -189,9 +187,9 @@ namespace Brivimex.Bus.Mqtt
                     }
                 };
             }
-            else if (@this.Payload.IsNullOrEmpty().IsFalse() && @this.Payload[0] == '{' && @this.Payload[@this.Payload.Length - 1] == '}')
+            else if (@this.Payload.IsEmpty.IsFalse() && @this.Payload.FirstSpan[0] == '{' && @this.Payload.Slice(@this.Payload.Length - 1).FirstSpan[0] == '}')
             {
-                delivery = @this.Safe(x => x.Payload.FromJson<MqttDelivery>());
+                delivery = @this.Safe(x => x.Payload.ToArray().FromJson<MqttDelivery>());
             }
 
             // Transport fields come from the MQTT message itself and override whatever the JSON
@@ -215,7 +213,7 @@ namespace Brivimex.Bus.Mqtt
             // "If the payload is empty, then the server MUST NOT store..."
             // "Previous messages are removed for the given Topic..."
             // https://docs.oasis-open.org/mqtt/mqtt/v5.0/mqtt-v5.0.html#_Toc3901106
-            if (@this.Retain && @this.Payload.IsNullOrEmpty())
+            if (@this.Retain && @this.Payload.IsEmpty)
             {
                 return new MqttDelivery
                 {
@@ -352,12 +350,12 @@ namespace Brivimex.Bus.Mqtt
                 QOS = (int)@this.QualityOfServiceLevel,
                 IsRetained = @this.Retain,
                 Header = header,
-                Payload = @this.Payload.ToJson().As<JObject>()
+                Payload = @this.Payload.ToArray().ToJson().As<JObject>()
             };
         }
 
         public static Task PublishEmpty(this IMqttClient @this, string topic, bool retained = false, PublishParameters parameters = null)
-             => @this.Publish(null, topic, retained, parameters);
+             => @this.Publish(default(byte[]), topic, retained, parameters);
 
         /// <summary>
         /// Runs the action only when the request asks for a reply, and reports whether it ran, so
@@ -721,7 +719,7 @@ namespace Brivimex.Bus.Mqtt
             MqttApplicationMessage result = new MqttApplicationMessage
             {
                 Topic = topic,
-                Payload = @this.IsNotNull() ? @this.ToJsonByteArray() : null,
+                Payload = @this.IsNotNull() ? new ReadOnlySequence<byte>(@this.ToJsonByteArray()) : default,
                 Retain = retain ?? inheritFrom?.Retain ?? false,
                 QualityOfServiceLevel = qos ?? inheritFrom?.QualityOfServiceLevel ?? MqttQualityOfServiceLevel.AtMostOnce,
             };

@@ -137,7 +137,7 @@ namespace Brivimex.Service
 		/// qos returns the existing subscription with its original qos.
 		/// </summary>
 		public IDeliverySubscription			CreateSubscription				(string topic, MqttQualityOfServiceLevel? qos = default)
-			=> _subscriptions.GetOrAdd(new MQTTnet.MqttTopicFilter { Topic = topic, QualityOfServiceLevel = qos ?? default }, _ => new DeliverySubscription(this, topic, qos));
+			=> _subscriptions.GetOrAdd(new MQTTnet.Packets.MqttTopicFilter { Topic = topic, QualityOfServiceLevel = qos ?? default }, _ => new DeliverySubscription(this, topic, qos));
 
 		public async Task<bool>					WaitUntilConnected				(TimeSpan? timeout = default, CancellationToken cancellationToken = default)
 		{
@@ -159,7 +159,7 @@ namespace Brivimex.Service
 		#region Privates
 
 		private readonly EndpointLifetime											_lifetime		= new EndpointLifetime();
-		private readonly ConcurrentDictionary<MQTTnet.MqttTopicFilter, DeliverySubscription>	_subscriptions	= new ConcurrentDictionary<MQTTnet.MqttTopicFilter, DeliverySubscription>(MqttTopicFilterEqualityComparer.ByTopic);
+		private readonly ConcurrentDictionary<MQTTnet.Packets.MqttTopicFilter, DeliverySubscription>	_subscriptions	= new ConcurrentDictionary<MQTTnet.Packets.MqttTopicFilter, DeliverySubscription>(MqttTopicFilterEqualityComparer.ByTopic);
 
 		#endregion
 	}

@@ -1,5 +1,3 @@
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
 using MQTTnet.Packets;
 using Newtonsoft.Json.Linq;
 using System;
