@@ -25,12 +25,27 @@ namespace Brivimex.Bus.Mqtt
 		/// </summary>
 		[EnumMember(Value = "low")]
 		Low = 4,
+		/// <summary>
+		/// Below normal priority
+		/// </summary>
+		[EnumMember(Value = "below_normal")]
+		BelowNormal = 6,
 
 		/// <summary>
 		/// Normal priority
 		/// </summary>
 		[EnumMember(Value = "normal")]
 		Normal = 8,
+		/// <summary>
+		/// Above normal priority
+		/// </summary>
+		[EnumMember(Value = "above_normal")]
+		AboveNormal = 10,
+		/// <summary>
+		/// Medium priority, between above normal and high
+		/// </summary>
+		[EnumMember(Value = "medium")]
+		Medium = 12,
 
 		/// <summary>
 		/// High priority

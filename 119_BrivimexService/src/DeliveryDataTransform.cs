@@ -1,5 +1,4 @@
 using System;
-using Brivimex.Shared;
 using Brivimex.Bus.Mqtt;
 using System.Linq;
 

@@ -3,9 +3,12 @@ using System.Linq;
 using System.Security;
 using System.Threading.Tasks;
 using FluentValidation;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Brivimex.Authentication;
 using Brivimex.Authorization;
 using Brivimex.Bus.Mqtt;
+using Brivimex.Bus.Mqtt.Payload;
 using Brivimex.License;
 using Brivimex.Service.Exceptions;
 using static Brivimex.Service.DeliveryHandling;
@@ -43,16 +46,17 @@ namespace Brivimex.Service
             {
                 // perform the digest
                 var digest = new MqttDeliveryDigest(context.Delivery);
+                var principal = default(IUserPrincipal);
 
                 // check
-                if (_parameters.InvokationFilter.IsNotNull() && !_parameters.InvokationFilter(digest.Delivery))
+                if (_parameters.InvokationFilter.IsNotNull() && !_parameters.InvokationFilter(context.Delivery))
                 {
                     // A filtered-out delivery counts as handled and gets no reply.
                     return true;
                 }
 
                 // check
-                if (_parameters.IgnoreExpired && digest.IsExpired)
+                if (_parameters.IgnoreExpired && context.Delivery.IsExpired())
                 {
                     return true;
                 }
@@ -62,13 +66,13 @@ namespace Brivimex.Service
                 if (_parameters.DataTransform.IsNotNull())
                 {
                     // transform the delivery into the data
-                    data = _parameters.DataTransform(digest.Delivery);
+                    data = _parameters.DataTransform(context.Delivery);
                 }
                 else
                 {
                     // Validation applies only to deserialized data; data from a custom transform
                     // is never validated.
-                    data = digest.DataAs<TData>();
+                    data = context.Delivery.GetPayload<TData>();
                     if (_parameters.WithValidation)
                     {
                         if (!_isValidatorInitialized)
@@ -76,21 +80,20 @@ namespace Brivimex.Service
                             // The validator lookup runs once per handler; when none is found the
                             // result is a cached null and validation is skipped.
                             _isValidatorInitialized = true;
-                            _validator = IValidatorFactory.StaticFactory.TryGet<TData>();
+                            _validator = context.Endpoint.Context.ServiceProvider.GetService<IValidator<TData>>();
                         }
-                        _validator?.Validate(data)
-                                   .ThrowIfInvalid();
+                        _validator?.ValidateAndThrow(data);
                     }
                 }
 
                 // check whether principal was provided
-                if (digest.Principal.IsNull())
+                if (principal.IsNull())
                 {
                     // check whether principal to be resolved
                     if (_parameters.PermissionsRequired.IsNotNull() || _parameters.LicenseFeaturesRequired.IsNotNull())
                     {
                         // resolve the principal
-                        var principal = await context.PrincipalGet();
+                        principal = await context.PrincipalGet();
 
                         // check
                         if (principal.IsNull())
@@ -100,16 +103,13 @@ namespace Brivimex.Service
                             await context.TryRespondForbidden();
                             return true;
                         }
-
-                        // adopt
-                        digest.Principal = principal;
                     }
                 }
 
                 // permissions check
-                if (digest.Principal.IsNotNull() &&
+                if (principal.IsNotNull() &&
                     _parameters.PermissionsRequired.IsNotNull() &&
-                    !digest.Principal.IsGrantedAll(_parameters.PermissionsRequired.Convert(x => new { x.PermissionType, x.PermissionActionType }).ToArray()))
+                    !principal.PermissionsCheck(_parameters.PermissionsRequired))
                 {
                     // check if it was a request
                     if (_handlingOperation == DeliveryHandling.HandlingOperationCommand ||
@@ -117,11 +117,11 @@ namespace Brivimex.Service
                     {
                         // Only commands and queries expect a reply; for any other operation the
                         // refusal is logged instead.
-                        await context.TryRespondForbidden($"principal is not granted to {_parameters.PermissionsRequired.Select(p => p.ToString()).Join()}");
+                        await context.TryRespondForbidden(message: $"principal is not granted to {_parameters.PermissionsRequired.Select(p => p.ToString()).JoinToString(", ")}");
                     }
                     else
                     {
-                        MqttEventLogging.Log(context.Endpoint, "endpoint received unauthorized event", datagram: context.Delivery);
+                        context.Endpoint.Logger?.LogWarning("endpoint received unauthorized event {@deliveryDigest}", digest);
                     }
                     return true;
                 }
@@ -129,18 +129,13 @@ namespace Brivimex.Service
                 // license features check
                 if (_parameters.LicenseFeaturesRequired.IsNotNull())
                 {
-                    // When no checks forced resolution, the principal can still be null here.
-                    var allowedFeatures = context.License.FeaturesListGetForPrincipal(digest.Principal);
-                    if (!_parameters.LicenseFeaturesRequired.All(featureRequired => allowedFeatures.Any(featureAllowed => featureAllowed == featureRequired)))
+                    // Without a licence provider nothing can grant a feature, so the delivery is
+                    // refused.
+                    if (context.License.IsNull() || (await context.License.LicenseFeaturesCheck(_parameters.LicenseFeaturesRequired)).IsFalse())
                     {
-                        // On a server participant the refusal is silent: no reply and no log
-                        // entry.
-                        if (context.Endpoint.ParticipantType != ParticipantType.Server)
                         {
-                            await context.TryRespondForbidden($"license does not allow feature {String.Join(", ", _parameters.LicenseFeaturesRequired.Select(f => $"[{f.Description}]"))} to principal {context.Delivery.Header.UserToDisplayString}");
-                            var items = new[] { ("permission", (Object)(String.Join(", ", _parameters.LicenseFeaturesRequired.Select(f => $"[{f.Description}]")))),
-                                                ("principal", digest.Principal.ToLogString()) };
-                            MqttEventLogging.Log(context.Endpoint, HandlingOperationForbidden, datagram: context.Delivery, items: items);
+                            await context.TryRespondForbidden(message: $"license does not allow feature {String.Join(", ", _parameters.LicenseFeaturesRequired.Select(f => $"[{f}]"))} to principal {context.Delivery.Header.User}");
+                            context.Endpoint.Logger?.LogWarning("{operation} {@features} for {@deliveryDigest}", HandlingOperationForbidden, _parameters.LicenseFeaturesRequired, digest);
                         }
 
                         return true;
@@ -163,7 +158,7 @@ namespace Brivimex.Service
                 {
                     // When auto reporting is on, success is answered with a completed progress
                     // payload after the delegate returns.
-                    await context.TryRespondOk(RequestProgressPayload.Completed);
+                    await context.TryRespondOk(new RequestProgressPayload());
                 }
 
                 // success
@@ -179,7 +174,7 @@ namespace Brivimex.Service
                                : ex;
                 if (exToReport is RejectedException || exToReport is SecurityException)
                 {
-                    await context.TryRespondForbidden(exToReport.ToString());
+                    await context.TryRespondForbidden(message: exToReport.ToString());
                 }
                 else
                 {

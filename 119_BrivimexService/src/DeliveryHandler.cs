@@ -91,7 +91,7 @@ internal class DeliveryHandler : IDeliveryHandler
             { 
                 if (principal.PermissionsCheck(_parameters.PermissionsRequired).IsFalse())
                 {
-                    context.Endpoint.Logger?.LogWarning("[{handlerMethodName}] permission check failed by {name} with required {@permissions} for {@deliveryDigest}", _handler.Method.Name, principal.Name, _parameters.PermissionsRequired.Select(x => new { x.type, x.action }), deliveryDigest);
+                    context.Endpoint.Logger?.LogWarning("[{handlerMethodName}] permission check failed by {name} with required {@permissions} for {@deliveryDigest}", _handler.Method.Name, principal.Name, _parameters.PermissionsRequired.Select(x => new { x.PermissionType, x.PermissionActionType }), deliveryDigest);
                     await context.TryRespondForbidden();
                     return result;
                 }

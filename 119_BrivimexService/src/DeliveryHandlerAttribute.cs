@@ -1,5 +1,4 @@
 using System;
-using Brivimex.Shared;
 
 namespace Brivimex.Service;
 

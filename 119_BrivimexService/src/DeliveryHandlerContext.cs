@@ -232,7 +232,7 @@ namespace Brivimex.Service
 
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public Task EventEmit<T>((String name, T payload) namedPayload,
+        public Task EventEmit<T>((String Name, T Payload) namedPayload,
                                  PublishParameters parameters = null)
         {
             if (!(Endpoint is ILocalEndpoint endpoint)) throw SupportedForLocalEndpointOnly;
@@ -273,7 +273,7 @@ namespace Brivimex.Service
 
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public Task StateEmit<T>((String name, T payload) namedPayload,
+        public Task StateEmit<T>((String Name, T Payload) namedPayload,
                                  PublishParameters parameters = null)
         {
             if (!(Endpoint is ILocalEndpoint endpoint)) throw SupportedForLocalEndpointOnly;
@@ -321,7 +321,7 @@ namespace Brivimex.Service
 
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public Task InformationEmit<T>((String name, T payload) namedPayload,
+        public Task InformationEmit<T>((String Name, T Payload) namedPayload,
                                  PublishParameters parameters = null)
         {
             if (!(Endpoint is ILocalEndpoint endpoint)) throw SupportedForLocalEndpointOnly;

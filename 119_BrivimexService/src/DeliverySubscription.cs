@@ -18,7 +18,6 @@ using Brivimex.Authentication;
 using Brivimex.Authorization;
 using Brivimex.Bus.Mqtt;
 using Brivimex.License;
-using Brivimex.Services;
 
 namespace Brivimex.Service
 {

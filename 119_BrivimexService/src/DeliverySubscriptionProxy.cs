@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 using MQTTnet.Protocol;
 
-using Brivimex.Services;
 
 namespace Brivimex.Service
 {

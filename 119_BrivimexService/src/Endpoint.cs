@@ -8,7 +8,6 @@ using Microsoft.Extensions.Logging;
 using MQTTnet.Exceptions;
 using MQTTnet.Protocol;
 
-using Brivimex.Services;
 using Brivimex.Bus.Mqtt;
 
 namespace Brivimex.Service

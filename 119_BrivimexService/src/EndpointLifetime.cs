@@ -39,13 +39,13 @@ namespace Brivimex.Service
             if (IsInitialized)
                 return;
 
-            await OnInitializing.InvokeAsync(invokeContinuationInline: false);
+            await OnInitializing.InvokeAsync();
 
             // Initialized is marked between the two callbacks, so OnInitialized handlers already
             // see IsInitialized as true.
             ExecuteHandlers(_initializedSource);
 
-            await OnInitialized.InvokeAsync(invokeContinuationInline: false);
+            await OnInitialized.InvokeAsync();
         }
 
         public CancellationToken Initialized => _initializedSource.Token;
@@ -77,13 +77,13 @@ namespace Brivimex.Service
             {
                 // Blocks until the finalizing handlers finish so retained topics are cleared
                 // before the finalized state is signalled.
-                OnFinalizing.InvokeAsync(invokeContinuationInline:true).Wait();
+                OnFinalizing.InvokeAsync().Wait();
                 ExecuteHandlers(_finalizingSource);
             }
 
             lock(_finalizedSource)
             {
-                OnFinalized.InvokeAsync(invokeContinuationInline:true).Wait();
+                OnFinalized.InvokeAsync().Wait();
                 ExecuteHandlers(_finalizedSource);
             }
         }

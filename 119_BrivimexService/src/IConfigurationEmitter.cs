@@ -14,7 +14,7 @@ namespace Brivimex.Service
       Task ConfigurationEmit<T>(T payload, PublishParameters parameters = null);
 
       Task ConfigurationEmit(string name, PublishParameters parameters = null);
-      Task ConfigurationEmit<T>((string name, T payload) namedPayload, PublishParameters parameters = null);
+      Task ConfigurationEmit<T>((string Name, T Payload) namedPayload, PublishParameters parameters = null);
 
       Task ConfigurationClear();
    }

@@ -13,7 +13,7 @@ namespace Brivimex.Service
       Task EventEmit<T>(T payload, PublishParameters parameters = null);
 
       Task EventEmit(string name, PublishParameters parameters = null);
-      Task EventEmit<T>((string name, T payload) namedPayload, PublishParameters parameters = null);
+      Task EventEmit<T>((string Name, T Payload) namedPayload, PublishParameters parameters = null);
 
    }
 

@@ -14,7 +14,7 @@ namespace Brivimex.Service
       Task InformationEmit<T>(T payload, PublishParameters parameters = null);
 
       Task InformationEmit(string name, PublishParameters parameters = null);
-      Task InformationEmit<T>((string name, T payload) namedPayload, PublishParameters parameters = null);
+      Task InformationEmit<T>((string Name, T Payload) namedPayload, PublishParameters parameters = null);
 
       Task InformationClear();
    }

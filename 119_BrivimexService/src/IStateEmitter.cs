@@ -13,7 +13,7 @@ namespace Brivimex.Service
       Task StateEmit<T>(T payload, PublishParameters parameters = null);
 
       Task StateEmit(string name, PublishParameters parameters = null);
-      Task StateEmit<T>((string name, T payload) namedPayload, PublishParameters parameters = null);
+      Task StateEmit<T>((string Name, T Payload) namedPayload, PublishParameters parameters = null);
 
       Task StateClear();
    }

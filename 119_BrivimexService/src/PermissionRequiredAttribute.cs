@@ -5,12 +5,12 @@ namespace Brivimex.Service
 {
     /// <summary>
     /// Several of these may stand on one method, one per permission it needs; access defaults to
-    /// ReadWrite.
+    /// Full (read and write).
     /// </summary>
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class PermissionRequiredAttribute : Attribute
     {
-        public PermissionRequiredAttribute(PermissionType type, PermissionActionType action = PermissionActionType.ReadWrite)
+        public PermissionRequiredAttribute(PermissionType type, PermissionActionType action = PermissionActionType.Full)
         {
             Type = type;
             Action = action;

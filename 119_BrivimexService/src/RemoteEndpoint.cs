@@ -106,7 +106,7 @@ namespace Brivimex.Service
             var logLevel        = result.ResultState switch
             {
                 MqttResultState.Ok              => LogLevel.Trace,
-                MqttResultState.TimedOut        => LogLevel.Warning,
+                MqttResultState.Timeout         => LogLevel.Warning,
 
                 _                               => LogLevel.Error
             };

@@ -136,17 +136,17 @@ namespace Brivimex.Service
             return new EndpointAddress(node ?? ServiceSignature.Node, @namespace ?? ServiceSignature.Namespace, name ?? ServiceSignature.Name, signed, details ?? ServiceSignature.Details);
         }
 
-        private Task OnClientConnected(object? sender, MqttClientConnectedEventArgs arguments)
+        private Task OnClientConnected(object? sender, MQTTnet.MqttClientConnectedEventArgs arguments)
         {
 
             // Both values come from user properties of the connect result; a missing property
             // leaves the value null.
-            Principal = arguments.AuthenticateResult?.UserProperties?.Get("prs-user-principal")?.FirstOrDefault()?.Value?.FromJson<UserPrincipal>();
-            Node = arguments.AuthenticateResult?.UserProperties?.Get("prs-node-information").FirstOrDefault()?.Value?.FromJson<NodeInfo>();
+            Principal = arguments.ConnectResult?.UserProperties?.Get("prs-user-principal")?.FirstOrDefault()?.Value?.FromJson<UserPrincipal>();
+            Node = arguments.ConnectResult?.UserProperties?.Get("prs-node-information").FirstOrDefault()?.Value?.FromJson<NodeInfo>();
             return Task.CompletedTask;
         }
 
-        private Task OnClientDisconnected(object? sender, MqttClientDisconnectedEventArgs arguments)
+        private Task OnClientDisconnected(object? sender, MQTTnet.MqttClientDisconnectedEventArgs arguments)
         {
             Principal = null;
             Node = null;

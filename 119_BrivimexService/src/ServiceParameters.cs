@@ -129,7 +129,7 @@ namespace Brivimex.Service
         /// </summary>
         public string NodeSerialNumberGet() => BRIVIMEX_NODE_SERIAL_NUMBER ?? 0.ToString();
 
-        public string NodeTypeGet() => BRIVIMEX_NODE_TYPE ?? NodeType.Service.ToSerializationString();
+        public string NodeTypeGet() => BRIVIMEX_NODE_TYPE ?? NodeType.Server.ToSerializationString();
 
         /// <summary>
         /// Version.TryParse needs at least major.minor, so "2" alone falls back to the process

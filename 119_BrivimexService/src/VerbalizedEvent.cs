@@ -33,7 +33,7 @@ namespace Brivimex.Service
 
          Delivery = delivery;
 
-         if (Xtensions.TryGetPayload(delivery, out PayloadWithEventData payload))
+         if (delivery.TryGetPayload(out PayloadWithEventData payload))
          {
             _eventData = payload.EventData;
             Title = _eventData?.Title ?? new LocalizedString();
@@ -45,7 +45,7 @@ namespace Brivimex.Service
          // Categories are taken from the items, so they are filled even when no payload was read;
          // duplicate category IDs collapse into one entry of the set.
          Categories = new HashSet<EventCategoryType>(
-            Items.Where(item => item.IsOfType(DataItemType.EventCategory))
+            Items.Where(item => item.IsOfType(DataItemType.Category))
                  .Select(item => item.ID.ToEnumOrDefault<EventCategoryType>()));
 
       }
@@ -73,8 +73,8 @@ namespace Brivimex.Service
       public List<DataItem> Sources => Items.Where(item => item.Traits.HasFlag(DataItemTraitType.Source)).ToList();
       public List<DataItem> Targets => Items.Where(item => item.Traits.HasFlag(DataItemTraitType.Target)).ToList();
 
-      public List<DataItem> CategoryItems => Items.Where(item => item.IsOfType(DataItemType.EventCategory)).ToList();
-      public List<DataItem> Reasons => Items.Where(item => item.IsOfType(DataItemType.EventReason)).ToList();
+      public List<DataItem> CategoryItems => Items.Where(item => item.IsOfType(DataItemType.Category)).ToList();
+      public List<DataItem> Reasons => Items.Where(item => item.IsOfType(DataItemType.Reason)).ToList();
       public List<DataItem> Operators => Items.Where(item => item.IsOfType(DataItemType.Operator)).ToList();
       public List<DataItem> OperatorGroups => Items.Where(item => item.IsOfType(DataItemType.OperatorGroup)).ToList();
       public List<DataItem> IdentifierCodes => Items.Where(item => item.IsOfType(DataItemType.IdentifierCode)).ToList();

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 using Brivimex.Hive;
 
@@ -22,7 +23,7 @@ namespace Brivimex.Service
                 Name = @this.NodeNameGet(),
                 ID = @this.NodeIDGet(),
                 SerialNumber = @this.NodeSerialNumberGet(),
-                Type = @this.NodeTypeGet().IsNotNullOrWhitespace() ? @this.NodeTypeGet().ToEnum<NodeType>() : NodeType.Unknown,
+                Type = @this.NodeTypeGet().IsNotNullOrWhitespace() ? @this.NodeTypeGet().ToEnum<NodeType>() : NodeType.Undefined,
                 Version = @this.NodeVersionGet(),
                 Categories = @this.NodeCategoriesGet(),
                 Address = ipAddress,

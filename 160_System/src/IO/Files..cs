@@ -69,7 +69,7 @@ namespace System.IO
         /// <param name="path"> La ruta a normalizar. </param>
         /// <param name="relativeTo"> Directorio relativo con el cual normalizar la ruta, si no se especifica se normaliza en base al directorio de trabajo actual. </param>
         /// <returns> La ruta normalizada. </returns>
-        public static string EnsureAbsolutePath(string path, string relativeTo = null)
+        public static string EnsureAbsolutePath(this string path, string relativeTo = null)
         {
             // Null or whitespace is returned unchanged. Rooted paths are also returned as given,
             // without resolving "..".
