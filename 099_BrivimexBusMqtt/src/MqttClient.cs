@@ -376,9 +376,9 @@ public class MqttClient: AsyncDisposable, IMqttClient
         var optionsBuilder = new MqttClientOptionsBuilder()
             .WithTcpServer(optionsBuilder =>
             {
-                optionsBuilder.RemoteEndpoint = new System.Net.DnsEndPoint(configuration.TcpServer.Address, configuration.TcpServer.Port);
                 optionsBuilder.BufferSize = configuration.TcpServer.BufferSize;
             })
+            .WithEndPoint(new System.Net.DnsEndPoint(configuration.TcpServer.Address, configuration.TcpServer.Port))
             .WithProtocolVersion(MqttProtocolVersion.V500)
             .WithCleanSession(true);
 
