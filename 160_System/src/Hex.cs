@@ -39,7 +39,7 @@ namespace System
             var result = value;
             // Handles letters a-f and A-F; bit 32 tells the case apart, so 'c' (0x63) gives 0x63 +
             // 10 - 0x61 = 12.
-            if ((('A' >= result || result >= 'G') && ('a' > result || result >= 'g')) == false)
+            if ((('A' > result || result >= 'G') && ('a' > result || result >= 'g')) == false)
             {
                 switch (64 & result)
                 {

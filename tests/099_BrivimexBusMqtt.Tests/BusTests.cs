@@ -1,0 +1,75 @@
+using System.Net;
+using System.Net.Sockets;
+using MQTTnet.Packets;
+using MQTTnet.Protocol;
+using MQTTnet.Server;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Brivimex.Bus.Mqtt.Tests;
+
+public class Echo
+{
+    public string? Text { get; set; }
+}
+
+public class BusTests : IAsyncLifetime
+{
+    private MqttServer _server = default!;
+    private int _port;
+
+    public async Task InitializeAsync()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        _port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        _server = new MqttServerFactory().CreateMqttServer(new MqttServerOptionsBuilder().WithDefaultEndpoint().WithDefaultEndpointBoundIPAddress(IPAddress.Loopback).WithDefaultEndpointPort(_port).Build());
+        await _server.StartAsync();
+    }
+
+    public async Task DisposeAsync()
+    {
+        await _server.StopAsync();
+        _server.Dispose();
+    }
+
+    private async Task<MqttClient> Connected(string signature)
+    {
+        var configuration = new MqttConnectionConfiguration { TcpServer = { Address = IPAddress.Loopback.ToString(), Port = _port } };
+        var client = MqttClient.Create(signature, configuration);
+        client.StartMaintainingConnection();
+        Assert.True(await client.WaitUntilConnected(TimeSpan.FromSeconds(10)));
+        return client;
+    }
+
+    [Fact]
+    public async Task RequestGetsCorrelatedResponse()
+    {
+        await using var responder = await Connected("svc/echo");
+        await using var requester = await Connected("svc/caller");
+        await responder.Subscribe("svc/echo/command", (client, request) => client.RespondOk(request, new Echo { Text = request.GetPayload<Echo>().Text + "!" }));
+
+        var response = await requester.Request(requester.MessageBuilder.BuildRequest(new Echo { Text = "ping" }, "echo"), "svc/echo/command");
+
+        Assert.NotNull(response);
+        Assert.Equal(MqttResultState.Ok, response.Header.ResultState);
+        Assert.Equal("ping!", response.GetPayload<Echo>().Text);
+    }
+
+    [Theory]
+    [InlineData("{\"topic\":\"a/+/c\"}", "a/+/c", MqttQualityOfServiceLevel.AtMostOnce)]
+    [InlineData("{\"topic\":\"a/#\",\"qos\":2}", "a/#", MqttQualityOfServiceLevel.ExactlyOnce)]
+    public void TopicFilterRoundTripsThroughJson(string json, string topic, MqttQualityOfServiceLevel qos)
+    {
+        var converter = new MqttTopicFilterJsonConverter();
+        var filter = JsonConvert.DeserializeObject<MqttTopicFilter>(json, converter)!;
+
+        Assert.Equal((topic, qos), (filter.Topic, filter.QualityOfServiceLevel));
+        Assert.Equal(json, JsonConvert.SerializeObject(filter, converter));
+    }
+
+    [Fact]
+    public void TopicFilterWithoutTopicIsRejected()
+        => Assert.Throws<JsonReaderException>(() => JsonConvert.DeserializeObject<MqttTopicFilter>("{\"qos\":1}", new MqttTopicFilterJsonConverter()));
+}
