@@ -119,11 +119,8 @@ public class MqttClient: AsyncDisposable, IMqttClient
         var subscribeOptions = new MqttClientSubscribeOptions();
         subscribeOptions.TopicFilters.Add(filter);
 
-        var result = await _client.SubscribeAsync(subscribeOptions, default);
-
-        // Recorded only after the broker accepted the call, so a failed SubscribeAsync leaves no
-        // topic to resubscribe.
-        _subscriptions[topic] = null;
+        // The callback is in place before the broker is asked, so retained messages that arrive
+        // right after the acknowledgement reach it.
         var firstSubscription = true;
         _subscriptionCallbacks.AddOrUpdate(topic,
             new ConcurrentDictionary<MqttDeliveryCallback, object?> { [callback] = null },
@@ -133,6 +130,12 @@ public class MqttClient: AsyncDisposable, IMqttClient
                 callbacks.TryAdd(callback, null);
                 return callbacks;
             });
+
+        var result = await _client.SubscribeAsync(subscribeOptions, default);
+
+        // Recorded only after the broker accepted the call, so a failed SubscribeAsync leaves no
+        // topic to resubscribe.
+        _subscriptions[topic] = null;
 
         if (firstSubscription) _logger?.LogTrace("subscribed to {topic} with {qos}", filter.Topic, filter.QualityOfServiceLevel);
         return result;

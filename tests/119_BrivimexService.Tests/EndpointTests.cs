@@ -1,7 +1,9 @@
 using Brivimex.Bus.Mqtt;
 using Brivimex.Bus.Mqtt.Exceptions;
+using Brivimex.Bus.Mqtt.Logging;
 using Brivimex.License;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Xunit;
 
 namespace Brivimex.Service.Tests;
@@ -55,6 +57,21 @@ public class EndpointTests : IAsyncLifetime
         Assert.Equal("event", delivery.GetPayload<Greeting>().Name);
         var state = await remote.StateGetTyped<Greeting>(TimeSpan.FromSeconds(5));
         Assert.Equal("state", state.Data.Name);
+    }
+
+    [Fact]
+    public async Task LogsOfServiceReachRemoteEndpoint()
+    {
+        var service = await _bus.Service("greeter");
+        var (_, remote) = await Pair(service, await _bus.Service("caller"));
+        var received = new TaskCompletionSource<MqttLogMessage>();
+        await remote.LogsWarning.AddHandler((context, message) => Task.FromResult(received.TrySetResult(message!)));
+        using var provider = new MqttLoggerProvider(service.Client, new MqttLoggerOptions { LogLevel = LogLevel.Warning });
+
+        provider.CreateLogger("door").LogWarning("door {name} forced", "east");
+
+        var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        Assert.Equal(("door", "door east forced"), (message.Logger, message.Message));
     }
 
     [Fact]
