@@ -115,7 +115,9 @@ public class MqttClient: AsyncDisposable, IMqttClient
     /// </summary>
     public async Task<MqttClientSubscribeResult> Subscribe(string topic, MqttDeliveryCallback callback, MqttQualityOfServiceLevel? qos = null)
     {
-        var filter = new MqttTopicFilter { Topic = topic, QualityOfServiceLevel = qos ?? Configuration.DefaultQOS };
+        // Retain as published keeps the retain flag on messages forwarded live, so a cleared retained
+        // topic still reads as a cleared delivery.
+        var filter = new MqttTopicFilter { Topic = topic, QualityOfServiceLevel = qos ?? Configuration.DefaultQOS, RetainAsPublished = true };
         var subscribeOptions = new MqttClientSubscribeOptions();
         subscribeOptions.TopicFilters.Add(filter);
 
@@ -503,7 +505,7 @@ public class MqttClient: AsyncDisposable, IMqttClient
                 var subscibeOptions = new MqttClientSubscribeOptions
                 {
                     TopicFilters = subscriptionsToSynchronize
-                        .Select(topic => new MqttTopicFilter { Topic = topic, QualityOfServiceLevel = Configuration.DefaultQOS })
+                        .Select(topic => new MqttTopicFilter { Topic = topic, QualityOfServiceLevel = Configuration.DefaultQOS, RetainAsPublished = true })
                         .ToList(),
                 };
                 // These topics are not added back to _subscriptions. A later reconnect will only

@@ -75,6 +75,19 @@ public class EndpointTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task BeaconTellsWhetherLocalEndpointIsUp()
+    {
+        var service = await _bus.Service("greeter");
+        var local = new LocalEndpoint(service, service.ServiceSignature, "greeter") { BeaconControl = true };
+        await local.Initialize();
+        await using var remote = new RemoteEndpoint(await _bus.Service("caller"), service.ServiceSignature, "greeter");
+
+        Assert.True(await remote.WaitUntilAvailable(TimeSpan.FromSeconds(10)));
+        await local.DisposeAsync();
+        Assert.True(await remote.WaitUntilUnavailable(TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
     public async Task CommandPastItsTimeoutFailsWithBusTimeout()
     {
         var caller = await _bus.Service("caller");
