@@ -1,9 +1,6 @@
 using System.Threading.Channels;
 using Microsoft.Extensions.Logging;
 using dralaria.driver.honeywell.module.consts;
-using dralaria.driver.honeywell.module.interfaces;
-using dralaria.driver.honeywell.module.linked;
-using dralaria.driver.honeywell.module.pools;
 using dralaria.primitives.poco.interfaces;
 
 namespace dralaria.driver.honeywell.module.api;

@@ -1,7 +1,6 @@
 using dralaria.driver.honeywell.module.api;
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.resources;
-using dralaria.primitives.constants;
+using dralaria.primitives.consts;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -194,13 +193,13 @@ internal static class Extensions
                             var currentState = zn.ListCurrentStates.StatesCollection.Where(st => st.IsActive);
                             // Active states that are no longer reported are switched off without
                             // an event. Only newly added states raise events.
-                            var toRemove = currentState.Where(a => !item.Value.Any(b => b.ToString() == a.State));
+                            var toRemove = currentState.Where(a => !item.Value.Any(b => b.ToString().ToUpper() == a.State));
                             foreach (var state in toRemove)
                             {
                                 zn.ListCurrentStates.Update(zn.CreateState(state.State.ToUpper(), localizer[state.State.ToLower()], false));
                             }
 
-                            var toAdd = item.Value.Where(b => !currentState.Any(a => a.State == b.ToString())).ToList();
+                            var toAdd = item.Value.Where(b => !currentState.Any(a => a.State == b.ToString().ToUpper())).ToList();
                             foreach (var state in toAdd)
                             {
                                 zn.ListCurrentStates.Update(zn.CreateState(state.ToString().ToUpper(),

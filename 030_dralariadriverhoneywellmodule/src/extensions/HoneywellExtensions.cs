@@ -19,7 +19,7 @@ public static class HoneywellExtensions
         foreach (IState state in sts.StatesCollection.Where(x => x.IsActive))
         {
             IEvent tevent = child.CreateEvent(state.State, Localizer![state.State.ToLower()]);
-            tevents = tevents.Concat([tevent]);
+            tevents = tevents.Append(tevent);
         }
 
         return !tevents.Any() ? null : tevents.Concat([]);
@@ -78,7 +78,7 @@ public static class HoneywellExtensions
 
     internal static void UnsetState(this IUnit unit, IStringLocalizer localizer, string state)
     {
-        unit.ListCurrentStates.Update(unit.CreateState(state, localizer[state.ToLower()]));
+        unit.ListCurrentStates.Update(unit.CreateState(state, localizer[state.ToLower()], false));
     }
 
     /// <summary>
@@ -87,8 +87,8 @@ public static class HoneywellExtensions
     /// </summary>
     internal static bool SetConnected(this IUnit unit, IStringLocalizer localizer)
     {
-        unit.ListCurrentStates.Update(unit.CreateState("DEFAULT_STATE", localizer["DEFAULT_STATE".ToLower()]));
-        var result = unit.ListCurrentStates.Update(unit.CreateState("DISCONNECTED", localizer["DISCONNECTED".ToLower()]));
+        unit.ListCurrentStates.Update(unit.CreateState("DEFAULT_STATE", localizer["DEFAULT_STATE".ToLower()], false));
+        var result = unit.ListCurrentStates.Update(unit.CreateState("DISCONNECTED", localizer["DISCONNECTED".ToLower()], false));
         result |= unit.ListCurrentStates.Update(unit.CreateState("CONNECTED", localizer["CONNECTED".ToLower()], true));
         return result;
     }
@@ -98,11 +98,11 @@ public static class HoneywellExtensions
     /// </summary>
     internal static bool SetDisconnected(this IUnit unit, IStringLocalizer localizer)
     {
-        unit.ListCurrentStates.Update(unit.CreateState("DEFAULT_STATE", localizer["DEFAULT_STATE".ToLower()]));
+        unit.ListCurrentStates.Update(unit.CreateState("DEFAULT_STATE", localizer["DEFAULT_STATE".ToLower()], false));
 
         var result = unit.ListCurrentStates.Update(unit.CreateState("DISCONNECTED",
             localizer["DISCONNECTED".ToLower()], true));
-        result |= unit.ListCurrentStates.Update(unit.CreateState("CONNECTED", localizer["CONNECTED".ToLower()]));
+        result |= unit.ListCurrentStates.Update(unit.CreateState("CONNECTED", localizer["CONNECTED".ToLower()], false));
         return result;
     }
 }

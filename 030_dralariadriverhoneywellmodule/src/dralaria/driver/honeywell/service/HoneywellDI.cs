@@ -1,4 +1,5 @@
 using dralaria.driver.honeywell.module.api;
+using dralaria.driver.honeywell.module.consts;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
@@ -10,6 +11,8 @@ public class HoneywellDI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetSection(DriverConstants.ASMNAME).Exists())
+            return;
         // One driver instance per DI scope, while the API factory below is shared across all
         // scopes.
         services.AddScoped<IDeviceController, HoneywellDriver>();

@@ -2,12 +2,10 @@ using dralaria.driver.honeywell.module.api;
 using dralaria.driver.honeywell.module.consts;
 using dralaria.driver.honeywell.module.converts;
 using dralaria.driver.honeywell.module.extensions;
-using dralaria.driver.honeywell.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.enumerations;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
@@ -127,7 +125,7 @@ public class HoneywellDriver : Driver<IHoneywellApi>
         if (parent == null || api == null)
         {
             _logger.LogError(DriverConstants.LogID, "PerformAction failed: parent or api is null");
-            return node.CreateEvent("fail");
+            return node.CreateEvent("fail", Localizer["fail"]);
         }
 
         if (unit.InternalType == "HONEYWELL_PARTITION" || unit.InternalType == "HONEYWELL_ZONE")
@@ -389,7 +387,7 @@ public class HoneywellDriver : Driver<IHoneywellApi>
     }
 
 
-    protected override Task UpdateSettings(RootNode<IHoneywellApi> root, IUnit node, ISettings settings, IDictionary<string, (object? Old, object? New)> changes, CancellationToken token)
+    protected override Task UpdateSettings(RootNode<IHoneywellApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         _logger.LogInformation(DriverConstants.LogID, "Updating settings");
         // Only the address and port settings restart the connection; any other change is just
