@@ -94,10 +94,17 @@ public sealed class HoneywellDriverTests : IAsyncLifetime
     [Fact]
     public async Task Host_lists_the_unit_types_of_the_module()
     {
-        var factory = _provider.GetRequiredService<IMetaProviderFactory>().Create("dralaria.driver.honeywell");
-        var types = await factory.GetNodeFactories("HONEYWELL_PARTITION");
-        Assert.Equal("HONEYWELL_ZONE", Assert.Single(types).InternalType);
-        Assert.Contains("ARM_AT_AWAY", (await factory.GetNode("HONEYWELL_PARTITION", default)).Actions.Select(a => a.Id));
+        Assert.Equal("HONEYWELL_CONTROLLER", Assert.Single(await _driver.GetElementFactories(Root)).InternalType);
+        Assert.Contains("port", (await _driver.GetElement(Root))!.Properties.Select(p => p.Id));
+    }
+
+    [Fact]
+    public async Task Created_controller_connects_when_the_gateway_lists_its_mac()
+    {
+        var unit = _provider.GetRequiredService<IFactory>().CreateUnit("HONEYWELL_IPM_VISTA",
+            $"{Root}/HONEYWELL_CONTROLLER.0", "Panel", "HONEYWELL_CONTROLLER", Settings(("mac", PanelGateway.Mac)));
+        await _driver.CreateUnits(Root, [unit], default);
+        await Until(() => States(unit.Uid), "CONNECTED");
     }
 
     [Fact]
