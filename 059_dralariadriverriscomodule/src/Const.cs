@@ -158,9 +158,9 @@ public static class Const
         {
             ST_UNKNOWN or ST_BATTERY or ST_DISCONNECTED or ST_POWER or ST_PHONE or 
             ST_CLOCK or ST_RS485 or ST_DEFAULT_SW or ST_MS1 or ST_MS2 or ST_MS3 or ST_AUX or ST_TAMPER or ST_ANNUNCIATOR_FAULT 
-            or ST_ANNUNCIATOR_TAMPER or ST_SERVICE_EXPIRED or ST_PAYMENT_EXPIRED => AlarmLevel.ERROR,
-            ST_SERVICE_MODE or ST_NORMAL or ST_THREE_MIN_BYPASS or ST_WALK_TEST or ST_DUAL_PATH => AlarmLevel.NONE,
-            _ => AlarmLevel.NONE
+            or ST_ANNUNCIATOR_TAMPER or ST_SERVICE_EXPIRED or ST_PAYMENT_EXPIRED => AlarmLevel.Failure,
+            ST_SERVICE_MODE or ST_NORMAL or ST_THREE_MIN_BYPASS or ST_WALK_TEST or ST_DUAL_PATH => AlarmLevel.Normal,
+            _ => AlarmLevel.Normal
         };
     }
 
@@ -170,9 +170,9 @@ public static class Const
         // other active states.
         return state switch
         {
-            ST_UNKNOWN or ST_TROUBLE or ST_BATTERY or ST_OPEN or ST_TAMPER or ST_SOAK_TEST_TROUBLE or ST_LOST or ST_ALARM or ST_CONNECTION => AlarmLevel.ERROR,
-            ST_IGNORED or ST_INVALID or ST_ARMED or ST_NOT_USED or ST_DISARMED => AlarmLevel.NONE,
-            _ => AlarmLevel.NONE
+            ST_UNKNOWN or ST_TROUBLE or ST_BATTERY or ST_OPEN or ST_TAMPER or ST_SOAK_TEST_TROUBLE or ST_LOST or ST_ALARM or ST_CONNECTION => AlarmLevel.Failure,
+            ST_IGNORED or ST_INVALID or ST_ARMED or ST_NOT_USED or ST_DISARMED => AlarmLevel.Normal,
+            _ => AlarmLevel.Normal
         };
     }
 
@@ -182,9 +182,9 @@ public static class Const
         // treated as ERROR.
         return state switch
         {
-            ST_UNKNOWN or ST_ALARM or ST_DURESS or ST_CODE or ST_FIRE or ST_PANIC or ST_MEDICAL or ST_TROUBLE or ST_OPEN_ALARM or ST_NO_ACTIVITY => AlarmLevel.ERROR,
-            ST_ARMED or ST_HOME or ST_READY or ST_NOT_READY or ST_RESET or ST_ARMED_1 or ST_ARMED_2 or ST_ARMED_3 or ST_ARMED_4 or ST_NOT_EXIST or ST_INVALID => AlarmLevel.NONE,
-            _ => AlarmLevel.NONE
+            ST_UNKNOWN or ST_ALARM or ST_DURESS or ST_CODE or ST_FIRE or ST_PANIC or ST_MEDICAL or ST_TROUBLE or ST_OPEN_ALARM or ST_NO_ACTIVITY => AlarmLevel.Failure,
+            ST_ARMED or ST_HOME or ST_READY or ST_NOT_READY or ST_RESET or ST_ARMED_1 or ST_ARMED_2 or ST_ARMED_3 or ST_ARMED_4 or ST_NOT_EXIST or ST_INVALID => AlarmLevel.Normal,
+            _ => AlarmLevel.Normal
         };
     }
 
@@ -195,7 +195,7 @@ public static class Const
     {
         return state switch
         {
-            _ => AlarmLevel.NONE
+            _ => AlarmLevel.Normal
         };
     }
 

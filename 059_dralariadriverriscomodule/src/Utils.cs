@@ -39,7 +39,7 @@ public static class Utils
             // lower-cased state, and the result ORs the change flags, so it is true if any one
             // state changed. Active states carry the unit's alarm level, inactive ones NONE.
             result |= unit.ListCurrentStates.Update(unit.CreateState(state, localizer["st_" + state.ToLower()],
-                                                         activeStates.Contains(state), activeStates.Contains(state) ? unit.GetAlarmLevelByUnit(state) : AlarmLevel.NONE));
+                                                         activeStates.Contains(state), activeStates.Contains(state) ? unit.GetAlarmLevelByUnit(state) : AlarmLevel.Normal));
         }
         return result;
     }
@@ -55,7 +55,7 @@ public static class Utils
         foreach (var state in possibleStates)
         {
             result |= unit.ListCurrentStates.Update(unit.CreateState(state, localizer["st_" + state.ToLower()],
-                                                         activeStates.Contains(state), activeStates.Contains(state) ? unit.GetAlarmLevelByUnit(state) : AlarmLevel.NONE));
+                                                         activeStates.Contains(state), activeStates.Contains(state) ? unit.GetAlarmLevelByUnit(state) : AlarmLevel.Normal));
         }
         return result;
     }

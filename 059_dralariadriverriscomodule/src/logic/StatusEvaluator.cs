@@ -220,6 +220,22 @@ internal class ZoneStatusEvaluator : CommonStatusEvaluator {
 
 	private static readonly string[] _notArmedStates = ["ARMED", "TWENTY_FOUR_HOUR", "NOT_USED", "IGNORED", "INVALID"];
 
+	protected override string[] evaluateNewState (IEnumerable<string> newState) {
+		if (newState != null) {
+			List<string> state = newState.ToList();
+
+			// A zone with none of these states is disarmed; then the first group that matches wins.
+			if (!state.Intersect(_notArmedStates).Any()) state.Add("DISARMED");
+
+			newState =
+				_stateGroupsByPriority.Select(g => state.Intersect(g).ToList())
+				.FirstOrDefault(sl => sl.Count > 0)
+				?? state;
+		}
+
+		return base.evaluateNewState(newState);
+	}
+
 	protected override string statusToState (char status) =>
 		(status)
 			switch {

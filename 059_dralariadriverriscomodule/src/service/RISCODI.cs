@@ -9,6 +9,10 @@ public class RISCODI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
+        // The host offers the driver only when its settings hold the module's section.
+        if (!configuration.GetSection(Const.ASM_NAME).Exists())
+            return;
+
         // The driver is scoped so that one instance serves a service scope, while the factory and
         // API are transient and are created anew for each resolution.
         services.AddScoped(typeof(IDeviceController), typeof(RISCODriver))

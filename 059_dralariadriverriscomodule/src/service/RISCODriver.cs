@@ -1,17 +1,12 @@
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using dralaria.driver.risco.module.logic;
-using dralaria.driver.risco.module.logic.monitor;
-using dralaria.driver.risco.module.models;
 using dralaria.driver.risco.module.units;
 using dralaria.lib.driver.abstraction;
-using dralaria.primitives.command;
 using dralaria.primitives.@extension;
-using dralaria.primitives.model;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.messages;
 using MediatR;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -157,7 +152,7 @@ public class RISCODriver : Driver<IRISCOAPI>
         }
     }
 
-    protected override Task UpdateSettings(RootNode<IRISCOAPI> root, IUnit node, ISettings settings, IDictionary<string, (object Current, object Previous)> changes, CancellationToken token)
+    protected override Task UpdateSettings(RootNode<IRISCOAPI> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         // Changes on child units never restart the connection.
         if (node == root)
