@@ -10,7 +10,7 @@ public class RISCODI : IDiModule
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
         // The host offers the driver only when its settings hold the module's section.
-        if (!configuration.GetSection(Const.ASM_NAME).Exists())
+        if (!configuration.GetChildren().Any(x => x.Key == Const.ASM_NAME))
             return;
 
         // The driver is scoped so that one instance serves a service scope, while the factory and
