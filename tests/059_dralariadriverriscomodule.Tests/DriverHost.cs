@@ -80,12 +80,15 @@ sealed class DriverHost : IDisposable
     throw new TimeoutException(id);
   }
 
-  public async Task<string[]> StatesAsync(string uid, string expected)
+  /// <summary>
+  /// Waits until the unit's active states are the expected ones, and gives the last seen.
+  /// </summary>
+  public async Task<string[]> StatesAsync(string uid, params string[] expected)
   {
     for (var until = DateTime.UtcNow.AddSeconds(10); ; await Task.Delay(50))
     {
-      var states = (await Driver!.GetCurrentStates(uid)).Select(s => s.Id).ToArray();
-      if (states.Contains(expected) || DateTime.UtcNow > until)
+      var states = (await Driver!.GetCurrentStates(uid)).Select(s => s.Id).Order().ToArray();
+      if (states.SequenceEqual(expected) || DateTime.UtcNow > until)
         return states;
     }
   }

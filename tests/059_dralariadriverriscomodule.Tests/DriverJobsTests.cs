@@ -1,4 +1,5 @@
 using dralaria.primitives.poco;
+using dralaria.primitives.poco.interfaces.messages;
 
 /// <summary>
 /// The driver's jobs, each through the module as the host joins it, against the panel stand-in.
@@ -54,12 +55,13 @@ public class DriverJobsTests
 
     var done = await host.Driver!.PerformAction(DriverHost.Act(DriverHost.Uid, "ARM"), default);
     Assert.Equal(("OPERATION_DONE", "Arm all"), (done.Id, done.Description));
-    Assert.Contains("ARMED", await host.StatesAsync(part, "ARMED"));
-    Assert.Contains("ARMED", await host.StatesAsync(zone, "ARMED"));
+    Assert.Equal(["ARMED"], await host.StatesAsync(part, "ARMED"));
+    Assert.Equal(["ARMED"], await host.StatesAsync(zone, "ARMED"));
 
     host.Panel.SetZoneOpen(3, true);
     await host.EventAsync("ALARM", zone);
     Assert.Equal(["ALARM"], await host.StatesAsync(part, "ALARM"));
+    Assert.Equal((int)AlarmLevel.Failure, (await host.Driver.GetCurrentStates(part)).Single().Type);
 
     await host.Driver.PerformAction(DriverHost.Act(part, "DISARMP"), default);
     await host.EventAsync("N_ALARM", zone);
