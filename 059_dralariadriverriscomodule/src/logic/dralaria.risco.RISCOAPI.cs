@@ -64,7 +64,7 @@ namespace dralaria.driver.risco.module.logic
         var run = transport.RunAsync(processEvent, token);
         await transport.HandshakeAsync(_root.Settings.Get<int>(Const.PRM_DEVICE_ACCESS_CODE), token);
         foreach (var unit in units())
-          await update(unit, await transport.ReadAsync<string>(statusCmd(unit)), token);
+          await update(unit, (await transport.ReadAsync<string>(statusCmd(unit)))!, token);
         await _root.DataBus.Write(Utils.CreateEvent(_root, localizer, Const.EVT_CONNECTED), token);
         try
         {
@@ -110,11 +110,11 @@ namespace dralaria.driver.risco.module.logic
     private async ValueTask<RiscoMsg?> processEvent(Packet packet)
     {
       if (packet.Body is { Type: MsgType.Write } msg && units().FirstOrDefault(u => statusCmd(u) == msg.Cmd) is { } unit)
-        await update(unit, msg.Value, CancellationToken.None);
+        await update(unit, msg.Value!, CancellationToken.None);
       return new RiscoMsg("ACK");
     }
 
-    private async ValueTask update(IUnit unit, string? status, CancellationToken token)
+    private async ValueTask update(IUnit unit, string status, CancellationToken token)
     {
       var evaluator = _evaluators.GetOrAdd(unit, StatusEvaluator.Create);
       // Events compare with the previous status, so they are taken before the state moves on.
