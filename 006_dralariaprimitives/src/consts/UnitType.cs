@@ -17,5 +17,14 @@ public enum UnitType
     Fence,
     Radar,
     Verifier,
-    NOT_AVAILABLE
+    NOT_AVAILABLE,
+    Input,
+    Output,
+    PowerLoop,
+    Zone,
+    ZoneGroup,
+    VIDEO,
+    NONE,
+    READER = Reader,
+    ZONE = Zone
 }

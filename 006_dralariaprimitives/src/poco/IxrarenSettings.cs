@@ -97,6 +97,8 @@ public class IxrarenSettings<T> : ISettings<T>
     /// </summary>
     public TParam? Get<TParam>(string propertyName)
     {
+        // A stored group is read as settings by the settings of its sub-parameters.
+        if (typeof(TParam) == typeof(ISettings) && Get(propertyName) is Param { ValuePropertiesGroup: { } group }) return (TParam)group.CreateSettings();
         var value = this[propertyName];
         if (value is null or TParam) return (TParam?)value;
         var type = Nullable.GetUnderlyingType(typeof(TParam)) ?? typeof(TParam);

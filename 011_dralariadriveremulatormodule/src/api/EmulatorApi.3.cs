@@ -1,14 +1,8 @@
-using dralaria.driver.emulator.module.api.Extensions;
 using dralaria.driver.emulator.module.api.models;
-using dralaria.driver.emulator.services;
-using dralaria.lib.driver.generic.events;
-using dralaria.lib.driver.generic.mimic;
-using Microsoft.OpenApi.Models;
-using System.Security.Cryptography;
 
 namespace dralaria.driver.emulator.module.api;
 internal partial class EmulatorApi : IDisposable {
-    private sealed partial class RouteHandlers {
+    private sealed partial class RouteHandlers(EmulatorApi _services) {
         /// <summary>
         /// A null priority is forwarded as 0, the same priority the radar arm, disarm and alarm
         /// actions always send, so callers can omit it.

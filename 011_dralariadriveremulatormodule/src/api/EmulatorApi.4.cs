@@ -1,14 +1,4 @@
-using dralaria.boilerplate.data.exceptions;
-using dralaria.boilerplate.data.querying;
-using dralaria.boilerplate.interfaces;
-using dralaria.boilerplate.interfaces.search;
 using dralaria.driver.emulator.module.api.models;
-using dralaria.driver.emulator.module.api.querying;
-using dralaria.lib.driver.api.connection;
-using dralaria.lib.driver.api.dto;
-using dralaria.lib.driver.api.exceptions;
-using dralaria.lib.driver.api.interfaces;
-using dralaria.primitives;
 using ApiResult = dralaria.driver.emulator.module.api.models.ApiResult;
 
 namespace dralaria.driver.emulator.module.api;
@@ -18,7 +8,7 @@ namespace dralaria.driver.emulator.module.api;
 /// </summary>
 internal partial class EmulatorApi : IDisposable
 {
-    private sealed partial class Gateway
+    private sealed partial class Gateway(EmulatorApi _isp)
     {
         public async Task<VirtualUnit> GetTree(CancellationToken token) =>
             await _isp.GetTree(token);

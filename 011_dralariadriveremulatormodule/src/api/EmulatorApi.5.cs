@@ -3,16 +3,13 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
-using dralaria.driver.emulator.common;
-using dralaria.driver.emulator.common.models;
 using dralaria.driver.emulator.module.api.models;
-using dralaria.driver.emulator.module.api.types;
 
 namespace dralaria.driver.emulator.module.api;
 
 internal partial class EmulatorApi : IDisposable
 {
-    private sealed partial class DeviceActions
+    private sealed partial class DeviceActions(EmulatorApi sj)
     {
         /// <summary>
         /// A null priority is sent as 0, so omitting it and passing 0 reach the emulator the same

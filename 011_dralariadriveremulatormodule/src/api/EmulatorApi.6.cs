@@ -1,11 +1,5 @@
 using System.Net.Http.Json;
-using dralaria.driver.emulator.data;
 using dralaria.driver.emulator.module.api.models;
-using dralaria.driver.emulator.module.events.command;
-using dralaria.lib.driver.abstractions.driver;
-using dralaria.lib.driver.base_class;
-using dralaria.lib.driver.extensions;
-using dralaria.lib.driver.models;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Localization;
 
@@ -13,7 +7,7 @@ namespace dralaria.driver.emulator.module.api;
 
 internal partial class EmulatorApi : IDisposable
 {
-    private sealed partial class Handlers
+    private sealed partial class Handlers(EmulatorApi _driver)
     {
         /// <summary>
         /// Each handler forwards to the driver with a fixed device-kind string ("EMULATOR_LOOP",

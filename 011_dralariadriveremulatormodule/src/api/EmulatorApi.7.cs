@@ -4,11 +4,7 @@ using MediatR;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
-using dralaria.driver.emulator.module.api.contracts;
-using dralaria.driver.emulator.module.api.contracts.requests;
-using dralaria.driver.emulator.module.api.contracts.schema;
 using dralaria.driver.emulator.module.api.models;
-using dralaria.lib.driver.channels;
 #pragma warning disable CS1591
 
 namespace dralaria.driver.emulator.module.api;
@@ -28,9 +24,9 @@ internal partial class EmulatorApi : IDisposable
         return await forwardAction("DISARM", address, "EMULATOR_FENCE", token, 0);
     }
 
-    internal async ValueTask generateEvent(Event @event, int address, CancellationToken token)
+    internal async ValueTask generateEvent(VirtualEvent @event, int address, CancellationToken token)
     {
-        await recordEvent(address, "EMULATOR_PAD", @event.Description, @event.DateTime, token);
+        await GenerateEvent(address, "EMULATOR_PAD", @event.Description, @event.DateTime, token);
     }
 
     internal async IAsyncEnumerable<ApiEvent> listenEvents(string tkn, int port, [EnumeratorCancellation] CancellationToken token)
@@ -42,7 +38,7 @@ internal partial class EmulatorApi : IDisposable
         {
             // Started before the loop so the web server runs while events stream; it is awaited
             // only after the channel completes or the token cancels.
-            server = startServer(tkn, port, token);
+            server = StartWebServer(tkn, port, token);
         }
 
         // Ends when the channel writer completes; cancellation throws here, so the server task is

@@ -1,11 +1,7 @@
 namespace dralaria.driver.emulator.module.api;
 
-using System.Text.Json.Serialization;
+using System.Text.Json;
 using consts;
-using lib.driver.basement.consts;
-using lib.driver.basement.tree.models;
-using lib.driver.common.api.logs.result;
-using lib.driver.common.command.result;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -14,15 +10,13 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.OpenApi.Models;
 using models;
-using models.api;
-using primitives.driver.common.command;
-using primitives.service.json;
 
-internal partial class EmulatorApi(
-        DriverWrapper driver_wrapper,
-        IConfiguration driver_settings,
-        DriverBaseClass driver_instance,
-        DriverTree driver_tree) : IDisposable {
+internal partial class EmulatorApi : IDisposable {
+    private RouteHandlers _routeHandlers => new(this);
+    private Gateway _gateway => new(this);
+    private DeviceActions _deviceActions => new(this);
+    private Handlers _handlers => new(this);
+
     #region - Action Op -
 
     /// <summary>
@@ -43,6 +37,7 @@ internal partial class EmulatorApi(
             // code writes only through _logger.
             _ = builder.Logging.ClearProviders();
             _ = builder.Services.AddEndpointsApiExplorer();
+            _ = builder.Services.AddHttpContextAccessor().AddScoped<AuthOp>();
 
             // Only the exact value 1 turns on the documentation; 0, any other number or a missing
             // key leaves it off. The same flag is read again below to add the middleware, so the
@@ -115,213 +110,211 @@ internal partial class EmulatorApi(
             // Returns the current device tree; the request's cancellation token is passed through
             // so an aborted call stops the work.
             _ = app.MapGet("/virtual/tree", async (CancellationToken token) => {
-                return await _onGetTreeApi.GetDriverTree(token);
+                return await _gateway.GetTree(token);
             });
 
             _ = app.MapPost("/virtual/sensor/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onSensorApi.ArmSwitch(address, token);
+                return await _deviceActions.PanelArm(address, token);
             });
             _ = app.MapPost("/virtual/sensor/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onSensorApi.DisarmSwitch(address, token);
+                return await _deviceActions.PanelDisarm(address, token);
             });
             _ = app.MapPost("/virtual/sensor/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onSensorApi.AlarmSwitch(address, token);
+                return await _handlers.AlarmPadAsync(address, token);
             });
             // DELETE on the alarm route clears the alarm: the same AlarmSwitch is called with
             // false. The alarm code comes from the request body and may be null.
             _ = app.MapDelete("/virtual/sensor/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onSensorApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _handlers.HandleAlarmPadAsync(address, token, alarm_code);
             });
             // This handler returns nothing, so the response carries no result object, unlike the
             // state routes.
             _ = app.MapPost("/virtual/sensor/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onSensorApi.SendEvent(address, body, token);
+                await generateEvent(body, address, token);
             });
 
             _ = app.MapPost("/virtual/fence/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onFenceApi.ArmSwitch(address, token);
+                return await actionARM(address, token);
             });
             _ = app.MapPost("/virtual/fence/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onFenceApi.DisarmSwitch(address, token);
+                return await actionDISARM(address, token);
             });
             _ = app.MapPost("/virtual/fence/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onFenceApi.AlarmSwitch(address, token);
+                return await forwardAction("ALARM", address, DriverTypes.FENCE, token);
             });
             _ = app.MapDelete("/virtual/fence/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onFenceApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _routeHandlers.HandleFenceAlarmAsync(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/fence/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onFenceApi.SendEvent(address, body, token);
+                await _routeHandlers.GenerateFenceEventAsync(address, body, token);
             });
 
             _ = app.MapPost("/virtual/radar/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onRadarApi.ArmSwitch(address, token);
+                return await _routeHandlers.ArmRadarAsync(address, token);
             });
             _ = app.MapPost("/virtual/radar/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onRadarApi.DisarmSwitch(address, token);
+                return await _routeHandlers.DisarmRadarAsync(address, token);
             });
             _ = app.MapPost("/virtual/radar/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onRadarApi.AlarmSwitch(address, token);
+                return await _routeHandlers.AlarmRadarAsync(address, token);
             });
             _ = app.MapDelete("/virtual/radar/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onRadarApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _routeHandlers.HandleRadarAlarmAsync(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/radar/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onRadarApi.SendEvent(address, body, token);
+                await _routeHandlers.GenerateRadarEventAsync(address, body, token);
             });
 
             // Readers have open, closed, blocked and unblocked states instead of arm and disarm.
             // Their alarm can only be cleared here, and the clear call takes no alarm code.
             _ = app.MapPost("/virtual/reader/{address}/state/open", async (int address, CancellationToken token) => {
-                return await _onReaderApi.OpenSwitch(address, token);
+                return await _routeHandlers.OpenReaderAsync(address, token);
             });
             _ = app.MapPost("/virtual/reader/{address}/state/closed", async (int address, CancellationToken token) => {
-                return await _onReaderApi.CloseSwitch(address, token);
+                return await _routeHandlers.CloseReaderAsync(address, token);
             });
             _ = app.MapPost("/virtual/reader/{address}/state/blocked", async (int address, CancellationToken token) => {
-                return await _onReaderApi.BlockSwitch(address, token);
+                return await _routeHandlers.BlockReaderAsync(address, token);
             });
             _ = app.MapPost("/virtual/reader/{address}/state/unblocked", async (int address, CancellationToken token) => {
-                return await _onReaderApi.UnblockSwitch(address, token);
+                return await _routeHandlers.UnblockReaderAsync(address, token);
             });
             _ = app.MapDelete("/virtual/reader/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onReaderApi.AlarmSwitch(address, false, token);
+                return await _routeHandlers.HandleReaderAlarmAsync(address, token);
             });
-            // access_area, direction and mode are required query strings; binding rejects a
-            // request that omits any of them before the handler runs.
-            _ = app.MapPost("/virtual/reader/{address}/access", async (int address, [FromQuery] string access_area, [FromQuery] string direction, [FromQuery] string mode, CancellationToken token) => {
-                return await _onReaderApi.SwitchAccessEventValues(address, access_area, direction, mode, token);
+            // user_id, card and name are required query strings; binding rejects a request that
+            // omits any of them before the handler runs.
+            _ = app.MapPost("/virtual/reader/{address}/access", async (int address, [FromQuery] string user_id, [FromQuery] string card, [FromQuery] string name, CancellationToken token) => {
+                return await _routeHandlers.PassReaderAsync(address, user_id, card, name, token);
             });
 
             _ = app.MapPost("/virtual/ternreader/{address}/state/open", async (int address, CancellationToken token) => {
-                return await _onTernReaderApi.OpenSwitch(address, token);
+                return await _routeHandlers.OpenTernReaderAsync(address, token);
             });
             _ = app.MapPost("/virtual/ternreader/{address}/state/closed", async (int address, CancellationToken token) => {
-                return await _onTernReaderApi.CloseSwitch(address, token);
+                return await _gateway.Close(address, token);
             });
             _ = app.MapPost("/virtual/ternreader/{address}/state/blocked", async (int address, CancellationToken token) => {
-                return await _onTernReaderApi.BlockSwitch(address, token);
+                return await _gateway.Block(address, token);
             });
             _ = app.MapPost("/virtual/ternreader/{address}/state/unblocked", async (int address, CancellationToken token) => {
-                return await _onTernReaderApi.UnblockSwitch(address, token);
+                return await _gateway.Unblock(address, token);
             });
             _ = app.MapDelete("/virtual/ternreader/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onTernReaderApi.AlarmSwitch(address, false, token);
+                return await _gateway.HandleReaderAlarm(address, token);
             });
-            // Same as the reader access route, but the first query parameter here is named access,
-            // not access_area.
-            _ = app.MapPost("/virtual/ternreader/{address}/access", async (int address, [FromQuery] string access, [FromQuery] string direction, [FromQuery] string mode, CancellationToken token) => {
-                return await _onTernReaderApi.SwitchAccessEventValues(address, access, direction, mode, token);
+            // Same as the reader access route, for the turnstile reader.
+            _ = app.MapPost("/virtual/ternreader/{address}/access", async (int address, [FromQuery] string user_id, [FromQuery] string card, [FromQuery] string name, CancellationToken token) => {
+                return await _gateway.AddUser(address, user_id, card, name, token);
             });
 
             // The verification type is a required query string and is passed through unchanged.
             _ = app.MapPost("/virtual/verifier/{address}/verify", async (int address, [FromQuery] string type, CancellationToken token) => {
-                return await _onVerifierApi.Verify(address, type, token);
+                return await _gateway.Verify(address, type, token);
             });
 
             _ = app.MapPost("/virtual/zone_group/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onZoneGroupApi.ArmSwitch(address, token);
+                return await _gateway.ArmGroup(address, token);
             });
             _ = app.MapPost("/virtual/zone_group/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onZoneGroupApi.DisarmSwitch(address, token);
+                return await _gateway.DisarmGroup(address, token);
             });
             _ = app.MapPost("/virtual/zone_group/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onZoneGroupApi.AlarmSwitch(address, token);
+                return await _gateway.Alarm(address, token);
             });
             _ = app.MapDelete("/virtual/zone_group/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onZoneGroupApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _gateway.HandleAlarm(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/zone_group/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onZoneGroupApi.SendEvent(address, body, token);
+                await _gateway.HandleAlarm(address, body, token);
             });
 
             _ = app.MapPost("/virtual/zone/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onZoneApi.ArmSwitch(address, token);
+                return await _gateway.Arm(address, token);
             });
             _ = app.MapPost("/virtual/zone/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onZoneApi.DisarmSwitch(address, token);
+                return await _gateway.Disarm(address, token);
             });
             _ = app.MapPost("/virtual/zone/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onZoneApi.AlarmSwitch(address, token);
+                return await _deviceActions.ZoneAlarm(address, token);
             });
             _ = app.MapDelete("/virtual/zone/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onZoneApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _deviceActions.ZoneHandle(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/zone/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onZoneApi.SendEvent(address, body, token);
+                await _deviceActions.ZoneTriggerEvent(address, body, token);
             });
 
             _ = app.MapPost("/virtual/zone_detector/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onZoneDetectorApi.ArmSwitch(address, token);
+                return await _deviceActions.PanelArmDetector(address, token);
             });
             _ = app.MapPost("/virtual/zone_detector/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onZoneDetectorApi.DisarmSwitch(address, token);
+                return await _deviceActions.PanelDisarmDetector(address, token);
             });
             _ = app.MapPost("/virtual/zone_detector/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onZoneDetectorApi.AlarmSwitch(address, token);
+                return await _deviceActions.PanelAlarm(address, token);
             });
             _ = app.MapDelete("/virtual/zone_detector/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onZoneDetectorApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _deviceActions.PanelHandle(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/zone_detector/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onZoneDetectorApi.SendEvent(address, body, token);
+                await _deviceActions.PanelTriggerEvent(address, body, token);
 
             });
 
             _ = app.MapPost("/virtual/loop/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onLoopApi.ArmSwitch(address, token);
+                return await _deviceActions.LoopArm(address, token);
             });
             _ = app.MapPost("/virtual/loop/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onLoopApi.DisarmSwitch(address, token);
+                return await _deviceActions.LoopDisarm(address, token);
             });
             // Loops accept both arm and disarm and on and off, each through its own call.
             _ = app.MapPost("/virtual/loop/{address}/state/on", async (int address, CancellationToken token) => {
-                return await _onLoopApi.OnSwitch(address, token);
+                return await _deviceActions.LoopOn(address, token);
             });
             _ = app.MapPost("/virtual/loop/{address}/state/off", async (int address, CancellationToken token) => {
-                return await _onLoopApi.OffSwitch(address, token);
+                return await _deviceActions.LoopOff(address, token);
             });
             _ = app.MapPost("/virtual/loop/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onLoopApi.AlarmSwitch(address, token);
+                return await _handlers.AlarmLoopAsync(address, token);
             });
             _ = app.MapDelete("/virtual/loop/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onLoopApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _handlers.HandleAlarmLoopAsync(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/loop/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onLoopApi.SendEvent(address, body, token);
+                await _handlers.GenerateAlarmLoopAsync(address, body, token);
             });
 
             _ = app.MapPost("/virtual/input/{address}/state/arm", async (int address, CancellationToken token) => {
-                return await _onInputApi.ArmSwitch(address, token);
+                return await _handlers.ArmAsync(address, token);
             });
             _ = app.MapPost("/virtual/input/{address}/state/disarm", async (int address, CancellationToken token) => {
-                return await _onInputApi.DisarmSwitch(address, token);
+                return await _handlers.DisarmAsync(address, token);
             });
             _ = app.MapPost("/virtual/input/{address}/state/alarm", async (int address, CancellationToken token) => {
-                return await _onInputApi.AlarmSwitch(address, token);
+                return await _handlers.AlarmAsync(address, token);
             });
             _ = app.MapDelete("/virtual/input/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
-                return await _onInputApi.AlarmSwitch(address, alarm_code, false, token);
+                return await _handlers.HandleAlarmAsync(address, token, alarm_code);
             });
             _ = app.MapPost("/virtual/input/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onInputApi.SendEvent(address, body, token);
+                await _handlers.GenerateAlarmAsync(address, body, token);
             });
 
             // Outputs have only on and off plus events; no alarm routes are mapped for them.
             _ = app.MapPost("/virtual/output/{address}/state/on", async (int address, CancellationToken token) => {
-                return await _onOutputApi.OnSwitch(address, token);
+                return await _handlers.OnAsync(address, token);
             });
             _ = app.MapPost("/virtual/output/{address}/state/off", async (int address, CancellationToken token) => {
-                return await _onOutputApi.OffSwitch(address, token);
+                return await _handlers.OffAsync(address, token);
             });
             _ = app.MapPost("/virtual/output/{address}/event", async (int address, [FromBody] VirtualEvent body, CancellationToken token) => {
-                await _onOutputApi.SendEvent(address, body, token);
+                await _handlers.GenerateOnAsync(address, body, token);
             });
 
-            // Forwards the path, verb and body from the request unchanged to the custom event
-            // handler.
+            // Forwards the request unchanged to the custom event handler.
             _ = app.MapPost("/virtual/custom_event", async ([FromBody] CustomEventRequest body, CancellationToken token) => {
-                return await _onCustomEventApi.SendRawCustomEvent(body.path, body.verb, body.body, token);
+                return await _handlers.GenerateCustomAsync(body, token);
             });
 
             // The documentation middleware is added only when the generator was registered above;

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Channels;
 using dralaria.driver.emulator.module.api.models;
 using dralaria.driver.emulator.module.units;
+using Lock = dralaria.driver.emulator.module.units.Lock;
 
 using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
@@ -66,7 +67,7 @@ internal partial class EmulatorApi : IDisposable
   /// Maps action name to its method
   /// </summary>
   /// <param name="action">ARM, ALARM, DISARM, OPEN, CLOSE etc.</param>
-  ValueTask<ApiResult> forwardAction(string action, int address, string type, CancellationToken token, int priority = 0)
+  internal ValueTask<ApiResult> forwardAction(string action, int address, string type, CancellationToken token, int priority = 0)
     => action switch
     {
       "ARM"          => Arm(address, type, token),

@@ -6,6 +6,7 @@ using dralaria.boilerplate.data.service;
 using dralaria.driver.emulator.module.service;
 using dralaria.lib.driver;
 using dralaria.primitives.extension;
+using dralaria.primitives.poco.interfaces.messages;
 
 namespace dralaria.driver.emulator.module.api;
 
@@ -13,6 +14,11 @@ namespace dralaria.driver.emulator.module.api;
 /// Event record with an optional timestamp; a null DateTime carries no time.
 /// </summary>
 record VirtualEvent(string Description,DateTime? DateTime);
+
+/// <summary>
+/// A unit of the device tree as /virtual/tree shows it: its address, current states and children.
+/// </summary>
+record VirtualUnit(string Uid, string Name, int Address, IStates States, VirtualUnit[] Children);
 
 /// <summary>
 /// Request body for raising a custom event; every field is a string and none is marked required.

@@ -10,7 +10,7 @@ public class EmulationControlReader : IControlReader
     /// <summary>
     /// Only internal card reads are advertised by this reader.
     /// </summary>
-    public ReaderOption Options => ReaderOption.internal_card;
+    public ReaderOption Options => ReaderOption.Read;
     
     /// <summary>
     /// The requested person and reader option are ignored; every call replays the same simulated

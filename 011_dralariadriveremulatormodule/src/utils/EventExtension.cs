@@ -146,7 +146,7 @@ internal static class EventExtension
             { { "address", ev.Address }, { "internal_type", ev.InternalType }, { "priority", ev.Priority } });
 
         var alarmEvent = unit.CreateEvent(ev.Ev, localizer[ev.Ev.ToLower()], "", alarmSettings);
-        var stateAlarm = unit.CreateState(ev.Ev, localizer[ev.Ev.ToLower()], true, AlarmLevel.ALARM);
+        var stateAlarm = unit.CreateState(ev.Ev, localizer[ev.Ev.ToLower()], true, AlarmLevel.Alarm);
 
         // The state snapshot and the alarm event are written only when Update reports a change, so
         // a repeated ALARM on an already alarmed unit writes nothing.

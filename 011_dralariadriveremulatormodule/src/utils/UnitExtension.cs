@@ -146,10 +146,10 @@ namespace dralaria.driver.emulator.module.utils
                 // DISCONNECTED - мы наконец заметили что нас отключили от провайдера и теперь все умерли
                 // CRACKED - сработал датчик вскрытия
                 // ACTIVE - сработала нажимная кнопка
-                "ALARM" or "DISCONNECTED" or "CRACKED" or "ACTIVE" => AlarmLevel.danger,
+                "ALARM" or "DISCONNECTED" or "CRACKED" or "ACTIVE" => AlarmLevel.Alarm,
 
                 // в любом другом состоянии всё хорошо
-                _ => AlarmLevel.normal,
+                _ => AlarmLevel.Normal,
             };//switch
         }//method
     }//class

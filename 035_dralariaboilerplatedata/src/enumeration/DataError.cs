@@ -12,5 +12,6 @@ public enum DataError
     Hygiea,
     Europa,
     Eris,
-    Success = NoError
+    Success = NoError,
+    ok = NoError
 }
