@@ -62,7 +62,7 @@ internal sealed class EmulatorHost : IAsyncDisposable
     /// </summary>
     public async Task<List<(string parent, dralaria.primitives.dto.meta.Unit unit)>> Start()
     {
-        var server = new Dictionary<string, object> { ["server_enabled"] = 1, ["port"] = Port, ["token"] = "secret" };
+        var server = new Dictionary<string, object> { ["server_enabled"] = 1, ["port"] = Port, ["token"] = "secret", ["use_swagger"] = 0 };
         var settings = new Dictionary<string, object>
         {
             ["fsa_count"] = 1, ["acs_count"] = 1, ["tern_lock_count"] = 1, ["fence_count"] = 1, ["radar_count"] = 1,
