@@ -82,6 +82,10 @@ public class EmulatorTests
         var info = await host.NextEvent(x => x.Id == "SYS_INFO");
         Assert.Equal(("emulator/EMULATOR_ZONE_GROUP.2", "door forced"), (info!.Uid, info.Description));
 
+        await http.PostAsync("/virtual/reader/1/access?user_id=p7&card=4242&name=Ann", null);
+        var access = await host.NextEvent(x => x.Id == "ACCESS_IN");
+        Assert.Equal((Reader1, "p7"), (access!.Uid, access.Settings.Get<string>("person_uid")));
+
         var tree = await http.GetStringAsync("/virtual/tree");
         Assert.Contains("emulator/EMULATOR_TERN_LOCK.1/EMULATOR_TERN_READER.1", tree);
 

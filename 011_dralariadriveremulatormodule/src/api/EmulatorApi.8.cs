@@ -122,8 +122,8 @@ internal partial class EmulatorApi : IDisposable {
             _ = app.MapPost("/virtual/sensor/{address}/state/alarm", async (int address, CancellationToken token) => {
                 return await _handlers.AlarmPadAsync(address, token);
             });
-            // DELETE on the alarm route clears the alarm: the same AlarmSwitch is called with
-            // false. The alarm code comes from the request body and may be null.
+            // DELETE on the alarm route handles the alarm; the alarm code comes from the request
+            // body, may be null, and is sent as the priority.
             _ = app.MapDelete("/virtual/sensor/{address}/state/alarm", async (int address, [FromBody] int? alarm_code, CancellationToken token) => {
                 return await _handlers.HandleAlarmPadAsync(address, token, alarm_code);
             });
