@@ -21,5 +21,14 @@ public enum UnitType
     MONITORING_POINT_GROUP,
     MONITORING_POINT,
     DEFAULT,
-    CONTROLLER = Controller
+    Input,
+    Output,
+    PowerLoop,
+    Zone,
+    ZoneGroup,
+    VIDEO,
+    NONE,
+    CONTROLLER = Controller,
+    READER = Reader,
+    ZONE = Zone
 }

@@ -14,6 +14,7 @@ public enum DataError
     Eris,
     Success = NoError,
     NONE = NoError,
+    ok = NoError,
     NotFound,
     InvalidEntityTypeId
 }
