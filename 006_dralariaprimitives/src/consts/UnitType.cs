@@ -17,5 +17,9 @@ public enum UnitType
     Fence,
     Radar,
     Verifier,
-    NOT_AVAILABLE
+    NOT_AVAILABLE,
+    DriverRoot,
+    SecurityParition,
+    DetectionLoop,
+    Output
 }

@@ -97,6 +97,8 @@ public class IxrarenSettings<T> : ISettings<T>
     /// </summary>
     public TParam? Get<TParam>(string propertyName)
     {
+        // A group Param reads as the settings of its members, as MergeSettings expects.
+        if (typeof(TParam) == typeof(ISettings) && Get(propertyName) is Param { ValuePropertiesGroup: { } group }) return (TParam)group.CreateSettings();
         var value = this[propertyName];
         if (value is null or TParam) return (TParam?)value;
         var type = Nullable.GetUnderlyingType(typeof(TParam)) ?? typeof(TParam);

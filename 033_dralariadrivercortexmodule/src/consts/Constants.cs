@@ -66,9 +66,9 @@ public static class Constants
    {
       return state switch
       {
-         Constants.DISCONNECTED => AlarmLevel.WARNING,
-         Constants.CONNECTED => AlarmLevel.NO_ALARM,
-         _ => AlarmLevel.NO_ALARM,
+         Constants.DISCONNECTED => AlarmLevel.Warning,
+         Constants.CONNECTED => AlarmLevel.Normal,
+         _ => AlarmLevel.Normal,
       };
    }
 }

@@ -1,28 +1,20 @@
 using AutoMapper;
 using dralaria.driver.cortex.module.api.models;
-using dralaria.driver.cortex.module.api.models.resources;
 using dralaria.driver.cortex.module.api;
 using dralaria.driver.cortex.module.consts;
 using dralaria.driver.cortex.module.services.extensions;
-using dralaria.driver.cortex.module.transport.models.subscriptions;
 using dralaria.driver.cortex.module.transport;
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.models.messages.extensions;
-using dralaria.primitives.ext.messages.actions;
 using dralaria.primitives.@extension;
-using dralaria.primitives.models;
-using dralaria.primitives.models.ext;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
-using dralaria.primitives.utils;
 using MediatR;
 using Microsoft.Extensions.Logging;
 using dralaria.driver.cortex.module.transport.models;
 using dralaria.driver.cortex.module.transport.extensions;
-using dralaria.driver.cortex.module.api.settings;
 using Microsoft.Extensions.Localization;
 using dralaria.primitives;
 
@@ -169,9 +161,9 @@ namespace dralaria.driver.cortex.module.services
                 };
                 var cr = await commandResult;
                 var result = Localizer[action.Id.ToLower()] + " - " + cr.GetText(Localizer);
-                // Only an exact Success response counts as completed. Every other response becomes
+                // Only an exact Accepted response counts as completed. Every other response becomes
                 // ACTION_FAILED, with the response text in the event.
-                var eventId = cr == CommandResponse.Success ? "ACTION_COMPLETED" : "ACTION_FAILED";
+                var eventId = cr == CommandResponse.Accepted ? "ACTION_COMPLETED" : "ACTION_FAILED";
 
 
 

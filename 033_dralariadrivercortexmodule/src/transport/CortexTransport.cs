@@ -165,7 +165,7 @@ public class CortexTransport : ICortexTransport, IDisposable
     private async Task StartCommandsSenderAsync(CancellationToken token)
     {
         while (!token.IsCancellationRequested)
-            if (_commandsRequestQueue.TryDequeue(out var command))
+            if (_commandsRequestQueue.TryPeek(out var command))
             {
                 _logger.LogInformation(Constants.LogID, "Processing command: " + command.Item1.Trim());
                 try
@@ -174,6 +174,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                     if (client.Value == null)
                     {
                         command.Item2.TrySetResult(CommandResponse.NoConnection);
+                        _commandsRequestQueue.TryDequeue(out _);
                         continue;
                     }
 
@@ -206,6 +207,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                     {
                         var result = int.Parse(response[1].ToString());
                         command.Item2.TrySetResult((CommandResponse)result);
+                        _commandsRequestQueue.TryDequeue(out _);
                     }
                     else
                     {
@@ -220,6 +222,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                 catch (Exception e)
                 {
                     command.Item2.TrySetException(e);
+                    _commandsRequestQueue.TryDequeue(out _);
                 }
             }
             else if (_commandsRequestQueue.IsEmpty)

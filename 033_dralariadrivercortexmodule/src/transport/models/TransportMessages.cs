@@ -26,5 +26,3 @@ public enum TransportMessageType
 }
 
 public record struct TransportDisconnected() : ITransportEvent;
-
-public readonly record struct TransportEvent(int Port, int Status, string EventID, int ObjectNumber);

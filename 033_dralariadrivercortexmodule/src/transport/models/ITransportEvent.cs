@@ -1,0 +1,3 @@
+namespace dralaria.driver.cortex.module.transport.models;
+
+public interface ITransportEvent;
