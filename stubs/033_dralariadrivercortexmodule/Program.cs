@@ -41,8 +41,6 @@ public class CortexPanel : IDisposable
     NetworkStream _stream = null!;
 
     public ConcurrentDictionary<int, PanelObject> Objects { get; } = new();
-    public ConcurrentQueue<string> Received { get; } = new();
-    public TimeSpan KeepAlive { get; set; } = TimeSpan.FromSeconds(10);
 
     public CortexPanel(int objects)
     {
@@ -90,7 +88,7 @@ public class CortexPanel : IDisposable
     {
         while (!token.IsCancellationRequested)
         {
-            await Task.Delay(KeepAlive, token);
+            await Task.Delay(TimeSpan.FromSeconds(10), token);
             await sendAsync("@");
         }
     }
@@ -102,7 +100,6 @@ public class CortexPanel : IDisposable
             while (!token.IsCancellationRequested)
                 foreach (var line in (await readAsync(token)).Split("\r\n", StringSplitOptions.RemoveEmptyEntries))
                 {
-                    Received.Enqueue(line);
                     if (line is "0" or "@") { if (_acks.TryDequeue(out var ack)) ack.TrySetResult(); }
                     else _ = Task.Run(() => execute(line));
                 }

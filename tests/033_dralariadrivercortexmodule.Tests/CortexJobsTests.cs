@@ -20,6 +20,8 @@ public class CortexJobsTests
         await host.WaitFor<IEvent>(e => e.Id == "CONNECTED" && e.Uid == HostJoin.Root);
         Assert.Equal("CONNECTED", Assert.Single(await host.Controller.GetCurrentStates(HostJoin.Root)).Id);
 
+        var types = await host.Controller.GetElementFactories(HostJoin.Root);
+        Assert.Equal("Object", Assert.Single(types, u => u.InternalType == "AX_CORTEX_OBJECT").LocalizedInternalType);
         var objects = await host.Download(HostJoin.Root);
         Assert.Contains(objects, u => u.Item2.Uid == Obj);
         var children = await host.Download(Obj);
