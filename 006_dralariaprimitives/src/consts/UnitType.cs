@@ -28,6 +28,9 @@ public enum UnitType
     ZoneGroup,
     VIDEO,
     NONE,
+    DriverRoot,
+    SecurityParition,
+    DetectionLoop,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone
