@@ -84,6 +84,6 @@ internal static class UnitExtensions
             or Constants.STATE_3
             or Constants.STATE_4
             or Constants.STATE_5
-            ? AlarmLevel.AlarmLevelHigh
-            : AlarmLevel.AlarmLevelNormal;
+            ? AlarmLevel.Alarm
+            : AlarmLevel.Normal;
 }

@@ -1,4 +1,3 @@
-using dralaria.boilerplate.common.@base;
 using dralaria.driver.voron.module.api;
 using dralaria.driver.voron.module.api.models;
 using dralaria.driver.voron.module.consts;
