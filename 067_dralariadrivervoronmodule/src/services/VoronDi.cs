@@ -1,5 +1,6 @@
 using dralaria.boilerplate.common.services;
 using dralaria.driver.voron.module.api;
+using dralaria.driver.voron.module.consts;
 using dralaria.driver.voron.module.repository;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
@@ -13,6 +14,9 @@ public class VoronDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == Constants.ASM)) return;
+
         CommonServices.AddDbContextFactory<VoronContext>(services, config);
         // The driver is scoped while the factory, API and repository are transient, so they are
         // created anew on each resolve.

@@ -121,6 +121,7 @@ internal class VoronDriver : Driver<IVoronApi>
             Dictionary<string, object> config = new()
             {
                 { SettingsMap.Address, configUnit.Address.ToString() },
+                { SettingsMap.RubezhId, configUnit.ParentAddress.ToString() },
             };
 
             // Parents have to be yielded before their children, because First looks the parent up
