@@ -1,0 +1,123 @@
+using System.Collections.Concurrent;
+using dralaria.driver.voron.module.services;
+using dralaria.lib.core.module.containers;
+using dralaria.lib.driver.service;
+using dralaria.primitives.poco;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
+using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using VoronDevice;
+using Xunit;
+
+namespace dralaria.driver.voron.module.tests;
+
+/// <summary>
+/// The module joined as the host joins it, driven through IDeviceController against the device
+/// stand-in listening on 127.0.0.1.
+/// </summary>
+public class VoronJobsTests : IAsyncLifetime
+{
+    private readonly CancellationTokenSource _cts = new();
+    private readonly VoronPanel _panel = new(0, 2, 2);
+    private readonly ConcurrentQueue<IIxrarenModel> _messages = new();
+    private ServiceProvider _provider = null!;
+    private IDeviceController _driver = null!;
+    private const string Root = "voron1";
+
+    public Task InitializeAsync()
+    {
+        var data = Directory.CreateTempSubdirectory().FullName;
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", data);
+        _ = _panel.Run(_cts.Token);
+        // The lib driver ships no resource file yet; its localizer needs one to exist.
+        var libResources = Path.Combine(AppContext.BaseDirectory, "iv", "038_dralarialibdriver.resx");
+        if (!File.Exists(libResources)) File.WriteAllText(libResources, "<root/>");
+        var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
+        {
+            ["dralaria.driver.voron"] = "",
+            ["IxrarenChannel:ChannelCapacity"] = "10000",
+        }).Build();
+        var services = new ServiceCollection().AddLogging().AddSingleton<IConfiguration>(config);
+        services.ConfigureCoreDralariaServices(config);
+        new LibDriverDi().ConfigureServices(services, config);
+        new VoronDi().ConfigureServices(services, config);
+        _provider = services.BuildServiceProvider();
+        var context = _provider.GetRequiredService<IDriverContext>();
+        context.SetContextUID("test");
+        _driver = context.GetDeviceControllerByOwner("AX_VORON_ROOT");
+        return Task.CompletedTask;
+    }
+
+    public async Task DisposeAsync()
+    {
+        _driver.Dispose();
+        _cts.Cancel();
+        await _provider.DisposeAsync();
+    }
+
+    private async Task start(int port)
+    {
+        var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
+        _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
+        var settings = new IxrarenSettings<object>();
+        settings.Set("address", "127.0.0.1");
+        settings.Set("port", port);
+        await _driver.Activate(Root, bus, settings, _cts.Token);
+        _ = _driver.PostInitialize(Root).AsTask();
+    }
+
+    private async Task<IEvent> waitEvent(string id, string? uid = null)
+    {
+        for (var i = 0; i < 100; i++, await Task.Delay(100))
+            if (_messages.OfType<IEvent>().FirstOrDefault(e => e.Id == id && (uid is null || e.Uid == uid)) is { } e)
+                return e;
+        throw new TimeoutException(id);
+    }
+
+    private async Task<string[]> waitStates(string uid, Func<string[], bool> until)
+    {
+        string[] states = [];
+        for (var i = 0; i < 100; i++, await Task.Delay(100))
+            if (until(states = (await _driver.GetCurrentStates(uid)).Select(s => s.Id).ToArray()))
+                return states;
+        throw new TimeoutException(string.Join(",", states));
+    }
+
+    [Fact]
+    public async Task Jobs_run_against_the_device_stand_in()
+    {
+        await start(_panel.Port);
+        await waitEvent("CONNECTED", Root);
+        Assert.Contains("CONNECTED", await waitStates(Root, s => s.Contains("CONNECTED")));
+
+        // Configuration: the root, its two rubezh and their zones, with rubezh and zone addresses.
+        var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
+        await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
+        var zones = units.Select(u => u.Item2).Where(u => u.InternalType == "AX_VORON_SENSOR").ToArray();
+        Assert.Equal(2, units.Count(u => u.Item2.InternalType == "AX_VORON_RUBEZH"));
+        Assert.Equal(4, zones.Length);
+        _ = _driver.PostInitialize(Root).AsTask();
+        var zone = (await _driver.GetElement(u => u.Name == "Zone 2.1"))!.Uid;
+        Assert.Contains("STATE_0", await waitStates(zone, s => s.Contains("STATE_0")));
+
+        // An alarm raised on the device reaches the module stream as an event and a state.
+        _panel.Alarm(2, 1, 3);
+        await waitEvent("EVENT_3", zone);
+        await waitStates(zone, s => s.Contains("STATE_3"));
+
+        // Actions: confirming the alarm clears it on the device and in the unit's states.
+        var result = await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALARM_3", null!), _cts.Token);
+        Assert.Equal("SYS_INFO", result.Id);
+        await waitStates(zone, s => !s.Contains("STATE_3"));
+        Assert.Empty(_panel.Branches[1].Zones[0].Alarms);
+
+        await _driver.PerformAction(new IxrarenAction(zone, "DISARM", null!), _cts.Token);
+        await waitStates(zone, s => s.Contains("STATE_-1") && !s.Contains("STATE_0"));
+        Assert.False(_panel.Branches[1].Zones[0].Armed);
+        await _driver.PerformAction(new IxrarenAction(zone, "ARM", null!), _cts.Token);
+        await waitStates(zone, s => s.Contains("STATE_0"));
+        Assert.True(_panel.Branches[1].Zones[0].Armed);
+    }
+}
