@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using dralaria.driver.voron.module.repository;
 using dralaria.driver.voron.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -91,6 +92,8 @@ public class VoronJobsTests : IAsyncLifetime
         await start(_panel.Port);
         await waitEvent("CONNECTED", Root);
         Assert.Contains("CONNECTED", await waitStates(Root, s => s.Contains("CONNECTED")));
+        // The state snapshot that follows the connection shares the reply patterns of the download.
+        await Task.Delay(1000);
 
         // Configuration: the root, its two rubezh and their zones, with rubezh and zone addresses.
         var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
@@ -101,6 +104,9 @@ public class VoronJobsTests : IAsyncLifetime
         _ = _driver.PostInitialize(Root).AsTask();
         var zone = (await _driver.GetElement(u => u.Name == "Zone 2.1"))!.Uid;
         Assert.Contains("STATE_0", await waitStates(zone, s => s.Contains("STATE_0")));
+
+        // The first use creates the database; two first uses at once would race to create it.
+        await _provider.GetRequiredService<IDriverContext>().GetService<IVoronRepository>().GetHandledZoneAlarm("", _cts.Token);
 
         // An alarm raised on the device reaches the module stream as an event and a state.
         _panel.Alarm(2, 1, 3);
@@ -119,5 +125,31 @@ public class VoronJobsTests : IAsyncLifetime
         await _driver.PerformAction(new IxrarenAction(zone, "ARM", null!), _cts.Token);
         await waitStates(zone, s => s.Contains("STATE_0"));
         Assert.True(_panel.Branches[1].Zones[0].Armed);
+
+        // Settings applied to the root reconnect the driver to the controller they name.
+        var other = new VoronPanel(0, 1, 1);
+        _ = other.Run(_cts.Token);
+        await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["port"] = other.Port }), _cts.Token);
+        await Task.Delay(500);
+        other.Alarm(1, 1, 4);
+        await waitEvent("EVENT_4", (await _driver.GetElement(u => u.Name == "Zone 1.1"))!.Uid);
+    }
+
+    [Fact]
+    public async Task An_unreachable_controller_reports_disconnected_and_fails_its_calls()
+    {
+        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        closed.Start();
+        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        await start(port);
+        await waitEvent("DISCONNECTED", Root);
+        Assert.Contains("DISCONNECTED", await waitStates(Root, s => s.Contains("DISCONNECTED")));
+        var result = await _driver.PerformAction(new IxrarenAction(Root, "ARM", null!), _cts.Token);
+        Assert.Equal("ERROR", result.Id);
+        await Assert.ThrowsAsync<ArgumentNullException>(async () =>
+        {
+            await foreach (var _ in _driver.DownloadConfiguration(Root, _cts.Token)) { }
+        });
     }
 }
