@@ -1,4 +1,6 @@
 using System.Collections.Concurrent;
+using dralaria.driver.voron.module.api.models;
+using dralaria.driver.voron.module.extensions;
 using dralaria.driver.voron.module.repository;
 using dralaria.driver.voron.module.services;
 using dralaria.lib.core.module.containers;
@@ -9,6 +11,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Localization;
 using VoronDevice;
 using Xunit;
 
@@ -151,5 +154,40 @@ public class VoronJobsTests : IAsyncLifetime
         {
             await foreach (var _ in _driver.DownloadConfiguration(Root, _cts.Token)) { }
         });
+    }
+
+    [Fact]
+    public async Task Confirmed_alarms_stay_hidden_until_the_zone_is_armed_or_disarmed_again()
+    {
+        var context = _provider.GetRequiredService<IDriverContext>();
+        var repository = context.GetService<IVoronRepository>();
+        var localizer = context.GetService<IStringLocalizer<VoronDi>>();
+        var factory = context.GetService<IEnumerable<IUnitFactory>>().Single(f => f.ServiceOwner == "AX_VORON_ROOT");
+        IUnit unit(string type, int address) =>
+            factory.CreateUnit($"{type}.{address}", type, "", new IxrarenSettings<object>(new Dictionary<string, object> { ["address"] = address }));
+        var root = unit("AX_VORON_ROOT", 0);
+        var rubezh = unit("AX_VORON_RUBEZH", 1);
+        var zone = unit("AX_VORON_SENSOR", 2);
+        root.AddChild(rubezh);
+        rubezh.AddChild(zone);
+        string[] active() => zone.ListCurrentStates.StatesCollection.Where(s => s.IsActive).Select(s => s.State).Order().ToArray();
+
+        await repository.UpdateHandledZoneAlarms(zone.Uid, 3, _cts.Token);
+        await repository.UpdateHandledZoneAlarms(zone.Uid, 3, _cts.Token);
+        await repository.UpdateHandledZoneAlarms(zone.Uid, 0, _cts.Token);
+        Assert.Equal("3", (await repository.GetHandledZoneAlarm(zone.Uid, _cts.Token))!.HandledStates);
+        Assert.NotNull(await root.CreateModel(new VoronState(1, 2, [1, 3]), repository, localizer, _cts.Token));
+        Assert.Equal(["STATE_0", "STATE_1"], active());
+
+        // Confirm all clears every alarm of the unit; arming on the device forgets what was confirmed.
+        Assert.True(zone.HandleAlarm(localizer));
+        Assert.Equal(["STATE_0"], active());
+        Assert.Equal("EVENT_0", (await root.CreateModel(new VoronEvent(1, 2, 0, DateTime.Now), repository, localizer, _cts.Token))!.Id);
+        Assert.Null(await repository.GetHandledZoneAlarm(zone.Uid, _cts.Token));
+        await root.CreateModel(new VoronState(1, 2, [0, 3]), repository, localizer, _cts.Token);
+        Assert.Equal(["STATE_0", "STATE_3"], active());
+
+        // Nothing is reported for a zone the configuration does not hold.
+        Assert.Null(await root.CreateModel(new VoronState(2, 2, [3]), repository, localizer, _cts.Token));
     }
 }
