@@ -99,6 +99,7 @@ public class VoronJobsTests : IAsyncLifetime
         await Task.Delay(1000);
 
         // Configuration: the root, its two rubezh and their zones, with rubezh and zone addresses.
+        Assert.Equal("AX_VORON_RUBEZH", (await _driver.GetElementFactories(Root)).Single().InternalType);
         var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
         await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
         var zones = units.Select(u => u.Item2).Where(u => u.InternalType == "AX_VORON_SENSOR").ToArray();
@@ -136,6 +137,16 @@ public class VoronJobsTests : IAsyncLifetime
         await Task.Delay(500);
         other.Alarm(1, 1, 4);
         await waitEvent("EVENT_4", (await _driver.GetElement(u => u.Name == "Zone 1.1"))!.Uid);
+        await _driver.DeleteUnit(Root, _cts.Token);
+        Assert.Empty(_driver.Uids);
+    }
+
+    [Fact]
+    public void Without_its_settings_section_the_module_registers_nothing()
+    {
+        var services = new ServiceCollection();
+        new VoronDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        Assert.Empty(services);
     }
 
     [Fact]
