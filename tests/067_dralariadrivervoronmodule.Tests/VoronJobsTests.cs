@@ -123,6 +123,13 @@ public class VoronJobsTests : IAsyncLifetime
         await waitStates(zone, s => !s.Contains("STATE_3"));
         Assert.Empty(_panel.Branches[1].Zones[0].Alarms);
 
+        _panel.Alarm(2, 1, 1);
+        _panel.Alarm(2, 1, 2);
+        await waitStates(zone, s => s.Contains("STATE_1") && s.Contains("STATE_2"));
+        await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALL", null!), _cts.Token);
+        await waitStates(zone, s => !s.Contains("STATE_1") && !s.Contains("STATE_2"));
+        Assert.Empty(_panel.Branches[1].Zones[0].Alarms);
+
         await _driver.PerformAction(new IxrarenAction(zone, "DISARM", null!), _cts.Token);
         await waitStates(zone, s => s.Contains("STATE_-1") && !s.Contains("STATE_0"));
         Assert.False(_panel.Branches[1].Zones[0].Armed);
@@ -134,9 +141,13 @@ public class VoronJobsTests : IAsyncLifetime
         var other = new VoronPanel(0, 1, 1);
         _ = other.Run(_cts.Token);
         await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["port"] = other.Port }), _cts.Token);
-        await Task.Delay(500);
-        other.Alarm(1, 1, 4);
-        await waitEvent("EVENT_4", (await _driver.GetElement(u => u.Name == "Zone 1.1"))!.Uid);
+        var zone11 = (await _driver.GetElement(u => u.Name == "Zone 1.1"))!.Uid;
+        // Events reach the driver once its new connection has read the snapshot, so the alarm repeats.
+        for (var i = 0; !_messages.OfType<IEvent>().Any(e => e.Id == "EVENT_4" && e.Uid == zone11); i++, await Task.Delay(200))
+        {
+            Assert.True(i < 50);
+            other.Alarm(1, 1, 4);
+        }
         await _driver.DeleteUnit(Root, _cts.Token);
         Assert.Empty(_driver.Uids);
     }
