@@ -38,7 +38,7 @@ internal sealed class EmulatorHost : IAsyncDisposable
     {
         var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
         {
-            ["ServiceConfiguration:IxrarenLocalization:DefaultCulture"] = "en",
+            ["ServiceConfiguration:IxrarenLocalization:DefaultCulture"] = "iv",
             ["IxrarenChannel:ChannelCapacity"] = "100000",
             ["dralaria.driver.emulator:enabled"] = "true",
         }).Build();
