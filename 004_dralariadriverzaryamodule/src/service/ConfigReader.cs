@@ -7,7 +7,6 @@ using dralaria.driver.zarya.module.api.model;
 
 using dralaria.lib.driver;
 
-using dralaria.primitives.poco.units;
 using dralaria.primitives.poco.interfaces;
 
 

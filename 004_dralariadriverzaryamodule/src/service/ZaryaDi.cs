@@ -11,6 +11,8 @@ public class ZaryaDi : IDiModule {
     /// resolve.
     /// </summary>
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration) {
+        if (!configuration.GetSection(ZaryaDriver.ASM).Exists())
+            return;
         services
             .AddScoped<IDeviceController, ZaryaDriver>()
             .AddTransient<IUnitFactory, ZaryaFactory>();

@@ -8,11 +8,8 @@ using dralaria.primitives;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.events;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.unit.driver;
-using dralaria.primitives.poco.unit.node;
 using dralaria.primitives.server.exceptions;
 using MediatR;
 using Microsoft.Extensions.Localization;
@@ -243,7 +240,7 @@ namespace dralaria.driver.zarya.module.service
             RootNode<IZaryaApi> root,
             IUnit node, 
             ISettings settings, 
-            IDictionary<string, (object? oldValue, object? newValue)> changes,
+            IDictionary<string, (object oldVal, object newVal)> changes,
             CancellationToken token)
         {
             if (node == root && changes.Any())

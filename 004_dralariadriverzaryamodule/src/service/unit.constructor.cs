@@ -1,4 +1,3 @@
-using dralaria.lib.driver.statemachine;
 using dralaria.primitives.poco.interfaces;
 
 namespace dralaria.driver.zarya.module.service;

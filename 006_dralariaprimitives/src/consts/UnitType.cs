@@ -17,5 +17,11 @@ public enum UnitType
     Fence,
     Radar,
     Verifier,
-    NOT_AVAILABLE
+    NOT_AVAILABLE,
+    Program,
+    SUB_CONTROLLER,
+    DETECTOR,
+    OUT,
+    LINE,
+    SENSOR = Sensor
 }
