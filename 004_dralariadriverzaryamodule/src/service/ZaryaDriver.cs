@@ -113,7 +113,7 @@ namespace dralaria.driver.zarya.module.service
 
 
                         var states = await api.GetStates(root.Token);
-                        if (root.SetConnected(Localizer) || root.ValidateConfigUid(states.ConfigGuid, Localizer))
+                        if (root.SetConnected(Localizer) | root.ValidateConfigUid(states.ConfigGuid, Localizer))
                         {
                             await root.DataBus.Write(((IxrarenUnit)root).ListCurrentStates, token);
 
@@ -160,7 +160,7 @@ namespace dralaria.driver.zarya.module.service
 
                 if (root.Settings.Get("await_cmnd", false))
                 {
-                    if (!root.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED"))
+                    if (!root.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED" && x.IsActive))
                     {
                         if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(root.Settings.Get("await_time", 60)))
                         {
