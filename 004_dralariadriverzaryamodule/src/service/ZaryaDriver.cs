@@ -8,11 +8,8 @@ using dralaria.primitives;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.events;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.unit.driver;
-using dralaria.primitives.poco.unit.node;
 using dralaria.primitives.server.exceptions;
 using MediatR;
 using Microsoft.Extensions.Localization;
@@ -116,7 +113,7 @@ namespace dralaria.driver.zarya.module.service
 
 
                         var states = await api.GetStates(root.Token);
-                        if (root.SetConnected(Localizer) || root.ValidateConfigUid(states.ConfigGuid, Localizer))
+                        if (root.SetConnected(Localizer) | root.ValidateConfigUid(states.ConfigGuid, Localizer))
                         {
                             await root.DataBus.Write(((IxrarenUnit)root).ListCurrentStates, token);
 
@@ -163,7 +160,7 @@ namespace dralaria.driver.zarya.module.service
 
                 if (root.Settings.Get("await_cmnd", false))
                 {
-                    if (!root.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED"))
+                    if (!root.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED" && x.IsActive))
                     {
                         if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(root.Settings.Get("await_time", 60)))
                         {
@@ -243,7 +240,7 @@ namespace dralaria.driver.zarya.module.service
             RootNode<IZaryaApi> root,
             IUnit node, 
             ISettings settings, 
-            IDictionary<string, (object? oldValue, object? newValue)> changes,
+            IDictionary<string, (object oldVal, object newVal)> changes,
             CancellationToken token)
         {
             if (node == root && changes.Any())

@@ -31,7 +31,13 @@ public enum UnitType
     DriverRoot,
     SecurityParition,
     DetectionLoop,
+    Program,
+    SUB_CONTROLLER,
+    DETECTOR,
+    OUT,
+    LINE,
     CONTROLLER = Controller,
     READER = Reader,
-    ZONE = Zone
+    ZONE = Zone,
+    SENSOR = Sensor
 }

@@ -10,5 +10,7 @@ public enum AlarmLevel
     Alarm,
     Failure,
     TAMPER,
-    GOOD = Normal
+    NONE,
+    GOOD = Normal,
+    WARNING = Warning
 }
