@@ -40,7 +40,7 @@ namespace dralaria.driver.biosmart.module.api
 
             if (eventItem.Subject is not null && eventItem.Subject.Value != 0)
             {
-                person = await repository.GetPerson(Convert.ToInt32(eventItem.Subject.Value));
+                person = await repository.GetPerson(Convert.ToInt32(eventItem.Subject.Value), default);
 
                 if (person is not null)
                 {

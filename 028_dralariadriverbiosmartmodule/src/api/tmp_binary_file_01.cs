@@ -1,5 +1,4 @@
 #pragma warning disable
-using System = global::System;
 namespace dralaria.driver.biosmart.module.api
 {
     using System.Threading.Tasks;
@@ -11,25 +10,25 @@ namespace dralaria.driver.biosmart.module.api
         System.Threading.Tasks.ValueTask<(bool, string)> Login(ConnectionInfo connectionInfo, System.Threading.CancellationToken token);
 
         /// <summary>Synchronise devices from controller</summary>
-        System.Collections.Generic.IAsyncEnumerable<(bool added, long serial)> SyncDeviceTree(System.Collections.Generic.List<long> serialList, System.Threading.CancellationToken token);
+        System.Collections.Generic.IAsyncEnumerable<(bool ok, long deviceSerial)> SyncDeviceTree(System.Collections.Generic.List<long> serialList, System.Threading.CancellationToken token);
 
         /// <summary>Start poll events from controller</summary>
         System.Collections.Generic.IAsyncEnumerable<object> Poll(System.Threading.CancellationToken token);
         System.Collections.Generic.IAsyncEnumerable<(Dev_grpcDeviceInfo deviceInfo, System.Collections.Generic.Dictionary<string, object> settings)> GetConfiguration(bool needSearch, System.Threading.CancellationToken token);
 
         /// <summary>Api to perform controller actions</summary>
-        System.Threading.Tasks.ValueTask<(bool result, string message)> PerformAction(string action, long deviceSerial, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> PerformAction(string action, long deviceSerial, System.Threading.CancellationToken token);
         System.Threading.Tasks.ValueTask<System.Collections.Generic.Dictionary<string, object>> GetSettings(long deviceSerial, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> SetSettings(Dev_grpcSettingsRequest settings, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> UpdateRelayActions(Dev_grpcRelayAction relayParams, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool, string)> AddEmployee(Dev_grpcAddEmployeeRequest employee, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> RemoveEmployee(long employeeId, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> BlockEmployee(long employeeId, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> UnblockEmployee(long employeeId, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> AddSchedule(Dev_grpcSchedule timeZone, System.Threading.CancellationToken token);
-        System.Threading.Tasks.ValueTask<(bool result, string message)> RemoveSchedule(long timeZoneId, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> SetSettings(Dev_grpcSettingsRequest settings, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> UpdateRelayActions(Dev_grpcRelayAction relayParams, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> AddEmployee(Dev_grpcAddEmployeeRequest employee, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> RemoveEmployee(long employeeId, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> BlockEmployee(long employeeId, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> UnblockEmployee(long employeeId, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> AddSchedule(Dev_grpcSchedule timeZone, System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(bool ok, string error)> RemoveSchedule(long timeZoneId, System.Threading.CancellationToken token);
         System.Collections.Generic.ICollection<long> GetSerialsLinkedDevices();
-        System.Threading.Tasks.ValueTask<(long modified, long total)> GetUsersInfo(System.Threading.CancellationToken token);
+        System.Threading.Tasks.ValueTask<(long usersCount, long biometricsCount)> GetUsersInfo(System.Threading.CancellationToken token);
         System.Collections.Generic.IAsyncEnumerable<Dev_grpcEventData> Poll_old(System.Threading.CancellationToken token);
     }
 }

@@ -1,5 +1,7 @@
 using dralaria.boilerplate.common.services;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.biosmart.module.api;
+using dralaria.driver.biosmart.module.consts;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
@@ -13,6 +15,8 @@ public class BiosmartDI : IDiModule
     /// <include file='service.xml' path='Service/Method[@name="ConfigureServices"]/*' />
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetSection(BiosmartConsts.ASM_NAME).Exists())
+            return;
         // A context factory is registered, so callers create and dispose their own contexts, and
         // each creation runs the schema steps.
         CommonServices.AddDbContextFactory<BiosmartContext>(services, config);
@@ -24,6 +28,7 @@ public class BiosmartDI : IDiModule
         // scoped driver.
         services.AddScoped<IBiosmartRepository, BiosmartRepository>();
         services.AddTransient<IUnitFactory, BiosmartFactory>();
+        services.AddTransient<IFactoryDataProcessor, BiosmartDPFactory>();
 
         //движок HTTP запросов - только один на один устройствоб транзиентный
         services.AddTransient<ISmarthubApi, SmarthubApi>();

@@ -25,7 +25,7 @@ using System.Threading.Tasks;
 
 namespace dralaria.driver.biosmart.module.service;
 
-public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
+public class BiosmartDriver : Driver<ISmarthubApi>
 {
   private readonly ILogger<BiosmartDriver> _logger;
   private readonly IStringLocalizer _localizer;
@@ -58,7 +58,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
   /// </summary>
   protected override async IAsyncEnumerable<(string, IUnit)> DownloadConfiguration(RootNode<ISmarthubApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
   {
-    await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_SYS_MSG", Localizer["EVENT_SYS_MSG".ToLower()], Localizer["msg_download_config_started"]), token);
+    await root.DataBus.Write(root.CreateEvent("EVENT_SYS_MSG", Localizer["EVENT_SYS_MSG".ToLower()], Localizer["msg_download_config_started"]), token);
 
     ISmarthubApi api = root.DeviceLogic ?? throw new CoreException("Service cannot be initialized");
 
@@ -79,7 +79,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
       yield return (root.Uid, pj);
     }
 
-    await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_SYS_MSG", Localizer["EVENT_SYS_MSG".ToLower()], Localizer["msg_download_config_completed"]), token);
+    await root.DataBus.Write(root.CreateEvent("EVENT_SYS_MSG", Localizer["EVENT_SYS_MSG".ToLower()], Localizer["msg_download_config_completed"]), token);
   }
 
   protected override async Task<IMessage> PerformAction(RootNode<ISmarthubApi> root, IUnit unit, IAction action, CancellationToken token)
@@ -106,11 +106,11 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
       if (Item1)
       {
-        await root.DataBus.Write(unit.CreateEvent(eventType: "EVENT_ACTION_COMPLETED", Localizer["EVENT_ACTION_COMPLETED".ToLower()], Localizer["action_" + action.Id.ToLower()]), token);
+        await root.DataBus.Write(unit.CreateEvent("EVENT_ACTION_COMPLETED", Localizer["EVENT_ACTION_COMPLETED".ToLower()], Localizer["action_" + action.Id.ToLower()]), token);
       }
       else
       {
-        await root.DataBus.Write(unit.CreateEvent(eventType: "EVENT_ACTION_FAILED", Localizer["EVENT_ACTION_FAILED".ToLower()], Localizer["action_" + action.Id.ToLower()]), token);
+        await root.DataBus.Write(unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["EVENT_ACTION_FAILED".ToLower()], Localizer["action_" + action.Id.ToLower()]), token);
       }
 
       return root.CreateEvent("success", string.Empty, "Description");
@@ -119,7 +119,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
     {
       // The default token lets the failure event be written even when the caller's token was the
       // cause of the failure.
-      await root.DataBus.Write(unit.CreateEvent(eventType: "EVENT_ACTION_FAILED", Localizer["EVENT_ACTION_FAILED".ToLower()]), default);
+      await root.DataBus.Write(unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["EVENT_ACTION_FAILED".ToLower()]), default);
       _logger.LogError(BiosmartConsts.LogId, "Action \"{0}\" on \"{1}\" error: {2}", action.Id, unit.Uid, ex);
       throw;
     }
@@ -150,7 +150,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
         if (!wasDisconnectMsg)
         {
-          await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_DISCONNECTED", _localizer["EVENT_DISCONNECTED".ToLower()]), default);
+          await root.DataBus.Write(root.CreateEvent("EVENT_DISCONNECTED", _localizer["EVENT_DISCONNECTED".ToLower()]), default);
           wasDisconnectMsg = true;
         }
 
@@ -164,8 +164,8 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
       await root.DataBus.Write(root.ListCurrentStates, tkn);
 
       var usersInfo = await api.GetUsersInfo(tkn);
-      await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_CONNECTED", _localizer["EVENT_CONNECTED".ToLower()], 
-        message: string.Format(_localizer["msg_users_info"], usersInfo.Item1, usersInfo.Item2)), default);
+      await root.DataBus.Write(root.CreateEvent("EVENT_CONNECTED", _localizer["EVENT_CONNECTED".ToLower()], 
+        string.Format(_localizer["msg_users_info"], usersInfo.Item1, usersInfo.Item2)), default);
       wasDisconnectMsg = false;
 
       // Each known reader serial is checked against the hub. Readers the hub reports as not linked
@@ -180,7 +180,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
         {
           if (!syncResult.Item1)
           {
-            await root.DataBus.Write(unit.CreateEvent(eventType: "EVENT_DEVICE_NOT_LINKED", _localizer["EVENT_DEVICE_NOT_LINKED".ToLower()]), default);
+            await root.DataBus.Write(unit.CreateEvent("EVENT_DEVICE_NOT_LINKED", _localizer["EVENT_DEVICE_NOT_LINKED".ToLower()]), default);
 
             // The state list is published only when UpdateStates reports a change.
             if (unit.UpdateStates(Localizer, "NOT_ATTACHED"))
@@ -221,7 +221,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
         _logger.LogError(BiosmartConsts.LogId, ex.Message);
         {
           await root.SetStatesToAll(Localizer, "DISCONNECTED", tkn);
-          await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_DISCONNECTED", _localizer["EVENT_DISCONNECTED".ToLower()]), default);
+          await root.DataBus.Write(root.CreateEvent("EVENT_DISCONNECTED", _localizer["EVENT_DISCONNECTED".ToLower()]), default);
         }
       }
 
@@ -252,11 +252,11 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
       if (Item1)
       {
-        await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_settings_saved"]), default);
+        await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_settings_saved"]), default);
       }
       else
       {
-        await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_settings_failed"]), default);
+        await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_settings_failed"]), default);
       }
     }
     else
@@ -270,11 +270,11 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
         if (Item1)
         {
-          await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_settings_saved"]), default);
+          await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_settings_saved"]), default);
         }
         else
         {
-          await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_settings_failed"]), default);
+          await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_settings_failed"]), default);
         }
       }
 
@@ -285,11 +285,11 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
         if (Item1)
         {
-          await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_relay_settings_saved"]), default);
+          await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_relay_settings_saved"]), default);
         }
         else
         {
-          await root.DataBus.Write(node.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_relay_settings_failed"]), default);
+          await root.DataBus.Write(node.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_write_relay_settings_failed"]), default);
         }
       }
     }
@@ -301,7 +301,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
 
     ISmarthubApi api = root.DeviceLogic ?? throw new CoreException("Service cannot be initialized");
 
-    await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_upload_data_started"]), default);
+    await root.DataBus.Write(root.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], _localizer["msg_upload_data_started"]), default);
 
     List<Dev_grpcAddEmployeeRequest> sendRequests = new List<Dev_grpcAddEmployeeRequest>();
     try
@@ -314,7 +314,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
     catch (Exception ex)
     {
       _logger.LogError(BiosmartConsts.LogId, ex.ToString());
-      await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_ERROR", _localizer["EVENT_ERROR".ToLower()], _localizer["msg_upload_data_failed"]), default);
+      await root.DataBus.Write(root.CreateEvent("EVENT_ERROR", _localizer["EVENT_ERROR".ToLower()], _localizer["msg_upload_data_failed"]), default);
       yield break;
     }
 
@@ -322,7 +322,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
     var pi = await api.PerformAction("INITIALIZE", 0, token);
     if (!pi.Item1)
     {
-      await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_ACTION_FAILED", _localizer["EVENT_ACTION_FAILED".ToLower()], _localizer["action_initialize"]), default);
+      await root.DataBus.Write(root.CreateEvent("EVENT_ACTION_FAILED", _localizer["EVENT_ACTION_FAILED".ToLower()], _localizer["action_initialize"]), default);
       yield return new Progression(100, false, DataError.General, "");
     }
 
@@ -343,7 +343,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
         catch (Exception ex)
         {
           _logger.LogError(BiosmartConsts.LogId, ex.ToString());
-          await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_ERROR", _localizer["EVENT_ERROR".ToLower()], _localizer["msg_upload_data_failed"]), default);
+          await root.DataBus.Write(root.CreateEvent("EVENT_ERROR", _localizer["EVENT_ERROR".ToLower()], _localizer["msg_upload_data_failed"]), default);
           yield break;
         }
 
@@ -356,7 +356,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
       }
     }
 
-    await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], message: string.Format(_localizer["msg_ready_to_add_fmt"], sendRequests.Count)), default);
+    await root.DataBus.Write(root.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], string.Format(_localizer["msg_ready_to_add_fmt"], sendRequests.Count)), default);
 
     int count = 0;
     foreach (var addRequest in sendRequests)
@@ -383,7 +383,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
       yield return new Progression(progress, false, DataError.OK, "");
     }
 
-    await root.DataBus.Write(root.CreateEvent(eventType: "EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], string.Format(_localizer["msg_upload_data_finished"], count)), default);
+    await root.DataBus.Write(root.CreateEvent("EVENT_SYS_MSG", _localizer["EVENT_SYS_MSG".ToLower()], string.Format(_localizer["msg_upload_data_finished"], count)), default);
     // The final progress item is the only one marked as finished.
     yield return new Progression(100, true, DataError.OK, "");
   }
@@ -480,10 +480,10 @@ public class BiosmartDriver : Driver<ISmarthubApi>, IDataConsumer
     };
   }
 
-  public override IDataConsumer CreateConsumer()
+  public IDataConsumer CreateConsumer(string uid)
   {
-    // The driver is its own data consumer, so Create, Update and Delete share its repository and
-    // providers.
-    return this;
+    // The consumer of one device hands Upload and Update to this driver, so Create, Update and
+    // Delete share its repository and providers.
+    return new BiosmartConsumer(this, uid);
   }
 }

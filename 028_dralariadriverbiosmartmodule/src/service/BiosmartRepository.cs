@@ -8,7 +8,6 @@ using Microsoft.EntityFrameworkCore;
 using dralaria.boilerplate.data.model;
 
 using dralaria.driver.biosmart.module.consts;
-using dralaria.driver.biosmart.module.repository;
 
 namespace dralaria.driver.biosmart.module.service
 {

@@ -12,5 +12,7 @@ public enum DataError
     Hygiea,
     Europa,
     Eris,
-    Success = NoError
+    Success = NoError,
+    OK = NoError,
+    General
 }
