@@ -14,4 +14,4 @@ while (Console.ReadLine() is { } line)
     if (words is ["card", var serial, var card]) hub.Present(long.Parse(serial), card);
     else if (words is ["online" or "offline", var reader]) hub.SetConnected(long.Parse(reader), words[0] == "online");
 }
-await Task.Delay(Timeout.Infinite);
+await hub.WaitForShutdownAsync();

@@ -24,6 +24,7 @@ public class SmartHubStandIn(string login, string password)
     private readonly List<JsonObject> _events = [];
     private Dictionary<string, JsonObject> _hubSettings = HubDefaults();
     private TimeSpan _clock;
+    private WebApplication? _app;
 
     public int EmployeeCount { get { lock (_lock) return _employees.Count; } }
 
@@ -58,7 +59,7 @@ public class SmartHubStandIn(string login, string password)
         var builder = WebApplication.CreateSlimBuilder();
         builder.Logging.ClearProviders();
         builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, port));
-        var app = builder.Build();
+        var app = _app = builder.Build();
         app.Use(async (context, next) =>
         {
             var bearer = context.Request.Headers.Authorization.ToString().Replace("Bearer ", "");
@@ -180,6 +181,13 @@ public class SmartHubStandIn(string login, string password)
         }
     }
 
+    public Task WaitForShutdownAsync() => _app!.WaitForShutdownAsync();
+
+    /// <summary>
+    /// Every token handed out so far expires, as when the hub restarts.
+    /// </summary>
+    public void ExpireTokens() { lock (_lock) _tokens.Clear(); }
+
     public void SetConnected(long serial, bool connected) { lock (_lock) _readers[serial].Connected = connected; }
 
     private IResult Locked(Func<IResult> handle) { lock (_lock) return handle(); }
@@ -201,5 +209,5 @@ public class SmartHubStandIn(string login, string password)
 
     private static IResult NotFound(object? device) => Error(404, $"device {device} not found");
 
-    private static IResult Error(int status, string message) => Results.Json(new { code = status == 404 ? 5 : 3, message }, statusCode: status);
+    private static IResult Error(int status, string message) => Results.Json(new { code = status switch { 404 => 5, 401 => 16, _ => 3 }, message }, statusCode: status);
 }

@@ -101,11 +101,11 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
 
     private Task<IMessage> Act(string uid, string id) => _driver.PerformAction(new IxrarenAction(uid, id, Settings()), default);
 
-    private static Person Holder(string uid, uint card, bool blocked = false) => new Person() with
+    private static Person Holder(string uid, uint card, bool blocked = false, DateTime? expired = null) => new Person() with
     {
         Uid = uid,
         Bio = new Bio("Ann", uid, "B"),
-        Properties = new Properties(blocked, false, false, null, null),
+        Properties = new Properties(blocked, false, false, null, expired),
         AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(1, card, 26))])
     };
 
@@ -176,7 +176,7 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
     public async Task People_upload_replaces_the_hub_employees_and_updates_follow()
     {
         await Download();
-        _people.AddRange([Holder("p1", 7), Holder("p2", 8, blocked: true)]);
+        _people.AddRange([Holder("p1", 7), Holder("p2", 8, blocked: true), Holder("p3", 9, expired: DateTime.Now.AddDays(-1))]);
         var consumer = _context.GetService<IEnumerable<IFactoryDataProcessor>>()
             .Single(f => f.AsmName == _driver.AsmName).CreateConsumer(Root);
         var progress = await consumer.Upload(Root, default).ToListAsync();
@@ -187,6 +187,23 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
         await Until(() => _bus.Any(m => m is IEvent { Id: "EVENT_0039" } e && e.Settings.Get<string>("person_uid") == "p1"));
         Assert.Equal(dralaria.boilerplate.data.enumeration.DataError.OK, await consumer.Update<Person?>(_people[0], null, default));
         Assert.Equal(1, _hub.EmployeeCount);
+        Assert.Equal(dralaria.boilerplate.data.enumeration.DataError.OK, await consumer.Update<Person?>(null, Holder("p4", 10), default));
+        Assert.Equal(2, _hub.EmployeeCount);
+    }
+
+    [Fact]
+    public async Task Calls_refused_for_an_expired_token_log_in_again()
+    {
+        _hub.ExpireTokens();
+        Assert.Equal([1001L], (await Download()).Keys);
+    }
+
+    [Fact]
+    public void Module_registers_nothing_without_its_settings_section()
+    {
+        var services = new ServiceCollection();
+        new BiosmartDI().ConfigureServices(services, new ConfigurationBuilder().Build());
+        Assert.Empty(services);
     }
 
     [Fact]
