@@ -12,9 +12,11 @@ public enum DataError
     Hygiea,
     Europa,
     Eris,
+    NotFound,
+    InvalidEntityTypeId,
+    General,
     Success = NoError,
     NONE = NoError,
     ok = NoError,
-    NotFound,
-    InvalidEntityTypeId
+    OK = NoError
 }
