@@ -17,5 +17,8 @@ public enum UnitType
     Fence,
     Radar,
     Verifier,
-    NOT_AVAILABLE
+    NOT_AVAILABLE,
+    Complex,
+    Service,
+    Other
 }

@@ -73,11 +73,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "4",
-            message: localizer["average_gamma_event"],
-            created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "4",
+            TiterName: localizer["average_gamma_event"],
+            TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "document_id", localizer[alarmInfo.Type]},
                 { "document_index", alarmInfo.Level},
@@ -90,11 +90,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "5",
-            message: localizer["average_neutron_event"],
-            created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "5",
+            TiterName: localizer["average_neutron_event"],
+            TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "document_id", localizer[alarmInfo.Type]},
                 { "document_index", alarmInfo.Level},
@@ -109,11 +109,11 @@ internal static class TiterExtensions
 
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "2",
-            message: localizer["max_gamma_event"],
-           created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "2",
+            TiterName: localizer["max_gamma_event"],
+           TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "document_id", localizer[alarmInfo.Type]},
                 { "document_index", alarmInfo.Level},
@@ -128,11 +128,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "3",
-            message: localizer["max_neutron_event"],
-            created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "3",
+            TiterName: localizer["max_neutron_event"],
+            TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "document_id", localizer[alarmInfo.Type]},
                 { "document_index", alarmInfo.Level},
@@ -151,11 +151,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "1",
-            message: localizer["event_received"],
-            created_at: ev.Date.ToLocalTime(),
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "1",
+            TiterName: localizer["event_received"],
+            TimeStamp: ev.WasOccurred.ToLocalTime(),
+            Data: new Dictionary<string, object>
             {
                 { "event", ev.FriendlyName },
                 { "unit_name", unit.Name },
@@ -167,11 +167,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "6",
-            message : localizer["prolog_event"],
-            created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "6",
+            TiterName: localizer["prolog_event"],
+            TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "unit_name", unit.Name },
             }
@@ -181,11 +181,11 @@ internal static class TiterExtensions
     {
         return new Titer
         (
-            source : unit.GetDeviceId(),
-            type_id : "7",
-            message : localizer["epilog_event"],
-            created_at: DateTime.Now,
-            invoice_currency: new Dictionary<string, object>
+            UnitUid: unit.GetDeviceId(),
+            TiterNumber: "7",
+            TiterName: localizer["epilog_event"],
+            TimeStamp: DateTime.Now,
+            Data: new Dictionary<string, object>
             {
                 { "unit_name", unit.Name },
             }

@@ -40,10 +40,10 @@ public class TelnemexDriver : Driver<ITelnemexApi>
     protected override async IAsyncEnumerable<(string, IUnit)> DownloadConfiguration(RootNode<ITelnemexApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         Logger.LogDebug(TelnemexConsts.LogId, "{0} {1} Download configuration", Brand, Model);
-        var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", core_error: dralaria.primitives.CoreError.OperationError);
+        var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
         if (!await services.CheckConnection(token))
         {
-            throw new dralaria.primitives.server.exceptions.CoreException(message: (string)Localizer["DISCONNECTED".ToLower()], core_error: dralaria.primitives.CoreError.NetworkError);
+            throw new dralaria.primitives.server.exceptions.CoreException(message: (string)Localizer["DISCONNECTED".ToLower()], exceptionName: dralaria.primitives.CoreError.NetworkError);
         }
 
         // The root is yielded first with an empty parent uid so the devices yielded after it can
@@ -55,10 +55,10 @@ public class TelnemexDriver : Driver<ITelnemexApi>
             yield return (
                 root.Uid,
                 await ConstructUnit(
-                    parent_uid: root.Uid, 
-                    type: "AX_TELNEMEX_DEVICE", 
+                    parentUid: root.Uid, 
+                    internalType: "AX_TELNEMEX_DEVICE", 
                     name: device.Name, 
-                    config: new Dictionary<string, object> 
+                    settings: new Dictionary<string, object> 
                     {
                         { "param_device_id", device.Id },
                         { "param_device_type", device.Type },
@@ -66,7 +66,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
                         { "param_data_titrator_ip_address", "127.0.0.1" },
                         { "param_data_titrator_port", 9000 },
                     }, 
-                    parent: root));
+                    rootNode: root));
         }
     }
 
@@ -75,7 +75,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         Logger.LogDebug(TelnemexConsts.LogId, "PerformAction \"{0}\" on \"{1}\"", action.Id, unit.Uid);
         try
         {
-            var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", core_error: dralaria.primitives.CoreError.OperationError);
+            var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
             switch (action.Id)
             {
                 case "HANDLE_ALARM":
@@ -93,7 +93,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
                     break;
 
                 default:
-                    throw new dralaria.primitives.server.exceptions.CoreException(message: "Command is not implemented", core_error: dralaria.primitives.CoreError.NotImplemented);
+                    throw new dralaria.primitives.server.exceptions.CoreException(message: "Command is not implemented", exceptionName: dralaria.primitives.CoreError.NotImplemented);
             }
 
             return unit.CreateSysInfoEvent(Localizer, (string)Localizer[action.Id.ToLower()]);
@@ -115,7 +115,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
 
         if (telnemex == null)
         {
-            throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", core_error: dralaria.primitives.CoreError.OperationError);
+            throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
         }
 
         await root.SetupApi(telnemex);
@@ -139,8 +139,8 @@ public class TelnemexDriver : Driver<ITelnemexApi>
                     // model that yields either as null is skipped.
                     if (states != null && events != null)
                     {
-                        await root.DataBus.Write(state: states, token);
-                        await root.DataBus.Write(events: events, token);
+                        await root.DataBus.Write(states, token);
+                        await root.DataBus.Write(events, token);
 
                         // Events are published to the data bus before they are processed through
                         // the per-device titrators.
@@ -167,7 +167,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         {
             // One titrator is resolved per child device and keyed by its device id; a duplicate id
             // replaces the earlier entry.
-            var dataTitrator = _provider.GetService(typeof(dralaria.lib.data_titrator.service.IDataTitrator)) as dralaria.lib.data_titrator.service.IDataTitrator ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "DataTitrator service isn't initialized", core_error: dralaria.primitives.CoreError.OperationError);
+            var dataTitrator = _provider.GetService(typeof(dralaria.lib.data_titrator.service.IDataTitrator)) as dralaria.lib.data_titrator.service.IDataTitrator ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "DataTitrator service isn't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
             _dataTitrators[unit.GetDeviceId()] = dataTitrator;
         }
     }

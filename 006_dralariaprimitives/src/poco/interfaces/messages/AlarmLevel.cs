@@ -8,5 +8,7 @@ public enum AlarmLevel
     Normal,
     Warning,
     Alarm,
-    Failure
+    Failure,
+    CRIT,
+    NORMAL = Normal
 }
