@@ -1,5 +1,6 @@
 using System;
 using dralaria.driver.telnemex.module.api;
+using dralaria.driver.telnemex.module.consts;
 using dralaria.driver.telnemex.module.models.api_models;
 using dralaria.lib.data_titrator.service;
 using dralaria.lib.data_titrator.service.impl;
@@ -14,6 +15,8 @@ public class TelnemexDI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetSection(TelnemexConsts.ASM_NAME).Exists())
+            return;
         // The controller is scoped, one per scope, while the factory, API and titrator are
         // transient, new on each resolve.
         services.AddScoped<IDeviceController, TelnemexDriver>()
