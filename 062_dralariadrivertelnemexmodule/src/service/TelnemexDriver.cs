@@ -109,9 +109,9 @@ public class TelnemexDriver : Driver<ITelnemexApi>
     {
         await root.SetInitialStates(Localizer, root.DataBus, token);
         var telnemex = _provider.GetService(typeof(ITelnemexApi)) as ITelnemexApi;
-        // Titrators are built from the children present at this point; a device added later has no
-        // entry, and alarm actions for it throw on the dictionary lookup.
-        initializeDataTitrators(root);
+        // Titrators are built for the children present at this point; ChildIsAdded adds one for a
+        // device added later.
+        initializeDataTitrators(root.GetChildren());
 
         if (telnemex == null)
         {
@@ -161,9 +161,9 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         }
     }
 
-    private void initializeDataTitrators(RootNode<ITelnemexApi> root)
+    private void initializeDataTitrators(IEnumerable<IUnit> units)
     {
-        foreach (var unit in root.GetChildren())
+        foreach (var unit in units)
         {
             // One titrator is resolved per child device and keyed by its device id; a duplicate id
             // replaces the earlier entry.
@@ -174,7 +174,9 @@ public class TelnemexDriver : Driver<ITelnemexApi>
 
     protected override async Task ChildIsAdded(RootNode<ITelnemexApi> root, IUnit parent, IUnit u, CancellationToken token)
     {
-        // A newly added device is marked UNKNOWN until polling reports its real state.
+        // A newly added device gets its titrator and is marked UNKNOWN until polling reports its
+        // real state.
+        initializeDataTitrators([u]);
         u.SetState(Localizer, "UNKNOWN");
         await root.DataBus.Write(u.ListCurrentStates, token);
     }
