@@ -21,6 +21,9 @@ public class AlarmServer
     private readonly List<AlarmRecord> _alarms = [];
     private readonly object _lock = new();
 
+    /// <summary>Cancelled when the server is told to stop (Ctrl+C or a termination signal).</summary>
+    public CancellationToken Stopping { get; private set; }
+
     public async Task<int> StartAsync(int port)
     {
         var builder = WebApplication.CreateSlimBuilder();
@@ -30,6 +33,7 @@ public class AlarmServer
         app.MapGet("/bb/acrc.aspx", (HttpRequest request) =>
             Results.Content(Answer(request.Query["action"], request.Query["id"], request.Query["from"]).ToString(), "text/xml"));
         await app.StartAsync();
+        Stopping = app.Lifetime.ApplicationStopping;
         return new Uri(app.Urls.First()).Port;
     }
 

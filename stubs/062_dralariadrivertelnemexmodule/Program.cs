@@ -31,13 +31,19 @@ if (args.Length > 1)
         }
     });
 }
-while (Console.ReadLine() is { } line)
+_ = Task.Run(() =>
 {
-    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    while (Console.ReadLine() is { } line)
+        try { Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
+        catch (Exception e) { Console.WriteLine(e.Message); }
+});
+await Task.Delay(Timeout.Infinite, server.Stopping).ContinueWith(_ => { });
+
+void Command(string[] words)
+{
     if (words is ["monitor", var id, var type, .. var name]) server.AddMonitor(id, type, string.Join(' ', name));
     else if (words is ["status", var monitor, var status]) server.SetStatus(monitor, int.Parse(status));
     else if (words is ["alarm", var alarmed, var kind, var level, .. var counts])
         Console.WriteLine("Alarm " + server.RaiseAlarm(alarmed, kind, int.Parse(level),
             counts.Select(c => c.Split(':')).Select(c => (int.Parse(c[0]), int.Parse(c[1]))).ToArray()));
 }
-await Task.Delay(Timeout.Infinite);

@@ -198,6 +198,19 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Alarm_without_a_type_is_read_as_other_with_both_figure_groups()
+    {
+        var (gate1, _) = await Download();
+        await _driver.ApplySettings(Root, Settings(("param_is_add_info_req", true)), default);
+        _server.RaiseAlarm("RM-1", " ", 1, (2, 3), (3, 4));
+        await Until(() => States(gate1), "ALARM");
+        await Act(gate1, "GET_ALARM_INFO");
+        await Until(() => Events(gate1, "ALARM").Any());
+        Assert.Equal("Alarm level 1, type other. Gamma 2.5, neutron 3.5", Assert.Single(Events(gate1, "ALARM")).Description);
+        await Until(() => Titers().Contains("<FunctionNumber>4</FunctionNumber>") && Titers().Contains("<FunctionNumber>3</FunctionNumber>"));
+    }
+
+    [Fact]
     public async Task Created_monitor_starts_unknown_and_takes_its_polled_state()
     {
         var unit = _provider.GetRequiredService<IFactory>().CreateUnit("AX_TELNEMEX_SERVER",
