@@ -9,6 +9,8 @@ public enum AlarmLevel
     Warning,
     Alarm,
     Failure,
+    TAMPER,
+    GOOD = Normal,
     CRIT,
     NORMAL = Normal
 }
