@@ -31,10 +31,10 @@ public enum UnitType
     DriverRoot,
     SecurityParition,
     DetectionLoop,
-    CONTROLLER = Controller,
-    READER = Reader,
-    ZONE = Zone,
     Complex,
     Service,
-    Other
+    Other,
+    CONTROLLER = Controller,
+    READER = Reader,
+    ZONE = Zone
 }

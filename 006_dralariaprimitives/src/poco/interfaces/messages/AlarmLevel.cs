@@ -10,7 +10,7 @@ public enum AlarmLevel
     Alarm,
     Failure,
     TAMPER,
-    GOOD = Normal,
     CRIT,
+    GOOD = Normal,
     NORMAL = Normal
 }
