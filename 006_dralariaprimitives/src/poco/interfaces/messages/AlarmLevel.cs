@@ -11,6 +11,8 @@ public enum AlarmLevel
     Failure,
     TAMPER,
     NONE,
+    CRIT,
     GOOD = Normal,
-    WARNING = Warning
+    WARNING = Warning,
+    NORMAL = Normal
 }
