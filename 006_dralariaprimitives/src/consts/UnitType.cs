@@ -17,5 +17,10 @@ public enum UnitType
     Fence,
     Radar,
     Verifier,
-    NOT_AVAILABLE
+    NOT_AVAILABLE,
+    IO,
+    IO_MODULE_LINE,
+    INTRUSION_ALARM_CHANNEL,
+    OUTPUT,
+    INTRUSION_ALARM
 }

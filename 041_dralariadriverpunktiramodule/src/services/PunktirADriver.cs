@@ -205,7 +205,7 @@ internal class PunktirADriver : Driver<IPunktirAApi>, IUnitConstructor
 
     #region Commands
 
-    protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<IPunktirAApi> root,
         IUnit unit,
         [EnumeratorCancellation] CancellationToken token)

@@ -11,7 +11,7 @@ public static class CommandExtension
   /// Turns an operator action on a tree unit into a device command. It throws if the action does
   /// not fit the unit type and parent type.
   /// </summary>
-  public static PunktirCommand CreateCommand(RootNode<IPunktirAApi> root, IUnit unit, string action)
+  public static PunktirCommand CreateCommand(this RootNode<IPunktirAApi> root, IUnit unit, string action)
   {
     var segmentId = unit.GetSegmentId(root);
     var parentId = unit.GetParentId(root);

@@ -4,19 +4,15 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.settings;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Localization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using dralaria.primitives.collections;
 using dralaria.driver.punktir_a.module.api.interfaces;
 using dralaria.driver.punktir_a.module.consts;
 using dralaria.lib.driver.abstraction;
-using dralaria.driver.punktir_a.module.api.models;
 using dralaria.driver.punktir_a.module.models.tree;
-using dralaria.primitives.poco.filter;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace dralaria.driver.punktir_a.module.models.extensions;
@@ -155,7 +151,7 @@ internal static class UnitExtension
     /// Item2 is the first active alarm state found, or an empty string when there is none. Only
     /// sensor and input types are checked.
     /// </summary>
-    internal static (bool, string) ContainAlarmState(this IUnit unit)
+    internal static (bool isAlarm, string) ContainAlarmState(this IUnit unit)
     {
         List<string> activeStates = unit.ListCurrentStates.StatesCollection
             .Where(x => x.IsActive)

@@ -8,5 +8,6 @@ public enum AlarmLevel
     Normal,
     Warning,
     Alarm,
-    Failure
+    Failure,
+    Critical = Alarm
 }
