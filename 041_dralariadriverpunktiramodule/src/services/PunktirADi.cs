@@ -1,3 +1,4 @@
+using dralaria.driver.punktir_a.module.consts;
 using dralaria.lib.driver;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
@@ -13,6 +14,9 @@ public class PunktirADi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // The host offers the driver only when its settings hold the module's section.
+        if (!config.GetSection(Constants.ASM).Exists())
+            return;
         // Controller is scoped, one per DI scope; factory is transient, so each resolution builds
         // a new instance.
         services.AddScoped<IDeviceController, PunktirADriver>()
