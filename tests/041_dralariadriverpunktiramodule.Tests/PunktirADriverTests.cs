@@ -63,12 +63,21 @@ public sealed class PunktirADriverTests : IAsyncLifetime
     private async Task<string[]> States(string uid) =>
         (await _driver.GetCurrentStates(uid)).Select(s => s.Id).ToArray();
 
-    private async Task Until(string uid, string state, bool present = true)
+    private static async Task Eventually(Func<Task<bool>> condition)
     {
-        for (var i = 0; i < 100 && (await States(uid)).Contains(state) != present; i++)
+        for (var i = 0; i < 100 && !await condition(); i++)
             await Task.Delay(100);
-        Assert.Equal(present, (await States(uid)).Contains(state));
+        Assert.True(await condition());
     }
+
+    private Task Until(string uid, string state, bool present = true) =>
+        Eventually(async () => (await States(uid)).Contains(state) == present);
+
+    private Task Seen(string uid, string eventId, int count = 1) =>
+        Eventually(() => Task.FromResult(_bus.Count(m => m is IEvent e && e.Uid == uid && e.Id == eventId) >= count));
+
+    private bool Told(string uid, string description) =>
+        _bus.Any(m => m is IEvent { Id: "SYS_INFO" } e && e.Uid == uid && e.Description == description);
 
     private async Task<string> Uid(string type, long addr = -1, string? kind = null) =>
         (await _driver.GetElement(u => u.InternalType == type && (addr < 0 || u.Settings.Get("param_addr", -1L) == addr)
@@ -95,5 +104,129 @@ public sealed class PunktirADriverTests : IAsyncLifetime
         await Until(await Uid("AX_PUNKTIR_A_SENSOR", 1), "STATE_DISARMED");
         await Until(await Uid("AX_PUNKTIR_A_SCP_MODULE"), "STATE_AUTO_MODE");
         await Until(Root, "STATE_UNSYNCHRONIZED", false);
+    }
+
+    [Fact]
+    public async Task Host_lists_the_unit_types_of_the_module()
+    {
+        Assert.Equal("AX_PUNKTIR_A_SECURITY_SEGMENT", Assert.Single(await _driver.GetElementFactories(Root)).InternalType);
+        Assert.Contains("param_event_port", (await _driver.GetElement(Root))!.Properties.Select(p => p.Id));
+    }
+
+    [Fact]
+    public async Task Sensor_line_and_sensor_commands_arm_and_disarm_the_sensors()
+    {
+        await Download();
+        var line = await Uid("AX_PUNKTIR_A_SENSOR_LINE");
+        var (s1, s2) = (await Uid("AX_PUNKTIR_A_SENSOR", 1), await Uid("AX_PUNKTIR_A_SENSOR", 2));
+        Assert.Equal("Action added to the queue", (await Act(line, "ACTION_ARM_SENSOR_GROUP")).Description);
+        await Until(s1, "STATE_NORMAL");
+        await Until(s2, "STATE_NORMAL");
+        await Seen(s1, "EVENT_NORMAL");
+        await Act(s2, "ACTION_DISARM_SENSOR");
+        await Until(s2, "STATE_DISARMED");
+        Assert.Contains("STATE_NORMAL", await States(s1));
+    }
+
+    [Fact]
+    public async Task Io_module_commands_arm_its_inputs_and_switch_its_relay()
+    {
+        await Download();
+        var line = await Uid("AX_PUNKTIR_A_CONTROLLER_LINE");
+        var io = await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.IoModule, "param_string_item_type_1");
+        var (in1, in2, out1) = (await Child(io, "AX_PUNKTIR_A_INPUT", 1), await Child(io, "AX_PUNKTIR_A_INPUT", 2), await Child(io, "AX_PUNKTIR_A_OUTPUT", 1));
+        await Until(in2, "STATE_DISARMED");
+        await Act(in1, "ACTION_ARM_IO_MODULE");
+        await Until(in1, "STATE_NORMAL");
+        Assert.Contains("STATE_DISARMED", await States(in2));
+        await Act(line, "ACTION_ARM_IO_MODULE_GROUP");
+        await Until(in2, "STATE_NORMAL");
+        await Act(line, "ACTION_DISARM_IO_MODULE_GROUP");
+        await Until(in1, "STATE_DISARMED");
+        await Act(out1, "ACTION_ON_RELAY");
+        await Until(out1, "NORMALLY_ACTIVE");
+        await Act(line, "ACTION_OFF_ALL_IO_MODULE_RELAY");
+        await Until(out1, "STATE_NORMAL");
+        await Act(line, "ACTION_ON_ALL_IO_MODULE_RELAY");
+        await Until(out1, "NORMALLY_ACTIVE");
+    }
+
+    [Fact]
+    public async Task Relay_module_scp_module_and_line_controller_commands_reach_the_device()
+    {
+        await Download();
+        var rmu = await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.Numeric(PunktirDevice.RelayModuleIp));
+        var out2 = await Child(rmu, "AX_PUNKTIR_A_OUTPUT", 2);
+        await Act(out2, "ACTION_ON_RELAY");
+        await Until(out2, "NORMALLY_ACTIVE");
+        await Act(out2, "ACTION_OFF_RELAY");
+        await Until(out2, "STATE_NORMAL");
+        var scp = await Uid("AX_PUNKTIR_A_SCP_MODULE");
+        await Act(scp, "ACTION_SET_MANUAL_MODE");
+        await Until(scp, "STATE_MANUAL_MODE");
+        await Act(scp, "ACTION_SET_AUTO_MODE");
+        await Until(scp, "STATE_AUTO_MODE");
+        await Act(await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.Numeric(PunktirDevice.ControllerIp)), "ACTION_SET_REMOTE_CONTROL");
+        await Eventually(() => Task.FromResult(_device.RemoteControl));
+    }
+
+    [Fact]
+    public async Task Sensor_alarm_holds_until_it_is_handled()
+    {
+        await Download();
+        var s1 = await Uid("AX_PUNKTIR_A_SENSOR", 1);
+        await Until(s1, "STATE_DISARMED");
+        Assert.Equal("No alarm to handle", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
+        _device.Alarm(1);
+        await Until(s1, "ALARM");
+        await Seen(s1, "ALARM");
+        await Act(await Uid("AX_PUNKTIR_A_SENSOR_LINE"), "ACTION_DISARM_SENSOR_GROUP");
+        await Seen(await Uid("AX_PUNKTIR_A_SENSOR", 2), "EVENT_DISARMED");
+        Assert.Contains("ALARM", await States(s1));
+        Assert.Equal("SYS_INFO", (await Act(s1, "ACTION_HANDLE_ALARM")).Id);
+        Assert.DoesNotContain("ALARM", await States(s1));
+        await Seen(s1, "EVENT_ALARM_HANDLED");
+    }
+
+    [Fact]
+    public async Task Line_controller_fault_is_reported_as_its_technical_state()
+    {
+        await Download();
+        var controller = await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.Numeric(PunktirDevice.ControllerIp));
+        await Until(controller, "STATE_CONNECTED");
+        _device.Fault(1);
+        await Until(controller, "LKA_CASE_OPENED");
+        await Seen(controller, "LKA_CASE_OPENED");
+    }
+
+    [Fact]
+    public async Task Commands_outside_the_unit_type_are_refused()
+    {
+        await Download();
+        var s1 = await Uid("AX_PUNKTIR_A_SENSOR", 1);
+        Assert.Equal("Action is not supported", (await Act(s1, "ACTION_ON_RELAY")).Description);
+        Assert.Equal("Action is not supported", (await Act(await Uid("AX_PUNKTIR_A_SCP_MODULE"), "ACTION_ARM_SENSOR")).Description);
+    }
+
+    [Fact]
+    public async Task Wrong_password_leaves_the_command_not_completed()
+    {
+        await Download();
+        var s1 = await Uid("AX_PUNKTIR_A_SENSOR", 1);
+        await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);
+        await Seen(Root, "EVENT_CONNECTED", 2);
+        await Act(s1, "ACTION_ARM_SENSOR");
+        await Eventually(() => Task.FromResult(Told(Root, "Action not completed")));
+        Assert.DoesNotContain("STATE_NORMAL", await States(s1));
+    }
+
+    [Fact]
+    public async Task Unreachable_address_disconnects_and_new_settings_reconnect()
+    {
+        await _driver.ApplySettings(Root, Settings(("param_port", 1)), default);
+        await Until(Root, "STATE_DISCONNECTED");
+        await Seen(Root, "EVENT_DISCONNECTED");
+        await _driver.ApplySettings(Root, Settings(("param_port", _ports.Http)), default);
+        await Until(Root, "STATE_CONNECTED");
     }
 }
