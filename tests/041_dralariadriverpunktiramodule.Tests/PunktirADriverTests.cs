@@ -114,6 +114,18 @@ public sealed class PunktirADriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Sensor_created_by_the_host_takes_its_state_from_the_controller()
+    {
+        await Download();
+        var line = await Uid("AX_PUNKTIR_A_SENSOR_LINE");
+        await _driver.DeleteUnit(await Uid("AX_PUNKTIR_A_SENSOR", 2), default);
+        var unit = _provider.GetRequiredService<IFactory>().CreateUnit("AX_PUNKTIR_A_ROOT", $"{line}/AX_PUNKTIR_A_SENSOR.9",
+            "Gate sensor", "AX_PUNKTIR_A_SENSOR", Settings(("param_addr", 2L)));
+        await _driver.CreateUnits(line, [unit], default);
+        await Until(unit.Uid, "STATE_DISARMED");
+    }
+
+    [Fact]
     public async Task Sensor_line_and_sensor_commands_arm_and_disarm_the_sensors()
     {
         await Download();
