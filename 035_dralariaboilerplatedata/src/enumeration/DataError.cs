@@ -12,5 +12,9 @@ public enum DataError
     Hygiea,
     Europa,
     Eris,
-    Success = NoError
+    Success = NoError,
+    NONE = NoError,
+    ok = NoError,
+    NotFound,
+    InvalidEntityTypeId
 }

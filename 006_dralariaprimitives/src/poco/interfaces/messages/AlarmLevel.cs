@@ -9,5 +9,7 @@ public enum AlarmLevel
     Warning,
     Alarm,
     Failure,
+    TAMPER,
+    GOOD = Normal,
     Critical = Alarm
 }
