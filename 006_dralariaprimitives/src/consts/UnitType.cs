@@ -42,8 +42,13 @@ public enum UnitType
     Complex,
     Service,
     Other,
+    IO,
+    IO_MODULE_LINE,
+    INTRUSION_ALARM_CHANNEL,
+    INTRUSION_ALARM,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
-    SENSOR = Sensor
+    SENSOR = Sensor,
+    OUTPUT = Output
 }

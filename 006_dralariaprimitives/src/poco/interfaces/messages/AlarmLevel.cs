@@ -14,5 +14,6 @@ public enum AlarmLevel
     CRIT,
     GOOD = Normal,
     WARNING = Warning,
-    NORMAL = Normal
+    NORMAL = Normal,
+    Critical = Alarm
 }
