@@ -11,6 +11,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using Drivers.Ixraren.V2;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
+using Google.Protobuf.WellKnownTypes;
 using Event = dralaria.primitives.dto.meta.Event;
 using ResetOperation = dralaria.primitives.dto.meta.ResetOperation;
 using State = dralaria.primitives.dto.meta.State;
@@ -66,6 +67,33 @@ public class DriverProfile : Profile
         CreateMap<LineState, Line>();
         CreateMap<AreaState, Area>();
 
+        // What the driver modules push on their buses, as the module stream's messages.
+        CreateMap<IEvent, ModuleMessage>().ConvertUsing((src, _, ctx) => new ModuleMessage { Event = toModuleEvent(src, ctx) });
+        CreateMap<IEvents, ModuleMessage>().ConvertUsing((src, _, ctx) => new ModuleMessage
+        {
+            EventPackage = new ModuleEventPackage { Events = { src.EventCollection.Select(e => toModuleEvent(e, ctx)) } }
+        });
+        CreateMap<IState, ModuleMessage>().ConvertUsing(src => new ModuleMessage { Event = toModuleEvent(src) });
+        CreateMap<IStates, ModuleMessage>().ConvertUsing(src => new ModuleMessage
+        {
+            EventPackage = new ModuleEventPackage { Events = { src.StatesCollection.Select(toModuleEvent) } }
+        });
+        CreateMap<IUnitStatus, ModuleMessage>().ConvertUsing(src => new ModuleMessage
+        {
+            Event = new ModuleEvent
+            {
+                Uid = src.Uid,
+                DisplayName = src.DisplayName,
+                InternalType = src.InternalType,
+                Timestamp = Timestamp.FromDateTime(DateTime.UtcNow),
+                Status = toStatus(src.IsActive)
+            }
+        });
+        CreateMap<primitives.poco.interfaces.IMessage, ModuleMessage>().ConvertUsing(src => new ModuleMessage
+        {
+            Log = new LogMessage { Level = ELogLevel.LlInfo, Message = $"{src.FriendlyName} {src.Description}".Trim() }
+        });
+
         // The "2" requests carry the same fields, under the same numbers, as the older UnitsRequest.
         CreateMap<ListUnitsFactoryRequest, UnitsRequest>().ConvertUsing(src => reparse<UnitsRequest>(src));
         CreateMap<ListUnitsActionsRequest, UnitsRequest>().ConvertUsing(src => reparse<UnitsRequest>(src));
@@ -75,6 +103,53 @@ public class DriverProfile : Profile
         CreateMap<ListCurrentStatesRequest, UnitsRequest>().ConvertUsing(src => reparse<UnitsRequest>(src));
         CreateMap<InitializeModuleRequest, InitalizeModuleRequest>().ConvertUsing(src => reparse<InitalizeModuleRequest>(src));
     }
+
+    private static ModuleEvent toModuleEvent(IEvent src, ResolutionContext ctx) => new()
+    {
+        Uid = src.Uid,
+        DisplayName = src.UnitName ?? "",
+        InternalType = src.InternalType,
+        Timestamp = Timestamp.FromDateTime(src.WasOccurred.ToUniversalTime()),
+        Event = new Drivers.Ixraren.V2.Event
+        {
+            Id = src.Id,
+            Name = src.FriendlyName ?? "",
+            Params = { ctx.Mapper.Map<RepeatedField<PropertyDescriptor>>(src.Settings) }
+        },
+        Phase = src.Type switch
+        {
+            EventType.Active => EEventPhase.Began,
+            EventType.Off => EEventPhase.Ended,
+            EventType.Periodical => EEventPhase.Periodical,
+            EventType.Technical => EEventPhase.Technical,
+            _ => EEventPhase.Momentary
+        },
+        Description = src.Description ?? "",
+        Flags = { new ModuleEvent.Types.Flags { EVENTSKIPINDB = src.EventFlags?.SkipDbSave ?? false } }
+    };
+
+    private static EUnitStatus toStatus(bool? isActive) => isActive switch
+    {
+        true => EUnitStatus.UnitStatusActive,
+        false => EUnitStatus.UnitStatusInactive,
+        null => EUnitStatus.UnitStatusUnspecified
+    };
+
+    private static ModuleEvent toModuleEvent(IState src) => new()
+    {
+        Uid = src.Uid,
+        DisplayName = src.UnitName ?? "",
+        InternalType = src.InternalType,
+        Timestamp = Timestamp.FromDateTime(src.WasOccurred.ToUniversalTime()),
+        State = new Drivers.Ixraren.V2.State
+        {
+            Id = src.State,
+            Name = src.FriendlyName ?? "",
+            Type = (Drivers.Ixraren.V2.State.Types.EStateType)src.Level
+        },
+        Phase = src.IsActive ? EEventPhase.Began : EEventPhase.Ended,
+        Description = src.Description ?? ""
+    };
 
     private static T reparse<T>(Google.Protobuf.IMessage source) where T : IMessage<T>, new() =>
         new MessageParser<T>(() => new T()).ParseFrom(source.ToByteString());
@@ -89,7 +164,7 @@ public class DriverProfile : Profile
             PropertyDescriptor.ValueOneofCase.ValueInt64 => p.ValueInt64,
             PropertyDescriptor.ValueOneofCase.ValueUint64 => p.ValueUint64,
             PropertyDescriptor.ValueOneofCase.ValueProperties => toSettings(p.ValueProperties.Properties),
-            _ => (object)new Empty()
+            _ => (object)new primitives.dto.meta.Empty()
         }).CreateSettings();
 
     private static IUnit toUnit(UnitDescriptor descriptor)
