@@ -4,6 +4,7 @@ using dralaria.ixraren.driver.module.services;
 using dralaria.ixraren.driver.module.workers;
 using dralaria.ixraren.driver.module.access_manager.services.data_providers;
 using dralaria.ixraren.driver.module.adapters.nbl;
+using dralaria.ixraren.driver.module.repository;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.primitives.service.interfaces;
@@ -43,6 +44,8 @@ internal static class ServerServices
         services.AddTransient<IDataProvider<Person>, PersonProvider>();
         services.AddTransient<IDataProvider<Department>, DepartmentProvider>();
         services.AddTransient<IDataProvider<Level>, LevelProvider>();
+        services.AddTransient<IDataProvider<Timezone>, TimezoneProvider>();
+        services.AddPassageRepository(configuration);
         services.AddTransient<IExternalEntityResolver, ExternalEntityResolver>();
 
         return services;

@@ -51,8 +51,6 @@ namespace dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline
                     case ListUpdatesResponse.Types.Update.ModelOneofCase.Biometric:
                     case ListUpdatesResponse.Types.Update.ModelOneofCase.PinCode:
                     case ListUpdatesResponse.Types.Update.ModelOneofCase.Photo:
-                    case ListUpdatesResponse.Types.Update.ModelOneofCase.PersonAccessPoint:
-                    case ListUpdatesResponse.Types.Update.ModelOneofCase.PersonTimezone:
                         _context.EntityUpdate = request.Updates.FirstOrDefault(x => x.Person?.NewOne?.Id == _context.EntityUid || x.Person?.OldOne?.Id == _context.EntityUid);
                         break;
                     case ListUpdatesResponse.Types.Update.ModelOneofCase.AccessLevel:

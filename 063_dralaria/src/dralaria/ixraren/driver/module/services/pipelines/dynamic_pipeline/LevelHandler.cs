@@ -38,24 +38,29 @@ namespace dralaria.ixraren.driver.module.services.pipelines.dynamic_pipeline
 
         public async ValueTask<DynamicUpdateResponse> Handle(DynamicUpdateRequest request, CancellationToken token)
         {
-            // EntityUid is expected to be set by the uid resolver earlier in the chain. An unknown
-            // level skips the lookup and simply continues the chain.
+            // Only level kinds are applied here. EntityUid is expected to be set by the uid
+            // resolver earlier in the chain. An unknown level simply continues the chain.
+            if (_context.CurrentUpdate.ModelCase is not (ListUpdatesResponse.Types.Update.ModelOneofCase.AccessLevel
+                or ListUpdatesResponse.Types.Update.ModelOneofCase.AccessPoint))
+                return await _next.Handle(request, token);
             var level = await _levelProvider.Get(_context.EntityUid, token);
             if (level == null)
             {
                 return await _next.Handle(request, token);
             }
 
-            var accessPointSlot = AccessPointSlot.Find(request.Updates);
-            // When the batch has no AccessPoint slot, the list is empty and the loop below matches
-            // nothing.
-            var createdAccessPointIds = (accessPointSlot?.Added ?? Enumerable.Empty<AccessPointDescriptor>()).Select(x => x.Id).ToList() ?? [];
+            // Added access points are taken from the batch, so they go with the level. When the
+            // batch has none, the list is empty and the loop below matches nothing.
+            var createdAccessPointIds = request.DrainCreated(AccessPointSlot).Select(x => x.Id).ToList();
 
             // Only access points of the stored level whose Uid is among the added ids are visited.
             foreach (var accessPoint in level.AccessPoints.Where(x => createdAccessPointIds.Contains(x.Uid)))
             {
             }
 
+            // The stored level goes to the consumer; a created one has no old state.
+            _context.OldOne = _context.EntityUpdate?.AccessLevel is { OldOne: null } ? null : level;
+            _context.NewOne = level;
             return await _next.Handle(request, token);
         }
     }

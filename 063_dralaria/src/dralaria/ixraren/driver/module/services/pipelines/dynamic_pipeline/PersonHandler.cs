@@ -92,21 +92,31 @@ internal class PersonHandler(
 
     public async ValueTask<DynamicUpdateResponse> Handle(DynamicUpdateRequest request, CancellationToken token)
     {
+        // Only person kinds are applied here; the others go on to the next handler.
+        if (_context.CurrentUpdate.ModelCase is not (Update.ModelOneofCase.Person or Update.ModelOneofCase.PersonLevel
+            or Update.ModelOneofCase.PersonProperty or Update.ModelOneofCase.Identifier
+            or Update.ModelOneofCase.Biometric or Update.ModelOneofCase.PinCode or Update.ModelOneofCase.Photo))
+            return await _next.Handle(request, token);
+
         // The person is looked up by the context's entity uid. If no person exists, the request
         // fails as not found before any update is drained.
         var person = await _personProvider.Get(_context.EntityUid, token);
         if (person is null)
         {
-            throw TypedStatusException.NotFound(_context.EntityUid);
+            throw new RpcException(new Status(StatusCode.NotFound, _context.EntityUid));
         }
+        var levels = person.AccessData.Levels.ToList();
+        var identifiers = person.AccessData.Identifiers.ToList();
 
         // Created levels are matched to stored levels by uid. A uid with no stored level adds
-        // nothing, and no error is raised.
+        // nothing, and no error is raised. The person read from the access manager may already
+        // hold what the batch created, so each created item replaces the one of the same uid.
         var createdLevelIds = request.DrainCreated(PersonLevelSlot).Select(x => x.AccessLevelId).ToList();
         if (createdLevelIds.Any())
         {
-            var createdLevels = await _levelProvider.List(x => createdLevelIds.Contains(x.Uid), token);
-            person.Levels.AddRange(createdLevels);
+            var createdLevels = await _levelProvider.GetAll(createdLevelIds, token);
+            levels.RemoveAll(x => createdLevelIds.Contains(x.Uid));
+            levels.AddRange(createdLevels);
         }
 
         // Modified level updates, where both old and new are present, are removed from the request
@@ -118,57 +128,55 @@ internal class PersonHandler(
             request.DrainDeleted(PersonLevelSlot).Select(x => x.AccessLevelId).ToList();
         if (deletedLevelIds.Any())
         {
-            person.Levels.RemoveAll(x => deletedLevelIds.Contains(x.Uid));
+            levels.RemoveAll(x => deletedLevelIds.Contains(x.Uid));
         }
         
         // Created identifiers are built from data carried in the request itself, not loaded from a
         // provider. Deleted identifiers are not drained here.
-        var createdIdentifierIds = request
-            .DrainCreated(IdentifierSlot).Select(x => x.Id).ToList();
-        if (createdIdentifierIds.Any())
+        var createdIdentifiers = request.DrainCreated(IdentifierSlot);
+        if (createdIdentifiers.Any())
         {
-            var createdIdentifiers = request.ExtractIdentifiers(x => createdIdentifierIds.Contains(x.Uid));
-            person.Identifiers.AddRange(createdIdentifiers);
+            identifiers.RemoveAll(x => createdIdentifiers.Any(c => c.Id == x.Uid));
+            identifiers.AddRange(_mapper.Map<IIdentifier[]>(createdIdentifiers));
         }
         
         request.DropModified(IdentifierSlot);
         request.DropModified(IdentifierLevelSlot);
-        // Biometrics, PIN codes and photos are all added to the same person.Identifiers list.
-        var createdBiometricIds = request
-            .DrainCreated(BiometricSlot).Select(x => x.Id).ToList();
-        if (createdBiometricIds.Any())
+        // Biometrics, PIN codes and photos are all added to the same identifiers list.
+        var createdBiometrics = request.DrainCreated(BiometricSlot);
+        if (createdBiometrics.Any())
         {
-            var createdBiometrics = request.ExtractBiometrics(x => createdBiometricIds.Contains(x.Uid));
-            person.Identifiers.AddRange(createdBiometrics);
+            identifiers.RemoveAll(x => createdBiometrics.Any(c => c.Id == x.Uid));
+            identifiers.AddRange(_mapper.Map<IIdentifier[]>(createdBiometrics));
         }
         
         request.DropModified(BiometricSlot);
         request.DropModified(BiometricLevelSlot);
-        var createdPinCodeIds = request.DrainCreated(PinCodeSlot).Select(x => x.Id)
-            .ToList();
-        if (createdPinCodeIds.Any())
+        var createdPinCodes = request.DrainCreated(PinCodeSlot);
+        if (createdPinCodes.Any())
         {
-            var createdPinCodes = request.ExtractPinCodes(x => createdPinCodeIds.Contains(x.Uid));
-            person.Identifiers.AddRange(createdPinCodes);
+            identifiers.RemoveAll(x => createdPinCodes.Any(c => c.Id == x.Uid));
+            identifiers.AddRange(_mapper.Map<IIdentifier[]>(createdPinCodes));
         }
         
         request.DropModified(PinCodeSlot);
-        // Photo ids come from the identifier created from each descriptor, not from a field on the
-        // descriptor. Extracted photos are then matched against those uids.
-        var createdPhotoIds = request
-            .DrainCreated(PhotoSlot).Select(x => x.CreateIdentifier()).Select(x => x.Uid).ToList();
+        // Photo identifiers are created from each descriptor, which carries the picture itself.
+        var createdPhotos = request
+            .DrainCreated(PhotoSlot).Select(x => x.CreateIdentifier()!).ToList();
             
-        if (createdPhotoIds.Any())
+        if (createdPhotos.Any())
         {
-            var createdPhotos = request.ExtractPhotos(x => createdPhotoIds.Contains(x.Uid));
-            person.Identifiers.AddRange(createdPhotos);
+            identifiers.RemoveAll(x => createdPhotos.Any(c => c.Uid == x.Uid));
+            identifiers.AddRange(createdPhotos);
         }
 
         request.DropModified(PhotoSlot);
         
-        // The put task is discarded rather than awaited, so the next handler runs without waiting
-        // for the write to finish.
-        _ = _personProvider.Put(person, token);
+        // The changed person goes to the consumer. A created person has no old state; any other
+        // change passes the same person as old and new, as DepartmentHandler does.
+        person = person with { AccessData = person.AccessData with { Levels = levels, Identifiers = identifiers } };
+        _context.OldOne = _context.EntityUpdate?.Person is { OldOne: null } ? null : person;
+        _context.NewOne = person;
 
         return await _next.Handle(request, token);
     }

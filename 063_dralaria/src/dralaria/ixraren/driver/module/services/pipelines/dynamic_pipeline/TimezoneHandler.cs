@@ -47,22 +47,28 @@ internal class TimezoneHandler(
 
     public async ValueTask<DynamicUpdateResponse> Handle(DynamicUpdateRequest request, CancellationToken token)
     {
+        // Only timezone kinds are applied here; the others go on to the next handler.
+        if (_context.CurrentUpdate.ModelCase is not (Update.ModelOneofCase.Timezone
+            or Update.ModelOneofCase.ShiftInterval or Update.ModelOneofCase.Interval))
+            return await _next.Handle(request, token);
+
         // If no timezone matches the context's entity uid, the request fails as not found before
         // anything is drained.
         var timezone = await _timezoneProvider.Get(_context.EntityUid, token);
         if (timezone is null)
         {
-            throw TypedStatusException.NotFound(_context.EntityUid);
+            throw new RpcException(new Status(StatusCode.NotFound, _context.EntityUid));
         }
+        var intervals = timezone.Intervals.ToList();
+        var shiftworkIntervals = timezone.ShiftworkIntervals.ToList();
 
-        // Created shift intervals are built from data in the request and matched by the descriptor
-        // Id.
-        var createdShiftIntervalIds = request.DrainCreated(ShiftIntervalSlot).Select(x => x.Id).ToList();
-        if (createdShiftIntervalIds.Any())
+        // Created shift intervals are built from data in the request and replace the stored ones
+        // of the same Id, which the timezone read from the access manager may already hold.
+        var createdShiftIntervals = request.DrainCreated(ShiftIntervalSlot);
+        if (createdShiftIntervals.Any())
         {
-            var createdShiftInterval =
-                request.ExtractTimezoneShiftworkIntervals(x => createdShiftIntervalIds.Contains(x.Uid));
-            timezone.ShiftworkIntervals.AddRange(createdShiftInterval);
+            shiftworkIntervals.RemoveAll(x => createdShiftIntervals.Any(c => c.Id == x.Uid));
+            shiftworkIntervals.AddRange(_mapper.Map<TimezoneShiftworkInterval[]>(createdShiftIntervals));
         }
 
         // Modified shift intervals, where both old and new are present, are discarded rather than
@@ -70,18 +76,19 @@ internal class TimezoneHandler(
         request.DropModified(ShiftIntervalSlot);
 
         // Plain intervals go into timezone.Intervals, kept separate from the shift-work intervals.
-        var createdIntervalIds = request.DrainCreated(IntervalSlot).Select(x => x.Id).ToList();
-        if (createdIntervalIds.Any())
+        var createdIntervals = request.DrainCreated(IntervalSlot);
+        if (createdIntervals.Any())
         {
-            var createdIntervals =
-                request.ExtractTimezoneIntervals(x => createdIntervalIds.Contains(x.Uid));
-            timezone.Intervals.AddRange(createdIntervals);
+            intervals.RemoveAll(x => createdIntervals.Any(c => c.Id == x.Uid));
+            intervals.AddRange(_mapper.Map<TimezoneInterval[]>(createdIntervals));
         }
 
         request.DropModified(IntervalSlot);
 
-        // The put task is not awaited, so the next handler may run before the timezone is stored.
-        _ = _timezoneProvider.Put(timezone, token);
+        // The changed timezone goes to the consumer; a created one has no old state.
+        timezone = timezone with { Intervals = intervals, ShiftworkIntervals = shiftworkIntervals };
+        _context.OldOne = _context.EntityUpdate?.Timezone is { OldOne: null } ? null : timezone;
+        _context.NewOne = timezone;
         return await _next.Handle(request, token);
     }
 }
