@@ -50,10 +50,27 @@ internal class LevelProvider : IDataProvider<Level>
 
     public async IAsyncEnumerable<Level> GetAll([EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(GetAll));
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Level.PageSize;
+        var request = _requestFactory.CreateLevelRequest(0, pageSize);
 
-        await Task.CompletedTask;
-        yield break;
+        try
+        {
+            for (var offset = 0;; offset += pageSize)
+            {
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
+                var response = await _client.ListLevels(request, token);
+                if (shouldBreak(response, offset))
+                    break;
+
+                foreach (var lvl in response.Levels)
+                    if (tryMapLevel(lvl) is { } level)
+                        yield return level;
+            }
+        }
+        finally
+        {
+            _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(GetAll));
+        }
     }
 
     public async ValueTask<Level?> Find(Level probe, CancellationToken token)
@@ -77,10 +94,27 @@ internal class LevelProvider : IDataProvider<Level>
 
     public async IAsyncEnumerable<Level> FindAll(Level probe, [EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(FindAll));
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Level.PageSize;
+        var request = _requestFactory.CreateLevelRequest(0, pageSize, probe);
 
-        await Task.CompletedTask;
-        yield break;
+        try
+        {
+            for (var offset = 0;; offset += pageSize)
+            {
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
+                var response = await _client.ListLevels(request, token);
+                if (shouldBreak(response, offset))
+                    break;
+
+                foreach (var lvl in response.Levels)
+                    if (tryMapLevel(lvl) is { } level)
+                        yield return level;
+            }
+        }
+        finally
+        {
+            _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(FindAll));
+        }
     }
 
     public async IAsyncEnumerable<Level> FindAll(Level[] probe, [EnumeratorCancellation] CancellationToken token)
@@ -96,19 +130,57 @@ internal class LevelProvider : IDataProvider<Level>
 
     public async IAsyncEnumerable<PagedResponse<Level>> GetAllPaged([EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(GetAllPaged));
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Level.PageSize;
+        var request = _requestFactory.CreateLevelRequest(0, pageSize);
 
-        await Task.CompletedTask;
-        yield break;
+        try
+        {
+            for (var offset = 0;; offset += pageSize)
+            {
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
+                var response = await _client.ListLevels(request, token);
+                if (shouldBreak(response, offset))
+                    break;
+
+                yield return new PagedResponse<Level>
+                {
+                    PageToken = createPageToken(response.Token, offset),
+                    Items = response.Levels.Select(tryMapLevel).Where(x => x != null).ToList()!
+                };
+            }
+        }
+        finally
+        {
+            _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(GetAllPaged));
+        }
     }
 
     public async IAsyncEnumerable<PagedResponse<Level>> FindAllPaged(Level probe,
         [EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(FindAllPaged));
+        var pageSize = _amOptions.Value.ListRequestConfiguration.Level.PageSize;
+        var request = _requestFactory.CreateLevelRequest(0, pageSize, probe);
 
-        await Task.CompletedTask;
-        yield break;
+        try
+        {
+            for (var offset = 0;; offset += pageSize)
+            {
+                request.Token = new Ixraren.Am.PageToken { PageSize = pageSize, PageOffset = offset };
+                var response = await _client.ListLevels(request, token);
+                if (shouldBreak(response, offset))
+                    break;
+
+                yield return new PagedResponse<Level>
+                {
+                    PageToken = createPageToken(response.Token, offset),
+                    Items = response.Levels.Select(tryMapLevel).Where(x => x != null).ToList()!
+                };
+            }
+        }
+        finally
+        {
+            _logger.LogTrace("[{service}] {method} finished", nameof(LevelProvider), nameof(FindAllPaged));
+        }
     }
 
     public async IAsyncEnumerable<PagedResponse<Level>> FindAllPaged(Level[] probe,

@@ -1,0 +1,246 @@
+// Stand-in for the Ixraren host's access manager: the Ixraren.Am services that the driver's
+// access-manager clients call (people, departments, levels, timezones, biometrics, property
+// schemes, passages, health and the data updates), keeping what they are sent in memory and
+// answering from it. List filters are not applied. Host: services.AddAccessManager() and
+// endpoints.MapAccessManager().
+using System.Collections.Concurrent;
+using Grpc.Core;
+using Ixraren.Am;
+using Ixraren.Am.Dynamic;
+using Ixraren.Am.Internal;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.Extensions.DependencyInjection;
+using Update = Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update;
+
+namespace AccessManager;
+
+/// <summary>
+/// What the access manager holds. Every change is recorded as one data update, which each
+/// driver (by the uuid it asks with) reads once.
+/// </summary>
+public class AccessManagerStore
+{
+    public ConcurrentDictionary<string, PersonDescriptor> People { get; } = new();
+    public ConcurrentDictionary<string, DepartmentDescriptor> Departments { get; } = new();
+    public ConcurrentDictionary<string, AccessLevelDescriptor> Levels { get; } = new();
+    public ConcurrentDictionary<string, TimezoneDescriptor> Timezones { get; } = new();
+    public ConcurrentDictionary<string, BiometricDescriptor> Biometrics { get; } = new();
+    public ConcurrentDictionary<string, List<PropertyDescriptor>> PropertySchemes { get; } = new();
+    public ConcurrentQueue<PassageRequest.Types.PassageLog> Passages { get; } = new();
+    private readonly List<Update> _updates = [];
+    private readonly Dictionary<string, int> _read = [];
+
+    public string Record(Update update)
+    {
+        lock (_updates)
+        {
+            update.TransactionHash = Guid.NewGuid().ToString("N");
+            _updates.Add(update);
+            return update.TransactionHash;
+        }
+    }
+
+    public Update[] ReadUpdates(string uuid)
+    {
+        lock (_updates)
+        {
+            var from = _read.GetValueOrDefault(uuid);
+            _read[uuid] = _updates.Count;
+            return _updates.Skip(from).ToArray();
+        }
+    }
+
+    /// <summary>
+    /// One page by the request's token; the answer's Size is the total count.
+    /// </summary>
+    public static (Ixraren.Am.PageToken Token, IEnumerable<T> Items) Page<T>(ConcurrentDictionary<string, T> items, Ixraren.Am.PageToken? token)
+    {
+        var all = items.OrderBy(x => x.Key).Select(x => x.Value).ToList();
+        var size = token is { PageSize: > 0 } ? token.PageSize : all.Count;
+        var offset = token?.PageOffset ?? 0;
+        return (new Ixraren.Am.PageToken { PageSize = size, PageOffset = offset, Size = all.Count }, all.Skip(offset).Take(size));
+    }
+
+    /// <summary>
+    /// Stores a descriptor under its id (a new id when it has none) and records the change.
+    /// </summary>
+    internal T Put<T>(ConcurrentDictionary<string, T> items, T item, Func<T, string> id, Action<T> setId, Func<T?, T, Update> update) where T : class
+    {
+        if (string.IsNullOrEmpty(id(item))) setId(item);
+        items.TryGetValue(id(item), out var old);
+        items[id(item)] = item;
+        Record(update(old, item));
+        return item;
+    }
+
+    internal T? Delete<T>(ConcurrentDictionary<string, T> items, string id, Func<T, Update> update) where T : class
+    {
+        if (!items.TryRemove(id, out var old)) return null;
+        Record(update(old));
+        return old;
+    }
+
+    internal static T Found<T>(T? item, string id) where T : class
+        => item ?? throw new RpcException(new Status(StatusCode.NotFound, id));
+}
+
+public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleManagementBase
+{
+    public override Task<ListPeopleResponse> ListPeople(ListPeopleRequest request, ServerCallContext context)
+    {
+        var (token, items) = AccessManagerStore.Page(store.People, request.Token);
+        return Task.FromResult(new ListPeopleResponse { Token = token, People = { items } });
+    }
+
+    public override Task<GetPersonResponse> GetPeople(GetPersonRequest request, ServerCallContext context)
+        => Task.FromResult(new GetPersonResponse { Person = AccessManagerStore.Found(store.People.GetValueOrDefault(request.Id), request.Id) });
+
+    public override Task<CreatePeopleResponse> CreatePeople(CreatePeopleRequest request, ServerCallContext context)
+        => Task.FromResult(new CreatePeopleResponse { Person = store.Put(store.People, request.Person, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+            (o, n) => new Update { Person = new PersonUpdate { OldOne = o, NewOne = n } }) });
+
+    public override Task<DeletePeopleResponse> DeletePeople(DeletePeopleRequest request, ServerCallContext context)
+        => Task.FromResult(new DeletePeopleResponse { People = { request.Ids.Select(id => store.Delete(store.People, id,
+            o => new Update { Person = new PersonUpdate { OldOne = o } })).OfType<PersonDescriptor>() } });
+}
+
+public class DepartmentsService(AccessManagerStore store) : DepartmentManagement.DepartmentManagementBase
+{
+    public override Task<ListDepartmentsResponse> ListDepartments(ListDepartmentsRequest request, ServerCallContext context)
+    {
+        var (token, items) = AccessManagerStore.Page(store.Departments, request.Token);
+        return Task.FromResult(new ListDepartmentsResponse { Token = token, Departments = { items } });
+    }
+
+    public override Task<GetDepartmentsResponse> GetDepartments(GetDepartmentsRequest request, ServerCallContext context)
+        => Task.FromResult(new GetDepartmentsResponse { Department = AccessManagerStore.Found(store.Departments.GetValueOrDefault(request.Id), request.Id) });
+
+    public override Task<CreateDepartmentsResponse> CreateDepartments(CreateDepartmentsRequest request, ServerCallContext context)
+        => Task.FromResult(new CreateDepartmentsResponse { Department = store.Put(store.Departments, request.Department, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+            (o, n) => new Update { Department = new DepartmentUpdate { OldOne = o, NewOne = n } }) });
+
+    public override Task<DeleteDepartmentsResponse> DeleteDepartments(DeleteDepartmentsRequest request, ServerCallContext context)
+        => Task.FromResult(new DeleteDepartmentsResponse { Departments = { request.Ids.Select(id => store.Delete(store.Departments, id,
+            o => new Update { Department = new DepartmentUpdate { OldOne = o } })).OfType<DepartmentDescriptor>() } });
+}
+
+public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsManagementBase
+{
+    public override Task<ListLevelsResponse> ListLevels(ListLevelsRequest request, ServerCallContext context)
+    {
+        var (token, items) = AccessManagerStore.Page(store.Levels, request.Token);
+        return Task.FromResult(new ListLevelsResponse { Token = token, Levels = { items } });
+    }
+
+    public override Task<GetLevelsResponse> GetLevels(GetLevelRequest request, ServerCallContext context)
+        => Task.FromResult(new GetLevelsResponse { AccessLevel = AccessManagerStore.Found(store.Levels.GetValueOrDefault(request.Id), request.Id) });
+
+    public override Task<CreateLevelsResponse> CreateLevels(CreateLevelRequest request, ServerCallContext context)
+        => Task.FromResult(new CreateLevelsResponse { AccessLevel = store.Put(store.Levels, request.AccessLevel, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+            (o, n) => new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } }) });
+
+    public override Task<DeleteLevelsResponse> DeleteLevels(DeleteLevelsRequest request, ServerCallContext context)
+        => Task.FromResult(new DeleteLevelsResponse { Levels = { request.Ids.Select(id => store.Delete(store.Levels, id,
+            o => new Update { AccessLevel = new AccessLevelUpdate { OldOne = o } })).OfType<AccessLevelDescriptor>() } });
+}
+
+public class TimezonesService(AccessManagerStore store) : TimezonesManagement.TimezonesManagementBase
+{
+    public override Task<GetTimezoneResponse> GetTimezone(GetTimezoneRequest request, ServerCallContext context)
+        => Task.FromResult(new GetTimezoneResponse { Timezone = AccessManagerStore.Found(store.Timezones.GetValueOrDefault(request.Id), request.Id) });
+
+    public override Task<CreateTimezoneResponse> CreateTimezone(CreateTimezoneRequest request, ServerCallContext context)
+    {
+        store.Put(store.Timezones, request.Timezone, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+            (o, n) => new Update { Timezone = new TimezoneUpdate { OldOne = o, NewOne = n } });
+        return Task.FromResult(new CreateTimezoneResponse());
+    }
+}
+
+public class BiometricsService(AccessManagerStore store) : BiometricsManagement.BiometricsManagementBase
+{
+    public override Task<GetPersonBiometricResponse> GetPersonBiometric(GetPersonBiometricRequest request, ServerCallContext context)
+        => Task.FromResult(new GetPersonBiometricResponse { Biometric = AccessManagerStore.Found(store.Biometrics.Values.FirstOrDefault(x => x.PersonId == request.PersonId), request.PersonId) });
+
+    public override Task<CreateBiometricResponse> CreateBiometric(CreateBiometricRequest request, ServerCallContext context)
+        => Task.FromResult(new CreateBiometricResponse { Biometric = store.Put(store.Biometrics, request.Biometric, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+            (o, n) => new Update { Biometric = new BiometricUpdate { OldOne = o, NewOne = n } }) });
+}
+
+/// <summary>
+/// Person and department property schemes, replaced whole by each update and listed by page.
+/// </summary>
+public class PropertySchemesService(AccessManagerStore store) : PropertiesSchemeManagement.PropertiesSchemeManagementBase
+{
+    private Task<ListPropertySchemeResponse> list(string entry, ListPropertySchemeRequest request)
+    {
+        var all = store.PropertySchemes.GetValueOrDefault(entry) ?? [];
+        var (token, items) = AccessManagerStore.Page(new ConcurrentDictionary<string, PropertyDescriptor>(all.Select((x, i) => KeyValuePair.Create(i.ToString("D6"), x))), request.Token);
+        return Task.FromResult(new ListPropertySchemeResponse { Token = token, Properties = { items } });
+    }
+
+    private Task<UpdatePropertySchemeResponse> update(string entry, UpdatePropertySchemeRequest request)
+    {
+        store.PropertySchemes[entry] = request.Properties.ToList();
+        return Task.FromResult(new UpdatePropertySchemeResponse());
+    }
+
+    public override Task<ListPropertySchemeResponse> ListPersonPropertySchemes(ListPropertySchemeRequest request, ServerCallContext context) => list("person", request);
+    public override Task<ListPropertySchemeResponse> ListDepartmentPropertySchemes(ListPropertySchemeRequest request, ServerCallContext context) => list("department", request);
+    public override Task<UpdatePropertySchemeResponse> UpdatePersonPropertySchemes(UpdatePropertySchemeRequest request, ServerCallContext context) => update("person", request);
+    public override Task<UpdatePropertySchemeResponse> UpdateDepartmentPropertySchemes(UpdatePropertySchemeRequest request, ServerCallContext context) => update("department", request);
+}
+
+public class PassageService(AccessManagerStore store) : Passage.PassageBase
+{
+    public override Task<PassageResponse> Pass(PassageRequest request, ServerCallContext context)
+    {
+        var response = new PassageResponse();
+        foreach (var passage in request.Passages)
+        {
+            store.Passages.Enqueue(passage);
+            response.Uuids.Add(Guid.NewGuid().ToString());
+        }
+        return Task.FromResult(response);
+    }
+}
+
+public class HealthService : Health.HealthBase
+{
+    public override Task<HealthCheckResponse> Check(HealthCheckRequest request, ServerCallContext context)
+        => Task.FromResult(new HealthCheckResponse { Status = HealthCheckResponse.Types.ServingStatus.Serving });
+}
+
+public class DataUpdatesService(AccessManagerStore store) : DataUpdates.DataUpdatesBase
+{
+    public override Task<ListUpdatesResponse> ListUpdates(ListUpdatesRequest request, ServerCallContext context)
+    {
+        var updates = store.ReadUpdates(request.Uuid);
+        return Task.FromResult(new ListUpdatesResponse
+        {
+            Updates = { updates },
+            Token = new ResponseChangesToken { RequestedSize = request.Token?.PageSize ?? 0, ActualSize = updates.Length }
+        });
+    }
+}
+
+public static class AccessManagerEndpoints
+{
+    public static IServiceCollection AddAccessManager(this IServiceCollection services)
+        => services.AddSingleton<AccessManagerStore>();
+
+    public static IEndpointRouteBuilder MapAccessManager(this IEndpointRouteBuilder endpoints)
+    {
+        endpoints.MapGrpcService<PeopleService>();
+        endpoints.MapGrpcService<DepartmentsService>();
+        endpoints.MapGrpcService<LevelsService>();
+        endpoints.MapGrpcService<TimezonesService>();
+        endpoints.MapGrpcService<BiometricsService>();
+        endpoints.MapGrpcService<PropertySchemesService>();
+        endpoints.MapGrpcService<PassageService>();
+        endpoints.MapGrpcService<HealthService>();
+        endpoints.MapGrpcService<DataUpdatesService>();
+        return endpoints;
+    }
+}

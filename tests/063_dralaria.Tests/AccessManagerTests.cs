@@ -1,0 +1,128 @@
+using dralaria.boilerplate.data.model;
+using dralaria.boilerplate.data.models;
+using dralaria.boilerplate.data.service;
+using dralaria.ixraren.driver.module.adapters.nbl;
+using dralaria.ixraren.driver.module.repository;
+using Grpc.Net.Client;
+using Ixraren.Am;
+using Microsoft.Extensions.DependencyInjection;
+using Quartz;
+using Xunit;
+
+namespace dralaria.Tests;
+
+// One collection: the tests set the process's endpoint variable and must not overlap.
+[CollectionDefinition("AccessManager")]
+public class AccessManagerCollection;
+
+[Collection("AccessManager")]
+public class AccessManagerLicenceTests
+{
+    [Fact]
+    public async Task AmFinder_WithRefusingLicense_LeavesNoNodeSetAndStartsNoJob()
+    {
+        var host = new AccessManagerHost();
+        await host.InitializeAsync();
+        try
+        {
+            // The node lookup reaches the stand-in through the client made now; AmFinder itself
+            // runs as the program does, with no endpoint given.
+            host.Driver.Services.GetRequiredService<AmNodeServer>();
+            Environment.SetEnvironmentVariable("IXRAREN_AM_SERVER_ENDPOINT", null);
+            var scheduler = await host.Scheduler();
+            await scheduler.TriggerJob(new JobKey("AmFinder"));
+            var license = host.Ixraren.Services.GetRequiredService<RefusingLicense>();
+            await AccessManagerHost.Until(() => license.Asked > 0 && scheduler.GetCurrentlyExecutingJobs().Result.Count == 0, 40);
+
+            Assert.Equal("", host.Context.GetAccountManagerNode());
+            Assert.False(await scheduler.CheckExists(new TriggerKey("PassageWorker-trigger")));
+        }
+        finally
+        {
+            await host.DisposeAsync();
+        }
+    }
+}
+
+[Collection("AccessManager")]
+public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
+{
+    private readonly AccessManagerHost _host;
+
+    public AccessManagerWorkerTests(AccessManagerHost host)
+    {
+        _host = host;
+        // Behind the licence check: the node is set on the context by the test itself.
+        if (host.Context.GetAccountManagerNode() == "")
+            host.Context.SetAccountManagerNode("node-1");
+        host.Context.GetService<dralaria.primitives.service.interfaces.IDeviceController>();
+    }
+
+    private GrpcChannel channel() => GrpcChannel.ForAddress("http://" + _host.Endpoint);
+
+    [Fact]
+    public async Task PassageWorker_SendsStoredPassageToAccessManager()
+    {
+        await _host.Driver.Services.GetRequiredService<IPassageRepository>().Push(default, new Passage
+        {
+            PersonId = "person-p", RegionPassInId = "in", RegionPassOutId = "out", AccessPointId = "door-1",
+            PassageTime = DateTime.UtcNow.ToString("O")
+        });
+        await (await _host.Scheduler()).TriggerJob(new JobKey("PassageWorker"));
+
+        await AccessManagerHost.Until(() => _host.Store.Passages.Any(x => x.PersonId == "person-p" && x.AccessPointId == "door-1"));
+        Assert.Empty(await _host.Driver.Services.GetRequiredService<IPassageRepository>().Pop(default, 10));
+    }
+
+    [Fact]
+    public async Task DynamicUpdates_PersonLevelAndTimezoneReachTheModuleImporter()
+    {
+        using var channel = this.channel();
+        await new PeopleManagement.PeopleManagementClient(channel).CreatePeopleAsync(new CreatePeopleRequest { Person = new PersonDescriptor { Id = "person-d", Name = "Ann" } });
+        await new LevelsManagement.LevelsManagementClient(channel).CreateLevelsAsync(new CreateLevelRequest { AccessLevel = new AccessLevelDescriptor { Id = "level-d", Name = "Hall" } });
+        await new TimezonesManagement.TimezonesManagementClient(channel).CreateTimezoneAsync(new CreateTimezoneRequest { Timezone = new TimezoneDescriptor { Id = "timezone-d", Name = "Day" } });
+
+        await (await _host.Scheduler()).TriggerJob(new JobKey("DynamicUpdateWorker"));
+
+        await AccessManagerHost.Until(() => _host.Processor.Updates.Count >= 3);
+        var updates = _host.Processor.Updates.ToArray();
+        // Created in the access manager: no old state, the new one read back from it.
+        Assert.All(updates, x => Assert.Null(x.Old));
+        Assert.Equal("person-d", Assert.IsType<Person>(updates[0].New).Uid);
+        Assert.Equal("Hall", Assert.IsType<Level>(updates[1].New).Name);
+        Assert.Equal("timezone-d", Assert.IsType<Timezone>(updates[2].New).Uid);
+    }
+
+    [Fact]
+    public async Task PropertySchemeWorker_PublishesPersonScheme()
+    {
+        await (await _host.Scheduler()).TriggerJob(new JobKey("PropertySchemeEnhancementWorker"));
+
+        await AccessManagerHost.Until(() => _host.Store.PropertySchemes.TryGetValue("person", out var scheme) && scheme.Count > 0);
+    }
+
+    [Fact]
+    public async Task Providers_PageThroughAccessManager()
+    {
+        for (var i = 0; i < 3; i++)
+        {
+            _host.Store.People["page-person-" + i] = new PersonDescriptor { Id = "page-person-" + i };
+            _host.Store.Levels["page-level-" + i] = new AccessLevelDescriptor { Id = "page-level-" + i };
+            _host.Store.Departments["page-department-" + i] = new DepartmentDescriptor { Id = "page-department-" + i };
+        }
+        using var scope = _host.Driver.Services.CreateScope();
+
+        async Task<List<int>> pages<T>() where T : class
+        {
+            var sizes = new List<int>();
+            await foreach (var page in scope.ServiceProvider.GetRequiredService<IDataProvider<T>>().GetAllPaged(default))
+                sizes.Add(page.Items.Count);
+            return sizes;
+        }
+
+        Assert.Equal(_host.Store.People.Count, (await pages<Person>()).Sum());
+        Assert.All(await pages<Person>(), x => Assert.InRange(x, 1, 2));
+        Assert.Equal(_host.Store.Levels.Count, (await pages<Level>()).Sum());
+        Assert.Equal(_host.Store.Departments.Count, (await pages<Department>()).Sum());
+    }
+}
