@@ -31,14 +31,18 @@ public class AccessManagerStore
     private readonly List<Update> _updates = [];
     private readonly Dictionary<string, int> _read = [];
 
-    public string Record(Update update)
+    /// <summary>
+    /// The updates of one change share its transaction hash.
+    /// </summary>
+    public void Record(params Update[] updates)
     {
+        var hash = Guid.NewGuid().ToString("N");
         lock (_updates)
-        {
-            update.TransactionHash = Guid.NewGuid().ToString("N");
-            _updates.Add(update);
-            return update.TransactionHash;
-        }
+            foreach (var update in updates)
+            {
+                update.TransactionHash = hash;
+                _updates.Add(update);
+            }
     }
 
     public Update[] ReadUpdates(string uuid)
@@ -65,7 +69,7 @@ public class AccessManagerStore
     /// <summary>
     /// Stores a descriptor under its id (a new id when it has none) and records the change.
     /// </summary>
-    internal T Put<T>(ConcurrentDictionary<string, T> items, T item, Func<T, string> id, Action<T> setId, Func<T?, T, Update> update) where T : class
+    internal T Put<T>(ConcurrentDictionary<string, T> items, T item, Func<T, string> id, Action<T> setId, Func<T?, T, Update[]> update) where T : class
     {
         if (string.IsNullOrEmpty(id(item))) setId(item);
         items.TryGetValue(id(item), out var old);
@@ -98,7 +102,9 @@ public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleMa
 
     public override Task<CreatePeopleResponse> CreatePeople(CreatePeopleRequest request, ServerCallContext context)
         => Task.FromResult(new CreatePeopleResponse { Person = store.Put(store.People, request.Person, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
-            (o, n) => new Update { Person = new PersonUpdate { OldOne = o, NewOne = n } }) });
+            // A person comes with the links to its access levels, in one transaction.
+            (o, n) => [new Update { Person = new PersonUpdate { OldOne = o, NewOne = n } },
+                .. o is null ? n.AccessLevels.Select(l => new Update { PersonLevel = new LinkPersonLevelUpdate { NewOne = new() { PersonId = n.Id, AccessLevelId = l.Id } } }) : []]) });
 
     public override Task<DeletePeopleResponse> DeletePeople(DeletePeopleRequest request, ServerCallContext context)
         => Task.FromResult(new DeletePeopleResponse { People = { request.Ids.Select(id => store.Delete(store.People, id,
@@ -118,7 +124,7 @@ public class DepartmentsService(AccessManagerStore store) : DepartmentManagement
 
     public override Task<CreateDepartmentsResponse> CreateDepartments(CreateDepartmentsRequest request, ServerCallContext context)
         => Task.FromResult(new CreateDepartmentsResponse { Department = store.Put(store.Departments, request.Department, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
-            (o, n) => new Update { Department = new DepartmentUpdate { OldOne = o, NewOne = n } }) });
+            (o, n) => [new Update { Department = new DepartmentUpdate { OldOne = o, NewOne = n } }]) });
 
     public override Task<DeleteDepartmentsResponse> DeleteDepartments(DeleteDepartmentsRequest request, ServerCallContext context)
         => Task.FromResult(new DeleteDepartmentsResponse { Departments = { request.Ids.Select(id => store.Delete(store.Departments, id,
@@ -138,7 +144,7 @@ public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsMa
 
     public override Task<CreateLevelsResponse> CreateLevels(CreateLevelRequest request, ServerCallContext context)
         => Task.FromResult(new CreateLevelsResponse { AccessLevel = store.Put(store.Levels, request.AccessLevel, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
-            (o, n) => new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } }) });
+            (o, n) => [new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } }]) });
 
     public override Task<DeleteLevelsResponse> DeleteLevels(DeleteLevelsRequest request, ServerCallContext context)
         => Task.FromResult(new DeleteLevelsResponse { Levels = { request.Ids.Select(id => store.Delete(store.Levels, id,
@@ -153,7 +159,7 @@ public class TimezonesService(AccessManagerStore store) : TimezonesManagement.Ti
     public override Task<CreateTimezoneResponse> CreateTimezone(CreateTimezoneRequest request, ServerCallContext context)
     {
         store.Put(store.Timezones, request.Timezone, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
-            (o, n) => new Update { Timezone = new TimezoneUpdate { OldOne = o, NewOne = n } });
+            (o, n) => [new Update { Timezone = new TimezoneUpdate { OldOne = o, NewOne = n } }]);
         return Task.FromResult(new CreateTimezoneResponse());
     }
 }
@@ -165,7 +171,7 @@ public class BiometricsService(AccessManagerStore store) : BiometricsManagement.
 
     public override Task<CreateBiometricResponse> CreateBiometric(CreateBiometricRequest request, ServerCallContext context)
         => Task.FromResult(new CreateBiometricResponse { Biometric = store.Put(store.Biometrics, request.Biometric, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
-            (o, n) => new Update { Biometric = new BiometricUpdate { OldOne = o, NewOne = n } }) });
+            (o, n) => [new Update { Biometric = new BiometricUpdate { OldOne = o, NewOne = n } }]) });
 }
 
 /// <summary>

@@ -75,11 +75,13 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
     }
 
     [Fact]
-    public async Task DynamicUpdates_PersonLevelAndTimezoneReachTheModuleImporter()
+    public async Task DynamicUpdates_LevelPersonAndTimezoneReachTheModuleImporter()
     {
         using var channel = this.channel();
-        await new PeopleManagement.PeopleManagementClient(channel).CreatePeopleAsync(new CreatePeopleRequest { Person = new PersonDescriptor { Id = "person-d", Name = "Ann" } });
-        await new LevelsManagement.LevelsManagementClient(channel).CreateLevelsAsync(new CreateLevelRequest { AccessLevel = new AccessLevelDescriptor { Id = "level-d", Name = "Hall" } });
+        var level = new AccessLevelDescriptor { Id = "level-d", Name = "Hall" };
+        await new LevelsManagement.LevelsManagementClient(channel).CreateLevelsAsync(new CreateLevelRequest { AccessLevel = level });
+        // The person comes with its level link in one transaction: the link goes with the person.
+        await new PeopleManagement.PeopleManagementClient(channel).CreatePeopleAsync(new CreatePeopleRequest { Person = new PersonDescriptor { Id = "person-d", Name = "Ann", AccessLevels = { level } } });
         await new TimezonesManagement.TimezonesManagementClient(channel).CreateTimezoneAsync(new CreateTimezoneRequest { Timezone = new TimezoneDescriptor { Id = "timezone-d", Name = "Day" } });
 
         await (await _host.Scheduler()).TriggerJob(new JobKey("DynamicUpdateWorker"));
@@ -88,8 +90,10 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
         var updates = _host.Processor.Updates.ToArray();
         // Created in the access manager: no old state, the new one read back from it.
         Assert.All(updates, x => Assert.Null(x.Old));
-        Assert.Equal("person-d", Assert.IsType<Person>(updates[0].New).Uid);
-        Assert.Equal("Hall", Assert.IsType<Level>(updates[1].New).Name);
+        Assert.Equal("Hall", Assert.IsType<Level>(updates[0].New).Name);
+        var person = Assert.IsType<Person>(updates[1].New);
+        Assert.Equal("person-d", person.Uid);
+        Assert.Equal("level-d", Assert.Single(person.AccessData.Levels).Uid);
         Assert.Equal("timezone-d", Assert.IsType<Timezone>(updates[2].New).Uid);
     }
 
