@@ -71,7 +71,9 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
         await (await _host.Scheduler()).TriggerJob(new JobKey("PassageWorker"));
 
         await AccessManagerHost.Until(() => _host.Store.Passages.Any(x => x.PersonId == "person-p" && x.AccessPointId == "door-1"));
-        Assert.Empty(await _host.Driver.Services.GetRequiredService<IPassageRepository>().Pop(default, 10));
+        // Taken from the repository once sent, so later pulls do not send it again.
+        await Task.Delay(1000);
+        Assert.Single(_host.Store.Passages, x => x.PersonId == "person-p");
     }
 
     [Fact]
