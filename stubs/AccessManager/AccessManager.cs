@@ -153,6 +153,12 @@ public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsMa
 
 public class TimezonesService(AccessManagerStore store) : TimezonesManagement.TimezonesManagementBase
 {
+    public override Task<ListTimezonesResponse> ListTimezones(ListTimezonesRequest request, ServerCallContext context)
+    {
+        var (token, items) = AccessManagerStore.Page(store.Timezones, request.Token);
+        return Task.FromResult(new ListTimezonesResponse { Token = token, Timezones = { items } });
+    }
+
     public override Task<GetTimezoneResponse> GetTimezone(GetTimezoneRequest request, ServerCallContext context)
         => Task.FromResult(new GetTimezoneResponse { Timezone = AccessManagerStore.Found(store.Timezones.GetValueOrDefault(request.Id), request.Id) });
 

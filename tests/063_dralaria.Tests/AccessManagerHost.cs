@@ -68,6 +68,7 @@ public sealed class AccessManagerHost : IAsyncLifetime
                 ["AmConfiguration:ListRequestConfiguration:Person:Includes:IncludePhoto"] = "false",
                 ["AmConfiguration:ListRequestConfiguration:Level:PageSize"] = "2",
                 ["AmConfiguration:ListRequestConfiguration:Department:PageSize"] = "2",
+                ["AmConfiguration:ListRequestConfiguration:Timezone:PageSize"] = "2",
                 ["Jobs:0:name"] = "PassageWorker",
             }))
             .ConfigureServices(s => s.AddSingleton<IFactoryDataProcessor>(Processor)

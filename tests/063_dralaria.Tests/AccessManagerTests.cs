@@ -115,6 +115,7 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
             _host.Store.People["page-person-" + i] = new PersonDescriptor { Id = "page-person-" + i };
             _host.Store.Levels["page-level-" + i] = new AccessLevelDescriptor { Id = "page-level-" + i };
             _host.Store.Departments["page-department-" + i] = new DepartmentDescriptor { Id = "page-department-" + i };
+            _host.Store.Timezones["page-timezone-" + i] = new TimezoneDescriptor { Id = "page-timezone-" + i };
         }
         using var scope = _host.Driver.Services.CreateScope();
 
@@ -130,5 +131,6 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
         Assert.All(await pages<Person>(), x => Assert.InRange(x, 1, 2));
         Assert.Equal(_host.Store.Levels.Count, (await pages<Level>()).Sum());
         Assert.Equal(_host.Store.Departments.Count, (await pages<Department>()).Sum());
+        Assert.Equal(_host.Store.Timezones.Count, (await pages<Timezone>()).Sum());
     }
 }
