@@ -1,6 +1,6 @@
 // Stand-in for the Ixraren host's access manager: the Ixraren.Am services that the driver's
-// access-manager clients call (people, departments, levels, timezones, biometrics, property
-// schemes, passages, health and the data updates), keeping what they are sent in memory and
+// access-manager clients call (people, departments, levels, timezones, photos, biometrics,
+// property schemes, passages, health and the data updates), keeping what they are sent in memory and
 // answering from it. List filters are not applied. Host: services.AddAccessManager() and
 // endpoints.MapAccessManager().
 using System.Collections.Concurrent;
@@ -94,6 +94,9 @@ public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleMa
     public override Task<ListPeopleResponse> ListPeople(ListPeopleRequest request, ServerCallContext context)
     {
         var (token, items) = AccessManagerStore.Page(store.People, request.Token);
+        // Listed without photos when asked so; HasPhoto still tells that one is there.
+        if (request.Includes is { IncludePhoto: false })
+            items = items.Select(x => { var person = x.Clone(); person.HasPhoto = x.Photo is not null; person.Photo = null; return person; });
         return Task.FromResult(new ListPeopleResponse { Token = token, People = { items } });
     }
 
@@ -173,11 +176,21 @@ public class TimezonesService(AccessManagerStore store) : TimezonesManagement.Ti
 public class BiometricsService(AccessManagerStore store) : BiometricsManagement.BiometricsManagementBase
 {
     public override Task<GetPersonBiometricResponse> GetPersonBiometric(GetPersonBiometricRequest request, ServerCallContext context)
-        => Task.FromResult(new GetPersonBiometricResponse { Biometric = AccessManagerStore.Found(store.Biometrics.Values.FirstOrDefault(x => x.PersonId == request.PersonId), request.PersonId) });
+        => Task.FromResult(new GetPersonBiometricResponse { Biometric = AccessManagerStore.Found(store.Biometrics.Values.FirstOrDefault(x => x.PersonId == request.PersonId)
+            ?? store.People.GetValueOrDefault(request.PersonId)?.Biometrics.FirstOrDefault(), request.PersonId) });
 
     public override Task<CreateBiometricResponse> CreateBiometric(CreateBiometricRequest request, ServerCallContext context)
         => Task.FromResult(new CreateBiometricResponse { Biometric = store.Put(store.Biometrics, request.Biometric, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
             (o, n) => [new Update { Biometric = new BiometricUpdate { OldOne = o, NewOne = n } }]) });
+}
+
+/// <summary>
+/// The photo a person was sent with.
+/// </summary>
+public class PhotosService(AccessManagerStore store) : PhotosManagement.PhotosManagementBase
+{
+    public override Task<PhotoAttachmentResponse> GetPersonPhoto(PersonAttachmentRequest request, ServerCallContext context)
+        => Task.FromResult(new PhotoAttachmentResponse { Photo = AccessManagerStore.Found(store.People.GetValueOrDefault(request.Id)?.Photo, request.Id) });
 }
 
 /// <summary>
@@ -249,6 +262,7 @@ public static class AccessManagerEndpoints
         endpoints.MapGrpcService<LevelsService>();
         endpoints.MapGrpcService<TimezonesService>();
         endpoints.MapGrpcService<BiometricsService>();
+        endpoints.MapGrpcService<PhotosService>();
         endpoints.MapGrpcService<PropertySchemesService>();
         endpoints.MapGrpcService<PassageService>();
         endpoints.MapGrpcService<HealthService>();
