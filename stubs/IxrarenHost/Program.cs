@@ -16,6 +16,7 @@ using Drivers.Ixraren.V2;
 using Google.Protobuf;
 using Grpc.Core;
 using Grpc.Net.Client;
+using AccessManager;
 using IxrarenHost;
 using Microsoft.AspNetCore.Server.Kestrel.Core;
 
@@ -38,6 +39,7 @@ var builder = WebApplication.CreateBuilder();
 builder.Logging.ClearProviders();
 builder.Services.AddGrpc();
 builder.Services.AddSingleton(new DomainNodes(options.Node));
+builder.Services.AddAccessManager();
 builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, options.AmPort, l =>
 {
     l.Protocols = HttpProtocols.Http2;
@@ -46,6 +48,7 @@ builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, options.AmPor
 var app = builder.Build();
 app.MapGrpcService<DomainNodes>();
 app.MapGrpcService<RefusingLicense>();
+app.MapAccessManager();
 await app.StartAsync();
 Console.WriteLine($"[host] access-manager endpoint https://127.0.0.1:{options.AmPort}");
 
