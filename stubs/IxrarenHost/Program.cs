@@ -2,7 +2,7 @@
 // through the endpoint its credentials name (Domain, a License service that always refuses, and the
 // access manager), starts the driver as the Ixraren host does (-ip/-port, credentials on standard
 // input kept open; closing it stops the driver) or connects to one that runs, then calls the
-// driver's gRPC API and prints what comes back.
+// driver's gRPC API and prints what comes back (downloaded data is printed in base64).
 //
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
@@ -168,7 +168,20 @@ if (options.Vendor is not null)
     await call("ListUnitsActions", async () => await client.ListUnitsActionsAsync(units));
     await call("ListUnitsEvents", async () => await client.ListUnitsEventsAsync(units));
     await call("ListUnitsStates", async () => await client.ListUnitsStatesAsync(units));
-    await call("ListUnitsVisualizations", async () => await client.ListUnitsVisualizationsAsync(units));
+    try
+    {
+        // The icons the visualizations name are the data the Ixraren host downloads.
+        var visualizations = await client.ListUnitsVisualizationsAsync(units);
+        print("ListUnitsVisualizations", visualizations);
+        var icons = visualizations.Items.SelectMany(i => i.Visualizations).Where(v => v.Icons is not null)
+            .SelectMany(v => v.Icons.Items).Select(i => i.Image).Distinct().ToList();
+        if (icons.Count > 0)
+            await callStream("DownloadData", () => client.DownloadData(new DownloadDataRequest { DataId = { icons } }));
+    }
+    catch (RpcException e)
+    {
+        Console.WriteLine($"[ListUnitsVisualizations] error {e.StatusCode}: {e.Status.Detail}");
+    }
     await call("ChangeUnits", async () => await client.ChangeUnitsAsync(new ChangeUnitsRequest
     {
         Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = uid, Properties = { Properties.From(options.Settings) } } }
