@@ -17,6 +17,8 @@ internal record Args
     public string Uid { get; init; } = "device1";
     public string Settings { get; init; } = "{}";
     public List<(string Unit, string Action, string Arguments)> Actions { get; } = [];
+    public List<string> Downloads { get; } = [];
+    public List<(string Unit, string Settings)> Changes { get; } = [];
     public int Wait { get; init; } = 3;
     public bool Terminate { get; init; }
     public bool Remove { get; init; }
@@ -43,10 +45,25 @@ internal record Args
                 "--terminate" => result with { Terminate = true },
                 "--remove" => result with { Remove = true },
                 "--action" => result.with(next()),
+                "--download" => result.download(next()),
+                "--change" => result.change(next()),
                 _ => throw new ArgumentException($"Unknown argument {args[i]}")
             };
         }
         return result;
+    }
+
+    private Args download(string unit)
+    {
+        Downloads.Add(unit);
+        return this;
+    }
+
+    private Args change(string change)
+    {
+        var parts = change.Split(':', 2);
+        Changes.Add((parts[0], parts[1]));
+        return this;
     }
 
     private Args with(string action)

@@ -6,7 +6,8 @@
 //
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
-//     [--action UID:ACTION[:JSON]]... [--wait SECONDS] [--terminate]
+//     [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
+//     [--wait SECONDS] [--remove] [--terminate]
 using System.Diagnostics;
 using System.Net;
 using System.Security.Cryptography;
@@ -93,18 +94,25 @@ for (var attempt = 0; ; attempt++)
     }
 }
 
-// The module stream: every message is printed as it arrives.
+// The module stream: every message is printed as it arrives. The driver's context starts with it, so
+// the calls wait for its first message.
 var stream = client.InitalizeModule(new InitalizeModuleRequest { LocalizationLanguage = "iv" }, cancellationToken: cts.Token);
+var initialized = new TaskCompletionSource();
 var streamTask = Task.Run(async () =>
 {
     try
     {
         await foreach (var message in stream.ResponseStream.ReadAllAsync(cts.Token))
+        {
             print("ModuleMessage", message);
+            initialized.TrySetResult();
+        }
     }
     catch (RpcException) { }
     catch (OperationCanceledException) { }
 });
+
+await initialized.Task.WaitAsync(TimeSpan.FromSeconds(30));
 
 async Task call(string name, Func<Task<IMessage>> body)
 {
@@ -144,20 +152,24 @@ if (options.Vendor is not null)
         Device = device,
         Configuration = new UnitDescriptor { Uid = uid, Properties = { Properties.From(options.Settings) } }
     }));
-    // The units downloaded into the device are the ones the later calls ask about.
+    // The units downloaded into the device are the ones the later calls ask about; after the
+    // device, each unit given with --download is downloaded too.
     var downloaded = new List<string>();
-    try
+    foreach (var target in options.Downloads.Prepend(uid))
     {
-        using var download = client.DownloadConfiguration(new DownloadConfigurationRequest { Uid = uid });
-        await foreach (var item in download.ResponseStream.ReadAllAsync())
+        try
         {
-            print("DownloadConfiguration", item);
-            downloaded.Add(item.Unit.Uid);
+            using var download = client.DownloadConfiguration(new DownloadConfigurationRequest { Uid = target });
+            await foreach (var item in download.ResponseStream.ReadAllAsync())
+            {
+                print("DownloadConfiguration", item);
+                downloaded.Add(item.Unit.Uid);
+            }
         }
-    }
-    catch (RpcException e)
-    {
-        Console.WriteLine($"[DownloadConfiguration] error {e.StatusCode}: {e.Status.Detail}");
+        catch (RpcException e)
+        {
+            Console.WriteLine($"[DownloadConfiguration] error {e.StatusCode}: {e.Status.Detail}");
+        }
     }
     foreach (var unit in downloaded.Distinct().Where(u => u != uid))
         units.Units.Add(new UnitsRequest.Types.Unit { Uid = unit });
@@ -182,10 +194,12 @@ if (options.Vendor is not null)
     {
         Console.WriteLine($"[ListUnitsVisualizations] error {e.StatusCode}: {e.Status.Detail}");
     }
-    await call("ChangeUnits", async () => await client.ChangeUnitsAsync(new ChangeUnitsRequest
-    {
-        Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = uid, Properties = { Properties.From(options.Settings) } } }
-    }));
+    // The device's settings again, then each unit's given with --change.
+    foreach (var (unit, settings) in options.Changes.Prepend((uid, options.Settings)))
+        await call("ChangeUnits", async () => await client.ChangeUnitsAsync(new ChangeUnitsRequest
+        {
+            Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = unit, Properties = { Properties.From(settings) } } }
+        }));
 
     foreach (var (unit, action, arguments) in options.Actions)
     {
