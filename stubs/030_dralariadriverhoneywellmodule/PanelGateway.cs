@@ -39,6 +39,8 @@ public class PanelGateway(string userCode)
             using var socket = await context.WebSockets.AcceptWebSocketAsync();
             await Serve(socket, context.RequestAborted);
         });
+        // Stopping the host (Ctrl+C, SIGTERM) ends the process, which otherwise waits on its input.
+        app.Lifetime.ApplicationStopping.Register(() => Environment.Exit(0));
         await app.StartAsync();
         return new Uri(app.Urls.First()).Port;
     }
