@@ -66,7 +66,8 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
         _provider = services.BuildServiceProvider();
         var context = _provider.GetRequiredService<IDriverContext>();
         context.SetContextUID("test");
-        _driver = context.GetDeviceControllerByOwner("AX_TELNEMEX_SERVER");
+        // Found as CreateDevice finds it, by the brand and model that the driver's meta reports.
+        _driver = context.GetDeviceController("AO \"NPC \"ASPEKT\"", "TELNEMEX", "1.0.0");
         _dataBus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
         _ = Task.Run(async () => { await foreach (var m in _dataBus.ReadAll(default)) _bus.Enqueue(m); });
         await Start(Root, ("param_address", "127.0.0.1"), ("param_port", _port), ("param_poll_interval", 200));
@@ -142,6 +143,7 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
     [Fact]
     public async Task Host_lists_the_unit_types_of_the_module()
     {
+        Assert.Same(_driver, _provider.GetRequiredService<IDriverContext>().GetDeviceControllerByOwner("AX_TELNEMEX_SERVER"));
         var device = Assert.Single(await _driver.GetElementFactories(Root));
         Assert.Equal("AX_TELNEMEX_DEVICE", device.InternalType);
         Assert.Equal(["HANDLE_ALARM", "GET_ALARM_INFO", "CHECK_ALARM"], device.Actions.Select(a => a.Id));

@@ -9,7 +9,7 @@ namespace dralaria.driver.telnemex.module.service;
 
 public class TelnemexFactory : UnitFactory<TelnemexFactory>
 {
-    public override string Brand => "Vega Devices JSC";
+    public override string Brand => "AO \"NPC \"ASPEKT\"";
 
     public override string Model => "TELNEMEX";
 
