@@ -215,6 +215,13 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
         await _driver.ApplySettings(Root, Settings(("param_sh_password", "secret")), default);
         await Until(() => States(Root), "CONNECTED");
     }
+
+    [Fact]
+    public async Task Unreachable_hub_downloads_the_hub_alone()
+    {
+        await _driver.ApplySettings(Root, Settings(("param_sh_port", 1)), default);
+        Assert.Empty(await Download());
+    }
 }
 
 /// <summary>

@@ -59,7 +59,7 @@ public class SettingsParameter
 
 public class Dev_grpcSettings { public ICollection<SettingsParameter> Parameter { get; set; } = new Collection<SettingsParameter>(); }
 
-public class Dev_grpcSettingsResponse { public Dev_grpcSettings? Settings { get; set; } }
+public class Dev_grpcSettingsResponse { public Dev_grpcSettings? Settings { get; set; } = new(); }
 
 public class Dev_grpcSettingsRequest
 {

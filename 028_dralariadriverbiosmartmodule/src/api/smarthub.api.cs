@@ -269,11 +269,11 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
             result = await _client.SetSettingsAsync(settings, token);
         }
         catch (ApiException<GooglerpcStatus> ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {2}) failed with error - {0}: {1}", ex.StatusCode, ex.Result.Message, settings.Device);
+            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {2}) failed with error - {0}: {1}", settings.Device, ex.StatusCode, ex.Result.Message);
             return (false, ex.Result.Message);
         }
         catch (ApiException ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {2}) failed with error - {0}: {1}", ex.StatusCode, ex.Response, settings.Device);
+            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {2}) failed with error - {0}: {1}", settings.Device, ex.StatusCode, ex.Response);
             if (ex.StatusCode == 401) {
                 var retryResult = await _client.LoginAsyncEx(token);
                 var (status, error) = retryResult;
@@ -292,7 +292,7 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
             }
         }
         catch (Exception ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {1}) failed with error: {0}", ex.Message, settings.Device);
+            _logger.LogError(BiosmartConsts.LogId, "Set settings (serial: {1}) failed with error: {0}", settings.Device, ex.Message);
             return (false, ex.Message);
         }
 
@@ -316,11 +316,11 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
             result = await _client.UpdateRelayActionsAsync(relayParams, token);
         }
         catch (ApiException<GooglerpcStatus> ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {2}) actions failed with error - {0}: {1}", ex.StatusCode, ex.Result.Message, relayParams.Serial);
+            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {2}) actions failed with error - {0}: {1}", relayParams.Serial, ex.StatusCode, ex.Result.Message);
             return (false, ex.Result.Message);
         }
         catch (ApiException ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {2}) actions failed with error - {0}: {1}", ex.StatusCode, ex.Response, relayParams.Serial);
+            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {2}) actions failed with error - {0}: {1}", relayParams.Serial, ex.StatusCode, ex.Response);
             if (ex.StatusCode == 401) {
                 var retryResult = await _client.LoginAsyncEx(token);
                 var (status, error) = retryResult;
@@ -337,7 +337,7 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
             }
         }
         catch (Exception ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {1}) actions failed with error: {0}", ex.Message, relayParams.Serial);
+            _logger.LogError(BiosmartConsts.LogId, "Update relay (serial: {1}) actions failed with error: {0}", relayParams.Serial, ex.Message);
             return (false, ex.Message);
         }
 

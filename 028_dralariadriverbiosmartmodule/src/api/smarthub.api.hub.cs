@@ -397,15 +397,15 @@ public partial class SmarthubApi : ISmarthubApi {
             return (false, _localizer["msg_unknown_error"]);
         }
         catch (ApiException<GooglerpcStatus> ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({2}) initialization failed with error - {0}: {1}", ex.StatusCode, ex.Result.Message, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({2}) initialization failed with error - {0}: {1}", deviceSerial, ex.StatusCode, ex.Result.Message);
             return (false, ex.Result.Message);
         }
         catch (ApiException ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({2}) initialization failed with error - {0}: {1}", ex.StatusCode, ex.Response, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({2}) initialization failed with error - {0}: {1}", deviceSerial, ex.StatusCode, ex.Response);
             return (false, ex.Response);
         }
         catch (Exception ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({1}) initialization failed with error: {0}", ex.Message, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({1}) initialization failed with error: {0}", deviceSerial, ex.Message);
             return (false, ex.Message);
         }
     }
@@ -426,15 +426,15 @@ public partial class SmarthubApi : ISmarthubApi {
             return (false, _localizer["msg_unknown_error"]);
         }
         catch (ApiException<GooglerpcStatus> ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({2}) reset failed with error - {0}: {1}", ex.StatusCode, ex.Result.Message, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({2}) reset failed with error - {0}: {1}", deviceSerial, ex.StatusCode, ex.Result.Message);
             return (false, ex.Result.Message);
         }
         catch (ApiException ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({2}) reset failed with error - {0}: {1}", ex.StatusCode, ex.Response, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({2}) reset failed with error - {0}: {1}", deviceSerial, ex.StatusCode, ex.Response);
             return (false, ex.Response);
         }
         catch (Exception ex) {
-            _logger.LogError(BiosmartConsts.LogId, "Device({1}) reset failed with error: {0}", ex.Message, deviceSerial);
+            _logger.LogError(BiosmartConsts.LogId, "Device({1}) reset failed with error: {0}", deviceSerial, ex.Message);
             return (false, ex.Message);
         }
     }
