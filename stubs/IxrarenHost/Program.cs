@@ -98,6 +98,7 @@ for (var attempt = 0; ; attempt++)
 // the calls wait for its first message.
 var stream = client.InitalizeModule(new InitalizeModuleRequest { LocalizationLanguage = "iv" }, cancellationToken: cts.Token);
 var initialized = new TaskCompletionSource();
+var descriptions = new System.Collections.Concurrent.ConcurrentQueue<string>();
 var streamTask = Task.Run(async () =>
 {
     try
@@ -106,6 +107,8 @@ var streamTask = Task.Run(async () =>
         {
             print("ModuleMessage", message);
             initialized.TrySetResult();
+            if (message.Event is { } moduleEvent)
+                descriptions.Enqueue(moduleEvent.Description);
         }
     }
     catch (RpcException) { }
@@ -213,6 +216,9 @@ if (options.Vendor is not null)
     await call("ListCurrentStates", async () => await client.ListCurrentStatesAsync(units));
     await callStream("UploadConfiguration", () => client.UploadConfiguration(new UploadConfigurationRequest { Uid = uid }));
     await callStream("UploadData", () => client.UploadData(new UploadDataRequest { Uid = uid }));
+    // The upload runs on in the driver (one process a device), so the import waits for its end.
+    for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Upload of access data finished")); i++)
+        await Task.Delay(500);
     await callStream("ImportData", () => client.ImportData(new ImportDataRequest { Uid = uid }));
     await call("AddUnits", async () => await client.AddUnitsAsync(new AddUnitsRequest { ParentUid = uid }));
     if (options.Remove)
