@@ -2,6 +2,7 @@
 // The driver listens; this panel dials it at 127.0.0.1:PORT, answers the HIT-VMS greeting with "WinSC",
 // sends keep-alives, executes "OBJ:CMD" commands on its objects (arm state, two outputs) and answers
 // "E<code>", and sends "Nr=OBJ,E=CODE,Z=ZONE,P=PART" events: one per arm change, and those typed on stdin.
+// It dials until the driver accepts, and dials again whenever the driver drops the link (a restart on new settings).
 // Usage: dotnet run --project stubs/033_dralariadrivercortexmodule -- PORT [OBJECTS]
 // stdin: "event OBJ CODE ZONE [PART]" sends an event, "state" prints the objects, "quit" ends.
 using System.Collections.Concurrent;
@@ -11,8 +12,21 @@ using System.Text;
 if (args.Length > 0 && int.TryParse(args[0], out var port))
 {
     var panel = new CortexPanel(args.Length > 1 ? int.Parse(args[1]) : 1);
-    await panel.ConnectAsync("127.0.0.1", port, CancellationToken.None);
-    Console.WriteLine($"panel connected to 127.0.0.1:{port}");
+    _ = Task.Run(async () =>
+    {
+        while (true)
+        {
+            try
+            {
+                await panel.ConnectAsync("127.0.0.1", port, CancellationToken.None);
+                Console.WriteLine($"panel connected to 127.0.0.1:{port}");
+                await panel.Closed;
+                Console.WriteLine("link closed, dialling again");
+            }
+            catch (Exception e) when (e is SocketException or IOException) { }
+            await Task.Delay(200);
+        }
+    });
     while (Console.ReadLine() is { } line && line != "quit")
     {
         var p = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -34,10 +48,11 @@ public class PanelObject
 
 public class CortexPanel : IDisposable
 {
-    readonly TcpClient _client = new();
+    TcpClient _client = new();
     readonly SemaphoreSlim _sending = new(1);
     readonly ConcurrentQueue<TaskCompletionSource> _acks = new();
-    readonly CancellationTokenSource _stop = new();
+    CancellationTokenSource _stop = new();
+    TaskCompletionSource _closed = new();
     NetworkStream _stream = null!;
 
     public ConcurrentDictionary<int, PanelObject> Objects { get; } = new();
@@ -47,8 +62,14 @@ public class CortexPanel : IDisposable
         for (var i = 1; i <= objects; i++) Objects[i] = new PanelObject();
     }
 
+    /// Completes when the link of the last ConnectAsync ends.
+    public Task Closed => _closed.Task;
+
     public async Task ConnectAsync(string host, int port, CancellationToken token)
     {
+        Dispose();
+        (_client, _stop, _closed) = (new TcpClient(), new CancellationTokenSource(), new TaskCompletionSource());
+        _acks.Clear();
         await _client.ConnectAsync(host, port, token);
         _stream = _client.GetStream();
         var greeting = await readAsync(token);
@@ -106,6 +127,11 @@ public class CortexPanel : IDisposable
         }
         catch (Exception) when (token.IsCancellationRequested || !_client.Connected) { }
         catch (IOException) { }
+        finally
+        {
+            _stop.Cancel();
+            _closed.TrySetResult();
+        }
     }
 
     /// "OBJ:1".."OBJ:4" switch output 1 or 2 on or off; "OBJ:STATE.CODE" sets the arm state.

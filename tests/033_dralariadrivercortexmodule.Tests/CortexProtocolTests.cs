@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using dralaria.driver.cortex.module.services;
@@ -96,6 +97,22 @@ public class CortexProtocolTests
         Assert.Equal("1:0.1\r\n", await Read(panel));
         Assert.Equal("ACTION_FAILED", ((IEvent)await result).Id);
         await host.WaitFor<IEvent>(e => e.Id == "DISCONNECTED" && e.Uid == HostJoin.Root);
+    }
+
+    [Fact]
+    public async Task Actions_answer_no_connection_when_the_listener_cannot_start()
+    {
+        await using var host = new HostJoin();
+        var taken = new TcpListener(IPAddress.Loopback, host.Port);
+        taken.Start();
+        try
+        {
+            await host.StartAsync();
+            await host.Download(HostJoin.Root);
+            var result = (IEvent)await host.Controller.PerformAction(Action(Obj, "DISARM", "1"), default).WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.Equal(("ACTION_FAILED", "Disarm - No connection"), (result.Id, result.Description));
+        }
+        finally { taken.Stop(); }
     }
 
     [Fact]

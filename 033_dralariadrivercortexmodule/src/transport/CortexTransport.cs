@@ -37,10 +37,10 @@ public class CortexTransport : ICortexTransport, IDisposable
     public async IAsyncEnumerable<ITransportEvent> StartServerAsync(
         [EnumeratorCancellation] CancellationToken token)
     {
+        _ = StartCommandsSenderAsync(token);
         _listener.Start();
         _ = AcceptClientsAsync(token);
         _ = MonitorClientsAsync(token);
-        _ = StartCommandsSenderAsync(token);
         await _messageChannel.Writer.WriteAsync("disconnected", token);
 
         while (await _messageChannel.Reader.WaitToReadAsync(token))
