@@ -1,7 +1,7 @@
 // Stand-in for the VORON controller (branches "rubezh" holding zones) that the driver
 // 067_dralariadrivervoronmodule reaches over TCP. Written from what the driver sends and parses:
 // lines end in CRLF; GET_B_COUNT -> count; GET_B_CFG,b -> zones,name; GET_F_CFG,b,z -> states
-// joined by '-',name; "b,z,cmd" sets a zone: 0 arms, -1 disarms, 1..5 confirms that alarm.
+// joined by '-',name; "b,z,cmd" sets a zone: 0 arms a disarmed zone, -1 disarms, 1..5 confirms that alarm.
 // Each change is pushed to every client as "ddMMyyyy,HHmmss,b,z,code".
 using System.Collections.Concurrent;
 using System.Net;
@@ -97,7 +97,9 @@ public class VoronPanel
     {
         switch (cmd)
         {
-            case 0:
+            // Only a zone that was disarmed reports being armed: the driver sends 0 after every
+            // confirm, and an "armed" event clears all of the zone's alarms on its side.
+            case 0 when !zone.Armed:
                 zone.Armed = true;
                 Push(b, z, 0);
                 break;

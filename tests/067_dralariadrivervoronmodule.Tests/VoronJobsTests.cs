@@ -126,6 +126,11 @@ public class VoronJobsTests : IAsyncLifetime
         _panel.Alarm(2, 1, 1);
         _panel.Alarm(2, 1, 2);
         await waitStates(zone, s => s.Contains("STATE_1") && s.Contains("STATE_2"));
+        // Confirming one alarm leaves the other on the device and in the unit's states.
+        await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALARM_1", null!), _cts.Token);
+        await Task.Delay(500);
+        Assert.Equal(["STATE_0", "STATE_2"], (await waitStates(zone, s => !s.Contains("STATE_1"))).Order());
+        Assert.Equal([2], _panel.Branches[1].Zones[0].Alarms);
         await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALL", null!), _cts.Token);
         await waitStates(zone, s => !s.Contains("STATE_1") && !s.Contains("STATE_2"));
         Assert.Empty(_panel.Branches[1].Zones[0].Alarms);
