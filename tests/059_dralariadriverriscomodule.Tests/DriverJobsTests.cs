@@ -17,6 +17,7 @@ public class DriverJobsTests
     var types = await host.Driver!.GetElementFactories(DriverHost.Uid);
     Assert.Equal(["AX_RISCO_PART", "AX_RISCO_ZONE", "AX_RISCO_OUTPUT"], types.Select(t => t.InternalType));
     Assert.Contains(types[1].Actions, a => a.Id == "ZBYPAS" && a.Name == "Bypass");
+    Assert.Contains(types[1].Events, e => e.Id == "N_OPEN" && e.Name == "Open ended");
   }
 
   [Fact]
@@ -54,7 +55,7 @@ public class DriverJobsTests
     const string zone = "risco1/AX_RISCO_ZONE3", part = "risco1/AX_RISCO_PART1", output = "risco1/AX_RISCO_OUTPUT1";
 
     var done = await host.Driver!.PerformAction(DriverHost.Act(DriverHost.Uid, "ARM"), default);
-    Assert.Equal(("OPERATION_DONE", "Arm all"), (done.Id, done.Description));
+    Assert.Equal(("OPERATION_DONE", "Arm all", "Arm all"), (done.Id, done.Description, done.Settings["operation_name"]));
     Assert.Equal(["ARMED"], await host.StatesAsync(part, "ARMED"));
     Assert.Equal(["ARMED"], await host.StatesAsync(zone, "ARMED"));
 

@@ -101,7 +101,7 @@ public class RISCODriver : Driver<IRISCOAPI>
 
         // ARM, STAY and DISARM on the root act on the whole panel and get the "_all" name, for
         // example act_arm_all; everything else maps to act_<id>.
-        var actionName = Localizer[action.Id switch
+        string actionName = Localizer[action.Id switch
         {
             "ARM" or "STAY" or "DISARM" when unit == root => $"act_{action.Id.ToLower()}_all",
             _ => $"act_{action.Id.ToLower()}"
