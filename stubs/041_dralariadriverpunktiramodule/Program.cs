@@ -1,6 +1,6 @@
 // Stand-in for the Punktir-A perimeter controller (HTTP port, event port). Usage:
 //   punktir-a-standin HTTP_PORT EVENT_PORT PASSWORD CODE
-// Lines on standard input: "alarm SENSOR_ADDR" raises a sensor alarm, "fault BITS" sets the line controller's faults.
+// Lines on standard input: "alarm SENSOR_ADDR" raises a sensor alarm for a second, "fault BITS" sets the line controller's faults.
 using dralaria.standin.punktir_a;
 
 var device = new PunktirDevice(args[2], args[3]);

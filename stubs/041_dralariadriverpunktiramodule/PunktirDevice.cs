@@ -55,11 +55,25 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
         return ((IPEndPoint)listener.LocalEndpoint).Port;
     }
 
+    /// <summary>An intrusion: the sensor reports alarm, then after a second the status it had before.</summary>
     public void Alarm(int sensor)
     {
+        int before;
         var changes = new List<object>();
-        lock (_lock) Change(changes, sensor, 4, 3, null, _sensors[sensor] = 24);
+        lock (_lock)
+        {
+            before = _sensors[sensor];
+            Change(changes, sensor, 4, 3, null, _sensors[sensor] = 24);
+        }
         Push(changes);
+        _ = Task.Delay(1000).ContinueWith(_ =>
+        {
+            var restored = new List<object>();
+            lock (_lock)
+                if (_sensors[sensor] == 24)
+                    Change(restored, sensor, 4, 3, null, _sensors[sensor] = before);
+            if (restored.Count > 0) Push(restored);
+        });
     }
 
     public void Fault(int bits)

@@ -195,7 +195,7 @@ public sealed class PunktirADriverTests : IAsyncLifetime
         await Act(await Uid("AX_PUNKTIR_A_SENSOR_LINE"), "ACTION_DISARM_SENSOR_GROUP");
         await Seen(await Uid("AX_PUNKTIR_A_SENSOR", 2), "EVENT_DISARMED");
         Assert.Contains("ALARM", await States(s1));
-        Assert.Equal("SYS_INFO", (await Act(s1, "ACTION_HANDLE_ALARM")).Id);
+        Assert.Equal("Action completed: Handle alarm", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
         Assert.DoesNotContain("ALARM", await States(s1));
         await Seen(s1, "EVENT_ALARM_HANDLED");
     }
