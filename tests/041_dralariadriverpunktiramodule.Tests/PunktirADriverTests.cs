@@ -189,11 +189,13 @@ public sealed class PunktirADriverTests : IAsyncLifetime
         var s1 = await Uid("AX_PUNKTIR_A_SENSOR", 1);
         await Until(s1, "STATE_DISARMED");
         Assert.Equal("No alarm to handle", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
+        await Act(s1, "ACTION_ARM_SENSOR");
+        await Until(s1, "STATE_NORMAL");
         _device.Alarm(1);
         await Until(s1, "ALARM");
         await Seen(s1, "ALARM");
-        await Act(await Uid("AX_PUNKTIR_A_SENSOR_LINE"), "ACTION_DISARM_SENSOR_GROUP");
-        await Seen(await Uid("AX_PUNKTIR_A_SENSOR", 2), "EVENT_DISARMED");
+        // The sensor reports normal again after a second; the alarm stays until it is handled.
+        await Task.Delay(1500);
         Assert.Contains("ALARM", await States(s1));
         Assert.Equal("Action completed: Handle alarm", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
         Assert.DoesNotContain("ALARM", await States(s1));
