@@ -90,8 +90,8 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
     private async Task<string> Uid(int id) =>
         (await _driver.GetElement(u => u.Settings.Get("zarya_id", 0) == id))!.Uid;
 
-    private Task<List<string>> Download(string root = Root) =>
-        _driver.DownloadConfiguration(root, default).Select(x => x.Item2.InternalType).ToListAsync().AsTask();
+    private Task<List<dralaria.primitives.dto.meta.Unit>> Download(string root = Root) =>
+        _driver.DownloadConfiguration(root, default).Select(x => x.Item2).ToListAsync().AsTask();
 
     private Task<IMessage> Act(string uid, string id) => _driver.PerformAction(new IxrarenAction(uid, id, Settings()), default);
 
@@ -109,10 +109,10 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
         var units = await Download();
         foreach (var (type, count) in new[] { ("ZARYA_LINE", 2), ("ZARYA_KLS", 2), ("ZARYA_SENSOR", 1),
                      ("ZARYA_RELAY", 1), ("ZARYA_LAMP", 3), ("ZARYA_GROUP", 1) })
-            Assert.Equal(count, units.Count(t => t == type));
-        var lineTypes = new[] { 1, 2 }.Select(async id => (await _driver.GetElement(await Uid(id)))!.Properties
-            .Single(p => p.Id == "zarya_line_type").Value.ToString());
-        Assert.Equal(["Serial line", "Network group"], await Task.WhenAll(lineTypes));
+            Assert.Equal(count, units.Count(u => u.InternalType == type));
+        // The line type goes out in the download as the text the host shows.
+        Assert.Equal(new object[] { "Serial line", "Network group" },
+            units.Where(u => u.InternalType == "ZARYA_LINE").Select(u => u.Properties.Single(p => p.Id == "zarya_line_type").Value));
         // Any root setting reconnects; the status snapshot then sets every unit's state.
         await _driver.ApplySettings(Root, Settings(("display_name", "Concentrator")), default);
         await Until(() => States(Root), "CONNECTED");

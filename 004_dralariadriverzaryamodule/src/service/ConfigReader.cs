@@ -26,7 +26,7 @@ namespace dralaria.driver.zarya.module.service
                 IUnit u = await constructor.Construct(root.Uid, "ZARYA_LINE", line.Name, new Dictionary<string, object>(){
                     {"address", line.Addr},
                     {"zarya_id", line.ID},
-                    {"zarya_line_type", localizer["rs_line"]},
+                    {"zarya_line_type", localizer["rs_line"].Value},
                 }, root);
                 // The line is yielded before its controllers are built, so the tree is always
                 // handed out parents-first.
@@ -43,7 +43,7 @@ namespace dralaria.driver.zarya.module.service
                 IUnit u = await constructor.Construct(root.Uid, "ZARYA_LINE", line.Name, new Dictionary<string, object>(){
                     {"address", line.Addr},
                     {"zarya_id", line.ID},
-                    {"zarya_line_type", localizer["net_line"]},
+                    {"zarya_line_type", localizer["net_line"].Value},
                 }, root);
                 yield return (root.Uid, u);
 
