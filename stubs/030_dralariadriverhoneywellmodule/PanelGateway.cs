@@ -10,6 +10,8 @@ using System.Text.Json.Nodes;
 public class PanelGateway(string userCode)
 {
     public const string Mac = "00-11-22-33-44-55";
+    /// <summary>How many state snapshots the gateway has sent.</summary>
+    public int Snapshots;
 
     private record Zone(int Index, int Partition, string Description)
     {
@@ -70,6 +72,7 @@ public class PanelGateway(string userCode)
                 while (socket.State == WebSocketState.Open)
                 {
                     await push(Message(null));
+                    Interlocked.Increment(ref Snapshots);
                     await Task.Delay(1000, token);
                 }
             }

@@ -55,8 +55,8 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
         return ((IPEndPoint)listener.LocalEndpoint).Port;
     }
 
-    /// <summary>An intrusion: the sensor reports alarm, then after a second the status it had before.</summary>
-    public void Alarm(int sensor)
+    /// <summary>An intrusion: the sensor reports alarm, then after a second the status it had before (the task ends once it has).</summary>
+    public Task Alarm(int sensor)
     {
         int before;
         var changes = new List<object>();
@@ -66,7 +66,7 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
             Change(changes, sensor, 4, 3, null, _sensors[sensor] = 24);
         }
         Push(changes);
-        _ = Task.Delay(1000).ContinueWith(_ =>
+        return Task.Delay(1000).ContinueWith(_ =>
         {
             var restored = new List<object>();
             lock (_lock)

@@ -20,6 +20,8 @@ public class VoronPanel
     }
 
     public List<(string Name, List<Zone> Zones)> Branches { get; } = [];
+    /// <summary>How many zone configurations the panel has answered.</summary>
+    public int ZoneReads { get; private set; }
     private readonly TcpListener _listener;
     private readonly ConcurrentDictionary<TcpClient, StreamWriter> _clients = new();
 
@@ -77,6 +79,7 @@ public class VoronPanel
                 case "GET_B_CFG" when find(f[1], "1") is (var branch, _):
                     return $"{branch.Zones.Count},{branch.Name}";
                 case "GET_F_CFG" when find(f[1], f[2]) is (_, { } zone):
+                    ZoneReads++;
                     return $"{zone.States},{zone.Name}";
                 default:
                     if (f.Length == 3 && find(f[0], f[1]) is (_, { } z) && int.TryParse(f[2], out var cmd))

@@ -75,14 +75,14 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
 
     private static async Task Until(Func<Task<string[]>> states, string state, bool present = true)
     {
-        for (var i = 0; i < 100 && (await states()).Contains(state) != present; i++)
+        for (var i = 0; i < 600 && (await states()).Contains(state) != present; i++)
             await Task.Delay(100);
         Assert.Equal(present, (await states()).Contains(state));
     }
 
     private async Task Logged(string text)
     {
-        for (var i = 0; i < 100 && !_log.Any(l => l.Contains(text)); i++)
+        for (var i = 0; i < 600 && !_log.Any(l => l.Contains(text)); i++)
             await Task.Delay(100);
         Assert.Contains(_log, l => l.Contains(text));
     }

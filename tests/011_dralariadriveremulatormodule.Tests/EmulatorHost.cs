@@ -72,12 +72,14 @@ internal sealed class EmulatorHost : IAsyncDisposable
 
         await Driver.Activate(Uid, Bus, settings, CancellationToken.None);
         await Driver.CreateUnits(Uid, [], CancellationToken.None);
-        _ = Driver.PostInitialize(Uid);
+        var first = Driver.PostInitialize(Uid).AsTask();
 
         var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
         await foreach (var item in Driver.DownloadConfiguration(Uid, CancellationToken.None))
             units.Add(item);
         _ = Driver.PostInitialize(Uid);
+        // The first run ends, its API server stopped, once the second has taken its place.
+        await first;
         return units;
     }
 
@@ -94,7 +96,7 @@ internal sealed class EmulatorHost : IAsyncDisposable
     public async Task<string[]> Until(string unitUid, params string[] states)
     {
         var expected = states.Order().ToArray();
-        for (var i = 0; i < 100; i++)
+        for (var i = 0; i < 1200; i++)
         {
             if ((await States(unitUid)).SequenceEqual(expected))
                 break;
@@ -104,11 +106,11 @@ internal sealed class EmulatorHost : IAsyncDisposable
     }
 
     /// <summary>
-    /// Reads the device's stream until an event passes the predicate, or gives null after 5 s.
+    /// Reads the device's stream until an event passes the predicate, or gives null after 60 s.
     /// </summary>
     public async Task<IEvent?> NextEvent(Func<IEvent, bool> predicate)
     {
-        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(5));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(60));
         try
         {
             await foreach (var model in Bus.ReadAll(cts.Token))

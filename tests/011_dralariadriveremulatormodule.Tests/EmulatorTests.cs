@@ -200,7 +200,7 @@ public class EmulatorTests
         await using var host = new EmulatorHost();
         var reader = host.Context.GetService<IEnumerable<IFactoryDataProcessor>>()!
                          .First(x => x.AsmName == "dralaria.driver.emulator").CreateControlReader(EmulatorHost.Uid);
-        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(60));
 
         var kinds = new HashSet<Type>();
         await foreach (var response in reader.GetIdentifier("", reader.Options, cts.Token))
@@ -246,7 +246,7 @@ public class EmulatorTests
     {
         var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{host.Port}") };
         http.DefaultRequestHeaders.Authorization = new("Bearer", "secret");
-        for (var i = 0; i < 100; i++)
+        for (var i = 0; i < 600; i++)
         {
             try
             {

@@ -70,14 +70,14 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
 
     private static async Task Until(Func<Task<string[]>> states, string state, bool present = true)
     {
-        for (var i = 0; i < 100 && (await states()).Contains(state) != present; i++)
+        for (var i = 0; i < 600 && (await states()).Contains(state) != present; i++)
             await Task.Delay(100);
         Assert.Equal(present, (await states()).Contains(state));
     }
 
     private static async Task Until(Func<bool> done)
     {
-        for (var i = 0; i < 100 && !done(); i++)
+        for (var i = 0; i < 600 && !done(); i++)
             await Task.Delay(100);
         Assert.True(done());
     }

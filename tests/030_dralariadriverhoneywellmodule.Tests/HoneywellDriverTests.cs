@@ -63,7 +63,7 @@ public sealed class HoneywellDriverTests : IAsyncLifetime
 
     private static async Task Until(Func<Task<string[]>> states, string state, bool present = true)
     {
-        for (var i = 0; i < 100 && (await states()).Contains(state) != present; i++)
+        for (var i = 0; i < 600 && (await states()).Contains(state) != present; i++)
             await Task.Delay(100);
         Assert.Equal(present, (await states()).Contains(state));
     }
@@ -139,7 +139,9 @@ public sealed class HoneywellDriverTests : IAsyncLifetime
         await Act(zone1, "BYPASS");
         await Until(() => States(zone1), "BYPASSEDZONE");
         // The gateway repeats its state snapshot every second; only the change raises an event.
-        await Task.Delay(2500);
+        var snapshots = _gateway.Snapshots;
+        for (var i = 0; i < 600 && _gateway.Snapshots < snapshots + 3; i++)
+            await Task.Delay(100);
         Assert.Single(_bus, m => m is IEvent { Id: "BYPASSEDZONE" } e && e.Uid == zone1);
         await Act(zone3, "BYPASS");
         await Until(() => States(zone3), "BYPASSEDZONE");

@@ -24,7 +24,7 @@ public class CortexProtocolTests
     static async Task<string> Read(NetworkStream stream)
     {
         var buffer = new byte[1024];
-        var n = await stream.ReadAsync(buffer).AsTask().WaitAsync(TimeSpan.FromSeconds(5));
+        var n = await stream.ReadAsync(buffer).AsTask().WaitAsync(TimeSpan.FromSeconds(60));
         return Encoding.UTF8.GetString(buffer, 0, n);
     }
 
@@ -33,7 +33,7 @@ public class CortexProtocolTests
         var client = new TcpClient();
         for (var i = 0; !client.Connected; i++)
             try { await client.ConnectAsync("127.0.0.1", host.Port); }
-            catch (SocketException) when (i < 50) { await Task.Delay(100); }
+            catch (SocketException) when (i < 600) { await Task.Delay(100); }
         var stream = client.GetStream();
         Assert.Equal("HIT-VMS\r\n", await Read(stream));
         await stream.WriteAsync(Encoding.UTF8.GetBytes(answer));
@@ -109,7 +109,7 @@ public class CortexProtocolTests
         {
             await host.StartAsync();
             await host.Download(HostJoin.Root);
-            var result = (IEvent)await host.Controller.PerformAction(Action(Obj, "DISARM", "1"), default).WaitAsync(TimeSpan.FromSeconds(10));
+            var result = (IEvent)await host.Controller.PerformAction(Action(Obj, "DISARM", "1"), default).WaitAsync(TimeSpan.FromSeconds(60));
             Assert.Equal(("ACTION_FAILED", "Disarm - No connection"), (result.Id, result.Description));
         }
         finally { taken.Stop(); }

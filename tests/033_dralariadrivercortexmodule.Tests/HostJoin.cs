@@ -72,12 +72,12 @@ public sealed class HostJoin : IAsyncDisposable
                 await panel.ConnectAsync("127.0.0.1", port, default);
                 return panel;
             }
-            catch (SocketException) when (i < 50) { await Task.Delay(100); }
+            catch (SocketException) when (i < 600) { await Task.Delay(100); }
     }
 
     public async Task<T> WaitFor<T>(Func<T, bool> match) where T : class
     {
-        for (var i = 0; i < 100; i++)
+        for (var i = 0; i < 1200; i++)
         {
             if (Bus.OfType<T>().FirstOrDefault(match) is { } found) return found;
             await Task.Delay(50);

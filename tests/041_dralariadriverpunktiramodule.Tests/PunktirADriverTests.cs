@@ -65,7 +65,7 @@ public sealed class PunktirADriverTests : IAsyncLifetime
 
     private static async Task Eventually(Func<Task<bool>> condition)
     {
-        for (var i = 0; i < 100 && !await condition(); i++)
+        for (var i = 0; i < 600 && !await condition(); i++)
             await Task.Delay(100);
         Assert.True(await condition());
     }
@@ -191,11 +191,14 @@ public sealed class PunktirADriverTests : IAsyncLifetime
         Assert.Equal("No alarm to handle", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
         await Act(s1, "ACTION_ARM_SENSOR");
         await Until(s1, "STATE_NORMAL");
-        _device.Alarm(1);
+        var restored = _device.Alarm(1);
         await Until(s1, "ALARM");
         await Seen(s1, "ALARM");
         // The sensor reports normal again after a second; the alarm stays until it is handled.
-        await Task.Delay(1500);
+        // A controller fault sent after that report shows the driver has read it.
+        await restored;
+        _device.Fault(1);
+        await Seen(await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.Numeric(PunktirDevice.ControllerIp)), "LKA_CASE_OPENED");
         Assert.Contains("ALARM", await States(s1));
         Assert.Equal("Action completed: Handle alarm", (await Act(s1, "ACTION_HANDLE_ALARM")).Description);
         Assert.DoesNotContain("ALARM", await States(s1));

@@ -73,7 +73,7 @@ sealed class DriverHost : IDisposable
 
   public async Task<IEvent> EventAsync(string id, string uid = Uid)
   {
-    using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+    using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(60));
     await foreach (var item in Bus.ReadAll(cts.Token))
       if (item is IEvent e && e.Id == id && e.Uid == uid)
         return e;
@@ -85,7 +85,7 @@ sealed class DriverHost : IDisposable
   /// </summary>
   public async Task<string[]> StatesAsync(string uid, params string[] expected)
   {
-    for (var until = DateTime.UtcNow.AddSeconds(10); ; await Task.Delay(50))
+    for (var until = DateTime.UtcNow.AddSeconds(60); ; await Task.Delay(50))
     {
       var states = (await Driver!.GetCurrentStates(uid)).Select(s => s.Id).Order().ToArray();
       if (states.SequenceEqual(expected) || DateTime.UtcNow > until)

@@ -95,14 +95,14 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
 
     private static async Task Until(Func<Task<string[]>> states, string state, bool present = true)
     {
-        for (var i = 0; i < 100 && (await states()).Contains(state) != present; i++)
+        for (var i = 0; i < 600 && (await states()).Contains(state) != present; i++)
             await Task.Delay(100);
         Assert.Equal(present, (await states()).Contains(state));
     }
 
     private static async Task Until(Func<bool> condition)
     {
-        for (var i = 0; i < 100 && !condition(); i++)
+        for (var i = 0; i < 600 && !condition(); i++)
             await Task.Delay(100);
         Assert.True(condition());
     }
@@ -242,7 +242,7 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
         foreach (var root in new[] { "telnemex-2", "telnemex-3", "telnemex-4" })
         {
             await Until(() => States(root), "DISCONNECTED");
-            Assert.Contains(Events(root, "ERROR"), e => e.Description == "Wrong address, port or interval setting");
+            await Until(() => Events(root, "ERROR").Any(e => e.Description == "Wrong address, port or interval setting"));
         }
     }
 

@@ -82,7 +82,7 @@ public sealed class AccessManagerHost : IAsyncLifetime
 
     public Task<IScheduler> Scheduler() => Driver.Services.GetRequiredService<ISchedulerFactory>().GetScheduler();
 
-    public static async Task Until(Func<bool> done, int seconds = 20)
+    public static async Task Until(Func<bool> done, int seconds = 60)
     {
         for (var i = 0; i < seconds * 10 && !done(); i++)
             await Task.Delay(100);

@@ -63,16 +63,19 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
     [Fact]
     public async Task PassageWorker_SendsStoredPassageToAccessManager()
     {
-        await _host.Driver.Services.GetRequiredService<IPassageRepository>().Push(default, new Passage
+        var repository = _host.Driver.Services.GetRequiredService<IPassageRepository>();
+        Passage passage(string person) => new()
         {
-            PersonId = "person-p", RegionPassInId = "in", RegionPassOutId = "out", AccessPointId = "door-1",
+            PersonId = person, RegionPassInId = "in", RegionPassOutId = "out", AccessPointId = "door-1",
             PassageTime = DateTime.UtcNow.ToString("O")
-        });
+        };
+        await repository.Push(default, passage("person-p"));
         await (await _host.Scheduler()).TriggerJob(new JobKey("PassageWorker"));
 
         await AccessManagerHost.Until(() => _host.Store.Passages.Any(x => x.PersonId == "person-p" && x.AccessPointId == "door-1"));
-        // Taken from the repository once sent, so later pulls do not send it again.
-        await Task.Delay(1000);
+        // Taken from the repository once sent, so a later pull sends the next passage alone.
+        await repository.Push(default, passage("person-q"));
+        await AccessManagerHost.Until(() => _host.Store.Passages.Any(x => x.PersonId == "person-q"));
         Assert.Single(_host.Store.Passages, x => x.PersonId == "person-p");
     }
 

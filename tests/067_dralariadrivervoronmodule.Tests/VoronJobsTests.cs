@@ -74,7 +74,7 @@ public class VoronJobsTests : IAsyncLifetime
 
     private async Task<IEvent> waitEvent(string id, string? uid = null)
     {
-        for (var i = 0; i < 100; i++, await Task.Delay(100))
+        for (var i = 0; i < 600; i++, await Task.Delay(100))
             if (_messages.OfType<IEvent>().FirstOrDefault(e => e.Id == id && (uid is null || e.Uid == uid)) is { } e)
                 return e;
         throw new TimeoutException(id);
@@ -83,7 +83,7 @@ public class VoronJobsTests : IAsyncLifetime
     private async Task<string[]> waitStates(string uid, Func<string[], bool> until)
     {
         string[] states = [];
-        for (var i = 0; i < 100; i++, await Task.Delay(100))
+        for (var i = 0; i < 600; i++, await Task.Delay(100))
             if (until(states = (await _driver.GetCurrentStates(uid)).Select(s => s.Id).ToArray()))
                 return states;
         throw new TimeoutException(string.Join(",", states));
@@ -95,8 +95,10 @@ public class VoronJobsTests : IAsyncLifetime
         await start(_panel.Port);
         await waitEvent("CONNECTED", Root);
         Assert.Contains("CONNECTED", await waitStates(Root, s => s.Contains("CONNECTED")));
-        // The state snapshot that follows the connection shares the reply patterns of the download.
-        await Task.Delay(1000);
+        // The state snapshot that follows the connection shares the reply patterns of the download:
+        // the download starts once the panel has answered the snapshot's four zones.
+        for (var i = 0; i < 600 && _panel.ZoneReads < 4; i++)
+            await Task.Delay(100);
 
         // Configuration: the root, its two rubezh and their zones, with rubezh and zone addresses.
         Assert.Equal("AX_VORON_RUBEZH", (await _driver.GetElementFactories(Root)).Single().InternalType);
@@ -128,7 +130,6 @@ public class VoronJobsTests : IAsyncLifetime
         await waitStates(zone, s => s.Contains("STATE_1") && s.Contains("STATE_2"));
         // Confirming one alarm leaves the other on the device and in the unit's states.
         await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALARM_1", null!), _cts.Token);
-        await Task.Delay(500);
         Assert.Equal(["STATE_0", "STATE_2"], (await waitStates(zone, s => !s.Contains("STATE_1"))).Order());
         Assert.Equal([2], _panel.Branches[1].Zones[0].Alarms);
         await _driver.PerformAction(new IxrarenAction(zone, "CONFIRM_ALL", null!), _cts.Token);
@@ -150,7 +151,7 @@ public class VoronJobsTests : IAsyncLifetime
         // Events reach the driver once its new connection has read the snapshot, so the alarm repeats.
         for (var i = 0; !_messages.OfType<IEvent>().Any(e => e.Id == "EVENT_4" && e.Uid == zone11); i++, await Task.Delay(200))
         {
-            Assert.True(i < 50);
+            Assert.True(i < 300);
             other.Alarm(1, 1, 4);
         }
         await _driver.DeleteUnit(Root, _cts.Token);

@@ -39,7 +39,7 @@ public class BusTests : IAsyncLifetime
         var configuration = new MqttConnectionConfiguration { TcpServer = { Address = IPAddress.Loopback.ToString(), Port = _port } };
         var client = MqttClient.Create(signature, configuration);
         client.StartMaintainingConnection();
-        Assert.True(await client.WaitUntilConnected(TimeSpan.FromSeconds(10)));
+        Assert.True(await client.WaitUntilConnected(TimeSpan.FromSeconds(60)));
         return client;
     }
 

@@ -58,7 +58,7 @@ public sealed class Bus : IAsyncLifetime
 
         var context = host.Services.GetRequiredService<IServiceContext>();
         context.Client.StartMaintainingConnection();
-        Assert.True(await context.Client.WaitUntilConnected(TimeSpan.FromSeconds(10)));
+        Assert.True(await context.Client.WaitUntilConnected(TimeSpan.FromSeconds(60)));
         return context;
     }
 

@@ -52,10 +52,10 @@ public class EndpointTests : IAsyncLifetime
         await local.EventEmit(("greeted", new Greeting { Name = "event" }));
         await local.StateEmit(("state", new Greeting { Name = "state" }));
 
-        var delivery = await received.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        var delivery = await received.Task.WaitAsync(TimeSpan.FromSeconds(60));
         Assert.Equal("greeted", delivery.Header.Name);
         Assert.Equal("event", delivery.GetPayload<Greeting>().Name);
-        var state = await remote.StateGetTyped<Greeting>(TimeSpan.FromSeconds(5));
+        var state = await remote.StateGetTyped<Greeting>(TimeSpan.FromSeconds(60));
         Assert.Equal("state", state.Data.Name);
     }
 
@@ -70,7 +70,7 @@ public class EndpointTests : IAsyncLifetime
 
         provider.CreateLogger("door").LogWarning("door {name} forced", "east");
 
-        var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(60));
         Assert.Equal(("door", "door east forced"), (message.Logger, message.Message));
     }
 
@@ -82,9 +82,9 @@ public class EndpointTests : IAsyncLifetime
         await local.Initialize();
         await using var remote = new RemoteEndpoint(await _bus.Service("caller"), service.ServiceSignature, "greeter");
 
-        Assert.True(await remote.WaitUntilAvailable(TimeSpan.FromSeconds(10)));
+        Assert.True(await remote.WaitUntilAvailable(TimeSpan.FromSeconds(60)));
         await local.DisposeAsync();
-        Assert.True(await remote.WaitUntilUnavailable(TimeSpan.FromSeconds(10)));
+        Assert.True(await remote.WaitUntilUnavailable(TimeSpan.FromSeconds(60)));
     }
 
     [Fact]

@@ -9,8 +9,23 @@ using dralaria.driver.emulator.module.api.models;
 
 namespace dralaria.driver.emulator.module.api;
 
-internal partial class EmulatorApi : IDisposable
+internal partial class EmulatorApi : IDisposable, IAsyncDisposable
 {
+    /// <summary>
+    /// The web server of the running event stream; a finished task while none runs.
+    /// </summary>
+    private Task _server = Task.CompletedTask;
+
+    /// <summary>
+    /// The API is released once its web server has stopped, so the next run can take the port.
+    /// </summary>
+    public async ValueTask DisposeAsync()
+    {
+        Dispose();
+        try { await _server; }
+        catch (OperationCanceledException) { }
+    }
+
     /// <summary>
     /// Forwards to the fence target; DISARM differs only in command name.
     /// </summary>
@@ -31,23 +46,25 @@ internal partial class EmulatorApi : IDisposable
 
     internal async IAsyncEnumerable<ApiEvent> listenEvents(string tkn, int port, [EnumeratorCancellation] CancellationToken token)
     {
-        // Completed task lets the final await pass at once when the local web server is disabled.
-        var server = ValueTask.CompletedTask;
-
         if (_serverSettings.Get<int>("server_enabled", 0) == 1)
         {
             // Started before the loop so the web server runs while events stream; it is awaited
             // only after the channel completes or the token cancels.
-            server = StartWebServer(tkn, port, token);
+            _server = StartWebServer(tkn, port, token).AsTask();
         }
 
-        // Ends when the channel writer completes; cancellation throws here, so the server task is
-        // then never awaited.
-        await foreach (var apiEvent in _eventChannel.Reader.ReadAllAsync(token))
+        // Ends when the channel writer completes or the token cancels; either way the server task
+        // is awaited, so the run ends only once its web server no longer listens.
+        try
         {
-            yield return apiEvent;
+            await foreach (var apiEvent in _eventChannel.Reader.ReadAllAsync(token))
+            {
+                yield return apiEvent;
+            }
         }
-
-        await server;
+        finally
+        {
+            await _server;
+        }
     }
 }
