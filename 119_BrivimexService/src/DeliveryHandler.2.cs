@@ -9,6 +9,7 @@ using Brivimex.Authentication;
 using Brivimex.Authorization;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Bus.Mqtt.Payload;
+using Brivimex.Hive;
 using Brivimex.License;
 using Brivimex.Service.Exceptions;
 using static Brivimex.Service.DeliveryHandling;
@@ -133,6 +134,8 @@ namespace Brivimex.Service
                     // refused.
                     if (context.License.IsNull() || (await context.License.LicenseFeaturesCheck(_parameters.LicenseFeaturesRequired)).IsFalse())
                     {
+                        // On a server node the refusal is silent: no reply and no log entry.
+                        if (context.Endpoint.Context.Node?.Type != NodeType.Server)
                         {
                             await context.TryRespondForbidden(message: $"license does not allow feature {String.Join(", ", _parameters.LicenseFeaturesRequired.Select(f => $"[{f}]"))} to principal {context.Delivery.Header.User}");
                             context.Endpoint.Logger?.LogWarning("{operation} {@features} for {@deliveryDigest}", HandlingOperationForbidden, _parameters.LicenseFeaturesRequired, digest);

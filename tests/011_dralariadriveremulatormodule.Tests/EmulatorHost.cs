@@ -30,7 +30,7 @@ internal sealed class EmulatorHost : IAsyncDisposable
     public IDeviceController Driver { get; }
     public IDataBus<IIxrarenModel> Bus { get; }
     public People People { get; } = new();
-    public int Port { get; } = freePort();
+    public int Port { get; } = FreePort();
 
     private readonly ServiceProvider _provider;
 
@@ -128,7 +128,7 @@ internal sealed class EmulatorHost : IAsyncDisposable
         await _provider.DisposeAsync();
     }
 
-    private static int freePort()
+    public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();

@@ -145,6 +145,21 @@ public class EmulatorTests
     }
 
     [Fact]
+    public async Task ChangedServerSettingsMoveTheControlApi()
+    {
+        await using var host = new EmulatorHost();
+        await host.Start();
+        var port = EmulatorHost.FreePort();
+        var server = new Dictionary<string, object> { ["server_enabled"] = 1, ["port"] = port, ["token"] = "changed", ["use_swagger"] = 0 };
+
+        await host.Driver.ApplySettings(EmulatorHost.Uid, new Dictionary<string, object> { ["server_settings"] = server.CreateSettings() }.CreateSettings(), CancellationToken.None);
+        using var http = await Api(port, "changed");
+
+        Assert.Equal(HttpStatusCode.OK, (await http.PostAsync("/virtual/fence/1/state/alarm", null)).StatusCode);
+        Assert.Equal("emulator/EMULATOR_FENCE.1", (await host.NextEvent(x => x.Id == "ALARM"))!.Uid);
+    }
+
+    [Fact]
     public async Task ZonesAndTheirGroupArmDisarmAndAlarmTogether()
     {
         await using var host = new EmulatorHost();
@@ -242,10 +257,12 @@ public class EmulatorTests
     /// <summary>
     /// A client of the device's API on loopback, once it answers.
     /// </summary>
-    private static async Task<HttpClient> Api(EmulatorHost host)
+    private static Task<HttpClient> Api(EmulatorHost host) => Api(host.Port, "secret");
+
+    private static async Task<HttpClient> Api(int port, string token)
     {
-        var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{host.Port}") };
-        http.DefaultRequestHeaders.Authorization = new("Bearer", "secret");
+        var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
+        http.DefaultRequestHeaders.Authorization = new("Bearer", token);
         for (var i = 0; i < 600; i++)
         {
             try

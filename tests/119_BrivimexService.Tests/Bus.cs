@@ -21,6 +21,9 @@ public sealed class Bus : IAsyncLifetime
 
     public int Port { get; private set; }
 
+    /// <summary>The node description the broker hands each client as it connects, if any.</summary>
+    public string? NodeInformation { get; init; }
+
     public async Task InitializeAsync()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -30,6 +33,12 @@ public sealed class Bus : IAsyncLifetime
 
         var options = new MqttServerOptionsBuilder().WithDefaultEndpoint().WithDefaultEndpointBoundIPAddress(IPAddress.Loopback).WithDefaultEndpointPort(Port).Build();
         _server = new MqttServerFactory().CreateMqttServer(options);
+        _server.ValidatingConnectionAsync += arguments =>
+        {
+            if (NodeInformation is not null)
+                arguments.ResponseUserProperties = [new MQTTnet.Packets.MqttUserProperty("prs-node-information", NodeInformation)];
+            return Task.CompletedTask;
+        };
         await _server.StartAsync();
     }
 

@@ -1,3 +1,4 @@
+using Brivimex.Authentication;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Bus.Mqtt.Exceptions;
 using Brivimex.Bus.Mqtt.Logging;
@@ -119,6 +120,48 @@ public class EndpointTests : IAsyncLifetime
 
         Assert.Equal(MqttResultState.Forbidden, (await remote.Command("rest")).ResultState);
         Assert.False(ran);
+    }
+
+    [Fact]
+    public async Task LicenceRefusalIsAnsweredButSilentOnAServerNode()
+    {
+        async Task<MqttResultState> refused(Bus bus)
+        {
+            var service = await bus.Service("greeter", services => services.AddSingleton<IUserPrincipalResolver>(new AnyUser()));
+            // The node is read from the connection's answer once the client has connected.
+            for (var i = 0; i < 600 && bus.NodeInformation is not null && service.Node is null; i++)
+                await Task.Delay(100);
+            var (local, remote) = await Pair(service, await bus.Service("caller"));
+            var ran = false;
+            await local.Commands.AddHandler<Greeting>([LicenseFeatureRequired(LicenseFeatureType.RestAPI)] (context, greeting) => { ran = true; return context.TryRespondOk(); });
+            var result = await remote.Command(("greet", new Greeting { Name = "bus" }), new RequestParameters { Timeout = TimeSpan.FromSeconds(2) });
+            Assert.False(ran);
+            return result.ResultState;
+        }
+
+        Assert.Equal(MqttResultState.Forbidden, await refused(_bus));
+        var server = new Bus { NodeInformation = """{ "name": "node", "type": "prs-next-server", "address": "127.0.0.1" }""" };
+        await server.InitializeAsync();
+        try
+        {
+            Assert.Equal(MqttResultState.Timeout, await refused(server));
+        }
+        finally
+        {
+            await server.DisposeAsync();
+        }
+    }
+
+    /// <summary>
+    /// Resolves every caller to a principal of that name, with no permissions.
+    /// </summary>
+    private sealed class AnyUser : IUserPrincipalResolver
+    {
+        public Task<IUserPrincipal> PrincipalResolve(string name) => Task.FromResult<IUserPrincipal>(new UserPrincipal { Name = name });
+
+        public void Invalidate(string name) { }
+
+        public void Invalidate(IEnumerable<string> names) { }
     }
 
     /// <summary>

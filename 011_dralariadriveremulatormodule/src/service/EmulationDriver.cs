@@ -126,8 +126,17 @@ internal class EmulationDriver(
         return unit.CreateEvent(DriverEvents.CMND_EXECUTE_SUCCESS, Localizer[DriverEvents.CMND_EXECUTE_SUCCESS.ToLower()], result.Description);
     }
 
+    /// <summary>
+    /// A change of the root's settings starts its run again: the control API serves the new server
+    /// settings, and the next download builds the tree from the new counts.
+    /// </summary>
     protected override Task UpdateSettings(RootNode<EmulatorApi> root, IUnit node, ISettings settings,
-        IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token) => Task.CompletedTask;
+        IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
+    {
+        if (node == root && changes.Any())
+            _ = PostInitialize(root.Uid);
+        return Task.CompletedTask;
+    }
 
     private static string uid(IUnit parent, string internalType, int address) => $"{parent.Uid}/{internalType}.{address}";
 
