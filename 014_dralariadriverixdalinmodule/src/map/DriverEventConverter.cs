@@ -28,9 +28,8 @@ namespace dralaria.driver.ixdalin.module.map
 			driverEvent.CardNumber = source.EncodeNumber;
 			driverEvent.Photo = source.ImageData;
 
-			// Only these two results set AccessIn. Every other result leaves the default.
-			if (source.EventResult == dralaria.boilerplate.data.endpoint.EventResult.Successful ||
-				source.EventResult == dralaria.boilerplate.data.endpoint.EventResult.VerifySuccesful)
+			// Only an admitted result sets AccessIn. Every other result leaves the default.
+			if (source.EventResult == (int)dralaria.driver.ixdalin.module.api.enums.EventResult.Addmitted)
 				driverEvent.AccessIn = true;
 
 			return driverEvent;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using dralaria.primitives.poco.criteria;
 using dralaria.driver.ixdalin.module.devices;
 using System;
 

@@ -21,7 +21,7 @@ namespace dralaria.driver.ixdalin.module.map
 		}
 		public primitives.poco.interfaces.IUnit Convert(RootDevice source, primitives.poco.interfaces.IUnit destination, ResolutionContext context)
 		{
-			var parent = _unitFactory.CreateUnit(source.Uid, source.DeviceType, "Ixdalin FaceID", primitives.consts.UnitType.CONTROLADOR, _unitFactory.CreateSettings<object>(source.Settings));
+			var parent = _unitFactory.CreateUnit(source.Uid, source.DeviceType, "Ixdalin FaceID", primitives.consts.UnitType.Controller, _unitFactory.CreateSettings<object>(source.Settings));
 			foreach (var child in source.Childs)
 			{
 				// The upper-cased child type serves as both the unit type and an input to the

@@ -1,6 +1,4 @@
 using AutoMapper;
-using dralaria.boilerplate.data.entities;
-using dralaria.primitives.envelope.response;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

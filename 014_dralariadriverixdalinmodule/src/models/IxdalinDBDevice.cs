@@ -1,7 +1,4 @@
 using AutoMapper;
-using dralaria.boilerplate.data.entities;
-using dralaria.primitives.envelope.response;
-using dralaria.primitives.poco.criteria;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

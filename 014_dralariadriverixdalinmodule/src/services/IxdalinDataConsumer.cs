@@ -11,7 +11,6 @@ using dralaria.driver.ixdalin.module.devices.interfaces;
 using dralaria.driver.ixdalin.module.interfaces;
 using dralaria.driver.ixdalin.module.models;
 using dralaria.driver.ixdalin.module.utils;
-using dralaria.primitives.poco.extension;
 using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.poco;
 using dralaria.primitives;
@@ -512,7 +511,8 @@ internal class IxdalinDataConsumer : IDataConsumer
             {
                 Uid = child.Uid,
                 Id = dbChild.DeviceID,
-                Type = (int)child.Type,
+                // The terminal's kind, read back as DeviceType when its personnel is cleared.
+                Type = (int)Enum.Parse<api.enums.DeviceType>(child.InternalType, true),
                 Device = root.Uid,
                 Serial = dbChild.DeviceSN,
                 UniqID = $"{root.Uid}:{dbChild.DeviceSN}"

@@ -7,7 +7,6 @@ using dralaria.driver.ixdalin.module.devices;
 using dralaria.driver.ixdalin.module.devices.interfaces;
 using dralaria.driver.ixdalin.module.interfaces;
 using dralaria.driver.ixdalin.module.models;
-using dralaria.driver.ixdalin.module.models.mapping;
 using dralaria.driver.ixdalin.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.@extension;
@@ -196,7 +195,7 @@ namespace dralaria.driver.ixdalin.module.services
         }
 
         /// <inheritdoc />
-        protected override async IAsyncEnumerable<(string root_uid, IUnit unit)> DownloadConfiguration(RootNode<IxdalinDevice> root, IUnit unit,
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IxdalinDevice> root, IUnit unit,
             [EnumeratorCancellation] CancellationToken token)
         {
             Logger.LogTrace(EventLogIds.PostInitialize, "DownloadConfiguration() started {0}", root.Uid);
@@ -422,7 +421,7 @@ namespace dralaria.driver.ixdalin.module.services
 
         /// <inheritdoc />
         protected override async Task UpdateSettings(RootNode<IxdalinDevice> root, IUnit node, ISettings settings,
-            IDictionary<string, (dynamic old, dynamic @new)> changes, CancellationToken token)
+            IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
         {
             // Yields first so the rest of the method never runs synchronously inside the caller.
             await Task.Yield();

@@ -31,8 +31,8 @@ namespace dralaria.driver.ixdalin.module.services
         {
             IUnit answer = internalType switch
             {
-                "AX_IXDALIN_FR" => new devices.child_devices.FRDeviceUnit(uid, internalType, name, dralaria.primitives.consts.UnitType.InFaceScanner, settings),
-                "AX_IXDALIN_FINGERPRINT" => new devices.child_devices.FingerprintDeviceUnit(uid, internalType, name, dralaria.primitives.consts.UnitType.InFaceScanner, settings),
+                "AX_IXDALIN_FR" => new devices.child_devices.FRDeviceUnit(uid, internalType, name, dralaria.primitives.consts.UnitType.Reader, settings),
+                "AX_IXDALIN_FINGERPRINT" => new devices.child_devices.FingerprintDeviceUnit(uid, internalType, name, dralaria.primitives.consts.UnitType.Reader, settings),
                 _ => throw new InvalidOperationException("Bad tree structure"),
             };
 

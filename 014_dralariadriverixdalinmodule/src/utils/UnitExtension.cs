@@ -83,9 +83,9 @@ namespace dralaria.driver.ixdalin.module.utils
         public static async Task<bool> SetState(this IUnit unit, string state, bool isActive, IStringLocalizer localizer)
         {
             await Task.Yield();
-            // An inactive state always gets ALERT_0. Only an active state takes its level from
+            // An inactive state always gets Normal. Only an active state takes its level from
             // getAlarmLevel.
-            var state1 = unit.CreateState(state, localizer[$"state_ixdalin_faceid_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : AlarmLevel.ALERT_0);
+            var state1 = unit.CreateState(state, localizer[$"state_ixdalin_faceid_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : AlarmLevel.Normal);
 
             var result = unit.ListCurrentStates.Update(state1);
             return result;
@@ -132,12 +132,12 @@ namespace dralaria.driver.ixdalin.module.utils
         }
 
         /// <summary>
-        /// Only DISCONNECTED and OFFLINE raise ALERT_2. Every other state name, matched
-        /// case-sensitively, gets ALERT_0.
+        /// Only DISCONNECTED and OFFLINE raise Alarm. Every other state name, matched
+        /// case-sensitively, gets Normal.
         /// </summary>
         private static AlarmLevel getAlarmLevel(string state)
         {
-            return state == "DISCONNECTED" || state == "OFFLINE" ? AlarmLevel.ALERT_2 : AlarmLevel.ALERT_0;
+            return state == "DISCONNECTED" || state == "OFFLINE" ? AlarmLevel.Alarm : AlarmLevel.Normal;
         }
     }
 }

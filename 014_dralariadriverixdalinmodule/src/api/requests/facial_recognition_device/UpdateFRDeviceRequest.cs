@@ -1,5 +1,4 @@
 using dralaria.boilerplate.common;
-using dralaria.driver.ixdalin.module.api.contracts.device_related_contracts;
 
 namespace dralaria.driver.ixdalin.module.api.requests.facial_recognition_device;
 

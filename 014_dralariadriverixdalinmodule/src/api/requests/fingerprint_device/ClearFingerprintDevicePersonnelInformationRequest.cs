@@ -10,7 +10,7 @@ public record ClearFingerprintDevicePersonnelInformationRequest : ClearFRDeviceP
     /// <summary>
     /// 清除指纹设备人员信息的请求 (/Api/FPDevice/ClearPersonnelForDevice)
     /// </summary>
-    public const string Url = "/Api/FPDevice/ClearPersonnelForDevice";
+    public override string Url => "/Api/FPDevice/ClearPersonnelForDevice";
 
     /// <summary>
     /// 清除指纹设备人员信息的请求

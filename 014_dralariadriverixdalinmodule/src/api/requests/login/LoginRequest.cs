@@ -1,3 +1,4 @@
+using System.Diagnostics.CodeAnalysis;
 using System.Text.Json.Serialization;
 namespace dralaria.driver.ixdalin.module.api.requests.login;
 
@@ -9,10 +10,9 @@ public record LoginRequest
     /// <summary>
     /// 登入请求 (/Api/Login)
     /// </summary>
+    [SetsRequiredMembers]
     public LoginRequest(string accountName, string password)
     {
-        // The constructor lacks SetsRequiredMembers, so callers must still set AccountName and
-        // Password in an object initializer too.
         AccountName = accountName;
         Password = password;
     }

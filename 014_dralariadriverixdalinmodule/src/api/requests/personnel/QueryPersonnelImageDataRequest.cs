@@ -1,5 +1,3 @@
-using dralaria.driver.ixdalin.module.api.abstractions.models.requests;
-
 namespace dralaria.driver.ixdalin.module.api.requests.personnel;
 
 /// <summary>

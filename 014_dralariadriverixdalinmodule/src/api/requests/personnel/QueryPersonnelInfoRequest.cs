@@ -1,4 +1,3 @@
-using dralaria.driver.ixdalin.module.api.models.enums;
 
 using System.Text.Json.Serialization;
 

@@ -1,5 +1,3 @@
-using dralaria.driver.ixdalin.module.api.models.fingerprint_device;
-
 namespace dralaria.driver.ixdalin.module.api.responses.fingerprint_device
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.ixdalin.module.interfaces;
+using dralaria.driver.ixdalin.module.services;
 using dralaria.lib.driver;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Localization;
