@@ -1,0 +1,25 @@
+CREATE TABLE IF NOT EXISTS "IxdalinDevicesEx" (
+    "UniqID" TEXT NOT NULL CONSTRAINT "PK_IxdalinDevicesEx" PRIMARY KEY,
+    "Uid" TEXT NOT NULL,
+    "Id" INTEGER NOT NULL,
+    "Type" INTEGER NOT NULL,
+    "Device" TEXT NOT NULL,
+    "Serial" TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS "IxdalinPeople" (
+    "Guid" TEXT NOT NULL CONSTRAINT "PK_IxdalinPeople" PRIMARY KEY,
+    "Uid" TEXT NOT NULL,
+    "Id" INTEGER NOT NULL,
+    "Card" TEXT NOT NULL,
+    "Device" TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS "IxdalinAccessLevels" (
+    "Guid" TEXT NOT NULL CONSTRAINT "PK_IxdalinAccessLevels" PRIMARY KEY,
+    "Uid" TEXT NOT NULL,
+    "Id" INTEGER NOT NULL,
+    "Device" TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS "IxdalinEvents" (
+    "Uid" TEXT NOT NULL CONSTRAINT "PK_IxdalinEvents" PRIMARY KEY,
+    "EventId" INTEGER NOT NULL
+);
