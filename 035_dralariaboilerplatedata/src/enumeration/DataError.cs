@@ -15,8 +15,12 @@ public enum DataError
     NotFound,
     InvalidEntityTypeId,
     General,
+    Unknown,
+    ConnectionTimeout,
+    EmptyIdentifiers,
     Success = NoError,
     NONE = NoError,
     ok = NoError,
-    OK = NoError
+    OK = NoError,
+    Ok = NoError
 }
