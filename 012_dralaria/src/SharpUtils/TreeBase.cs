@@ -51,7 +51,7 @@ namespace SharpUtils
         /// </summary>
         public ISettings Settings => DrarerexParams;
 
-        public virtual UnitType Type => UnitType.None;
+        public virtual UnitType Type => UnitType.NONE;
         public string Uid { get; internal set; }
         public bool IsActive => true;
 
@@ -428,6 +428,19 @@ namespace SharpUtils
                     list.AddRange(child.FindAllChildren<T>(recursively));
 
             return list;
+        }
+
+        public T FindFirstChild<T>(Predicate<T> match, bool recursively = true) where T : class
+        {
+            // Direct children are tried before any subtree, as in FindAllChildren.
+            foreach (var child in Children.Values)
+                if (child is T c && match(c))
+                    return c;
+            if (recursively)
+                foreach (var child in Children.Values)
+                    if (child.FindFirstChild(match, recursively) is T found)
+                        return found;
+            return null;
         }
 
         internal void OnMessage(Msg msg)

@@ -1,5 +1,3 @@
-using DataAccess.Misc;
-using Errors;
 using DRAREREX.Misc;
 using SharpUtils.Extensions;
 using System;
@@ -130,7 +128,7 @@ namespace SharpUtils.Synchronization
             {
                 return new List<IntermediateObject>();
             }
-            var leftLayerObjects = parentLeft == null ? new List<T>() : parentLeft.FindAllChildren<T>(l=>l.CoreType==type.CoreType).ToList();
+            var leftLayerObjects = parentLeft == null ? new List<T>() : parentLeft.FindAllChildren<T>(l=>l.CoreType==type.CoreType, false).ToList();
             var rightLayerObjects = parentRight.Children.Where(r => r.CoreType == type.CoreType).ToList();
             // Each left object is matched to every right object that LogicEquals it. Zero matches
             // means left-only, one means a pair, and more than one is rejected below.
@@ -227,8 +225,8 @@ namespace SharpUtils.Synchronization
         {
             var rightOnly = intermediateObject.TreeStatus == IntermediateObject.Status.RightOnly;
 
-            Dictionary<string, object> props = intermediateObject.Right.GetProps(rightOnly ? PropModes.CreateNew : PropModes.UpdateExisting).ToDictionary(p => p.Key, p => p.Value);
-            foreach (var deferredProp in intermediateObject.Right.GetDeferredProps(rightOnly ? PropModes.CreateNew : PropModes.UpdateExisting, 
+            Dictionary<string, object> props = intermediateObject.Right.GetProps(rightOnly ? PropModes.Create : PropModes.Update).ToDictionary(p => p.Key, p => p.Value);
+            foreach (var deferredProp in intermediateObject.Right.GetDeferredProps(rightOnly ? PropModes.Create : PropModes.Update, 
                 s => {
                     var t = allIntermediateObjects.FirstOrDefault(i => i.Right!=null && i.Right.SyncElement!=null && i.Right.SyncElement == s);
                     return t != null ?  Tuple.Create(t.CoreType, t.AssignedId) : null;

@@ -47,3 +47,35 @@ public record struct Card(
     string Code,
     string Facility
 );
+
+public record User(
+    string Id,
+    string Name,
+    string ParentId,
+    bool IsApb,
+    bool IsBlocked,
+    string PinCode,
+    string AreaID,
+    DateTime? Begin,
+    DateTime? Expired,
+    IReadOnlyList<Card> Cards,
+    IReadOnlyList<LevelLink> AllLevelList,
+    IReadOnlyDictionary<string, string> ExtendedParams,
+    bool LevelsInherited
+)
+{
+    /// <summary>
+    /// Ids of every level the user holds, own and department ones.
+    /// </summary>
+    public IReadOnlyList<int> LevelList => AllLevelList.Select(l => l.Id).ToArray();
+}
+
+/// <summary>
+/// Weekly interval: Day holds one bit per weekday (bit 0 Monday).
+/// </summary>
+public record Interval(int Day, DateTime EndTime, DateTime BeginTime);
+
+/// <summary>
+/// Shift interval repeated every Period days from StartDate (Period 0: that day only).
+/// </summary>
+public record ShiftworkInterval(int Period, bool SkipHolidays, DateTime StartDate, DateTime EndDateTime, DateTime BeginDateTime);

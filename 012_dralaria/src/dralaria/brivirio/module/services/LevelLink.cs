@@ -9,6 +9,13 @@ namespace dralaria.brivirio.module.services
         public DateTime? Begin { get; set; } = Begin;
         public DateTime? End { get; set; } = End;
 
+        public LevelLink(int id, bool inherited) : this(id, inherited, null, null) { }
+
+        /// <summary>
+        /// A link with both bounds holds only between them.
+        /// </summary>
+        public readonly bool Temporary => Begin.HasValue && End.HasValue;
+
         public readonly bool IsActive
         {
             get

@@ -2,7 +2,6 @@ using dralaria.brivirio.module.services.models;
 using dralaria.primitives.dto.meta;
 using Microsoft.Extensions.Logging;
 using DRAREREX.Misc;
-using primitives.poco;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

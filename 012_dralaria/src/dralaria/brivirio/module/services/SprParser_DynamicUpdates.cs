@@ -3,7 +3,6 @@ using DRAREREX.Misc;
 using dralaria.brivirio.module.services.models;
 using dralaria.brivirio.module.services.parsers;
 using Microsoft.Extensions.Logging;
-using primitives.poco;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

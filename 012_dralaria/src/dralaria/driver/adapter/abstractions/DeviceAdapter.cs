@@ -87,15 +87,15 @@ public abstract class DeviceAdapter : IDeviceController
 
     protected virtual async Task Send(Msg model)
     {
-        var ev = await Meta.GetNode(model.SourceType);
+        var ev = await Meta.GetNode(model.SourceType, CancellationToken.None);
         model.FriendlyName = ev
             ?.Events
             ?.FirstOrDefault(ev => ev.Id == model.Action)
-            ?.Name ?? String.Empty;
+            .Name ?? String.Empty;
         
         // Отправляем полученные данные через шину в core.RT
         // Посылаем событие в RT
-        model.Type = EventType.Event;
+        model.Type = EventType.Momentary;
         await Bus.Write(model);
     }
 
@@ -247,7 +247,7 @@ public abstract class DeviceAdapter : IDeviceController
             // it.
             var changedExcept = unit.ListCurrentStates.StatesCollection
                 .ExceptBy(group.Select(x => x.State), x => x.State)
-                .Select(state => new StateRecord(state){IsActive = false, Level = AlarmLevel.None});
+                .Select(state => new StateRecord(state){IsActive = false, Level = AlarmLevel.NONE});
 
             var controlGroup = false;
             foreach (var item in changedExcept)
@@ -346,14 +346,14 @@ public abstract class DeviceAdapter : IDeviceController
             SourceId = tree.CoreId,
             Action = "SYS_INFO",
             SourceObject = (tree.Uid, tree.InternalType),
-            Type = EventType.Information,
+            Type = EventType.Technical,
             UnitName = tree.Name,
             FriendlyName = tree.Name
         };
         // Falls back to the action id when the meta node has no action with that id.
         var actionName = (await Meta.GetNode(tree.CoreType, token))
             .Actions.FirstOrDefault(e => e.Id == action.Id)
-            ?.Name ?? action.Id;
+            .Name ?? action.Id;
         sys.SetParam(Msg.ParamDescriptionMsg.param0.ToString(),
             string.Format(AdapterLocalizer["cmd_sent_fmt"], actionName));
         return sys;

@@ -35,9 +35,9 @@ internal static class TreeExtensions
         }
         catch
         {
-            // Only a root UNIT_IXRAREN unit falls back to direct construction when the mediator
+            // Only a Root unit falls back to direct construction when the mediator
             // fails; any other type rethrows the original exception.
-            if (unit.Type != UnitType.UNIT_IXRAREN)
+            if (unit.Type != UnitType.Root)
                 throw;
             else
                 return new IxrarenUnit(unit.Uid, unit.InternalType, unit.Name, unit.Type, cloneSettings);

@@ -30,7 +30,7 @@ public class HandlerCore :
         _logger = logger;
     }
 
-    public async Task<(DeviceContainer, Msg)> Handle(
+    public async Task<(DeviceContainer instance, Msg msg)> Handle(
         RequestGeneric<(string service, string fullId, string eventCode, ISettings settings), (DeviceContainer instance, Msg msg)> request, 
         CancellationToken cancellationToken)
     {

@@ -31,7 +31,7 @@ public class UnitHandler(
         var meta = _metaProvider.Create(owner);
         var tree = await meta.GetTree(token);
         var treeUnit = await handleUnit(unit, tree);
-        // Counts come from the live unit's nodes, excluding UNIT_IXRAREN.
+        // Counts come from the live unit's nodes, excluding Root.
         var typesCounter = countTypes(unit);
 
         // Types present in the metadata subtree but absent from the unit are added with count 0,
@@ -100,8 +100,7 @@ public class UnitHandler(
                         .Select(x => {
                             // Parameters without a display name are forced internal; an already
                             // internal parameter stays internal.
-                            x.Internal = x.Internal || string.IsNullOrWhiteSpace(x.Name);
-                            return x;
+                            return x with { Internal = x.Internal || string.IsNullOrWhiteSpace(x.Name) };
                         })
                 ]
         };
@@ -113,7 +112,7 @@ public class UnitHandler(
 
         foreach (var node in unit.GetNodes())
         {
-            if (node.Type != UnitType.UNIT_IXRAREN)
+            if (node.Type != UnitType.Root)
             {
                 // Increments the existing count, or starts a new type at 1.
                 if (dict.ContainsKey(node.Type))
@@ -146,18 +145,18 @@ public class UnitHandler(
         // Unrecognised type strings map to NONE, which then also gets a counter entry.
         return unitType switch
         {
-            "IXRAREN" => UnitType.UNIT_IXRAREN,
-            "IXRARENController" => UnitType.CONTROLLER_IXRAREN,
-            "IXRARENLoop" => UnitType.LOOP_IXRAREN,
-            "IXRARENReader" => UnitType.READER_IXRAREN,
-            "IXRARENSensor" => UnitType.SENSOR_IXRAREN,
-            "IXRARENRelay" => UnitType.RELAY_IXRAREN,
-            "IXRARENLock" => UnitType.LOCK_IXRAREN,
-            "IXRARENArea" => UnitType.AREA_IXRAREN,
-            "IXRARENGroupArea" => UnitType.GROUP_AREA_IXRAREN,
-            "IXRARENFence" => UnitType.FENCE_IXRAREN,
-            "IXRARENRadar" => UnitType.RADAR_IXRAREN,
-            "IXRARENVerifier" => UnitType.VERIFIER_IXRAREN,
+            "IXRAREN" => UnitType.Root,
+            "IXRARENController" => UnitType.Controller,
+            "IXRARENLoop" => UnitType.Loop,
+            "IXRARENReader" => UnitType.Reader,
+            "IXRARENSensor" => UnitType.Sensor,
+            "IXRARENRelay" => UnitType.Relay,
+            "IXRARENLock" => UnitType.Lock,
+            "IXRARENArea" => UnitType.Area,
+            "IXRARENGroupArea" => UnitType.GroupArea,
+            "IXRARENFence" => UnitType.Fence,
+            "IXRARENRadar" => UnitType.Radar,
+            "IXRARENVerifier" => UnitType.Verifier,
             _ => UnitType.NONE,
         };
     }

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using AutoMapper;
 using DRAREREXMisc  = DRAREREX.Misc;
-using PolicyIt = DRAREREX.Misc.Policy.ItPolicy;
 using main = dralaria.primitives;
-using poco = dralaria.primitives.poco;
 using dralaria.primitives.service.interfaces;
 
 namespace dralaria.driver.adapter.map {
+    using poco = dralaria.primitives.poco;
     /// <summary>
     /// Converter for conversion of <see cref="poco.interfaces.ISettings"/> and <see cref="DRAREREXMisc.Msg"/>
     /// </summary>

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using AutoMapper;
 using DRAREREXMisc  = DRAREREX.Misc;
-using PolicyIt = DRAREREX.Misc.Policy.ItPolicy;
 using main = dralaria.primitives;
-using poco = dralaria.primitives.poco;
 using msg = dralaria.primitives.poco.interfaces.messages;
 
 namespace dralaria.driver.adapter.map
 {
+    using poco = dralaria.primitives.poco;
     
     /// <summary>
     /// Provides a mapper for converting messages from DRAREREX and other types to native messages and stack unions

@@ -53,9 +53,9 @@ public class DeviceContainer : IEquatable<string?>, IDisposable
     /// Waits up to the given milliseconds; on timeout it throws the exception the caller passed in.
     /// Disposing the result releases the slot, so it must be disposed exactly once.
     /// </summary>
-    internal async Task<IDisposable> GetControl(int millisecondsDelay, Exception ex)
+    internal async Task<IDisposable> GetControl(int timeout, Exception ex)
     {
-        if (await _semaphore.WaitAsync(millisecondsDelay))
+        if (await _semaphore.WaitAsync(timeout))
             return Defer.Make(() => { _semaphore.Release(); return; });
 
         throw ex;

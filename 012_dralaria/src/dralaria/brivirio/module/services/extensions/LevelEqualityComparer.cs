@@ -7,7 +7,7 @@ namespace dralaria.brivirio.module.services.extensions;
 /// </summary>
 internal class LevelEqualityComparer : IEqualityComparer<LevelLink>
 {
-  public bool Equals(LevelLink? x, LevelLink? y) => x.Id == y.Id;
+  public bool Equals(LevelLink x, LevelLink y) => x.Id == y.Id;
 
   public int GetHashCode([DisallowNull] LevelLink obj) => HashCode.Combine(obj.Id);
 }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace dralaria.brivirio.module.services.parsers;
 
-using Department = dralaria.brivirio.module.@internal.dto.options.Department;
+using Department = dralaria.brivirio.module.services.Department;
 
 
 /// <summary>

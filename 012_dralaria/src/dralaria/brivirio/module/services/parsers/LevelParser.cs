@@ -1,7 +1,7 @@
 using DRAREREX.Misc;
 using System.Linq;
 using static dralaria.brivirio.module.services.SprParser;
-using Level = dralaria.brivirio.module.@internal.dto.options.Level;
+using Level = dralaria.brivirio.module.services.Level;
 using Param = dralaria.primitives.dto.meta.Param;
 using System;
 using System.Collections.Generic;

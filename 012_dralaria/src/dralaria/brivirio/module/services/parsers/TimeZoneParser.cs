@@ -68,7 +68,7 @@ internal static class TimeZoneParser {
 		}
 	}
 
-	internal static dralaria.brivirio.module.@internal.dto.options.Timezone Parse( Msg sprMessage, ParserConfiguration parserConfiguration ) {
+	internal static dralaria.brivirio.module.services.Timezone Parse( Msg sprMessage, ParserConfiguration parserConfiguration ) {
 		var value = sprMessage.GetParamAsInt32( "INTERVAL.days.count" );
 		var extendedParamsDict = new Dictionary<string, string>();
 		var shiftworkList = new List<ShiftworkInterval>();
@@ -100,14 +100,14 @@ internal static class TimeZoneParser {
 
 		var timezoneName = sprMessage.GetParam( "name" );
 
-		return new dralaria.brivirio.module.@internal.dto.options.Timezone( timezoneId, timezoneName, intervalList, shiftworkList, extendedParamsDict );
+		return new dralaria.brivirio.module.services.Timezone( timezoneId, timezoneName, intervalList, shiftworkList, extendedParamsDict );
 	}
 
-	internal static dralaria.brivirio.module.@internal.dto.options.Timezone Parse( string tzString, bool isShiftworks, ParserConfiguration parserConfiguration ) {
+	internal static dralaria.brivirio.module.services.Timezone Parse( string tzString, bool shiftwork, ParserConfiguration parserConfiguration ) {
 
 		// Each shift-work interval spans five fields and each weekly interval spans three; the
 		// classification per item still comes from the days field pattern.
-		var w = isShiftworks ? 5 : 3;
+		var w = shiftwork ? 5 : 3;
 		var parserConfigExP = parserConfiguration.ExtendedParamPosition;
 		var parts = tzString.Split( parserConfiguration.SeparatorConfig.TimezoneItemSep ).AsSpan();
 		var extendedParamsDict = new Dictionary<string, string>();
@@ -150,6 +150,6 @@ internal static class TimeZoneParser {
 		if ( !int.TryParse( parts[ 0 ], out var timezoneId ) ) {
 			throw new ArgumentException("Timezone id cannot be parsed");
 		}
-		return new dralaria.brivirio.module.@internal.dto.options.Timezone( timezoneId, parts[ 1 ], intervalList, shiftworkList, extendedParamsDict );
+		return new dralaria.brivirio.module.services.Timezone( timezoneId, parts[ 1 ], intervalList, shiftworkList, extendedParamsDict );
 	}
 }

@@ -1,10 +1,9 @@
 using DRAREREX.Misc;
 using System.Linq;
 using static dralaria.brivirio.module.services.SprParser;
-using Depart = dralaria.brivirio.module.@internal.dto.options.Department;
+using Depart = dralaria.brivirio.module.services.Department;
 using dtoParam =  dralaria.primitives.dto.meta.Param;
-using MsgParam = DRAREREX.Misc.Param;
-using Timezone = dralaria.brivirio.module.@internal.dto.options.Timezone;
+using Timezone = dralaria.brivirio.module.services.Timezone;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -13,7 +12,7 @@ using dralaria.brivirio.module.services.models;
 
 namespace dralaria.brivirio.module.services.parsers;
 
-using User = dralaria.brivirio.module.@internal.dto.options.User;
+using User = dralaria.brivirio.module.services.User;
 
 /// <summary>
 /// Builds user accounts with cards, PIN and level links from a separated line or from a keyed
