@@ -21,12 +21,11 @@ namespace SharpUtils
         private object _streamLocker;
 
         /// <summary>
-        /// The file sits next to the executing assembly and is named prefix(type,id).cdb. The path
-        /// is joined with a backslash.
+        /// The file sits next to the executing assembly and is named prefix(type,id).cdb.
         /// </summary>
         private string getStoreFilePath()
         {
-            return string.Format("{0}\\{1}({2},{3}).cdb", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), _prefix, _devType, _devId);
+            return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), string.Format("{0}({1},{2}).cdb", _prefix, _devType, _devId));
         }
 
         private void reInitStorage()

@@ -418,7 +418,7 @@ namespace SharpUtils
             return list;
         }
 
-        public List<T> FindAllChildren<T>(bool recursively) where T : TreeBase
+        public List<T> FindAllChildren<T>(bool recursively = true) where T : TreeBase
         {
             var list = new List<T>();
             list.AddRange(Children.Values.Where(c => c is T).Cast<T>());

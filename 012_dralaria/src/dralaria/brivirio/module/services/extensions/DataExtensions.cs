@@ -62,7 +62,7 @@ public static class DataExtensions
       }
     }
 
-    return new Interval(days, shiftworkInterval.BeginDateTime, shiftworkInterval.EndDateTime);
+    return new Interval(days, BeginTime: shiftworkInterval.BeginDateTime, EndTime: shiftworkInterval.EndDateTime);
   }
 
   public static Interval FromShiftwork(this ShiftworkInterval shiftworkInterval) =>
@@ -71,5 +71,5 @@ public static class DataExtensions
   public static List<Interval> MergeByTime(List<Interval> source) =>
     source.ToLookup(x => Tuple.Create(x.BeginTime, x.EndTime))
       .Select(x => x.Aggregate(0, (days, i) => days | i.Day, ds =>
-        new Interval(ds, x.First().BeginTime, x.First().EndTime))).ToList();
+        new Interval(ds, BeginTime: x.First().BeginTime, EndTime: x.First().EndTime))).ToList();
 }

@@ -255,7 +255,7 @@ internal static class UserParser {
 		}
 
 		// The final flag is true when the PIN field is empty or starts with a comma.
-		return new User( id, name, parentId, isApb, isLocked, area, levelsTimes, expDate, beginDate, cardList, levels, extendedParamsDict, pin.FirstOrDefault() == ',' || string.IsNullOrEmpty( pin ) );
+		return new User( id, name, parentId, isApb, isLocked, pin, area, beginDate, expDate, cardList, levels, extendedParamsDict, pin.FirstOrDefault() == ',' || string.IsNullOrEmpty( pin ) );
     }
 
     internal static User Parse( ref Msg message, SprParser.CardTransformFunc transformFunc, ParserConfiguration<UserDataInfo> parserConfiguration ) {
