@@ -40,7 +40,7 @@ public class AdapterTests
     }
 
     [Fact]
-    public async Task A_state_group_replaces_the_units_states_and_settings_and_deletion_reach_the_tree()
+    public async Task A_state_group_replaces_the_units_states_and_settings_and_removals_reach_the_tree()
     {
         await using var host = new TestHost();
         await host.StartAsync();
@@ -62,6 +62,10 @@ public class AdapterTests
         await host.Controller.DeleteUnit(TestHost.Door, default);
         await host.WaitFor<IUnitStatus>(s => s.Uid == TestHost.Door && s.IsActive == false);
         Assert.Empty(Node(host, TestHost.Root).GetChildren());
+
+        await host.Controller.DeleteUnit(TestHost.Root, default);
+        await host.WaitFor<IUnitStatus>(s => s.Uid == TestHost.Root && s.IsActive == false);
+        Assert.Empty(host.Controller.Uids);
     }
 
     [Fact]

@@ -78,6 +78,7 @@ public class DeviceContainer : IEquatable<string?>, IDisposable
     {
         CancellationSource.Cancel();
         CancellationSource.Dispose();
-        _semaphore.Dispose();
+        // The semaphore is not disposed: removing a device disposes its container while holding
+        // the container's control, which is released after.
     }
 }
