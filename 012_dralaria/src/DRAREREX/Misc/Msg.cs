@@ -33,7 +33,11 @@ public class Msg : IxrarenSettings<object>, IEvent, IEnumerable<KeyValuePair<str
     public string Uid => SourceObject.Item1;
     public string InternalType => SourceObject.Item2;
     public string Id => Action;
-    public string Description => GetParam(nameof(ParamDescriptionMsg.param0));
+    public string Description
+    {
+        get => GetParam(nameof(ParamDescriptionMsg.param0));
+        set => SetParam(nameof(ParamDescriptionMsg.param0), value);
+    }
     ISettings IMessage.Settings => this;
 
     public Msg(string parameters) : this(string.Empty, string.Empty, string.Empty, parameters) { }
