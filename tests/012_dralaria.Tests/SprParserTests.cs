@@ -55,6 +55,11 @@ public class SprParserTests
         Assert.Equal(AccessState.WrongLevel, spr.CheckAccessState(user, "r9", "READER"));
         Assert.Equal(AccessState.WrongLevel, spr.CheckAccessState(spr.IntellectUsers["11"], "r1", "READER"));
         Assert.Equal(AccessState.UserBlocked, spr.CheckAccessState(user with { IsBlocked = true }, "r1", "READER"));
+
+        // The run modules parse into SprParser.Get() and read through later calls of it.
+        var shared = new Msg($"time_zones<{Line("3", "Always on", "00:00:00", "23:59:59", "127")}>,time_zones_ex_params_count<0>");
+        SprParser.Get().ParseSPRConfig(shared);
+        Assert.True(SprParser.Get().IntellectTimeZones[3].IsActive);
     }
 
     [Fact]

@@ -152,7 +152,7 @@ namespace dralaria.brivirio.module.services
         [Obsolete]
         public static SprParser Get()
         {
-            return new();
+            return _instance ??= new();
         }
 
         #endregion Initialization

@@ -6,12 +6,13 @@ using dralaria.driver.adapter.map;
 using dralaria.driver.adapter.poco;
 using dralaria.primitives.service.interfaces;
 using SharpUtils;
+using dralaria.brivirio.module.services;
 
 namespace dralaria.driver.adapter.services
 {
     /// <summary>
     /// Registers what a run module's DeviceAdapter rests on: its IAdapterServices, the core API, the
-    /// core id generator, the adapter's mapping profile and its MediatR handlers.
+    /// core id generator, the SPR parser, the adapter's mapping profile and its MediatR handlers.
     /// </summary>
     public static class Services
     {
@@ -22,6 +23,7 @@ namespace dralaria.driver.adapter.services
             services.AddTransient(typeof(IAdapterServices<>), typeof(AdapterServices<>))
                 .AddTransient<ICoreApi, Core>()
                 .AddTransient<IUidGenerator<TreeBase>, InidGenerator>()
+                .AddSingleton<SprParser>()
                 .AddAutoMapper(typeof(ProfileDriverGeneric))
                 .AddMediatR(cfg => cfg.RegisterServicesFromAssemblyContaining<DeviceAdapter>());
             return services;
