@@ -2,7 +2,6 @@ using dralaria.brivirio.module.services.models;
 using dralaria.primitives.dto.meta;
 using Microsoft.Extensions.Logging;
 using DRAREREX.Misc;
-using primitives.poco;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -153,7 +152,7 @@ namespace dralaria.brivirio.module.services
         [Obsolete]
         public static SprParser Get()
         {
-            return new();
+            return _instance ??= new();
         }
 
         #endregion Initialization

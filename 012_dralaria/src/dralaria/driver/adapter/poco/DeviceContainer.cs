@@ -53,9 +53,9 @@ public class DeviceContainer : IEquatable<string?>, IDisposable
     /// Waits up to the given milliseconds; on timeout it throws the exception the caller passed in.
     /// Disposing the result releases the slot, so it must be disposed exactly once.
     /// </summary>
-    internal async Task<IDisposable> GetControl(int millisecondsDelay, Exception ex)
+    internal async Task<IDisposable> GetControl(int timeout, Exception ex)
     {
-        if (await _semaphore.WaitAsync(millisecondsDelay))
+        if (await _semaphore.WaitAsync(timeout))
             return Defer.Make(() => { _semaphore.Release(); return; });
 
         throw ex;
@@ -78,6 +78,7 @@ public class DeviceContainer : IEquatable<string?>, IDisposable
     {
         CancellationSource.Cancel();
         CancellationSource.Dispose();
-        _semaphore.Dispose();
+        // The semaphore is not disposed: removing a device disposes its container while holding
+        // the container's control, which is released after.
     }
 }

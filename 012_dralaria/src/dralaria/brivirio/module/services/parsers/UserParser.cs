@@ -1,10 +1,9 @@
 using DRAREREX.Misc;
 using System.Linq;
 using static dralaria.brivirio.module.services.SprParser;
-using Depart = dralaria.brivirio.module.@internal.dto.options.Department;
+using Depart = dralaria.brivirio.module.services.Department;
 using dtoParam =  dralaria.primitives.dto.meta.Param;
-using MsgParam = DRAREREX.Misc.Param;
-using Timezone = dralaria.brivirio.module.@internal.dto.options.Timezone;
+using Timezone = dralaria.brivirio.module.services.Timezone;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -13,7 +12,7 @@ using dralaria.brivirio.module.services.models;
 
 namespace dralaria.brivirio.module.services.parsers;
 
-using User = dralaria.brivirio.module.@internal.dto.options.User;
+using User = dralaria.brivirio.module.services.User;
 
 /// <summary>
 /// Builds user accounts with cards, PIN and level links from a separated line or from a keyed
@@ -256,7 +255,7 @@ internal static class UserParser {
 		}
 
 		// The final flag is true when the PIN field is empty or starts with a comma.
-		return new User( id, name, parentId, isApb, isLocked, area, levelsTimes, expDate, beginDate, cardList, levels, extendedParamsDict, pin.FirstOrDefault() == ',' || string.IsNullOrEmpty( pin ) );
+		return new User( id, name, parentId, isApb, isLocked, pin, area, beginDate, expDate, cardList, levels, extendedParamsDict, pin.FirstOrDefault() == ',' || string.IsNullOrEmpty( pin ) );
     }
 
     internal static User Parse( ref Msg message, SprParser.CardTransformFunc transformFunc, ParserConfiguration<UserDataInfo> parserConfiguration ) {
