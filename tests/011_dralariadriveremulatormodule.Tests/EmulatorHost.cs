@@ -78,8 +78,17 @@ internal sealed class EmulatorHost : IAsyncDisposable
         await foreach (var item in Driver.DownloadConfiguration(Uid, CancellationToken.None))
             units.Add(item);
         _ = Driver.PostInitialize(Uid);
-        // The first run ends, its API server stopped, once the second has taken its place.
+        // The first run ends, its API server stopped, once the second has taken its place; the
+        // second run's API is in place once its server listens.
         await first;
+        for (var i = 0; i < 600; i++, await Task.Delay(100))
+            try
+            {
+                using var client = new TcpClient();
+                await client.ConnectAsync(IPAddress.Loopback, Port);
+                break;
+            }
+            catch (SocketException) { }
         return units;
     }
 
