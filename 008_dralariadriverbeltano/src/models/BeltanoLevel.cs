@@ -19,4 +19,6 @@ public class BeltanoLevel
     {
         
     }
+
+    public Level ToLevel() => new(string.Empty, 0, Name, Array.Empty<AccessPoint>(), new Dictionary<string, object>());
 }

@@ -451,7 +451,7 @@ public class BeltanoApi : IBeltanoApi, IDisposable
             {
                 // Built-in day schedules such as Always and Never are kept; WriteSchedules looks
                 // them up by built-in type.
-                if (day.Base.BuiltInType != AcsScheduleBuiltInType.Unknown)
+                if (day.Base.BuiltInType != AcsScheduleBuiltInType.Custom)
                     continue;
 
                 await _client.RemoveAcsSchedule(day.Base.ID, token);

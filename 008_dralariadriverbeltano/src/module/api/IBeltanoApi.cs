@@ -20,7 +20,7 @@ namespace dralaria.driver.beltano.module.api
         /// Returns a string; the shown code does not say what it holds.
         /// </summary>
         Task<string> SetEstablishConnectionWithServer(BeltanoConnection beltanoConnection, CancellationToken token);
-        IAsyncEnumerable<(BeltanoId, BeltanoObjectBase)> GetBeltanoObjects(CancellationToken token);
+        IAsyncEnumerable<(BeltanoId? parentId, BeltanoObjectBase beltanoObjectBase)> GetBeltanoObjects(CancellationToken token);
 
         /// <summary>
         /// Yields untyped objects, so consumers must type-check each item. StartReadStates and

@@ -10,7 +10,6 @@ using dralaria.driver.beltano.module.api;
 using dralaria.driver.beltano.module.parametrs;
 using dralaria.driver.beltano.module.types;
 using dralaria.lib.driver.abstraction;
-using dralaria.primitives.poco.abstraction;
 using dralaria.primitives.poco.interfaces;
 
 namespace dralaria.driver.beltano.module.extensions

@@ -15,7 +15,7 @@ internal static class BeltanoIdentifiersExtensions
 
         var picture = new Picture(string.Empty, resource);
 
-        var identifier = new Identifier<Picture>(string.Empty, value: 0, string.Empty, picture);
+        var identifier = new Identifier<Picture>(string.Empty, serialId: 0, string.Empty, picture);
 
         return identifier;
     }

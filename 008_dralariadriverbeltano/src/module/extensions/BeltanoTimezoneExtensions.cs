@@ -18,6 +18,26 @@ namespace dralaria.driver.beltano.module.extensions
             return new TimeSpan(time.Hours, time.Minutes, time.Seconds);
         }
 
+        /// <summary>
+        /// One week of a week schedule as a timezone: each interval of a day becomes an interval on that
+        /// day.
+        /// </summary>
+        internal static Timezone ToTimezone(this AcsWeekFull week)
+        {
+            var days = new[]
+            {
+                (week.Monday, ActiveDay.Monday), (week.Tuesday, ActiveDay.Tuesday), (week.Wednesday, ActiveDay.Wednesday),
+                (week.Thursday, ActiveDay.Thursday), (week.Friday, ActiveDay.Friday), (week.Saturday, ActiveDay.Saturday),
+                (week.Sunday, ActiveDay.Sunday)
+            };
+            var intervals = days
+                .Where(d => d.Item1?.DayIntervals is not null)
+                .SelectMany(d => d.Item1.DayIntervals.TimeIntervals.Select(i => new TimezoneInterval(string.Empty, string.Empty, d.Item2,
+                    DateTime.MinValue + i.StartTime.ToTimeSpan(), DateTime.MinValue + i.EndTime.ToTimeSpan())))
+                .ToArray();
+            return new Timezone(string.Empty, 0, string.Empty, intervals, Array.Empty<TimezoneShiftworkInterval>(), new Dictionary<string, object>());
+        }
+
         internal static RGDayIntervals ToDayIntervals(this RGTimeInterval[] timeIntervals)
         {
             RGDayIntervals rgDayIntervals = new RGDayIntervals();
@@ -31,7 +51,7 @@ namespace dralaria.driver.beltano.module.extensions
         /// </summary>
         internal static RGTimeInterval[] GetRGTimeIntervalsForDay(this IReadOnlyCollection<TimezoneInterval> timezoneIntervals, DayOfWeek day)
         {
-            // The default arm maps to NotSet, which takes effect only for values outside the seven
+            // The default arm maps to Never, which takes effect only for values outside the seven
             // named days.
             ActiveDay currentDay = day switch
             {
@@ -42,10 +62,10 @@ namespace dralaria.driver.beltano.module.extensions
                 DayOfWeek.Friday => ActiveDay.Friday,
                 DayOfWeek.Saturday => ActiveDay.Saturday,
                 DayOfWeek.Sunday => ActiveDay.Sunday,
-                _ => ActiveDay.NotSet,
+                _ => ActiveDay.Never,
             };
-            // HasFlag with NotSet is true for every interval whenever NotSet is zero, so an
-            // unmapped day would then select all intervals.
+            // HasFlag with Never (zero) is true for every interval, so an unmapped day would then
+            // select all intervals.
             return timezoneIntervals.Where(i => i.Days.HasFlag(currentDay)).Select(i => i.ToRgInterval()).ToArray();
         }
 

@@ -1,13 +1,14 @@
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.beltano.module.consts;
+using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.beltano.module.listeners;
 
 /// <summary>
 /// Only logs imported persons and errors; it changes no stored data.
 /// </summary>
-public class BeltanoPersonImportListener : IImportedDataListener<Person>
+public class BeltanoPersonImportListener : IDataListener<Person>
 {
     private readonly ILogger _logger;
     

@@ -5,7 +5,7 @@ namespace dralaria.driver.beltano.module.repository;
 /// </summary>
 public class BeltanoTimezoneEntity
 {
-    public string? TimezoneUid { get; set; }
+    public string TimezoneUid { get; set; }
 
     public string StringBeltanoId { get; set; }
 
@@ -48,7 +48,7 @@ public class BeltanoPersonEntity
 {
     public string StringBeltanoId { get; set; }
 
-    public string? Uid { get; set; }
+    public string Uid { get; set; }
 
     public BeltanoPersonEntity()
     {

@@ -1,6 +1,7 @@
 using dralaria.boilerplate.data.model;
 using dralaria.driver.beltano.models;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.beltano.module.repository;
 

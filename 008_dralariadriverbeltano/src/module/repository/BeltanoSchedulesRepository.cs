@@ -1,5 +1,6 @@
 using dralaria.driver.beltano.models;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.beltano.module.repository;
 

@@ -21,6 +21,9 @@ public class BeltanoDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection("dralaria.driver.beltano").Exists())
+            return;
         CommonServices.AddSplitDbContextFactory<BeltanoContext>("dralaria.driver.beltano", services, config);
         services
             .AddScoped<IDeviceController, BeltanoDriver>()
@@ -29,7 +32,7 @@ public class BeltanoDi : IDiModule
             .AddTransient<IBeltanoApi, BeltanoApi>()
             .AddTransient<IBeltanoClient, BeltanoClient>()
             .AddTransient<IFactoryDataProcessor, BeltanoDPFactory>()
-            .AddTransient<IImportedDataListener<Person>, BeltanoPersonImportListener>()
+            .AddTransient<IDataListener<Person>, BeltanoPersonImportListener>()
             .AddKeyedScoped<IRusgardActionHandler, BeltanoControllerActionHandler>("BeltanoObjectCanController")
             .AddKeyedScoped<IRusgardActionHandler, BeltanoControllerActionHandler>("BeltanoObjectLanController")
             .AddKeyedScoped<IRusgardActionHandler, BeltanoControllerActionHandler>("BeltanoObjectVirtualController")

@@ -56,7 +56,7 @@ public class BeltanoDriver : Driver<IBeltanoApi>
         _options = options;
     }
 
-    protected override async IAsyncEnumerable<(string parentNodeUid, IUnit obj)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<IBeltanoApi> root, 
         IUnit unit,
         [System.Runtime.CompilerServices.EnumeratorCancellation]
@@ -221,6 +221,11 @@ public class BeltanoDriver : Driver<IBeltanoApi>
             }
             catch (Exception e)
             {
+                // A cancelled loop is being replaced (settings changed, configuration downloaded) or
+                // stopped: the connection is not lost, so no disconnection is reported.
+                if (token.IsCancellationRequested)
+                    break;
+
                 Logger.LogError(BeltanoConsts.LogId, e.Message, e);
 
                 // First() throws if the root has no active state. The guard means that repeated
@@ -330,7 +335,7 @@ public class BeltanoDriver : Driver<IBeltanoApi>
         }
     }
 
-    protected override Task UpdateSettings(RootNode<IBeltanoApi> root, IUnit node, ISettings settings, IDictionary<string, (object PrevValue, object NewValue)> changes, CancellationToken token)
+    protected override Task UpdateSettings(RootNode<IBeltanoApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         // Settings changes on child units are ignored here; only a change on the root restarts the
         // connection, by cancelling the running task and starting PostInitialize again with the

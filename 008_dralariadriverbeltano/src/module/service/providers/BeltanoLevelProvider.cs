@@ -18,5 +18,15 @@ namespace dralaria.driver.beltano.module.service.providers
           )
         {
         }
+
+        // The server's levels are not read: IBeltanoApi.GetAllLevels is not implemented.
+        public ValueTask<Level?> Get(string uid, CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<Level?> GetAll(CancellationToken token) => throw new NotImplementedException();
+        public ValueTask<Level?> Find(Level probe, CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<Level?> FindAll(Level? probe, CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<Level?> FindAll(Level?[] probe, CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<PagedResponse<Level?>> GetAllPaged(CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<PagedResponse<Level?>> FindAllPaged(Level? probe, CancellationToken token) => throw new NotImplementedException();
+        public IAsyncEnumerable<PagedResponse<Level?>> FindAllPaged(Level?[] probe, CancellationToken token) => throw new NotImplementedException();
     }
 }
