@@ -39,7 +39,7 @@ namespace dralaria.driver.beltano.module.service
 
         /// <summary>
         /// Matching is exact and case-sensitive; any unlisted or differently cased type code falls
-        /// to UnitType.Unknown rather than throwing, so a new device kind still builds a unit.
+        /// to UnitType.Undefined rather than throwing, so a new device kind still builds a unit.
         /// </summary>
         private static UnitType getUnitType(string internalType) => internalType switch
         {
@@ -59,7 +59,7 @@ namespace dralaria.driver.beltano.module.service
             "AX_BELTANO_FACETERMINAL" => UnitType.Peripheral,
             "AX_BELTANO_DOOR" => UnitType.Peripheral,
             "AX_BELTANO_TOURNIQUET" => UnitType.Peripheral,
-            _ => UnitType.Unknown
+            _ => UnitType.Undefined
         };
 
 
