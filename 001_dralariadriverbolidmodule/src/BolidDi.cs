@@ -1,6 +1,12 @@
-using dralaria.driver.bolid.module.api;
+using dralaria.boilerplate.common.services;
+using dralaria.boilerplate.data.service;
+using dralaria.driver.bolid.module.api.interfaces;
 using dralaria.driver.bolid.module.api.models;
+using dralaria.driver.bolid.module.interfaces;
+using dralaria.driver.bolid.module.service;
+using dralaria.driver.bolid.module.services;
 using dralaria.primitives;
+using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -8,7 +14,7 @@ namespace dralaria.driver.bolid.module;
 
 public class BolidDi : IDiModule
 {
-  public void Register(IServiceCollection services, IConfiguration config)
+  public void ConfigureServices(IServiceCollection services, IConfiguration config)
   {
     // Registration happens only when the configuration has a top-level "dralaria.drivers.bolid" or
     // "dralaria.driver.bolid" section; otherwise the driver adds no services at all.
@@ -21,16 +27,15 @@ public class BolidDi : IDiModule
       // present.
       services.AddOptions<BolidOptions>().Configure(opt => config.GetSection("dralaria.driver.bolid").Bind(opt));
 
-      // One factory and one client instance back several interfaces, so every interface resolves
-      // to the same singleton.
-      services.AddSingleton<BolidFactory>()
-              .AddSingleton(sp => sp.GetRequiredService<BolidFactory>() as IServiceFactory)
-              .AddSingleton(sp => sp.GetRequiredService<BolidFactory>() as IUnitFactory)
-              .AddSingleton<IDriverEventMediator, DriverEventMediator>()
-              .AddSingleton<IBolidClient, BolidClient>()
-              .AddSingleton(sp => sp.GetRequiredService<IBolidClient>() as IObjectExplorer)
-              .AddSingleton(sp => sp.GetRequiredService<IBolidClient>() as IUpdatableDictionaries)
-              .AddHostedService<BolidWorker>();
+      // The links and device records live in the common SQLite file; each caller creates its own
+      // context from the factory.
+      CommonServices.AddDbContextFactory<BolidContext>(services, config);
+
+      services.AddScoped<IDeviceController, BolidDriver>()
+              .AddTransient<IUnitFactory, BolidFactory>()
+              .AddTransient<IFactoryDataProcessor, BolidDPFactory>()
+              .AddTransient<IBolidApiFactory, BolidApiFactory>()
+              .AddTransient<IBolidRepository, BolidRepository>();
     }
   }
 }

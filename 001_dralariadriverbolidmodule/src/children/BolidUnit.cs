@@ -1,4 +1,3 @@
-using dralaria.driver.bolid.module.helpers;
 using dralaria.driver.bolid.module.interfaces;
 using dralaria.primitives.poco;
 using dralaria.primitives.consts;

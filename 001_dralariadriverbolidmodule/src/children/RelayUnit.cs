@@ -15,6 +15,6 @@ namespace dralaria.driver.bolid.module.children {
 		public override string BolidType { get { return BOLID_TYPE; } }
 
 		public RelayUnit(string uid, string name, ISettings @params)
-			: base(uid, INTERNAL_TYPE, name, UnitType.OUPUT, @params) { }
+			: base(uid, INTERNAL_TYPE, name, UnitType.OUTPUT, @params) { }
 	}
 }

@@ -6,14 +6,17 @@ namespace dralaria.driver.bolid.module.consts;
 /// </summary>
 internal enum CodeType
 {
+    Undefined = 0,
     PasswordProgram = 1,
     PinCode = 2,
-    TochMemoryKey = 3,
+    TouchMemoryCode = 3,
     ProxyCard = 4,
     CarNumber = 5,
     Fingerprint = 7,
     FaceFingerprint = 8,
     PalmFingerprint = 9,
     PinCode2 = 12,
+    // The additional code's type: a PIN stored in touch-memory form, as CreateKey writes it.
+    TouchMemoryCode2 = PinCode,
     FaceFingerprintS1007 = 16
 }

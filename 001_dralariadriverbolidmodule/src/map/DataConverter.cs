@@ -54,23 +54,23 @@ public class DataConverter : ITypeConverter<TPersonData, Person>,
                 break;
         }
         return new Person(
-            id: source.TabNum,
-            type: default,
-            bio: new Bio(Name: source.FirstName,
-                           LastName: source.LastName,
-                           MiddleName: source.MiddleName),
-            properties: new Properties(
+            Uid: source.TabNum,
+            SerialId: default,
+            Bio: new Bio(Name: source.FirstName,
+                           Surname: source.LastName,
+                           Patronymic: source.MiddleName),
+            Properties: new Properties(
                 isBlocked,
                 source.IsVisitor(),
                 false,
                 startDate,
                 endDate),
-            access: new AccessData(
-                Levels: levels.ToImmutableArray(),
-                Identifiers: identifiers.ToImmutableArray()),
-            department: new Department(),
-            attributes: atr,
-            vehicles: []);
+            AccessData: new AccessData(
+                levels: levels.ToImmutableArray(),
+                identifiers: identifiers.ToImmutableArray()),
+            Department: new Department(),
+            AdditionalParams: atr,
+            Vehicles: []);
     }
 
     /// <summary>

@@ -8,9 +8,9 @@ using AutoMapper;
 using boilerplate.data.model;
 using boilerplate.data.service;
 using interfaces;
-using lib.driver.drawers.exceptions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
+using utils;
 using primitives.poco.interfaces;
 using service;
 
@@ -124,4 +124,8 @@ internal class AccessLevelProvider : IDataProvider<Level>
         // for example 37 levels give one page of 37 at offset 0.
         yield return new PagedResponse<Level>(new PageToken(results.Count, 0, results.Count), results);
     }
+
+    public IAsyncEnumerable<PagedResponse<Level>> FindAllPaged(Level? probe, CancellationToken token) => FindAll(probe!, token).OnePage();
+
+    public IAsyncEnumerable<PagedResponse<Level>> FindAllPaged(Level?[] probes, CancellationToken token) => FindAll(probes!, token).OnePage();
 }

@@ -52,7 +52,7 @@ internal class BolidDataConsumer(ILogger logger, IStringLocalizer localizer, IBo
                 continue;
             }
 
-            yield return new Progression(result.Result, true);
+            yield return new Progression(result.Result, true, DataError.NoError);
         }
 
         // A final 100 is always yielded, even when there were no persons. With errors it is
@@ -68,7 +68,7 @@ internal class BolidDataConsumer(ILogger logger, IStringLocalizer localizer, IBo
         }
         else
         {
-            yield return new Progression(100, true);
+            yield return new Progression(100, true, DataError.NoError);
 
             var @event = _root.CreateSysInfoEvent(_localizer, _localizer["upload_data_completed"]);
             await _root.DataBus.Write(@event, token);

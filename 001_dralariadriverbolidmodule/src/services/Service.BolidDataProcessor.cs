@@ -86,6 +86,9 @@ internal class BolidDPFactory(
         return dataProvider;
     }
 
+    // The server reads no cards for the host.
+    public IControlReader CreateControlReader(string uid) => null!;
+
     /// <summary>
     /// Builds its own level provider on the same root so person sync can resolve levels through it.
     /// </summary>

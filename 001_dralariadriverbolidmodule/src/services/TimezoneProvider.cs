@@ -7,6 +7,7 @@ using dralaria.driver.bolid.module.api.models;
 using dralaria.driver.bolid.module.interfaces;
 using dralaria.driver.bolid.module.service;
 using Microsoft.Extensions.Logging;
+using dralaria.driver.bolid.module.utils;
 
 namespace dralaria.driver.bolid.module.services;
 
@@ -97,4 +98,8 @@ internal class TimezoneProvider : IDataProvider<Timezone>
         // including an empty one when nothing is fetched.
         yield return new PagedResponse<Timezone>(new PageToken(list.Count, 0, list.Count), list);
     }
+
+    public IAsyncEnumerable<PagedResponse<Timezone>> FindAllPaged(Timezone? probe, CancellationToken token) => FindAll(probe!, token).OnePage();
+
+    public IAsyncEnumerable<PagedResponse<Timezone>> FindAllPaged(Timezone?[] probes, CancellationToken token) => FindAll(probes!, token).OnePage();
 }

@@ -53,5 +53,17 @@ public static class EnumerableExtensions
         }
     }
 
+    /// <summary>
+    /// Buffers the whole sequence into a single page, as the providers' GetAllPaged does.
+    /// </summary>
+    public static async IAsyncEnumerable<boilerplate.data.model.PagedResponse<T>> OnePage<T>(this IAsyncEnumerable<T> items)
+    {
+        var list = new List<T>();
+        await foreach (var item in items)
+            list.Add(item);
+
+        yield return new boilerplate.data.model.PagedResponse<T>(new(list.Count, 0, list.Count), list);
+    }
+
     private static float lerp(float a, float b, float k) => a + (b - a) * k;
 }

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using dralaria.boilerplate.common.extensions;
 using dralaria.driver.bolid.module.api.interfaces;
 using dralaria.driver.bolid.module.api.models;
 using dralaria.driver.bolid.module.consts;

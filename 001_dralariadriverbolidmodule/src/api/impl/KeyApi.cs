@@ -2,7 +2,6 @@ using dralaria.boilerplate.data.model;
 using dralaria.driver.bolid.module.api.interfaces;
 using dralaria.driver.bolid.module.api.models;
 using dralaria.driver.bolid.module.consts;
-using dralaria.driver.bolid.module.dal;
 using dralaria.driver.bolid.module.utils;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;

@@ -5,4 +5,4 @@ namespace dralaria.driver.bolid.module.api.impl;
 /// <summary>
 /// This type defines a struct data for holding key data code.
 /// </summary>
-internal record struct KeyCodeData(CodeType CodeType = CodeType.UNKNOWN, string Code = null);
+internal record struct KeyCodeData(CodeType CodeType = CodeType.Undefined, string Code = null);

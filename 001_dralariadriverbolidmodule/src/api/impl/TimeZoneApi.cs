@@ -6,8 +6,7 @@ using dralaria.driver.bolid.module.interfaces;
 using Microsoft.Extensions.Logging;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.sets;
-using dralaria.primitives.poco.enums;
+using dralaria.driver.bolid.module.consts;
 using System.Runtime.CompilerServices;
 namespace dralaria.driver.bolid.module.api.impl;
 

@@ -3,12 +3,8 @@ using dralaria.primitives.poco.interfaces;
 
 using Person = dralaria.boilerplate.data.model.Person;
 using Level = dralaria.boilerplate.data.model.Level;
-using Company = dralaria.boilerplate.data.model.Company;
 using Department = dralaria.boilerplate.data.model.Department;
-using Identifier = dralaria.boilerplate.data.model.Identifier;
 using AccessPoint = dralaria.boilerplate.data.model.AccessPoint;
-using AccessRight = dralaria.boilerplate.data.model.AccessRight;
-using Scanpoint = dralaria.boilerplate.data.model.Scanpoint;
 
 namespace dralaria.driver.bolid.module.api.interfaces;
 /// <summary>

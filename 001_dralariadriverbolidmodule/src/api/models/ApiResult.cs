@@ -5,7 +5,7 @@ using dralaria.driver.bolid.module.api.interfaces;
 public record struct ApiResult(
     bool Success,
     string Error,
-    int ErrorCode)
+    int ErrorCode = 0)
     : IApiResult
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using drv = dralaria.lib.driver.models;
-
 namespace dralaria.driver.bolid.module.api.models;
 
 public record BolidTimeZoneLink : BolidLink

@@ -15,7 +15,7 @@ namespace dralaria.driver.bolid.module.api.models
     /// Both States and Event may be null, so check Changed and each field before use.
     /// </summary>
     public readonly record struct StateUpdate(
-        bool Changed, IStates? States, IEvent? Event
+        bool Changed, IStates? States = null, IEvent? Event = null
     );
 
     /// <summary>

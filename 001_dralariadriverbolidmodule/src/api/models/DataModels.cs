@@ -352,3 +352,73 @@ public class TServiceError
 
     public string InnerExceptionMessage { get; set; } = "";
 }
+
+/// <summary>
+/// A control object (loop, relay, reader, section...) named by its type and id; State is the
+/// server's numeric state code, reported as STATE0250 and the like.
+/// </summary>
+public class TItem
+{
+    public int ItemId { get; set; }
+
+    public string ItemType { get; set; } = "";
+
+    public int State { get; set; }
+
+    public DateTime Timestamp { get; set; }
+}
+
+/// <summary>
+/// An object of a device: a loop, a reader or a relay, by ItemType.
+/// </summary>
+public class TDeviceItem
+{
+    public int Id { get; set; }
+
+    public string ItemType { get; set; } = "";
+
+    public string Name { get; set; } = "";
+}
+
+public class TPersonData
+{
+    public int Id { get; set; }
+
+    public string LastName { get; set; } = "";
+
+    public string FirstName { get; set; } = "";
+
+    public string MiddleName { get; set; } = "";
+
+    public DateTime BirthDate { get; set; }
+
+    public string TabNum { get; set; } = "";
+
+    public byte[] Photo { get; set; } = [];
+
+    public int AccessLevelId { get; set; }
+
+    public int Status { get; set; }
+
+    public DateTime DocumentIssueDate { get; set; }
+
+    public DateTime DocumentEndingDate { get; set; }
+
+    public string EmailList { get; set; } = "";
+}
+
+/// <summary>
+/// A named access level; each item grants rights on one entry point in one time window.
+/// </summary>
+public class TAccessLevel
+{
+    public int Id { get; set; }
+
+    public string Name { get; set; } = "";
+
+    public TAccessLevelItem[] Items { get; set; } = [];
+}
+
+public class TEventType
+{
+}

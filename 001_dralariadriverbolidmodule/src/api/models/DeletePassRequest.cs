@@ -1,5 +1,3 @@
-using dralaria.driver.bolid.api.models;
-
 namespace dralaria.driver.bolid.module.api.models;
 
 public record DeletePassRequest : RequestWithToken

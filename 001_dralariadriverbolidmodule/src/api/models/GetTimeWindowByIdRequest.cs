@@ -1,4 +1,3 @@
-using dralaria.lib.driver.models;
 using MediatR;
 
 namespace dralaria.driver.bolid.module.api.models

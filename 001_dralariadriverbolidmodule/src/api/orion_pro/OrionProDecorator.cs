@@ -12,7 +12,7 @@ using System.Xml;
 using AutoMapper;
 using dralaria.driver.bolid.module.api.interfaces;
 using dralaria.driver.bolid.module.api.models;
-using dralaria.driver.bolid.module.api.v2_0_0_3088;
+using OrionProClient = dralaria.driver.bolid.module.api.v2_0_0_3088.OrionProClient;
 using dralaria.driver.bolid.module.consts;
 using dralaria.primitives;
 using dralaria.primitives.server.exceptions;

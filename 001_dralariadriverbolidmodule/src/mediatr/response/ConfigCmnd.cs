@@ -1,12 +1,9 @@
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using MediatR;
-using dralaria.boilerplate.contract.data.entities;
-using dralaria.boilerplate.contract.data.entities.expansion;
 using dralaria.driver.bolid.module.api.models;
 using dralaria.driver.bolid.module.interfaces;
 using dralaria.driver.bolid.module.mediatr.request;
-using dralaria.lib.driver.extensions;
 using dralaria.primitives.dto;
 using dralaria.primitives.poco.interfaces;
 using System;
@@ -14,14 +11,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using dralaria.boilerplate.data.ef;
 using Microsoft.EntityFrameworkCore;
 using dralaria.driver.bolid.module.api.interfaces;
 using System.Dynamic;
-using dralaria.lib.driver.interfaces;
-using dralaria.lib.driver.polaris.extensions;
-using dralaria.primitives.poco.enums;
-using ContactRestData = dralaria.boilerplate.contract.data.entities.ContactRestData;
 
 namespace dralaria.driver.bolid.module.mediatr.response;
 
