@@ -368,9 +368,9 @@ namespace dralaria.driver.bolid.module.utils
             IStringLocalizer localizer,
             CancellationToken token)
         {
-            // For a System unit, the first node returned by GetNodes is skipped, since that node
+            // For the root unit, the first node returned by GetNodes is skipped, since that node
             // is expected to be the unit itself.
-            var children = unit.Type == UnitType.System
+            var children = unit.Type == UnitType.Root
                 ? unit.GetNodes().Skip(1)
                 : unit.GetNodes();
             foreach (var child in children)

@@ -76,12 +76,11 @@ internal sealed class EventApi(
         while (true)
         {
             token.ThrowIfCancellationRequested();
-            // On a restart mid-window LastDate still equals the last beginTime minus one second,
-            // so adding the saved offset resumes after the pages already sent. Example: 250
-            // events, 100 per page, stopped after the second page: LastOffset is 200 and paging
-            // continues from 200.
+            // On a restart mid-window LastDate still equals the last beginTime, so adding the
+            // saved offset resumes after the pages already sent. Example: 250 events, 100 per
+            // page, stopped after the second page: LastOffset is 200 and paging continues from 200.
             var restartOffset = device.LastOffset;
-            var beginTime = device.LastDate.AddSeconds(1);
+            var beginTime = device.LastDate;
             // endTime is fixed once per pass so the count and every page query the same window;
             // events arriving later fall into the next pass.
             var endTime = DateTime.UtcNow; // for stable value
@@ -129,8 +128,8 @@ internal sealed class EventApi(
                         await _channel.Writer.WriteAsync(evn.CreateEvent(), token);
 
                     await refreshSectionsForSensorEvents(eventsResult.Result, token);
-                    // Progress is saved after every page, with LastDate kept one second before
-                    // beginTime, so a crash resumes this same window at the next offset.
+                    // Progress is saved after every page, with LastDate kept at beginTime, so a
+                    // crash resumes this same window at the next offset.
                     device.LastOffset = offset + count;
                     device.LastDate = beginTime;
 
@@ -138,8 +137,8 @@ internal sealed class EventApi(
                 }
             }
 
-            // The whole window is done; the next pass starts one second after endTime at offset
-            // zero.
+            // The whole window is done; the next pass starts at endTime at offset zero, so an
+            // event logged just after endTime falls into it.
             device.LastOffset = 0;
             device.LastDate = endTime;
 

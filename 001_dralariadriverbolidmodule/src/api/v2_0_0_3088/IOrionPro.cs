@@ -2105,10 +2105,17 @@ namespace dralaria.driver.bolid.module.api.v2_0_0_3088 {
 
     [Soap(Namespace="urn:OrionProIntf")]
     public class TItem {
+        public int ItemId { get; set; }
+        public string ItemType { get; set; }
+        public int State { get; set; }
+        public System.DateTime Timestamp { get; set; }
     }
 
     [Soap(Namespace="urn:OrionProIntf")]
     public class TDeviceItem {
+        public int Id { get; set; }
+        public string ItemType { get; set; }
+        public string Name { get; set; }
     }
 
     [Soap(Namespace="urn:OrionProIntf")]
