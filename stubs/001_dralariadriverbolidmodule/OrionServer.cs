@@ -78,6 +78,10 @@ public class OrionServer
             States[("DEVICE", device.Id)] = 1;
         foreach (var zone in AccessZones)
             States[("ACCESSZONE", zone.Id)] = 1;
+        // The server's own records: levels 1 (nowhere) and 2 (everywhere), time window 1 (always).
+        AccessLevels[1] = new() { Id = 1, Name = "Nowhere" };
+        AccessLevels[2] = new() { Id = 2, Name = "Everywhere" };
+        TimeWindows[1] = new() { Id = 1, Name = "Always" };
         States[("SECTION", 1)] = 1;
         States[("SECTIONGROUP", 1)] = 1;
     }
@@ -206,9 +210,16 @@ public class OrionServer
                     "DeleteAccessLevel" => AccessLevels.TryRemove(get<TAccessLevel>("AccessLevel").Id, out var level) ? ok(level) : refused("Access level not found"),
                     "GetTimeWindows" => ok(TimeWindows.Values.OrderBy(x => x.Id).ToArray()),
                     "GetTimeWindowById" => found(TimeWindows.GetValueOrDefault(get<int>("Id"))),
-                    "CreateTimeWindow" => ok(put(TimeWindows, get<TTimeWindow>("TimeWindow"), x => x.Id, (x, id) => x.Id = id)),
+                    "CreateTimeWindow" => ok(put(TimeWindows, get<TTimeWindow>("TimeWindow"), x => x.Id, (x, id) =>
+                    {
+                        x.Id = id;
+                        foreach (var interval in x.TimeIntervals)
+                            (interval.Id, interval.TimeWindowId) = (++_nextId, id);
+                    })),
                     "DeleteTimeWindow" => TimeWindows.TryRemove(get<TTimeWindow>("TimeWindow").Id, out var window1) ? ok(window1) : refused("Time window not found"),
-                    "DeleteTimeInterval" => done(TimeWindows.Values.Any(w => w.TimeIntervals.Any(i => i.Id == get<TTimeInterval>("TimeInterval").Id))),
+                    "DeleteTimeInterval" => TimeWindows.Values.FirstOrDefault(w => w.TimeIntervals.Any(i => i.Id == get<TTimeInterval>("TimeInterval").Id)) is { } owner
+                        ? done(owner.TimeIntervals = owner.TimeIntervals.Where(i => i.Id != get<TTimeInterval>("TimeInterval").Id).ToArray())
+                        : refused("Time interval not found"),
                     "GetKeysCount" => ok(keys(get<int>("CodeType"), get<int>("PersonId")).Count()),
                     "GetKeys" => ok(keys(get<int>("CodeType"), get<int>("PersonId")).Skip(get<int>("Offset")).Take(get<int>("Count")).ToArray()),
                     "GetKeyData" => found(Keys.Values.FirstOrDefault(x => x.Code == get<string>("CardNo") && x.CodeType == get<int>("CodeType"))),
@@ -267,7 +278,7 @@ public class OrionServer
 
     private static Result ok(object value) => new(true, new TServiceError(), value);
     private static Result found(object? value) => value is null ? refused("Not found") : ok(value);
-    private static Result done(bool success) => success ? new Result(true, new TServiceError(), null) : refused("Not found");
+    private static Result done(object _) => new(true, new TServiceError(), null);
     private static Result refused(string reason) => new(false, new TServiceError { ErrorCode = "1", Description = reason }, null);
 
     /// <summary>
@@ -318,7 +329,7 @@ public class OrionServer
         switch (value)
         {
             case null: e.Add(new XAttribute(Xsi + "nil", "true")); break;
-            case Array array:
+            case Array array when array is not byte[]:
                 var itemType = array.GetType().GetElementType()!;
                 e.Add(new XAttribute(Xsi + "type", "soapenc:Array"), new XAttribute(Enc + "arrayType", $"{typeName(itemType)}[{array.Length}]"));
                 foreach (var item in array) e.Add(write("item", item));

@@ -1,0 +1,63 @@
+using dralaria.boilerplate.data.enumeration;
+using dralaria.driver.bolid.module.api.models;
+using dralaria.driver.bolid.module.map;
+using dralaria.driver.bolid.module.utils;
+using dralaria.primitives.poco.interfaces.messages;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace dralaria.driver.bolid.module.tests;
+
+/// <summary>
+/// The rules the jobs rest on: the module's registration, how a server answer becomes a result,
+/// which states raise an alarm and how a server time window becomes a time zone.
+/// </summary>
+public class BolidRulesTests
+{
+    [Fact]
+    public void Without_its_settings_section_the_module_registers_nothing()
+    {
+        var services = new ServiceCollection();
+        new BolidDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        Assert.Empty(services);
+    }
+
+    [Fact]
+    public void A_server_answer_fails_without_a_result_and_names_the_most_specific_error()
+    {
+        Assert.True(ApiExtensions.GetApiResult(true, "token", new TServiceError()).Success);
+        // Success without a result is a failure.
+        var empty = ApiExtensions.GetApiResult<string>(true, null!, new TServiceError());
+        Assert.Equal((false, -1), (empty.Success, empty.ErrorCode));
+        var inner = ApiExtensions.GetApiResult<string>(false, null!, new TServiceError { Description = "Failed", InnerExceptionMessage = "Token is not valid" });
+        Assert.Equal("Token is not valid", inner.Error);
+        Assert.Equal("Failed", ApiExtensions.GetApiResult<string>(false, null!, new TServiceError { Description = "Failed" }).Error);
+    }
+
+    [Fact]
+    public void Listed_state_codes_and_a_lost_connection_are_alarms()
+    {
+        Assert.Equal(AlarmLevel.Alarm, StateExtension.GetAlarmLevel("STATE0017"));
+        Assert.Equal(AlarmLevel.Alarm, StateExtension.GetAlarmLevel("DISCONNECTED"));
+        Assert.Equal(AlarmLevel.Info, StateExtension.GetAlarmLevel("STATE0001"));
+        Assert.Equal(AlarmLevel.Info, StateExtension.GetAlarmLevel("CONNECTED"));
+    }
+
+    [Fact]
+    public void A_server_time_window_becomes_a_time_zone_with_its_days()
+    {
+        var converter = new DataConverter();
+        var begin = new DateTime(2026, 1, 1, 8, 0, 0);
+        var window = new TTimeWindow
+        {
+            Id = 5, Name = "Working hours",
+            TimeIntervals = [new TTimeInterval { StartTime = begin, EndTime = begin.AddHours(10), Days = [true, false, true] }],
+        };
+        var timezone = converter.Convert(window, null!, null!);
+        Assert.Equal("Working hours", timezone.Name);
+        var interval = Assert.Single(timezone.Intervals);
+        Assert.Equal(((ActiveDay)0b101, begin, begin.AddHours(10)), (interval.Days, interval.Begin, interval.End));
+        // Window 1 is the server's own "always".
+        Assert.Equal("always", converter.Convert(new TTimeWindow { Id = 1 }, null!, null!).Uid);
+    }
+}
