@@ -39,8 +39,8 @@ public class BolidRulesTests
     {
         Assert.Equal(AlarmLevel.Alarm, StateExtension.GetAlarmLevel("STATE0017"));
         Assert.Equal(AlarmLevel.Alarm, StateExtension.GetAlarmLevel("DISCONNECTED"));
-        Assert.Equal(AlarmLevel.Info, StateExtension.GetAlarmLevel("STATE0001"));
-        Assert.Equal(AlarmLevel.Info, StateExtension.GetAlarmLevel("CONNECTED"));
+        Assert.Equal(AlarmLevel.Normal, StateExtension.GetAlarmLevel("STATE0001"));
+        Assert.Equal(AlarmLevel.Normal, StateExtension.GetAlarmLevel("CONNECTED"));
     }
 
     [Fact]

@@ -12,6 +12,6 @@ namespace dralaria.driver.bolid.module.children {
 		internal const string INTERNAL_TYPE = "AX_BOLID_PORT";
 
 		public PortUnit(string uid, string name, ISettings @params)
-			: base(uid, INTERNAL_TYPE, name, UnitType.GROUP, @params) { }
+			: base(uid, INTERNAL_TYPE, name, UnitType.Group, @params) { }
 	}
 }

@@ -488,7 +488,7 @@ namespace dralaria.driver.bolid.module.utils
             {
                 return AlarmLevel.Alarm;
             }
-            return state switch { "DISCONNECTED" => AlarmLevel.Alarm, _ => AlarmLevel.Info };
+            return state switch { "DISCONNECTED" => AlarmLevel.Alarm, _ => AlarmLevel.Normal };
         }
 
         // helpers

@@ -49,9 +49,13 @@ public enum UnitType
     Group,
     Peripheral,
     Converter,
+    DEVICE,
+    CONTROLLER_GROUP,
+    PERIMETER_FENCE,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
     SENSOR = Sensor,
-    OUTPUT = Output
+    OUTPUT = Output,
+    INPUT = Input
 }

@@ -18,6 +18,8 @@ public enum DataError
     Unknown,
     ConnectionTimeout,
     EmptyIdentifiers,
+    RealisationFailed,
+    NotChanged,
     Success = NoError,
     NONE = NoError,
     ok = NoError,
