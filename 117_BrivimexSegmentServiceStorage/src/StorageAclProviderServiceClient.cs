@@ -3,6 +3,7 @@ using Brivimex.Bus.Mqtt;
 using Brivimex.API;
 using Brivimex.API.Metadata;
 using Brivimex.Service;
+using Brivimex.AccessControl.Commands;
 
 namespace Brivimex.Segment.Service.Storage
 {
@@ -23,5 +24,12 @@ namespace Brivimex.Segment.Service.Storage
         }
 
         public override IApiEndpointMetadata API => ApiMetadata.FromType<AccessControl.AccessControlProviderAPI>();
+
+        /// <summary>
+        /// Asks the provider for the snapshot of the rules held for this client's own service signature.
+        /// </summary>
+        public Task<MqttResult<object>> GetBySignature(TimeSpan? timeout = null, CancellationToken? cancellationToken = null)
+            => Command(new AclSnapshotGetArguments { Signatures = new HashSet<string> { Context.ServiceSignature.ToString() } },
+                new RequestParameters { Timeout = timeout, CancellationToken = cancellationToken ?? default }).AsMqttResult<object>();
     }
 }

@@ -8,7 +8,7 @@ using Identifier.Events;
 using Identifier.Filters;
 using Microsoft.Extensions.Logging;
 using API.Metadata;
-using Service;
+using global::Brivimex.Service;
 using AccessGroup.Dto;
 
 /// <summary>

@@ -70,7 +70,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarsListResponse>> List(Pagination pagination = null, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsListArguments>(
-				new (pagination), parameters);
+				new ProductionCalendarsListArguments(pagination), parameters);
 			return await commandResult.AsMqttResult<ProductionCalendarsListResponse>();
 		}
 
@@ -94,7 +94,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarDto>> Get(string productionCalendarId, RequestParameters parameters)
 		{
 			var commandResult = base.Command<ProductionCalendarsGetArguments>(
-				new (productionCalendarId), parameters);
+				new ProductionCalendarsGetArguments(productionCalendarId), parameters);
 			// If the reply has no items, or a null list, the result value is null rather than an
 			// error.
 			return await commandResult.AsMqttResult<ProductionCalendarDto>(
@@ -105,7 +105,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<IList<ProductionCalendarDto>>> Get(IEnumerable<string> productionCalendarsIds, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsGetArguments>(
-				new (productionCalendarsIds), parameters);
+				new ProductionCalendarsGetArguments(productionCalendarsIds), parameters);
 			return await commandResult.AsMqttResult<IList<ProductionCalendarDto>>(
 				delivery => delivery.GetPayload<ProductionCalendarsGetResponse>().Items.EmptyIfNull());
 		}
@@ -114,7 +114,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarDto>> Add(ProductionCalendarAddDto item, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsAddArguments>(
-				new (item), parameters);
+				new ProductionCalendarsAddArguments(item), parameters);
 			// A single add returns only the first created calendar, even though the reply carries
 			// a list.
 			return await commandResult.AsMqttResult<ProductionCalendarDto>(
@@ -125,7 +125,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<IList<ProductionCalendarDto>>> Add(IEnumerable<ProductionCalendarAddDto> items, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsAddArguments>(
-				new (items), parameters);
+				new ProductionCalendarsAddArguments(items), parameters);
 			return await commandResult.AsMqttResult<IList<ProductionCalendarDto>>(
 				delivery => delivery.GetPayload<ProductionCalendarsAddResponse>().Items.EmptyIfNull());
 		}
@@ -134,7 +134,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarsModifyResponse>> Modify(ProductionCalendarModifyDto item, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsModifyArguments>(
-				new (item), parameters);
+				new ProductionCalendarsModifyArguments(item), parameters);
 			// Modify returns the raw response instead of the changed items, unlike Add and Delete.
 			return await commandResult.AsMqttResult<ProductionCalendarsModifyResponse>();
 		}
@@ -143,7 +143,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarsModifyResponse>> Modify(IEnumerable<ProductionCalendarModifyDto> items, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsModifyArguments>(
-				new (items), parameters);
+				new ProductionCalendarsModifyArguments(items), parameters);
 			return await commandResult.AsMqttResult<ProductionCalendarsModifyResponse>();
 		}
 
@@ -165,7 +165,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<ProductionCalendarDto>> Delete(string productionCalendarId, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsDeleteArguments>(
-				new (productionCalendarId), parameters);
+				new ProductionCalendarsDeleteArguments(productionCalendarId), parameters);
 			// A single delete gives back the first removed calendar, or null when the reply lists
 			// none.
 			return await commandResult.AsMqttResult<ProductionCalendarDto>(
@@ -176,7 +176,7 @@ namespace Brivimex.Segment.Service.Storage
 		public async Task<MqttResult<IList<ProductionCalendarDto>>> Delete(IEnumerable<string> productionCalendarsIds, RequestParameters parameters = null)
 		{
 			var commandResult = base.Command<ProductionCalendarsDeleteArguments>(
-				new (productionCalendarsIds), parameters);
+				new ProductionCalendarsDeleteArguments(productionCalendarsIds), parameters);
 			return await commandResult.AsMqttResult<IList<ProductionCalendarDto>>(
 				delivery => delivery.GetPayload<ProductionCalendarsDeleteResponse>().Items.EmptyIfNull());
 		}

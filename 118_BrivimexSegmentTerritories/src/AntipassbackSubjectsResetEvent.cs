@@ -1,5 +1,4 @@
 using Brivimex.API;
-using Brivimex.Entities;
 using Brivimex.Subject;
 using System.Collections.Generic;
 

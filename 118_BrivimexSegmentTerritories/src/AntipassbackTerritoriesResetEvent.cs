@@ -1,5 +1,4 @@
 using Brivimex.API;
-using Brivimex.Entities;
 using Brivimex.Territory;
 using System.Collections.Generic;
 

@@ -5,7 +5,7 @@ using Brivimex.Segment.Territories.Resources;
 namespace Brivimex.Segment.Territories
 {
 	[ApiEndpoint(TerritoriesServiceAPI.Name,
-		suffix: TerritoriesServiceAPI.SignatureBase)]
+		endpointSignature: TerritoriesServiceAPI.SignatureBase)]
 	[TerritoriesServiceAPI.Title]
 	[TerritoriesServiceAPI.Description]
 	public abstract class TerritoriesServiceAPI

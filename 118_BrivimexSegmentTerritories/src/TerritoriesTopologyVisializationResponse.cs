@@ -1,5 +1,4 @@
 using Brivimex.API;
-using Brivimex.Entities;
 using Brivimex.Segment.Territories.Dto;
 
 namespace Brivimex.Segment.Territories

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace Brivimex.Segment.Territories
 {
 	[ApiEndpoint(TerritoryAPI.Name,
-		suffix: TerritoryAPI.SignatureBase)]
+		endpointSignature: TerritoryAPI.SignatureBase)]
 	[TerritoryAPI.Title]
 	[TerritoryAPI.Description]
 	public abstract class TerritoryAPI

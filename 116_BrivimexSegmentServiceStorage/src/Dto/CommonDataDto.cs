@@ -1,4 +1,3 @@
-using Brivimex.Arango.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JsNull = Newtonsoft.Json.Linq.JValue;

@@ -19,6 +19,6 @@ namespace Brivimex.Segment.Service.Storage.Dto
         public string? Description { get; set; }
 
         [Json.JsonProperty("schedule", Required = Json.Required.Always)]
-        public WorktimeSchedule? Schedule { get; set; }
+        public global::Brivimex.Schedule.WorktimeSchedule? Schedule { get; set; }
     }
 }

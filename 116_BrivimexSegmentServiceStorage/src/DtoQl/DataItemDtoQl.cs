@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
-using Brivimex.CustomField;
-using Brivimex.Arango;
-using Brivimex.Arango.Json;
-using Brivimex.Reflection;
 using Brivimex.Data;
 using System;
 using System.ComponentModel;
@@ -26,10 +22,10 @@ namespace Brivimex.Segment.Service.Storage.DtoQl
 		public string ParentID { get; set; }
 
 		/// <summary>
-		/// Flags are written through a flag converter; the value None is left out of the JSON on
-		/// write, and when the field is missing on read it is populated with None.
+		/// Flags are written through a flag converter; the value Undefined is left out of the JSON on
+		/// write, and when the field is missing on read it is populated with Undefined.
 		/// </summary>
-		[DefaultValue(DataItemTraitType.None)]
+		[DefaultValue(DataItemTraitType.Undefined)]
 		[JsonProperty(PropertyName = "traits", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
 		[JsonConverter(typeof(EnumFlagsJsonConverter<DataItemTraitType>))]
 		public DataItemTraitType? Traits { get; set; }

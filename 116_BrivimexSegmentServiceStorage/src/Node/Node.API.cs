@@ -7,6 +7,7 @@ using Segment.Service.Storage.Node.Resources;
 using Event;
 using Event.Verbalized;
 using Events;
+using API.Events;
 
 /// <summary>
 /// The name and signature constants are passed to ApiEndpoint, so changing them changes the public
@@ -33,7 +34,7 @@ public abstract class NodeAPI
         /// description is attached.
         /// </summary>
         [ApiReturn(typeof(EntityFilterSchemaGetResponse))]
-        [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+        [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
         public const string FilterSchemaGet = "filter_schema_get";
 
         /// <summary>
@@ -85,12 +86,12 @@ public abstract class NodeAPI
         /// </summary>
         [ApiArgument(typeof(EntitiesScopesGetArguments))]
         [ApiReturn(typeof(EntitiesScopesGetResponse))]
-        [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+        [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
         public const string ScopesGet = "scopes_get";
 
         [ApiArgument(typeof(EntitiesScopesSetArguments))]
         [ApiReturn(typeof(EntitiesScopesSetResponse))]
-        [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+        [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
         public const string ScopesSet = "scopes_set";
     }
 
@@ -129,7 +130,7 @@ public abstract class NodeAPI
         /// EntityScopesModifiedEvent.
         /// </summary>
         [ApiReturn(typeof(EntityScopesModifiedEvent))]
-        [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+        [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
         [EventCategory(EventCategoryType.NODES)]
         [EventCategory(EventCategoryType.CHANGES)]
         [EventIsVerbalized]
@@ -140,9 +141,9 @@ public abstract class NodeAPI
     /// Inside NodeAPI, a bare [Title] resolves to this nested attribute, which binds the title to
     /// the NodeAPITitle resource.
     /// </summary>
-    public class TitleAttribute: System.TitleLocalizedAttribute { public TitleAttribute(): base(typeof(NodeAPITitle)) {} }
+    public class TitleAttribute: global::System.TitleLocalizedAttribute { public TitleAttribute(): base(typeof(NodeAPITitle)) {} }
     /// <summary>
     /// A bare [Description] inside NodeAPI resolves here and reads from NodeAPIDescription.
     /// </summary>
-    public class DescriptionAttribute: System.DescriptionLocalizedAttribute { public DescriptionAttribute(): base(typeof(NodeAPIDescription)) {} }
+    public class DescriptionAttribute: global::System.DescriptionLocalizedAttribute { public DescriptionAttribute(): base(typeof(NodeAPIDescription)) {} }
 }

@@ -8,7 +8,6 @@ using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Commands;
 using Brivimex.Segment.Service.Storage.Subject.Events;
 using Brivimex.Segment.Service.Storage.Subject.Resources;
-using Brivimex.ServiceModel;
 
 namespace Brivimex.Segment.Service.Storage.Subject {
     /// <summary>

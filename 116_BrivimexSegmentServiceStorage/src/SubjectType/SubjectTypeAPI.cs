@@ -1,7 +1,6 @@
 using Brivimex.API;
 using Brivimex.API.Commands;
 using Brivimex.API.Resources;
-using Brivimex.Bus;
 using Brivimex.Event;
 using Brivimex.Event.Verbalized;
 using Brivimex.Segment.Service.Storage.SubjectType.Commands;
@@ -56,7 +55,7 @@ public abstract class SubjectTypeAPI
         /// <summary>
         /// Marked nullable, so the list command may be called without arguments.
         /// </summary>
-        [ApiArgument(typeof(SubjectTypesListArguments), nullable: true)]
+        [ApiArgument(typeof(SubjectTypesListArguments), isOptional: true)]
         [ApiReturn(typeof(SubjectTypesListResponse))]
         [Title] [Description]
         public const string SubjectTypesList = "subject_types_list";

@@ -34,7 +34,7 @@ namespace Brivimex.Segment.Service.Storage.Territory
         /// Shadows the shared title attribute inside this class so that a bare [Title] on members
         /// here resolves to the territory API resources.
         /// </summary>
-        public class TitleAttribute : System.TitleLocalizedAttribute
+        public class TitleAttribute : global::System.TitleLocalizedAttribute
         {
             public TitleAttribute() : base(typeof(TerritoryAPITitle))
             {
@@ -45,7 +45,7 @@ namespace Brivimex.Segment.Service.Storage.Territory
         /// Same scoping as TitleAttribute: a bare [Description] here reads from the territory
         /// description resources.
         /// </summary>
-        public class DescriptionAttribute : System.DescriptionLocalizedAttribute
+        public class DescriptionAttribute : global::System.DescriptionLocalizedAttribute
         {
             public DescriptionAttribute() : base(typeof(TerritoryAPIDescription))
             {
@@ -63,7 +63,7 @@ namespace Brivimex.Segment.Service.Storage.Territory
             /// Shared commands take their title from the common base resources, not from the
             /// territory resources, and carry no description.
             /// </summary>
-            [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+            [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             [ApiReturn(typeof(Brivimex.API.Commands.EntityFilterSchemaGetResponse))] public const string FilterSchemaGet = "filter_schema_get";
             /// <summary>
             /// The second ApiArgument value is true only here and on TerritoryGroupsList, the two
@@ -97,10 +97,10 @@ namespace Brivimex.Segment.Service.Storage.Territory
             /// ScopesGet and ScopesSet reuse the common entity scope argument and response types,
             /// so their shape follows that shared contract.
             /// </summary>
-            [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+            [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             [ApiArgument(typeof(Brivimex.API.Commands.EntitiesScopesGetArguments), false)]
             [ApiReturn(typeof(Brivimex.API.Commands.EntitiesScopesGetResponse))] public const string ScopesGet = "scopes_get";
-            [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+            [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             [ApiArgument(typeof(Brivimex.API.Commands.EntitiesScopesSetArguments), false)]
             [ApiReturn(typeof(Brivimex.API.Commands.EntitiesScopesSetResponse))] public const string ScopesSet = "scopes_set";
         }
@@ -131,7 +131,7 @@ namespace Brivimex.Segment.Service.Storage.Territory
             /// Uses the common scope-modified payload and base title, matching the shared scope
             /// commands above.
             /// </summary>
-            [System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
+            [global::System.TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             [ApiReturn(typeof(Brivimex.API.Events.EntityScopesModifiedEvent))] [Event.EventCategory(Event.EventCategoryType.Manipulated)] [Event.EventCategory(Event.EventCategoryType.Storage)] [Event.Verbalized.EventIsVerbalized] public const string ScopesModified = "scopes_modified";
             /// <summary>
             /// The payload type lives in the AccessPoint namespace, not the territory events, so

@@ -1,5 +1,4 @@
 using Brivimex.API;
-using Brivimex.API.Attributes;
 using Brivimex.API.Commands;
 using Brivimex.API.Events;
 using Brivimex.Event;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Data.Workers;
 using Brivimex.Filter;
 using Brivimex.Schedule;
 using Brivimex.Segment.Service.Storage.AccessPoint.Filters;

@@ -7,8 +7,8 @@ namespace Brivimex.Segment.Service.Storage.AccessPoint.Dto
     using Brivimex.Segment.Service.Storage.Node.Dto;
     using Brivimex.Segment.Service.Storage.Operator.Dto;
     using System;
-    using System.Collections.Generic;
-    using SJITF = System.Json.Serialization.ISO8601;
+    using global::System.Collections.Generic;
+    using SJITF = global::System.Json.Serialization.ISO8601;
 
     /// <summary>
     /// Same shape as AccessPointDto but with localized title and description, for events.

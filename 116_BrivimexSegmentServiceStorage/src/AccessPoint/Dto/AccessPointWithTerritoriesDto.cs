@@ -2,7 +2,7 @@ namespace Brivimex.Segment.Service.Storage.AccessPoint.Dto
 {
     using Newtonsoft.Json;
     using Brivimex.Territory;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
 
     /// <summary>
     /// Adds the territories each point belongs to.

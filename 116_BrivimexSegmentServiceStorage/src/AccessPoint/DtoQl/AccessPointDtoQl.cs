@@ -1,4 +1,3 @@
-using MaterializedPath;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Brivimex.AccessPoint;
@@ -51,6 +50,6 @@ namespace Brivimex.Segment.Service.Storage.AccessPoint.DtoQl
         public Node.Dto.NodeDigestDto Node { get; set; }
 
         [JsonProperty(PropertyName = "data")]
-        public System.Collections.Generic.List<DataItemDtoQl> Data { get; set; }
+        public global::System.Collections.Generic.List<DataItemDtoQl> Data { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using MaterializedPath;
 using Newtonsoft.Json;
 using Brivimex.AccessPoint;
 using Brivimex.Filter;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Brivimex.Segment.Service.Storage.AccessSchedule.Dto;
-using Brivimex.Storage;
-using Brivimex.Storage.Abstractions;
 
 namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Brivimex.Storage.Abstractions;
 
 namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
 {

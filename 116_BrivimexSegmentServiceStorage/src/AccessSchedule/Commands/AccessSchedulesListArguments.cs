@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Storage;
 
 namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
 {

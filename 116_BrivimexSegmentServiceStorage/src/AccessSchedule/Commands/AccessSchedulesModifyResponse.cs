@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brivimex.Segment.Service.Storage.AccessSchedule.Dto;
-using Brivimex.Storage;
-using Brivimex.Storage.Abstractions;
 
 namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
 {

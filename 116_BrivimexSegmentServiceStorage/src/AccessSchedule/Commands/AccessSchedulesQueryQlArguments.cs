@@ -1,5 +1,4 @@
 using Brivimex.Segment.Service.Storage.AccessSchedule.Filters;
-using Brivimex.Storage.Abstractions;
 
 namespace Brivimex.Segment.Service.Storage.AccessSchedule.Commands
 {

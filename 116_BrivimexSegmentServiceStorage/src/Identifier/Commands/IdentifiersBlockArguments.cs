@@ -1,4 +1,3 @@
-using Brivimex.Reflection;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 

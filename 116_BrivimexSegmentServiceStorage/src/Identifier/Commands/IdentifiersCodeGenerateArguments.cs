@@ -1,5 +1,4 @@
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 

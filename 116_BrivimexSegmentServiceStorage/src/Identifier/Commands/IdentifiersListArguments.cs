@@ -1,4 +1,3 @@
-using Brivimex.Reflection;
 using Newtonsoft.Json;
 
 namespace Brivimex.Segment.Service.Storage.Identifier.Commands

@@ -1,4 +1,3 @@
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
-using Brivimex.Configurations;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using System.Collections.Generic;
 using Newtonsoft.Json;

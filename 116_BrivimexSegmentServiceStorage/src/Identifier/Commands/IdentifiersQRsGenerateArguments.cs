@@ -1,5 +1,3 @@
-using Brivimex.Configurations;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using System.Collections.Generic;
 using Newtonsoft.Json;

@@ -1,6 +1,4 @@
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.Filters;
-using Brivimex.Segment.Service.Storage.Identifier.Sorts;
 
 namespace Brivimex.Segment.Service.Storage.Identifier.Commands
 {

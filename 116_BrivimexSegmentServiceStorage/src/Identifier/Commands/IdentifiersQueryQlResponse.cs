@@ -1,4 +1,3 @@
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.DtoQl;
 using System.Collections.Generic;
 

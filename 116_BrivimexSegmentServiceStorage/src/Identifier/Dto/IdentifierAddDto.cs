@@ -1,7 +1,5 @@
 using NodaTime;
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.AccessGroup.Dto;
 using Brivimex.Subject;
 using System;

@@ -1,7 +1,4 @@
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Arango.Query.Sort;
-using Brivimex.Reflection;
 using Newtonsoft.Json;
 
 namespace Brivimex.Segment.Service.Storage.Identifier.Dto

@@ -1,6 +1,4 @@
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using System;
 using Newtonsoft.Json;
 

@@ -1,6 +1,4 @@
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using System;
 using Newtonsoft.Json;
 
@@ -23,9 +21,9 @@ namespace Brivimex.Segment.Service.Storage.Identifier.Dto
 		}
 
 		/// <summary>
-		/// The type defaults to Undefined when the caller knows only the code.
+		/// The type defaults to the enum default (Card) when the caller knows only the code.
 		/// </summary>
-		public IdentifierGeneratedPinDto(IdentifierCode identifierCode, string pin, IdentifierType identifierType = IdentifierType.Undefined) {
+		public IdentifierGeneratedPinDto(IdentifierCode identifierCode, string pin, IdentifierType identifierType = default) {
 			Key = new IdentifierKey{Code = identifierCode, Type = identifierType };
 			Pin = pin;
 		}

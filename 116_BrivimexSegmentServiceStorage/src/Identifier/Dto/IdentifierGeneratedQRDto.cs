@@ -1,6 +1,4 @@
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using System;
 using Newtonsoft.Json;
 
@@ -27,10 +25,10 @@ namespace Brivimex.Segment.Service.Storage.Identifier.Dto
 		}
 
 		/// <summary>
-		/// A bare code is always keyed as an AccessCode identifier.
+		/// A bare code is always keyed as a QrBrivimex identifier.
 		/// </summary>
 		public IdentifierGeneratedQRDto(IdentifierCode code, string qr) {
-			Key = new IdentifierKey{Code = code, Type = IdentifierType.AccessCode};
+			Key = new IdentifierKey{Code = code, Type = IdentifierType.QrBrivimex};
 			QR = qr;
 		}
 	}

@@ -1,7 +1,5 @@
 using NodaTime;
 using Brivimex.AccessControl;
-using Brivimex.Arango;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.AccessGroup.Dto;
 using System.Collections.Generic;
 using Newtonsoft.Json;

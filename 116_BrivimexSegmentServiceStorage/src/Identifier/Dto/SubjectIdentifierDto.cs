@@ -1,8 +1,5 @@
 using NodaTime;
-using Brivimex.Arango.Rest.Json;
 using Brivimex.AccessControl;
-using Brivimex.Arango;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.AccessGroup.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Dto;
 using Brivimex.Subject;

@@ -1,9 +1,5 @@
 using NodaTime;
-using Brivimex.Arango;
 using Brivimex.AccessControl;
-using Brivimex.Arango.Query.Filter;
-using Brivimex.AuxTypes;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.AccessGroup.DtoQl;
 using Brivimex.Segment.Service.Storage.Subject.DtoQl;
 using System;
@@ -11,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using Brivimex.CustomField;
 
 namespace Brivimex.Segment.Service.Storage.Identifier.DtoQl
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Serialization;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using System.Collections.Generic;
 

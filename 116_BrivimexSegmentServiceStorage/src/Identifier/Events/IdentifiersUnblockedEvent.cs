@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Brivimex.AccessControl;
-using Brivimex.Reflection;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using System.Collections.Generic;
 

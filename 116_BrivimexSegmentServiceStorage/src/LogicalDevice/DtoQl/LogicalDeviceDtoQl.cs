@@ -6,7 +6,6 @@ using Brivimex.Segment.Service.Storage.DtoQl;
 using Brivimex.Segment.Service.Storage.LogicalDevice.Dto;
 using Brivimex.Segment.Service.Storage.LogicalDevice.Filters;
 using Brivimex.Segment.Service.Storage.Node.Dto;
-using Brivimex.Segment.Service.Storage.Site.Dto;
 using Brivimex.UISchema.Attributes;
 using System;
 using System.Collections.Generic;

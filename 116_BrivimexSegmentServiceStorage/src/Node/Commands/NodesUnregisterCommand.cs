@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Brivimex.API;
 using Brivimex.API.Commands;
 using Brivimex.Segment.Service.Storage.Node.Dto;
-using Brivimex.Services;
 
 namespace Brivimex.Segment.Service.Storage.Node.Commands
 {

@@ -1,5 +1,4 @@
 using Brivimex.Hive;
-using Brivimex.Service.Hive.Dto;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Json.Serialization.ISO8601;

@@ -4,7 +4,7 @@ using AccessPoint.DtoQl;
 using Hive;
 using Newtonsoft.Json;
 using System;
-using System.Collections.Generic;
+using global::System.Collections.Generic;
 
 /// <summary>
 /// The type passes itself as the generic argument, so the members of the DtoQl base are typed to

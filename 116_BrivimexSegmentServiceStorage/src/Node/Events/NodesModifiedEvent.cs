@@ -6,7 +6,7 @@ using Dto;
 /// <summary>
 /// The event name matches the NodesModified constant in NodeAPI.Events.
 /// </summary>
-[System.Name("nodes_modified")]
+[global::System.Name("nodes_modified")]
 public class NodesModifiedEvent: EntityModifications<NodeDto>
 {
     public NodesModifiedEvent() {}

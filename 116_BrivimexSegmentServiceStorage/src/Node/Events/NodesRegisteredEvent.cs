@@ -6,7 +6,7 @@ using Dto;
 /// <summary>
 /// Registration publishes the NodeRegisterDto payload rather than the stored NodeDto.
 /// </summary>
-[System.Name("nodes_registered")]
+[global::System.Name("nodes_registered")]
 public class NodesRegisteredEvent: EntityItems<NodeRegisterDto>
 {
     public NodesRegisteredEvent() {}

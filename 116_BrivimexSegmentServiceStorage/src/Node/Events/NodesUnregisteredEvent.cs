@@ -5,7 +5,7 @@ using Dto;
 /// <summary>
 /// Unregistration publishes the full NodeDto of each removed node.
 /// </summary>
-[System.Name("nodes_unregistered")]
+[global::System.Name("nodes_unregistered")]
 public class NodesUnregisteredEvent: EntityItems<NodeDto>
 {
     public NodesUnregisteredEvent() {}

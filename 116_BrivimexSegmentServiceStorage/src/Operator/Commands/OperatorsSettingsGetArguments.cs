@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Storage.Dto;
 
@@ -8,7 +8,7 @@ using Storage.Dto;
 /// The arguments and the response share the name "operators_settings_get", so each pair is tied
 /// together by that name rather than by type.
 /// </summary>
-[System.Name("operators_settings_get")]
+[global::System.Name("operators_settings_get")]
 public class OperatorsSettingsGetArguments: EntityItems<CommonDataKeyDto>
 {
     /// <summary>

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Storage.Dto;
 
@@ -8,7 +8,7 @@ using Storage.Dto;
 /// This has the same name as OperatorsSettingsGetArguments. Renaming one of them breaks the
 /// pairing.
 /// </summary>
-[System.Name("operators_settings_get")]
+[global::System.Name("operators_settings_get")]
 public class OperatorsSettingsGetResponse: EntityItems<CommonDataDto>
 {
     public OperatorsSettingsGetResponse() {}

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Storage.Dto;
 
@@ -8,7 +8,7 @@ using Storage.Dto;
 /// The request carries full CommonDataDto values. This differs from the get command, which takes
 /// keys only.
 /// </summary>
-[System.Name("operators_settings_set")]
+[global::System.Name("operators_settings_set")]
 public class OperatorsSettingsSetArguments: EntityItems<CommonDataDto>
 {
     public OperatorsSettingsSetArguments() {}

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Storage.Dto;
 
@@ -8,7 +8,7 @@ using Storage.Dto;
 /// The response reports modifications rather than items, so callers see before and after values for
 /// each setting.
 /// </summary>
-[System.Name("operators_settings_set")]
+[global::System.Name("operators_settings_set")]
 public class OperatorsSettingsSetResponse: EntityModifications<CommonDataDto>
 {
     public OperatorsSettingsSetResponse() {}

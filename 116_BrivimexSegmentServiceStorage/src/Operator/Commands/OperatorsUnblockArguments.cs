@@ -1,13 +1,13 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Newtonsoft.Json;
 
 /// <summary>
 /// The arguments are the string ids of the operators to unblock.
 /// </summary>
-[System.Name("operators_unblock")]
+[global::System.Name("operators_unblock")]
 public class OperatorsUnblockArguments: EntityIDs<String>
 {
     public OperatorsUnblockArguments() {}

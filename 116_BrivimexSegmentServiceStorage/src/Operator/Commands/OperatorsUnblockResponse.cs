@@ -1,9 +1,9 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 using Dto;
 
-[System.Name("operators_unblock")]
+[global::System.Name("operators_unblock")]
 public class OperatorsUnblockResponse: EntityModifications<OperatorDto>
 {
     public OperatorsUnblockResponse() {}

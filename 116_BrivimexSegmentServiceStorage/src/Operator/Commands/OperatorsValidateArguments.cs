@@ -1,10 +1,10 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Dto;
 
-[System.Name("operators_validate")]
+[global::System.Name("operators_validate")]
 public class OperatorsValidateArguments: EntityItems<OperatorValidateDto>
 {
     public OperatorsValidateArguments() {}

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Commands;
 
-using System.ComponentModel.DataAnnotations;
+using global::System.ComponentModel.DataAnnotations;
 
 using Dto;
 
@@ -8,7 +8,7 @@ using Dto;
 /// The response holds one validation result for each submitted OperatorValidateDto, rather than the
 /// stored entities.
 /// </summary>
-[System.Name("operators_validate")]
+[global::System.Name("operators_validate")]
 public class OperatorsValidateResponse: EntityValidations<OperatorValidateDto>
 {
     public OperatorsValidateResponse() {}

@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Events {
-    using System.ComponentModel.DataAnnotations;
-    using System.Net;    
-    using System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System.Net;    
+    using global::System.Collections.Generic;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Brivimex;

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Events {
-    using System.ComponentModel.DataAnnotations;
-    using System.Collections.Generic;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System.Collections.Generic;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Brivimex;

@@ -1,5 +1,5 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Events {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Brivimex.Segment.Service.Storage.Operator.Dto;
     
     /// <summary>

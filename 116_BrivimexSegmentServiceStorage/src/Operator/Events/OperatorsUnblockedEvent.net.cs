@@ -1,11 +1,11 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Events {
-    using System.ComponentModel.DataAnnotations;
-    using System.Linq;
+    using global::System.ComponentModel.DataAnnotations;
+    using global::System.Linq;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Brivimex;
     using Brivimex.Segment.Service.Storage.Operator.Dto;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     
     /// <summary>
     /// TITLE: OperatorsUnblocked

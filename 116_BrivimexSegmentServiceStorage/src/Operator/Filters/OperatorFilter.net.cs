@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Operator.Filters {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using NodaTime;
@@ -23,20 +23,20 @@ namespace Brivimex.Segment.Service.Storage.Operator.Filters {
         /// </summary>
         [JsonProperty(PropertyName="ids")]
         [TitleLocalized(typeof(Resources.OperatorFilterTitle))]
-        public System.Collections.Generic.HashSet<global::System.String> Ids { get; set; }
+        public global::System.Collections.Generic.HashSet<global::System.String> Ids { get; set; }
         
         [JsonProperty(PropertyName="logins")]
         [TitleLocalized(typeof(Resources.OperatorFilterTitle))]
-        public System.Collections.Generic.HashSet<global::System.String> Logins { get; set; }
+        public global::System.Collections.Generic.HashSet<global::System.String> Logins { get; set; }
         
         [JsonProperty(PropertyName="group_ids")]
         [TitleLocalized(typeof(Resources.OperatorFilterTitle))]
-        public System.Collections.Generic.HashSet<global::System.String> GroupIds { get; set; }
+        public global::System.Collections.Generic.HashSet<global::System.String> GroupIds { get; set; }
         
         [UIControlStringArray]
         [JsonProperty(PropertyName="titles")]
         [TitleLocalized(typeof(Resources.OperatorFilterTitle))]
-        public System.Collections.Generic.HashSet<global::System.String> Titles { get; set; }
+        public global::System.Collections.Generic.HashSet<global::System.String> Titles { get; set; }
         
         /// <summary>
         /// A nullable boolean gives three states; the Clearable control can reset it to null, which

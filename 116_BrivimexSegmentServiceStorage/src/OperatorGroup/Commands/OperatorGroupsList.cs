@@ -1,6 +1,5 @@
 using Brivimex.Segment.Service.Storage.Commands;
 using Brivimex.Segment.Service.Storage.OperatorGroup.Dto;
-using Brivimex.Kernel;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using Brivimex.Kernel;
 using Brivimex.Segment.Service.Storage.Commands;
 using Brivimex.Segment.Service.Storage.OperatorGroup.Dto;
 using Brivimex.Segment.Service.Storage.OperatorGroup.Filters;

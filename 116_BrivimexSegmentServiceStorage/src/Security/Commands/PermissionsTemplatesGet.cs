@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Security.Commands
     /// <summary>
     /// API: Запрос шаблонов прав
     /// </summary>
-    [Name(PermissionTemplateAPI.Commands.PermissionsTemplatesGet)]
+    [Name(SecurityAPI.Commands.PermissionsTemplatesGet)]
     public class PermissionsTemplatesGetArguments : EntityIDs<string>
     {
         /// <summary>
@@ -33,7 +33,7 @@ namespace Brivimex.Segment.Service.Storage.Security.Commands
     /// <summary>
     /// API: Результат выполнения команды "Запрос шаблонов прав"
     /// </summary>
-    [Name(PermissionTemplateAPI.Commands.PermissionsTemplatesGet)]
+    [Name(SecurityAPI.Commands.PermissionsTemplatesGet)]
     public class PermissionsTemplatesGetResponse : EntityItems<PermissionTemplateDto>
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Security.Commands
     /// <summary>
     /// API: Запрос списка шаблонов прав
     /// </summary>
-    [Name(PermissionTemplateAPI.Commands.PermissionsTemplatesList)]
+    [Name(SecurityAPI.Commands.PermissionsTemplatesList)]
     public class PermissionsTemplatesListArguments
     {
         /// <summary>
@@ -40,7 +40,7 @@ namespace Brivimex.Segment.Service.Storage.Security.Commands
     /// <summary>
     /// API: Результат выполнения команды "Запрос шаблонов прав"
     /// </summary>
-    [Name(PermissionTemplateAPI.Commands.PermissionsTemplatesList)]
+    [Name(SecurityAPI.Commands.PermissionsTemplatesList)]
     public class PermissionsTemplatesListResponse : EntityPageItems<PermissionTemplateDigestDto>
     {
         /// <summary>

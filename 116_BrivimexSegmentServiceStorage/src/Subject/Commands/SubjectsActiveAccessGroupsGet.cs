@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения комбинированной группы доступа по ИД объектов
     /// </summary>
-    [System.Name("subjects_active_access_groups_get")]
+    [global::System.Name("subjects_active_access_groups_get")]
     public class SubjectsActiveAccessGroupsGetArguments : EntityIDs<string>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_active_access_groups_get")]
+    [global::System.Name("subjects_active_access_groups_get")]
     public class SubjectsActiveAccessGroupsResponse : EntityItems<AccessGroup.Dto.ActiveAccessGroupsDto>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для добавления сущности
     /// </summary>
-    [System.Name("subjects_add")]
+    [global::System.Name("subjects_add")]
     public class SubjectsAddArguments : EntityItems<Dto.SubjectAddDto>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_add")]
+    [global::System.Name("subjects_add")]
     public class SubjectsAddResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

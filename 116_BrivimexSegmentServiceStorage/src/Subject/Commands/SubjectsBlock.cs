@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для блокировки объекта
     /// </summary>
-    [System.Name("subjects_block")]
+    [global::System.Name("subjects_block")]
     public class SubjectsBlockArguments : EntityIDs<string>
     {
         /// <summary>
@@ -38,7 +38,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_block")]
+    [global::System.Name("subjects_block")]
     public class SubjectsBlockResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для блокировки объекта
     /// </summary>
-    [System.Name("subjects_block_by_departments_ids")]
+    [global::System.Name("subjects_block_by_departments_ids")]
     public class SubjectsBlockByDepartmentsIdsArguments : EntityIDs<string>
     {
         /// <summary>
@@ -38,7 +38,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_block_by_departments_ids")]
+    [global::System.Name("subjects_block_by_departments_ids")]
     public class SubjectsBlockByDepartmentsIdsResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Brivimex.Segment.Service.Storage.Subject.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Filters;
 using System.Collections.Generic;
-using Brivimex.FixedValues;
 
 namespace Brivimex.Segment.Service.Storage.Subject.Commands
 {
@@ -10,7 +9,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения объектов по доступу к зонам
     /// </summary>
-    [System.Name("subjects_by_access_on_territories_query")]
+    [global::System.Name("subjects_by_access_on_territories_query")]
     public class SubjectsByAccessOnTerritoriesQueryArguments : EntityQuery<SubjectByAccessOnTerritoryFilter>
     {
         /// <summary>
@@ -31,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_by_access_on_territories_query")]
+    [global::System.Name("subjects_by_access_on_territories_query")]
     public class SubjectsByAccessOnTerritoriesQueryResponse : EntityPageItems<SubjectDto>
     {
         /// <summary>

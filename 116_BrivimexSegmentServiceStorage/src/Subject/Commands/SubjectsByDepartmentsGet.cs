@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения сущности
     /// </summary>
-    [System.Name("subjects_get_by_departments_ids")]
+    [global::System.Name("subjects_get_by_departments_ids")]
     public class SubjectsGetByDepartmentsIdsArguments : EntityIDs<string>
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_get_by_departments_ids")]
+    [global::System.Name("subjects_get_by_departments_ids")]
     public class SubjectsGetByDepartmentsIdsResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для удаления сущности
     /// </summary>
-    [System.Name("subjects_delete")]
+    [global::System.Name("subjects_delete")]
     public class SubjectsDeleteArguments : EntityIDs<string>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_delete")]
+    [global::System.Name("subjects_delete")]
     public class SubjectsDeleteResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

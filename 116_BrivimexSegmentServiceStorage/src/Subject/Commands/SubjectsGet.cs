@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения сущности
     /// </summary>
-    [System.Name("subjects_get")]
+    [global::System.Name("subjects_get")]
     public class SubjectsGetArguments : EntityIDs<string>
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_get")]
+    [global::System.Name("subjects_get")]
     public class SubjectsGetResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

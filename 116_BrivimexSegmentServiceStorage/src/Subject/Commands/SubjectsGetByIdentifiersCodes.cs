@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения объектов пользователя по кодам идентификаторов
     /// </summary>
-    [System.Name("subjects_get_by_identifiers_codes")]
+    [global::System.Name("subjects_get_by_identifiers_codes")]
     public class SubjectsGetByIdentifiersCodesArguments : EntityKeys<byte[]>
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_get_by_identifiers_codes")]
+    [global::System.Name("subjects_get_by_identifiers_codes")]
     public class SubjectsGetByIdentifiersCodesResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

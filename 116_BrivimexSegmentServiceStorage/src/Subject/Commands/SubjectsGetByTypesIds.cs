@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения объектов пользователя по ИД типов объектов
     /// </summary>
-    [System.Name("subjects_get_by_types_ids")]
+    [global::System.Name("subjects_get_by_types_ids")]
     public class SubjectsGetByTypesIdsArguments : EntityIDs<string>
     {
         /// <summary>
@@ -37,7 +37,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_get_by_types_ids")]
+    [global::System.Name("subjects_get_by_types_ids")]
     public class SubjectsGetByTypesIdsResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

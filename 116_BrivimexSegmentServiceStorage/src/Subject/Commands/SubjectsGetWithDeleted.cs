@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using Brivimex.FixedValues;
 
 namespace Brivimex.Segment.Service.Storage.Subject.Commands
 {
@@ -8,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения сущности
     /// </summary>
-    [System.Name("$subjects_get_with_deleted")]
+    [global::System.Name("$subjects_get_with_deleted")]
     public class SubjectsGetWithDeletedArguments : EntityIDs<string>
     {
         /// <summary>
@@ -38,7 +37,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("$subjects_get_with_deleted")]
+    [global::System.Name("$subjects_get_with_deleted")]
     public class SubjectsGetWithDeletedResponse : EntityItems<Dto.SubjectDto>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для добавления сущности
     /// </summary>
-    [System.Name("subjects_identifiers_add")]
+    [global::System.Name("subjects_identifiers_add")]
     public class SubjectsIdentifiersAddArguments : EntityItems<Identifier.Dto.IdentifierAddDto>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_identifiers_add")]
+    [global::System.Name("subjects_identifiers_add")]
     public class SubjectsIdentifiersAddResponse : EntityItems<Identifier.Dto.SubjectIdentifierDto>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для удаления сущности
     /// </summary>
-    [System.Name("subjects_identifiers_delete")]
+    [global::System.Name("subjects_identifiers_delete")]
     public class SubjectsIdentifiersDeleteArguments : EntityIDs<string>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_identifiers_delete")]
+    [global::System.Name("subjects_identifiers_delete")]
     public class SubjectsIdentifiersDeleteResponse : EntityItems<Identifier.Dto.SubjectIdentifierDto>
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для удаления сущностей по ключам
     /// </summary>
-    [System.Name("subjects_identifiers_by_keys_delete")]
+    [global::System.Name("subjects_identifiers_by_keys_delete")]
     public class SubjectsIdentifiersDeleteByKeysArguments : EntityItems<IdentifierKey>
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения сущности
     /// </summary>
-    [System.Name("subjects_identifiers_get")]
+    [global::System.Name("subjects_identifiers_get")]
     public class SubjectsIdentifiersGetArguments : EntityIDs<string>
     {
         /// <summary>
@@ -30,7 +30,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_identifiers_get")]
+    [global::System.Name("subjects_identifiers_get")]
     public class SubjectsIdentifiersGetResponse : EntityItems<Identifier.Dto.SubjectIdentifierDto>
     {
         /// <summary>

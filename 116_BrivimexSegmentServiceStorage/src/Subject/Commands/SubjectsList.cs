@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения списка с пагинацией
     /// </summary>
-    [System.Name("subjects_list")]
+    [global::System.Name("subjects_list")]
     public class SubjectsListArguments
     {
         /// <summary>
@@ -39,7 +39,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_list")]
+    [global::System.Name("subjects_list")]
     public class SubjectsListResponse : EntityPageItems<Brivimex.Subject.SubjectDigestDto>
     {
         /// <summary>

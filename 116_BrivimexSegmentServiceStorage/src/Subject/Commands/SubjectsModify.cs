@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для изменения сущности
     /// </summary>
-    [System.Name("subjects_modify")]
+    [global::System.Name("subjects_modify")]
     public class SubjectsModifyArguments : EntityItems<Dto.SubjectModifyDto>
     {
         /// <summary>
@@ -31,7 +31,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_modify")]
+    [global::System.Name("subjects_modify")]
     public class SubjectsModifyResponse : EntityModifications<Dto.SubjectDto>
     {
         /// <summary>

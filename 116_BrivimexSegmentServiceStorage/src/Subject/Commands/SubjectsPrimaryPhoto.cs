@@ -7,7 +7,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для получения основного фото пользователя
     /// </summary>
-    [System.Name("subjects_primary_photo_get")]
+    [global::System.Name("subjects_primary_photo_get")]
     public class SubjectsPrimaryPhotoGetArguments : EntityIDs<string>
     {
         /// <summary>
@@ -29,7 +29,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Аргументы для установки основного фото пользователя
     /// </summary>
-    [System.Name("subjects_primary_photo_set")]
+    [global::System.Name("subjects_primary_photo_set")]
     public class SubjectsPrimaryPhotoSetArguments : EntityItems<SubjectPhotoDto>
     {
         /// <summary>
@@ -53,7 +53,7 @@ namespace Brivimex.Segment.Service.Storage.Subject.Commands
     /// <summary>
     /// Результат действия
     /// </summary>
-    [System.Name("subjects_primary_photo_get")]
+    [global::System.Name("subjects_primary_photo_get")]
     public class SubjectsPrimaryPhotoGetResponse : EntityItems<Dto.SubjectPhotoDto>
     {
         /// <summary>

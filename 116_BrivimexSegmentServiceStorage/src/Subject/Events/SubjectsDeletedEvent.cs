@@ -3,7 +3,6 @@ using NodaTime;
 using Newtonsoft.Json;
 
 using Brivimex.Segment.Service.Storage.Subject.Dto;
-using Brivimex.SignalR;
 
 using System.Collections.Generic;
 using System.Collections.Immutable;

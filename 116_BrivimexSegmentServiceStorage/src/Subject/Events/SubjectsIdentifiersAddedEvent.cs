@@ -1,7 +1,6 @@
 using NodaTime;
 
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
-using Brivimex.SignalR;
 
 using System.Collections.Generic;
 using System.Collections.Immutable;

@@ -1,6 +1,5 @@
 using FluentValidation;
 using Brivimex.AccessControl;
-using Brivimex.Extensions;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Commands;
 using Brivimex.Segment.Service.Storage.Subject.Dto;

@@ -1,5 +1,4 @@
 using FluentValidation;
-using Brivimex.Extensions;
 using Brivimex.Segment.Service.Storage.Subject.Commands;
 using Brivimex.Segment.Service.Storage.Subject.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Validation.Resources;

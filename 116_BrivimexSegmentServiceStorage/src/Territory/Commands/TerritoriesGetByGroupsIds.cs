@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// Arguments and response share one command name, which pairs this request with its reply. The
     /// ids here are group ids, not territory ids, despite the inherited EntityIDs shape.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesGetByGroupsIds)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesGetByGroupsIds)]
     public class TerritoriesGetByGroupsIdsArguments : EntityIDs<string>
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// Reply for the same command, carrying the full territory records found for the given group
     /// ids.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesGetByGroupsIds)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesGetByGroupsIds)]
     public class TerritoriesGetByGroupsIdsResponse : EntityItems<TerritoryDto>
     {
         public TerritoriesGetByGroupsIdsResponse() { }

@@ -10,7 +10,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply only; the command name is the sole link to its request.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesGet)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesGet)]
     public class TerritoriesGetResponse : EntityItems<TerritoryDto>
     {
         /// <summary>

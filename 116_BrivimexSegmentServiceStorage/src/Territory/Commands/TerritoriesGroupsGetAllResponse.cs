@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply listing territory groups, tied to its command by the shared name attribute.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesGroupsGetAll)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesGroupsGetAll)]
     public class TerritoriesGroupsGetAllResponse : EntityItems<TerritoryGroupDto>
     {
         /// <summary>

@@ -12,7 +12,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Request for a paged list of territory digests rather than full records.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesList)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesList)]
     public class TerritoriesListArguments
     {
         /// <summary>
@@ -33,7 +33,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Paged reply whose count and pagination come from the base type.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesList)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesList)]
     public class TerritoriesListResponse : EntityPageItems<TerritoryDigestDto>
     {
         public TerritoriesListResponse() { }

@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The inherited ids name the territories to merge, and MainId names the one they merge into.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesMerge)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesMerge)]
     public class TerritoriesMergeArguments : EntityIDs<string>
     {
         /// <summary>
@@ -27,7 +27,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply reporting a message and any conflicts met while merging.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesMerge)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesMerge)]
     public class TerritoriesMergeResponse
     {
         [JsonProperty(PropertyName = "message")]

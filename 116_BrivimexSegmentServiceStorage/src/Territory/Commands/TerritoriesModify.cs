@@ -6,15 +6,13 @@ using System.Collections.Generic;
 
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using Brivimex.Segment.Service.Storage.CustomData;
-using Brivimex.Segment.Service.Storage.CustomData.Dto;
 
 namespace Brivimex.Segment.Service.Storage.Territory.Commands
 {
     /// <summary>
     /// Carries modify records, one per territory to change.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesModify)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesModify)]
     public class TerritoriesModifyArguments : EntityItems<TerritoryModifyDto>
     {
         public TerritoriesModifyArguments() { }
@@ -25,7 +23,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply carrying the changes between the old and current state of each territory.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesModify)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesModify)]
     public class TerritoriesModifyResponse : EntityModifications<TerritoryDto>
     {
         public TerritoriesModifyResponse() {}

@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The filter type decides which territory fields a query may select on.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesQuery)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesQuery)]
     public class TerritoriesQueryArguments : EntityQuery<TerritoryFilter>
     {
         /// <summary>
@@ -23,7 +23,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Paged reply of full territory records matching the query.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesQuery)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesQuery)]
     public class TerritoriesQueryResponse : EntityPageItems<TerritoryDto>
     {
         public TerritoriesQueryResponse() { }

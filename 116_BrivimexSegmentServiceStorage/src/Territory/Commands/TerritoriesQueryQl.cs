@@ -12,7 +12,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// A variant of the query that also takes sort and a field set, returning the QL form of the
     /// record.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesQueryQl)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesQueryQl)]
     public class TerritoriesQueryQlArguments : EntityQueryQl<TerritoryFilter>
     {
         public TerritoriesQueryQlArguments() { }
@@ -26,7 +26,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Items are the QL form of the territory record, shaped by the field set in the request.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesQueryQl)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesQueryQl)]
     public class TerritoriesQueryQlResponse : EntityPageItems<TerritoryDtoQl>
     {
         public TerritoriesQueryQlResponse() { }

@@ -3,15 +3,13 @@ using NodaTime;
 using Brivimex.Segment.Service.Storage.Territory.Dto;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Brivimex.Segment.Service.Storage.CustomData;
-using Brivimex.Segment.Service.Storage.CustomData.Dto;
 
 namespace Brivimex.Segment.Service.Storage.Territory.Commands
 {
     /// <summary>
     /// Carries the candidate territories to check, without saving them.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesValidate)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesValidate)]
     public class TerritoriesValidateArguments : EntityItems<TerritoryValidateDto>
     {
         public TerritoriesValidateArguments() { }
@@ -22,7 +20,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply holding one validation result per submitted item, each wrapping the item it judged.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoriesValidate)]
+    [Name(TerritoryManagerAPI.Commands.TerritoriesValidate)]
     public class TerritoriesValidateResponse : EntityValidations<TerritoryValidateDto>
     {
         public TerritoriesValidateResponse() { }

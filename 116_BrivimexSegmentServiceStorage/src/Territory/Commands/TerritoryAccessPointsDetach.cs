@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Each item names a territory and the access points to detach from it.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryAccessPointsDetach)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryAccessPointsDetach)]
     public class TerritoryAccessPointsDetachArguments : EntityItems<TerritoryAccessPointsDetachDto>
     {
         /// <summary>
@@ -34,7 +34,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// Reply uses the same item type as the request, so it echoes the detach records that were
     /// handled.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryAccessPointsDetach)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryAccessPointsDetach)]
     public class TerritoryAccessPointsDetachResponse : EntityItems<TerritoryAccessPointsDetachDto>
     {
         public TerritoryAccessPointsDetachResponse(TerritoryAccessPointsDetachDto territoryAccessPoints)

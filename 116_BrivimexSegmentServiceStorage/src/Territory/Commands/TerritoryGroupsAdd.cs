@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Request holding the groups to create.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsAdd)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsAdd)]
     public class TerritoryGroupsAddArguments : EntityItems<TerritoryGroupAddDto>
     {
         public TerritoryGroupsAddArguments() { }
@@ -17,7 +17,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The reply returns the full group records, not the add records, after creation.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsAdd)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsAdd)]
     public class TerritoryGroupsAddResponse : EntityItems<TerritoryGroupDto>
     {
         public TerritoryGroupsAddResponse() { }

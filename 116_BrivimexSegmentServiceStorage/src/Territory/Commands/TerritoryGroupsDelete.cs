@@ -6,7 +6,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The ids name the groups to delete.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsDelete)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsDelete)]
     public class TerritoryGroupsDeleteArguments : EntityIDs<string>
     {
         public TerritoryGroupsDeleteArguments() { }
@@ -17,7 +17,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The reply returns group records rather than ids, so the caller can see what was removed.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsDelete)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsDelete)]
     public class TerritoryGroupsDeleteResponse : EntityItems<TerritoryGroupDto>
     {
         public TerritoryGroupsDeleteResponse() { }

@@ -10,7 +10,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// The ids here are territory ids, used to look up the groups each belongs to.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsGetByTerritoriesIds)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsGetByTerritoriesIds)]
     public class TerritoryGroupsGetByTerritoriesIdsArguments : EntityIDs<string>
     {
         public TerritoryGroupsGetByTerritoriesIdsArguments() { }
@@ -22,7 +22,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// Each reply item pairs a territory digest with its groups, so results stay grouped per
     /// territory.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsGetByTerritoriesIds)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsGetByTerritoriesIds)]
     public class TerritoryGroupsGetByTerritoriesIdsResponse : EntityItems<TerritoryDigestWithGroupsDto>
     {
         public TerritoryGroupsGetByTerritoriesIdsResponse() { }

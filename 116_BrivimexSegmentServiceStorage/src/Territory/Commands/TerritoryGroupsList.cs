@@ -1,7 +1,6 @@
 using JetBrains.Annotations;
 using NodaTime;
 using Newtonsoft.Json;
-using Brivimex.Segment.Service.Storage.CustomData.Dto;
 using System.Collections.Generic;
 
 using System.ComponentModel.DataAnnotations;
@@ -12,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Request for a paged list of group digests.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsList)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsList)]
     public class TerritoryGroupsListArguments
     {     
         /// <summary>
@@ -32,7 +31,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Paged reply of group digests.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsList)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsList)]
     public class TerritoryGroupsListResponse : EntityPageItems<TerritoryGroupDigestDto>
     {
         public TerritoryGroupsListResponse() { }

@@ -1,7 +1,6 @@
 using JetBrains.Annotations;
 using NodaTime;
 using Newtonsoft.Json;
-using Brivimex.Segment.Service.Storage.CustomData.Dto;
 using System.Collections.Generic;
 
 using System.ComponentModel.DataAnnotations;
@@ -13,7 +12,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Carries modify records, one per group to change.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsModify)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsModify)]
     public class TerritoryGroupsModifyArguments : EntityItems<TerritoryGroupModifyDto>
     {
         public TerritoryGroupsModifyArguments() { }
@@ -24,7 +23,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Commands
     /// <summary>
     /// Reply holding the changes between old and current group records.
     /// </summary>
-    [Name(TerritoriesAPI.Commands.TerritoryGroupsModify)]
+    [Name(TerritoryManagerAPI.Commands.TerritoryGroupsModify)]
     public class TerritoryGroupsModifyResponse : EntityModifications<TerritoryGroupDto>
     {
         public TerritoryGroupsModifyResponse() { }

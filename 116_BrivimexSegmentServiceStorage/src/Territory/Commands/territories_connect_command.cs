@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Territory.Commands
 {
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using Common;
     using Dto;
     using Newtonsoft.Json;

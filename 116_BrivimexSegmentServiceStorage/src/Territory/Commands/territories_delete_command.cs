@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Territory.Commands
 {
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using Common;
     using Dto;
 

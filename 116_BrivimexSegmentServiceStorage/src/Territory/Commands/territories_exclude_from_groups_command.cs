@@ -1,8 +1,8 @@
 namespace Brivimex.Segment.Service.Storage.Territory.Commands
 {
-    using System.Collections.Generic;
-    using System.Collections.Immutable;
-    using System.Linq;
+    using global::System.Collections.Generic;
+    using global::System.Collections.Immutable;
+    using global::System.Linq;
     using Common;
     using Dto;
 

@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Territory.DtoQl
 {
     using System;
-    using System.Collections.Generic;
+    using global::System.Collections.Generic;
     using AccessPoint.DtoQl;
     using Brivimex.AccessControl.Rules;
     using Common.Enums;

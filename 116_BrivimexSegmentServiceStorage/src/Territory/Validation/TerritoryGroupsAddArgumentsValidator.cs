@@ -1,7 +1,6 @@
 using System.CodeDom;
 using FluentValidation;
 using Brivimex.API;
-using Brivimex.Extensions.System;
 using Brivimex.Segment.Service.Storage.Territory.Commands;
 using Brivimex.Segment.Service.Storage.Territory.Dto;
 

@@ -166,7 +166,7 @@ namespace Brivimex.Segment.Service.Storage.WorktimeModification.Commands
         /// </summary>
         public WorktimeModificationsModifyResponse(IEnumerable<WorktimeModificationDto> current, IEnumerable<WorktimeModificationDto> old)
         {
-            Changes = GetChanges(current, old, x => x.Id);
+            Changes = GetChanges(current, old, x => x.Id).ToList();
         }
     }
 

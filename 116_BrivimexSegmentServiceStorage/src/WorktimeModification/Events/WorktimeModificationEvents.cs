@@ -45,7 +45,7 @@ namespace Brivimex.Segment.Service.Storage.WorktimeModification.Events
         {
             // GetChanges keys both sides on Id, so a record whose Id changed would not pair with
             // its old copy.
-            Changes = GetChanges(current, old, x => x.Id);
+            Changes = GetChanges(current, old, x => x.Id).ToList();
         }
     }
 }

@@ -1,5 +1,4 @@
 using FluentValidation;
-using Brivimex.Reflection;
 
 namespace Brivimex.Segment.Service.Storage.Identifier.Dto.Validation
 {

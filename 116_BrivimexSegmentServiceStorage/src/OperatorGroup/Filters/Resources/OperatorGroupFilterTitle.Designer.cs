@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace Brivimex.Segment.Service.Storage.OperatorGroup.Filters.Resources {
-    using Brivimex.Segment.Service.Storage.Resources;
     
     
     /// <summary>

@@ -1,14 +1,14 @@
 using System.Globalization;
 using System.Resources;
 namespace Brivimex.Segment.Service.Storage.Territory.Filters.Resources {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("global::System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     internal class TerritoryFilterTitle {
         private static ResourceManager resourceMan;
         private static CultureInfo resourceCulture;
         internal TerritoryFilterTitle() {
         }
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static ResourceManager ResourceManager {
             get {
                 if ((resourceMan == null)) {
@@ -18,7 +18,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Filters.Resources {
                 return resourceMan;
             }
         }
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static CultureInfo Culture {
             get {
                 return resourceCulture;

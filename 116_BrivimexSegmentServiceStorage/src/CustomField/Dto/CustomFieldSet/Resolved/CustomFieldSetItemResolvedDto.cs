@@ -10,10 +10,10 @@ namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet.Resolv
 
 
         [JsonProperty(PropertyName = "scope_read")]
-        public Security.MandatorySecurityScope ScopeRead { get; set; }
+        public global::Brivimex.Security.MandatorySecurityScope ScopeRead { get; set; }
 
         [JsonProperty(PropertyName = "scope_write")]
-        public Security.MandatorySecurityScope ScopeWrite { get; set; }
+        public global::Brivimex.Security.MandatorySecurityScope ScopeWrite { get; set; }
 
 
         [JsonProperty(PropertyName = "parameters")]
