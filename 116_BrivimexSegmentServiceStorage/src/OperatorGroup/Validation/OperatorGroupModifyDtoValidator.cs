@@ -14,7 +14,7 @@ namespace Brivimex.Segment.Service.Storage.OperatorGroup.Validation
         public OperatorGroupModifyDtoValidator()
         {
             // An explicitly sent title must not be empty. An absent title passes.
-            RuleFor(dto => dto.Title)
+            RuleFor(dto => dto.Title.Value)
                 .NotEmpty()
                 .When(dto => dto.Title.HasValue);
             // Permissions, when sent, must hold at least one entry. A sent null or an empty set

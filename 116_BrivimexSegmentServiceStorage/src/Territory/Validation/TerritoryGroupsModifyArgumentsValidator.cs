@@ -28,7 +28,7 @@ namespace Brivimex.Segment.Service.Storage.Territory.Validation
             RuleFor(dto => dto.Id).Must(x => x != WellKnownIds.OuterWorld);
             // Title is optional on modify: it is checked only when present, and a present value
             // may not be empty, so a title can be changed but never cleared.
-            RuleFor(x => x.Title).NotEmpty().When(dto => dto.Title.HasValue);
+            RuleFor(x => x.Title.Value).NotEmpty().When(dto => dto.Title.HasValue);
         }
     }
 }
