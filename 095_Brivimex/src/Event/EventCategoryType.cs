@@ -83,5 +83,68 @@ public enum EventCategoryType
     [EnumMember(Value = "integration")]
     [System.TitleLocalized(typeof(Resources.EventCategoryTypeTitle))]
     [System.DescriptionLocalized(typeof(Resources.EventCategoryTypeDescription))]
-    Integration = 12
+    Integration = 12,
+
+    [EnumMember(Value = "access_manager")]
+    AccessManager = 13,
+
+    [EnumMember(Value = "administration")]
+    Administration = 14,
+
+    [EnumMember(Value = "changes")]
+    CHANGES = 15,
+
+    [EnumMember(Value = "change")]
+    Change = 16,
+
+    [EnumMember(Value = "configuration")]
+    Configuration = 17,
+
+    [EnumMember(Value = "data_change")]
+    DataChange = 18,
+
+    [EnumMember(Value = "dictionary")]
+    Dictionary = 19,
+
+    [EnumMember(Value = "entity")]
+    Entity = 20,
+
+    [EnumMember(Value = "info")]
+    Info = 21,
+
+    [EnumMember(Value = "information")]
+    Information = 22,
+
+    [EnumMember(Value = "manipulated")]
+    Manipulated = 23,
+
+    [EnumMember(Value = "modification")]
+    Modification = 24,
+
+    [EnumMember(Value = "nodes")]
+    NODES = 25,
+
+    [EnumMember(Value = "organization")]
+    Organization = 26,
+
+    [EnumMember(Value = "primary")]
+    Primary = 27,
+
+    [EnumMember(Value = "security")]
+    Security = 28,
+
+    [EnumMember(Value = "segment_data")]
+    SegmentData = 29,
+
+    [EnumMember(Value = "service")]
+    Service = 30,
+
+    [EnumMember(Value = "storage")]
+    Storage = 31,
+
+    [EnumMember(Value = "system")]
+    System = 32,
+
+    [EnumMember(Value = "update")]
+    Update = 33
 }
