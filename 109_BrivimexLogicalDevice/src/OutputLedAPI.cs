@@ -56,7 +56,7 @@ namespace Brivimex.LogicalDevice
       /// Arguments are optional; when they are given they can set the colour, the duration and an
       /// alternating pattern.
       /// </summary>
-      [ApiArgument(typeof(OutputLedOnArguments), optional: true)]
+      [ApiArgument(typeof(OutputLedOnArguments), isOptional: true)]
       [TitleAttribute]
       [DescriptionAttribute]
       public const string On = "on";
@@ -64,7 +64,7 @@ namespace Brivimex.LogicalDevice
       /// <summary>
       /// Arguments are optional; a duration turns the LED off only for that time.
       /// </summary>
-      [ApiArgument(typeof(OutputLedOffArguments), optional: true)]
+      [ApiArgument(typeof(OutputLedOffArguments), isOptional: true)]
       [TitleAttribute]
       [DescriptionAttribute]
       public const string Off = "off";

@@ -53,7 +53,7 @@ namespace Brivimex.LogicalDevice
       /// <summary>
       /// On and Off both take optional arguments.
       /// </summary>
-      [ApiArgument(typeof(OutputLogicalOnArguments), optional: true)]
+      [ApiArgument(typeof(OutputLogicalOnArguments), isOptional: true)]
       [TitleAttribute]
       [DescriptionAttribute]
       public const string On = "on";
@@ -61,7 +61,7 @@ namespace Brivimex.LogicalDevice
       /// <summary>
       /// Off takes optional OutputLogicalOffArguments.
       /// </summary>
-      [ApiArgument(typeof(OutputLogicalOffArguments), optional: true)]
+      [ApiArgument(typeof(OutputLogicalOffArguments), isOptional: true)]
       [TitleAttribute]
       [DescriptionAttribute]
       public const string Off = "off";

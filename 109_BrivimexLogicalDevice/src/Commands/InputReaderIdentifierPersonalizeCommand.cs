@@ -53,7 +53,7 @@ namespace Brivimex.LogicalDevice.Commands
         /// <summary>
         /// The format of data.
         /// </summary>
-        [DefaultValue(InputReaderDataFormatType.Default)]
+        [DefaultValue(InputReaderDataFormatType.Undefined)]
         [JsonProperty(PropertyName = "format", DefaultValueHandling = DefaultValueHandling.Ignore)]
         public InputReaderDataFormatType Format { get; set; }
 

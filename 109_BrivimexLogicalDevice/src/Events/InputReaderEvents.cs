@@ -40,7 +40,7 @@ namespace Brivimex.LogicalDevice.Events
         /// The format of data.
         /// </summary>
         [JsonProperty(PropertyName = "format", DefaultValueHandling = DefaultValueHandling.Ignore)]
-        [DefaultValue(InputReaderDataFormatType.Default)]
+        [DefaultValue(InputReaderDataFormatType.Undefined)]
         public InputReaderDataFormatType Format { get; set; }
 
         /// <summary>

@@ -9,15 +9,15 @@ namespace Brivimex.LogicalDevice.States
     public class DeviceState : LogicalDeviceBaseState, IEquatable<DeviceState>, ICloneable
     {
         /// <summary>
-        /// The Unknown default is omitted when writing JSON and filled in when the property is
+        /// The Undefined default is omitted when writing JSON and filled in when the property is
         /// absent on read.
         /// </summary>
         [JsonProperty(PropertyName = "power", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
-        [DefaultValue(PowerStateType.Unknown)]
+        [DefaultValue(PowerStateType.Undefined)]
         public PowerStateType Power { get; set; }
 
         [JsonProperty(PropertyName = "tamper", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
-        [DefaultValue(TamperStateType.Unknown)]
+        [DefaultValue(TamperStateType.Undefined)]
         public TamperStateType Tamper { get; set; }
 
 

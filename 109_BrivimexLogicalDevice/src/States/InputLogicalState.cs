@@ -9,10 +9,10 @@ namespace Brivimex.LogicalDevice.States
     public class InputLogicalState : LogicalDeviceBaseState, IEquatable<InputLogicalState>, ICloneable
     {
         /// <summary>
-        /// The Unknown default is skipped on write and filled in when "state" is missing on read.
+        /// The Undefined default is skipped on write and filled in when "state" is missing on read.
         /// </summary>
         [JsonProperty(PropertyName = "state", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
-        [DefaultValue(LogicalStateType.Unknown)]
+        [DefaultValue(LogicalStateType.Undefined)]
         public LogicalStateType State { get; set; }
 
         

@@ -13,7 +13,7 @@ namespace Brivimex.LogicalDevice.States
         /// stored data.
         /// </summary>
         [JsonProperty(PropertyName = "state", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
-        [DefaultValue(TamperStateType.Unknown)]
+        [DefaultValue(TamperStateType.Undefined)]
         public TamperStateType Tamper { get; set; }
 
 

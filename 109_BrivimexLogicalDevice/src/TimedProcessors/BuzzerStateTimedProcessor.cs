@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Xtensions;
+using static System.Xtensions;
 using Brivimex.LogicalDevice.Commands;
 
 namespace Brivimex.LogicalDevice.TimedProcessors
@@ -62,7 +62,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
       LogicalStateType state;
       lock (_sync)
       {
-        state = LogicalStateType.ON;
+        state = LogicalStateType.On;
         _statePermanent = state;
         // Stops any running cycle so the timer cannot toggle the new state back.
         _timer.Change(Timeout.Infinite, Timeout.Infinite);
@@ -76,7 +76,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
       LogicalStateType state;
       lock (_sync)
       {
-        state = LogicalStateType.OFF;
+        state = LogicalStateType.Off;
         _statePermanent = state;
         _timer.Change(Timeout.Infinite, Timeout.Infinite);
       }
@@ -110,9 +110,9 @@ namespace Brivimex.LogicalDevice.TimedProcessors
         if (IsDisposed) return;
         // Each timer tick flips the state and arms the timer again for the length of the next
         // phase.
-        if (State == LogicalStateType.ON)
+        if (State == LogicalStateType.On)
         {
-          result = LogicalStateType.OFF;
+          result = LogicalStateType.Off;
           _timer.Change(_durationOff, Timeout.InfiniteTimeSpan);
         }
         else
@@ -126,7 +126,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
             return;
           }
 
-          result = LogicalStateType.ON;
+          result = LogicalStateType.On;
           _timer.Change(_durationOn, Timeout.InfiniteTimeSpan);
           _cycles++;
         }

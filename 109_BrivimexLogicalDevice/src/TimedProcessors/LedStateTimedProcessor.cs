@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using System.Xtensions;
+using static System.Xtensions;
 using Brivimex.LogicalDevice.Commands;
 
 namespace Brivimex.LogicalDevice.TimedProcessors
@@ -57,7 +57,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
         // MaxValue marks an indefinite duration, and OnTimer tests for exactly this value.
         _duration = arguments.Duration ?? TimeSpan.MaxValue;
         _usedDuration = TimeSpan.Zero;
-        _colorPrimary = arguments.Color ?? OutputLedColorType.ON;
+        _colorPrimary = arguments.Color ?? OutputLedColorType.Default;
         _isAlternating = arguments.Alternating.IsNotNull();
         if (_isAlternating)
         {
@@ -76,9 +76,9 @@ namespace Brivimex.LogicalDevice.TimedProcessors
     {
       lock (_sync)
       {
-        if (State == OutputLedColorType.OFF) return;
+        if (State == OutputLedColorType.None) return;
 
-        State = OutputLedColorType.OFF;
+        State = OutputLedColorType.None;
         // The duration here counts toward the used time.
         _usedDuration += arguments.Duration ?? Timeout.InfiniteTimeSpan;
         // Only an Off without a duration becomes the permanent state; a timed Off wakes the timer
@@ -151,7 +151,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
               SetStateToTemporary(_colorPrimary, _duration);
               _usedDuration += _duration;
             }
-            else State = OutputLedColorType.OFF;
+            else State = OutputLedColorType.None;
           }
         }
       }

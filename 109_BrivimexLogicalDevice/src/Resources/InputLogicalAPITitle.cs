@@ -1,0 +1,9 @@
+namespace Brivimex.LogicalDevice.Resources
+{
+    /// <summary>
+    /// Titles of InputLogicalAPI and its items; the texts stand in InputLogicalAPITitle.resx, embedded under this class's full name.
+    /// </summary>
+    public class InputLogicalAPITitle
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brivimex.LogicalDevice.Resources
+{
+    /// <summary>
+    /// Titles of InputReaderAPI and its items; the texts stand in InputReaderAPITitle.resx, embedded under this class's full name.
+    /// </summary>
+    public class InputReaderAPITitle
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brivimex.LogicalDevice.Resources
+{
+    /// <summary>
+    /// Descriptions of InputTextAPI and its items; the texts stand in InputTextAPIDescription.resx, embedded under this class's full name.
+    /// </summary>
+    public class InputTextAPIDescription
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brivimex.LogicalDevice.Resources
+{
+    /// <summary>
+    /// Titles of OutputLogicalAPI and its items; the texts stand in OutputLogicalAPITitle.resx, embedded under this class's full name.
+    /// </summary>
+    public class OutputLogicalAPITitle
+    {
+    }
+}
