@@ -66,7 +66,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
                 {
                     // With waitIncomplete, a running temporary state is left to finish and the new
                     // one is queued; a later queued request overwrites an earlier one.
-                    if (waitIncomplete && _stateTemporary != LogicalStateType.Unknown)
+                    if (waitIncomplete && _stateTemporary != LogicalStateType.Undefined)
                     {
                         _statePendingTemporary = state;
                         _durationPendingTemporary = duration.Value;
@@ -79,7 +79,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
                         _timerTemporary.Change(duration.Value, Timeout.InfiniteTimeSpan);
 
                         // A direct temporary switch discards any queued temporary request.
-                        _statePendingTemporary = LogicalStateType.Unknown;
+                        _statePendingTemporary = LogicalStateType.Undefined;
                         _durationPendingTemporary = TimeSpan.Zero;
                     }
                 }
@@ -95,6 +95,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
                         // permanent state shows at once; otherwise it appears when the timer
                         // expires.
                         _timerTemporary.Change(Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
+                        _stateTemporary = LogicalStateType.Undefined;
                         State = _statePermanent;
                     }
                 }
@@ -118,21 +119,21 @@ namespace Brivimex.LogicalDevice.TimedProcessors
 
                 // A queued temporary state starts when the current one ends, with its own
                 // duration, instead of reverting to permanent.
-                if (_statePendingTemporary != LogicalStateType.Unknown)
+                if (_statePendingTemporary != LogicalStateType.Undefined)
                 {
                     _stateTemporary = _statePendingTemporary;
                     _timerTemporary.Change(_durationPendingTemporary, Timeout.InfiniteTimeSpan);
 
-                    _statePendingTemporary = LogicalStateType.Unknown;
+                    _statePendingTemporary = LogicalStateType.Undefined;
                     _durationPendingTemporary = TimeSpan.Zero;
 
                     State = _stateTemporary;
                 }
                 else
                 {
-                    // Unknown marks that no temporary state is running, which StateSet checks
+                    // Undefined marks that no temporary state is running, which StateSet checks
                     // before queueing.
-                    _stateTemporary = LogicalStateType.Unknown;
+                    _stateTemporary = LogicalStateType.Undefined;
                     State = _statePermanent;
                     _timerTemporary.Change(Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
                 }
