@@ -47,8 +47,8 @@ namespace Brivimex.Device
             /// <summary>
             /// Get command.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectGet))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectGet))]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Get))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Get))]
             [ApiArgument(typeof(Brivimex.Device.Commands.DeviceGetArguments), true)]
             [ApiReturn(typeof(Brivimex.Device.Commands.DeviceGetResponse))]
             public const string Get = "get";
@@ -60,8 +60,8 @@ namespace Brivimex.Device
             /// <summary>
             /// Modify command.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModify))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModify))]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modify))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modify))]
             [ApiArgument(typeof(Brivimex.Device.Commands.DeviceModifyArguments))]
             [ApiReturn(typeof(Brivimex.Device.Commands.DeviceModifyResponse))]
             public const string Modify = "modify";
@@ -93,10 +93,10 @@ namespace Brivimex.Device
             /// <summary>
             /// Connected event.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.DeviceConnectedEvent))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.DeviceConnectedEvent))]
-            [EventCategory(System)]
-            [EventCategory(Device)]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Connected))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Connected))]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string Connected = "connected";
             #endregion Connected
@@ -106,11 +106,11 @@ namespace Brivimex.Device
             /// <summary>
             /// Disconnected event.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.DeviceDisconnectedEvent))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.DeviceDisconnectedEvent))]
-            [EventCategory(System)]
-            [EventCategory(Device)]
-            [EventCategory(Error)]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Disconnected))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Disconnected))]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string Disconnected = "disconnected";
 
@@ -121,11 +121,11 @@ namespace Brivimex.Device
             /// <summary>
             /// Modified event.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModifiedEvent))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModifiedEvent))]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modified))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modified))]
             [ApiReturn(typeof(Brivimex.Device.Events.DeviceModifiedEvent))]
-            [EventCategory(Information)]
-            [EventCategory(Device)]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string Modified = "modified";
 
@@ -136,11 +136,11 @@ namespace Brivimex.Device
             /// <summary>
             /// Cfg changed event.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModifiedEvent))]
-            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectModifiedEvent))]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modified))]
+            [DescriptionLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.Modified))]
             [ApiReturn(typeof(Brivimex.API.Events.ConfigurationChangedEvent))]
-            [EventCategory(Device)]
-            [EventCategory(Information)]
+            [EventCategory(Hardware)]
+            [EventCategory(Diagnostics)]
             [EventIsVerbalized]
             public const string ConfigurationChanged = "configuration_changed";
 
@@ -171,7 +171,7 @@ namespace Brivimex.Device
             /// <summary>
             /// Device state.
             /// </summary>
-            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.ObjectState))]
+            [TitleLocalized(typeof(BaseAPITitle), nameof(BaseAPITitle.State))]
             [ApiReturn(typeof(Brivimex.Device.States.DeviceBaseState))]
             public const string State = "state";
 

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Brivimex.Device.Dto;
-using Brivimex.Serialization;
 
 namespace Brivimex.Device.Commands
 {

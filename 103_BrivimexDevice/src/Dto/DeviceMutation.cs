@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Brivimex.Json;
-using Brivimex.Serialization;
 
 namespace Brivimex.Device.Dto
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Brivimex.Serialization;
 
 namespace Brivimex.Device.Dto
 {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Brivimex.Data;
-using Brivimex.Json;
-using Brivimex.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Json.Serialization;

@@ -1,5 +1,4 @@
 using Brivimex.Device.Dto;
-using Brivimex.Serialization;
 
 namespace Brivimex.Device.Events
 {

@@ -3,6 +3,8 @@ namespace Brivimex.Device.Manager
     using API;
     using Commands;
     using Dto;
+    using Event;
+    using Event.Verbalized;
     using Events;
     using Resources;
     using static Event.EventCategoryType;
@@ -173,8 +175,8 @@ namespace Brivimex.Device.Manager
             [TitleLocalized(typeof(DeviceManagerBaseAPITitle), nameof(DeviceManagerBaseAPITitle.DevicesRegistered))]
             [DescriptionLocalized(typeof(DeviceManagerBaseAPIDescription), nameof(DeviceManagerBaseAPIDescription.DevicesRegistered))]
             [ApiReturn(typeof(DevicesRegisteredEvent))]
-            [EventCategory(Information)]
-            [EventCategory(Device)]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string DevicesRegistered = "devices_registered";
 
@@ -188,8 +190,8 @@ namespace Brivimex.Device.Manager
             [TitleLocalized(typeof(DeviceManagerBaseAPITitle), nameof(DeviceManagerBaseAPITitle.DevicesModified))]
             [DescriptionLocalized(typeof(DeviceManagerBaseAPIDescription), nameof(DeviceManagerBaseAPIDescription.DevicesModified))]
             [ApiReturn(typeof(DevicesModifiedEvent))]
-            [EventCategory(Information)]
-            [EventCategory(Device)]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string DevicesModified = "devices_modified";
 
@@ -203,8 +205,8 @@ namespace Brivimex.Device.Manager
             [TitleLocalized(typeof(DeviceManagerBaseAPITitle), nameof(DeviceManagerBaseAPITitle.DevicesUnregistered))]
             [DescriptionLocalized(typeof(DeviceManagerBaseAPIDescription), nameof(DeviceManagerBaseAPIDescription.DevicesUnregistered))]
             [ApiReturn(typeof(DevicesUnregisteredEvent))]
-            [EventCategory(Information)]
-            [EventCategory(Device)]
+            [EventCategory(Diagnostics)]
+            [EventCategory(Hardware)]
             [EventIsVerbalized]
             public const string DevicesUnregistered = "devices_unregistered";
 

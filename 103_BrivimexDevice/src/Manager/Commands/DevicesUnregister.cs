@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Brivimex.Device.Dto;
-using Brivimex.Serialization;
 using System.Collections.Generic;
 
 namespace Brivimex.Device.Manager.Commands
