@@ -6,8 +6,7 @@ using Brivimex.API;
 using Brivimex.API.Events;
 using Brivimex.API.Resources;
 using Brivimex.Event;
-using Brivimex.System;
-using Title = Brivimex.System.TitleLocalizedAttribute;
+using Title = System.TitleLocalizedAttribute;
 
 namespace Brivimex.AccessPoint
 {
@@ -226,7 +225,7 @@ namespace Brivimex.AccessPoint
 			[ApiReturn(typeof(StateChangedEvent<AccessPointBaseState>))]
             [TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string StateChanged = "state_changed";
 
 			#endregion
@@ -237,8 +236,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
 			public const string AccessGranted = "access_granted";
 
 			/// <summary>
@@ -246,8 +245,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ERROR)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.AccessDenial)]
 			public const string AccessDenied = "access_denied";
 
 			/// <summary>
@@ -255,8 +254,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string Opened = "opened";
 
 			/// <summary>
@@ -264,8 +263,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string Closed = "closed";
 			
 			/// <summary>
@@ -273,8 +272,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			public const string Busy = "busy";
 			
 			/// <summary>
@@ -282,8 +281,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			public const string CommandRejected = "command_rejected";
 
 			/// <summary>
@@ -291,8 +290,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.FAILURE)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Hardware)]
 			public const string Broken = "broken";
 
 			/// <summary>
@@ -300,8 +299,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			public const string Restored = "restored";
 
 			/// <summary>
@@ -309,8 +308,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			public const string BrokenClosed = "broken_closed";
 			
 			/// <summary>
@@ -318,9 +317,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
-			[EventCategory(EventCategoryType.WARNING)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
+			[EventCategory(EventCategoryType.Warning)]
 			public const string LeftOpen = "left_open";
 
 			/// <summary>
@@ -328,8 +327,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			public const string OpenClosed = "open_closed";
 
 			/// <summary>
@@ -337,8 +336,8 @@ namespace Brivimex.AccessPoint
             /// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.FAILURE)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Hardware)]
 			public const string EmergencyOpened = "emergency_opened";
 
             /// <summary>
@@ -346,8 +345,8 @@ namespace Brivimex.AccessPoint
             /// </summary>
 		    [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-		    [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+		    [EventCategory(EventCategoryType.Diagnostics)]
 			public const string EmergencyRestored = "emergency_restored";
             #endregion
 			
@@ -357,8 +356,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             public const string AbsoluteBlockOn = "absolute_block_on";
  
             /// <summary>
@@ -366,8 +365,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string AbsoluteBlockOff = "absolute_block_off";
 
 			/// <summary>
@@ -375,8 +374,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             public const string RelativeBlockOn = "relative_block_on";
 			
 			/// <summary>
@@ -384,8 +383,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             public const string RelativeBlockOff = "relative_block_off";
 			
 			/// <summary>
@@ -393,8 +392,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.GUARD)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Guard)]
 			public const string GuardArmed = "guard_armed";
 
 			/// <summary>
@@ -402,9 +401,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.GUARD)]
-			[EventCategory(EventCategoryType.WARNING)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Guard)]
+			[EventCategory(EventCategoryType.Warning)]
 			public const string GuardArmFailed = "guard_arm_failed";
 
 			/// <summary>
@@ -412,8 +411,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.GUARD)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Guard)]
 			public const string GuardDisarmed = "guard_disarmed";
 
 			/// <summary>
@@ -421,9 +420,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.GUARD)]
-            [EventCategory(EventCategoryType.FAILURE)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Guard)]
+            [EventCategory(EventCategoryType.Hardware)]
 			public const string Alarm = "alarm";
 
 			/// <summary>
@@ -431,8 +430,8 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
 			[AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.GUARD)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Guard)]
 			public const string AlarmReset = "alarm_reset";
 
             /// <summary>
@@ -440,8 +439,8 @@ namespace Brivimex.AccessPoint
             /// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string AlarmSoundOff = "alarm_sound_off";
 			#endregion
 			
@@ -451,9 +450,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageRequest = "passage_request";
 
 			/// <summary>
@@ -461,9 +460,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageNotCommitted = "passage_not_committed";
 
 			/// <summary>
@@ -471,9 +470,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageWaitingConfirmation = "passage_waiting_confirmation";
 
 			/// <summary>
@@ -481,9 +480,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageConfirmed = "passage_confirmed";
 
 			/// <summary>
@@ -491,9 +490,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageAuthorizeRequest = "passage_authorize_request";
 
 			/// <summary>
@@ -501,9 +500,9 @@ namespace Brivimex.AccessPoint
 			/// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             public const string PassageFreeOn = "passage_free_on";
 
             /// <summary>
@@ -511,9 +510,9 @@ namespace Brivimex.AccessPoint
             /// </summary>
 			[ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string PassageFreeOff = "passage_free_off";
 
             /// <summary>
@@ -521,9 +520,9 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             public const string IdentifierCollected = "identifier_collected";
             
             /// <summary>
@@ -532,9 +531,9 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
 			public const string SubjectInside = "subject_inside";
 
 			/// <summary>
@@ -542,10 +541,10 @@ namespace Brivimex.AccessPoint
 			/// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [AccessPointAPI.TitleEvent]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.ATTEMPT)]
-            [EventCategory(EventCategoryType.INFORM)]
-			[EventCategory(EventCategoryType.WARNING)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
+			[EventCategory(EventCategoryType.Warning)]
 			public const string SubjectBlocked = "subject_blocked";
 			#endregion
 		}

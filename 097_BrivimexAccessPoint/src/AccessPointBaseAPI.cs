@@ -5,8 +5,6 @@ using Brivimex.API.Events;
 using Brivimex.API.Resources;
 using Brivimex.Event;
 using Brivimex.Event.Verbalized;
-using Brivimex.System;
-using Title = Brivimex.System.TitleLocalizedAttribute;
 
 namespace Brivimex.AccessPoint
 {
@@ -38,7 +36,7 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiArgument(typeof(AccessPointGetArguments), true)]
 			[ApiReturn(typeof(AccessPointGetResponse))]
-            [Title(typeof(BaseAPITitle))]
+            [TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
 			public const string Get = "get";
 
@@ -48,7 +46,7 @@ namespace Brivimex.AccessPoint
 			/// </summary>
 			[ApiArgument(typeof(AccessPointModifyArguments), false)]
 			[ApiReturn(typeof(AccessPointModifyResponse))]
-            [Title(typeof(BaseAPITitle))]
+            [TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
 			public const string Modify = "modify";
 		}
@@ -63,10 +61,10 @@ namespace Brivimex.AccessPoint
 			///     Generated when the peripheral is modified.
 			/// </summary>
 			[ApiReturn(typeof(AccessPointModifiedEvent))]
-			[Title(typeof(BaseAPITitle))]
+			[TitleLocalized(typeof(BaseAPITitle))]
 			[DescriptionLocalized(typeof(BaseAPITitle))]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.CONFIG)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Audit)]
 			[EventIsVerbalized]
 			public const string Modified = "modified";
 
@@ -74,10 +72,10 @@ namespace Brivimex.AccessPoint
 			///     Generated when the configuration of the peripheral is modified.
 			/// </summary>
 			[ApiReturn(typeof(ConfigurationChangedEvent))]
-			[Title(typeof(BaseAPITitle))]
+			[TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
-            [EventCategory(EventCategoryType.PASSAGE)]
-            [EventCategory(EventCategoryType.CONFIG)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalized]
 			public const string ConfigurationChanged = "configuration_changed";
             
@@ -85,21 +83,21 @@ namespace Brivimex.AccessPoint
 			/// <summary>
 			///     Generated when a node connects to the network.
 			/// </summary>
-			[Title(typeof(BaseAPITitle))]
+			[TitleLocalized(typeof(BaseAPITitle))]
 			[DescriptionLocalized(typeof(BaseAPITitle))]
-            [EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
+            [EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
 			[EventIsVerbalized]
 			public const string Connected = "connected";
 
 			/// <summary>
 			///     Generated when a node disconnects from the network.
 			/// </summary>
-			[Title(typeof(BaseAPITitle))]
+			[TitleLocalized(typeof(BaseAPITitle))]
 			[DescriptionLocalized(typeof(BaseAPITitle))]
-			[EventCategory(EventCategoryType.PASSAGE)]
-			[EventCategory(EventCategoryType.INFORM)]
-			[EventCategory(EventCategoryType.WARNING)]
+			[EventCategory(EventCategoryType.Access)]
+			[EventCategory(EventCategoryType.Diagnostics)]
+			[EventCategory(EventCategoryType.Warning)]
 			[EventIsVerbalized]
 			public const string Disconnected = "disconnected";
 		}

@@ -148,7 +148,7 @@ namespace Brivimex.AccessPoint
             /// BaseAPITitle rather than TitleEvent. Its only category is Door, not Security.
             /// </summary>
             [ApiReturn(typeof(Brivimex.API.Events.StateChangedEvent<AccessPointDoorState>))]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
             public const string StateChanged = "state_changed";
@@ -159,7 +159,7 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
             [EventIsVerbalized]
             public const string AccessGranted = "access_granted";
@@ -169,36 +169,36 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Break_In)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessDenial)]
             [EventIsVerbalized]
             public const string AccessDenied = "access_denied";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string Opened = "opened";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string Closed = "closed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string Busy = "busy";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string CommandRejected = "command_rejected";
 
@@ -208,15 +208,15 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Internal_Failure)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string Broken = "broken";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string BrokenClosed = "broken_closed";
 
@@ -225,16 +225,16 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Alarm)]
             [EventIsVerbalized]
             public const string LeftOpen = "left_open";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string OpenClosed = "open_closed";
 
@@ -244,43 +244,43 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Internal_Failure)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string EmergencyOpened = "emergency_opened";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string EmergencyRestored = "emergency_restored";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string AbsoluteBlockOn = "absolute_block_on";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string AbsoluteBlockOff = "absolute_block_off";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string RelativeBlockOn = "relative_block_on";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string RelativeBlockOff = "relative_block_off";
 
@@ -290,45 +290,45 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Configuration)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalized]
             public const string GuardArmed = "guard_armed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Configuration)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventCategory(EventCategoryType.Alarm)]
             [EventIsVerbalized]
             public const string GuardArmFailed = "guard_arm_failed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Configuration)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalized]
             public const string GuardDisarmed = "guard_disarmed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Configuration)]
-            [EventCategory(EventCategoryType.Internal_Failure)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Audit)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string Alarm = "alarm";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Configuration)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalized]
             public const string AlarmReset = "alarm_reset";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string AlarmSoundOff = "alarm_sound_off";
 
@@ -338,41 +338,41 @@ namespace Brivimex.AccessPoint
             /// </summary>
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string PassageRequest = "passage_request";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string PassageNotCommitted = "passage_not_committed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string PassageWaitingConfirmation = "passage_waiting_confirmation";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string PassageConfirmed = "passage_confirmed";
 
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
-            [EventCategory(EventCategoryType.Security)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventCategory(EventCategoryType.Guard)]
-            [EventCategory(EventCategoryType.Door)]
+            [EventCategory(EventCategoryType.AccessPoint)]
             [EventIsVerbalized]
             public const string PassageAuthorizeRequest = "passage_authorize_request";
 

@@ -19,11 +19,11 @@ namespace Brivimex.AccessPoint
         public string TypeName { get; set; }
 
         /// <summary>
-        /// Type is derived from TypeName, and a null TypeName reads as AccessPointEventType.None.
+        /// Type is derived from TypeName, and a null TypeName reads as AccessPointEventType.Undefined.
         /// Setting Type overwrites TypeName with that value's serialization string.
         /// </summary>
         [JsonIgnore]
-        public AccessPointEventType Type { get => TypeName?.ToEnum<AccessPointEventType>() ?? AccessPointEventType.None; set => TypeName = value.ToSerializationString(); }
+        public AccessPointEventType Type { get => TypeName?.ToEnum<AccessPointEventType>() ?? AccessPointEventType.Undefined; set => TypeName = value.ToSerializationString(); }
 
         /// <summary>
         /// This is nullable so an event can carry no direction at all.

@@ -196,7 +196,7 @@ namespace Brivimex.AccessPoint
             /// changes the text shown for both.
             /// </summary>
             [ApiReturn(typeof(StateChangedEvent<AccessPointGatewayState>))]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             [DescriptionLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
             public new const string StateChanged = "state_changed";
@@ -207,7 +207,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
+            [EventCategory(EventCategoryType.Access)]
             [EventIsVerbalized]
             public const string AccessGranted = "access_granted";
 
@@ -217,7 +217,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Deny)]
+            [EventCategory(EventCategoryType.AccessDenial)]
             [EventIsVerbalized]
             public const string AccessDenied = "access_denied";
 
@@ -227,7 +227,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string Opened = "opened";
 
@@ -237,7 +237,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string Closed = "closed";
 
@@ -247,7 +247,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string Busy = "busy";
 
@@ -257,7 +257,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string CommandRejected = "command_rejected";
 
@@ -267,7 +267,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Error)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string Broken = "broken";
 
@@ -277,7 +277,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string Restored = "restored";
 
@@ -287,7 +287,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string BrokenClosed = "broken_closed";
 
@@ -297,7 +297,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Error)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string EmergencyOpened = "emergency_opened";
 
@@ -307,7 +307,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string EmergencyRestored = "emergency_restored";
 
@@ -317,7 +317,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string AbsoluteBlockOn = "absolute_block_on";
 
@@ -327,7 +327,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string AbsoluteBlockOff = "absolute_block_off";
 
@@ -337,7 +337,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string RelativeBlockOn = "relative_block_on";
 
@@ -347,7 +347,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string RelativeBlockOff = "relative_block_off";
 
@@ -358,7 +358,7 @@ namespace Brivimex.AccessPoint
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
             [EventCategory(EventCategoryType.Alarm)]
-            [EventCategory(EventCategoryType.Error)]
+            [EventCategory(EventCategoryType.Hardware)]
             [EventIsVerbalized]
             public const string Alarm = "alarm";
 
@@ -378,7 +378,7 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string AlarmSoundOff = "alarm_sound_off";
 
@@ -389,8 +389,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageRequest = "passage_request";
 
@@ -400,8 +400,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageNotCommitted = "passage_not_committed";
 
@@ -411,8 +411,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageWaitingConfirmation = "passage_waiting_confirmation";
 
@@ -422,8 +422,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageConfirmed = "passage_confirmed";
 
@@ -433,8 +433,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageAuthorizeRequest = "passage_authorize_request";
 
@@ -444,8 +444,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageFreeOn = "passage_free_on";
 
@@ -455,8 +455,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string PassageFreeOff = "passage_free_off";
 
@@ -466,8 +466,8 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Passage)]
-            [EventCategory(EventCategoryType.Status)]
+            [EventCategory(EventCategoryType.Access)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string SubjectInside = "subject_inside";
 
@@ -477,9 +477,9 @@ namespace Brivimex.AccessPoint
             [ApiReturn(typeof(AccessPointEvent))]
             [TitleEvent]
             [EventCategory(EventCategoryType.Access)]
-            [EventCategory(EventCategoryType.Deny)]
-            [EventCategory(EventCategoryType.Status)]
-            [EventCategory(EventCategoryType.Info)]
+            [EventCategory(EventCategoryType.AccessDenial)]
+            [EventCategory(EventCategoryType.Diagnostics)]
+            [EventCategory(EventCategoryType.Diagnostics)]
             [EventIsVerbalized]
             public const string SubjectBlocked = "subject_blocked";
         }

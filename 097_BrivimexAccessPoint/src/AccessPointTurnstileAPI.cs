@@ -165,7 +165,7 @@ namespace Brivimex.AccessPoint
       /// Defines the state changed event
       /// </summary>
       [ApiReturn(typeof(StateChangedEvent<AccessPointTurnstileState>))]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [TitleLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
       [DescriptionLocalized(typeof(Brivimex.API.Resources.BaseAPITitle))]
       public const string StateChanged = "state_changed";
@@ -175,8 +175,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
       [EventIsVerbalized]
       public const string AccessGranted = "access_granted";
       /// <summary>
@@ -184,8 +184,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Negative)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.AccessDenial)]
       [EventIsVerbalized]
       public const string AccessDenied = "access_denied";
       /// <summary>
@@ -193,8 +193,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string Opened = "opened";
       /// <summary>
@@ -202,8 +202,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string Closed = "closed";
       /// <summary>
@@ -211,8 +211,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string Busy = "busy";
       /// <summary>
@@ -220,8 +220,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string CommandRejected = "command_rejected";
       /// <summary>
@@ -229,8 +229,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Malfunction)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Hardware)]
       [EventIsVerbalized]
       public const string Broken = "broken";
       /// <summary>
@@ -238,8 +238,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string BrokenClosed = "broken_closed";
       /// <summary>
@@ -247,8 +247,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventCategory(EventCategoryType.Warning)]
       [EventIsVerbalized]
       public const string LeftOpen = "left_open";
@@ -257,8 +257,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string OpenClosed = "open_closed";
       /// <summary>
@@ -266,8 +266,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Malfunction)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Hardware)]
       [EventIsVerbalized]
       public const string EmergencyOpened = "emergency_opened";
       /// <summary>
@@ -275,8 +275,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string EmergencyRestored = "emergency_restored";
       /// <summary>
@@ -284,8 +284,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string AbsoluteBlockOn = "absolute_block_on";
       /// <summary>
@@ -293,8 +293,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string AbsoluteBlockOff = "absolute_block_off";
       /// <summary>
@@ -302,8 +302,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string RelativeBlockOn = "relative_block_on";
       /// <summary>
@@ -311,8 +311,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string RelativeBlockOff = "relative_block_off";
       /// <summary>
@@ -320,9 +320,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.SecurityAlarm)]
-      [EventCategory(EventCategoryType.Malfunction)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Alarm)]
+      [EventCategory(EventCategoryType.Hardware)]
       [EventIsVerbalized]
       public const string Alarm = "alarm";
       /// <summary>
@@ -330,8 +330,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.SecurityAlarm)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Alarm)]
       [EventIsVerbalized]
       public const string AlarmReset = "alarm_reset";
       /// <summary>
@@ -339,8 +339,8 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string AlarmSoundOff = "alarm_sound_off";
       /// <summary>
@@ -348,9 +348,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string PassageRequest = "passage_request";
       /// <summary>
@@ -358,9 +358,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string PassageNotCommitted = "passage_not_committed";
       /// <summary>
@@ -368,9 +368,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string PassageWaitingConfirmation = "passage_waiting_confirmation";
       /// <summary>
@@ -378,9 +378,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string PassageConfirmed = "passage_confirmed";
       /// <summary>
@@ -388,9 +388,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string PassageAuthorizeRequest = "passage_authorize_request";
       /// <summary>
@@ -398,9 +398,9 @@ namespace Brivimex.AccessPoint
       /// </summary>
       [ApiReturn(typeof(AccessPointEvent))]
       [TitleEvent]
-      [EventCategory(EventCategoryType.Physical)]
-      [EventCategory(EventCategoryType.Passage)]
-      [EventCategory(EventCategoryType.EnquiryStatus)]
+      [EventCategory(EventCategoryType.AccessPoint)]
+      [EventCategory(EventCategoryType.Access)]
+      [EventCategory(EventCategoryType.Diagnostics)]
       [EventIsVerbalized]
       public const string IdentifierCollected = "identifier_collected";
 

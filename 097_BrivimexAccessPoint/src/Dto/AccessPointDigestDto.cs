@@ -33,7 +33,7 @@ namespace Brivimex.AccessPoint.Dto
         /// Czas rejestracji punktu przejścia.
         /// </summary>
         [JsonProperty(PropertyName = "registered_at")]
-        [JsonConverter(typeof(ISO8601.DateTimeOffsetWithMillisecondsConverter))]
+        [JsonConverter(typeof(System.Json.Serialization.ISO8601.DateTimeOffsetWithMillisecondsConverter))]
         public DateTimeOffset RegisteredAt { get; set; }
 
         /// <summary>

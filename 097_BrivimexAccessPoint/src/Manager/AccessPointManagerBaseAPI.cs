@@ -97,7 +97,7 @@ namespace Brivimex.AccessPoint.Manager
             /// </summary>
             [ApiReturn(typeof(AccessPointsRegisteredEvent))]
             [EventCategory(EventCategoryType.Hardware)]
-            [EventCategory(EventCategoryType.SoftwareKeyLogging)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalizedAttribute]
             [TitleLocalized(typeof(AccessPointManagerBaseAPITitle))]
             [DescriptionLocalized(typeof(AccessPointManagerBaseAPIDescription))]
@@ -108,7 +108,7 @@ namespace Brivimex.AccessPoint.Manager
             /// </summary>
             [ApiReturn(typeof(AccessPointsModifiedEvent))]
             [EventCategory(EventCategoryType.Hardware)]
-            [EventCategory(EventCategoryType.SoftwareKeyLogging)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalizedAttribute]
             [TitleLocalized(typeof(AccessPointManagerBaseAPITitle))]
             [DescriptionLocalized(typeof(AccessPointManagerBaseAPIDescription))]
@@ -119,7 +119,7 @@ namespace Brivimex.AccessPoint.Manager
             /// </summary>
             [ApiReturn(typeof(AccessPointsUnregisteredEvent))]
             [EventCategory(EventCategoryType.Hardware)]
-            [EventCategory(EventCategoryType.SoftwareKeyLogging)]
+            [EventCategory(EventCategoryType.Audit)]
             [EventIsVerbalizedAttribute]
             [TitleLocalized(typeof(AccessPointManagerBaseAPITitle))]
             [DescriptionLocalized(typeof(AccessPointManagerBaseAPIDescription))]

@@ -22,7 +22,7 @@ public class AccessPointPnPEndpoint : LocalEndpoint
     {
         // Events are given the highest priority so device plug-in and removal notices are not
         // queued behind other traffic.
-        OperationPriorities["event"] = MqttMessagePriorityType.VeryHigh;
+        OperationPriorities["event"] = MqttMessagePriorityType.Highest;
     }
 
     public Task ArrivedEmit(IEnumerable<AccessPointSnapshotDto> items, PublishParameters parameters = null)
