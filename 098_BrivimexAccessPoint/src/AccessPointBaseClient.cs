@@ -48,11 +48,10 @@ namespace Brivimex.AccessPoint
 
         public IDeliverySubscription<AccessPointModifiedEvent> Modified { get; }
 
-        public Task<MqttResult<AccessPointGetResponse>> Get(AccessPointGetResponse? arguments = null, RequestParameters? parameters = null)
+        public Task<MqttResult<AccessPointGetResponse>> Get(AccessPointGetArguments? arguments = null, RequestParameters? parameters = null)
         {
-            // The request and response type are both AccessPointGetResponse; arguments may be
-            // null.
-            return Command<AccessPointGetResponse>(arguments, parameters).AsMqttResult<AccessPointGetResponse>();
+            // Arguments may be null; the command is still named by their type.
+            return Command<AccessPointGetArguments>(arguments, parameters).AsMqttResult<AccessPointGetResponse>();
         }
 
         public Task<MqttResult<AccessPointModifyResponse>> Modify(AccessPointModifyArguments arguments, RequestParameters? parameters = null)

@@ -26,10 +26,9 @@ public interface IAccessPointBaseClient : IRemoteEndpoint
     #region Members
 
     /// <summary>
-    /// The arguments parameter is typed as the response DTO, unlike Modify, which takes its own
-    /// arguments type.
+    /// The arguments may be left out; they only ask for the configuration schema.
     /// </summary>
-    Task<MqttResult<AccessPointGetResponse>> Get(AccessPointGetResponse arguments = null, RequestParameters parameters = null);
+    Task<MqttResult<AccessPointGetResponse>> Get(AccessPointGetArguments arguments = null, RequestParameters parameters = null);
 
     Task<MqttResult<AccessPointModifyResponse>> Modify(AccessPointModifyArguments arguments, RequestParameters parameters = null);
 
