@@ -50,7 +50,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string FatalError = "fatal_error";
@@ -61,7 +61,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string PoweredOff = "powered_off";
@@ -82,7 +82,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string PowerFailure = "power_failure";
@@ -133,7 +133,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string Disconnected = "disconnected";
@@ -144,7 +144,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string BatteryLow = "battery_low";
@@ -165,7 +165,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string RtcBatteryLow = "rtc_battery_low";
@@ -176,7 +176,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Trust)]
+			[EventCategory (EventCategoryType.Alarm)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string TamperActivated = "tamper_activated";
@@ -219,7 +219,7 @@ namespace Brivimex.NC
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
 			[EventCategory (EventCategoryType.Guard)]
-			[EventCategory (EventCategoryType.Trust)]
+			[EventCategory (EventCategoryType.Alarm)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string GuardSensorRupture = "guard_sensor_rupture";
@@ -231,7 +231,7 @@ namespace Brivimex.NC
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
 			[EventCategory (EventCategoryType.Guard)]
-			[EventCategory (EventCategoryType.Trust)]
+			[EventCategory (EventCategoryType.Alarm)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string GuardSensorShorted = "guard_sensor_shorted";
@@ -272,7 +272,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Trust)]
+			[EventCategory (EventCategoryType.Alarm)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string ReaderBreaking = "reader_breaking";
@@ -294,7 +294,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string CardDbFull = "card_db_full";
@@ -305,7 +305,7 @@ namespace Brivimex.NC
 			[ApiReturn (typeof (NCControllerEvent))]
 			[TitleEvent]
 			[EventCategory (EventCategoryType.Diagnostics)]
-			[EventCategory (EventCategoryType.Malfunction)]
+			[EventCategory (EventCategoryType.Hardware)]
 			[EventCategory (EventCategoryType.Hardware)]
 			[EventIsVerbalized]
 			public const string ScheduleDbFull = "schedule_db_full";

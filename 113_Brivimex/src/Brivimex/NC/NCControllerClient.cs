@@ -35,8 +35,8 @@ namespace Brivimex.NC
             SoftReset = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.SoftReset)});
             HardReset = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.HardReset)});
             // Online and Offline are distinct filters; state tracking needs handlers on both.
-            Online = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.Online)});
-            Offline = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.Offline)});
+            Online = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.Connected)});
+            Offline = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.Disconnected)});
             BatteryLow = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.BatteryLow)});
             BatteryRestored = Events.CreateTypedSubscription<NCControllerEvent>(new DeliveryHandlerParameters<NCControllerEvent> { InvokationFilter = DeliveryInvocationFilter.ByName(NCControllerEventType.BatteryRestored)});
             // RtcBatteryLow has no matching restored event among these subscriptions, unlike
