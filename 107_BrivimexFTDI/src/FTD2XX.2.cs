@@ -6,6 +6,64 @@ using S = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
 namespace Brivimex.FTDI
 {
     /// <summary>
+    /// Result of every driver call; ThrowIfError turns the error values into exceptions.
+    /// </summary>
+    public enum FT_STATUS : uint
+    {
+        FT_OK = 0,
+        FT_INVALID_HANDLE = 1,
+        FT_DEVICE_NOT_FOUND = 2,
+        FT_DEVICE_NOT_OPENED = 3,
+        FT_IO_ERROR = 4,
+        FT_INSUFFICIENT_RESOURCES = 5,
+        FT_INVALID_PARAMETER = 6,
+        FT_INVALID_BAUD_RATE = 7,
+        FT_DEVICE_NOT_OPENED_FOR_ERASE = 8,
+        FT_DEVICE_NOT_OPENED_FOR_WRITE = 9,
+        FT_FAILED_TO_WRITE_DEVICE = 10,
+        FT_EEPROM_READ_FAILED = 11,
+        FT_EEPROM_WRITE_FAILED = 12,
+        FT_EEPROM_ERASE_FAILED = 13,
+        FT_EEPROM_NOT_PRESENT = 14,
+        FT_EEPROM_NOT_PROGRAMMED = 15,
+        FT_INVALID_ARGS = 16,
+        FT_OTHER_ERROR = 18
+    }
+
+    /// <summary>
+    /// Chip type the driver reports for a device.
+    /// </summary>
+    public enum FT_DEVICE : uint
+    {
+        FT_DEVICE_UNKNOWN = 3,
+        FT_DEVICE_232R = 5
+    }
+
+    public static class FT_PARITY
+    {
+        public const byte FT_PARITY_NONE = 0;
+    }
+
+    public static class FT_FLOW_CONTROL
+    {
+        public const ushort FT_FLOW_NONE = 0x0000;
+    }
+
+    /// <summary>
+    /// Head of the EEPROM contents the driver reads with FT_EE_ReadEx; the strings come back in the
+    /// buffers passed beside it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct FT_PROGRAM_DATA
+    {
+        public UInt32 Signature1;
+        public UInt32 Signature2;
+        public UInt32 Version;
+        public UInt16 VendorId;
+        public UInt16 ProductId;
+    }
+
+    /// <summary>
     /// These flags come from FT_DEVICE_LIST_INFO_NODE.Flags
     /// </summary>
     public enum FT_DEVICE_INFO_FLAGS : uint

@@ -282,7 +282,7 @@ namespace Brivimex.FTDI
             // The description is cut at the first zero byte before decoding, so the padding of the
             // 64-byte buffer is dropped. The serial is returned with its full 16 bytes, padding
             // included.
-            description = System.Text.Xtensions.ToUTF8String(_description.TakeWhile(x => x != 0).ToArray());
+            description = System.Xtensions.ToUTF8String(_description.TakeWhile(x => x != 0).ToArray());
 
             return status;
         }
