@@ -173,7 +173,7 @@ namespace Brivimex.LogicalDevice
                         _cancellationTokenSource?.Dispose();
                         _cancellationTokenSource = null;
                             
-                        if (arguments.State == LogicalStateType.Active)
+                        if (arguments.State == LogicalStateType.On)
                         {
                             _cancellationTokenSource = new CancellationTokenSource(_duration);
                             // The callback runs on the timer's thread when the token source times

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
+using Brivimex.API;
 using Brivimex.API.Metadata;
 using Brivimex.LogicalDevice.Commands;
 using Brivimex.LogicalDevice.Events;
