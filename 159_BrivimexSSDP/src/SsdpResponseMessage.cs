@@ -23,7 +23,7 @@ namespace Brivimex.SSDP
                 {
                     _statusCode = value;
                     if (StatusDescription.IsNullOrWhitespace())
-                        StatusDescription = _statusCode.GetDescription();
+                        StatusDescription = System.Net.Xtensions.GetDescription(_statusCode);
                 }
             }
         }
