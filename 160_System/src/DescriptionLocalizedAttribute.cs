@@ -19,5 +19,7 @@ namespace System
         /// The key is looked up through providerType by the LocalizedStringAttribute base class.
         /// </summary>
         public DescriptionLocalizedAttribute(string resourceKey, Type providerType) : base(resourceKey, providerType) { }
+
+        public DescriptionLocalizedAttribute(Type providerType, string resourceKey) : base(resourceKey, providerType) { }
     }
 }

@@ -40,5 +40,15 @@ namespace System
                 return this;
             }
         }
+
+        /// <summary>
+        /// A copy whose values are deep copies of these.
+        /// </summary>
+        public LocalizedJObject Clone()
+        {
+            var result = new LocalizedJObject();
+            foreach (var (culture, value) in Values) result.SetValue((JObject)value.DeepClone(), culture);
+            return result;
+        }
     }
 }

@@ -29,5 +29,8 @@ namespace System
 
         public TitleLocalizedAttribute(string resourceKey, Type providerType) : base(resourceKey, providerType)
         { }
+
+        public TitleLocalizedAttribute(Type providerType, string resourceKey) : base(resourceKey, providerType)
+        { }
     }
 }

@@ -240,6 +240,13 @@ namespace System.Collections.Generic
                 return false;
             return _inner.SequenceEqual(other);
         }
+
+        /// <summary>
+        /// Equal when the bytes are, as Equals(IFixedSizeArray) says; the hash is the bytes' stable hash.
+        /// </summary>
+        public override bool Equals(object obj) => obj is IFixedSizeArray<byte> other && Equals(other);
+
+        public override int GetHashCode() => HashCodeStable.GetHashCode(_inner);
         
         public ReadOnlySpan<Byte> AsSpan()
         {

@@ -1,0 +1,20 @@
+using System.Resources;
+
+namespace Brivimex.PnP.Resources
+{
+    /// <summary>
+    /// Descriptions of PnPBaseAPI's commands and events; the texts stand in PnPBaseAPIDescription.resx, embedded under this class's full name.
+    /// </summary>
+    public class PnPBaseAPIDescription
+    {
+        private static readonly ResourceManager ResourceManager = new(typeof(PnPBaseAPIDescription));
+
+        public static string PnPArrived => ResourceManager.GetString(nameof(PnPArrived));
+
+        public static string PnPRemoved => ResourceManager.GetString(nameof(PnPRemoved));
+
+        public static string PnPSnapshot => ResourceManager.GetString(nameof(PnPSnapshot));
+
+        public static string PnPResync => ResourceManager.GetString(nameof(PnPResync));
+    }
+}
