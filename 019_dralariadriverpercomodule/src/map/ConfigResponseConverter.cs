@@ -107,7 +107,7 @@ public class ConfigResponseConverter :
             DeviceObjects.PAD_INPUT or
             DeviceObjects.PAD_OUTPUT or
             DeviceObjects.PAD_SYS_OUTPUT
-                => $"{baseName} ({_localizer.GetString(internalDevice.Settings["function"]?.ToString() ?? "")})",
+                => $"{baseName} ({_localizer.GetString((string)(internalDevice.Settings["function"]?.ToString() ?? ""))})",
             DeviceObjects.READER
                 => $"{baseName} ({(internalDevice.Settings["direction"].ToString() == "0" ? _localizer["in"] : _localizer["out"])})",
             _ => ""

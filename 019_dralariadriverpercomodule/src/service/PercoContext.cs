@@ -1,4 +1,4 @@
-using dralaria.driver.perco.module.api.models;
+using dralaria.driver.perco.module.services.repository.models;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

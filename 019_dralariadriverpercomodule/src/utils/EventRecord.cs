@@ -1,4 +1,5 @@
 using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces.messages;
 
 namespace dralaria.driver.perco.module.utils;
@@ -10,5 +11,12 @@ internal record struct EventRecord(string UnitName, string Uid, string FriendlyN
     /// Copies any IEvent into this value record, taking its values field by field.
     /// </summary>
     public EventRecord(IEvent e) : this(e.UnitName, e.Uid, e.FriendlyName, e.Description, e.WasCreated, e.Type, e.Id, e.WasCreated, e.Settings, e.ModelUID)
-    { }
+    {
+        InternalType = e.InternalType;
+        EventFlags = e.EventFlags;
+    }
+
+    public string InternalType { get; init; } = "";
+
+    public IEventFlags EventFlags { get; init; } = new EventFlags();
 }

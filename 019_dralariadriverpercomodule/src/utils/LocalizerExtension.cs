@@ -3,7 +3,7 @@ using Microsoft.Extensions.Localization;
 
 namespace dralaria.driver.perco.module.utils
 {
-    public static class LocalizerExtension
+    public static partial class LocalizerExtension
     {
         internal static string GetCommandExecuted(this IStringLocalizer l)
             => l.GetString("cmnd_executed");

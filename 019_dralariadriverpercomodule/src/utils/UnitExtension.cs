@@ -112,7 +112,7 @@ namespace dralaria.driver.perco.module.utils
         /// </summary>
         internal static async Task SetInitStates(this IUnit root, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            var (states, ev) = root.UpdateConnection(localizer);
+            var (states, ev) = root.UpdateConnection(localizer, false);
 
             if (states is not null && ev is not null)
             {

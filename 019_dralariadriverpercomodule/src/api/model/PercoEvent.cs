@@ -1,7 +1,7 @@
 namespace dralaria.driver.perco.module.api.model;
 
 using System;
-using dralaria.driver.perco.module.api.model.v3;
+using dralaria.driver.perco.module.services.transports.models.v3;
 
 /// <summary>
 /// Cards and Confirmations are Memory slices, so an event may reference part of a larger buffer;

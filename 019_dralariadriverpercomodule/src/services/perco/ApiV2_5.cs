@@ -3,13 +3,10 @@ using AutoMapper;
 using dralaria.driver.perco.module.consts;
 using dralaria.driver.perco.module.services.api.interfaces;
 using dralaria.driver.perco.module.services.api.models;
-using dralaria.driver.perco.module.services.perco_algoritm;
 using dralaria.driver.perco.module.services.repository;
 using dralaria.driver.perco.module.services.repository.models;
 using dralaria.lib.driver.utility;
 using dralaria.primitives.server.exceptions;
-using dralaria.boilerplate.module.settings;
-using dralaria.boilerplate.module.services.settings;
 using System.Threading.Channels;
 
 using Microsoft.AspNetCore.SignalR;
@@ -17,10 +14,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using dralaria.driver.perco.module.services.transports;
 using MediatR;
-using dralaria.primitives.ui;
 using System.Collections.Generic;
-using dralaria.primitives.map;
-using dralaria.primitives.map.error;
 
 namespace dralaria.driver.perco.module.services.perco
 {

@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using dralaria.driver.perco.module.consts;
+using dralaria.driver.perco.module.service;
 
 namespace dralaria.driver.perco.module.services.repository;
 

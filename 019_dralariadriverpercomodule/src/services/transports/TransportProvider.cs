@@ -2,7 +2,6 @@ using dralaria.driver.perco.module.services.api.interfaces;
 using dralaria.driver.perco.module.services.transports.models.v3;
 using dralaria.driver.perco.module.services.transports.models.v3.auth;
 using dralaria.driver.perco.module.services.transports.models.v3.verify;
-using dralaria.lib.driver.models;
 using dralaria.lib.driver.service;
 using dralaria.lib.driver.transport;
 using Microsoft.AspNetCore.Builder;
@@ -89,7 +88,7 @@ internal class TransportProvider : IDisposable
         }
         else
         {
-            var url = $"ws://{settings.Address}/tcp";
+            var url = $"ws://{settings.Address}:{settings.Port}/tcp";
             var ws = new ClientWebSocket();
 
             try
@@ -118,7 +117,7 @@ internal class TransportProvider : IDisposable
         // The event_count request doubles as a probe: a reply carrying NeedAuth means the device
         // demands login.
         var param = await transport.Push<NeedAuthResponse>(
-            new d<string>("event_count"),
+            new GetCommand("event_count"),
             x => true,
             token);
 

@@ -42,7 +42,7 @@ internal class EventApiV25 : BaseApi, IEventApi,
                 var outp = CreateEventV2_5(percoEvent);
                 if (outp == null) continue;
 
-                yield return outp;
+                yield return outp.Value;
             }
         }
         finally

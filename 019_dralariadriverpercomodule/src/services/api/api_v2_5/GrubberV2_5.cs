@@ -7,13 +7,12 @@ using dralaria.driver.perco.module.services.api.interfaces;
 using dralaria.driver.perco.module.services.api.models;
 using dralaria.driver.perco.module.services.transports;
 using dralaria.driver.perco.module.services.transports.models.v2_5.config.executor;
-using dralaria.driver.perco.module.services.transports.models.v2_5.config.info;
 using dralaria.driver.perco.module.services.transports.models.v2_5.config.io;
 using dralaria.driver.perco.module.services.transports.models.v2_5.config.reader;
 using dralaria.driver.perco.module.services.transports.models.v2_5.config.system;
 using dralaria.driver.perco.module.services.transports.models.v3;
 using dralaria.driver.perco.module.services.transports.models.v3.access;
-using dralaria.lib.driver.service.helpers;
+using dralaria.driver.perco.module.services.transports.models.v3.config.interfaces;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Logging;
@@ -24,7 +23,7 @@ using IPAddress = System.Net.IPAddress;
 
 namespace dralaria.driver.perco.module.services.api.api_v2_5;
 
-internal sealed class GrubberV2_5 : api_v3.BaseApi, IPartialApi
+internal sealed class GrubberV2_5 : api_v3.BaseApi, IGrubberApi
 {
     private IPAddress _address;
     
@@ -262,10 +261,7 @@ internal sealed class GrubberV2_5 : api_v3.BaseApi, IPartialApi
     /// </summary>
     async IAsyncEnumerable<Reader> getReaders([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
     {
-        var getReader = new ReaderConfigGet(
-            header: new requestHeader(),
-            id: "reader"
-        );
+        var getReader = new ReaderConfigGet(new requestHeader(), "reader");
         
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
         cts.CancelAfter(5000);

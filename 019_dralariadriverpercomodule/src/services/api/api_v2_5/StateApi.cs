@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using dralaria.driver.perco.module.api.model.v2_5.states;
 using dralaria.driver.perco.module.services.api.api_v3;
 using dralaria.driver.perco.module.services.api.interfaces;

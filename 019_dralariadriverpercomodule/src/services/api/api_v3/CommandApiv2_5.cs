@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using dralaria.driver.perco.module.services.api.interfaces;
 using dralaria.driver.perco.module.services.api.models;
 using dralaria.driver.perco.module.services.transports;

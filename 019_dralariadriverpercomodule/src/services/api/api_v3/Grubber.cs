@@ -335,7 +335,7 @@ internal sealed class Grubber (
 
     private async IAsyncEnumerable<Exec> getExec([EnumeratorCancellation] CancellationToken token)
     {
-        var message = new ExecGet(new c(), "exdev");
+        var message = new ExecGet(new requestHeader(), "exdev");
         using var tkn     = CancellationTokenSource.CreateLinkedTokenSource(token);
         // Each unit download has its own UnitDownloadTimeout, so readers, executors and pads each
         // get the full period.
@@ -352,7 +352,7 @@ internal sealed class Grubber (
 
     private async Task<IEnumerable<IO>> getIO(CancellationToken token)
     {
-        var message = new IOConfigGet(new c(), "pad");
+        var message = new IOConfigGet(new requestHeader(), "pad");
         var pads    = Array.Empty<IO>().AsEnumerable();
         using var tkn     = CancellationTokenSource.CreateLinkedTokenSource(token);
         tkn.CancelAfter(_options.UnitDownloadTimeout);
@@ -371,7 +371,7 @@ internal sealed class Grubber (
 
     private async IAsyncEnumerable<ReaderConfig> getReaders([EnumeratorCancellation] CancellationToken token)
     {
-        var message  = new ReaderConfigGet(new c(), "reader");
+        var message  = new ReaderConfigGet(new requestHeader(), "reader");
         using var tkn     = CancellationTokenSource.CreateLinkedTokenSource(token);
         tkn.CancelAfter(_options.UnitDownloadTimeout);
         var subscription = Subscribe<ReaderGetResult>(message.Get, message, tkn.Token);

@@ -17,6 +17,7 @@ using System.Linq;
 using AC = dralaria.driver.perco.module.services.transports.models.v3.verify.VerifyAcmType;
 using UT = dralaria.driver.perco.module.services.transports.models.v3.verify.VerifyUserType;
 using RT = dralaria.driver.perco.module.services.transports.models.v3.verify.VerifyRequestType;
+using Finger = dralaria.driver.perco.module.services.transports.models.v3.access.Finger;
 
 
 namespace dralaria.driver.perco.module.services.api.extensions;
@@ -143,7 +144,7 @@ public static class AccessFactories
 		return new VerifyAclConfig(ex.SelectMany(CreateVerifyAcl).ToArray(), "verify_acl");
 	}
 
-	public static VerifyResponse CreateVerifyResponse(Verify verify, bool allow)
+	public static VerifyResponse CreateVerifyResponse(this Verify verify, bool allow)
 	{
 		return new VerifyResponse(
 			verify with { Reply = allow ? "permit" : "prohibit" },

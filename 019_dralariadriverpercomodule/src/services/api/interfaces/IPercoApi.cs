@@ -23,3 +23,8 @@ public interface IPercoApi : IDisposable
     ValueTask<IPersonApi> GetPersonApi(CancellationToken token);
     ValueTask<IGrubberApi> GetGrubberApi(CancellationToken token);
 }
+
+/// <summary>
+/// The entry point of one protocol version, whose sub-APIs its factory T builds.
+/// </summary>
+public interface IPercoApi<T> : IPercoApi;

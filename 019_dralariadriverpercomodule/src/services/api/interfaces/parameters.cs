@@ -10,6 +10,7 @@ public record struct CommandIOParameters(int Address, int Direction, byte Time);
 public record struct CommandExecParameters(int Address, int Direction, byte Time);
 
 /// <summary>
-/// Record struct equality compares all five fields.
+/// Record struct equality compares all six fields. Port is the controller's web port, where the
+/// driver dials it.
 /// </summary>
-public record struct ConnectionSettings(string Address, string Password, string TypeDevice, bool IsServer, bool VerifyIsActive);
+public record struct ConnectionSettings(string Address, string Password, string TypeDevice, bool IsServer, bool VerifyIsActive, int Port = 80);

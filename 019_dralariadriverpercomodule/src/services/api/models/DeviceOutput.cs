@@ -10,10 +10,10 @@ public class DeviceOutput
     /// <summary>
     /// Values are dynamic, so each reader must check the runtime type of a setting before using it.
     /// </summary>
-    public IDictionary<string, dynamic> Settings { get; init; } = new Dictionary<string, dynamic>();
+    public IDictionary<string, dynamic> Settings { get; set; } = new Dictionary<string, dynamic>();
     /// <summary>
     /// Leaf devices keep an empty sequence here, never null.
     /// </summary>
-    public IEnumerable<DeviceOutput> Children { get; init; } = Enumerable.Empty<DeviceOutput>();
+    public IEnumerable<DeviceOutput> Children { get; set; } = Enumerable.Empty<DeviceOutput>();
 
 }

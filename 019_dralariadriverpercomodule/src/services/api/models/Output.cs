@@ -54,7 +54,7 @@ public record struct State(string Id, bool IsActive = true)
 /// Equality compares States by array reference, not by element, so two outputs holding equal but
 /// separate arrays are unequal.
 /// </summary>
-public record struct StateOutput(int ResourceId, string ResourceType, int Direction, State[] States)
+public record struct StateOutput(int ResourceId, string ResourceType, int Direction, params State[] States)
 {
     public int ResourceId { get; set; } = ResourceId;
     public string ResourceType { get; set; } = ResourceType;
@@ -72,17 +72,23 @@ public record ConfigOutput(
     IDictionary<string, object> Settings,
     IEnumerable<DeviceOutput> InternalConfiguration);
 
-public record struct ApiResult(
-    bool IsOK,
-    string Message,
-    int ErrorCode);
+public record struct ApiResult
+{
+    public ApiResult(bool isOk, string message = "", int errCode = 0) => (IsOK, Message, ErrorCode) = (isOk, message, errCode);
+    public bool IsOK { get; init; }
+    public string Message { get; init; }
+    public int ErrorCode { get; init; }
+}
 
 /// <summary>
 /// IsOK is set by the caller and never checked against Error or Result, so both can hold values at
 /// once.
 /// </summary>
-public record struct ApiResult<T>(
-    bool IsOK,
-    string Error,
-    int ErrorCode,
-    T Result);
+public record struct ApiResult<T>
+{
+    public ApiResult(bool isOk, string error = "", int errCode = 0, T data = default!) => (IsOK, Error, ErrorCode, Result) = (isOk, error, errCode, data);
+    public bool IsOK { get; init; }
+    public string Error { get; init; }
+    public int ErrorCode { get; init; }
+    public T Result { get; init; }
+}

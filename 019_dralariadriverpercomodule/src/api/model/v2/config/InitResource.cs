@@ -3,7 +3,6 @@ using dralaria.driver.perco.module.interfaces;
 using System;
 using System.Collections.Generic;
 using AutoMapper;
-using dralaria.driver.perco.module.model;
 
 namespace dralaria.driver.perco.module.api.model.v2.config
 {

@@ -21,4 +21,8 @@ public enum TimeCriteryType
     /// Скользящий еженедельный
     /// </summary>
     SlidingWeekly,
+    /// <summary>
+    /// День еженедельного графика
+    /// </summary>
+    Day = Weekly,
 }

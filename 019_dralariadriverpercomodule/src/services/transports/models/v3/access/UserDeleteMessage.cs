@@ -9,5 +9,5 @@ public record struct UserDeleteMessage(
     [property: JsonPropertyName("set")]
     string Set,
     [property: JsonPropertyName("user")]
-    object User
+    object User = null!
 );

@@ -36,7 +36,7 @@ public record struct TimeCriteryMessage(
 /// </summary>
 public record struct TimeCriteryDelete(
     [property: JsonPropertyName("set")] string Set,
-    [property: JsonPropertyName("time_critery")] object TimeCritery)
+    [property: JsonPropertyName("time_critery")] object TimeCritery = null!)
 {
 }
 

@@ -50,4 +50,10 @@ public record struct ReaderGeneralAccessResult(
 /// </summary>
 public record struct RebootCommand(
 	[property: JsonPropertyName("control")] string Control,
-	[property: JsonPropertyName("reboot")] object Reboot);
+	[property: JsonPropertyName("reboot")] object Reboot)
+{
+	/// <summary>
+	/// The reboot parameters: none, so the controller restarts at once.
+	/// </summary>
+	public record struct RConfig;
+}
