@@ -86,7 +86,7 @@ internal static class CommandExtensions
         return actionId switch
         {
             "ACTIVATE" => await api.Activate(ioParameters, token),
-            "NORMALIZE" => await api.Activate(ioParameters, token),
+            "NORMALIZE" => await api.Normalize(ioParameters, token),
             _ => new ApiResult(false, string.Empty, -1)
         };
     }

@@ -175,15 +175,13 @@ internal class PercoTransport : IDisposable
 
     internal async IAsyncEnumerable<T> Receive<T>(object? obj, Predicate<JsonElement> predicate, [EnumeratorCancellation] CancellationToken token)
     {
-        // The request goes out before this listener's channel exists, so a reply that comes back
-        // before registration is not seen here.
-        await this.Send(obj, token);
-
         var guid = Guid.NewGuid();
         var channel = Channel.CreateUnbounded<string>();
         _channels[guid] = channel;
 
         using var defer = Defer.Make(() => _channels.Remove(guid, out _));
+        // The channel exists before the request goes out, so the first replies are not missed.
+        await this.Send(obj, token);
         while (!token.IsCancellationRequested)
         {
             var data = await extractElement(channel.Reader.ReadAllAsync(token), token);

@@ -7,7 +7,7 @@ namespace dralaria.driver.perco.module.unit.child;
 /// Executor is a lock executor unit. Its readers are found among its child nodes, and each reports
 /// a single state group that can raise ALARM.
 /// </summary>
-public class Executor : ChildDevice, IExecutor
+public class Executor : ChildDevice, IExecutor, IAccessPoint
 {
     /// <summary>
     /// Registers the unit as UnitType.Executor and builds its state container from BindsState and

@@ -15,7 +15,7 @@ public class Pad: ChildDevice
   internal const string RESOURCE_NAMBER = "resource_number";
 
   // Сетевой адрес внешнего устройства
-  public override byte Address => (byte)(Settings.Get<byte>("address",0) -1);
+  public override byte Address => Settings.Get<byte>("address",0);
 
         // Функция входа
   public string Function => Settings.Get<string>(FUNCTION, "");
