@@ -69,6 +69,14 @@ public sealed class PercoS30(string password, int executors = 2)
         return new Uri(_app.Urls.First()).Port;
     }
 
+    /// <summary>
+    /// The console stand-in ends when its host is stopped (Ctrl+C, SIGTERM), not only on end of input.
+    /// </summary>
+    public void ExitOnStop()
+    {
+        _app!.Lifetime.ApplicationStopping.Register(() => Environment.Exit(0));
+    }
+
     public async Task StopAsync()
     {
         if (_app is not null) await _app.DisposeAsync();
@@ -375,7 +383,7 @@ public sealed class PercoS30(string password, int executors = 2)
         {
             var rule = (_stored.GetValueOrDefault("verify_acl") as JsonArray)?
                 .Any(x => (int?)x?["exdev"] == exec && ((int?)x?["dir"] ?? dir) == dir) == true;
-            if (rule && _connections.FirstOrDefault() is { } connection)
+            if (rule && _connections.LastOrDefault() is { } connection)
             {
                 var source = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
                 _verifications[++_verifyId] = source;

@@ -9,6 +9,7 @@ using dralaria.standin.perco;
 var controller = new PercoS30(args.Length > 1 ? args[1] : "", args.Length > 2 ? int.Parse(args[2]) : 2);
 controller.Log += Console.WriteLine;
 var port = await controller.StartAsync(args.Length > 0 ? int.Parse(args[0]) : 8080);
+controller.ExitOnStop();
 Console.WriteLine($"PERCo S-30 stand-in on ws://127.0.0.1:{port}/tcp ({PercoS30.Product}, {PercoS30.Mac})");
 while (Console.ReadLine() is { } line)
 {

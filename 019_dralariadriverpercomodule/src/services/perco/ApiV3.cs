@@ -62,9 +62,12 @@ internal sealed class ApiV3 : IPercoApi<ApiFactoryV3>
 
     public PercoVersion Version => PercoVersion.V3;
 
-    /// <inheritdoc />
+    /// <summary>
+    ///     Closes the controller connection, so a replaced session leaves no socket open.
+    /// </summary>
     public void Dispose()
     {
+        _transport?.Dispose();
     }
 
     public ValueTask<ICommandApi> GetCommandApi(CancellationToken token)
