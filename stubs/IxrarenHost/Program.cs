@@ -215,8 +215,11 @@ if (options.Vendor is not null)
 
     await call("ListCurrentStates", async () => await client.ListCurrentStatesAsync(units));
     await callStream("UploadConfiguration", () => client.UploadConfiguration(new UploadConfigurationRequest { Uid = uid }));
+    // Each upload runs on in the driver (one process a device, a new one cancels it), so the next
+    // call waits for its end.
+    for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Upload of configuration finished")); i++)
+        await Task.Delay(500);
     await callStream("UploadData", () => client.UploadData(new UploadDataRequest { Uid = uid }));
-    // The upload runs on in the driver (one process a device), so the import waits for its end.
     for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Upload of access data finished")); i++)
         await Task.Delay(500);
     await callStream("ImportData", () => client.ImportData(new ImportDataRequest { Uid = uid }));

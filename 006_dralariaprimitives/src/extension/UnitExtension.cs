@@ -1,5 +1,6 @@
 using dralaria.primitives.consts;
 using dralaria.primitives.dto.meta;
+using dralaria.primitives.poco.interfaces;
 using System;
 using System.Collections.Generic;
 
@@ -24,6 +25,12 @@ namespace dralaria.primitives.@extension
             }
             return null;
         }
+        /// <summary>
+        /// The first node of the unit's tree that is a T and matches the predicate.
+        /// </summary>
+        public static T? GetNode<T>(this IUnit unit, Predicate<T> predicate) where T : class, IUnit
+            => unit.GetNode(x => x is T t && predicate(t)) as T;
+
         public static Unit? GetNode(this Unit unit, Predicate<Unit> predicate)
         {
             if (predicate(unit))

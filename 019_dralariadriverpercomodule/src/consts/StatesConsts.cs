@@ -50,8 +50,8 @@ internal static class StatesConsts
             LINK_ON or CONTROL or UNKNOWN or
             CLOSE or GUARD or CONNECTED or
             OPEN or LOCK or NORM or UNLOCK or
-            ACTIVE or NORMAL => AlarmLevel.None,
-            _ => AlarmLevel.None,
+            ACTIVE or NORMAL => AlarmLevel.NONE,
+            _ => AlarmLevel.NONE,
         };
     }
 }

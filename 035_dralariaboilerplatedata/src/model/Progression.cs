@@ -14,6 +14,8 @@ public record struct Progression( float Percentage, bool IsDone, DataError Error
         _ => $"({Error}) {Description}"
     };
 
+    public Progression( float percentage, bool isDone = false, DataError error = DataError.NoError ) : this( percentage, isDone, error, "" ) { }
+
     public static Progression Create( float progress ) => new( progress, false, DataError.NoError );
 
     public static Progression Create( float progress, string desc ) => new( progress, false, DataError.NoError, desc );

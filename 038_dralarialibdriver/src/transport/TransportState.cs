@@ -11,4 +11,5 @@ public enum TransportState
     Dead,
     ShutDown,
     Disposed,
+    Connected = Alive,
 }

@@ -229,9 +229,9 @@ namespace dralaria.driver.perco.module.services.extensions
             // answer unless access is explicitly allowed.
             var sas = response.VerificationResult switch
             {
-                VerificationResult.Allow => await api.Accept(response.StateObject, token),
-                VerificationResult.Deny => await api.Deny(response.StateObject, token),
-                VerificationResult.Void => await api.Deny(response.StateObject, token)
+                VerificationResult.Allowed => await api.Accept(response.StateObject, token),
+                VerificationResult.Denied => await api.Deny(response.StateObject, token),
+                VerificationResult.Timeout => await api.Deny(response.StateObject, token)
             };
 
 
