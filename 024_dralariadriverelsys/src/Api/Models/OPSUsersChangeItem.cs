@@ -19,7 +19,7 @@ public class OPSUsersChangeItem : ChangeItem
     /// isUpdate picks between update and add actions; deviceId is not stored on the item.
     /// </summary>
     public OPSUsersChangeItem(int deviceId, bool isUpdate, OPSUser user)
-        : base(isUpdate ? ChangeActions.UpdOPSUser : ChangeActions.AddOPSUser)
+        : base(isUpdate ? ChangeActions.UpdCUOPSUsers : ChangeActions.AddOPSUsers)
     {
         Users = [user];
     }

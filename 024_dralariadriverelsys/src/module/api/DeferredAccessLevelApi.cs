@@ -11,7 +11,6 @@ using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
-using static dralaria.driver.elsys.module.api.ChangeTableSet;
 using static dralaria.driver.elsys.module.consts.DriverConstants;
 
 namespace dralaria.driver.elsys.module.api;

@@ -3,7 +3,6 @@ using dralaria.boilerplate.data.model;
 using dralaria.driver.elsys.module.api.extensions;
 using dralaria.driver.elsys.module.api.interfaces;
 using dralaria.driver.elsys.module.api.models;
-using dralaria.driver.elsys.module.api.models.cot_information_disp_request;
 using dralaria.driver.elsys.module.consts;
 using dralaria.driver.elsys.module.extensions;
 using dralaria.driver.elsys.module.service;
@@ -78,7 +77,7 @@ internal class DeferredCardApi
             // then keep one hit per level. Two levels reaching this device's readers give two
             // hits, which counts as a conflict.
             var hits = accessPoints
-                .Join(levels, x => x.Uid, y => y.AccessPoint.Uid, (x, y) => new { AccessPoint = x, y.Level, y.AccessPoint })
+                .Join(levels, x => x.Uid, y => y.AccessPoint.Uid, (x, y) => new { Unit = x, y.Level, y.AccessPoint })
                 .DistinctBy(x => x.Level.Uid)
                 .ToList();
 
@@ -225,7 +224,7 @@ internal class DeferredCardApi
             var accessPoints = device.GetReaders();
             var levels = model.AccessData.Levels.SelectMany(x => x.AccessPoints.Select(ap => new { Level = x, AccessPoint = ap }));
             var hits = accessPoints
-                .Join(levels, x => x.Uid, y => y.AccessPoint.Uid, (x, y) => new { AccessPoint = x, y.Level, y.AccessPoint })
+                .Join(levels, x => x.Uid, y => y.AccessPoint.Uid, (x, y) => new { Unit = x, y.Level, y.AccessPoint })
                 .DistinctBy(x => x.Level.Uid)
                 .ToList();
 

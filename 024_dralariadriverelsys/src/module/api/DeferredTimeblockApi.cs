@@ -7,7 +7,6 @@ using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Options;
 using dralaria.lib.driver.abstraction;
 using dralaria.driver.elsys.module.api.extensions;
-using dralaria.driver.elsys.module.api.models.internals;
 
 namespace dralaria.driver.elsys.module.api;
 

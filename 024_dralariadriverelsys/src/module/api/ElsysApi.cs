@@ -84,7 +84,7 @@ namespace dralaria.driver.elsys.module.api
 				var linesEnumerator = lineEnvelops.Where(l => l.MasterMNAddr == mbnet.MNAddr);
 				// On a local network, lines with master address 0 belong to it as well as lines
 				// whose master is its own address.
-				if (mbnet.MBNetType == MBNetTypes.LocalBush) linesEnumerator = linesEnumerator.Concat(lineEnvelops.Where(l => l.MasterMNAddr == 0));
+				if (mbnet.MBNetType == MBNetTypes.Master) linesEnumerator = linesEnumerator.Concat(lineEnvelops.Where(l => l.MasterMNAddr == 0));
 				
 				foreach (var line in linesEnumerator)
 				{

@@ -16,7 +16,7 @@ namespace dralaria.driver.elsys.module.service
         /// </summary>
         internal static bool ChangeState(this IUnit unit, IStringLocalizer localizer, string id)
         {
-            IState state = unit.CreateState(id, localizer[id.ToLower()]);
+            IState state = unit.CreateState(id, localizer[id.ToLower()], true);
             // Update returns false when nothing changed; then no states are disabled and the
             // caller gets false, so unchanged units are not reported again.
             if(unit.ListCurrentStates.Update(state))
@@ -71,7 +71,7 @@ namespace dralaria.driver.elsys.module.service
 
             // Every unit starts as UNKNOWN until a real state arrives; as in ChangeState, all
             // other states are disabled.
-            IState state = unit.CreateState("UNKNOWN", localizer["unknown"]);
+            IState state = unit.CreateState("UNKNOWN", localizer["unknown"], true);
             if (unit.ListCurrentStates.Update(state))
             {
                 string[] except = unit.ListCurrentStates.StatesCollection.Where(x => x.State != state.State).Select(x => x.State).ToArray();
@@ -103,7 +103,7 @@ namespace dralaria.driver.elsys.module.service
 
                 foreach (ApiState oneEvent in group)
                 {
-                    IState state = device.CreateState(oneEvent.StateId, localizer[oneEvent.StateId.ToLower()]);
+                    IState state = device.CreateState(oneEvent.StateId, localizer[oneEvent.StateId.ToLower()], true);
 
                     if (device.ListCurrentStates.Update(state))
                     {

@@ -187,7 +187,7 @@ internal class Elsys2DataConsumer : IDataConsumer
         var ownAccessPointUnits = node.GetNodes(x => x.Type is UnitType.AccessPoint).ToList();
 
         var accessPoints = ownAccessPointUnits.Select(x =>
-            FactoryExtension.CreateAccessPoint(x.Uid, "")).Append(AccessPoint.AlwaysAccessPoint).ToList();
+            FactoryExtension.CreateAccessPoint(x.Uid, "", Timezone.Always)).Append(AccessPoint.AlwaysAccessPoint).ToList();
 
         // A query-by-example person whose single level lists every own access point plus the
         // always access point, so that the provider returns only people related to this node.

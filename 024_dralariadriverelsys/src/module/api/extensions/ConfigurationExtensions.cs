@@ -11,8 +11,8 @@ internal static class ConfigurationExtensions
     /// </summary>
     internal static ElsysUnit CreateUnit(
         this SysObjBase sysObj,
-        IEnumerable<ElsysUnit> units,
-        Param[] @params)
+        IEnumerable<ElsysUnit>? units = null,
+        params Param[] param)
     {
         return new ElsysUnit
         {
@@ -20,8 +20,8 @@ internal static class ConfigurationExtensions
             Id = sysObj.APIID,
             Name = sysObj.Name,
             InternalType = sysObj.InternalType,
-            Children = [.. units],
-            Settings = [.. @params],
+            Children = [.. units ?? []],
+            Settings = [.. param],
         };
     }
 
@@ -36,10 +36,10 @@ internal static class ConfigurationExtensions
                 Id: sysObj.APIID,
                 Name: sysObj.APIName,
                 Address: sysObj.APIAddr,
-                Description: "",
+                Info: "",
                 Children: [.. units],
-                Settings: [],
-                InternalType: "AX_ELSYS2_KSK");
+                settings: [],
+                Type: "AX_ELSYS2_KSK");
 
     /// <summary>
     /// Wraps one reaction into a command body holding a single command with the caller's ID, so

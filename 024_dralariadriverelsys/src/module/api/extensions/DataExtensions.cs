@@ -94,7 +94,7 @@ internal static class DataExtensions
 
         // Only the first PIN identifier of the person is used.
         var idPin = person.AccessData.Identifiers.OfType<Identifier<Pin>>().FirstOrDefault();
-        var success = int.TryParse(idPin?.Id.Code, out var rawPin);
+        var success = int.TryParse(idPin.Id.Code, out var rawPin);
 
         card = new ApiAddCard
         {

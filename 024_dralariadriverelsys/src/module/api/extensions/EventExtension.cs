@@ -97,7 +97,7 @@ internal static class EventExtension
     /// Device and network ids go into one list without a mark of their kind, so the same id in both
     /// yields two states.
     /// </summary>
-    internal static ApiState[] CreateStates(IEnumerable<int> connectedDevice,
+    internal static ApiState[] CreateStates(this IEnumerable<int> connectedDevice,
         IEnumerable<int> disConnectedDevice, IEnumerable<int> connectedMbNet, IEnumerable<int> disConnectedMbNet)
     {
         List<ApiState> apiStates = [];

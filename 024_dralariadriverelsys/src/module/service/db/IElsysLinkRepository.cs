@@ -36,3 +36,13 @@ public interface IElsysLinkRepository<T>
     /// </summary>
     ValueTask<int> NextOuterId(Guid controllerId, int deviceId, CancellationToken token);
 }
+
+public interface IElsysLink : IContextLink<string, int>;
+
+public interface IElsysTimeblockLinkRepository : IElsysLinkRepository<ElsysTimeBlockLink>;
+
+public interface IElsysAccessLevelLinkRepository : IElsysLinkRepository<ElsysAccessLevelLink>;
+
+public interface IElsysCardLinkRepository : IElsysLinkRepository<ElsysCardLink>;
+
+public interface IElsysHolidayLinkRepository : IElsysLinkRepository<ElsysHolidayLink>;

@@ -57,10 +57,10 @@ internal sealed class ChangesTranslationBehavior
             // One entry per change type, all aimed at this single device.
             var changeBody      = new ChangesBody.Change
             (
-                ChangesCategory: 0,
-                ChangeType:      changeItems.Key.Value,
-                DataSrc:         new List<int>( 1 ) { id },
-                InfoChanges:     changeItems.ToList()
+                id:              0,
+                type:            changeItems.Key.Value,
+                devices:         new List<int>( 1 ) { id },
+                items:           changeItems.ToList()
             );
 
             _context.Changes.Add(changeBody);

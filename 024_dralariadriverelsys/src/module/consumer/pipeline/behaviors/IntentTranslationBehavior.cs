@@ -174,10 +174,10 @@ internal sealed class IntentTranslationBehavior(
 	/// Actions matching none of these four sets are skipped silently.
 	/// </summary>
 	internal static bool IsCreate(ChangeActions action) => action is 
-		ChangeActions.NewAL or ChangeActions.AddAL or ChangeActions.NewCard or ChangeActions.AddTB;
+		ChangeActions.AddAL or ChangeActions.AddCard or ChangeActions.AddTB;
 	
 	internal static bool IsUpdate(ChangeActions action) => action is 
-		ChangeActions.UpdCard or ChangeActions.UpdAL or ChangeActions.UpdTB or ChangeActions.UpdTBAccess;
+		ChangeActions.UpdCard or ChangeActions.UpdAL or ChangeActions.UpdTB;
 	
 	internal static bool IsDelete(ChangeActions action) => action is
 		ChangeActions.DelAL or ChangeActions.DelCard or ChangeActions.DelTB;

@@ -1,4 +1,3 @@
-using dralaria.driver.elsys.module.service.db.models;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

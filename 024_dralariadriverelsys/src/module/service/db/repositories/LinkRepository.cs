@@ -15,9 +15,10 @@ namespace dralaria.driver.elsys.module.service.db.repositories;
 /// device-side numbers (OuterId, an int), scoped per controller and device.
 /// </summary>
 internal abstract class LinkRepository<T>(
+    SemaphoreSlim semaphore,
     ILogger<LinkRepository<T>> logger,
     ElsysContext context
-) : BaseRepository<T>(logger, context)
+) : BaseRepository<T>(semaphore, context)
     where T : ElsysLink
 {
     /// <summary>

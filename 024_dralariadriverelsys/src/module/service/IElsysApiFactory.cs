@@ -1,0 +1,9 @@
+using dralaria.driver.elsys.module.api;
+using dralaria.lib.driver.abstraction;
+
+namespace dralaria.driver.elsys.module.service;
+
+/// <summary>
+/// The factory the driver registers: it builds both the deferred and the immediate APIs for a root.
+/// </summary>
+internal interface IElsysApiFactory : IElsysDeferredApiFactory, IElsysImmediateApiFactory;
