@@ -220,9 +220,9 @@ namespace dralaria.driver.elsys.module.api
 				
 				ApiHWEvent[]? hwEvents;
 				
-				// Unlike the checks above, an empty array still counts here. Only null falls
-				// through.
-				if ((hwEvents = env.Body.NumericalHWParams.CreateEvents()) != null)
+				// As above, only a reply that carries readings counts; the list is never null, so an
+				// empty one falls through to the connection status and the pause.
+				if ((hwEvents = env.Body.NumericalHWParams.CreateEvents()) is { Length: > 0 })
 				{
 					yield return hwEvents;
 					continue;

@@ -5,6 +5,7 @@ using dralaria.driver.elsys.module.api;
 using dralaria.driver.elsys.module.api.models;
 using dralaria.driver.elsys.module.consumer;
 using dralaria.driver.elsys.module.consumer.pipeline;
+using dralaria.driver.elsys.module.consts;
 using dralaria.driver.elsys.module.service.db;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
@@ -17,6 +18,9 @@ public class Elsys2Di : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // The host offers the driver only when its settings hold the module's section.
+        if (!config.GetSection(DriverConstants.ASMNAME).Exists())
+            return;
         // The database context factory and the options both read the "dralaria.driver.elsys"
         // configuration section.
         CommonServices.AddSplitDbContextFactory<ElsysContext>("dralaria.driver.elsys", services, config);
@@ -25,7 +29,7 @@ public class Elsys2Di : IDiModule
         services.AddTransient<IUnitFactory, Elsys2Factory>();
         // The api is transient because the driver resolves a fresh one and disposes it on each
         // connection attempt.
-        services.AddTransient<ElsysApi>();
+        services.AddHttpClient<ElsysApi>();
         services.AddTransient<IFactoryDataProcessor, Elsys2DPFactory>();
 
         // The driver and its repository are scoped, so both share one lifetime within a scope.
