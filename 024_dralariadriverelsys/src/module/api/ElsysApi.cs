@@ -178,13 +178,14 @@ namespace dralaria.driver.elsys.module.api
 			}
 
 			// Registers the controller by IP the first time it is seen, so ControllerId is set
-			// before polling starts.
+			// before polling starts. The registration is not cancelled with the session: a save cut
+			// short would stay pending in the shared context and make every later save fail.
 			var ctrl = await _repository.ControllerRepository.GetController(settings.Ip, token);
 			
 			if (ctrl is null)
 			{
 				ctrl = new ElsysController() {IpAddress = settings.Ip};
-				ctrl = await _repository.ControllerRepository.UpdateController(ctrl, token);
+				ctrl = await _repository.ControllerRepository.UpdateController(ctrl, CancellationToken.None);
 			}
 
 			ControllerId = ctrl.Id;
