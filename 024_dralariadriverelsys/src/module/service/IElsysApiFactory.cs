@@ -1,6 +1,3 @@
-using dralaria.driver.elsys.module.api;
-using dralaria.lib.driver.abstraction;
-
 namespace dralaria.driver.elsys.module.service;
 
 /// <summary>
