@@ -84,7 +84,7 @@ namespace dralaria.driver.elsys.module.api
 				var linesEnumerator = lineEnvelops.Where(l => l.MasterMNAddr == mbnet.MNAddr);
 				// On a local network, lines with master address 0 belong to it as well as lines
 				// whose master is its own address.
-				if (mbnet.MBNetType == MBNetTypes.LocalBush) linesEnumerator = linesEnumerator.Concat(lineEnvelops.Where(l => l.MasterMNAddr == 0));
+				if (mbnet.MBNetType == MBNetTypes.Master) linesEnumerator = linesEnumerator.Concat(lineEnvelops.Where(l => l.MasterMNAddr == 0));
 				
 				foreach (var line in linesEnumerator)
 				{
@@ -178,13 +178,14 @@ namespace dralaria.driver.elsys.module.api
 			}
 
 			// Registers the controller by IP the first time it is seen, so ControllerId is set
-			// before polling starts.
+			// before polling starts. The registration is not cancelled with the session: a save cut
+			// short would stay pending in the shared context and make every later save fail.
 			var ctrl = await _repository.ControllerRepository.GetController(settings.Ip, token);
 			
 			if (ctrl is null)
 			{
 				ctrl = new ElsysController() {IpAddress = settings.Ip};
-				ctrl = await _repository.ControllerRepository.UpdateController(ctrl, token);
+				ctrl = await _repository.ControllerRepository.UpdateController(ctrl, CancellationToken.None);
 			}
 
 			ControllerId = ctrl.Id;
@@ -220,9 +221,9 @@ namespace dralaria.driver.elsys.module.api
 				
 				ApiHWEvent[]? hwEvents;
 				
-				// Unlike the checks above, an empty array still counts here. Only null falls
-				// through.
-				if ((hwEvents = env.Body.NumericalHWParams.CreateEvents()) != null)
+				// As above, only a reply that carries readings counts; the list is never null, so an
+				// empty one falls through to the connection status and the pause.
+				if ((hwEvents = env.Body.NumericalHWParams.CreateEvents()) is { Length: > 0 })
 				{
 					yield return hwEvents;
 					continue;
