@@ -73,7 +73,7 @@ internal class Elsys2DataConsumer : IDataConsumer
         if (node is null)
         {
             _logger.LogError(DriverConstants.LOG_ID, "[{service}] Node not found. Uid: {uid} {brand} {model} {endpoint}", nameof(Elsys2DataConsumer), uid, "TwinPro", "Elsys", _root.GetEndpoint());
-            yield return new Progression(100, false, DataError.UNKNOWN, "");
+            yield return new Progression(100, false, DataError.Unknown, "");
             yield break;
         }
 
@@ -84,14 +84,14 @@ internal class Elsys2DataConsumer : IDataConsumer
         if (resultApi.IsSuccess is false)
         {
             _logger.LogError(DriverConstants.LOG_ID, "[{service}] Failed to upload data due to api is not initialized {brand} {model} {endpoint}. Error: {error}", nameof(Elsys2DataConsumer), "TwinPro", "Elsys", _root.GetEndpoint(), resultApi.Error);
-            yield return new Progression(100, false, DataError.UNKNOWN, resultApi.Error);
+            yield return new Progression(100, false, DataError.Unknown, resultApi.Error);
             yield break;
         }
 
         if (_root.ListCurrentStates.StatesCollection.FirstOrDefault(x => x is { State: "LINK_OK", IsActive: true }) is null)
         {
             _logger.LogError(DriverConstants.LOG_ID, "[{service}] Failed to upload data due to disconnected {brand} {model} {endpoint}. Error: {error}", nameof(Elsys2DataConsumer), "TwinPro", "Elsys", _root.GetEndpoint(), _localizer["link_lost"]);
-            yield return new Progression(100, false, DataError.UNKNOWN, _localizer["link_lost"]);
+            yield return new Progression(100, false, DataError.Unknown, _localizer["link_lost"]);
             yield break;
         }
 
@@ -133,7 +133,7 @@ internal class Elsys2DataConsumer : IDataConsumer
                 await acsPipeline.DeleteAllTimeBlocks(device, token);
                 await acsPipeline.DeleteAllAccessLevels(device, token);
                 await acsPipeline.DeleteAllHolidays(device, token);
-                var step1 = new Progression(_progress, false, DataError.NO_ERROR, "");
+                var step1 = new Progression(_progress, false, DataError.NoError, "");
                 await _channel.Writer.WriteAsync(step1, token);
             }
 
@@ -173,18 +173,18 @@ internal class Elsys2DataConsumer : IDataConsumer
                 DriverConstants.LOG_ID,
                 "[{service}] People with level conflicts {brand} {model} {endpoint}. Uids: [{uids}]",
                 nameof(Elsys2DataConsumer), "TwinPro", "Elsys", endpoint, uids);
-            var level = new Progression(100, false, DataError.UNKNOWN, _localizer["users_with_conflicts", _peopleWithLevelConflicts.Count]);
+            var level = new Progression(100, false, DataError.Unknown, _localizer["users_with_conflicts", _peopleWithLevelConflicts.Count]);
             await _channel.Writer.WriteAsync(level, token);
             return;
         }
 
-        var result = new Progression(100f, true, DataError.NO_ERROR, "");
+        var result = new Progression(100f, true, DataError.NoError, "");
         await _channel.Writer.WriteAsync(result, token);
     }
 
     internal async Task PushIntents(IUnit node, IntentAcsPipeline acsPipeline, CancellationToken token)
     {
-        var ownAccessPointUnits = node.GetNodes(x => x.Type is UnitType.AccessPoint).ToList();
+        var ownAccessPointUnits = node.GetNodes(x => x.Type is UnitType.Reader).ToList();
 
         var accessPoints = ownAccessPointUnits.Select(x =>
             FactoryExtension.CreateAccessPoint(x.Uid, "", Timezone.Always)).Append(AccessPoint.AlwaysAccessPoint).ToList();
@@ -259,8 +259,8 @@ internal class Elsys2DataConsumer : IDataConsumer
             _progress = Math.Clamp(float.Lerp(lastProgress, 90f, ratio), 0, 90);
             _logger.LogTrace(DriverConstants.LOG_ID, "[{service}] Upload data in progress {brand} {model} at {endpoint}. Progress: {progress}%", nameof(Elsys2DataConsumer), "TwinPro", "Elsys", endpoint, _progress);
             var step = result.ApiResult.IsSuccess
-                ? new Progression(_progress, false, DataError.NO_ERROR, "")
-                : new Progression(_progress, false, DataError.UNKNOWN, result.ApiResult.Error);
+                ? new Progression(_progress, false, DataError.NoError, "")
+                : new Progression(_progress, false, DataError.Unknown, result.ApiResult.Error);
 
             await _channel.Writer.WriteAsync(step, token);
         }
@@ -278,7 +278,7 @@ internal class Elsys2DataConsumer : IDataConsumer
         {
             // Only access points the person owns are considered, so IsOwnPerson's ownership check
             // passes whenever this list is non-empty.
-            var ownAccessPointUnits = _root.GetNodes(x => x.Type == UnitType.AccessPoint && person.IsOwner(x.Uid)).ToList();
+            var ownAccessPointUnits = _root.GetNodes(x => x.Type == UnitType.Reader && person.IsOwner(x.Uid)).ToList();
             if (IsOwnPerson(person, ownAccessPointUnits))
             {
                 _logger.LogDebug(DriverConstants.LOG_ID, "[{service}] Start: Create person {uid} {brand} {model} at {endpoint}", nameof(Elsys2DataConsumer), person.Uid, "TwinPro", "Elsys", endpoint);
@@ -309,7 +309,7 @@ internal class Elsys2DataConsumer : IDataConsumer
         }
 
         // The result fails only when every intent failed; a partial success counts as NO_ERROR.
-        return successes == 0 && errors > 0 ? DataError.UNKNOWN : DataError.NO_ERROR;
+        return successes == 0 && errors > 0 ? DataError.Unknown : DataError.NoError;
     }
 
     public async Task<DataError> UpdateEntity<T>(T oldOne, T newOne, CancellationToken token)
@@ -325,7 +325,7 @@ internal class Elsys2DataConsumer : IDataConsumer
             _logger.LogDebug(DriverConstants.LOG_ID, "[{service}] Start: Update person {uid} {brand} {model} at {endpoint}", nameof(Elsys2DataConsumer), newPerson.Uid, "TwinPro", "Elsys", endpoint);
             using var defForLogger = Defer.Make(() => _logger.LogDebug(DriverConstants.LOG_ID, "[{service}] Done: Update person {uid} {brand} {model} at {endpoint}", nameof(Elsys2DataConsumer), newPerson.Uid, "TwinPro", "Elsys", endpoint));
 
-            var ownAccessPointUnits = _root.GetNodes().Where(x => x.Type == UnitType.AccessPoint && newPerson.IsOwner(x.Uid)).ToList();
+            var ownAccessPointUnits = _root.GetNodes().Where(x => x.Type == UnitType.Reader && newPerson.IsOwner(x.Uid)).ToList();
             var devices = _root.GetAcsDevices();
             // Old controllers come from all of the old person's levels without the ownership
             // filter, so a card is removed from every controller that no longer appears for the
@@ -370,7 +370,7 @@ internal class Elsys2DataConsumer : IDataConsumer
             ++errors;
         }
 
-        return successes == 0 && errors > 0 ? DataError.UNKNOWN : DataError.NO_ERROR;
+        return successes == 0 && errors > 0 ? DataError.Unknown : DataError.NoError;
     }
 
     public async Task<DataError> DeleteEntity<T>(T one, CancellationToken token)
@@ -407,7 +407,7 @@ internal class Elsys2DataConsumer : IDataConsumer
             ++errors;
         }
 
-        return successes == 0 && errors > 0 ? DataError.UNKNOWN : DataError.NO_ERROR;
+        return successes == 0 && errors > 0 ? DataError.Unknown : DataError.NoError;
     }
 
     /// <summary>
