@@ -9,7 +9,7 @@ namespace Dorreza.run.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -137,43 +137,43 @@ namespace Dorreza.run.Properties {
             }
         }
         
-        internal static string ModeLight {
+        public static string ModeLight {
             get {
                 return ResourceManager.GetString("ModeLight", resourceCulture);
             }
         }
         
-        internal static string ModeLightSound {
+        public static string ModeLightSound {
             get {
                 return ResourceManager.GetString("ModeLightSound", resourceCulture);
             }
         }
         
-        internal static string ModeLvl123Alarm {
+        public static string ModeLvl123Alarm {
             get {
                 return ResourceManager.GetString("ModeLvl123Alarm", resourceCulture);
             }
         }
         
-        internal static string ModeLvl23Alarm {
+        public static string ModeLvl23Alarm {
             get {
                 return ResourceManager.GetString("ModeLvl23Alarm", resourceCulture);
             }
         }
         
-        internal static string ModeLvl3Alarm {
+        public static string ModeLvl3Alarm {
             get {
                 return ResourceManager.GetString("ModeLvl3Alarm", resourceCulture);
             }
         }
         
-        internal static string ModeOff {
+        public static string ModeOff {
             get {
                 return ResourceManager.GetString("ModeOff", resourceCulture);
             }
         }
         
-        internal static string ModeOn {
+        public static string ModeOn {
             get {
                 return ResourceManager.GetString("ModeOn", resourceCulture);
             }

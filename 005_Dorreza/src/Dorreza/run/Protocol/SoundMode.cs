@@ -5,7 +5,7 @@ namespace Dorreza.run.Protocol;
 using System.ComponentModel.DataAnnotations;
 
 /// <summary>
-/// Values are taken from the number in SOUND_ actions, so the declaration order is the wire
+/// Values are taken from the number in SOUND_ modes, so the declaration order is the wire
 /// contract.
 /// </summary>
 internal enum SoundMode

@@ -5,7 +5,7 @@ namespace Dorreza.run.Protocol;
 using System.ComponentModel.DataAnnotations;
 
 /// <summary>
-/// Mode 0 disables, 1 enables, as parsed from TEST_ actions.
+/// Mode 0 disables, 1 enables, as parsed from TEST_ modes.
 /// </summary>
 internal enum TestKMode
 {

@@ -22,7 +22,7 @@ internal class Device : TreeBase
     private List<AnalogParam>? _lastAnalogParams;
     private String? _lastState;
     #endregion
-    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.asUnit;
+    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Sensor;
     internal Root Root => GetParent<Root>();
     #region CTORINIT
     public Device(Msg prms) : base(prms)
@@ -62,11 +62,11 @@ internal class Device : TreeBase
         try
         {
             var channel = _channel ?? throw new Exception(Resources.ErrorNoConnection);
-            // Action must be "KIND_MODE", e.g. "SOUND_2" gives kind SOUND and mode 2; anything
-            // else is rejected.
-            var params_ = message.Action.Split('_');
+            // The mode parameter must be "KIND_MODE", e.g. "SOUND_2" gives kind SOUND and mode 2;
+            // anything else is rejected.
+            var params_ = message.GetParam(Consts.ACT_PRM_MODE).Split('_');
             if (params_.Length != 2 || !int.TryParse(params_[1], out int mode)) {
-                SendMessage("SYSTEM_MESSAGE", string.Format(Resources.MsgCmdNotSentFmt));
+                SendMessage("SYSTEM_MESSAGE", string.Format(Resources.MsgCmdNotSentFmt, Resources.NoParametersError));
                 return;
             }
             switch (params_[0]) {

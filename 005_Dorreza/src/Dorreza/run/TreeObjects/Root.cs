@@ -8,7 +8,7 @@ using SharpUtils;
 /// </summary>
 internal class Root : TreeBase
 {
-    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.asModule;
+    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Root;
     internal bool InitsPassed { get; private set; }
     internal string ServerId => DrarerexParams.GetParam("server_id");
 
@@ -68,11 +68,12 @@ internal class Root : TreeBase
         for (int i = 1; i <= count; i++)
         {
             var sequence = max + i;
+            // New monitors take the address and port the root's settings give for them.
             childrenMsgs.Add(CoreMessageHelper.GetCreateObjectMessage("AX_DORREZA_DEVICE_KRP", $"{parentCoreId}.{sequence}", parentCoreId, new()
                 {
                     ["name"] = name ?? "",
-                    ["ip_address"] = "192.168.0.1",
-                    ["ip_port"] = "32000",
+                    ["ip_address"] = DrarerexParams.GetParam(Consts.PRM_IP_ADDRESS),
+                    ["ip_port"] = DrarerexParams.Get<string>(Consts.PRM_IP_PORT, "32000"),
                     ["timeout"] = "10"
                 }));
         }
