@@ -48,7 +48,7 @@ namespace RunModule
 		{
 			this._data = getBindData(firstId, secondId);
 		}
-		internal PktDbInsert(int sphinxId, byte day, List<Interval> intervals, bool bidirection)
+		internal PktDbInsert(int sphinxId, byte day, List<Interval> intervals = null, bool bidirection = false)
 			: base(10)
 		{
 			this._data = getRuleModifyData(sphinxId, day, intervals, bidirection);

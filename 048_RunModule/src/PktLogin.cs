@@ -9,7 +9,6 @@ namespace RunModule
 	using System.Security.Cryptography;
 
 	using RunModule.BitUtils;
-	using RunModule.Colors;
 	using RunModule.DeviceProtocol;
 	using RunModule.norrinix_run.Properties;
 

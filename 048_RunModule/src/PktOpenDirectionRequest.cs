@@ -3,7 +3,6 @@ namespace RunModule
 	using System.Collections.Generic;
 
 	using RunModule.BitUtils;
-	using RunModule.Colors;
 	using RunModule.DeviceProtocol;
 
 	internal sealed class PktOpenDirectionRequest : ISerializable<IEnumerable<byte>>

@@ -2,7 +2,6 @@ namespace RunModule
 {
 	using System.Collections.Generic;
 
-	using RunModule.Colors;
 	using RunModule.DeviceProtocol;
 	using RunModule.norrinix_run.Properties;
 

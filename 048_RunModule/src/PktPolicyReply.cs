@@ -2,7 +2,6 @@ namespace RunModule
 {
 	using System.Collections.Generic;
 	using RunModule.BitUtils;
-	using RunModule.Colors;
 	using RunModule.DeviceProtocol;
 
 	internal sealed class PktPolicyReply : ISerializable<IEnumerable<byte>>

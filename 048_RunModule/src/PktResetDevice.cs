@@ -3,7 +3,6 @@ namespace RunModule
 	using System.Collections.Generic;
 
 	using RunModule.BitUtils;
-	using RunModule.Colors;
 	using RunModule.DeviceProtocol;
 
 	/// <summary>

@@ -5,7 +5,6 @@ namespace RunModule
 	using System.Linq;
 
 	using RunModule.BitUtils;
-	using RunModule.Colors;
 	using RunModule.Connection;
 
 	class RawData : ISerializable<IEnumerable<byte>>

@@ -2,27 +2,14 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using DRAREREX.ConsoleLogApp;
 using DRAREREX.Misc;
-using DRAREREX.Misc.Extensions;
 using RunModule.Connection;
 using RunModule.DeviceProtocol;
-using RunModule.DeviceProtocol.Abstract;
-using RunModule.DeviceProtocol.Events;
-using RunModule.DeviceProtocol.Requests;
-using RunModule.DeviceProtocol.UI;
 using dralaria.brivirio.module.services;
 using System.Data.Common;
 using MySql.Data.MySqlClient;
-using dralaria.brivirio.module.services.dbmodel;
-using dralaria.driver.adapter.repository;
-using dralaria.brivirio.module.services.@enum;
-using dralaria.norrinix.brivirio.module.services.dbmodel.utils;
 using AP = dralaria.brivirio.module.services.AccessPoint;
-using SL = DRAREREX.Misc.SenderLog;
 using dralaria.brivirio.module.services.extensions;
-using dralaria.brivirio.tree.module.models;
-using dralaria.norrinix.brivirio.module.services;
 using RunModule.norrinix_run.Properties;
 using SharpUtils;
 using System.Data;
@@ -35,10 +22,7 @@ using dralaria.boilerplate.common.interfaces;
 using dralaria.boilerplate.common.factories;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.EntityFrameworkCore;
-using dralaria.norrinix.brivirio.module.models;
 using AutoMapper;
-using dralaria.norrinix.brivirio.module.models.managers;
-using dralaria.norrinix.brivirio.module.models.managers.utils;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -67,7 +51,7 @@ namespace RunModule
         public ushort ApId => (ushort)DrarerexParams.GetParamAsInt32(Params.AP_ID);
         public string IntellectId => DrarerexParams.SourceId;
 
-        public override UnitType Type => UnitType.AccessManager;
+        public override UnitType Type => UnitType.Lock;
 
         public SphinxAp(Msg settings, ILogger logger)
             : base(settings, logger) {
@@ -297,14 +281,14 @@ namespace RunModule
             // controller.
             byte denyReason = 4;
             switch (accessState) {
-                case AccessState.OK:
+                case AccessState.AccessAllowed:
                     ruleFlags4 = getRuleFlags4(user);
                     denyReason = 255;
                     break;
-                case AccessState.USER_NOT_INITED:
+                case AccessState.Antipassback:
                     denyReason = 7;
                     break;
-                case AccessState.EXPIRED:
+                case AccessState.CardExpired:
                     // With IncludeDay set, a card still passes on the day it expires. A missing
                     // expiry date counts as DateTime.MaxValue, so an EXPIRED user with no date is
                     // denied with code 1.
@@ -321,15 +305,13 @@ namespace RunModule
                     else
                         denyReason = 1;
                     break;
-                case AccessState.NOT_STARTED:
+                case AccessState.DateHasNotCome:
                     denyReason = 1;
                     break;
-                case AccessState.DENIED_DIRECTION:
-                case AccessState.DENIED_DATE_ACTION:
-                case AccessState.DENIED_PHOTO:
+                case AccessState.WrongAccessPoint:
                     denyReason = 5;
                     break;
-                case AccessState.LOCKED:
+                case AccessState.UserBlocked:
                     denyReason = 6;
                     break;
             }
@@ -520,6 +502,7 @@ namespace RunModule
 
         public const string NUMBER = "number";
         public const string IP = "ip";
+        public const string SERVER_PORT = "server_port";
         public const string LOGIN = "login";
         public const string PASSW = "password";
         public const string CARD_TYPE = "card_type";
@@ -690,7 +673,7 @@ namespace RunModule
     }
 
     class SphinxOutput : SphinxTreeBase {
-        public override UnitType Type => UnitType.NorrinixBRIVIRIO_Output;
+        public override UnitType Type => UnitType.Output;
 
         public SphinxOutput(Msg settings, ILogger logger)
             : base(settings, logger) {

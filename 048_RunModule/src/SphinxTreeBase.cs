@@ -35,12 +35,14 @@ namespace RunModule
             : base(id, creator, true, false)
         {
             this.Log = log;
+            ListCurrentStates = new dralaria.driver.norrinix.norrinix_run.NorrinixStateMachine();
         }
 
         internal SphinxTreeBase(Msg prms, ILogger log)
             : base(prms)
         {
             this.Log = log;
+            ListCurrentStates = new dralaria.driver.norrinix.norrinix_run.NorrinixStateMachine();
         }
 
         internal void SendSystemMessage(string param0)

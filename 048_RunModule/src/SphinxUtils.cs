@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SharpUtils;
 using DRAREREX.Misc;
-using CoreUtils;
 using dralaria.brivirio.module.services;
 using System.Text;
 using System.Collections;
@@ -268,7 +267,7 @@ namespace RunModule
                 // Any failure reading the guest department setting is swallowed; the guest check
                 // is then skipped and the user can still be written.
                 var cfg = new SphinxRegistry("GuestDepartment", logger);
-                if (user.DepId == cfg.Value)
+                if (user.ParentId == cfg.Value)
                 {
                     return false;
                 }

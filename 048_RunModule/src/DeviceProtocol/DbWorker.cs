@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Data.Common;
 using dralaria.brivirio.module;
 using dralaria.brivirio.module.services;
-using dralaria.brivirio.module.services.Extensions.Keypermanager;
 using CoreAccessPoint = dralaria.brivirio.module.services.AccessPoint;
 using Properties = RunModule.norrinix_run.Properties;
 
@@ -357,7 +356,7 @@ namespace RunModule.DeviceProtocol
                 {
                     // On a duplicate, every conflicting record ID is removed. Any other
                     // EmpException leaves nothing to remove.
-                    if (ee.ProblemType == EmpException.ProblemsType.Duplicate) // on duplicate - remove problems items
+                    if (ee.ProblemType == DBError.Duplicate) // on duplicate - remove problems items
                     {
                         removePackets.AddRange(ee.DuplicatesIDS.Select(new Func<int, PktDbRemove>(id => new(id))));
                     }
@@ -576,13 +575,13 @@ namespace RunModule.DeviceProtocol
 
         /// <summary>
         /// Walks a buffer of length-prefixed records, where each record starts with its own total
-        /// size read as an Int32 at its offset. A zero byte at the start of a record ends the list.
+        /// size read as an Int32 at its offset. A zero size ends the list.
         /// </summary>
         private IList<T> parseDbRows<T>(List<byte> rawData) where T : class, IDateBaseObject<T>, new()
         {
             List<T> result = new();
             int i = 0;
-            while (i < rawData.Count && rawData[i] != 0)
+            while (i < rawData.Count)
             {
                 // Stops when fewer than four bytes remain, so reading the size prefix cannot run
                 // past the buffer.

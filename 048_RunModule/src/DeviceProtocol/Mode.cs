@@ -9,6 +9,7 @@ using System.Data.Common;
 using System.Threading.Tasks;
 using System.Threading;
 using DbConnection = System.Data.Common.DbConnection;
+using CoreAccessPoint = dralaria.brivirio.module.services.AccessPoint;
 
 namespace RunModule.DeviceProtocol
 {
@@ -32,7 +33,7 @@ namespace RunModule.DeviceProtocol
         internal static EventHandler<ModeChangeArgs> OnChangeMode;
         private static readonly List<Mode> _mods;
         private static readonly object _myLock;
-        private IList<AccessPoint> _aps;
+        private IList<CoreAccessPoint> _aps;
         private int _timeZoneID;
         private int _timeZoneIDCastle;
         private bool _arm;
@@ -120,7 +121,7 @@ namespace RunModule.DeviceProtocol
             }
         }
 
-        internal ReadOnlyCollection<AccessPoint> Aps { get; private set; }
+        internal ReadOnlyCollection<CoreAccessPoint> Aps { get; private set; }
 
         public string Name { get; private set; }
 
@@ -128,20 +129,31 @@ namespace RunModule.DeviceProtocol
         {
         }
 
-        private Mode(int tzID, bool arm, bool disarm, IList<AccessPoint> aps)
+        private Mode(int tzID, bool arm, bool disarm, IList<CoreAccessPoint> aps)
         {
-            _aps = aps ?? new List<AccessPoint>();
-            Aps = new ReadOnlyCollection<AccessPoint>(_aps);
+            _aps = aps ?? new List<CoreAccessPoint>();
+            Aps = new ReadOnlyCollection<CoreAccessPoint>(_aps);
             _timeZoneID = tzID;
             _arm = arm;
             _disarm = disarm;
         }
 
         /// <summary>
+        /// A rule record of the controller's database: its size, its id, then its name ended by a
+        /// zero byte.
+        /// </summary>
+        public Mode Parse(IList<byte> data)
+        {
+            DataBaseID = SphinxUtils.GetInt32(data, 4);
+            Name = System.Text.Encoding.UTF8.GetString(data.Skip(8).TakeWhile(b => b != 0).ToArray());
+            return this;
+        }
+
+        /// <summary>
         /// Adds a mode only if no mode with that time zone ID exists yet; otherwise returns null
         /// and leaves the list unchanged.
         /// </summary>
-        internal static Mode AddMode(int tzID, bool arm, bool disarm, IList<AccessPoint> aps)
+        internal static Mode AddMode(int tzID, bool arm, bool disarm, IList<CoreAccessPoint> aps)
         {
             var m = _mods.Exists(x => x._timeZoneID == tzID);
 
@@ -158,7 +170,7 @@ namespace RunModule.DeviceProtocol
         /// <summary>
         /// Same duplicate check as AddMode, but the new mode is not registered in the list.
         /// </summary>
-        internal static Mode CreateMode(int tzID, bool arm, bool disarm, IList<AccessPoint> aps)
+        internal static Mode CreateMode(int tzID, bool arm, bool disarm, IList<CoreAccessPoint> aps)
         {
             var m = _mods.Exists(x => x._timeZoneID == tzID);
 
@@ -174,11 +186,11 @@ namespace RunModule.DeviceProtocol
         /// Matches by Id but removes by reference, so an equal-Id point that is a different
         /// instance is found yet not removed, while the change event still fires.
         /// </summary>
-        public static Mode operator -(Mode mode, AccessPoint ap)
+        public static Mode operator -(Mode mode, CoreAccessPoint ap)
         {
             if (mode != null && mode.Aps != null)
             {
-                AccessPoint m = mode.Aps.FirstOrDefault(x => x.Id==ap.Id);
+                CoreAccessPoint m = mode.Aps.FirstOrDefault(x => x.Id==ap.Id);
 
                 if (m != null)
                 {
@@ -193,7 +205,7 @@ namespace RunModule.DeviceProtocol
         /// Duplicates are checked with the default equality of AccessPoint, not by Id as in the
         /// minus operator.
         /// </summary>
-        public static Mode operator +(Mode mode, AccessPoint ap)
+        public static Mode operator +(Mode mode, CoreAccessPoint ap)
         {
             if (mode != null && mode.Aps != null)
             {
@@ -268,7 +280,7 @@ namespace RunModule.DeviceProtocol
         /// zone and deduplicated with the given comparer, and mode 0 is always added last with no
         /// points.
         /// </summary>
-        internal static void InitTimeZoneCollections(SprParser spr, IEqualityComparer<AccessPoint> ec)
+        internal static void InitTimeZoneCollections(SprParser spr, IEqualityComparer<CoreAccessPoint> ec)
         {
             // Здесь инициализируются мода, мода строится по timezoneid, по id аксепт пойнтов//
             // Состоит из timezoneid, обязательного параметра на атр, дизарм, Ассесс пойнтов.
@@ -291,10 +303,10 @@ namespace RunModule.DeviceProtocol
         }
 
         /// <summary>
-        /// Replaces the point list of an existing mode and reports TZChanged, or creates and
+        /// Replaces the point list of an existing mode and reports TZBindChanged, or creates and
         /// registers a new mode and reports TZAdded.
         /// </summary>
-        internal static void UpdateMods(Timezone tz, IEqualityComparer<AccessPoint> ec)
+        internal static void UpdateMods(Timezone tz, IEqualityComparer<CoreAccessPoint> ec)
         {
             var mode = Mods.FirstOrDefault(x => x.TimezoneID == tz.Number);
             var lst = SprParser.Get().IntellectLevels.SelectMany(x => x.Value.AccessPoints.Where(y => y.TimeZone == tz.Number)).Distinct(ec).ToList();
@@ -302,8 +314,8 @@ namespace RunModule.DeviceProtocol
             if(mode != null)
             {
                 mode._aps = lst;
-                mode.Aps = new ReadOnlyCollection<AccessPoint>(mode._aps);
-                onChangeMode(mode, ChangesType.TZChanged, mode.TimezoneID.ToString());
+                mode.Aps = new ReadOnlyCollection<CoreAccessPoint>(mode._aps);
+                onChangeMode(mode, ChangesType.TZBindChanged, mode.TimezoneID.ToString());
             }
             else
             {
@@ -350,7 +362,7 @@ namespace RunModule.DeviceProtocol
         /// mode; a point already held by another mode is skipped; a mode left with no points is
         /// removed.
         /// </summary>
-        internal static void ChangeAPs(List<Tuple<ChangesType, AccessPoint>> changeList)
+        internal static void ChangeAPs(List<Tuple<ChangesType, CoreAccessPoint>> changeList)
         {
             int inc = 0;
             foreach (var change in changeList)
@@ -359,7 +371,7 @@ namespace RunModule.DeviceProtocol
 
                 if (mode == null)
                 {
-                    var m = AddMode(change.Item2.TimeZone, false, false, new List<AccessPoint> { change.Item2 });
+                    var m = AddMode(change.Item2.TimeZone, false, false, new List<CoreAccessPoint> { change.Item2 });
 
                     if (m != null)
                     {

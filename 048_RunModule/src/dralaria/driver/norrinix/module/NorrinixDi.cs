@@ -15,6 +15,9 @@ public class NorrinixDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!configuration.GetChildren().Any(x => x.Key == "dralaria.driver.norrinix")) return;
+
         CommonServices.AddDbContextFactory<SphinxContext>(services, configuration);
         Services.AddBaseServices(services
             .AddScoped(typeof(IDeviceController), typeof(NorrinixModule))

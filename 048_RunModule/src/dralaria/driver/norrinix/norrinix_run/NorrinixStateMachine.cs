@@ -31,7 +31,7 @@ namespace dralaria.driver.norrinix.norrinix_run
                     alarmLevel = AlarmLevel.Alarm;
                     break;
                 default:
-                    alarmLevel = AlarmLevel.None;
+                    alarmLevel = AlarmLevel.NONE;
                     break;
             }
             return alarmLevel;
