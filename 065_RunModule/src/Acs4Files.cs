@@ -31,7 +31,7 @@ namespace RunModule {
             // An EOF reply is still unpacked, so the caller gets both isEOF and the final data.
             if (responce.ReturnCode == Protocol.ReturnCodes.EOF)
                 isEOF = true;
-            else if (responce.ReturnCode != Protocol.ReturnCodes.ALL_RIGHT)
+            else if (responce.ReturnCode != Protocol.ReturnCodes.OK)
                 return false;
 
             var header = responce.Data.GetRange(0, RESP_HEADER_SIZE).ToArray();

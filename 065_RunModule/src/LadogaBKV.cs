@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -10,7 +10,7 @@ namespace RunModule
     /// </summary>
     internal class LadogaBKV : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.t; }
+        public override UnitType Type { get => UnitType.Sensor; }
 
         public LadogaBKV(Msg message) : base(message) { }
 

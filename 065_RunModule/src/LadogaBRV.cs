@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -9,7 +9,7 @@ namespace RunModule
     /// </summary>
     internal class LadogaBRV : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.kpor; }
+        public override UnitType Type { get => UnitType.Relay; }
 
         public LadogaBRV(Msg message) : base(message) { }
 

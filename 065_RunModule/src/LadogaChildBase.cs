@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using dralaria.transport;
 
 using DRAREREX.Misc;
 
 using SharpUtils;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
-using SNID = dralaria.transport.SNID;
 
 
 namespace RunModule

@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -12,7 +12,7 @@ namespace RunModule
         /// <summary>
         /// This type code is written into the panel config slot and into bind requests.
         /// </summary>
-        public override UnitType Type { get => UnitType.metranit; }
+        public override UnitType Type { get => UnitType.Sensor; }
 
         public LadogaFotonSH2(Msg message) : base(message) { }
 

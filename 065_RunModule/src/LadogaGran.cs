@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -6,7 +6,7 @@ namespace RunModule
 {
     internal class LadogaGran : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.kpor; }
+        public override UnitType Type { get => UnitType.Relay; }
 
         public LadogaGran(Msg message) : base(message) { }
 

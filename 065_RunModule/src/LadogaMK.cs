@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -9,7 +9,7 @@ namespace RunModule
     /// </summary>
     internal class LadogaMK : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.metranit; }
+        public override UnitType Type { get => UnitType.Sensor; }
 
         public LadogaMK(Msg message) : base(message) { }
 

@@ -1,4 +1,4 @@
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -6,7 +6,7 @@ namespace RunModule
 {
     internal class LadogaMK2 : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.t; }
+        public override UnitType Type { get => UnitType.Sensor; }
 
         public LadogaMK2(Msg message) : base(message) { }
 

@@ -4,7 +4,7 @@ using DRAREREX.Misc;
 
 using SharpUtils;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 namespace RunModule
 {
@@ -13,7 +13,7 @@ namespace RunModule
     /// </summary>
     internal class LadogaPironS2 : LadogaChildBase
     {
-        public override UnitType Type { get => UnitType.metranit; }
+        public override UnitType Type { get => UnitType.Sensor; }
 
         public LadogaPironS2(Msg message) : base(message) { }
 

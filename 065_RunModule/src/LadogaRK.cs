@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -15,7 +15,7 @@ namespace RunModule
     /// </summary>
     internal class LadogaRK : RubiconSUBase
     {
-        public override UnitType Type { get => UnitType.st; }
+        public override UnitType Type { get => UnitType.Controller; }
 
         public LadogaRK(Msg message) : base(message) { }
 
@@ -115,7 +115,7 @@ namespace RunModule
             // Обработка удаления всех устроств
             if (message.Action != "BIND_DELETE" || !GetParent<RubiconPPK>().TransportReady)
                 return;
-            dralaria.transport.SNID pultSnid = ((dralaria.transport.ITCOLinkedObject)this).CreateLinkedSNID(0);
+            SNID pultSnid = ((ITCOLinkedObject)this).CreateLinkedSNID(0);
             if (pultSnid == null)
                 return;
             // This sends only the command byte and the panel SNID, with no address or type.

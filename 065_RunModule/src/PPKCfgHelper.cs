@@ -1,4 +1,4 @@
-using Protocol;
+using static RunModule.Protocol;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -780,7 +780,7 @@ namespace RunModule
             {
                 List<byte> scriptData = new List<byte>(new byte[] { script.CfgFlags, 0x0 });
                 scriptData.AddRange(BitConverter.GetBytes(script.EvCode));
-                scriptData.AddRepeated(2, 0);
+                scriptData.AddRepeated(2, (byte)0);
 
                 byte[] instructionsData = Convert.FromBase64String(script.InstructionsData);
                 ushort instructionsCount = (ushort)(instructionsData.Length / ScriptCfg.INSTRUCTION_SIZE);
@@ -816,7 +816,7 @@ namespace RunModule
 
             // PPK_T does not get the loop settings file. The other types get topology and booster,
             // padded with zeros to 8 bytes.
-            if (ppkType != PPKTypes.PPK_T && !await writeFile(ppkSerial, transport, RbcFileHeaderSizes.NODELINE_CONF, RbcFileTypes.FILE_TYPE_BIN, 4352, 0xFFFF, 1, new List<byte>()
+            if (ppkType != PPKTypes.PPK_T && !await writeFile(ppkSerial, transport, RbcFileHeaderSizes.PC, RbcFileTypes.FILE_TYPE_BIN, 4352, 0xFFFF, 1, new List<byte>()
                     {
                         cfg.Topology, cfg.Booster, 0, 0, 0, 0, 0, 0
                     }))
@@ -827,9 +827,9 @@ namespace RunModule
             // Network settings are written only for the R, RD and Max panel types.
             switch (ppkType)
             {
-                case PPKTypes.PPK_R:
-                case PPKTypes.PPK_RD:
-                case PPKTypes.PPK_Max:
+                case PPKTypes.PPK_E:
+                case PPKTypes.PPK_E_9:
+                case PPKTypes.PPK_M:
                     if (!await writeFile(ppkSerial, transport,
                         RbcFileHeaderSizes.PC, RbcFileTypes.FILE_TYPE_BIN,
                         5632, 0xFFFF, 1,

@@ -81,7 +81,7 @@ namespace RunModule
 		internal List<byte> EthernetData;
 
 		internal PPKCfg(ushort serial, byte topology, byte booster, IEnumerable<byte> ppkCommonData, IEnumerable<byte> ethernetData)
-			: base(SNID.Create(Protocol.NetDevTypes.PPK, serial), topology, booster, ppkCommonData)
+			: base(SNID.Create(Protocol.NetDevTypes.PPK, serial, RubiconSUBase.PPK_NET_ID), topology, booster, ppkCommonData)
 		{
 			SUs = new List<SUCfg>();
 			Areas = new List<AreaCfg>();

@@ -1,4 +1,4 @@
-using Protocol;
+using static RunModule.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -61,7 +61,7 @@ namespace RunModule
 
         void sendDefaultRequest()
         {
-            var rawData = new PPKRequest(_exactSerial, Commands.COMBO_READ_ALL)
+            var rawData = new PPKRequest(_exactSerial, Commands.GET_STATE)
                 .GetBytes(false);
             _port.Write(rawData.ToArray(), 0, rawData.Count);
         }

@@ -341,6 +341,24 @@ namespace RunModule
 		}
 
 		/// <summary>
+		/// Commands of the CONTROL request to one element, sent as 16 bits after its SNID. Areas use
+		/// 1 (reset), 60 and 61 (arm, disarm), 52 and 53; scripts 10 and 11; loops 30 (search).
+		/// </summary>
+		internal enum ControlDevice : ushort
+		{
+			RESET = 1,
+			ENABLE = 2,
+			DISABLE = 3,
+			BYPASS = 50,
+			DUTY = 51,
+			M_OPEN = 70,
+			LOCK = 71,
+			UNLOCK = 72,
+			PERM_OP = 73,
+			DENY_OP = 74,
+		}
+
+		/// <summary>
 		/// These are the type numbers of system objects. The first part is in hex and the rest
 		/// switches to decimal, continuing from 16 (0x10).
 		/// </summary>

@@ -1,5 +1,3 @@
-using dralaria.primitives.objects;
-using drarerexSNIP;
 
 namespace RunModule
 {

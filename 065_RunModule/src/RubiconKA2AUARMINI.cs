@@ -7,7 +7,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.AUSensor; }
+            get { return dralaria.primitives.consts.UnitType.Sensor; }
         }
 
 		internal RubiconKA2AUARMINI(DRAREREX.Misc.Msg message)

@@ -7,7 +7,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.AUTechObject; }
+            get { return dralaria.primitives.consts.UnitType.Relay; }
         }
 
 		internal RubiconKA2AUISM1(DRAREREX.Misc.Msg message)

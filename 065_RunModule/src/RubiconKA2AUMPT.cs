@@ -7,7 +7,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.AUExecutional; }
+            get { return dralaria.primitives.consts.UnitType.Relay; }
         }
 
 		internal RubiconKA2AUMPT(DRAREREX.Misc.Msg message)

@@ -2,7 +2,7 @@ using DRAREREX.Misc;
 
 using SharpUtils;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 namespace RunModule
 {
@@ -10,9 +10,9 @@ namespace RunModule
     internal class RubiconKA2Train : RubiconTrainBase
     {
         /// <summary>
-        /// Train units report the ka2 type, while the owning SU itself reports st.
+        /// Train units report the loop type, while the owning SU itself reports a controller.
         /// </summary>
-        public override UnitType Type => UnitType.ka2;
+        public override UnitType Type => UnitType.Loop;
 
         internal RubiconKA2Train(Msg message) : base(message) { }
     }

@@ -44,7 +44,7 @@ namespace RunModule
 
         internal bool IsTreeReady { get; private set; }
 
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.DEVICE;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Root;
         internal bool TransportReady { get; private set; }
 
         internal RubiconPPK(Msg message) : base(message, true)
@@ -991,7 +991,7 @@ namespace RunModule
                         string hwId;
                         ushort elem;
 
-                        if (node.UseCaseType == (byte)TCUsecases.AREA_LINKED)
+                        if (node.UseCaseType == (byte)TCUsecases.AREA_LINK)
                         {
                             Tuple<string, RubiconArea> data;
                             var isFound = areaSync.TryGetValue(node.NodeSNID.NetID, out data);
@@ -1135,14 +1135,14 @@ namespace RunModule
 
             // The handshake, version and clock reads must all succeed before the link counts as
             // ready.
-            var handshakeResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.HANDSHAKE, Utils.CalcHandshakeData(pin, 0)));
+            var handshakeResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.SYNC, Utils.CalcHandshakeData(pin, 0)));
 
             if (handshakeResponce == null || handshakeResponce.ReturnCode != 0)
             {
                 return false;
             }
 
-            var versionResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.VERSION));
+            var versionResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_VERSION));
 
             if (versionResponce == null || versionResponce.ReturnCode != 0)
             {
@@ -1180,7 +1180,7 @@ namespace RunModule
 
         private async Task<bool> checkStatesAndEvents(IPPKTransport transport)
         {
-            var stateWordResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.CHECK_STATE));
+            var stateWordResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_STATE));
 
             if (stateWordResponce == null || stateWordResponce.ReturnCode != 0)
             {
@@ -1500,7 +1500,7 @@ namespace RunModule
             // plus one header byte trims the request to the capped count. For example, a count of
             // 3 sends 37 bytes and drops the rest of the list; the rest are asked for on later
             // cycles while their StatesReceived is still false.
-            var statusesAnswer = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_SELECTED_STATUSES, bytes.Take(bytes[0] * 12 + 1)));
+            var statusesAnswer = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_STATUS, bytes.Take(bytes[0] * 12 + 1)));
 
             if (statusesAnswer == null || statusesAnswer.Data.Count < 1 || statusesAnswer.ReturnCode != 0)
             {
@@ -1584,7 +1584,7 @@ namespace RunModule
                     return true;
                 }
 
-                var stateWordResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.CHECK_STATE));
+                var stateWordResponce = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_STATE));
 
                 if (stateWordResponce == null || stateWordResponce.ReturnCode != 0)
                 {
@@ -1607,7 +1607,7 @@ namespace RunModule
 
             while (!token.IsCancellationRequested)
             {
-                var request = await transport.DoCommandSync(new PPKRequest(Serial, Commands.SERIAL_SEARCH, BitConverter.GetBytes(lastSerial)));
+                var request = await transport.DoCommandSync(new PPKRequest(Serial, Commands.AS_REQUEST, BitConverter.GetBytes(lastSerial)));
 
                 if (request == null)
                 {
@@ -1672,7 +1672,7 @@ namespace RunModule
 
             while (true)
             {
-                var statusesAnswer = await transport.DoCommandSync(new PPKRequest(Serial, Commands.GET_STATUSES, new byte[] { lastNum }));
+                var statusesAnswer = await transport.DoCommandSync(new PPKRequest(Serial, Commands.NEW_STATUS, new byte[] { lastNum }));
 
                 if (statusesAnswer == null)
                 {
@@ -2196,7 +2196,7 @@ namespace RunModule
 
             #region Коннект
             {
-                var tzAppendRequests = Utils.GetWriteFileRequests(Serial, RbcFileHeaderSizes.EMPTY_SHORT, RbcFileTypes.FILE_TYPE_BIN, 0x6200, 0xFFFF, 1,
+                var tzAppendRequests = Utils.GetWriteFileRequests(Serial, RbcFileHeaderSizes.PC, RbcFileTypes.FILE_TYPE_BIN, 0x6200, 0xFFFF, 1,
                     new List<byte> { 12, // Кол-во файлов
                         0x00, 0x01, 0x01, 0x01, 0x01, 0x01, 0x02, 0x02,
                         0x21, 0x00, 0x02,
@@ -2243,7 +2243,7 @@ namespace RunModule
             #region Уровни доступа
             var alSeq = new List<TransportReact>();
 
-            alSeq.AddRange(Utils.GetWriteFileRequests(Serial, RbcFileHeaderSizes.EMPTY_SHORT, RbcFileTypes.FILE_TYPE_BIN, 0x6000, 0xFFFF, 1,
+            alSeq.AddRange(Utils.GetWriteFileRequests(Serial, RbcFileHeaderSizes.PC, RbcFileTypes.FILE_TYPE_BIN, 0x6000, 0xFFFF, 1,
                 new List<byte> { 0, 0, 0x0F, 0x00, 0xD3, 0xC4, 0x20, 0xEF, 0xEE, 0x20, 0xF3, 0xEC, 0xEE, 0xEB, 0xF7, 0xE0, 0xED, 0xE8, 0xFE }).Select(r => new TransportReact(this, r, false)));
 
             var alIds = new List<ushort>();
@@ -2309,7 +2309,7 @@ namespace RunModule
                     // Subcommand 2 adds or updates a record; subcommand 3 deletes by the 2-byte
                     // ID.
                     bytes.Insert(0, 2);
-                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.UPDATE_DATABASE, bytes.ToArray()), "Динамическое создание пользователя", false));
+                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.USER, bytes.ToArray()), "Динамическое создание пользователя", false));
                 }
             }
             else if (e.ObjNew != null && e.ObjOld != null)
@@ -2317,7 +2317,7 @@ namespace RunModule
                 if (tryAppendUserData(e.ObjNew, bytes))
                 {
                     bytes.Insert(0, 2);
-                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.UPDATE_DATABASE, bytes.ToArray()), "Динамическое обновление пользователя", false));
+                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.USER, bytes.ToArray()), "Динамическое обновление пользователя", false));
                 }
                 else if (tryAppendUserData(e.ObjOld, bytes))
                 {
@@ -2326,7 +2326,7 @@ namespace RunModule
                     // a numeric ID.
                     bytes.AddRange(BitConverter.GetBytes(UInt16.Parse(e.ObjOld.Id)));
 
-                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.UPDATE_DATABASE, bytes.ToArray()), "Динамическое удаление пользователя", false));
+                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.USER, bytes.ToArray()), "Динамическое удаление пользователя", false));
                 }
             }
             else if (e.ObjNew == null && e.ObjOld != null)
@@ -2336,7 +2336,7 @@ namespace RunModule
                     bytes = new List<byte> { 3 };
                     bytes.AddRange(BitConverter.GetBytes(UInt16.Parse(e.ObjOld.Id)));
 
-                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.UPDATE_DATABASE, bytes.ToArray()), "Динамическое удаление пользователя", false));
+                    _reactQueue.Enqueue(new TransportReact(this, new PPKRequest(Serial, Commands.USER, bytes.ToArray()), "Динамическое удаление пользователя", false));
                 }
             }
         }

@@ -1,11 +1,10 @@
 using dralaria.primitives.consts;
-using drarerexSNIP;
 
 namespace RunModule
 {
     internal class RubiconPPKAUATI : RubiconAUBase
     {
-        public override UnitType Type { get { return UnitType.TemperatureSensor; } }
+        public override UnitType Type { get { return UnitType.Sensor; } }
 
         internal RubiconPPKAUATI(DRAREREX.Misc.Msg message) : base(message) { }
 

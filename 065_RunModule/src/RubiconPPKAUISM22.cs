@@ -1,5 +1,4 @@
 using dralaria.primitives.consts;
-using drarerexSNIP;
 
 namespace RunModule
 {

@@ -11,7 +11,7 @@ namespace RunModule
         {
             get
             {
-                return UnitType.AU_ISM5;
+                return UnitType.Relay;
             }
         }
 

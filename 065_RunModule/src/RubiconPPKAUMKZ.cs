@@ -11,7 +11,7 @@ namespace RunModule
         {
             get
             {
-                return UnitType.AU_MKZ;
+                return UnitType.Sensor;
             }
         }
 

@@ -13,7 +13,7 @@ namespace RunModule
         {
             get
             {
-                return UnitType.AU_MPT;
+                return UnitType.Relay;
             }
         }
 

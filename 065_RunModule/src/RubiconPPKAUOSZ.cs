@@ -11,13 +11,13 @@ namespace RunModule
     class RubiconPPKAUOSZ : RubiconAUBase
     {
         /// <summary>
-        /// Reports AU_MPT here, while TRType reports OSZ.
+        /// Reports a relay here, while TRType reports OSZ.
         /// </summary>
         public override UnitType Type
         {
             get
             {
-                return UnitType.AU_MPT;
+                return UnitType.Relay;
             }
         }
 

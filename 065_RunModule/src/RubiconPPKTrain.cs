@@ -7,7 +7,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.AUSensor; }
+            get { return dralaria.primitives.consts.UnitType.Sensor; }
         }
 
 		internal RubiconPPKTrain(DRAREREX.Misc.Msg message)

@@ -9,7 +9,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.Invalid; }
+            get { return dralaria.primitives.consts.UnitType.Undefined; }
         }
 
 		internal RubiconRule(DRAREREX.Misc.Msg message)

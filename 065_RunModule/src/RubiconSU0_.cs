@@ -1,5 +1,5 @@
 using DRAREREX.Misc;
-using Protocol;
+using static RunModule.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUBIS01 : RubiconSUBIS
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -39,7 +39,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUIBP12 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.LAN;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -85,7 +85,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUKD2 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -148,7 +148,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUPPO01 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.BCU;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -185,7 +185,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUPPD01 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -229,7 +229,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUPUO03 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.BCU;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -298,7 +298,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUPUO03R : RubiconSUPUO03
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -326,7 +326,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKIU01 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -420,7 +420,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKIU02 : RubiconSUSKIU01
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -496,7 +496,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKIU06 : RubiconSUSKIU02
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -597,7 +597,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKSHS01 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -645,7 +645,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKSHS02 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -672,7 +672,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKSHS04 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -699,7 +699,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKSHS16 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -739,7 +739,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUSKUP01 : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.LAN;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -783,7 +783,7 @@ namespace RunModule
     /// </summary>
     class RubiconSUTI : RubiconSUBase
     {
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IPMIOrExtender;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
         /// <summary>
         /// Конструктор
@@ -916,7 +916,7 @@ namespace RunModule
         /// <summary>
         /// Тип устройства: Точка доступа
         /// </summary>
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.ApTcoApDevice;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Lock;
 
         /// <summary>
         /// Holds the user from the latest event that matched the store branch in ProcessEvent, and

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 using DRAREREX.Misc;
 
@@ -12,7 +12,7 @@ namespace RunModule
     /// </summary>
     internal class RubiconSUBIS : RubiconSUBase
     {
-        public override UnitType Type { get => UnitType.st; }
+        public override UnitType Type { get => UnitType.Controller; }
 
         internal RubiconSUBIS(Msg message) : base(message) { }
 

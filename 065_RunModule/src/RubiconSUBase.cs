@@ -10,7 +10,7 @@ namespace RunModule
     /// <summary>
     /// Базовый класс технологических устройств - подчинённых ППК
     /// </summary>
-    internal abstract class RubiconSUBase : RubiconTreeBase, dralaria.transport.ITCOLinkedObject
+    internal abstract class RubiconSUBase : RubiconTreeBase, ITCOLinkedObject
     {
         /// <summary>
         /// This NetID marks the panel itself, and the panel's NetID is never rewritten from RBC_ID.
@@ -70,7 +70,7 @@ namespace RunModule
             updateSerialAndNetID(DrarerexParams);
         }
 
-        dralaria.transport.SNID dralaria.transport.ITCOLinkedObject.CreateLinkedSNID(ushort element) {
+        SNID ITCOLinkedObject.CreateLinkedSNID(ushort element) {
             // This returns null when the serial is 0 or the id part of the NetID is 0.
             return (Serial == 0x00 || NetID == suNetMask) ? null : SNID.Create(SUType, Serial, element);
         }

@@ -6,14 +6,14 @@ using DRAREREX.Misc;
 
 using SharpUtils;
 
-using static dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 namespace RunModule
 {
     // КА2 - Напольный Комплект Аппаратуры
     internal class RubiconSUKA2 : RubiconSUBase
     {
-        public override UnitType Type => UnitType.st;
+        public override UnitType Type => UnitType.Controller;
 
         internal RubiconSUKA2(Msg message) : base(message) { }
 

@@ -11,7 +11,7 @@ namespace RunModule
 	{
 		public override dralaria.primitives.consts.UnitType Type
 		{
-			get { return dralaria.primitives.consts.UnitType.Invalid; }
+			get { return dralaria.primitives.consts.UnitType.Undefined; }
 		}
 
 		protected internal bool StatesReceived

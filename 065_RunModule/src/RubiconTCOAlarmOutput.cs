@@ -10,8 +10,8 @@ using DRAREREX.Misc;
 internal class RubiconTCOAlarmOutput(Msg message) : RubiconTCOOutputBase(message)
 {
     #region ReactiveUnitBase implementation
-    public override consts.UnitType Type 
-        => consts.UnitType.TCO;
+    public override dralaria.primitives.consts.UnitType Type 
+        => dralaria.primitives.consts.UnitType.IO;
 
     protected override Protocol.TCUsecases Usecase
         => Protocol.TCUsecases.ALARM_OUTPUT;

@@ -9,8 +9,8 @@ using DRAREREX.Misc;
 internal class RubiconTCOAnnunciator(Msg message) : RubiconTCOBase(message)
 {
     #region ReactiveUnitBase implementation
-    public override consts.UnitType Type
-        => consts.UnitType.TCO;
+    public override dralaria.primitives.consts.UnitType Type
+        => dralaria.primitives.consts.UnitType.IO;
 
     protected override Protocol.TCUsecases Usecase
         => Protocol.TCUsecases.ANNUNCIATOR;

@@ -1,8 +1,6 @@
 namespace RunModule;
 
 using DRAREREX.Misc;
-using DRAREREX.IPC;
-using DRAREREX.Utils;
 using MediatR;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +67,7 @@ internal abstract class RubiconTCOBase : RubiconTreeBase
     {
         // A failed or missing reply clears the cache, so the next good reply is always sent even
         // if unchanged.
-        if (answer == null || answer.ReturnCode != Protocol.RubiconPPKReturns.ERR_NO_ERROR)
+        if (answer == null || answer.ReturnCode != Protocol.ReturnCodes.OK)
         {
             _lastAnalogValue = null;
             return;
@@ -250,7 +248,7 @@ internal abstract class RubiconTCOBase : RubiconTreeBase
     internal override void ProcessEvent(RubiconEvent eventRecord, RubiconTreeBase destination, Msg prepearedMessage, string param0, User user)
     {
         // State events get the decoded status text put before the existing parameter.
-        if (eventRecord.EventCode == (ushort)Protocol.RubiconPPKEvents.STATE)
+        if (eventRecord.EventCode == (ushort)Protocol.EventCodes.NOT_USED)
             param0 = string.Format("{0} {1}", Utils.GetStatusString(Utils.GetShortStatuses(eventRecord.StatusOrUser)), param0);
 
         base.ProcessEvent(eventRecord, destination, prepearedMessage, param0, user);

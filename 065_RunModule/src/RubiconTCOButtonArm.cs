@@ -13,8 +13,8 @@ using System.Collections.Generic;
 internal class RubiconTCOButtonArm : RubiconTCOBase
 {
     #region ReactiveUnitBase implementation
-    public override consts.UnitType Type
-        => consts.UnitType.TCO;
+    public override dralaria.primitives.consts.UnitType Type
+        => dralaria.primitives.consts.UnitType.IO;
 
     protected override Protocol.TCUsecases Usecase
         => Protocol.TCUsecases.BUTTON_ARM;

@@ -12,8 +12,8 @@ using dralaria.brivirio.module.services;
 internal class RubiconTCOFailureOutput : RubiconTCOOutputBase
 {
     #region ReactiveUnitBase implementation
-    public override consts.UnitType Type
-        => consts.UnitType.TCO;
+    public override dralaria.primitives.consts.UnitType Type
+        => dralaria.primitives.consts.UnitType.IO;
 
     protected override Protocol.TCUsecases Usecase
         => Protocol.TCUsecases.FAILURE_OUTPUT;

@@ -10,8 +10,8 @@ using DRAREREX.Misc;
 internal class RubiconTCOManualFire : RubiconTCOBase
 {
     #region ReactiveUnitBase implementation
-    public override consts.UnitType Type 
-        => consts.UnitType.TCO;
+    public override dralaria.primitives.consts.UnitType Type 
+        => dralaria.primitives.consts.UnitType.IO;
 
     protected override Protocol.TCUsecases Usecase
         => Protocol.TCUsecases.MANUAL_FIRE;

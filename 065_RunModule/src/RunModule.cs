@@ -70,7 +70,7 @@ class RubiconRoot : RubiconTreeBase
     static internal bool InitsPassed { get; set; }
     internal bool ACSDynamicFlag { get; private set; }
 
-    public RubiconRoot(string id, CreateChildDelegate creator)
+    public RubiconRoot(string id, CreateChildDelegate creator = null)
         : base(id, creator)
     {}
 

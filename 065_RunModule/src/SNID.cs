@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Protocol;
+using static RunModule.Protocol;
 
 namespace RunModule
 {

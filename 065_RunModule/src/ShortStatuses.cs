@@ -1,7 +1,8 @@
 namespace RunModule
 {
 	/// <summary>
-	/// The values run from 0 to 14 with no gaps.
+	/// The values run from 0 to 16 with no gaps; NORM (no status) and OFF (an idle output) come
+	/// after the status bits 0 to 14.
 	/// </summary>
 	enum ShortStatuses : ushort
 	{
@@ -20,5 +21,7 @@ namespace RunModule
 		BYPASS1 = 12,
 		BYPASS2 = 13,
 		BYPASS3 = 14,
+		NORM = 15,
+		OFF = 16,
 	}
 }

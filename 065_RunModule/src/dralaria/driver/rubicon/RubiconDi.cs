@@ -22,6 +22,9 @@ namespace dralaria.driver.rubicon
 	{
 		public void ConfigureServices(IServiceCollection services, IConfiguration configuration) 
 		{
+			// Registers only when the host's settings hold this driver's section.
+			if (!configuration.GetChildren().Any(x => x.Key == "dralaria.driver.rubicon")) return;
+
 			CommonServices.AddDbContextFactory<RubiconContext>(services, configuration);
 
 			Services.AddBaseServices(services

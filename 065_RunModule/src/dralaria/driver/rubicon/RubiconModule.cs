@@ -10,7 +10,7 @@ using dralaria.driver.adapter.interfaces;
 using dralaria.driver.adapter.poco;
 using dralaria.driver.adapter.services;
 using dralaria.driver.rubicon.module;
-using dralaria.driver.rubicon.RunModule;
+using RunModule;
 using DRAREREX.Misc;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -71,14 +71,14 @@ namespace dralaria.driver.rubicon
 			if (@event.Id == "CHECK_INITS")
 			{
 				Logger.LogTrace("Event is catched: {@event}", @event);
-				await PerformAction(new IxrarenAction(@event.SourceObject.Item1, "INITS_PASSED"));
+				await PerformAction(new IxrarenAction(@event.SourceObject.Item1, "INITS_PASSED", new IxrarenSettings<object>()));
 				return;
 			}
 
 			await base.Send(@event);
 		}
 
-		public override async Task<(ISettings Settings, IEnumerable<IUnit> Children)> LoadConfig(string uid, CancellationToken token = default)
+		public override async Task<(ISettings, IEnumerable<IUnit>)> LoadConfig(string uid, CancellationToken token = default)
 		{
 			// The container is found by comparing it to the uid, so this depends on the
 			// container's Equals override accepting a string.

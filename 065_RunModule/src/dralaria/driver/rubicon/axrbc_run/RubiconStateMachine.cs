@@ -39,14 +39,14 @@ namespace dralaria.driver.rubicon.axrbc_run
                 case "BOOTLOADER":
                 case "MULTI_CONNECT":
                     {
-                        r = AlarmLevel.Emergency;
+                        r = AlarmLevel.Alarm;
                         break;
                     }
                 // Any status not listed, including unknown codes, is treated as Ok rather than
                 // raised.
                 default:
                     {
-                        r = AlarmLevel.Ok;
+                        r = AlarmLevel.Normal;
                         break;
                     }
             }

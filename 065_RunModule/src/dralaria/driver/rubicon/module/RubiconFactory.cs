@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using dralaria.driver.adapter.abstractions;
-using dralaria.driver.rubicon.RunModule;
+using RunModule;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using AutoMapper;
 using dralaria.primitives;
-using RubiconRoot = dralaria.driver.rubicon.RunModule.RubiconRoot;
+using RubiconRoot = RunModule.RubiconRoot;
 
 namespace dralaria.driver.rubicon.module
 {
