@@ -7,7 +7,7 @@ namespace RunModule
 	{
         public override dralaria.primitives.consts.UnitType Type
         {
-            get { return dralaria.primitives.consts.UnitType.Sensor; }
+            get { return dralaria.primitives.consts.UnitType.Loop; }
         }
 
 		internal RubiconPPKTrain(DRAREREX.Misc.Msg message)
