@@ -6,7 +6,7 @@
 //
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
-//     [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
+//     [--delay SECONDS] [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
 //     [--wait SECONDS] [--remove] [--terminate]
 using System.Diagnostics;
 using System.Net;
@@ -155,6 +155,8 @@ if (options.Vendor is not null)
         Device = device,
         Configuration = new UnitDescriptor { Uid = uid, Properties = { Properties.From(options.Settings) } }
     }));
+    // A device that first connects to its panel is downloaded --delay seconds after its creation.
+    await Task.Delay(TimeSpan.FromSeconds(options.Delay));
     // The units downloaded into the device are the ones the later calls ask about; after the
     // device, each unit given with --download is downloaded too.
     var downloaded = new List<string>();

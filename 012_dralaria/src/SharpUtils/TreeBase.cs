@@ -404,7 +404,7 @@ namespace SharpUtils
                 return this._parent.GetParent<T>();
         }
 
-        public List<T> FindAllChildren<T>(Predicate<T> match, bool recursively) where T : TreeBase
+        public List<T> FindAllChildren<T>(Predicate<T> match, bool recursively = true) where T : TreeBase
         {
             var list = new List<T>();
             // Direct matches come first, then each child's subtree, so the order is breadth-first
