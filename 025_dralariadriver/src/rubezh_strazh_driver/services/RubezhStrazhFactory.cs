@@ -39,10 +39,10 @@ namespace dralaria.driver.rubezh_strazh_driver.services
             // an exception.
             var unitType = internalType switch
             {
-                "AX_RUBEZH_STRAZH" => UnitType.Driver,
-                "AX_RUBEZH_STRAZH_DEVICE" => UnitType.Device,
-                "AX_RUBEZH_STRAZH_AP" => UnitType.Access,
-                _ => UnitType.None
+                "AX_RUBEZH_STRAZH" => UnitType.Root,
+                "AX_RUBEZH_STRAZH_DEVICE" => UnitType.Controller,
+                "AX_RUBEZH_STRAZH_AP" => UnitType.Lock,
+                _ => UnitType.NONE
             };
 
             return new dralaria.primitives.poco.IxrarenUnit(uid, internalType, name, unitType, settings, states);

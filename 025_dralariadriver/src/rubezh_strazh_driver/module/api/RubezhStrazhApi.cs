@@ -375,6 +375,15 @@ namespace dralaria.driver.rubezh_strazh_driver.module.api
             return fromResponse(response, $"POST staff/biometry user={request.UserUuid} biometry={request.BiometryUuid} card={request.CardCode}");
         }
 
+        public Task<RubezhApiResult> AddPersonBiometry(Person person, CancellationToken token)
+            => AddStaffBiometry(new StaffBiometryRequest
+            {
+                UserUuid = RubezhMapper.ExtractGuid(person.AdditionalParams, person.Uid),
+                BiometryUuid = person.AdditionalParams.TryGetValue(Constants.PRM_BIOMETRY_UUID, out var biometry) ? $"{biometry}" : string.Empty,
+                CardCode = person.AdditionalParams.TryGetValue(Constants.PRM_BIOMETRY_CARD_CODE, out var card) ? $"{card}" : string.Empty,
+                Type = Constants.STAFF_BIOMETRY_TYPE_READER
+            }, token);
+
         //ixraren unique requests
         private async Task<RubezhApiResult> addEntity<TDomain, TRubezh>(
             IEnumerable<TDomain> entities,

@@ -89,8 +89,8 @@ public static class Constants
     internal const string ST_TAMPER          = "TAMPER";
     internal const string ST_TROUBLE         = "TROUBLE";
     /// <summary>
-    /// ALERT, WARN, TAMPER, TROUBLE and DISCONNECTED are the states raised at Attention level when
-    /// active. All others are Info.
+    /// ALERT, WARN, TAMPER, TROUBLE and DISCONNECTED are the states raised at Alarm level when
+    /// active. All others are Normal.
     /// </summary>
     internal const string ST_ALERT           = "ALERT";
     internal const string ST_WARN            = "WARN";

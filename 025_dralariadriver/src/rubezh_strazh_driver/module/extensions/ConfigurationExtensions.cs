@@ -51,10 +51,10 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
             };
 
             yield return new InternalUnit(
-               name: dev.Name,
-               type: "AX_RUBEZH_STRAZH_DEVICE",
-               additionalParams: additionalParams,
-               nodes: new List<InternalUnit>());
+               Name: dev.Name,
+               Type: "AX_RUBEZH_STRAZH_DEVICE",
+               Properties: additionalParams,
+               Devices: new List<InternalUnit>());
          }
       }
 
@@ -73,10 +73,10 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
             };
 
             yield return new InternalUnit(
-               name: ap.Name,
-               type: "AX_RUBEZH_STRAZH_AP",
-               additionalParams: additionalParams,
-               nodes: new List<InternalUnit>());
+               Name: ap.Name,
+               Type: "AX_RUBEZH_STRAZH_AP",
+               Properties: additionalParams,
+               Devices: new List<InternalUnit>());
          }
       }
 
@@ -164,8 +164,8 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
                   if (hasError)
                   {
                      dirty |= unit.ListCurrentStates.Update(unit.CreateUnitState(
-                        state: "TAMPER",
-                        description: localizer[Constants.StateKey("TAMPER")],
+                        stateId: "TAMPER",
+                        friendlyName: localizer[Constants.StateKey("TAMPER")],
                         isActive: true));
 
                      continue;
@@ -222,8 +222,8 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
                            : localizer[Constants.StateKey("ALERT")];
 
                         dirty |= unit.ListCurrentStates.Update(unit.CreateUnitState(
-                            state: "ALERT",
-                            description: desc,
+                            stateId: "ALERT",
+                            friendlyName: desc,
                             isActive: true));
                      }
                      else if (guardedAllowed && controlState == "WARN")
@@ -233,8 +233,8 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
                             : localizer[Constants.StateKey("WARN")];
 
                         dirty |= unit.ListCurrentStates.Update(unit.CreateUnitState(
-                            state: "WARN",
-                            description: desc,
+                            stateId: "WARN",
+                            friendlyName: desc,
                             isActive: true));
                      }
                      // A handled control input never reaches the TROUBLE check, even when no state
@@ -252,8 +252,8 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
                var troubleDesc = localizer[Constants.StateKey("TROUBLE")];
 
                var st = unit.CreateUnitState(
-                  state: "TROUBLE",
-                  description: troubleDesc,
+                  stateId: "TROUBLE",
+                  friendlyName: troubleDesc,
                   isActive: true);
 
                dirty |= unit.ListCurrentStates.Update(st);

@@ -98,7 +98,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.extensions
 
             // Device events put the source before the reason, for example "sensor1 - open"; other
             // units carry only the reason.
-            var text = unit.Type == UnitType.AX_RUBEZH_STRAZH_DEVICE
+            var text = unit.InternalType == Constants.OBJ_DEVICE
                ? $"{ne.Source} - {ne.Reason}"
                : ne.Reason;
 

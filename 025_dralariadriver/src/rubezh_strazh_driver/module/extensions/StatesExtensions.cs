@@ -28,16 +28,16 @@ internal static class StatesExtensions
 
     /// <summary>
     /// These literals must match the ST_ constants in Constants. A state name missing from this
-    /// list is reported at Info level even when it is active.
+    /// list is reported at Normal level even when it is active.
     /// </summary>
     internal static dralaria.primitives.poco.interfaces.messages.AlarmLevel GetAlarmLevel(string stateId) => stateId switch
     {
-        "ALERT" or "WARN" or "TAMPER" or "TROUBLE" or "DISCONNECTED" => dralaria.primitives.poco.interfaces.messages.AlarmLevel.Attention,
-        _ => dralaria.primitives.poco.interfaces.messages.AlarmLevel.Info,
+        "ALERT" or "WARN" or "TAMPER" or "TROUBLE" or "DISCONNECTED" => dralaria.primitives.poco.interfaces.messages.AlarmLevel.Alarm,
+        _ => dralaria.primitives.poco.interfaces.messages.AlarmLevel.Normal,
     };
 
     /// <summary>
-    /// An inactive state is always given Info level, so clearing an alert never raises Attention.
+    /// An inactive state is always given Normal level, so clearing an alert never raises Alarm.
     /// </summary>
     internal static dralaria.primitives.poco.interfaces.messages.IState CreateUnitState(
         this dralaria.primitives.poco.interfaces.IUnit unit,
@@ -46,7 +46,7 @@ internal static class StatesExtensions
         bool isActive,
         string? description = null)
     {
-        var level = isActive ? GetAlarmLevel(stateId) : dralaria.primitives.poco.interfaces.messages.AlarmLevel.Info;
+        var level = isActive ? GetAlarmLevel(stateId) : dralaria.primitives.poco.interfaces.messages.AlarmLevel.Normal;
 
         return description is null
             ? unit.CreateState(stateId, friendlyName, isActive, level)

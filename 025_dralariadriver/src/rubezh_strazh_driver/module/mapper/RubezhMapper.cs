@@ -338,7 +338,7 @@ public static class RubezhMapper
             .OrderBy(i => i.SerialId)
             .FirstOrDefault();
 
-        var pinCode = normalizePin(pinIdentifier?.Id.Code);
+        var pinCode = normalizePin(pinIdentifier.Id.Code);
 
         return (pinCode, rubezhCards);
     }

@@ -2,6 +2,7 @@ using dralaria.boilerplate.common.services;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.rubezh_strazh_driver.module.api.factory;
 using dralaria.driver.rubezh_strazh_driver.module.api.interfaces;
+using dralaria.driver.rubezh_strazh_driver.module.consts;
 using dralaria.driver.rubezh_strazh_driver.module.utils;
 using dralaria.driver.rubezh_strazh_driver.services;
 using dralaria.primitives;
@@ -12,6 +13,9 @@ using Microsoft.Extensions.DependencyInjection;
 namespace dralaria.driver.rubezh_strazh_driver.module.services {
     public class RubezhStrazhDI : IDiModule {
         public void ConfigureServices(IServiceCollection services, IConfiguration configuration) {
+            // The host offers the driver only when its settings hold the module's section.
+            if (!configuration.GetSection(Constants.ASSEMBLY).Exists())
+                return;
             // The DbContext factory is registered first, ahead of the services that use
             // RubezhStrazhContext.
             CommonServices.AddDbContextFactory<RubezhStrazhContext>(services, configuration);

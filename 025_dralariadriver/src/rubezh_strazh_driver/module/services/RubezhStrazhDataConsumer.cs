@@ -73,7 +73,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
         /// </summary>
         public async IAsyncEnumerable<Progression> Upload([EnumeratorCancellation] CancellationToken cancellationToken)
         {
-            yield return new Progression(0, false, DataError.None, "");
+            yield return new Progression(0, false, DataError.NONE, "");
 
             _logger.LogDebug(Constants.LogID, "Upload data started");
 
@@ -87,10 +87,10 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             var clearingSuccessful = await clearAllData(api, timeoutCts.Token);
             if (!clearingSuccessful)
             {
-                yield return new Progression(100, false, DataError.Driver, _localizer["msg_clear_failed"]);
+                yield return new Progression(100, false, DataError.General, _localizer["msg_clear_failed"]);
                 yield break;
             }
-            yield return new Progression(15, false, DataError.None, "");
+            yield return new Progression(15, false, DataError.NONE, "");
 
             _logger.LogDebug(Constants.LogID, "Clearing existing data completed");
 
@@ -98,30 +98,30 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             var predefinedSuccess = await addPredefinedRecords(api, timeoutCts.Token);
             if (!predefinedSuccess)
             {
-                yield return new Progression(100, false, DataError.Driver, _localizer["msg_add_predefined_failed"]);
+                yield return new Progression(100, false, DataError.General, _localizer["msg_add_predefined_failed"]);
                 yield break;
             }
-            yield return new Progression(20, false, DataError.None, "");
+            yield return new Progression(20, false, DataError.NONE, "");
             _logger.LogDebug(Constants.LogID, "Adding predefined records completed");
 
             _logger.LogDebug(Constants.LogID, "Adding timezones started");
             var tzResult = await addTimeZones(api, timeoutCts.Token);
             if (!tzResult.Success)
             {
-                yield return new Progression(100, false, DataError.Driver, _localizer["msg_add_timezones_failed"]);
+                yield return new Progression(100, false, DataError.General, _localizer["msg_add_timezones_failed"]);
                 yield break;
             }
-            yield return new Progression(40, false, DataError.None, "");
+            yield return new Progression(40, false, DataError.NONE, "");
             _logger.LogDebug(Constants.LogID, "Adding timezones completed. Added: {Count}", tzResult.AddedCount);
 
             _logger.LogDebug(Constants.LogID, "Adding access levels started");
             var levelResult = await addAccessLevels(api, timeoutCts.Token);
             if (!levelResult.Success)
             {
-                yield return new Progression(100, false, DataError.Driver, _localizer["msg_add_levels_failed"]);
+                yield return new Progression(100, false, DataError.General, _localizer["msg_add_levels_failed"]);
                 yield break;
             }
-            yield return new Progression(60, false, DataError.None, "");
+            yield return new Progression(60, false, DataError.NONE, "");
             
             _logger.LogDebug(Constants.LogID, "Adding access levels completed. Added: {Count}", levelResult.AddedCount);
 
@@ -129,7 +129,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             var userResult = await addUsers(api, timeoutCts.Token);
             if (!userResult.Success)
             {
-                yield return new Progression(100, false, DataError.Driver, _localizer["msg_add_users_failed"]);
+                yield return new Progression(100, false, DataError.General, _localizer["msg_add_users_failed"]);
                 yield break;
             }
             _logger.LogDebug(Constants.LogID, "Adding users completed. Added: {Count}", userResult.AddedCount);
@@ -140,7 +140,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             yield return new Progression(
                 100,
                 true,
-                DataError.None,
+                DataError.NONE,
                 string.Format(_localizer["msg_upload_data_finished"], tzResult.AddedCount + levelResult.AddedCount + userResult.AddedCount));
         }
 
@@ -157,7 +157,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             {
                 case Timezone tz:
                     {
-                        if (RubezhMapper.IsPredefinedTimezone(tz)) return DataError.None;
+                        if (RubezhMapper.IsPredefinedTimezone(tz)) return DataError.NONE;
 
                         result = await api.AddTimeZones([tz], token);
                         if (!result.Success)
@@ -165,14 +165,14 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", result.ErrorMessage);
                         }
 
-                        return result.Success ? DataError.None : DataError.Driver;
+                        return result.Success ? DataError.NONE : DataError.General;
                     }
                 case Level levelx:
                     {
                         // The Everywhere and Nowhere levels correspond to the predefined profiles,
                         // so they are never created, updated or uploaded.
                         if (levelx.Uid == Level.Everywhere.Uid || levelx.Uid == Level.Nowhere.Uid)
-                            return DataError.None;
+                            return DataError.NONE;
 
                         result = await api.AddAccessLevels([levelx], getDeviceAccessPointMap(), token);
                         if (!result.Success)
@@ -180,7 +180,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", result.ErrorMessage);
                         }
 
-                        return result.Success ? DataError.None : DataError.Driver;
+                        return result.Success ? DataError.NONE : DataError.General;
                     }
                 case Person p:
                     {
@@ -189,7 +189,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                         // controller, so they are not added here.
                         if (!RubezhDataConsumerHelpers.UserHasAccess(p, map, now))
                         {
-                            return DataError.None;
+                            return DataError.NONE;
                         }
 
                         result = await api.AddPerson([RubezhDataConsumerHelpers.BuildApiPerson(p, now)], getDefaultPrivilege(), token);
@@ -198,11 +198,11 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", result.ErrorMessage);
                         }
 
-                        return result.Success ? DataError.None : DataError.Driver;
+                        return result.Success ? DataError.NONE : DataError.General;
                     }
             }
 
-            return DataError.NotSupported;
+            return DataError.InvalidEntityTypeId;
         }
 
         private async Task<DataError> updateEntity<T>(T oldOne, T newOne, CancellationToken token)
@@ -229,7 +229,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
 
                         if (!stillHasAccess)
                         {
-                            return DataError.None;
+                            return DataError.NONE;
                         }
 
                         return await updatePerson(oldPerson, newPerson, api, token);
@@ -242,7 +242,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                     return await updateTimezone(oldTz, newTz, api, token);
             }
 
-            return DataError.NotSupported;
+            return DataError.InvalidEntityTypeId;
         }
 
         private async Task<DataError> deleteEntity<T>(T entity, CancellationToken token)
@@ -253,7 +253,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
             {
                 case Timezone tz:
                     {
-                        if (RubezhMapper.IsPredefinedTimezone(tz)) return DataError.None;
+                        if (RubezhMapper.IsPredefinedTimezone(tz)) return DataError.NONE;
 
                         var scheduleUuid = RubezhMapper.ExtractTimezoneUuid(tz);
 
@@ -263,7 +263,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", resultTz.ErrorMessage);
                         }
 
-                        return resultTz.Success ? DataError.None : DataError.Driver;
+                        return resultTz.Success ? DataError.NONE : DataError.General;
                     }
                 // Unlike the create and update paths, deletion does not skip the Everywhere or
                 // Nowhere level.
@@ -277,7 +277,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", resultLevel.ErrorMessage);
                         }
 
-                        return resultLevel.Success ? DataError.None : DataError.Driver;
+                        return resultLevel.Success ? DataError.NONE : DataError.General;
                     }
                 case Person p:
                     {
@@ -289,22 +289,22 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                             _logger.LogError(Constants.LogID, "{Error}", resultPerson.ErrorMessage);
                         }
 
-                        return resultPerson.Success ? DataError.None : DataError.Driver;
+                        return resultPerson.Success ? DataError.NONE : DataError.General;
                     }
             }
 
-            return DataError.NotSupported;
+            return DataError.InvalidEntityTypeId;
         }
 
         private async Task<DataError> updateTimezone(Timezone oldTz, Timezone newTz, IRubezhStrazhApi api, CancellationToken token)
         {
-            if (RubezhMapper.IsPredefinedTimezone(newTz)) return DataError.None;
+            if (RubezhMapper.IsPredefinedTimezone(newTz)) return DataError.NONE;
 
             // The schedule is skipped only when both the intervals, in order, and the name are
             // unchanged.
             if (oldTz.Intervals.SequenceEqual(newTz.Intervals) && oldTz.Name == newTz.Name)
             {
-                return DataError.None;
+                return DataError.NONE;
             }
 
             var schedule = RubezhMapper.ToSchedule(newTz);
@@ -314,7 +314,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 _logger.LogError(Constants.LogID, "{Error}", resultTz.ErrorMessage);
             }
 
-            return resultTz.Success ? DataError.None : DataError.Driver;
+            return resultTz.Success ? DataError.NONE : DataError.General;
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 if (!deleteResult.Success)
                 {
                     _logger.LogError(Constants.LogID, "Failed to delete card {CardCode}: {Error}", cardCode, deleteResult.ErrorMessage);
-                    return DataError.Driver;
+                    return DataError.General;
                 }
             }
 
@@ -348,7 +348,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 if (!addResult.Success)
                 {
                     _logger.LogError(Constants.LogID, "Failed to add card {CardCode}: {Error}", cardCode, addResult.ErrorMessage);
-                    return DataError.Driver;
+                    return DataError.General;
                 }
             }
 
@@ -364,7 +364,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                     if (!updateCardResult.Success)
                     {
                         _logger.LogError(Constants.LogID, "Failed to update card {CardCode}: {Error}", cardCode, updateCardResult.ErrorMessage);
-                        return DataError.Driver;
+                        return DataError.General;
                     }
                 }
             }
@@ -376,22 +376,22 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 if (!result.Success)
                 {
                     _logger.LogError(Constants.LogID, "Failed to update staff {Uid}: {Error}", newPerson.Uid, result.ErrorMessage);
-                    return DataError.Driver;
+                    return DataError.General;
                 }
             }
 
-            return DataError.None;
+            return DataError.NONE;
         }
 
         private async Task<DataError> updateLevel(Level oldLevel, Level newLevel, IRubezhStrazhApi api, CancellationToken token)
         {
             if (newLevel.Uid == Level.Everywhere.Uid || newLevel.Uid == Level.Nowhere.Uid)
-                return DataError.None;
+                return DataError.NONE;
 
             var deviceAccessPointMap = getDeviceAccessPointMap();
             if (!RubezhDataConsumerHelpers.HasLevelChanged(oldLevel, newLevel, deviceAccessPointMap))
             {
-                return DataError.None;
+                return DataError.NONE;
             }
 
             var profile = RubezhMapper.ToAccessProfile(newLevel, deviceAccessPointMap);
@@ -401,7 +401,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 _logger.LogError(Constants.LogID, "{Error}", result.ErrorMessage);
             }
 
-            return result.Success ? DataError.None : DataError.Driver;
+            return result.Success ? DataError.NONE : DataError.General;
         }
 
         /// <summary>
@@ -636,9 +636,9 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 var staff = new Person
                 (
                     Uid: "58033a56-8898-4242-a99d-626957034865",
-                    Responsiblity: 0,
+                    SerialId: 0,
                     Bio: new Bio(_localizer["NameUserSoftwareName"], _localizer["NameUserSoftwareSurname"], string.Empty),
-                    Props: new Properties(false, false, false, DateTime.UtcNow, DateTime.UtcNow.AddYears(10)),
+                    Properties: new Properties(false, false, false, DateTime.UtcNow, DateTime.UtcNow.AddYears(10)),
                     AccessData: new AccessData([Level.Everywhere],[]),
                     Department: new Department(),
                     AdditionalParams: new Dictionary<string, object>(), 

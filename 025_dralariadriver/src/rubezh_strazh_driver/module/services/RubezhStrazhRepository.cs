@@ -1,9 +1,7 @@
-using dralaria.boilerplate.data.Extensions;
 using dralaria.driver.rubezh_strazh_driver.module.api.extensions;
 using dralaria.driver.rubezh_strazh_driver.module.models;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using dralaria.lib.driver.Services;
 
 namespace dralaria.driver.rubezh_strazh_driver.module.services;
 
