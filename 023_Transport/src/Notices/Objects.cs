@@ -1,6 +1,5 @@
 namespace Notices;
 
-using Common;
 
 /// <summary>
 /// Every object type name is built from ROOT by compile-time string interpolation, so changing ROOT

@@ -1,6 +1,5 @@
 namespace Notices;
 
-using Common;
 
 /// <summary>
 /// Commands accepted by a valve object.

@@ -1,6 +1,5 @@
 namespace Notices;
 
-using Common;
 
 /// <summary>
 /// Object state names; valve states are short words without a VALVE prefix.

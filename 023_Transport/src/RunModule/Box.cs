@@ -9,7 +9,7 @@ namespace RunModule
   /// </summary>
   internal class Box : RubiconTreeBase
   {
-    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.BOX;
+    public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Controller;
 
     /// <summary>
     /// Cookie value 0x40 exposed to other classes for box traffic.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using dralaria.driver.rbcr.services;
+using SharpUtils.Synchronization;
 using Transport;
 
 namespace RunModule
@@ -134,6 +135,16 @@ namespace RunModule
 
             return list.ToList();
         }
+
+        /// <summary>
+        /// The core types as the tree the panel's configuration is synchronized along: under each
+        /// path, the paths one segment longer.
+        /// </summary>
+        internal static TypeTreeElement CreateTypeTree() => createTypeTree(_systemTypePath);
+
+        private static TypeTreeElement createTypeTree(TypePath path) => new TypeTreeElement(_coreTypeSync[path], _coreTypeSync.Keys
+            .Where(p => p.Length == path.Length + 1 && p.ToString().StartsWith(path + "\\"))
+            .Select(createTypeTree).ToArray());
 
         internal IReadOnlyDictionary<string, object> CreateProps()
         {

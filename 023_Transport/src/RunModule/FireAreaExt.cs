@@ -13,7 +13,7 @@ namespace RunModule
 		/// <summary>
 		/// Reports the extension unit type; all parsing and state handling come from Area.
 		/// </summary>
-		public override UnitType Type => UnitType.FireAreaExt;
+		public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Area;
 
 		internal FireAreaExt(Msg message, byte subUnitType): base(message, subUnitType) { }
 	}

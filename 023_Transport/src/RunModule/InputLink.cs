@@ -14,6 +14,6 @@ namespace RunModule
 		internal bool IsFault => _currentStates.Contains("STATE002");
 		internal bool IsOn => _currentStates.Contains("STATE012");
 
-		internal InputLink(DRAREREX.Misc.Msg message, byte subUnitType): base(message, subUnitType, (byte)UnitType.DigitalInput) { }
+		internal InputLink(DRAREREX.Misc.Msg message, byte subUnitType): base(message, subUnitType, (byte)RunModule.UnitType.DigitalInput) { }
 	}
 }

@@ -11,7 +11,7 @@ namespace RunModule
         /// <summary>
         /// Reported unit type for every linked object.
         /// </summary>
-        public override UnitType Type => UnitType.LinkedBase;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.IO;
 
         /// <summary>
         /// Read from the "rbc_id" message parameter as an Int32 on each access.

@@ -24,7 +24,7 @@ namespace RunModule
 
 		void trace(string info) => Log.LogDebug((int)CookieRange.RBCR, "rbcr. Logger {0}: {1}.", CoreId, info);
 
-		internal Logger(Msg message): base(message, (byte)UnitType.Logger, (byte)UnitType.Log)
+		internal Logger(Msg message): base(message, (byte)RunModule.UnitType.Logger, (byte)RunModule.UnitType.Log)
 		{
 			_recKeeperTask = Task.CompletedTask;
 		}

@@ -13,7 +13,7 @@ namespace RunModule
 		private ProtoMessage subscribeMessage;
 		private ProtoMessage infoMessage;
 		internal Module(DRAREREX.Misc.Msg message, byte unitType)
-			: base(message, unitType, (byte)UnitType.Root)
+			: base(message, unitType, (byte)RunModule.UnitType.Root)
 		{
 		}
 		protected override UnitAddressChain createAddress()
@@ -80,7 +80,7 @@ namespace RunModule
 				GetParent<IChannel>().AddSubscriber(this);
 			}
 			else
-				push(new Info().Build());
+				push(new Info());
 		}
 	}
 }

@@ -16,7 +16,7 @@ internal class RubiconTreeBase: TreeBase
 	protected ILogger Log => Channel.Log;
 	protected Schema Schema => Channel.Schema;
 
-	public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Undef;
+	public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Undefined;
 
 	internal RubiconTreeBase(Msg prms) : base(prms)
 	{

@@ -5,6 +5,6 @@ namespace RunModule
 		/// <summary>
 		/// Sub-unit of type SK with no behaviour beyond the base class.
 		/// </summary>
-		internal SK(DRAREREX.Misc.Msg message, byte subUnitType): base(message, subUnitType, (byte)UnitType.SK) { }
+		internal SK(DRAREREX.Misc.Msg message, byte subUnitType): base(message, subUnitType, (byte)RunModule.UnitType.SK) { }
 	}
 }

@@ -16,7 +16,7 @@ namespace Transport.Parse
 		/// <typeparam name="T">Тип объекта</typeparam>
 		/// <param name="instance">Объект</param>
 		/// <returns>Последовательность в виде List<byte></returns>
-		internal static List<byte> Build<T>(T instance) where T : class
+		internal static List<byte> Build<T>(this T instance) where T : class
 		{
 			// Types without ProtoMessage yield null rather than an empty list, so callers must
 			// check for null before sending.
@@ -84,7 +84,7 @@ namespace Transport.Parse
 		/// <typeparam name="T">Требуемый тип объекта</typeparam>
 		/// <param name="data">Последовательность из pb - сообщений</param>
 		/// <returns>Объект запрашиваемого типа</returns>
-		internal static T Extract<T>(List<byte> data) where T : class
+		internal static T Extract<T>(this List<byte> data) where T : class
 		{
 			var message = typeof(T).GetCustomAttribute<ProtoMessageAttribute>();
 			if (null == message)

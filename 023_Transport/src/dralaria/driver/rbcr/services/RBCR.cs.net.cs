@@ -645,9 +645,9 @@ namespace dralaria.driver.rbcr.services
             int.TryParse(Regex.Match(state.State, @"STATE(?<num>\d{3})").Groups["num"].Value, out num);
             return num switch
             {
-                >= 4 and <= 10 => AlarmLevel.Danger,
-                >= 14 and <= 15 => AlarmLevel.Danger,
-                _ => AlarmLevel.Good
+                >= 4 and <= 10 => AlarmLevel.Alarm,
+                >= 14 and <= 15 => AlarmLevel.Alarm,
+                _ => AlarmLevel.Normal
             };
         }
     }
