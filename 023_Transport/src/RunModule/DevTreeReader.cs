@@ -83,7 +83,7 @@ internal sealed class DevTreeReader
 
 		foreach (var pack in packets)
 		{
-			if (pack.Direction == SnifferParser.DataRow.Directions.FromDevice)
+			if (pack.Direction == SnifferParser.DataRow.Directions.Read)
 			{
 				var d = pack.Data.ToList();
 				var parsed = new List<PacketR>();
@@ -250,7 +250,9 @@ internal sealed class DevTreeReader
 
 		_boxes = new ConcurrentDictionary<Byte, BoxInfo>();
 
-		_tcs = new TaskCompletionSource<Boolean>();
+		// The results are set on the transport's threads, which the end of a read stops and waits
+		// for, so the read goes on apart from them.
+		_tcs = new TaskCompletionSource<Boolean>(TaskCreationOptions.RunContinuationsAsynchronously);
 
 		if (!transport.IsReady)
 		{
@@ -325,7 +327,7 @@ internal sealed class DevTreeReader
 
 				// A new completion source per attempt keeps a late result from a previous attempt
 				// from counting for this one.
-				_tcs = new TaskCompletionSource<Boolean>();
+				_tcs = new TaskCompletionSource<Boolean>(TaskCreationOptions.RunContinuationsAsynchronously);
 
 				using (_cts = CancellationTokenSource.CreateLinkedTokenSource(token))
 				using (var reg = _cts.Token.Register(() =>

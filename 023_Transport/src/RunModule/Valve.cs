@@ -62,9 +62,9 @@ namespace RunModule
 
 		private void onSubUnitObjectStatusChanged(object sender, List<string>? e)
 		{
-			if(sender is SubUnitObject && EndCapLink == null)
+			if(sender == EndCapLink)
 			{
-				// Событие пришло не от концевика, а мы концевик ведь не знаем. Так что отработаем как антисаботаж.
+				// Событие пришло от концевика: состояние задвижки следует за ним.
 				refreshLinkedState();
 			}
 		}
