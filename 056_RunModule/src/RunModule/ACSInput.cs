@@ -1,6 +1,4 @@
 using DRAREREX.Misc;
-using DRAREREX.Primitives;
-using DRAREREX.Interfaces;
 using dralaria.primitives.consts;
 using Microsoft.Extensions.Logging;
 

@@ -146,7 +146,7 @@ namespace RunModule
 
         public override UnitType Type
         {
-            get { return UnitType.ACSReader; }
+            get { return UnitType.Reader; }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RunModule
         {
             get
             {
-                return UnitType.ACSRelay;
+                return UnitType.Relay;
             }
         }
     }

@@ -22,7 +22,7 @@ namespace RunModule
         /// <summary>
         /// With notApb set, antipassback is forced to zero regardless of settings.
         /// </summary>
-        internal List<TablesHelper.TableParam> GetAccessLevelExParams(bool notApb)
+        internal List<TablesHelper.TableParam> GetAccessLevelExParams(bool notApb = false)
         {
             return new List<TablesHelper.TableParam>() {
                     new TablesHelper.TableParam("ANTIPASSBACK", new RPCInt(notApb ? 0 : DrarerexParams.GetParamAsInt32("antipassback"))),

@@ -33,7 +33,7 @@ namespace RunModule
                 && int.TryParse(match.Groups[1].Value, out int number) 
                 && _alarmNumberStates.Contains(number)))
             {
-                return AlarmLevel.CRITICAL;
+                return AlarmLevel.Critical;
             }
             else
             {

@@ -15,7 +15,7 @@ namespace RunModule
 
         public override UnitType Type
         {
-            get { return UnitType.Device; }
+            get { return UnitType.SUB_CONTROLLER; }
         }
     }
 }

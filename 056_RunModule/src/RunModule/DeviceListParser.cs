@@ -6,6 +6,16 @@ namespace RunModule
     internal static class DeviceListParser
     {
         /// <summary>
+        /// Device type codes the driver treats apart; None marks a device of no known type.
+        /// </summary>
+        internal static class DeviceType
+        {
+            internal const int None = 0;
+            internal const int PPK_VD = 20;
+            internal const int Modul4In = 21;
+        }
+
+        /// <summary>
         /// Builds a device from one DEVICELIST entry. DEVICEADDRESS, DeviceType and DeviceVersion
         /// must be present, or the null-forgiving reads throw.
         /// </summary>

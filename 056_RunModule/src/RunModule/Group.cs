@@ -150,7 +150,7 @@ namespace RunModule
 
         public override UnitType Type
         {
-            get { return UnitType.Group; }
+            get { return UnitType.GroupArea; }
         }
     }
 }

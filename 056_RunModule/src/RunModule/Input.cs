@@ -144,12 +144,12 @@ namespace RunModule
         {
             switch (GetParent<DeviceBase>().OrionDeviceType)
             {
-                case (int)DeviceType.PPK_VD:
+                case (int)DeviceListParser.DeviceType.PPK_VD:
                     return Address >= 20 && Address <= 170 && Address % 10 <= 2;
-                case (int)DeviceType.Modul4In:
+                case (int)DeviceListParser.DeviceType.Modul4In:
                     return Address >= 20 && Address <= 119;
                 default:
-                    return Address >= 20 && Address <= 170 && Address % 10 <= 2 && GetParent<DeviceBase>().OrionDeviceType == (int)DeviceType.PPK_VD;
+                    return Address >= 20 && Address <= 170 && Address % 10 <= 2 && GetParent<DeviceBase>().OrionDeviceType == (int)DeviceListParser.DeviceType.PPK_VD;
             }
         }
 
@@ -276,7 +276,7 @@ namespace RunModule
         /// </summary>
         internal override TablesHelper.TableRaw GetTableRaw()
         {
-            if (GetParent<DeviceBase>().OrionDeviceType == (int)DeviceType.PPK_VD)
+            if (GetParent<DeviceBase>().OrionDeviceType == (int)DeviceListParser.DeviceType.PPK_VD)
             {
                 return new TablesHelper.TableRaw(new List<TablesHelper.TableParam>() {
                         new TablesHelper.TableParam("ID", new RPCInt(OrionID)),

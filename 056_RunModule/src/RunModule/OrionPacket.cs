@@ -47,7 +47,7 @@ internal class OrionPacket(
 
   internal T Navigate<T>(int paramIndex, params object[] logicPath) where T : RPCValue => this.Values == null || paramIndex < 0 || this.Values.Count <= paramIndex || this.Values[paramIndex] == null ? default (T) : this.Values[paramIndex].Navigate<T>(logicPath);
 
-  internal static bool TryParse(string source, out OrionPacket packet, bool isEvent)
+  internal static bool TryParse(string source, out OrionPacket packet, bool isEvent = false)
   {
     packet = (OrionPacket) null;
     // Text before the root tag is skipped, so leading headers or noise do not break parsing.

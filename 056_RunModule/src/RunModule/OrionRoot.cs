@@ -65,7 +65,7 @@ namespace RunModule
 
 		internal bool IsAcsDynamic => DrarerexParams.Get("acs_dynamic", 1) == 1;
 
-		public override UnitType Type => UnitType.UT_DRIVER;
+		public override UnitType Type => UnitType.Root;
 
 		#endregion
 		#region Методы
@@ -131,7 +131,7 @@ namespace RunModule
 				return true;
 			}
 
-			obj = device.FindFirstChild<DeviceChild>(c => c.OrionType == (OrionObjectTypes)orionType && c.Address == address.Element, false);
+			obj = device.FindFirstChild<DeviceChild>(c => c.OrionType == (DeviceListParser.ChildType)orionType && c.Address == address.Element, false);
 
 			return obj != null;
 		}

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using dralaria.driver.sdk_orion;
+using dralaria.driver.sdk_orion.sdk_orion_run;
 using dralaria.brivirio.module.services;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
@@ -69,7 +69,7 @@ namespace RunModule
         internal virtual void AssignStates(List<string> newStates) //Устанавливает состояние объекта
         {
             if (_logger.IsEnabled(LogLevel.Trace))
-                _logger.LogTrace(sdk_orion_run.Notices.Driver.LogId, "{0} unit assigns states: {1}", Uid, string.Join(", ", newStates));
+                _logger.LogTrace(Notices.Driver.LogId, "{0} unit assigns states: {1}", Uid, string.Join(", ", newStates));
             // The list is stored by reference, so later changes by the caller show up in the
             // current states.
             _currentStates = newStates;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DRAREREX.Misc;
-using DRAREREX.Primitives;
 using dralaria.primitives.consts;
 using Microsoft.Extensions.Logging;
 
@@ -34,7 +33,7 @@ namespace RunModule
             });
         }
 
-        public override UnitType Type { get { return UnitType.AccessZone; } }
+        public override UnitType Type { get { return UnitType.Zone; } }
     }
 
     /// <summary>
@@ -46,7 +45,7 @@ namespace RunModule
         {
         }
 
-        public override UnitType Type { get { return UnitType.Acs; } }
+        public override UnitType Type { get { return UnitType.Controller; } }
 
         /// <summary>
         /// The zone is looked up by CoreId from the zone_in or zone_out parameter. A blank

@@ -172,7 +172,7 @@ namespace RunModule
 
         public override UnitType Type
         {
-            get { return UnitType.Partition; }
+            get { return UnitType.Area; }
         }
     }
 }

@@ -1,7 +1,5 @@
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
-using AccessControl.Common;
-using AccessControl.Lib.Server;
 using dralaria.primitives.consts;
 
 namespace RunModule
@@ -133,6 +131,6 @@ namespace RunModule
             }
         }
 
-        public override UnitType Type => UnitType.Port;
+        public override UnitType Type => UnitType.LINE;
     }
 }

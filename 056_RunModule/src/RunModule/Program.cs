@@ -1,7 +1,5 @@
 using dralaria.driver.adapter.abstractions;
-using dralaria.driver.adapter.abstractions.extension;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.interfaces.messages.indicator;
 
 namespace RunModule
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
-using AccessControl.Common;
-using AccessControl.Lib.Server;
 using dralaria.primitives.consts;
 
 namespace RunModule
@@ -130,6 +128,6 @@ namespace RunModule
             }
         }
 
-        public override UnitType Type => UnitType.Supervisor;
+        public override UnitType Type => UnitType.Controller;
     }
 }

@@ -1,7 +1,5 @@
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
-using AccessControl.Common;
-using AccessControl.Lib.Server;
 using dralaria.primitives.consts;
 
 namespace RunModule
@@ -42,6 +40,6 @@ namespace RunModule
             return s;
         }
 
-        public override UnitType Type => UnitType.Pdu;
+        public override UnitType Type => UnitType.Reader;
     }
 }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
-using AccessControl.Common;
-using AccessControl.Lib.Server;
 using dralaria.primitives.consts;
 
 namespace RunModule

@@ -1,4 +1,3 @@
-using Ardwriter.Requests;
 using dralaria.boilerplate.data.model;
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.service;

@@ -1,8 +1,6 @@
 using System.Linq;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
-using AccessControl.Common;
-using AccessControl.Lib.Server;
 using dralaria.primitives.consts;
 
 namespace RunModule
@@ -134,6 +132,6 @@ namespace RunModule
             return new TablesHelper.TableRaw(paramList);
         }
 
-        public override UnitType Type => UnitType.Exec;
+        public override UnitType Type => UnitType.Relay;
     }
 }

@@ -6,6 +6,16 @@ namespace RunModule
     internal static class TablesHelper
     {
         /// <summary>
+        /// Item types of the tables: partitions and partition groups as in OrionObjectTypes.
+        /// </summary>
+        internal enum TableType
+        {
+            RZD = 2,
+            INPUT_VD = 3,
+            GROUPRZD = 17
+        }
+
+        /// <summary>
         /// One column name with its value; the name becomes the member key in the row struct.
         /// </summary>
         internal class TableParam

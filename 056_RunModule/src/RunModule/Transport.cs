@@ -1,5 +1,5 @@
 using dralaria.driver.adapter.utility;
-using dralaria.driver.sdk_orion;
+using dralaria.driver.sdk_orion.sdk_orion_run;
 using Microsoft.AspNetCore;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -105,7 +105,7 @@ namespace RunModule
                 {
                     var result = await packet(WriteCoreAsync);
                     if (!result)
-                        _logger.LogError(sdk_orion_run.Notices.Driver.LogId, "Packet corrupted");
+                        _logger.LogError(Notices.Driver.LogId, "Packet corrupted");
                 }
                 else
                 {
@@ -151,7 +151,7 @@ namespace RunModule
                 // returning null here throws, and that surfaces as a failed connection.
                 SessionID = subscribeResult.Navigate<RPCString>(0, "RESULTDATA", "GUID")!.Value;
                 var message = TransportModelsExtensions.CheckSubscribeMessage(subscribeResult);
-                if (!message.success)
+                if (!message.Connection)
                     yield return message;
                 else
                 {
@@ -185,7 +185,7 @@ namespace RunModule
             }
             finally
             {
-                app?.Dispose();
+                await app.DisposeAsync();
             }
         }
 

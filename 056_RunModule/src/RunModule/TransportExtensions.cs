@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Meldania.Core;
-using Meldania.Core.RPCHead;
 using DRAREREX.Misc;
 using SharpUtils;
-using Meldania.Driver.Base;
 using System.Threading;
 
 namespace RunModule

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Linq;
 using SharpUtils;
-using Sdk_orion;
 
 namespace RunModule
 {
@@ -122,7 +121,7 @@ namespace RunModule
         /// state-only changes are not sent as messages but collected in statesToUpdate. The core
         /// object's states are changed in place.
         /// </summary>
-        internal static List<Msg> GetUpdatePultMessages(this DeviceListParser.Pult pult, Sdk_orion.Pult intellectPult, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
+        internal static List<Msg> GetUpdatePultMessages(this DeviceListParser.Pult pult, Pult intellectPult, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
         {
             var messages = new List<Msg>();
             if (intellectPult.Address != 0
@@ -133,7 +132,7 @@ namespace RunModule
                 messages.Add(updateErrorMsg);
             }
             // A missing reader #1 is created here, even for address 0, unlike on first creation.
-            if (intellectPult.FindFirstChild<Sdk_orion.PultReader>(pr => pr.Address == 1, false) == null)
+            if (intellectPult.FindFirstChild<PultReader>(pr => pr.Address == 1, false) == null)
             {
                 var readerParamsDic = new Dictionary<string, object>()
                 {
@@ -172,7 +171,7 @@ namespace RunModule
             // Devices are matched to existing children by address; unmatched ones are created
             // under the pult, matched ones are updated.
             var treeDevices = pult.Devices
-                .Select(d => new TreeDeviceInfo(pult, d, intellectPult.FindFirstChild<Sdk_orion.DeviceBase>(ic => ic.Address == d.Address, false)))
+                .Select(d => new TreeDeviceInfo(pult, d, intellectPult.FindFirstChild<DeviceBase>(ic => ic.Address == d.Address, false)))
                     .ToList();
 
             messages.AddRange(treeDevices.SelectMany(info => info.IntellectDevice == null
@@ -218,7 +217,7 @@ namespace RunModule
         /// device returns early with delete and recreate messages, so states and children are not
         /// compared then.
         /// </summary>
-        static List<Msg> GetUpdateDeviceMessages(DeviceListParser.Device device, Sdk_orion.DeviceBase intellectDevice, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
+        static List<Msg> GetUpdateDeviceMessages(DeviceListParser.Device device, DeviceBase intellectDevice, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
         {
             var messages = new List<Msg>();
             if (intellectDevice.DrarerexParams.GetParamAsInt32("type") != device.Type)
@@ -243,7 +242,7 @@ namespace RunModule
                 messages.Add(CoreMessageHelper.GetDeleteObjectMessage(intellectDevice.CoreType, intellectDevice.CoreId));
                 // The recreated device goes under the parent pult's id, so the device must have a
                 // pult ancestor.
-                messages.AddRange(GetCreationDevices(device, intellectDevice.GetParent<Sdk_orion.Pult>().CoreId));
+                messages.AddRange(GetCreationDevices(device, intellectDevice.GetParent<Pult>().CoreId));
                 return messages;
             }
 
@@ -285,10 +284,10 @@ namespace RunModule
         /// creates reported children not yet present. States of the remaining matched children go
         /// into statesToUpdate.
         /// </summary>
-        static List<Msg> CreateChildren(DeviceListParser.Device device, Sdk_orion.DeviceBase intellectDevice, DeviceListParser.ChildType type, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
+        static List<Msg> CreateChildren(DeviceListParser.Device device, DeviceBase intellectDevice, DeviceListParser.ChildType type, Dictionary<OrionTreeBase, List<string>> statesToUpdate)
         {
             var cfgChildren = device.Children.FindAll(c => c.Type == type);//List for we need check state and update it in DRAREREX
-            var existedIntellectChildren = intellectDevice.FindAllChildren<Sdk_orion.DeviceChild>(c => c.OrionType == type, false);
+            var existedIntellectChildren = intellectDevice.FindAllChildren<DeviceChild>(c => c.OrionType == type, false);
 
             var existedToDelete = existedIntellectChildren
                 .FindAll(ec => ec.IsVirtualChild() == false

@@ -1,4 +1,3 @@
-using Sdk_orion;
 
 namespace RunModule
 {
@@ -11,11 +10,11 @@ namespace RunModule
     /// <summary>
     /// Pairs a reported port and pult with the matching core pult object.
     /// </summary>
-    class TreePultInfo(DeviceListParser.Port port, DeviceListParser.Pult pult, Sdk_orion.Pult intellectPult)
+    class TreePultInfo(DeviceListParser.Port port, DeviceListParser.Pult pult, Pult intellectPult)
     {
         internal DeviceListParser.Port Port { get; private set; } = port;
         internal DeviceListParser.Pult Pult { get; private set; } = pult;
-        internal Sdk_orion.Pult IntellectPult { get; private set; } = intellectPult;
+        internal Pult IntellectPult { get; private set; } = intellectPult;
     }
 
     /// <summary>

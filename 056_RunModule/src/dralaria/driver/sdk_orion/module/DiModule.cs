@@ -5,7 +5,7 @@ using dralaria.driver.adapter.services;
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.service;
 using dralaria.driver.sdk_orion.module.services;
-using dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+using static dralaria.driver.sdk_orion.sdk_orion_run.Notices;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;

@@ -1,7 +1,7 @@
 using AutoMapper;
 using dralaria.driver.adapter.abstractions;
 using dralaria.driver.sdk_orion.sdk_orion_run;
-using dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+using static dralaria.driver.sdk_orion.sdk_orion_run.Notices;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;

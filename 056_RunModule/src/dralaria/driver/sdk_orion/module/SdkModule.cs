@@ -2,12 +2,9 @@ using System.Collections;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using dralaria.application.poco;
 using dralaria.driver.adapter.abstractions;
 using dralaria.driver.adapter.interfaces;
-using dralaria.driver.adapter.localization;
 using dralaria.driver.adapter.poco;
-using dralaria.driver.sdk_orion.installer;
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.models;
 using dralaria.driver.sdk_orion.module.service;
@@ -104,7 +101,7 @@ public class SdkModule : DeviceAdapter
     }
 
     /// <inheritdoc />
-    public override async Task<(ISettings? settings, IEnumerable<IUnit> children)> LoadConfig(string uid,
+    public override async Task<(ISettings, IEnumerable<IUnit>)> LoadConfig(string uid,
                                                                                               CancellationToken token)
     {
         var container = Devices.Values.FirstOrDefault(x => x.Equals(uid));
@@ -238,13 +235,13 @@ public class SdkModule : DeviceAdapter
                         {
                             switch (element)
                             {
-                                case ConnectionMessage { LinkUp: true } connect:
+                                case ConnectionMessage { Connection: true } connect:
                                     root.onCoreConnected(new object(), new CoreLinkArgs(connect.Message));
                                     // On every link-up the device record is looked up or created
                                     // before the core is configured and states are read, so
                                     // DeviceId is set before those steps.
                                     await settingUpDevice(coreIp.ToString(), root, token);
-                                    if(root.Algorithm is OrionAlgorithm.ORION_IP)
+                                    if(root.Algorithm is OrionRoot.ModuleAlgorithms.Configuration)
                                         await root.ConfigureCoreOrion(transport, token);
 
                                     // Empty state lists are skipped so an element is not

@@ -1,5 +1,5 @@
 using dralaria.driver.sdk_orion.sdk_orion_run;
-using dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+using static dralaria.driver.sdk_orion.sdk_orion_run.Notices;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Logging;
 

@@ -1,6 +1,6 @@
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.models;
-using dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+using static dralaria.driver.sdk_orion.sdk_orion_run.Notices;
 using dralaria.primitives;
 using dralaria.primitives.server.exceptions;
 using Microsoft.Extensions.Logging;

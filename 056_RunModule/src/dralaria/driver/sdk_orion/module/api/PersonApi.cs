@@ -13,7 +13,7 @@ using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.sdk_orion.module.api;
 
-using static RunModule;
+using RunModule;
 
 // ReSharper disable once ArrangeTypeModifiers
 // ReSharper disable once ClassNeverInstantiated.Global
@@ -82,7 +82,7 @@ internal sealed class PersonApi
             return ApiResult<int>.CreateFrom(default, createResponse);
         }
 
-        return new ApiResult<int>(success: true, link.OuterId);
+        return new ApiResult<int>(Success: true, link.OuterId);
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ internal sealed class PersonApi
             return ApiResult<int>.CreateFrom(default, createResponse);
         }
 
-        return new ApiResult<int>(success: true, link.OuterId);
+        return new ApiResult<int>(Success: true, link.OuterId);
     }
     
     public async ValueTask<ApiResult> Delete(CancellationToken token, string uid)
@@ -139,7 +139,7 @@ internal sealed class PersonApi
         if (link is null)
         {
             _logger.LogWarning(Notices.Driver.LogId, "Failed to delete person due to not found. Uid: {uid}", uid);
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
 
         ApiResult response = await delete(link.OuterId, token);
@@ -162,12 +162,12 @@ internal sealed class PersonApi
             // failure is reported.
             await _repository.DeleteAllLinks<OrionPersonLink>(_root.DeviceId, x => x.OrionPersonLinks, token);
 
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
         catch (Exception e)
         {
             _logger.LogError(Notices.Driver.LogId, e, "Failed to delete all people");
-            return new ApiResult(success: false, message: "Failed to delete all people");
+            return new ApiResult(Success: false, Error: "Failed to delete all people");
         }
     }
 
@@ -180,13 +180,13 @@ internal sealed class PersonApi
         try
         {
             await Transport.WriteCoreAsync(packet, token);
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
         catch (Exception e)
         {
             _logger.LogError(Notices.Driver.LogId, e, "[{service}] Failed to synchronize key. Id: {id}",
                 nameof(PersonApi), id);
-            return new ApiResult(success: false, message: "Failed to synchronize key");
+            return new ApiResult(Success: false, Error: "Failed to synchronize key");
         }
     }
 
@@ -199,12 +199,12 @@ internal sealed class PersonApi
         try
         {
             await Transport.WriteCoreAsync(packet, token);
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
         catch (Exception e)
         {
             _logger.LogError(Notices.Driver.LogId, e, "Failed to synchronize keys");
-            return new ApiResult(success: false, message: "Failed to synchronize keys");
+            return new ApiResult(Success: false, Error: "Failed to synchronize keys");
         }
     }
 
@@ -231,12 +231,12 @@ internal sealed class PersonApi
         try
         {
             await Transport.WriteCoreAsync(packet, token);
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
         catch (Exception e)
         {
             _logger.LogError(Notices.Driver.LogId, e, "Failed to create person. Id: {id}", personNumber);
-            return new ApiResult(success: false, message: "Failed to create person");
+            return new ApiResult(Success: false, Error: "Failed to create person");
         }
     }
 
@@ -266,12 +266,12 @@ internal sealed class PersonApi
             // write keeps the mapping for a retry.
             await _repository.DeleteLink<OrionPersonLink>(_root.DeviceId, x => x.OrionPersonLinks,
                 x => x.OuterId == id, token);
-            return new ApiResult(success: true);
+            return new ApiResult(Success: true);
         }
         catch (Exception e)
         {
             _logger.LogError(Notices.Driver.LogId, e, "Failed to delete person. Id: {id}", id);
-            return new ApiResult(success: false, message: "Failed to delete person");
+            return new ApiResult(Success: false, Error: "Failed to delete person");
         }
     }
 
@@ -443,7 +443,7 @@ internal sealed class PersonApi
             new TablesHelper.TableParam("FINISH", new RPCDateTime(end))
         ]);
 
-        return new ApiResult<TablesHelper.TableRaw>(success: true, tableRaw);
+        return new ApiResult<TablesHelper.TableRaw>(Success: true, tableRaw);
     }
 
     /// <summary>
@@ -470,15 +470,15 @@ internal sealed class PersonApi
                 ApiResult<OrionCode> secondaryCodeResponse = getIdentifierCode(secondaryIdentifier!);
 
                 if (secondaryCodeResponse.Success)
-                    return new ApiResult<OrionCodes>(success: true,
+                    return new ApiResult<OrionCodes>(Success: true,
                         new OrionCodes(primaryCodeResponse.Result, secondaryCodeResponse.Result));
             }
 
-            return new ApiResult<OrionCodes>(success: true,
+            return new ApiResult<OrionCodes>(Success: true,
                 new OrionCodes(primaryCodeResponse.Result, OrionCode.Default));
         }
 
-        return new ApiResult<OrionCodes>(success: true, OrionCodes.Default);
+        return new ApiResult<OrionCodes>(Success: true, OrionCodes.Default);
     }
 
     /// <summary>
@@ -534,12 +534,12 @@ internal sealed class PersonApi
                     out ulong longCode);
 
                 if (!status)
-                    return new ApiResult<OrionCode>(success: false, message: _localizer["parse_tm_error"]);
+                    return new ApiResult<OrionCode>(Success: false, Error: _localizer["parse_tm_error"]);
 
                 RPCArray code = new(BitConverter.GetBytes(longCode)
                     .Select(x => new RPCInt(x)));
 
-                return new ApiResult<OrionCode>(success: true, new OrionCode(tm, code));
+                return new ApiResult<OrionCode>(Success: true, new OrionCode(tm, code));
             }
 
             case Identifier<Wiegand> wgIdentifier:
@@ -559,7 +559,7 @@ internal sealed class PersonApi
 
                 RPCArray code = new(bytes.Select(x => new RPCInt(x)));
 
-                return new ApiResult<OrionCode>(success: true, new OrionCode(tm, code));
+                return new ApiResult<OrionCode>(Success: true, new OrionCode(tm, code));
             }
 
             case Identifier<Pin> pinIdentifier:
@@ -568,16 +568,16 @@ internal sealed class PersonApi
                 {
                     _logger.LogError(Notices.Driver.LogId, "[{service}] Failed to parse PIN. IdentifierUid: {uid}",
                         nameof(PersonApi), identifier.Uid);
-                    return new ApiResult<OrionCode>(success: false, message: _localizer["parse_pin_error"]);
+                    return new ApiResult<OrionCode>(Success: false, Error: _localizer["parse_pin_error"]);
                 }
 
                 RPCArray code = new(bytes.Select(x => new RPCInt(x)));
 
-                return new ApiResult<OrionCode>(success: true, new OrionCode(pin, code));
+                return new ApiResult<OrionCode>(Success: true, new OrionCode(pin, code));
             }
             // Any other identifier type yields the empty code with success, not an error.
             default:
-                return new ApiResult<OrionCode>(success: true, OrionCode.Default);
+                return new ApiResult<OrionCode>(Success: true, OrionCode.Default);
         }
     }
 }

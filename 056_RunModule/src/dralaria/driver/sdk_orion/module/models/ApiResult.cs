@@ -18,7 +18,7 @@ public readonly record struct ApiResult(bool Success, string Error = "")
 /// <summary>
 /// Represents the result of an API call, including the result data, indicating whether it was successful or not, and containing an error message if applicable.
 /// </summary>
-public readonly record struct ApiResult<T>(bool Success, T Result, string Error = "")
+public readonly record struct ApiResult<T>(bool Success, T Result = default!, string Error = "")
 {
     /// <summary>
     /// Pairs a new result value with the success flag and error of an untyped result.

@@ -6,7 +6,7 @@ using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.sdk_orion.module.api;
 using dralaria.driver.sdk_orion.sdk_orion_run;
-using static RunModule;
+using RunModule;
 
 namespace dralaria.driver.sdk_orion.module.services;
 

@@ -1,6 +1,5 @@
 using dralaria.driver.sdk_orion.module.api;
 using dralaria.driver.sdk_orion.module.interfaces;
-using dralaria.driver.sdk_orion.module.localization;
 using dralaria.driver.sdk_orion.sdk_orion_run;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;

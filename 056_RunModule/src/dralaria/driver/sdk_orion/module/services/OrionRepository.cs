@@ -5,6 +5,7 @@ using dralaria.driver.sdk_orion.module.models;
 using dralaria.driver.sdk_orion.module.service;
 using Microsoft.EntityFrameworkCore;
 using LinqKit;
+using Microsoft.Extensions.Logging;
 using dralaria.driver.sdk_orion;
 
 namespace dralaria.driver.sdk_orion.module.services

@@ -1,12 +1,9 @@
 using System.Security.Cryptography;
 using dralaria.boilerplate.data.enumeration;
-using dralaria.boilerplate.data.exception;
-using dralaria.boilerplate.data.extension;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.adapter.interfaces;
 using dralaria.driver.sdk_orion.module.api;
-using dralaria.driver.sdk_orion.module.extension;
 using dralaria.driver.sdk_orion.module.models;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco.interfaces;
@@ -41,7 +38,7 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
         }
 
         // On success the caller's progress value passes through unchanged with no error.
-        return new Progression(progress, false, DataError.Noting, "");
+        return new Progression(progress, false, DataError.NONE, "");
     }
 
     internal async ValueTask<Progression> DeleteAccessZones(float progress, AccessZoneApi accessZoneApi, CancellationToken token)
@@ -60,7 +57,7 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
             return new Progression(100, false, DataError.ReaderError, result.Error);
         }
 
-        return new Progression(progress, false, DataError.Noting, "");
+        return new Progression(progress, false, DataError.NONE, "");
     }
 
     internal static bool IsOwnPerson(

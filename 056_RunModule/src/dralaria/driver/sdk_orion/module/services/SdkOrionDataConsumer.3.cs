@@ -7,10 +7,8 @@ using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.adapter;
 using dralaria.driver.sdk_orion.module.api;
-using dralaria.driver.sdk_orion.module.enumeration;
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.models;
-using dralaria.driver.sdk_orion.module.utility;
 using dralaria.driver.sdk_orion.sdk_orion_run;
 using dralaria.lib.driver.utility;
 using dralaria.primitives.poco.interfaces;
@@ -163,10 +161,10 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
             }
             case Person person:
             {
-                // Only nodes whose DriverId matches this driver count as own access point units. A
-                // person with no level touching one of them is skipped with NoError, so nothing is
-                // written to this panel for them.
-                var ownAccessPointUnits = _root.GetNodes().Where(x => x.DriverId == _root.DriverId).ToList();
+                // The units of this device are its own access point units. A person with no level
+                // touching one of them is skipped with NoError, so nothing is written to this panel
+                // for them.
+                var ownAccessPointUnits = _root.GetNodes().ToList();
                 if (!IsOwnPerson(person, ownAccessPointUnits)) return DataError.NoError;
 
                 _logger.LogDebug(Notices.Driver.LogId, $"[{{service}}] Start: Create person {{uid}} {{brand}} {{model}} at {{endpoint}}", nameof(SdkOrionDataConsumer), person.Uid, "Bolid", "SDK Orion", _root.Transport?.ServerEndPoint);
@@ -181,7 +179,7 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
                 // Keeps only the levels that have at least one access point on one of this
                 // driver's own units. For example, a person with three levels where only the
                 // second has a point on an own unit ends up with a single-item list.
-                var levels = person.AccessData.Levels.Where(x => ownAccessPointUnits.Select(y => y.Uid).Any(y => x.AccessPoints.Any(z => z.Unit.Uid == y))).ToList();
+                var levels = person.AccessData.Levels.Where(x => ownAccessPointUnits.Select(y => y.Uid).Any(y => x.AccessPoints.Any(z => z.Uid == y))).ToList();
                 // Only the first matching level is sent to the panel, and any further matching
                 // levels are ignored. An empty list leaves this null, and the person is then
                 // skipped with NoError.

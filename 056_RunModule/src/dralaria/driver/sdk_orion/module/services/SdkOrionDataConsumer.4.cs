@@ -12,7 +12,7 @@ namespace dralaria.driver.sdk_orion.module.services;
 
 partial class SdkOrionDataConsumer : IDataConsumer
 {
-    public async ValueTask<DataError> Update<T>(string token, T oldOne, T newOne)
+    public async ValueTask<DataError> Update<T>(CancellationToken token, T oldOne, T newOne)
     {
         // Each branch checks both values' type but reads only the new one; oldOne is never used
         // beyond that check.
@@ -26,9 +26,9 @@ partial class SdkOrionDataConsumer : IDataConsumer
                 _logger.LogDebug(Notices.Driver.LogId, "[{service}] End: Update person {uid} {brand} {model} at {endpoint}", nameof(SdkOrionDataConsumer), newPerson.Uid, "Bolid", "SDK Orion", _root.Transport?.ServerEndPoint);
             });
 
-            // Units marked as person owners decide both whether the person stays on this
-            // controller and which of their levels apply.
-            var ownAccessPointUnits = _root.GetNodes().Where(x => x.IsPersonOwner).ToList();
+            // The units of this device decide both whether the person stays on this controller and
+            // which of their levels apply.
+            var ownAccessPointUnits = _root.GetNodes().ToList();
             var api = await _apiFactory.GetPersonApi(_root, token);
 
             // A person who is not owned by any unit of this controller is deleted from it instead
@@ -52,7 +52,7 @@ partial class SdkOrionDataConsumer : IDataConsumer
 
             // Only levels whose access point unit belongs to this controller count; when a person
             // holds several such levels, only the first is pushed and the others are ignored.
-            var job_levels = newPerson.AccessData.Levels.Where(x => ownAccessPointUnits.Any(y => y.Uid == x.AccessPointUnit.Uid)).ToList();
+            var job_levels = newPerson.AccessData.Levels.Where(x => ownAccessPointUnits.Any(y => x.AccessPoints.Any(a => a.Uid == y.Uid))).ToList();
             var own_level = job_levels.FirstOrDefault();
 
             // With no own level the person is neither updated nor has a key synchronised, and the

@@ -13,7 +13,6 @@ using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
 
 /* Allow dereference of all flexicore services and protocol interfaces */
-using dralaria.boilerplate.common.services.mediator.interfaces;
 using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
@@ -21,12 +20,15 @@ using dralaria.boilerplate.data.service;
 /* Allow work with internal driver logic */
 using dralaria.lib.driver;
 using dralaria.lib.driver.utility;
+using Microsoft.Extensions.Logging;
 using RunModule;
 
 namespace dralaria.driver.sdk_orion.module.services;
 
 internal partial class SdkOrionDataConsumer : IDataConsumer
 {
+    internal event EventHandler<ProgressEventArgs>? OnProgressUpdated;
+
     public async IAsyncEnumerable<Progression> SynchronizeAccessControlSystem(CancellationToken token = default)
     {
         // The deferred callback reports 100% whenever the enumerator is disposed, so the final
@@ -141,7 +143,7 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
             // its progressions are forwarded as they arrive.
             if (!status.Result.IsConfigurationReaded)
             {
-                await foreach (var progression in ReadAcsConfiguration(progress, configurationApi, node, token))
+                await foreach (var progression in ReadConfiguration(configurationApi, node, progress, token))
                     yield return progression; 
             }
         }
@@ -175,13 +177,12 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
         // fetch identifiers
         var accessPointUnits = _root
             .GetNodes()
-            .Where(x => x.Type is UnitType.AccessUnitPoint)
             .ToList();
         
         // The template person's single level lists every access point unit of this module plus the
         // always point. It is used as the filter for the paged person query.
         var accessPoints = accessPointUnits
-            .Select(x => FactoryExtension.CreateAccessPoint(((INode)x).Uid))
+            .Select(x => FactoryExtension.CreateAccessPoint(((INode)x).Uid, "", null!))
             .Append(AccessPoint.AlwaysAccessPoint)
             .ToList();
         
@@ -217,11 +218,11 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
                     if (IsOwnPerson(newPerson, accessPointUnits) is false)
                         continue;
 
-                    // Only the first level whose state is not Undefined is uploaded. Any further
-                    // levels of the person are ignored, and a person with no such level is skipped
-                    // without error.
+                    // Only the first level that is everywhere or has an access point on this device is
+                    // uploaded. Any further levels of the person are ignored, and a person with no
+                    // such level is skipped without error.
                     var ownLevel = newPerson.AccessData.Levels
-                        .Where(y => y.State != Level.States.Undefined).ToList()
+                        .Where(y => y.IsEverywhere() || y.AccessPoints.Any(a => accessPointUnits.Any(u => u.Uid == a.Uid))).ToList()
                         .FirstOrDefault();
                     
                     if (ownLevel is null)
@@ -402,4 +403,12 @@ internal partial class SdkOrionDataConsumer : IDataConsumer
         // wrap up with success operation
         yield return new Progression(100, true, DataError.Success, "");
     }
+}
+
+/// <summary>
+/// The progress, in percent, that a synchronization has reached.
+/// </summary>
+internal class ProgressEventArgs(float progress) : EventArgs
+{
+    internal float Progress { get; } = progress;
 }

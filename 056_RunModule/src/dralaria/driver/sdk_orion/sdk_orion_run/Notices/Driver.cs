@@ -1,6 +1,9 @@
 using Microsoft.Extensions.Logging;
 
-namespace dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+namespace dralaria.driver.sdk_orion.sdk_orion_run;
+
+internal static partial class Notices
+{
 
 /// <summary>
 ///     Notices class;
@@ -24,4 +27,5 @@ internal static class Driver
     internal static EventId LogId => new(122, MODEL);
 
     #endregion
+}
 }

@@ -1,4 +1,5 @@
-namespace dralaria.driver.sdk_orion.sdk_orion_run.Notices {
+namespace dralaria.driver.sdk_orion.sdk_orion_run {
+    internal static partial class Notices {
     /// <summary>
     /// Values are localization keys, not display text; the translated message is looked up by this
     /// exact string.
@@ -14,4 +15,5 @@ namespace dralaria.driver.sdk_orion.sdk_orion_run.Notices {
         /// </summary>
         public const string CONNECTION_LOST = "event_sdk_orion_core_lost";
     }
+}
 }

@@ -1,5 +1,7 @@
-namespace dralaria.driver.sdk_orion.sdk_orion_run.Notices
+namespace dralaria.driver.sdk_orion.sdk_orion_run
 {
+    internal static partial class Notices
+    {
 #pragma warning restore IDE1006 // Наименования стилей
     /// <summary>
     /// Brand and model strings identifying this driver.
@@ -10,4 +12,5 @@ namespace dralaria.driver.sdk_orion.sdk_orion_run.Notices
         internal const string BRAND = "Bolid";
         internal const string MODEL = "SdkOrion";
     }
+}
 }
