@@ -28,6 +28,7 @@ namespace RunModule
         {
             _logger = logger;
             _localizer = localizer;
+            ListCurrentStates = new BolidStateMachine();
         }
 
         /// <summary>
@@ -37,6 +38,7 @@ namespace RunModule
         internal OrionTreeBase(Msg prms, ILogger logger) : base(prms)
         {
             _logger = logger;
+            ListCurrentStates = new BolidStateMachine();
         }
 
         /// <summary>
@@ -125,7 +127,7 @@ namespace RunModule
 
         protected bool checkAnswerAndNotify(OrionPacket? answer, string cmdAction, ReactOperatorData? operatorData = null, bool notifyOnSuccess = true)
         {
-            return true;
+            return this.CheckAnswerAndNotify(answer!, cmdAction, operatorData!, notifyOnSuccess);
         }
 
 

@@ -18,6 +18,10 @@ public class DiModule : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
+        // The host offers the driver only when its settings hold the module's section.
+        if (!configuration.GetChildren().Any(x => x.Key == Driver.ASM))
+            return;
+
         // The DB context factory and the options read the same configuration section, keyed by the
         // assembly name.
         CommonServices.AddSplitDbContextFactory<OrionContext>(Driver.ASM, services, configuration);
