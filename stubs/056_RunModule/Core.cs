@@ -16,7 +16,7 @@ public class Core(string login, string password, string consolePassword)
     // 250 no link. Each change is also an event with the same number; 32 is an access granted to a
     // known key and 28 a key the controller does not hold.
     public const int Norm = 1, Alarm = 3, Armed = 10, Disarmed = 11, RelayOn = 20, RelayOff = 21, DoorClosed = 30,
-        DoorOpen = 31, Blocked = 32, AutoOn = 40, AutoOff = 41, Extinguishing = 50, NoLink = 250, UnknownKey = 28;
+        DoorOpen = 31, Blocked = 32, AutoOn = 40, AutoOff = 41, Extinguishing = 50, NoLink = 250, Granted = 32, UnknownKey = 28;
     public const int InputType = 3, DeviceType = 4, ReaderType = 8, RelayType = 9, PartitionType = 2, GroupType = 17;
 
     public class Element(int type, int address, int state)
@@ -44,7 +44,7 @@ public class Core(string login, string password, string consolePassword)
         new(3, 16, 220, new(ReaderType, 1, DoorClosed), new(ReaderType, 2, DoorClosed), new(RelayType, 1, RelayOff),
             new(RelayType, 2, RelayOff), new(InputType, 1, Disarmed))
     ];
-    List<Port> _ports = [new(Line, 2, 3, 2, 9600, true)];
+    public List<Port> Ports = [new(Line, 2, 3, 2, 9600, true)];
     readonly Dictionary<(int Type, int Index), int> _partitions = [];
     public readonly Dictionary<string, SortedDictionary<int, Dictionary<string, object>>> Tables = new(StringComparer.OrdinalIgnoreCase);
     readonly Channel<(string, object)> _events = Channel.CreateUnbounded<(string, object)>();
@@ -101,9 +101,9 @@ public class Core(string login, string password, string consolePassword)
                     "SETSUBSCRIBE" => subscribe(p),
                     "HELLO" => (string)p["GUID"] == _session ? Response(Struct()) : Fault(2, "Unknown session"),
                     "GetInfo" => Response(Struct(("RESULTDATA", Struct(("RPCXMLSERVER", Struct(("PRODUCTVERSION", "2.1.0"), ("FILEVERSION", "2.1.0.0"))))))),
-                    "GETCONFIGURATIONHWSERVER" => Response(Struct(("RESULTDATA", Struct(("PORTS", _ports.Select(portStruct).ToList()))))),
+                    "GETCONFIGURATIONHWSERVER" => Response(Struct(("RESULTDATA", Struct(("PORTS", Ports.Select(portStruct).ToList()))))),
                     "SETCONFIGURATIONHWSRV" => configure(p),
-                    "GetDeviceList" => Response(Struct(("ComPortList", _ports.Select(deviceList).ToList()))),
+                    "GetDeviceList" => Response(Struct(("ComPortList", Ports.Select(deviceList).ToList()))),
                     "CONTROLRELAY" => controlRelay(p),
                     "CONTROLACCESS" => controlAccess(p),
                     "RsCommand" => rsCommand(p),
@@ -148,9 +148,9 @@ public class Core(string login, string password, string consolePassword)
 
     byte[] configure(Dictionary<string, object> p)
     {
-        _ports = ((List<object>)p["PORTS"]).Cast<Dictionary<string, object>>().Select(s => new Port(Int(s, "NUMBERPORT"),
+        Ports = ((List<object>)p["PORTS"]).Cast<Dictionary<string, object>>().Select(s => new Port(Int(s, "NUMBERPORT"),
             Int(s, "TYPEPROTOCOL"), Int(s, "PORTPRIORITY"), Int(s, "TYPECONVERTER"), Int(s, "PORTBAUD"), (string)s["LOOPSTATE"] == "ACTIVE")).ToList();
-        return Response(Struct(("RESULTDATA", Struct(("COUNTPORTS", _ports.Count)))));
+        return Response(Struct(("RESULTDATA", Struct(("COUNTPORTS", Ports.Count)))));
     }
 
     static List<object> states(int state) => [Struct(("VALUE", state))];
@@ -393,13 +393,11 @@ public class Core(string login, string password, string consolePassword)
             var d = Devices.First(x => x.Address == device);
             var r = element(d, reader, ReaderType);
             var known = d.Keys.Any(k => k.Value.SequenceEqual(key));
-            var extended = Struct(("CODETYPE", 3), ("CODE", key.Select(b => (object)(int)b).ToList()));
+            raise(ReaderType, Line << 16 | device << 8 | reader, Struct(("ADDRPORT", Line), ("ADDRPULT", Pult), ("ADDRDEVICE", device), ("ADDRELEMENT", reader)),
+                known ? Granted : UnknownKey, Struct(("CODETYPE", 3), ("CODE", key.Select(b => (object)(int)b).ToList())));
             if (!known)
-            {
-                raise(ReaderType, Line << 16 | device << 8 | reader, Struct(("ADDRPORT", Line), ("ADDRPULT", Pult), ("ADDRDEVICE", device), ("ADDRELEMENT", reader)), UnknownKey, extended);
                 return "unknown key";
-            }
-            Change(d, r, DoorOpen, extended);
+            Change(d, r, DoorOpen);
             _ = Task.Delay(2000).ContinueWith(_ => { lock (_lock) Change(d, r, DoorClosed); });
             return "access granted";
         }

@@ -26,16 +26,19 @@ namespace dralaria.driver.sdk_orion.tests;
 public sealed class OrionHost : IAsyncDisposable
 {
     public const string Root = "orion-1";
-    public readonly Core Core = new("ADMINISTRATOR", "ORION", "");
+    public Core Core { get; private init; } = null!;
     public readonly ConcurrentQueue<IIxrarenModel> Bus = new();
     public readonly List<Person> People = [];
     public ServiceProvider Provider = null!;
     public DeviceAdapter Driver = null!;
     public int CorePort, EventPort;
 
-    public static async Task<OrionHost> StartAsync(params (string Key, object Value)[] settings)
+    public static Task<OrionHost> StartAsync(params (string Key, object Value)[] settings) =>
+        StartAsync(new Core("ADMINISTRATOR", "ORION", ""), settings);
+
+    public static async Task<OrionHost> StartAsync(Core core, params (string Key, object Value)[] settings)
     {
-        var host = new OrionHost();
+        var host = new OrionHost { Core = core };
         host.CorePort = await host.Core.StartAsync(0);
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
