@@ -58,7 +58,7 @@ public class Core(string login, string password, string consolePassword)
         var builder = WebApplication.CreateSlimBuilder();
         builder.Logging.ClearProviders();
         builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, port));
-        var app = builder.Build();
+        var app = _app = builder.Build();
         app.MapPost("/", async (HttpContext context) =>
         {
             using var reader = new StreamReader(context.Request.Body, Cp1251);
@@ -70,6 +70,10 @@ public class Core(string login, string password, string consolePassword)
         await app.StartAsync();
         return new Uri(app.Urls.First()).Port;
     }
+
+    WebApplication? _app;
+
+    public Task WaitForShutdownAsync() => _app!.WaitForShutdownAsync();
 
     void pump() => _ = Task.Run(async () =>
     {
@@ -92,7 +96,8 @@ public class Core(string login, string password, string consolePassword)
         var p = values.FirstOrDefault() as Dictionary<string, object> ?? Struct();
         lock (_lock)
         {
-            if (method != "SETSUBSCRIBE" && p.TryGetValue("GUID", out var guid) && (string)guid != _session)
+            // A request that carries a session needs the one of the last subscription.
+            if (method != "SETSUBSCRIBE" && p.TryGetValue("GUID", out var guid) && ((string)guid != _session || _session == ""))
                 return Fault(2, "Unknown session");
             try
             {

@@ -20,26 +20,31 @@ static byte[] wiegand(ushort facility, ushort card)
     return [.. code, crc];
 }
 
-while (Console.ReadLine() is { } line)
+_ = Task.Run(() =>
 {
-    try
+    while (Console.ReadLine() is { } line)
     {
-        switch (line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+        try
         {
-            case ["alarm", var d, var i]: core.Set(int.Parse(d), int.Parse(i), _ => Alarm); break;
-            case ["restore", var d, var i]: core.Set(int.Parse(d), int.Parse(i), e => e!.Kept); break;
-            case ["offline", var d]: core.Set(int.Parse(d), null, _ => NoLink); break;
-            case ["online", var d]: core.Set(int.Parse(d), null, _ => Norm); break;
-            case ["key", var d, var r, var hex]:
-                Console.WriteLine(core.Present(int.Parse(d), int.Parse(r), BitConverter.GetBytes(Convert.ToUInt64(hex, 16)))); break;
-            case ["card", var d, var r, var f, var c]:
-                Console.WriteLine(core.Present(int.Parse(d), int.Parse(r), wiegand(ushort.Parse(f), ushort.Parse(c)))); break;
-            case ["analog", var d, var i, var v]: core.SetAnalog(int.Parse(d), int.Parse(i), int.Parse(v)); break;
-            default: Console.WriteLine("alarm D I | restore D I | offline D | online D | key D R HEX | card D R FACILITY CARD | analog D I VALUE"); break;
+            switch (line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            {
+                case ["alarm", var d, var i]: core.Set(int.Parse(d), int.Parse(i), _ => Alarm); break;
+                case ["restore", var d, var i]: core.Set(int.Parse(d), int.Parse(i), e => e!.Kept); break;
+                case ["offline", var d]: core.Set(int.Parse(d), null, _ => NoLink); break;
+                case ["online", var d]: core.Set(int.Parse(d), null, _ => Norm); break;
+                case ["key", var d, var r, var hex]:
+                    Console.WriteLine(core.Present(int.Parse(d), int.Parse(r), BitConverter.GetBytes(Convert.ToUInt64(hex, 16)))); break;
+                case ["card", var d, var r, var f, var c]:
+                    Console.WriteLine(core.Present(int.Parse(d), int.Parse(r), wiegand(ushort.Parse(f), ushort.Parse(c)))); break;
+                case ["analog", var d, var i, var v]: core.SetAnalog(int.Parse(d), int.Parse(i), int.Parse(v)); break;
+                default: Console.WriteLine("alarm D I | restore D I | offline D | online D | key D R HEX | card D R FACILITY CARD | analog D I VALUE"); break;
+            }
+        }
+        catch (Exception e) when (e is FormatException or InvalidOperationException or KeyNotFoundException or OverflowException)
+        {
+            Console.WriteLine(e.Message);
         }
     }
-    catch (Exception e) when (e is FormatException or InvalidOperationException or KeyNotFoundException or OverflowException)
-    {
-        Console.WriteLine(e.Message);
-    }
-}
+});
+// The core serves on when its input closes, until it is stopped (Ctrl+C).
+await core.WaitForShutdownAsync();
