@@ -5,7 +5,7 @@ using dralaria.driver.adapter.services;
 using dralaria.driver.sdk_orion.module.interfaces;
 using dralaria.driver.sdk_orion.module.service;
 using dralaria.driver.sdk_orion.module.services;
-using dralaria.driver.sdk_orion.sdk_orion_run.Notices;
+using static dralaria.driver.sdk_orion.sdk_orion_run.Notices;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
@@ -18,6 +18,10 @@ public class DiModule : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
+        // The host offers the driver only when its settings hold the module's section.
+        if (!configuration.GetChildren().Any(x => x.Key == Driver.ASM))
+            return;
+
         // The DB context factory and the options read the same configuration section, keyed by the
         // assembly name.
         CommonServices.AddSplitDbContextFactory<OrionContext>(Driver.ASM, services, configuration);
