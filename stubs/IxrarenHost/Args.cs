@@ -20,7 +20,7 @@ internal record Args
     public List<string> Downloads { get; } = [];
     public List<(string Unit, string Settings)> Changes { get; } = [];
     public int Wait { get; init; } = 3;
-    public int Delay { get; init; }
+    public int Pause { get; init; }
     public bool Terminate { get; init; }
     public bool Remove { get; init; }
 
@@ -43,7 +43,7 @@ internal record Args
                 "--uid" => result with { Uid = next() },
                 "--settings" => result with { Settings = next() },
                 "--wait" => result with { Wait = int.Parse(next()) },
-                "--delay" => result with { Delay = int.Parse(next()) },
+                "--pause" => result with { Pause = int.Parse(next()) },
                 "--terminate" => result with { Terminate = true },
                 "--remove" => result with { Remove = true },
                 "--action" => result.with(next()),

@@ -6,8 +6,8 @@
 //
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
-//     [--delay SECONDS] [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
-//     [--wait SECONDS] [--remove] [--terminate]
+//     [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
+//     [--pause SECONDS] [--wait SECONDS] [--remove] [--terminate]
 using System.Diagnostics;
 using System.Net;
 using System.Security.Cryptography;
@@ -155,8 +155,9 @@ if (options.Vendor is not null)
         Device = device,
         Configuration = new UnitDescriptor { Uid = uid, Properties = { Properties.From(options.Settings) } }
     }));
-    // A device that first connects to its panel is downloaded --delay seconds after its creation.
-    await Task.Delay(TimeSpan.FromSeconds(options.Delay));
+    // --pause gives a driver that connects to its device after the device is created, or after its
+    // settings change, that long before the download and again before the actions.
+    await Task.Delay(TimeSpan.FromSeconds(options.Pause));
     // The units downloaded into the device are the ones the later calls ask about; after the
     // device, each unit given with --download is downloaded too.
     var downloaded = new List<string>();
@@ -206,6 +207,7 @@ if (options.Vendor is not null)
             Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = unit, Properties = { Properties.From(settings) } } }
         }));
 
+    await Task.Delay(TimeSpan.FromSeconds(options.Pause));
     foreach (var (unit, action, arguments) in options.Actions)
     {
         await call($"PerformAction {action}", async () => await client.PerformActionAsync(new PerformActionRequest
