@@ -21,13 +21,18 @@ internal class LicenseManagerClient : RemoteEndpoint, ILicenseManagerClient
     /// A default node is passed to WithNode as it is, and the resulting signature decides which
     /// node the commands go to.
     /// </summary>
-    public LicenseManagerClient(IServiceContext context, string node = default, ILogger<LicenseManagerClient> logger = default) : base(context, LicenseManagerAPI.Signature.WithNode(node), "license_manager", logger) {}
+    public LicenseManagerClient(IServiceContext context, string node = default, ILogger<LicenseManagerClient> logger = default) : base(context, LicenseManagerAPI.Signature.WithNode(node), "license_manager", logger)
+    {
+        LicenseModified = Events.CreateTypedSubscription(new DeliveryHandlerParameters<EntityModification<License.License>> { InvokationFilter = DeliveryInvocationFilter.ByName(LicenseManagerAPI.Events.LicenseModified) });
+        StateReceived = States.CreateTypedSubscription<LicenseManagerState>();
+        StateChanged = Events.CreateTypedSubscription(new DeliveryHandlerParameters<EntityModification<LicenseManagerState>> { InvokationFilter = DeliveryInvocationFilter.ByName(LicenseManagerAPI.Events.StateChanged) });
+    }
 
     public override IApiEndpointMetadata API => ApiMetadata.FromType<LicenseManagerAPI>();
 
     /// <summary>
-    /// These subscriptions have no setter and are never assigned in this class, so they hold
-    /// whatever value they get during construction.
+    /// Typed subscriptions to the licence changes and the manager's state, made once in the
+    /// constructor.
     /// </summary>
     public IDeliverySubscription<EntityModification<License.License>> LicenseModified { get; }
         

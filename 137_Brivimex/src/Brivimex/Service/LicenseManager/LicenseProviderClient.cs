@@ -18,7 +18,11 @@ namespace Brivimex.Service.LicenseManager;
 /// </summary>
 internal class LicenseProviderClient : RemoteEndpoint, ILicenseProviderClient, ILicenseProvider
 {
-    public LicenseProviderClient(IServiceContext context, string node = default, ILogger<LicenseProviderClient> logger = default) : base(context, LicenseProviderAPI.Signature.WithNode(node), "license_provider", logger) {}
+    public LicenseProviderClient(IServiceContext context, string node = default, ILogger<LicenseProviderClient> logger = default) : base(context, LicenseProviderAPI.Signature.WithNode(node), "license_provider", logger)
+    {
+        StateReceived = States.CreateTypedSubscription<LicenseProviderState>();
+        StateChanged = Events.CreateTypedSubscription(new DeliveryHandlerParameters<EntityModification<LicenseProviderState>> { InvokationFilter = DeliveryInvocationFilter.ByName(LicenseProviderAPI.Events.StateChanged) });
+    }
 
     public override IApiEndpointMetadata API => ApiMetadata.FromType<LicenseProviderAPI>();
 
