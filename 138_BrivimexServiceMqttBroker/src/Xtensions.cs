@@ -1,3 +1,4 @@
+using System.Buffers;
 using System.Linq;
 using MQTTnet;
 using NameValuePair = System.NameValuePair<string>;
@@ -18,7 +19,7 @@ namespace Brivimex.Service.MqttBroker
 			var message = new MqttApplicationMessage
 			{
 				Topic = @this.Topic,
-				Payload = @this.Payload,
+				Payload = @this.Payload.IsNotNull() ? new ReadOnlySequence<byte>( @this.Payload ) : default,
 				QualityOfServiceLevel = @this.QualityOfServiceLevel,
 				Retain = @this.Retained,
 				Dup = @this.Duplicate,
@@ -32,9 +33,9 @@ namespace Brivimex.Service.MqttBroker
 			// makes a round trip.
 			message.ContentType                = @this.ContentType;
 			message.ResponseTopic              = @this.ResponseTopic;
-			message.PayloadFormatIndicator     = @this.PayloadFormatIndicator;
-			message.MessageExpiryInterval      = @this.MessageExpiryInterval;
-			message.TopicAlias                 = @this.TopicAlias;
+			message.PayloadFormatIndicator     = @this.PayloadFormatIndicator.GetValueOrDefault();
+			message.MessageExpiryInterval      = @this.MessageExpiryInterval.GetValueOrDefault();
+			message.TopicAlias                 = @this.TopicAlias.GetValueOrDefault();
 			message.CorrelationData            = @this.CorrelationData;
 			message.SubscriptionIdentifiers    = @this.SubscriptionIdentifiers;
 
@@ -50,7 +51,7 @@ namespace Brivimex.Service.MqttBroker
 			var message = new Dto.MqttApplicationMessageDto
 			{
 				Topic = @this.Topic,
-				Payload = @this.Payload,
+				Payload = @this.Payload.ToArray(),
 				QualityOfServiceLevel = @this.QualityOfServiceLevel,
 				Retained = @this.Retain,
 				Duplicate = @this.Dup,

@@ -42,24 +42,24 @@ namespace Brivimex.Service.MqttBroker.Client
 		/// If the broker returns no items for the id, the result value is null and not an empty
 		/// list.
 		/// </summary>
-		public Task<MqttResult<MqttClientConnectionDto>> ClientDisconnect( string id, RequestParameters parameters = default ) => Command<BrokerClientsDisconnectArguments>( new( id ), parameters ).AsMqttResult( delivery => delivery.GetPayload<BrokerClientsDisconnectResponse>().Items?.FirstOrDefault() );
-		public Task<MqttResult<IList<MqttClientConnectionDto>>> ClientsDisconnect( IEnumerable<string> ids, RequestParameters parameters = default ) => Command<BrokerClientsDisconnectArguments>( new( ids ), parameters ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerClientsDisconnectResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<MqttClientConnectionDto>> ClientDisconnect( string id, RequestParameters parameters = default ) => Command( new BrokerClientsDisconnectArguments( id ), parameters ).AsMqttResult( delivery => delivery.GetPayload<BrokerClientsDisconnectResponse>().Items?.FirstOrDefault() );
+		public Task<MqttResult<IList<MqttClientConnectionDto>>> ClientsDisconnect( IEnumerable<string> ids, RequestParameters parameters = default ) => Command( new BrokerClientsDisconnectArguments( ids ), parameters ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerClientsDisconnectResponse>().Items ).EmptyIfNull() );
 
 		public Task<MqttResult<IList<string>>> RetainedMessageTopicsList( RequestParameters parameters = default ) => ( Command( "broker_retained_message_topics_list", parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessageTopicsListResponse>().Topics ).EmptyIfNull() );
 
-		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesGet( IEnumerable<string> topicFilters, RequestParameters parameters = default ) => ( Command<BrokerRetainedMessagesGetArguments>( new( topicFilters ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesGetResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesGet( IEnumerable<string> topicFilters, RequestParameters parameters = default ) => ( Command( new BrokerRetainedMessagesGetArguments( topicFilters ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesGetResponse>().Items ).EmptyIfNull() );
 		/// <summary>
 		/// This wraps a single filter in a one-element array and sends it through the multi-filter
 		/// overload.
 		/// </summary>
 		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesGet( string topicFilter, RequestParameters parameters = default ) => RetainedMessagesGet( new[] { topicFilter }, parameters );
-		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesGetByHeader( MqttMessageHeaderFilter filter, RequestParameters parameters = default ) => ( Command<BrokerRetainedMessagesGetByHeaderArguments>( new( filter ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesGetByHeaderResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesGetByHeader( MqttMessageHeaderFilter filter, RequestParameters parameters = default ) => ( Command( new BrokerRetainedMessagesGetByHeaderArguments( filter ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesGetByHeaderResponse>().Items ).EmptyIfNull() );
 		/// <summary>
 		/// The messages the broker reports as cleared come back in the result.
 		/// </summary>
-		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesClear( IEnumerable<string> topicFilters, RequestParameters parameters = default ) => ( Command<BrokerRetainedMessagesClearArguments>( new( topicFilters ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesClearResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesClear( IEnumerable<string> topicFilters, RequestParameters parameters = default ) => ( Command( new BrokerRetainedMessagesClearArguments( topicFilters ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesClearResponse>().Items ).EmptyIfNull() );
 		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesClear( string topicFilter, RequestParameters parameters = default ) => RetainedMessagesClear( new[] { topicFilter }, parameters );
-		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesClearByHeader( MqttMessageHeaderFilter filter, RequestParameters parameters = default ) => ( Command<BrokerRetainedMessagesClearByHeaderArguments>( new( filter ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesClearByHeaderResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<IList<MqttApplicationMessageDto>>> RetainedMessagesClearByHeader( MqttMessageHeaderFilter filter, RequestParameters parameters = default ) => ( Command( new BrokerRetainedMessagesClearByHeaderArguments( filter ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerRetainedMessagesClearByHeaderResponse>().Items ).EmptyIfNull() );
 
 		/// <summary>
 		/// Unwrap is applied to the list result. Only clients whose principal is not a system
@@ -76,6 +76,6 @@ namespace Brivimex.Service.MqttBroker.Client
 		/// <summary>
 		/// The reply is read as a clients-list payload, the same type ClientsList uses.
 		/// </summary>
-		public Task<MqttResult<IList<MqttClientConnectionDto>>> ClientsGetByPrincipalNames( IList<string> arguments, RequestParameters parameters = default ) => ( Command<BrokerClientsGetByPrincipalNamesArguments>( new( arguments ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerClientsListResponse>().Items ).EmptyIfNull() );
+		public Task<MqttResult<IList<MqttClientConnectionDto>>> ClientsGetByPrincipalNames( IList<string> arguments, RequestParameters parameters = default ) => ( Command( new BrokerClientsGetByPrincipalNamesArguments( arguments ), parameters ) ).AsMqttResult( delivery => ( delivery.GetPayload<BrokerClientsListResponse>().Items ).EmptyIfNull() );
 	}
 }
