@@ -60,15 +60,15 @@ namespace Brivimex.Service.MqttQueue {
             public const string QueueInformationGet = "queue_information_get";
 
             /// <summary>
-            /// Strict argument binding applies to peek, dequeue and uncommitted dequeue only; the
-            /// other commands bind arguments non-strictly.
+            /// The argument is optional for peek, dequeue and uncommitted dequeue only, whose
+            /// fields all have defaults; the other commands need theirs.
             /// </summary>
-            [ApiArgument(typeof(MqttQueuePeekArguments), strict: true)]
+            [ApiArgument(typeof(MqttQueuePeekArguments), true)]
             [ApiReturn(typeof(MqttQueuePeekResponse))]
             [Title, Description]
             public const string QueuePeek = "queue_peek";
 
-            [ApiArgument(typeof(MqttQueueDequeueArguments), strict: true)]
+            [ApiArgument(typeof(MqttQueueDequeueArguments), true)]
             [ApiReturn(typeof(MqttQueueDequeueResponse))]            
             [Title, Description]
             public const string QueueDequeue = "queue_dequeue";
@@ -77,27 +77,27 @@ namespace Brivimex.Service.MqttQueue {
             /// Uncommitted dequeue is settled later by queue_dequeue_commit, which takes an
             /// upper_index, or by queue_dequeue_rollback, which takes a count.
             /// </summary>
-            [ApiArgument(typeof(MqttQueueDequeueUncommittedArguments), strict: true)]
+            [ApiArgument(typeof(MqttQueueDequeueUncommittedArguments), true)]
             [ApiReturn(typeof(MqttQueueDequeueUncommittedResponse))]            
             [Title, Description]
             public const string QueueDequeueUncommitted = "queue_dequeue_uncommitted";
 
-            [ApiArgument(typeof(MqttQueueDequeueCommitArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueDequeueCommitArguments), false)]
             [ApiReturn(typeof(MqttQueueDequeueCommitResponse))]            
             [Title, Description]
             public const string QueueDequeueCommit = "queue_dequeue_commit";
 
-            [ApiArgument(typeof(MqttQueueDequeueRollbackArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueDequeueRollbackArguments), false)]
             [ApiReturn(typeof(MqttQueueDequeueRollbackResponse))]            
             [Title, Description]
             public const string QueueDequeueRollback = "queue_dequeue_rollback";
 
-            [ApiArgument(typeof(MqttQueueConsumeArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueConsumeArguments), false)]
             [ApiReturn(typeof(MqttQueueConsumeResponse))]
             [Title, Description]
             public const string QueueConsume = "queue_consume";
 
-            [ApiArgument(typeof(MqttQueueConsumeCancelArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueConsumeCancelArguments), false)]
             [ApiReturn(typeof(MqttQueueConsumeCancelResponse))]
             [Title, Description]
             public const string QueueConsumeCancel = "queue_consume_cancel";

@@ -45,7 +45,7 @@ namespace Brivimex.Service.MqttQueue {
             /// The service calls this to push items; there is no return type, and items may be
             /// null.
             /// </summary>
-            [ApiArgument(typeof(MqttQueueDeliverArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueDeliverArguments), false)]
             [Title, Description]
             public const string QueueDeliver = "queue_deliver";
 

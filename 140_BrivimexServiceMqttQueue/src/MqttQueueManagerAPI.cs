@@ -47,7 +47,7 @@ namespace Brivimex.Service.MqttQueue {
             /// <summary>
             /// Looks queues up by name list or by correlation data.
             /// </summary>
-            [ApiArgument(typeof(MqttQueuesGetArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueuesGetArguments), false)]
             [ApiReturn(typeof(MqttQueuesGetResponse))]
             [Title, Description]
             public const string QueuesGet = "queues_get";
@@ -55,7 +55,7 @@ namespace Brivimex.Service.MqttQueue {
             /// <summary>
             /// Returns the names of queues declared with matching correlation data.
             /// </summary>
-            [ApiArgument(typeof(MqttQueuesGetByCorrelationDataArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueuesGetByCorrelationDataArguments), false)]
             [ApiReturn(typeof(MqttQueuesGetByCorrelationDataResponse))]
             [Title, Description]
             public const string QueuesGetByCorrelationData = "queues_get_by_correlation_data";
@@ -63,7 +63,7 @@ namespace Brivimex.Service.MqttQueue {
             /// <summary>
             /// A declare fires QueueDeclared carrying the declare object.
             /// </summary>
-            [ApiArgument(typeof(MqttQueueDeclareArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueueDeclareArguments), false)]
             [ApiReturn(typeof(MqttQueueDeclareResponse))]
             [Title, Description]
             public const string QueueDeclare = "queue_declare";
@@ -72,7 +72,7 @@ namespace Brivimex.Service.MqttQueue {
             /// Deleting by correlation data can remove several queues; each removal fires
             /// QueueDeleted with its name and correlation data.
             /// </summary>
-            [ApiArgument(typeof(MqttQueuesDeleteArguments), strict: false)]
+            [ApiArgument(typeof(MqttQueuesDeleteArguments), false)]
             [ApiReturn(typeof(MqttQueuesDeleteResponse))]
             [Title, Description]
             public const string QueuesDelete = "queues_delete";

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using SystemX.Net;
 
 namespace Brivimex.Service.MqttQueue.Configuration {
     

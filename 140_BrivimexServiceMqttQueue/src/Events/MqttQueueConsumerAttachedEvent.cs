@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SystemX.Net;
 
 namespace Brivimex.Service.MqttQueue.Events {
     [Name("queue_consumer_attached")]

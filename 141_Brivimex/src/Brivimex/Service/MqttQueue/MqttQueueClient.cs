@@ -8,7 +8,6 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json.Linq;
 using Brivimex.API;
 using Brivimex.API.Metadata;
-using Brivimex.API.Metadata.Attributes;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
 using Brivimex.Service.MqttQueue.Commands;
@@ -126,15 +125,15 @@ namespace Brivimex.Service.MqttQueue
             while(cancellationToken.IsCancellationRequested.IsFalse())
             {
                 // Wait for connection
-                if (await this.WaitUntilConnected(cancellerAggregator: cancellationToken).IsFalse())
+                if (await this.WaitUntilConnected(cancellationToken: cancellationToken).IsFalse())
                     break;
 
                 // Check canDeque
-                if (canDequeue.IsNotNull() &&  (await canDequeue.WaitUntilTrue(cancellerAggregator: cancellationToken)).IsFalse())
+                if (canDequeue.IsNotNull() &&  (await canDequeue.WaitUntilTrue(cancellationToken: cancellationToken)).IsFalse())
                     break;
 
                 // Wait for existence of items
-                if ((await queueHasItems.WaitUntilTrue(cancellerAggregator: cancellationToken)).IsFalse())
+                if ((await queueHasItems.WaitUntilTrue(cancellationToken: cancellationToken)).IsFalse())
                     break;
 
                 // Check canDeque again, and re-try if necessary

@@ -9,7 +9,7 @@ using Brivimex.Service;
 namespace Brivimex.Service.MqttQueue
 {
 
-	internal class MqttQueueManagerClientFactory : IEndpointFactory<IMqttQueueManagerClient>
+	internal class MqttQueueManagerClientFactory : IEndpointFactory<IMqttQueueManagerClient>, IFactory<IMqttQueueManagerClient>
 	{
 		private readonly IServiceProvider _serviceProvider;
 
