@@ -1,7 +1,6 @@
 using Brivimex.API;
 using Brivimex.Service.NCPort.Commands;
 using Brivimex.Service.NCPort.Events;
-using Brivimex.Attributes;
 using Brivimex.Service.NCPort.Resources;
 using API = Brivimex.API;
 

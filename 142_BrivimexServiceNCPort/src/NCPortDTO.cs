@@ -3,13 +3,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Brivimex;
 using Brivimex.API;
-using Brivimex.Attributes;
-using Brivimex.Helpers;
-using Brivimex.Serialization;
-using Brivimex.Extensions;
 using System.Json;
 using System.Json.Serialization;
-using System.Json.Serialization.Conversion;
 
 namespace Brivimex.Service.NCPort
 {

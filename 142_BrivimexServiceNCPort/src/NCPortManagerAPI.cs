@@ -2,7 +2,6 @@ using Brivimex.API;
 using Brivimex.Service.NCPort.Commands;
 using Brivimex.Service.NCPort.Events;
 using Brivimex.Service.NCPort.Resources;
-using Brivimex.Attributes;
 using API = Brivimex.API;
 
 namespace Brivimex.Service.NCPort

@@ -1,10 +1,8 @@
 using System;
 using System.Json;
 using System.Json.Serialization;
-using System.Json.Serialization.Conversion;
 using System.Net;
 using Newtonsoft.Json;
-using Brivimex.Attributes;
 
 namespace Brivimex.Service.NCPort
 {

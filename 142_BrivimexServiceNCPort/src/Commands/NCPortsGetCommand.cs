@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Brivimex;
-using Brivimex.Attributes;
 
 namespace Brivimex.Service.NCPort.Commands
 {

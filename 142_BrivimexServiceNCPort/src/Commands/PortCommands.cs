@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Brivimex;
-using Brivimex.Attributes;
 using Brivimex.Service.NCPort.Dto;
 
 namespace Brivimex.Service.NCPort.Commands

@@ -3,10 +3,6 @@ using System;
 using Newtonsoft.Json;
 
 using Brivimex;
-using Brivimex.Attributes;
-using Brivimex.Extensions;
-using Brivimex.Shared;
-using Brivimex.Serialization.Resources;
 
 namespace Brivimex.Service.NCPort.Configuration
 {

@@ -1,7 +1,5 @@
-using Brivimex.Attributes;
 using Newtonsoft.Json;
 using System.Json.Serialization;
-using System.Json.Serialization.Conversion;
 
 namespace Brivimex.Service.NCPort.Dto
 {

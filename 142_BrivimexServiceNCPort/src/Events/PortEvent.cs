@@ -1,10 +1,7 @@
 using System;
 using System.Buffers.Binary;
 using System.Json.Serialization;
-using System.Json.Serialization.Conversion;
 using API = Brivimex.API;
-using Brivimex.Attributes;
-using Brivimex.Protocol;
 using Newtonsoft.Json;
 
 namespace Brivimex.Service.NCPort.Events
@@ -16,7 +13,7 @@ namespace Brivimex.Service.NCPort.Events
         public DateTime Timestamp { get; set; }
 
         [JsonProperty(PropertyName = "source"), JsonRequired]
-        public Brivimex.Protocol.EventSourceType Source { get; set; }
+        public Brivimex.NC.Port.PortEventSourceType Source { get; set; }
 
         [JsonProperty(PropertyName = "code"), JsonRequired]
         public byte Code { get; set; }

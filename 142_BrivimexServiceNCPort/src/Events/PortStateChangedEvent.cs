@@ -1,4 +1,3 @@
-using Brivimex.Attributes;
 
 namespace Brivimex.Service.NCPort.Events
 {

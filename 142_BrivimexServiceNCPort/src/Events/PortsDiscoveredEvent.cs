@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Brivimex.Attributes;
 
 namespace Brivimex.Service.NCPort.Events
 {
