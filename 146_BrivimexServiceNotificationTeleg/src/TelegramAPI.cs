@@ -1,7 +1,5 @@
 using Brivimex.API;
-using Brivimex.Schemes;
 using System.Resources;
-using Brivimex.Service.Notification.Base;
 using Brivimex.Service.Notification.Telegram.Commands;
 using Brivimex.Service.Notification.Telegram.Resources;
 

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Brivimex.Service.Notification.Telegram.Resources;
-using SystemX;
 using System.Collections.Generic;
 
 namespace Brivimex.Service.Notification.Telegram.Commands

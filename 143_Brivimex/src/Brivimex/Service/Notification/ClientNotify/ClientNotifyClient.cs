@@ -8,7 +8,6 @@ using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
 using Brivimex.Service.Notification;
 using Brivimex.Service.Notification.ClientNotify.Commands;
-using Brivimex.Service.Notification.ClientNotify.Events;
 using Brivimex;
 
 
@@ -33,6 +32,6 @@ namespace Brivimex.Service.Notification.ClientNotify
 
     // Notify
     public Task<MqttResult<List<NotificationResponseCommon>>> Notify(ClientNotifyRequestArguments arguments, RequestParameters parameters = null)
-      => Command<ClientNotifyRequestArguments>(arguments, parameters).AsMqttResult<List<NotificationResponseCommon>>();
+      => Command<ClientNotifyRequestArguments>(arguments, parameters).AsMqttResult(delivery => delivery.GetPayload<EntityItems<NotificationResponseCommon>>().Items);
   }
 }

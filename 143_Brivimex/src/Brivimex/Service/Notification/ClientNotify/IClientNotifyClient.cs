@@ -1,13 +1,11 @@
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
-using Brivimex.API.Signature;
 using Brivimex.API.Metadata;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
 using Brivimex.Service.Notification;
 using Brivimex.Service.Notification.ClientNotify.Commands;
-using Brivimex.Service.Notification.ClientNotify.Events;
 
 
 namespace Brivimex.Service.Notification.ClientNotify

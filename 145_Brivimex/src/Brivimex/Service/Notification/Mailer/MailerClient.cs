@@ -31,6 +31,6 @@ namespace Brivimex.Service.Notification.Mailer
         /// </summary>
         public Task<MqttResult<List<NotificationResponseCommon>>> Notify(MailNotifyRequestArguments arguments,
             RequestParameters parameters = null)
-            => Command(arguments, parameters).AsMqttResult<List<NotificationResponseCommon>>();
+            => Command(arguments, parameters).AsMqttResult(delivery => delivery.GetPayload<EntityItems<NotificationResponseCommon>>().Items);
     }
 }

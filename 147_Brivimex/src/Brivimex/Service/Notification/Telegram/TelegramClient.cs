@@ -10,8 +10,6 @@ using Brivimex.Bus;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
 using Brivimex.Service.Notification;
-using Brivimex.Service.Notification.Base;
-using Brivimex.Service.Notification.Telegram.Abstractions;
 using Brivimex.Service.Notification.Telegram.Commands;
 
 #endregion
@@ -70,7 +68,7 @@ namespace Brivimex.Service.Notification.Telegram
         /// Sends the notify command and reshapes the reply as an MQTT result holding a list of
         /// per-recipient responses.
         /// </summary>
-        public Task<MqttResult<List<NotificationResponseCommon>>> Notify(TelegramNotifyRequestArguments arguments, RequestParameters parameters = null) => Command<TelegramNotifyRequestArguments>(arguments, parameters).AsMqttResult<List<NotificationResponseCommon>>();
+        public Task<MqttResult<List<NotificationResponseCommon>>> Notify(TelegramNotifyRequestArguments arguments, RequestParameters parameters = null) => Command<TelegramNotifyRequestArguments>(arguments, parameters).AsMqttResult(delivery => delivery.GetPayload<EntityItems<NotificationResponseCommon>>().Items);
 
         #endregion
     }
