@@ -219,7 +219,8 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
             $"{Root}/AX_TELNEMEX_DEVICE.0", "Gate 2", "AX_TELNEMEX_DEVICE", Settings(("param_device_id", "RM-2"),
                 ("param_data_titrator_ip_address", "127.0.0.1"), ("param_data_titrator_port", TitratorPort)));
         await _driver.CreateUnits(Root, [unit], default);
-        Assert.Contains("UNKNOWN", await States(unit.Uid));
+        // UNKNOWN until polling reports the monitor, which on a loaded machine may already have happened.
+        Assert.Contains(await States(unit.Uid), s => s is "UNKNOWN" or "DEVICE_ERROR");
         await Until(() => States(unit.Uid), "DEVICE_ERROR");
     }
 
