@@ -21,6 +21,9 @@ public sealed class Bus : IAsyncLifetime
 
     public int Port { get; private set; }
 
+    /// <summary>The broker itself, for tests that answer from its clients and retained messages.</summary>
+    public MqttServer Server => _server;
+
     /// <summary>The node description the broker hands each client as it connects, if any.</summary>
     public string? NodeInformation { get; init; }
 

@@ -146,5 +146,11 @@ public enum EventCategoryType
     System = 32,
 
     [EnumMember(Value = "update")]
-    Update = 33
+    Update = 33,
+
+    [EnumMember(Value = "state")]
+    State = 34,
+
+    [EnumMember(Value = "debug")]
+    Debug = 35
 }
