@@ -5,7 +5,6 @@ using Brivimex.API;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Event;
 using Brivimex.Service.Archive.Filters;
-using Brivimex.Service.FileManager.Abstractions;
 
 namespace Brivimex.Service.Archive.Commands
 {
@@ -23,7 +22,7 @@ namespace Brivimex.Service.Archive.Commands
         /// value equals Descending, it is left out on write, so a caller that omits it gets
         /// newest-first.
         /// </summary>
-        [DefaultValue(OrderType.Descending)]
+        [DefaultValue(OrderType.Desc)]
         [JsonProperty(PropertyName = "order", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
         public OrderType Order { get; set; }
 

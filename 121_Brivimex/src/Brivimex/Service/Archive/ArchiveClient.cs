@@ -21,7 +21,7 @@ namespace Brivimex.Service.Archive
             context,
             ArchiveAPI.Signature.WithNode(node),
             logger: logger,
-            serviceName: "archive"
+            schema: "archive"
         )
         {
             #region Events
