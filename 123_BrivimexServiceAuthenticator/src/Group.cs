@@ -22,7 +22,7 @@ namespace Brivimex.Service.Authenticator {
         public StringCollection Categories { get; set; }
 
         /// <summary>
-        /// Null means no publish restriction, since Check returns Success for null rules.
+        /// Null means no publish restriction, since Check returns Allowed for null rules.
         /// </summary>
         [JsonProperty(PropertyName = "publish_rules")]
         public GroupTopicRules PublishTopicRules { get; set; }

@@ -29,19 +29,19 @@ namespace Brivimex.Service.Authenticator {
         /// </summary>
         public static AuthenticationResultType Check(
             this GroupTopicRules @this, string topic
-        ) => (@this.IsNull() || topic.IsNullOrWhitespace()) ? AuthenticationResultType.Success : ((
+        ) => (@this.IsNull() || topic.IsNullOrWhitespace()) ? AuthenticationResultType.Allowed : ((
             (!@this.Deny.IsNullOrEmpty() && !MqttTopic.HasMatches(topic, @this.Deny).IsFalse()) ||
             (!@this.Allow.IsNullOrEmpty() && !MqttTopic.HasMatches(topic, @this.Allow))
-        ) ? AuthenticationResultType.ConditionFailed : AuthenticationResultType.Success);
+        ) ? AuthenticationResultType.Denied : AuthenticationResultType.Allowed);
 
         /// <summary>
-        /// Same rules over a set of topics; a null or empty set passes.
+        /// Same rules over a set of topics, each topic checked as above; a null or empty set passes.
         /// </summary>
         public static AuthenticationResultType Check(
             this GroupTopicRules @this, IEnumerable<string> topics
-        ) => (@this.IsNull() || topics.IsNullOrEmpty()) ? AuthenticationResultType.Success : ((
+        ) => (@this.IsNull() || topics.IsNullOrEmpty()) ? AuthenticationResultType.Allowed : ((
             (!@this.Deny.IsNullOrEmpty() && !MqttTopic.HasMatches(topics, @this.Deny).IsFalse()) ||
-            (!@this.Allow.IsNullOrEmpty() && !MqttTopic.HasMatches(topics, @this.Allow))
-        ) ? AuthenticationResultType.ConditionFailed : AuthenticationResultType.Success);
+            (!@this.Allow.IsNullOrEmpty() && !topics.All(topic => MqttTopic.HasMatches(topic, @this.Allow)))
+        ) ? AuthenticationResultType.Denied : AuthenticationResultType.Allowed);
     }
 }

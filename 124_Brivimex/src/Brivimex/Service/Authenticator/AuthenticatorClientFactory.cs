@@ -10,7 +10,7 @@ namespace Brivimex.Service.Authenticator
     /// Builds connected authenticator clients; each returned client has already completed
     /// Initialize before it is handed out.
     /// </summary>
-    public class AuthenticatorClientFactory : IEndpointFactory<IAuthenticatorClient>
+    public class AuthenticatorClientFactory : IEndpointFactory<IAuthenticatorClient>, IFactory<IAuthenticatorClient>
     {
         readonly IServiceProvider _serviceProvider;
         readonly IServiceContext _context;

@@ -41,7 +41,7 @@ namespace Brivimex.Service.Authenticator
 
             // Only successful resolves are cached, so a failed name is asked again on every call
             // and logged each time.
-            if (AuthenticationResultType.Succeeded == result.Result)
+            if (AuthenticationResultType.Allowed == result.Result)
             {
                 // The entry is committed to the cache when it is disposed, so Value must be set
                 // inside the using block.
