@@ -1,0 +1,7 @@
+namespace Brivimex.Service.DataVault.Events
+{
+    [Name(DataVaultAPI.Events.EntriesModified)]
+    public class DataVaultEntriesModifiedEvent : EntityModifications<DataVaultEntry>
+    {
+    }
+}
