@@ -10,8 +10,6 @@ using Brivimex.API.Commands;
 using Brivimex.Event;
 using Brivimex.Event.Verbalized;
 using Brivimex.Filter;
-using Brivimex.Json;
-using Brivimex.Json.Schema.JsonSchemaGenerator;
 using Brivimex.Scheduler;
 
 using Brivimex.Service.FileManager.Dto;

@@ -1,5 +1,4 @@
 using System;
-using Brivimex.Shared;
 
 using Newtonsoft.Json;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.ComponentModel.DataAnnotations;
-using Brivimex.Shared;
 
 using Newtonsoft.Json;
 

@@ -1,11 +1,9 @@
 using System;
-using Brivimex.Shared;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using System.Json.Serialization.ISO8601;
-using Brivimex.Json.Schema.JsonSchemaGenerator;
 
 namespace Brivimex.Service.FileManager.Dto
 {

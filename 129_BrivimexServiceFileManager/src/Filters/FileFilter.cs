@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using System.Json.Serialization.ISO8601;
-using Brivimex.Json.Schema.JsonSchemaGenerator;
 using Brivimex.Service.FileManager.Filters.Resources;
 
 using Newtonsoft.Json;

@@ -65,6 +65,15 @@ namespace Brivimex.Service.FileManager
         }
 
         /// <summary>
+        /// Uploads the files one after another without a token, blocking like GetToken; the status codes are not kept.
+        /// </summary>
+        public void Upload(IEnumerable<FileUploadDto> files)
+        {
+            foreach (var file in files)
+                Upload(file, null).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
         /// This call blocks on the async request, so using it on a thread with a synchronization
         /// context can deadlock.
         /// </summary>
