@@ -1,6 +1,5 @@
 using Brivimex.API;
 using System.Diagnostics.CodeAnalysis;
-using Social;
 using Brivimex.Hive;
 
 namespace Brivimex.Service.Hive

@@ -70,7 +70,7 @@ namespace Brivimex.Service.Hive.Manager
             public const string NodesProbe = "nodes_probe";
 
             /// <summary>   API command to list the registered nodes. </summary>
-            [ApiArgument(typeof(NodesListArguments), optional: true)]
+            [ApiArgument(typeof(NodesListArguments), isOptional: true)]
             [ApiReturn(typeof(NodesListResponse))]
             [Title]
             [Description]

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using Newtonsoft.Json;
 using Brivimex.Hive;
-using Social;
 
 namespace Brivimex.Service.Hive.Manager.Commands
 {

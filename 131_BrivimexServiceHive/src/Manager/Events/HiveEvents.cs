@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brivimex.Service.Hive.Dto;
-using Social;
 
 namespace Brivimex.Service.Hive.Manager.Events
 {
@@ -86,7 +85,7 @@ namespace Brivimex.Service.Hive.Manager.Events
     }
 
     /// <summary>   A node disconnected event. </summary>
-    [Name("node_connected")]
+    [Name("node_disconnected")]
     public class NodeDisconnectedEvent : EntityItem<NodeDto>
     {
         /// <summary>   Initializes a new instance of the <see cref="NodeDisconnectedEvent"/> class. </summary>

@@ -1,5 +1,4 @@
 using Brivimex.Service.Hive.Dto;
-using Social;
 
 namespace Brivimex.Service.Hive.Node.Commands
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
-using Social;
 
 namespace Brivimex.Service.Hive.Node.States
 {
