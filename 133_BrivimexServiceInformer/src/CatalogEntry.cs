@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Brivimex.Json.Formatting;
-using Brivimex.Text;
 
 namespace Brivimex.Service.Informer
 {

@@ -1,5 +1,4 @@
 using Brivimex.API;
-using Brivimex.Internationalization;
 using Brivimex.Service.Informer.Commands;
 using Brivimex.Service.Informer.Events;
 using Brivimex.Service.Informer.Resources;

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Json.Formatting;
-using Brivimex.Text;
 
 namespace Brivimex.Service.Informer.Commands
 {

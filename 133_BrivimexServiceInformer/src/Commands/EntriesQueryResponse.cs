@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Json.Formatting;
-using Brivimex.Text;
 using System.Collections.Generic;
 
 namespace Brivimex.Service.Informer.Commands

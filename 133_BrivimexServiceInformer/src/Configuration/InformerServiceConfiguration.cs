@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Json.Formatting;
 
 namespace Brivimex.Service.Informer.Configuration
 {

@@ -1,5 +1,4 @@
 using FluentValidation;
-using Brivimex.Json.Formatting;
 
 namespace Brivimex.Service.Informer.Validation
 {

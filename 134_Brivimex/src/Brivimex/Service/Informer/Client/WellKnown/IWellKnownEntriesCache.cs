@@ -30,7 +30,7 @@ namespace Brivimex.Service.Informer.Client.WellKnown
         /// Keyed by the (vendor, model) name pair, because a model name alone need not be unique
         /// across vendors.
         /// </summary>
-        Task<IReadOnlyDictionary<(string,string), Informer.WellKnown.Device.Model>> DeviceModelsGet();
+        Task<IReadOnlyDictionary<(string vendor, string model), Informer.WellKnown.Device.Model>> DeviceModelsGet();
 
         /// <summary>
         /// Looks up one model by the same vendor and model pair used as the key of DeviceModelsGet.
