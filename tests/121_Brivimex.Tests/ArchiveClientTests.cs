@@ -39,7 +39,7 @@ public class ArchiveClientTests : IAsyncLifetime
         {
             lock (_entries)
             {
-                var found = _entries.AsEnumerable().Reverse().Where(entry => arguments!.EventNames.IsNullOrEmpty() || arguments.EventNames.Contains((entry.Header.Schema, entry.Header.Name)))
+                var found = _entries.Where(entry => arguments!.EventNames.IsNullOrEmpty() || arguments.EventNames.Contains((entry.Header.Schema, entry.Header.Name)))
                                     .OrderByDescending(entry => entry.Header.Timestamp).ToList();
                 var page = arguments!.Pagination is { } pagination ? found.Skip(pagination.Skip).Take(pagination.Limit) : found;
                 return context.TryRespondOk(new QueryResponse { Items = page.ToList(), PagedResult = new PagedResult(found.Count, arguments.Pagination) });
@@ -102,8 +102,14 @@ public class ArchiveClientTests : IAsyncLifetime
 
     private async Task Archived(params (string Name, object Payload)[] events)
     {
-        foreach (var @event in events)
-            await _files.EventEmit(@event);
+        // each event a second after the one before, so newest first is one order whatever order they arrive in
+        var start = DateTimeOffset.Now;
+        foreach (var (@event, index) in events.Select((@event, index) => (@event, index)))
+        {
+            var message = _files.BuildMessage(@event.Payload, @event.Name);
+            message.Header.Timestamp = start.AddSeconds(index);
+            await _files.EventEmit(message);
+        }
         var deadline = DateTime.UtcNow + Bound;
         while (_entries.Count < events.Length && DateTime.UtcNow < deadline)
             await Task.Delay(20);
