@@ -152,5 +152,29 @@ public enum EventCategoryType
     State = 34,
 
     [EnumMember(Value = "debug")]
-    Debug = 35
+    Debug = 35,
+
+    [EnumMember(Value = "informational")]
+    Informational = 36,
+
+    [EnumMember(Value = "verbalized")]
+    Verbalized = 37,
+
+    [EnumMember(Value = "operational")]
+    Operational = 38,
+
+    [EnumMember(Value = "fault")]
+    Fault = 39,
+
+    [EnumMember(Value = "file_system")]
+    FileSystem = 40,
+
+    [EnumMember(Value = "device")]
+    Device = 41,
+
+    [EnumMember(Value = "status")]
+    Status = 42,
+
+    [EnumMember(Value = "log")]
+    Log = 43
 }
