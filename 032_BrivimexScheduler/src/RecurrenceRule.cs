@@ -1,5 +1,5 @@
 using System;
-using System.Xtensions;
+using static System.Xtensions;
 using NodaTime;
 using Newtonsoft.Json;
 
