@@ -1,5 +1,6 @@
 using Brivimex.API;
 using Brivimex.Event;
+using Verbalized = Brivimex.Event.Verbalized;
 
 namespace Brivimex.Service.Reports
 {
