@@ -1,4 +1,3 @@
-using Brivimex.API.ServiceInstance;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service.Scm.ServiceInstance.States;
 using System.Threading.Tasks;

@@ -21,7 +21,7 @@ internal class ServiceInstanceClient : RemoteEndpoint, IServiceInstanceClient
         // Both the state-change payload and the received state are nullable, so handlers must cope
         // with a null state.
         StateChanged = Events.CreateTypedSubscription<StateChangedEvent<ServiceInstanceState?>>();
-        StateReceived = Events.CreateTypedSubscription<ServiceInstanceState?>();
+        StateReceived = States.CreateTypedSubscription<ServiceInstanceState?>();
     }
 
     public override IApiEndpointMetadata API => ApiMetadata.FromType<ServiceInstanceAPI>();
