@@ -1,9 +1,6 @@
 using Newtonsoft.Json.Linq;
 using NodaTime;
 using Brivimex.API;
-using Brivimex.API.Authentication.Commands;
-using Brivimex.API.Authorization.Commands;
-using Brivimex.API.Authorization.Events;
 using Brivimex.API.Commands;
 using Brivimex.API.Events;
 using Brivimex.Event;

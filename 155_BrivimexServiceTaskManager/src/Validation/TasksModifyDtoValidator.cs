@@ -12,8 +12,8 @@ namespace Brivimex.Service.TaskManager.Validation
     {
         public TasksModifyDtoValidator()
         {
-            RuleFor(x => x.Title).NotEmpty().When(dto => dto.Title.HasValue);
-            RuleFor(x => x.Actions).NotEmpty().When(dto => dto.Actions.HasValue);
+            RuleFor(x => x.Title.Value).NotEmpty().When(dto => dto.Title.HasValue);
+            RuleFor(x => x.Actions.Value).NotEmpty().When(dto => dto.Actions.HasValue);
             // Reads Triggers.Value, so the When guard on HasValue must stay; an absent Triggers
             // means the existing triggers are kept.
             RuleForEach(x => x.Triggers.Value).SetValidator(new TaskTriggerValidator()).When(x => x.Triggers.HasValue);

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Event.Publisher;
 using Brivimex.Service.TaskManager.Dto;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Brivimex.Event.Publisher;
 using Brivimex.Service.TaskManager.Dto;
 
 namespace Brivimex.Service.TaskManager.Events.Tasks

@@ -30,7 +30,7 @@ internal class TaskClient : RemoteEndpoint, ITaskClient
    
    public TaskClient(IServiceContext context, string id, string? node = null,
       ILogger<TaskClient>? logger = null)
-      : base(context, Xtensions.WithDetailsParts(TaskAPI.Signature.WithNode(node), id), "task", logger)
+      : base(context, Brivimex.Xtensions.WithDetailsParts(TaskAPI.Signature.WithNode(node), id), "task", logger)
    {
    }
 }
