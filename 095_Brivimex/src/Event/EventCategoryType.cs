@@ -176,5 +176,14 @@ public enum EventCategoryType
     Status = 42,
 
     [EnumMember(Value = "log")]
-    Log = 43
+    Log = 43,
+
+    [EnumMember(Value = "data")]
+    Data = 44,
+
+    [EnumMember(Value = "diagnostic")]
+    Diagnostic = 45,
+
+    [EnumMember(Value = "work_session")]
+    WorkSession = 46
 }
