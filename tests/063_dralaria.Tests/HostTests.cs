@@ -42,7 +42,8 @@ public class HostTests
         var types = await client.ListUnitTypesAsync(new ListUnitTypesRequest());
         Assert.Contains(types.Items, t => t.Name == "IXRARENFence" && t.DisplayName == "Fence");
 
-        using var stream = client.InitalizeModule(new InitalizeModuleRequest());
+        // The stream's reads end with the call's deadline rather than waiting for ever.
+        using var stream = client.InitalizeModule(new InitalizeModuleRequest(), deadline: DateTime.UtcNow.AddSeconds(120));
         Assert.True(await stream.ResponseStream.MoveNext());
         Assert.NotNull(stream.ResponseStream.Current.Log);
 
