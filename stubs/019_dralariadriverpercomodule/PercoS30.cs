@@ -34,6 +34,8 @@ public sealed class PercoS30(string password, int executors = 2)
     private readonly string[] _readerLinks = Enumerable.Repeat("link_on", executors * 2).ToArray();
     private readonly List<Pad> _pads = [new(0, "input", 0), new(1, "input", 1), new(2, "output", 0), new(3, "output", 1), new(4, "tamper", 0)];
     private readonly List<JsonObject> _journal = [];
+    /// <summary>How many events the journal holds; the last one's id is this count.</summary>
+    public int JournalCount { get { lock (_lock) return _journal.Count; } }
     private readonly Dictionary<string, string> _users = [], _cards = [];
     private readonly List<JsonObject> _rights = [], _timeZones = [], _timeCriteria = [];
     private readonly Dictionary<string, JsonNode?> _stored = [];

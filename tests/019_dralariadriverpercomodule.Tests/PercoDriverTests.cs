@@ -203,6 +203,11 @@ public sealed class PercoDriverTests : IAsyncLifetime
         await Download();
         _controller.Force(0, 0, true);
         await Seen(Entry, "FORCED");
+        // The id of the last journal event read is stored once its batch is done.
+        var repository = _provider.GetRequiredService<dralaria.driver.perco.module.services.repository.IPercoRepository>();
+        var last = _controller.JournalCount;
+        for (var i = 0; i < 600 && await repository.GetDevice(d => d.LastId >= last, default) is null; i++)
+            await Task.Delay(100);
         await _driver.ApplySettings(Root, Settings(("port", 1)), default);
         await Until(Root, "DISCONNECTED");
         await _driver.ApplySettings(Root, Settings(("port", _port)), default);

@@ -3,6 +3,8 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.service.interfaces;
 using DRAREREX.Misc;
+using dralaria.driver.norrinix.module;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using MySql.Data.MySqlClient;
 using NorrinixStandIn;
@@ -232,6 +234,15 @@ public class NorrinixJobsTests(MariaDb db) : IClassFixture<MariaDb>, IAsyncLifet
         await download();
         await _server.Event(1, NorrinixServer.DOOR_HELD);
         await waitEvent("DOOR_HELD", await door(1));
+        // The number of a logged event is stored once the event is handled.
+        var contexts = _provider.GetRequiredService<IDbContextFactory<SphinxContext>>();
+        int stored()
+        {
+            using var context = contexts.CreateDbContext();
+            return context.NorrinixDevices.Max(d => (int?)d.LastEventId) ?? -1;
+        }
+        for (var i = 0; i < 600 && stored() < _server.Log.Count; i++)
+            await Task.Delay(100);
         _module.Dispose();
 
         await _server.Event(1, NorrinixServer.DOOR_NOT_HELD);
