@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using Jupiter;
 
 /// <remarks/>
 [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]

@@ -1,6 +1,7 @@
 namespace Jupiter
 {
     using System.Xml.Serialization;
+    using dralaria.driver.midedex.schemas.apds;
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
     [System.SerializableAttribute()]

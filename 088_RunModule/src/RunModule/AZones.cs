@@ -26,7 +26,7 @@ namespace RunModule
             {StateEnumAzone.AZONE_IS_ACTIVE.ToString(),4 },
             {StateEnumAzone.AZONE_IS_ACTIVE_IN_WARNING_MODE.ToString(),5 },
         };
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000Azones(Msg prms) : base(prms) { }
 
@@ -85,7 +85,7 @@ namespace RunModule
             { StateEnumBioDevices.BIODEV_HAS_FIRE_INDICATION.ToString(), 6 },
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000BioDevices(Msg prms) : base(prms) { }
 
@@ -135,7 +135,7 @@ namespace RunModule
             {StateEnumBui.COMM_ERROR_NO_CONNECT_TO_BUI.ToString(),1},
             {StateEnumBui.BUI_FAULT_IS_DISABLED.ToString(),2}
         };
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000BuiModules(Msg prms) : base(prms) { }
 
@@ -157,7 +157,7 @@ namespace RunModule
             {StateEnumCan.CAN_FAULT_IS_DISABLED.ToString(),2}
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000Can(Msg prms) : base(prms) { }
 
@@ -181,7 +181,7 @@ namespace RunModule
             {StateEnumDzone.DZONE_REPORTS_PREFIRE_WARNING.ToString(),3 }
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000Dzones(Msg prms) : base(prms) { }
 
@@ -204,7 +204,7 @@ namespace RunModule
             {StateEnumLedboard.LEDBOARD_FAULT_IS_DISABLED.ToString(),2}
         };
 
-        public override UnitType Type => UnitType.Anunc;
+        public override UnitType Type => UnitType.Peripheral;
 
         internal MideDex7000Ledboard(Msg prms) : base(prms) { }
 
@@ -242,7 +242,7 @@ namespace RunModule
             {StateEnumLoop.LOOP_FAULT_IS_DISABLED.ToString(),2}
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000Loop(Msg prms) : base(prms) { }
 
@@ -286,7 +286,7 @@ namespace RunModule
             { StateEnumLoopDevice.DEVICE_IS_DISABLED.ToString(),7 }
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000LoopDevices(Msg prms) : base(prms) { }
 
@@ -328,7 +328,7 @@ namespace RunModule
             {StateEnumModule.MODULE_FAULT_IS_DISABLED.ToString(),2}
         };
 
-        public override UnitType Type => UnitType.Device;
+        public override UnitType Type => UnitType.DEVICE;
 
         internal MideDex7000Modules(Msg prms) : base(prms) { }
 

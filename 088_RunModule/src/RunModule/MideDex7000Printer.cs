@@ -9,7 +9,7 @@ namespace RunModule
     /// </summary>
     internal class MideDex7000Printer : MideDex7000DeviceChild
     {
-        public override UnitType Type => UnitType.ENUM_PRINTER;
+        public override UnitType Type => UnitType.Peripheral;
 
         /// <summary>
         /// Parameters are passed straight to the base device child.

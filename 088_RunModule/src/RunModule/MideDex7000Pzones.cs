@@ -5,7 +5,7 @@ namespace RunModule
 {
     internal class MideDex7000Pzones : MideDex7000DeviceChild
     {
-        public override UnitType Type => UnitType.ENUM_PZONE;
+        public override UnitType Type => UnitType.Zone;
 
         internal MideDex7000Pzones(DRAREREX.Misc.Msg prms) : base(prms)
         {

@@ -18,7 +18,7 @@ namespace dralaria.driver.midedex.MideDex7000_run {
                     return AlarmLevel.Critical;
                 // Any state string not listed here, including unknown ones, is rated as no alarm.
                 default:                    
-                    return AlarmLevel.None;
+                    return AlarmLevel.NONE;
             }
         }
     }

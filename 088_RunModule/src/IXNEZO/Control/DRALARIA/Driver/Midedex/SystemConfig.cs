@@ -1,5 +1,6 @@
 namespace IXNEZO.Control.DRALARIA.Driver.Midedex {
     using System.Xml.Serialization;
+    using dralaria.driver.midedex.schemas.apds;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
     [System.SerializableAttribute()]

@@ -1,6 +1,8 @@
 namespace dralaria.driver.midedex.schemas.apds;
 
 using System.Xml.Serialization;
+using IXNEZO.Control.DRALARIA.Driver.Midedex;
+using Jupiter;
 
 
 [System.CodeDom.Compiler.GeneratedCode("xsd", "4.7.3081.0")]
