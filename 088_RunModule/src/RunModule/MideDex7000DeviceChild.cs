@@ -64,6 +64,7 @@ namespace RunModule
         }
         protected override bool setByte(ushort response, int position)
         {
+            prepareStateData(ref response);
             // Summing the members gives the same mask as OR-ing them only while each member is a
             // distinct bit. The Cast needs the enum's underlying type to be ushort.
             Int32 mask = Enum.GetValues(statesEnum).Cast<ushort>().Sum(x => x);
@@ -124,7 +125,8 @@ namespace RunModule
         }
         internal void Start()
         {
-            DeviceState.SetMainState("DISARM");
+            // DISARM goes among the unit's states, which the panel's ARM and each status word replace.
+            SetState("DISARM");
         }
 
     }

@@ -1,4 +1,3 @@
-using DRAREREX.Exceptions;
 using DRAREREX.Misc;
 using MediatR;
 using SharpUtils;
@@ -7,14 +6,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using authentification;
 
 namespace RunModule
 {
-    class MideDex7000Panel : MideDex7000TreeBase
+    class MideDex7000Panel : MideDex7000TreeBase, IDisposable
     {
         #region property
-        public override dralaria.primitives.consts.UnitType Type { get { return dralaria.primitives.consts.UnitType.BZ_PANEL; } }
+        public override dralaria.primitives.consts.UnitType Type { get { return dralaria.primitives.consts.UnitType.Controller; } }
         private bool _isEnabled;
         /// <summary>
         /// Parameters are re-read from DrarerexParams on every access, so changed values take effect on
@@ -75,6 +73,8 @@ namespace RunModule
             // sweep.
             _memory = new UInt16[17664];
             _receiveTime = DateTime.Today;
+            // The panel's states take their alarm levels from the module's state machine.
+            ListCurrentStates = new dralaria.driver.midedex.MideDex7000_run.MidedexStateMachine();
         }
         #region events handler
         protected override void onInit(Msg message)
@@ -101,6 +101,14 @@ namespace RunModule
         }
         #endregion
         #region method
+        /// <summary>
+        /// The driver disposes the panels it clears before a new download: polling stops and the link closes.
+        /// </summary>
+        public void Dispose()
+        {
+            _isEnabled = false;
+            _transport?.Dispose();
+        }
         internal void Start()
         {
             DeviceState.SetMainState("DISCONNECTED");

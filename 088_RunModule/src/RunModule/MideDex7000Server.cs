@@ -9,6 +9,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using System.Reflection;
+using IXNEZO.Control.DRALARIA.Driver.Midedex;
 
 namespace RunModule
 {
@@ -271,6 +272,15 @@ namespace RunModule
         {
             base.onInit(message);
             SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new[] { "OK" }));
+        }
+
+        /// <summary>
+        /// A removed device stops its panels' polling.
+        /// </summary>
+        public override void Release()
+        {
+            foreach (var панель in FindAllChildren<MideDex7000Panel>(false))
+                панель.Dispose();
         }
 
         protected override void onMessage(Msg message)

@@ -159,11 +159,11 @@ namespace RunModule
                         _workSocket = null;
                     }
                     _workSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                    // IPAddress.Parse throws FormatException on a bad address, which this catch
-                    // does not handle and which ends the thread.
                     _workSocket.Connect(IPAddress.Parse(_ip), _port);
                 }
-                catch (SocketException e)
+                // A refused connection, a malformed address and a port out of range are retried
+                // alike, so a corrected address is taken up by the next attempt.
+                catch (Exception e)
                 {
                     _workSocket = null;
                     Trace.WriteLine($"MideDex: start: {e.Message}");

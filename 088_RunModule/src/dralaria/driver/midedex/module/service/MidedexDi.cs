@@ -14,6 +14,9 @@ public class MidedexDi: IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == "dralaria.driver.midedex")) return;
+
         // Transient: a new factory is made for each resolve.
         services.AddTransient<IUnitFactory, MidedexFactory>();
         // Scoped: one driver per scope. MediatR handlers are taken from this assembly.
