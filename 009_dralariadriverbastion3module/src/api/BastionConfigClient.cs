@@ -1,4 +1,5 @@
 using TelnoLio.Taurus.Roles.BWebApi.Grpc.Drivers.Services;
+using Grpc.Core;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.bastion3.module.api;

@@ -88,7 +88,7 @@ public class BastionEventClient : IBastionEventClient
                         // Ascending order by gid is what lets the last yielded id serve as the
                         // next lastId.
                         FieldName = "ProtocolMessage.gid",
-                        SortType = SortType.Asc
+                        SortType = SortType.Ascending
                     }
                 }
             }

@@ -26,9 +26,9 @@ public abstract class ProtocolMapperBase : IProtocolMapper
     {
         return kind switch
         {
-            MessageKind.ALARM => "ALARM",
-            MessageKind.FAULT => "FAULT",
-            MessageKind.INFO => "INFO",
+            MessageKind.Alarm => "ALARM",
+            MessageKind.Fault => "FAULT",
+            MessageKind.Info => "INFO",
             _ => "INFO"
         };
     }

@@ -1,4 +1,3 @@
-using dralaria.driver.lib.interfaces.protocolmapper;
 using dralaria.primitives.poco.interfaces;
 using TelnoLio.Taurus.Roles.BWebApi.Grpc.Messages.Services;
 

@@ -1,4 +1,3 @@
-using dralaria.driver.lib.interfaces.protocolmapper;
 using TelnoLio.Taurus.Roles.BWebApi.Grpc.Messages.Services;
 
 namespace dralaria.driver.bastion3.module.protocolmapper

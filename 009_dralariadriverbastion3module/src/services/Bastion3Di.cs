@@ -1,5 +1,7 @@
 using dralaria.boilerplate.common.services;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.bastion3.module.api;
+using dralaria.driver.bastion3.module.consts;
 using dralaria.driver.bastion3.module.protocolmapper;
 using dralaria.driver.bastion3.module.services.repository;
 using dralaria.lib.driver;
@@ -14,6 +16,9 @@ public class Bastion3Di : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection(Bastion3Consts.ASM_NAME).Exists())
+            return;
         CommonServices.AddDbContextFactory<Bastion3Context>(services, config);
 
         services.AddTransient<IUnitFactory, Bastion3Factory>();
@@ -25,6 +30,7 @@ public class Bastion3Di : IDiModule
 
         services.AddScoped<IBastionConnectionManager, BastionConnectionManager>();
         services.AddTransient<BastionCardApi>();
+        services.AddTransient<IFactoryDataProcessor, Bastion3DPFactory>();
         services.AddTransient<IBastionConfigClient, BastionConfigClient>();
         services.AddTransient<IBastionDeviceClient, BastionDeviceClient>();
         services.AddTransient<IBastionUpdateDataClient, BastionUpdateDataClient>();

@@ -105,7 +105,7 @@ public class Bastion3Driver : Driver<IBastion3Api>
     }
 
 
-    protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<IBastion3Api> root,
         IUnit unit,
         [System.Runtime.CompilerServices.EnumeratorCancellation]
@@ -338,7 +338,7 @@ public class Bastion3Driver : Driver<IBastion3Api>
 
     protected override Task UpdateSettings(RootNode<IBastion3Api> root, IUnit node,
         ISettings? settings,
-        IDictionary<string, (object? oldValue, object? newValue)> changes,
+        IDictionary<string, (object oldVal, object newVal)> changes,
         CancellationToken token)
     {
         // If the changed node is the Root (Bastion-3 GUID or Connection settings)

@@ -22,23 +22,23 @@ public class Bastion3Factory : UnitFactory<Bastion3Factory>
         // Only the text after the last underscore decides the kind, e.g. "B3_READER" gives
         // "READER"; a type with no underscore is used whole.
         var type = internalType.Substring(internalType.LastIndexOf('_') + 1);
-        // Matching is case-sensitive, and any suffix not listed here becomes UNKNOWN rather than
+        // Matching is case-sensitive, and any suffix not listed here becomes Undefined rather than
         // failing.
         var unitType = type switch
         {
-            "DEVICE" or "MODULE" or "HOST" or "INSTANCE" or "SERVICE" or "KLS" or "CONTROLLER" => UnitType.APPLICATION,
-            "GROUP" or "PERIMETER" or "PARTITION" => UnitType.GROUP,
-            "SEGMENT" => UnitType.SEGMENT,
-            "DOOR" or "GATE" or "TURNSTILE" => UnitType.CONTROL,
+            "DEVICE" or "MODULE" or "HOST" or "INSTANCE" or "SERVICE" or "KLS" or "CONTROLLER" => UnitType.Service,
+            "GROUP" or "PERIMETER" or "PARTITION" => UnitType.Group,
+            "SEGMENT" => UnitType.INTRUSION_ALARM,
+            "DOOR" or "GATE" or "TURNSTILE" => UnitType.Lock,
             "READER" => UnitType.READER,
             "OUTPUT" or "LAMP" or "RELAY" => UnitType.OUTPUT,
-            "LINE" => UnitType.CHANNEL,
+            "LINE" => UnitType.LINE,
             "INPUT" => UnitType.INPUT,
             "SENSOR" => UnitType.SENSOR,
-            _ => UnitType.UNKNOWN
+            _ => UnitType.Undefined
         };
 
-        // Every kind, including UNKNOWN, is built as the same unit class; only the unit type
+        // Every kind, including Undefined, is built as the same unit class; only the unit type
         // differs.
         return new IxrarenUnit(uid, internalType, name, unitType, settings);
     }

@@ -27,14 +27,14 @@ internal class Bastion3SystemRepository : IBastion3SystemRepository
     }
 
     /// <summary>
-    /// Upsert keyed on SidServer: inserts when no row has that key, otherwise copies the incoming
+    /// Upsert keyed on Uid: inserts when no row has that key, otherwise copies the incoming
     /// values onto the tracked row.
     /// </summary>
     public async ValueTask Update(Bastion3System data, CancellationToken token)
     {
         using var context = await _contextFactory.CreateDbContextAsync(token);
         // This lookup runs synchronously, so the token does not cancel it.
-        var server = context.Bastion3Systems.FirstOrDefault(x => x.SidServer == data.SidServer);
+        var server = context.Bastion3Systems.FirstOrDefault(x => x.Uid == data.Uid);
 
         if (server is null)
             await context.Bastion3Systems.AddAsync(data, token);

@@ -1,5 +1,3 @@
-using dralaria.boilerplate.data.Repository;
-using dralaria.lib.bastion3.Entities;
 using Microsoft.EntityFrameworkCore;
 
 namespace dralaria.driver.bastion3.module.services.repository;
