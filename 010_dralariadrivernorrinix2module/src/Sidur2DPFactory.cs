@@ -7,6 +7,7 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
+using dralaria.driver.norrinix2.module.services;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 
@@ -105,6 +106,6 @@ internal class Sidur2DPFactory : IFactoryDataProcessor
     {
         // A root without device logic cannot back a provider, so this throws instead of returning
         // null.
-        return root.DeviceLogic ?? throw new CoreException("Api is null", CoreError.CA1007);
+        return root.DeviceLogic ?? throw new CoreException("Api is null", CoreError.DRIVER_API_NOT_INITIALIZED);
     }
 }

@@ -8,6 +8,7 @@ using dralaria.lib.driver.extension;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -53,17 +54,14 @@ internal class EventApi : IEventApi
     public async Task GetAllParsedEvents(IDataBus<IIxrarenModel> bus, IUnit root, ConnectionInfo connectionInfo,
         CancellationToken token)
     {
-        var record = _repository.CreateOrUpdateRecord(new Norrinix2System());
-        // A changed system record is written unless the context marks a restart; the current
-        // context must be set, since it is dereferenced here.
-        if (record.IsModified && !SriContext.Current!.IsRestart)
-        {
-            await bus.Write(_repository.ChangeTracker, token);
-            record.IsModified = false;
-        }
+        // The server's stored record, or a new one for a server not read before.
+        var record = await _repository.SystemRepository.Get(x => x.Uid == root.Uid, token)
+                     ?? new Norrinix2System { Uid = root.Uid };
 
-        var tokenInfo = new TokenInfo(connectionInfo);
-        await _repository.LoadTokenInfo(tokenInfo, token);
+        await _api.EnsureTokenIsValid(connectionInfo, token);
+        // Signed in: the server is reachable, as the failures in the driver's loop mark it not.
+        StateExtensions.UpdateStates(root, _localizer, [Consts.ST_CONNECTED]);
+        await bus.Write(root.ListCurrentStates, token);
 
         // A zero index means no position is stored yet, so polling starts from a point found on
         // the server instead of replaying its whole log.
@@ -71,8 +69,7 @@ internal class EventApi : IEventApi
         {
             var lastId = await getLastEventId(token);
             record.LastEventIndex = lastId;
-            await _repository.ChangeTracker.UpdateEntity(record, token: token);
-            await bus.Write(_repository.ChangeTracker, token);
+            await _repository.SystemRepository.Update(record, token);
         }
 
         Console.WriteLine($"Last event index: {record.LastEventIndex}");
@@ -92,6 +89,7 @@ internal class EventApi : IEventApi
                     foreach (var evt in events)
                     {
                         await processEvent(bus, root, evt, token);
+                        await processState(bus, root, evt, token);
                         // The index is raised after each event, so a failure partway leaves the
                         // events already written counted as handled.
                         if (record.LastEventIndex < evt.Id)
@@ -103,8 +101,7 @@ internal class EventApi : IEventApi
 
                 // The record is saved on every pass, even with no new events, and before the
                 // ten-second wait.
-                await _repository.ChangeTracker.UpdateEntity(record, token: token);
-                await bus.Write(_repository.ChangeTracker, token);
+                await _repository.SystemRepository.Update(record, token);
                 await Task.Delay(TimeSpan.FromSeconds(10), token);
             }
             catch (TaskCanceledException)
@@ -114,11 +111,11 @@ internal class EventApi : IEventApi
             }
             catch (Exception ex)
             {
-                // A 401 only reloads the token and retries at once without the two-second pause;
+                // A 401 only signs in again and retries at once without the two-second pause;
                 // any other error is logged and delays before the next poll.
                 if (IsUnauthorizedException(ex))
                 {
-                    await _repository.LoadTokenInfo(tokenInfo, token);
+                    await _api.EnsureTokenIsValid(connectionInfo, token);
                 }
                 else
                 {
@@ -158,15 +155,14 @@ internal class EventApi : IEventApi
 
             var lastApiEvent = prevEventsArray[0];
             var lastUid = lastApiEvent.Id;
-            // With ten or fewer ids the start is zero; above twenty it starts ten back, so up to
+            // With ten or fewer ids the start is zero; above that it starts ten back, so up to
             // ten recent events are processed again (id 50 gives 40).
             if (lastUid <= 10)
             {
                 return 0;
             }
 
-            // Ids from 11 to 20 match neither branch, so the whole lookup repeats with no delay.
-            if (lastUid > 20)
+            if (lastUid > 10)
             {
                 return lastUid - 10;
             }

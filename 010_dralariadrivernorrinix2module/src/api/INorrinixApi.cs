@@ -34,7 +34,7 @@ public interface INorrinixApi : IDisposable
 
     Task<FormatCards> GetFormatCards(int id, CancellationToken token);
 
-    Task<CardsToEmployees[]> GetCardsToEmployees(CardsToEmployees[] cardsToEmployees, CancellationToken token);
+    Task<CardsToEmployees[]> GetCardsToEmployees(CancellationToken token);
 
     Task<CustomFields> CustomFieldsEmployee(CancellationToken token);
 

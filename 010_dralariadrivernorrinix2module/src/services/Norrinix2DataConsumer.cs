@@ -9,16 +9,15 @@ using dralaria.boilerplate.data.service;
 using dralaria.driver.norrinix2.module.api;
 using dralaria.lib.draw.service;
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.enumeration;
 using dralaria.primitives;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.model;
 using dralaria.primitives.server.exceptions;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using Person = dralaria.boilerplate.data.model.Person;
+using Department = dralaria.boilerplate.data.model.Department;
 
 namespace dralaria.driver.norrinix2.module.services;
 
@@ -183,7 +182,7 @@ internal class Norrinix2DataConsumer : IDataConsumer
         // only itself.
         if (_root.Uid == _unit.Uid)
         {
-            yield return Progression.Create(progress: $"{_localizer["personal_data_will_write"]}");
+            yield return Progression.Create(desc: $"{_localizer["personal_data_will_write"]}");
             List<Task> tasks = [];
             // The channel is unbounded, so device tasks never wait on the reader while writing
             // progress.
@@ -191,7 +190,7 @@ internal class Norrinix2DataConsumer : IDataConsumer
             foreach (var unit in _root.GetChildren())
             {
                 yield return Progression.Create(
-                    progress: $"{unit.Name} : {_localizer["personal_data_will_write"]}");
+                    desc: $"{unit.Name} : {_localizer["personal_data_will_write"]}");
                 var job = Task.Run(async () =>
                 {
                     await foreach (var current in uploadDevice(unit, token))
@@ -213,7 +212,7 @@ internal class Norrinix2DataConsumer : IDataConsumer
                 await Task.Delay(150, token);
             }
 
-            yield return Progression.CreateDone();
+            yield return Progression.CreateDone(_localizer["done"]);
         }
         else
         {
@@ -232,17 +231,13 @@ internal class Norrinix2DataConsumer : IDataConsumer
         await logic.CustomFieldsCard(token);
         yield return Progression.Create(10, $"{_localizer["personal_data_will_write"]}");
         int a = 0;
-        await foreach (var x in _departmentProvider.GetAll(token))
+        // The people come from the person provider the consumer is handed; each replaces the
+        // employee and cards written under its uid before.
+        await foreach (var person in _personProvider.GetAll(token))
         {
-            var id = x.Uid;
-            var collection = x.Departments.SelectMany(x => x.Departments);
-            foreach (var department2 in collection)
-            {
-                foreach (var person in department2.People)
-                {
-                    var name = person.Bio.Name;
-                }
-            }
+            if (person is null) continue;
+            await Update(_root, person, person, token);
+            a++;
         }
         Console.WriteLine($"{a} People has been written");
         yield return Progression.Create(100, $"{_localizer["personal_data_will_write"]}");

@@ -1,5 +1,6 @@
 using dralaria.driver.norrinix2.module.api;
 using dralaria.lib.driver.abstraction;
+using dralaria.primitives;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -84,7 +85,7 @@ namespace dralaria.driver.norrinix2.module.services
             }
         }
 
-        protected override async IAsyncEnumerable<(string parentUid, IUnit)> DownloadConfiguration(RootNode<INorrinixApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<INorrinixApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
         {
             // Devices are listed through the API set up by the connection loop, so configuration
             // cannot be downloaded before that has happened.
@@ -114,7 +115,16 @@ namespace dralaria.driver.norrinix2.module.services
             }
         }
 
-        protected override Task UpdateSettings(RootNode<INorrinixApi> root, IUnit node, ISettings settings, IDictionary<string, (object? before, object? after)> dictionary, CancellationToken token)
+        /// <summary>
+        /// The server's readers declare no actions.
+        /// </summary>
+        protected override Task<IMessage> PerformAction(RootNode<INorrinixApi> node, IUnit unit, IAction action,
+            CancellationToken token)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override Task UpdateSettings(RootNode<INorrinixApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> dictionary, CancellationToken token)
         {
             // Only a settings change on the root restarts the connection; changes on readers do
             // nothing here.

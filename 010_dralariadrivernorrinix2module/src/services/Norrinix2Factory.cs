@@ -37,7 +37,7 @@ namespace dralaria.driver.norrinix2.module.services
             if (internalType == "AX_NORRINIX2_READER")
             {
                 // Readers are created as devices with the uid, name and settings passed in.
-                unit = new (uid, "AX_NORRINIX2_READER", name, UnitType.UT_DEVICE, settings);
+                unit = new (uid, "AX_NORRINIX2_READER", name, UnitType.DEVICE, settings);
             }
             else throw new InvalidOperationException("Bad tree structure");
             return unit;

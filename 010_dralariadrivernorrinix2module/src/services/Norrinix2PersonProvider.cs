@@ -1,6 +1,5 @@
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
-using dralaria.boilerplate.data.service.metadata;
 using dralaria.driver.norrinix2.module.api;
 using AutoMapper;
 using Microsoft.Extensions.Logging;
@@ -92,7 +91,7 @@ namespace dralaria.driver.norrinix2.module.services
                         // Only W26, W34 and W36 codes become identifiers, each needing exactly two
                         // comma-separated unsigned integers; anything else, including unknown
                         // formats, yields null and the card is skipped.
-                        var identifier = cardCode.format switch {
+                        IIdentifier? identifier = cardCode.format switch {
                             "W26" => cardCode.formattedValue.Split( ',' ) is string[] p26 && p26.Length == 2 && uint.TryParse( p26[0], out var bitsW26 ) && uint.TryParse( p26[1], out var facW26 ) ? new Identifier<Wiegand>( new Wiegand( bitsW26, facW26, 26 ) ) : null,
                             "W36" => cardCode.formattedValue.Split( ',' ) is string[] p36 && p36.Length == 2 && uint.TryParse( p36[0], out var bitsW36 ) && uint.TryParse( p36[1], out var facW36 ) ? new Identifier<Wiegand>( new Wiegand( bitsW36, facW36, 36 ) ) : null,
                             "W34" => cardCode.formattedValue.Split( ',' ) is string[] p34 && p34.Length == 2 && uint.TryParse( p34[0], out var bitsW34 ) && uint.TryParse( p34[1], out var facW34 ) ? new Identifier<Wiegand>( new Wiegand( bitsW34, facW34, 34 ) ) : null,
@@ -110,7 +109,7 @@ namespace dralaria.driver.norrinix2.module.services
                 }
                 var bio = new Bio( "", employee.name, "" );
                 // A missing blocked flag counts as not blocked.
-                var properties = new Properties( blocked: employee.isBlocked ?? false, deleted: false, virtual_person: false, startDate: startDate, finishDate: expirationDate );
+                var properties = new Properties( isBlocked: employee.isBlocked ?? false, isGuest: false, antipassback: false, begin: startDate, expired: expirationDate );
                 var access = new dralaria.boilerplate.data.model.AccessData( Array.Empty<Level>(), identifiers);
                 // The source employee id is kept only in metadata; the person's own uid is left
                 // empty.

@@ -11,6 +11,11 @@ public interface INorrinix2Repository
 }
 
 /// <summary>
+/// Stores the driver's own record of each connected server.
+/// </summary>
+public interface INorrinix2SystemRepository : INorrinix2Repository<Norrinix2System>;
+
+/// <summary>
 /// Generic store for one entity type; Get selects by a predicate and Clear removes every stored
 /// row.
 /// </summary>

@@ -1,0 +1,4 @@
+CREATE TABLE IF NOT EXISTS "Norrinix2System" (
+    "Uid" TEXT NOT NULL CONSTRAINT "PK_Norrinix2System" PRIMARY KEY,
+    "LastEventIndex" INTEGER NOT NULL
+);
