@@ -102,7 +102,8 @@ public class Supervisor(string user, string password)
         {
             if (Devices.FirstOrDefault(d => d.Id == request.Id) is not { } device)
                 return Results.Text($"No device {request.Id}", statusCode: 404);
-            Console.WriteLine($"Device {device.Id}: {command}");
+            // The driver reads a damper at every poll; only the other requests are shown.
+            if (command != "damper-status") Console.WriteLine($"Device {device.Id}: {command}");
             switch (command)
             {
                 case "output-activation" or "output-passivation":
