@@ -2,8 +2,6 @@ using dralaria.driver.modbus_slave.module.consts;
 using dralaria.driver.modbus_slave.module.interfaces;
 using dralaria.driver.modbus_slave.module.services.repository;
 using dralaria.driver.modbus_slave.module.transport;
-using dralaria.primitives.poco.cfa;
-using dralaria.primitives.poco.implementation_classes.io;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Logging;
 using System;

@@ -1,21 +1,19 @@
 using System.Runtime.CompilerServices;
 using System.Net.Sockets;
+using MediatR;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using dralaria.driver.modbus_slave.module.api;
 using dralaria.driver.modbus_slave.module.consts;
 using dralaria.driver.modbus_slave.module.interfaces;
 using dralaria.driver.modbus_slave.module.services.repository;
-using dralaria.driver.modbus_slave.module.services.repository.repository_extentions;
 using dralaria.driver.modbus_slave.module.services.extensions;
 using dralaria.driver.modbus_slave.module.transport;
 using dralaria.lib.driver.abstraction;
-using dralaria.primitives.constants;
+using dralaria.primitives;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.patch;
-using dralaria.primitives.poco.interfaces.commands;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.service.interfaces;
@@ -40,7 +38,17 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
     
     public override string ServiceOwner => "AX_MODBUS_SLAVE_ROOT";
 
-    protected override async IAsyncEnumerable<(string ParentId, IUnit unit)> DownloadConfiguration(RootNode<IModbusSlaveApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+    public ModbusSlaveDriver(ILogger<ModbusSlaveDriver> logger, IStringLocalizer<ModbusSlaveDriver> stringLocalizer,
+        IMediator mediator, IDriverContext context, IModbusSlaveRepository repository,
+        IModbusSlaveConfigurationChangesObservable changesObservable) : base(logger, mediator, stringLocalizer)
+    {
+        _context = context;
+        _repository = repository;
+        _stringLocalizer = stringLocalizer;
+        _changesObservable = changesObservable;
+    }
+
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IModbusSlaveApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         var modbusSlaveApi = root.DeviceLogic;
         if (modbusSlaveApi == null) 

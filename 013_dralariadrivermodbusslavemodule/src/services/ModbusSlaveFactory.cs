@@ -28,13 +28,13 @@ public class ModbusSlaveFactory : UnitFactory<ModbusSlaveFactory>
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
     {
         // The unit kind is derived from the internal type string, so a name missing from
-        // GetUnitType yields UnitType.Unknown rather than an error.
+        // GetUnitType yields UnitType.Undefined rather than an error.
         return new IxrarenUnit(uid, internalType, name, GetUnitType(internalType), settings);
     }
 
     /// <summary>
     /// Maps each known internal type to its unit kind; any other string, including an empty one,
-    /// gives UnitType.Unknown.
+    /// gives UnitType.Undefined.
     /// </summary>
     internal static UnitType GetUnitType(string internalType)
     {
@@ -43,7 +43,7 @@ public class ModbusSlaveFactory : UnitFactory<ModbusSlaveFactory>
             "AX_MODBUS_SLAVE_ROOT" => UnitType.Root,
             "AX_MODBUS_SLAVE_DEVICE" => UnitType.Controller,
             "AX_MODBUS_SLAVE_HOLDING_REGISTER" => UnitType.MemoryStorage,
-            _ => UnitType.Unknown
+            _ => UnitType.Undefined
         };
     }
 }
