@@ -7,6 +7,8 @@ using dralaria.driver.modbus.module.consts;
 using dralaria.driver.modbus.module.interfaces.units;
 using System.Globalization;
 using System.Numerics;
+using System.Buffers.Binary;
+using System.Runtime.CompilerServices;
 using dralaria.primitives.server.exceptions;
 using IO = System.IO.Ports;
 
@@ -64,7 +66,7 @@ public static partial class ModbusExtensions
                 return factory.CreateMaster(client);
             }))(),
 
-            _ => throw new CoreException($"Unsupported connection type. {rootSettings.ConnectionType}", error: primitives.CoreError.EXTERNAL)
+            _ => throw new CoreException($"Unsupported connection type. {rootSettings.ConnectionType}", exceptionName: primitives.CoreError.EXTERNAL)
         };
 
     /// <summary>
@@ -84,7 +86,7 @@ public static partial class ModbusExtensions
         InterpretationFormat.Int4Format3 =>
             value.MirrorSwap().SwapNeighboringWords(),
 
-        _ => throw new CoreException($"Unknown interpretation format. Format: {interpretable.InterpretationFormat}", error: primitives.CoreError.EXTERNAL)
+        _ => throw new CoreException($"Unknown interpretation format. Format: {interpretable.InterpretationFormat}", exceptionName: primitives.CoreError.EXTERNAL)
     };
 
     /// <summary>
@@ -96,7 +98,7 @@ public static partial class ModbusExtensions
         InterpretationType.Int2 or InterpretationType.UInt2 => 1,
         InterpretationType.Int4 or InterpretationType.UInt4 or InterpretationType.Float => 2,
 
-        _ => throw new CoreException($"Unknown interpretation type. Type: {interpretable.InterpretationType}", error: primitives.CoreError.EXTERNAL)
+        _ => throw new CoreException($"Unknown interpretation type. Type: {interpretable.InterpretationType}", exceptionName: primitives.CoreError.EXTERNAL)
     };
 
     /// <summary>
@@ -130,6 +132,34 @@ public static partial class ModbusExtensions
             ToInterpretedNumber<float>(data, interpretable)
                 .ToString(CultureInfo.InvariantCulture),
 
-        _ => throw new CoreException($"Unknown interpretation type. Type: {interpretable.InterpretationType}", error: primitives.CoreError.EXTERNAL)
+        _ => throw new CoreException($"Unknown interpretation type. Type: {interpretable.InterpretationType}", exceptionName: primitives.CoreError.EXTERNAL)
     };
+
+    /// <summary>
+    /// The number the registers hold: their bytes in wire order (big-endian words), reversed into
+    /// the machine's order where the register says so, then reordered by its format.
+    /// </summary>
+    public static T ToInterpretedNumber<T>(this ushort[] data, IInterpretable interpretable) where T : INumber<T>
+    {
+        var raw = new byte[Unsafe.SizeOf<T>()];
+        if (data.Length * 2 < raw.Length)
+            throw new CoreException($"{data.Length} registers hold no {typeof(T).Name}", exceptionName: primitives.CoreError.EXTERNAL);
+        for (int i = 0; i < raw.Length / 2; i++)
+            BinaryPrimitives.WriteUInt16BigEndian(raw.AsSpan(i * 2), data[i]);
+        if (interpretable.Reverse)
+            raw.ReverseBytes();
+        return Unsafe.ReadUnaligned<T>(ref raw[0]).ToFormattedValue(interpretable);
+    }
+
+    /// <summary>
+    /// The registers that hold the number, the reverse of ToInterpretedNumber.
+    /// </summary>
+    public static ushort[] ToRawData<T>(this T value, IInterpretable interpretable) where T : INumber<T>
+    {
+        var raw = new byte[Unsafe.SizeOf<T>()];
+        Unsafe.WriteUnaligned(ref raw[0], value.ToFormattedValue(interpretable));
+        if (interpretable.Reverse)
+            raw.ReverseBytes();
+        return Enumerable.Range(0, raw.Length / 2).Select(i => BinaryPrimitives.ReadUInt16BigEndian(raw.AsSpan(i * 2))).ToArray();
+    }
 }

@@ -73,7 +73,7 @@ internal static class StateExtensions
 
         // A device holds one active state at a time, so other active states are switched off
         // first; other units can keep several.
-        if (unit.Type == UnitType.Device)
+        if (unit.Type == UnitType.DEVICE)
         {
             foreach (IState oldState in unit.ListCurrentStates.StatesCollection.Where(x => x.IsActive && x.State != state))
             {
@@ -117,5 +117,5 @@ internal static class StateExtensions
     /// Only DISCONNECTED raises a minor alarm; every other state is a notification.
     /// </summary>
     internal static AlarmLevel GetAlarmLevel(string state) =>
-        state == "DISCONNECTED" ? AlarmLevel.MINOR : AlarmLevel.NOTIFICATION;
+        state == "DISCONNECTED" ? AlarmLevel.Warning : AlarmLevel.Normal;
 }

@@ -15,7 +15,7 @@ internal static class UnitExtensions
         IDiscreteInputUnit => RegisterSpace.DiscreteInput,
         IInputUnit => RegisterSpace.Input,
         IHoldingUnit => RegisterSpace.Holding,
-        _ => throw new CoreException("Unknown register type", error: primitives.CoreError.EXTERNAL)
+        _ => throw new CoreException("Unknown register type", exceptionName: primitives.CoreError.EXTERNAL)
     };
 
     internal static (ushort Start, ushort Length) GetRegisterRange(this IRegisterUnit register, ModbusOptions options)
@@ -27,7 +27,7 @@ internal static class UnitExtensions
         {
             ICoilUnit or IDiscreteInputUnit => register.Address / length * length,
             IInputUnit or IHoldingUnit => register.Address,
-            _ => throw new CoreException("Unknown register type", error: primitives.CoreError.EXTERNAL)
+            _ => throw new CoreException("Unknown register type", exceptionName: primitives.CoreError.EXTERNAL)
         };
 
         // Wraps the address by 65535, not 65536, so 65536 becomes 1.

@@ -1,5 +1,4 @@
 using dralaria.driver.modbus.module.api.models;
-using dralaria.driver.modbus.module.interfaces.types;
 using System.Linq.Expressions;
 
 namespace dralaria.driver.modbus.module.interfaces

@@ -1,6 +1,7 @@
 using AutoMapper;
 
 using dralaria.driver.modbus.module.api.models;
+using dralaria.primitives;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -30,7 +31,7 @@ internal sealed class ModbusConfigConverter(IUidGenerator<IUnit> uidGenerator, I
 			{
 				// Only pairs whose parent is the configuration root are returned; deeper pairs are
 				// produced during the walk but dropped here.
-				if (node.Parent.Type is UnitType.CONFIG_ROOT)
+				if (node.Parent.Type is UnitType.Root)
 					yield return node;
 			}
 		}

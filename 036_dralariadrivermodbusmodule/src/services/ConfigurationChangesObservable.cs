@@ -27,7 +27,7 @@ internal sealed class ConfigurationChangesObservable : IConfigurationChangesObse
             observer.NodeIsRemoved(root, unit);
     }
 
-    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object To, object From)> changes)
+    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object old, object curr)> changes)
     {
         // Observers receive a new dictionary in which Param entries are unwrapped with ToValue and
         // other values pass through as they are. The caller's dictionary is left untouched.
@@ -35,22 +35,22 @@ internal sealed class ConfigurationChangesObservable : IConfigurationChangesObse
             x =>
             {
                 object from;
-                if (x.Value.From is Param fromParam)
+                if (x.Value.old is Param fromParam)
                 {
                     from = fromParam.ToValue();
                 }
                 else
                 {
-                    from = x.Value.From;
+                    from = x.Value.old;
                 }
                 object to;
-                if (x.Value.To is Param toParam)
+                if (x.Value.curr is Param toParam)
                 {
                     to = toParam.ToValue();
                 }
                 else
                 {
-                    to = x.Value.To;
+                    to = x.Value.curr;
                 }
                 return (from, to);
             }

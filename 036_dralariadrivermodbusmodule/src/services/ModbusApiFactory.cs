@@ -39,7 +39,7 @@ internal sealed class ModbusApiFactory : IModbusApiFactory
     {
         // A new NModbus factory per call. With null and true it keeps only the built-in function
         // services and logs through the injected IModbusLogger.
-        var modbusFactory = new ModbusFactory(null, true, _modbusLogger);
+        var modbusFactory = new NModbus.ModbusFactory(null, true, _modbusLogger);
 
         return new ModbusApi(rootSettings, modbusFactory, _options, _logger);
     }

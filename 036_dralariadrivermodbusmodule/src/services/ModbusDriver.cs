@@ -14,6 +14,7 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.server.exceptions;
+using MediatR;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 
@@ -37,6 +38,15 @@ public sealed class ModbusDriver : Driver<IModbusApi>
 
     public override string AsmName => "dralaria.driver.modbus";
     public override string ServiceOwner => "AX_MODBUS_ROOT";
+
+    public ModbusDriver(ILogger<ModbusDriver> logger, IMediator mediator, IStringLocalizer<ModbusDriver> localizer,
+        IModbusApiFactory modbusApiFactory, IConfigurationChangesObservable configurationChangesObservable)
+        : base(logger, mediator, localizer)
+    {
+        this.modbusApiFactory = modbusApiFactory;
+        driverLocalizer = localizer;
+        this.configurationChangesObservable = configurationChangesObservable;
+    }
     /// <summary>
     /// Yields (parent uid, unit) pairs. The root itself comes first with an empty parent uid, then
     /// its devices. For a device, it yields the device's registers.
@@ -218,7 +228,7 @@ public sealed class ModbusDriver : Driver<IModbusApi>
     }
 
     protected override async Task UpdateSettings(RootNode<IModbusApi> root, IUnit node, ISettings settings,
-        IDictionary<string, (object old, object modified)> changes,
+        IDictionary<string, (object oldVal, object newVal)> changes,
         CancellationToken token)
     {
         var rootSettings = root.GetRootSettings();

@@ -1,4 +1,3 @@
-using dralaria.boilerplate.common.@const;
 using dralaria.driver.modbus.module.interfaces.units;
 using dralaria.lib.driver.states;
 using dralaria.primitives.consts;
@@ -20,13 +19,13 @@ internal sealed class CoilRegisterUnit : IxrarenUnit, ICoilUnit, IUniqueUnit
         string name,
         ISettings @params
     ) : base(
-        id: uid,
-        type: "AX_MODBUS_COIL_REGISTER",
+        uid: uid,
+        internalType: "AX_MODBUS_COIL_REGISTER",
         name: name,
-        hType: UnitType.Unspecific,
-        settings: @params,
+        type: UnitType.Undefined,
+        @params: @params,
         states: new StatesContainer(
-            id: uid,
+            uid: uid,
             binds: _binds
         )
     )

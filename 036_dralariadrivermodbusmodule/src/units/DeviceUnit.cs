@@ -1,4 +1,3 @@
-using dralaria.boilerplate.common.@const;
 using dralaria.driver.modbus.module.interfaces.units;
 using dralaria.lib.driver.states;
 using dralaria.primitives.consts;
@@ -21,13 +20,13 @@ internal sealed class DeviceUnit : IxrarenUnit, IDeviceUnit, IUniqueUnit
         string name,
         ISettings @params
     ) : base(
-        id: uid,
-        type: "AX_MODBUS_DEVICE",
+        uid: uid,
+        internalType: "AX_MODBUS_DEVICE",
         name: name,
-        hType: UnitType.Communicator,
-        settings: @params,
+        type: UnitType.DEVICE,
+        @params: @params,
         states: new StatesContainer(
-            id: uid,
+            uid: uid,
             binds: _binds
         )
     )

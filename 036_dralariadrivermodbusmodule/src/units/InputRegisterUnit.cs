@@ -1,4 +1,3 @@
-using dralaria.boilerplate.common.@const;
 using dralaria.driver.modbus.module.consts;
 using dralaria.driver.modbus.module.extensions;
 using dralaria.driver.modbus.module.interfaces.units;
@@ -22,13 +21,13 @@ internal sealed class InputRegisterUnit : IxrarenUnit, IInputUnit, IUniqueUnit
         string name,
         ISettings @params
     ) : base(
-        id: uid,
-        type: "AX_MODBUS_INPUT_REGISTER",
+        uid: uid,
+        internalType: "AX_MODBUS_INPUT_REGISTER",
         name: name,
-        hType: UnitType.Unspecific,
-        settings: @params,
+        type: UnitType.Undefined,
+        @params: @params,
         states: new StatesContainer(
-            id: uid,
+            uid: uid,
             binds: _binds
         )
     )

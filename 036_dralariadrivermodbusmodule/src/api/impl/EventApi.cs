@@ -1,5 +1,4 @@
 using dralaria.boilerplate.common.@extension;
-using dralaria.driver.modbus.module.api.extensions;
 using dralaria.driver.modbus.module.api.interfaces;
 using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.consts;
@@ -98,7 +97,7 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 			}
 		}
 	}
-	public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object OldValue, object NewValue)> changes)
+	public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object old, object curr)> changes)
 	{
 		if (unit is not IRegisterUnit register)
 		{
@@ -121,7 +120,7 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 
 		// The old interval is needed because the handler was filed under it, while the register
 		// already carries the new one that add uses.
-		var interval = Convert.ToUInt32(change.OldValue);
+		var interval = Convert.ToUInt32(change.old);
 		delete(interval, register.Uid);
 		add(device, register);
 	}

@@ -2,7 +2,6 @@ using dralaria.driver.modbus.module.api.interfaces;
 using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.interfaces;
 using dralaria.driver.modbus.module.interfaces.units;
-using dralaria.driver.modbus.module.models.units;
 using System.Linq.Expressions;
 
 namespace dralaria.driver.modbus.module.api.impl;
@@ -43,13 +42,13 @@ internal sealed partial class GrubberApi
     /// </summary>
     private static ModbusConfig createDevice(string guid = "")
     {
-        return new ModbusConfig(name: string.Empty,
+        return new ModbusConfig(Name: string.Empty,
             "AX_MODBUS_DEVICE",
-            settings: new Dictionary<string, object>()
+            Settings: new Dictionary<string, object>()
             {
                 ["guid"] = string.IsNullOrEmpty(guid) ? Guid.NewGuid().ToString() : guid
             },
-            units: Array.Empty<ModbusConfig>());
+            Children: Array.Empty<ModbusConfig>());
     }
 
     /// <summary>
@@ -58,13 +57,13 @@ internal sealed partial class GrubberApi
     /// </summary>
     private static ModbusConfig createRegister(string internalType, string guid = "")
     {
-        return new ModbusConfig(name: string.Empty,
+        return new ModbusConfig(Name: string.Empty,
             internalType,
-            settings: new Dictionary<string, object>()
+            Settings: new Dictionary<string, object>()
             {
                 ["guid"] = string.IsNullOrEmpty(guid) ? Guid.NewGuid().ToString() : guid
             },
-            units: Array.Empty<ModbusConfig>());
+            Children: Array.Empty<ModbusConfig>());
     }
 
     #region Lifetime

@@ -2,7 +2,6 @@ using dralaria.driver.modbus.module.api.interfaces;
 using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.interfaces;
 using dralaria.driver.modbus.module.interfaces.units;
-using dralaria.driver.modbus.module.models.units;
 using Microsoft.Extensions.Logging;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Numerics;
 using System.Runtime.CompilerServices;
 using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.consts;
@@ -108,5 +110,19 @@ internal sealed partial class WordRegisterHandler(
         // Reached only after an exception; unlike the default branch it reports an empty output
         // instead of the current value.
         return new RegisterUpdate(false, "UNKNOWN", "");
+    }
+
+    /// <summary>
+    /// The value as text and its state: inside [MinValue, MaxValue] an Alarm interval gives ALARM and
+    /// a Normal interval NORMAL, outside the other way round. Changed when the text differs from the
+    /// register's value.
+    /// </summary>
+    private static RegisterUpdate getNumberRegisterUpdate<T>(T value, IInterpretationRegisterUnit register) where T : INumber<T>
+    {
+        double number = double.CreateChecked(value);
+        bool inside = register.MinValue <= number && number <= register.MaxValue;
+        string state = inside == (register.IntervalType == IntervalType.Alarm) ? "ALARM" : "NORMAL";
+        string output = value.ToString(null, CultureInfo.InvariantCulture);
+        return new RegisterUpdate(output != register.Value, state, output);
     }
 }

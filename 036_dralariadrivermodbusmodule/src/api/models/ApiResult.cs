@@ -3,19 +3,6 @@ using dralaria.primitives.consts;
 namespace dralaria.driver.modbus.module.api.models;
 
 /// <summary>
-/// Holds only a payload; a default instance carries null Data.
-/// </summary>
-public readonly record struct ApiResult<T> where T : class?
-{
-    public T? Data { get; init; }
-
-    public ApiResult(T data)
-    {
-        this.Data = data;
-    }
-}
-
-/// <summary>
 /// Non-generic result that carries success plus an optional error text and code.
 /// </summary>
 public readonly record struct ApiResult(bool Success, string Error = "", int ErrorCode = 0);

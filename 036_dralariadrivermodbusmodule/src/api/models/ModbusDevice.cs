@@ -1,7 +1,7 @@
 namespace dralaria.driver.modbus.module.api.models
 {
     using dralaria.primitives.poco.interfaces.messages;
-    using static dralaria.driver.modbus.module.consts;
+    using dralaria.driver.modbus.module.consts;
 
     public readonly record struct StateUpdate(bool Changed,IStates States, IEvent Event);
 

@@ -4,7 +4,6 @@ using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.consts;
 using dralaria.driver.modbus.module.extensions;
 using dralaria.driver.modbus.module.interfaces.units;
-using dralaria.driver.modbus.module.interfaces.units.register;
 using dralaria.driver.modbus.module.mediatr.request;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
@@ -15,7 +14,7 @@ using dralaria.primitives.server.exceptions;
 using MediatR;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using static dralaria.driver.modbus.module.consts.DriverActions;
+using static dralaria.driver.modbus.module.consts.Reacts;
 
 namespace dralaria.driver.modbus.module.mediatr.response;
 /// <summary>
@@ -29,7 +28,7 @@ internal class RegisterCmnd(IStringLocalizer<RegisterCmnd> localizer, ILogger<Re
     private const string UNKNOWN_UNIT_EX_MSG = "Unknown unit type";
     private const string UNKNOWN_COMMAND_EX_MSG = "Unknown command";
     private const string DEVICE_NOT_FOUND_EX_MSG = "Device of the register is not found";
-    public async Task<ApiResult<IEnumerable<IIxrarenModel>>> Handle(Generic<(IUnit Root, IModbusApi Api, IBitRegisterUnit Register, IAction Action), ApiResult<IEnumerable<IIxrarenModel>>> request, CancellationToken token)
+    public async Task<ApiResult<IEnumerable<IIxrarenModel>>> Handle(Generic<(IUnit, IModbusApi, IBitRegisterUnit, IAction), ApiResult<IEnumerable<IIxrarenModel>>> request, CancellationToken token)
     {
         (IUnit root, IModbusApi api, IBitRegisterUnit register, IAction action) = request.Data;
 
@@ -49,16 +48,16 @@ internal class RegisterCmnd(IStringLocalizer<RegisterCmnd> localizer, ILogger<Re
                 IDiscreteInputUnit discreteInput => await readDiscreteInput(api, device, discreteInput, localizer, token),
                 _ => throw new CoreException(UNKNOWN_UNIT_EX_MSG, CoreError.DRIVER_CONTROLLER_EXCEPTION),
             },
-            REGISTER_ENABLE or REGISTER_DISABLE => register switch
+            ENABLE or DISABLE => register switch
             {
-                ICoilUnit coil => await writeCoil(api, device, coil, action.Id == REGISTER_ENABLE, localizer, token),
+                ICoilUnit coil => await writeCoil(api, device, coil, action.Id == ENABLE, localizer, token),
                 _ => throw new CoreException(UNKNOWN_UNIT_EX_MSG, CoreError.DRIVER_CONTROLLER_EXCEPTION),
             },
             _ => throw new CoreException(UNKNOWN_COMMAND_EX_MSG, CoreError.DRIVER_CONTROLLER_EXCEPTION)
         };
     }
 
-    public async Task<ApiResult<IEnumerable<IIxrarenModel>>> Handle(Generic<(IUnit Root, IModbusApi Api, IInterpretationRegisterUnit Register, IAction Action), ApiResult<IEnumerable<IIxrarenModel>>> request, CancellationToken token)
+    public async Task<ApiResult<IEnumerable<IIxrarenModel>>> Handle(Generic<(IUnit, IModbusApi, IInterpretationRegisterUnit, IAction), ApiResult<IEnumerable<IIxrarenModel>>> request, CancellationToken token)
     {
         (IUnit root, IModbusApi api, IInterpretationRegisterUnit register, IAction action) = request.Data;
 

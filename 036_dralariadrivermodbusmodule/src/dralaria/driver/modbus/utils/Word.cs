@@ -1,3 +1,7 @@
+using System.Numerics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
 namespace dralaria.driver.modbus.utils;
 
 internal static partial class Word
@@ -84,4 +88,35 @@ internal static partial class Word
         // characters.
         return System.Text.Encoding.UTF8.GetString(ReverseBytes(System.Text.Encoding.UTF8.GetBytes(value)));
     }
+
+    /// <summary>
+    /// The value with its bytes in the opposite order, e.g. 0x1234 gives 0x3412.
+    /// </summary>
+    public static T ReverseBytes<T>(T value)
+    {
+        bytes(ref value).Reverse();
+        return value;
+    }
+
+    /// <summary>
+    /// Reverses all bytes: ABCD gives DCBA.
+    /// </summary>
+    public static T MirrorSwap<T>(this T value) where T : INumber<T> => ReverseBytes(value);
+
+    /// <summary>
+    /// Swaps the two halves of the value: words CDAB for ABCD, bytes BA for a 16-bit AB.
+    /// </summary>
+    public static T SwapNeighboringWords<T>(this T value) where T : INumber<T>
+    {
+        Span<byte> data = bytes(ref value);
+        int half = data.Length / 2;
+        Span<byte> low = stackalloc byte[half];
+        data[..half].CopyTo(low);
+        data[half..].CopyTo(data);
+        low.CopyTo(data[half..]);
+        return value;
+    }
+
+    private static Span<byte> bytes<T>(ref T value) =>
+        MemoryMarshal.CreateSpan(ref Unsafe.As<T, byte>(ref value), Unsafe.SizeOf<T>());
 }
