@@ -18,6 +18,8 @@ internal record Args
     public string Settings { get; init; } = "{}";
     public List<(string Unit, string Action, string Arguments)> Actions { get; } = [];
     public List<string> Downloads { get; } = [];
+    /// <summary>A --download given after a --change runs after the changes.</summary>
+    public List<string> LaterDownloads { get; } = [];
     public List<(string Unit, string Settings)> Changes { get; } = [];
     public int Wait { get; init; } = 3;
     public int Pause { get; init; }
@@ -57,7 +59,7 @@ internal record Args
 
     private Args download(string unit)
     {
-        Downloads.Add(unit);
+        (Changes.Count == 0 ? Downloads : LaterDownloads).Add(unit);
         return this;
     }
 

@@ -6,7 +6,7 @@
 //
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
-//     [--download UID]... [--change UID:JSON]... [--action UID:ACTION[:JSON]]...
+//     [--download UID]... [--change UID:JSON]... [--download UID]... [--action UID:ACTION[:JSON]]...
 //     [--pause SECONDS] [--wait SECONDS] [--remove] [--terminate]
 using System.Diagnostics;
 using System.Net;
@@ -161,7 +161,7 @@ if (options.Vendor is not null)
     // The units downloaded into the device are the ones the later calls ask about; after the
     // device, each unit given with --download is downloaded too.
     var downloaded = new List<string>();
-    foreach (var target in options.Downloads.Prepend(uid))
+    async Task download(string target)
     {
         try
         {
@@ -176,9 +176,11 @@ if (options.Vendor is not null)
         {
             Console.WriteLine($"[DownloadConfiguration] error {e.StatusCode}: {e.Status.Detail}");
         }
+        foreach (var unit in downloaded.Distinct().Where(u => u != uid && units.Units.All(x => x.Uid != u)))
+            units.Units.Add(new UnitsRequest.Types.Unit { Uid = unit });
     }
-    foreach (var unit in downloaded.Distinct().Where(u => u != uid))
-        units.Units.Add(new UnitsRequest.Types.Unit { Uid = unit });
+    foreach (var target in options.Downloads.Prepend(uid))
+        await download(target);
 
     await call("ListUnits", async () => await client.ListUnitsAsync(new ListUnitsRequest { UnitUids = { downloaded.Distinct() } }));
 
@@ -206,6 +208,9 @@ if (options.Vendor is not null)
         {
             Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = unit, Properties = { Properties.From(settings) } } }
         }));
+
+    foreach (var target in options.LaterDownloads)
+        await download(target);
 
     await Task.Delay(TimeSpan.FromSeconds(options.Pause));
     foreach (var (unit, action, arguments) in options.Actions)

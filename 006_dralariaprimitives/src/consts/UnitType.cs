@@ -60,6 +60,7 @@ public enum UnitType
     GlobalContainer,
     ControllerDevGrp,
     Object,
+    MemoryStorage,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
