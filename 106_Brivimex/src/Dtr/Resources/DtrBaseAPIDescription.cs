@@ -1,0 +1,9 @@
+namespace Brivimex.Dtr.Resources
+{
+    /// <summary>
+    /// Texts read by the attributes that name this class; they stand in DtrBaseAPIDescription.resx, embedded under this class's full name.
+    /// </summary>
+    public class DtrBaseAPIDescription
+    {
+    }
+}
