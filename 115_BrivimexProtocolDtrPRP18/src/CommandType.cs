@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using TitleLocalized = System.TitleLocalizedAttribute;
 using Resources = Brivimex.Protocol.Dtr.PRP18.Resources;
 
 namespace Brivimex.Protocol.Dtr.PRP18

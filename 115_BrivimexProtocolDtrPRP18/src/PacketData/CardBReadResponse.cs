@@ -26,7 +26,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         {
             // Reinterprets the next sizeof(Native) bytes in place as a Native; Code is then copied
             // out so nothing refers to the reader's buffer.
-            ref Native response = ref MemoryMarshal.Cast<byte, Native>(reader.ReadSpan(sizeof(Native)))[0];
+            ref readonly Native response = ref MemoryMarshal.Cast<byte, Native>(reader.ReadSpan(sizeof(Native)))[0];
             Code = response.Code.ToArray();
         }
 

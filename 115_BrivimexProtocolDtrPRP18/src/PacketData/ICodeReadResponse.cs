@@ -24,7 +24,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         public unsafe void ReadFrom(ref SpanReader reader)
         {
             // Reads exactly 8 bytes in place, then copies them out into a new array.
-            ref Native response = ref MemoryMarshal.Cast<byte, Native>(reader.ReadSpan(sizeof(Native)))[0];
+            ref readonly Native response = ref MemoryMarshal.Cast<byte, Native>(reader.ReadSpan(sizeof(Native)))[0];
             Code = response.Code.ToArray();
         }
 

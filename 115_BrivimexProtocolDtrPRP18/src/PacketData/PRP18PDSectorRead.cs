@@ -75,7 +75,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
             {
                 // Each get builds a new list from Data, so changes to the returned blocks are not
                 // kept.
-                var reader = new SpanReader(Data, Endianness.BigEndian);
+                var reader = new SpanReader(Data, Endianness.Big);
                 var blocks = new List<MifareBlock>();
 
                 while (reader.CanRead)
