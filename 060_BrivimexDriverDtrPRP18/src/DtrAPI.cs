@@ -3,7 +3,7 @@ using Brivimex.Driver.Dtr.PRP18.Resources;
 using Brivimex.Protocol.Dtr.PRP18;
 using Brivimex.Protocol.Dtr.PRP18.Resources;
 
-using static Brivimex.Protocol.Dtr.PRP18.PacketData;
+using Brivimex.Protocol.Dtr.PRP18.PacketData;
 
 namespace Brivimex.Driver.Dtr.PRP18
 {

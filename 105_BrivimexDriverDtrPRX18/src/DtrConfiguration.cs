@@ -125,7 +125,7 @@ namespace Brivimex.Driver.Dtr.PRX18
                         ReadMifareClassicMode = MifareClassicModeType.Auto,
                         ReadMifarePlusMode = MifarePlusModeType.Auto,
                         MifarePlusKeyA = AESKey.Generate(),
-                        MifareClassicKeyA = Constants.MifareClassicDefaultKey,
+                        MifareClassicKeyA = Brivimex.Protocol.Dtr.PRP18.Constants.MifareClassicDefaultKey,
                     },
                     Security = MifareSecuritySettings.Generate()
                 },

@@ -1,0 +1,9 @@
+namespace Brivimex.Driver.Dtr.PRP18.Resources
+{
+    /// <summary>
+    /// Texts read by the attributes that name this class; they stand in DtrAPIDescription.resx, embedded under this class's full name.
+    /// </summary>
+    public class DtrAPIDescription
+    {
+    }
+}
