@@ -11,7 +11,7 @@ namespace Brivimex.Service.DtrHost
         Task<IDtrManagerClient> Create(string node = null);
     }
 
-    public class DtrManagerClientFactory : IDtrManagerClientFactory
+    public class DtrManagerClientFactory : IDtrManagerClientFactory, IEndpointFactory<IDtrManagerClient>
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly IServiceContext _context;
@@ -33,5 +33,7 @@ namespace Brivimex.Service.DtrHost
             await result.Initialize();
             return result;
         }
+
+        Task<IDtrManagerClient> IEndpointFactory<IDtrManagerClient>.Create(string node, string name, string details) => Create(node);
     }
 }

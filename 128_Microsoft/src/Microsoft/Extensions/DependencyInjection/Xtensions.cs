@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 
-using Brivimex.Device.Client;
 using Brivimex.Service;
 using Brivimex.Service.DtrHost;
 
@@ -16,13 +15,14 @@ namespace Microsoft.Extensions.DependencyInjection
             // TryAdd keeps any factory or client registered earlier, so calling this twice adds
             // nothing.
             @this.TryAddSingleton<IDtrManagerClientFactory, DtrManagerClientFactory>();
+            @this.TryAddSingleton<IEndpointFactory<IDtrManagerClient>, DtrManagerClientFactory>();
             // Each resolution builds a new client for the default node and blocks until its
             // initialization finishes, so callers always get an initialized client.
             @this.TryAddTransient(serviceProvider => serviceProvider.GetRequiredService<IDtrManagerClientFactory>().Create(null).GetAwaiter().GetResult());
             return @this;
         }
 
-        public static IEndpointFactory<IDtrManagerClientFactory> GetDtrManagerClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IEndpointFactory<IDtrManagerClientFactory>>();
+        public static IEndpointFactory<IDtrManagerClient> GetDtrManagerClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IEndpointFactory<IDtrManagerClient>>();
         public static IDtrManagerClient GetDtrManagerClient(this IServiceProvider @this) => @this.GetRequiredService<IDtrManagerClient>();
     }
 }

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 
-using Brivimex.Device.Client;
 using Brivimex.Service;
 using Brivimex.Service.DtrHost;
 
