@@ -32,5 +32,11 @@ namespace Brivimex.Mifare
         [TitleLocalized(typeof(MifareClassicModeTypeTitle))]
         [EnumMember(Value = "brivimex_protected")]
         BrivimexProtected = 3,
+        [TitleLocalized(typeof(MifareClassicModeTypeTitle))]
+        [EnumMember(Value = "auto")]
+        Auto = 4,
+        [TitleLocalized(typeof(MifareClassicModeTypeTitle))]
+        [EnumMember(Value = "mfc_preffered_sector_a")]
+        MFCPrefferedSectorA = 5,
     }
 }

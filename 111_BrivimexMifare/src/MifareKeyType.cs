@@ -17,5 +17,15 @@ namespace Brivimex.Mifare
         /// </summary>
         [EnumMember(Value = "b")]
         B = 0x0b,
+        /// <summary>
+        /// Triple DES key (MIFARE Plus), type byte 0.
+        /// </summary>
+        [EnumMember(Value = "triple_des")]
+        Triple_DES = 0x00,
+        /// <summary>
+        /// AES key (MIFARE Plus), type byte 1.
+        /// </summary>
+        [EnumMember(Value = "aes")]
+        AES = 0x01,
     }
 }

@@ -38,5 +38,11 @@ namespace Brivimex.Mifare
         [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
         [EnumMember(Value = "sls_application")]
         SLSApplication = 4,
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "auto")]
+        Auto = 5,
+        [TitleLocalized(typeof(MifarePlusModeTypeTitle))]
+        [EnumMember(Value = "mfp_preffered_level_3_sl3")]
+        MFPPrefferedLevel_3_SL3 = 6,
     }
 }

@@ -25,5 +25,11 @@ public enum UIBlockType
     Bordered = 5,
 
     [EnumMember(Value = "titled")]
-    Titled = 6
+    Titled = 6,
+
+    [EnumMember(Value = "well")]
+    Well = 7,
+
+    [EnumMember(Value = "object")]
+    Object = 8
 }

@@ -63,5 +63,14 @@ namespace System.Buffers.Binary
             BinaryPrimitives.WriteUInt16LittleEndian(Slice, value);
             Position += 2;
         }
+
+        /// <summary>
+        /// Writes count zero bytes.
+        /// </summary>
+        public void WriteZeroes(int count)
+        {
+            Slice.Slice(0, count).Clear();
+            Position += count;
+        }
     }
 }
