@@ -12,8 +12,8 @@ internal static class AlarmLevelExtension
     {
         return state.State switch
         {
-            "FIRE_ALARM" or "GUARD_ALARM" or "TECHNOLOGICAL_ALARM" or "FIRE_ATTENTION" or "BREAKING" or "COMPULSION" or "PANIC" => AlarmLevel.RED
-          , _ => AlarmLevel.GREEN
+            "FIRE_ALARM" or "GUARD_ALARM" or "TECHNOLOGICAL_ALARM" or "FIRE_ATTENTION" or "BREAKING" or "COMPULSION" or "PANIC" => AlarmLevel.Alarm
+          , _ => AlarmLevel.Normal
         };
     }
 
@@ -21,8 +21,8 @@ internal static class AlarmLevelExtension
     {
         return state.State switch
         {
-            "OP" or "DV" or "FIRE" or "DISREPAIR" or "NOLINK" or "RP" or "VIOLATION" or "SUBSTITUTION" => AlarmLevel.RED
-          , _ => AlarmLevel.GREEN
+            "OP" or "DV" or "FIRE" or "DISREPAIR" or "NOLINK" or "RP" or "VIOLATION" or "SUBSTITUTION" => AlarmLevel.Alarm
+          , _ => AlarmLevel.Normal
         };
     }
 
@@ -33,8 +33,8 @@ internal static class AlarmLevelExtension
     {
         return state.State switch
         {
-            "UPA_FIRE" or "UPA_DISREPAIR" => AlarmLevel.RED
-          , _ => AlarmLevel.GREEN
+            "UPA_FIRE" or "UPA_DISREPAIR" => AlarmLevel.Alarm
+          , _ => AlarmLevel.Normal
         };
     }
 }

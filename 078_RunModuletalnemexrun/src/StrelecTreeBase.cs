@@ -19,13 +19,16 @@ internal class StrelecTreeBase : TreeBase
     /// This constructor never sets Type, so it keeps its default value here.
     /// </summary>
     internal StrelecTreeBase(string id, CreateChildDelegate creator)
-                    : base(id, creator, useHeartbeat: true, start: false)
-    { }
+                    : base(id, creator, true, false)
+    {
+        ListCurrentStates = new Manager.StrelecStateMachine(this);
+    }
 
     internal StrelecTreeBase(Msg prms, UnitType unitType)
         : base(prms, unitType)
     {
         Type = unitType;
+        ListCurrentStates = new Manager.StrelecStateMachine(this);
     }
 
     #endregion .ctors

@@ -1,6 +1,6 @@
 using dralaria.primitives.consts;
 using DRAREREX.Misc;
-using RunModule.talnemex_run.Communication.DeviceManager;
+using static RunModule.talnemex_run.Communication.DeviceManager;
 
 namespace RunModule.talnemex_run.Devices
 {

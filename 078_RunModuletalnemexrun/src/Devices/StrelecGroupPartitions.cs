@@ -2,7 +2,7 @@ using DRAREREX.Misc;
 using dralaria.primitives.consts;
 using System.Collections.Concurrent;
 using System;
-using RunModule.talnemex_run.Communication.DeviceManager;
+using static RunModule.talnemex_run.Communication.DeviceManager;
 using CSharpRunUtils.IntellectTree;
 using System.Linq;
 

@@ -1,5 +1,5 @@
 using dralaria.primitives.consts;
-using RunModule.talnemex_run.Communication.DeviceManager;
+using static RunModule.talnemex_run.Communication.DeviceManager;
 using DRAREREX.Misc;
 
 namespace RunModule.talnemex_run.Devices

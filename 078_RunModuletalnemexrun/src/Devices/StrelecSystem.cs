@@ -15,7 +15,7 @@ namespace RunModule.talnemex_run.Devices
 
         #region Properties
 
-        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.TALNEMEX;
+        public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Root;
 
         #endregion Properties
 
@@ -80,10 +80,10 @@ namespace RunModule.talnemex_run.Devices
             // starts from null.
             StrelecSyncElement item = new StrelecSyncElement(elements.FirstOrDefault(c => c.ParentId == Guid.Empty), elements);
 
-            // Brings the child units in line with the configuration, matching by index, name and
-            // parameters, and returns the resulting messages.
+            // Brings the child units in line with the configuration (deleting, updating and
+            // creating them) and returns the resulting messages.
             return TreeSync<StrelecTreeBase, Element>.Sync(Root, this, item,
-                SyncFlags.CheckIndex | SyncFlags.CheckName | SyncFlags.CheckParams);
+                SyncFlags.Full);
         }
         #endregion Configuration
 

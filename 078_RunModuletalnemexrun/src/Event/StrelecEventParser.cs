@@ -260,7 +260,7 @@ namespace RunModule.talnemex_run.Event
                     var detectorAddress = dataExecuter.GetByte(6, 3, 4);
                     var lineAdress = dataExecuter.GetByte(5, 1, 6);
                     var ppAddress = dataExecuter.GetByte(5, 3, 2);
-                    return new StrelecEventPhysicalAddress(detectorAddress, lineAdress, ppAddress);
+                    return new StrelecEventPhysicalAddress(ppAddress, detectorAddress, lineAdress);
                 }
             }
             else

@@ -74,14 +74,14 @@ namespace RunModule.talnemex_run.Manager
                     switch (ev.EventData.Scheme)
                     {
                         case StrelecEventData.Schemes.Scheme1:
-                            if (ev.EventData.AsScheme1.AddressDetector.AddressType == StrelecAddress.Types.Logical)
+                            if (ev.EventData.AsScheme1.AddressDetector.AddressType == StrelecEventAbstractAddress.AddressTypes.Logical)
                             {
                                 addressCollection.Add(ev.EventData.AsScheme1.AddressDetector.AsLogicalAddress.Address);
                             }
 
                             break;
                         case StrelecEventData.Schemes.Scheme3:
-                            if (ev.EventData.AsScheme3.AddressDetector.AddressType == StrelecAddress.Types.Logical)
+                            if (ev.EventData.AsScheme3.AddressDetector.AddressType == StrelecEventAbstractAddress.AddressTypes.Logical)
                             {
                                 addressCollection.Add(ev.EventData.AsScheme3.AddressDetector.AsLogicalAddress.Address);
                             }

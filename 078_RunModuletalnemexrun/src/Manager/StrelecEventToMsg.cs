@@ -83,9 +83,9 @@ namespace RunModule.talnemex_run.Manager
 				}
 			}
 
-			// Scheme0 cannot reach this point because the switch returns on every scheme except 1,
-			// 2 and 3. Scheme2 never has devices, so it adds no device message at all.
-			if (devices.Count == 0 && (e.EventData.Scheme == StrelecEventData.Schemes.Scheme0 || e.EventData.Scheme == StrelecEventData.Schemes.Scheme3))
+			// A scheme 1 or 3 event whose device is not in the tree goes to the segment with the
+			// device's label. Scheme2 never has devices, so it adds no device message at all.
+			if (devices.Count == 0 && (e.EventData.Scheme == StrelecEventData.Schemes.Scheme1 || e.EventData.Scheme == StrelecEventData.Schemes.Scheme3))
 			{
 				result.Add(new Tuple<Msg, StrelecTreeBase>(createMsg(segment, e.Type, e.Time, deviceName, userName), segment));
 			}

@@ -36,7 +36,7 @@ internal class StrelecStateMachine: TreeBaseStates
                 alarmLevel = AlarmLevelExtension.GetGroupOutputAlarmLevel(state);
                 break;
             default:
-                alarmLevel = AlarmLevel.GREEN;
+                alarmLevel = AlarmLevel.Normal;
                 break;
         }
         // The incoming state is wrapped in a new record carrying the computed level before the

@@ -20,13 +20,14 @@ namespace RunModule.talnemex_run.Properties {
         }
 
         /// <summary>
-        ///   Returns the cached ResourceManager instance used by this class.
+        ///   Returns the cached ResourceManager instance used by this class: the module's localizer once the
+        ///   adapter has set it (AdapterResources on StrelecModule), before that the strings of iv/ beside the binary.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("RunModule.apl2_run.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new CustomResourceManager(global::System.AppContext.BaseDirectory);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -20,7 +20,7 @@ namespace RunModule.talnemex_run.Communication.Device
         internal byte Command { get; set; }
         internal bool UseTableDomiain { get; set; }
         internal ServiceTypes ServiceType { get; set; }
-        internal DeviceNodeAddress Address { get; set; }
+        internal DeviceAbstractAddress Address { get; set; }
         internal bool UseAutentifiaction { get; set; }
         internal List<byte> Data { get; private set; }
 

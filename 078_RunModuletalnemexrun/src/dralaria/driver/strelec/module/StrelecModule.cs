@@ -1,9 +1,10 @@
-using dralaria.boilerplate.common.enums;
 using dralaria.driver.adapter;
 using dralaria.driver.adapter.abstractions;
 using dralaria.driver.adapter.attributes;
 using dralaria.driver.adapter.interfaces;
 using dralaria.driver.adapter.poco;
+using dralaria.primitives.dto.meta;
+using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
 using CSharpRunUtils;
 using CSharpRunUtils.IntellectTree;
@@ -77,6 +78,14 @@ namespace dralaria.driver.strelec.module
                 // change can rely on the nodes created by earlier ones.
                 foreach (var msg in changes)
                 {
+                    // A created object takes its type's default settings from the meta for the
+                    // parameters that the file leaves out (a segment's connection, user and code).
+                    if (msg.Action == "CREATE_OBJECT")
+                    {
+                        ISettings defaults = (await Meta.GetNode(msg.GetParam("objtype"), token)).Properties.CreateSettings();
+                        foreach (string name in defaults.Names.Where(n => !msg.ContainsParam(n) && defaults.Get(n) is not Empty))
+                            msg.SetParam(name, defaults.Get(name));
+                    }
                     await ChangeTree(msg, container, token);
                 }
 
