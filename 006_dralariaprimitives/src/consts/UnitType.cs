@@ -61,6 +61,7 @@ public enum UnitType
     ControllerDevGrp,
     Object,
     MemoryStorage,
+    USER,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
