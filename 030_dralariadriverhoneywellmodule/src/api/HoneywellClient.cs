@@ -65,7 +65,8 @@ public class HoneywellClient(ILogger<HoneywellClient> logger, string url) : IHon
         }, token);
 
     /// <summary>
-    /// The gateway answers {"result": n}; any non-zero n means the port was taken.
+    /// The gateway answers {"result": n}; a non-zero n means the port was selected (true), zero that it
+    /// was refused (false).
     /// </summary>
     public async ValueTask<bool> SetPort(int port, CancellationToken token) =>
         (await Request<HoneywellArmDisarmPartitionResult>(new() { ["Command"] = "SetPort", ["Port"] = port }, token))
