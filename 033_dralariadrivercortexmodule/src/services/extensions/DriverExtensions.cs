@@ -45,7 +45,7 @@ public static class DriverExtensions
       foreach (var name in eventsMap.Names)
       {
          if (eventsMap.Get<string>(name) == e.EventCode)
-            return zoneUnit.CreateEvent(name, Localizer[name.ToLower()], e.ToString());
+            return zoneUnit.CreateEvent(name, Localizer[name.ToLower()], e.GetText(Localizer));
       }
       // Reached only if the zone's mapping differs from the names probed above; falls back to the
       // object's default event.
