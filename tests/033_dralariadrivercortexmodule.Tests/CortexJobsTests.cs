@@ -41,6 +41,7 @@ public class CortexJobsTests
         var zone = children.First(u => u.Item2.InternalType == "AX_CORTEX_ZONE").Item2.Uid;
         await host.Controller.ApplySettings(zone, new IxrarenSettings<object>(new Dictionary<string, object> { ["zone_number"] = 3 }), default);
         await panel.SendEventAsync(1, "1130", 3, 0);
-        await host.WaitFor<IEvent>(e => e.Uid == zone && e.Id == "ZONE_ALARM");
+        var alarm = await host.WaitFor<IEvent>(e => e.Uid == zone && e.Id == "ZONE_ALARM");
+        Assert.Equal("Obj. 1, Zone 3, Event 1130", alarm.Description);
     }
 }
