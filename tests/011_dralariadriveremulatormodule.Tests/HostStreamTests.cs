@@ -27,7 +27,9 @@ public class HostStreamTests
         AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
         using var channel = GrpcChannel.ForAddress($"http://127.0.0.1:{port}");
         var client = new IXRARENDriver.IXRARENDriverClient(channel);
-        using var stream = client.InitalizeModule(new InitalizeModuleRequest(), deadline: DateTime.UtcNow.AddSeconds(60));
+        var stream = client.InitalizeModule(new InitalizeModuleRequest(), deadline: DateTime.UtcNow.AddSeconds(60));
+        // The module's context stands once the stream has sent its first message.
+        Assert.True(await stream.ResponseStream.MoveNext());
 
         var counts = new[] { "fsa_count", "tern_lock_count", "fence_count", "radar_count", "loop_count", "zone_group_count" };
         await client.CreateDeviceAsync(new CreateDeviceRequest
@@ -61,8 +63,9 @@ public class HostStreamTests
         while (alarm is null && await stream.ResponseStream.MoveNext())
             if (stream.ResponseStream.Current.Event is { Uid: lockUid, Event.Id: "ALARM" } e)
                 alarm = e;
+        stream.Dispose();
+        await host.StopAsync();
         Assert.NotNull(alarm);
         Assert.Equal(2, alarm.Event.Params.Single(p => p.Id == "ixraren_event_severity_level").ValueInt32);
-        await host.StopAsync();
     }
 }
