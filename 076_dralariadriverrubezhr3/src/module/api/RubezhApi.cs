@@ -4,7 +4,6 @@ using dralaria.driver.rubezh_r3.module.api.transport;
 using dralaria.driver.rubezh_r3.module.models;
 using dralaria.driver.rubezh_r3.module.models.converters;
 using dralaria.driver.rubezh_r3.service;
-using dralaria.lib.driver.api;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.rubezh_r3.module.api;

@@ -3,9 +3,11 @@ using dralaria.driver.rubezh_r3.module.api.models;
 using dralaria.driver.rubezh_r3.module.models;
 using dralaria.driver.rubezh_r3.module.models.converters;
 using dralaria.lib.driver.abstraction;
+using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using MediatR;
+using States = dralaria.driver.rubezh_r3.module.models.converters.States;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -36,7 +38,7 @@ namespace dralaria.driver.rubezh_r3.module.services
             _suppotredCommands = [];
         }
 
-        protected override async IAsyncEnumerable<(string uid, IUnit node)> DownloadConfiguration(RootNode<IRubezhApi> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IRubezhApi> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
             Logger.LogInformation(DriverConstants.LogID, $"Start of {nameof(DownloadConfiguration)}");
 
@@ -51,22 +53,22 @@ namespace dralaria.driver.rubezh_r3.module.services
 
             await foreach (var system in CreateUnitFromInternalConfiguration(root, internalConfiguration.Devices))
             {
-                yield return ((root as IIxrarenNode<IUnit>).Uid, system);
+                yield return ((root as IxrarenNode<IUnit>).Uid, system);
             }
 
-                // Resets the stored event id to 1 for this panel address after a fresh
-                // configuration import.
-                await _context.UpdateRybezhEventId(unit.Settings.Get<string>("address", "203.0.113.2"), 1, token);
+                // Resets the stored event id to 1 for this panel's URL (the key Poll reads) after a
+                // fresh configuration import.
+                await _context.UpdateRybezhEventId($"http://{unit.Settings.Get<string>("address", "203.0.113.2")}:{unit.Settings.Get<int>("port", 8091)}", 1, token);
 
                 // Zones become area units directly under the root, after all device units.
                 foreach (var area in internalConfiguration.Zones)
                 {
                     var dict = new Dictionary<string, object> { { "guiddevice", area.Id } };
-                    var node = await ConstructUnit((root as IIxrarenNode<IUnit>).Uid, "AX_RUBEZH_R3_AREA", area.Name,
+                    var node = await ConstructUnit((root as IxrarenNode<IUnit>).Uid, "AX_RUBEZH_R3_AREA", area.Name,
                         dict,
                         root);
 
-                    yield return ((root as IIxrarenNode<IUnit>).Uid, node);
+                    yield return ((root as IxrarenNode<IUnit>).Uid, node);
                 }
 
 

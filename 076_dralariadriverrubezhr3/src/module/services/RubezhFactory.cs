@@ -37,18 +37,18 @@ internal class RubezhFactory : UnitFactory<RubezhFactory>
 
     /// <summary>
     /// Matching is exact and case-sensitive; any string not listed, including an empty one, maps to
-    /// UnitType.Unknown rather than throwing.
+    /// UnitType.Undefined rather than throwing.
     /// </summary>
     internal static UnitType GetUnitType(string internalType)
     {
         return internalType switch
         {
-            "AX_RUBEZH_R3_CONTROLLER" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER" or "AX_RUBEZH_R3_USB_CONTROLLER" => UnitType.Server,
+            "AX_RUBEZH_R3_CONTROLLER" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER" or "AX_RUBEZH_R3_USB_CONTROLLER" => UnitType.Controller,
             "AX_RUBEZH_R3_CONTROLLER_SENSOR" or "AX_RUBEZH_R3_CONTROLLER_LOOP_SENSOR" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER_SENSOR" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER_LOOP_SENSOR" or "AX_RUBEZH_R3_USB_CONTROLLER_SENSOR" or "AX_RUBEZH_R3_USB_CONTROLLER_LOOP_SENSOR" => UnitType.Sensor,
             "AX_RUBEZH_R3_USB_CONTROLLER_LOOP_RELAY" or "AX_RUBEZH_R3_CONTROLLER_LOOP_RELAY" or "AX_RUBEZH_R3_CONTROLLER_RELAY" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER_RELAY" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER_LOOP_RELAY" or "AX_RUBEZH_R3_USB_CONTROLLER_RELAY" => UnitType.Relay,
             "AX_RUBEZH_R3_LOOP" or "AX_RUBEZH_R3_USB_CONTROLLER_LOOP" or "AX_RUBEZH_R3_CHANNEL" or "AX_RUBEZH_R3_CHANNEL_CONTROLLER_LOOP" => UnitType.Zone,
             "AX_RUBEZH_R3_AREA" => UnitType.Area,
-            _ => UnitType.Unknown
+            _ => UnitType.Undefined
         };
     }
 }

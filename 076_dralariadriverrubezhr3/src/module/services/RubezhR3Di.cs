@@ -14,12 +14,15 @@ namespace dralaria.driver.rubezh_r3.module.services
     {
         public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
         {
+            if (!configuration.GetSection(DriverConstants.ASM).Exists())
+                return;
             // The repository takes a context factory, so it must be registered before the
             // repository resolves.
             CommonServices.AddDbContextFactory<RybezhContext>(services, configuration);
 
             // The controller is scoped, while the API factory is a singleton shared by every
             // scope.
+            services.AddHttpClient();
             services.AddScoped<IDeviceController, RubezhDriver>();
             services.AddSingleton<IRubezhApiFactory, RubezhApiFactory>();
             services.AddTransient<IUnitFactory, RubezhFactory>();

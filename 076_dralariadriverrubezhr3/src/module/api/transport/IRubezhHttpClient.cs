@@ -19,5 +19,5 @@ public interface IRubezhHttpClient : IDisposable {
     /// Takes the number of the last event already read, so only newer events are returned.
     /// </summary>
     ValueTask<Events?> GetEvents(int lastId, CancellationToken token);
-    ValueTask<Response?> SendCommand(StringContent content, CancellationToken token);
+    ValueTask<Response> SendCommand(StringContent content, CancellationToken token);
 }

@@ -1,4 +1,4 @@
-using dralaria.driver.rubezh_r3.module.models.spec.@internal;
+using dralaria.driver.rubezh_r3.module.models;
 
 namespace dralaria.driver.rubezh_r3.module.models.converters;
 

@@ -1,4 +1,4 @@
-using dralaria.driver.rubezh_r3.module.models.xml.internalstate;
+using dralaria.driver.rubezh_r3.module.models;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -27,7 +27,7 @@ internal static class States
         unit.ListCurrentStates.DisableStates(stateForDisable);
         unit.ListCurrentStates.Update(activeState);
 
-        var states = unit.ListCurrentStates.StatesCollection;
+        IEnumerable<IState> states = unit.ListCurrentStates.StatesCollection;
         foreach (var childUnit in unit.GetChildren())
         {
             states = getInitialState(childUnit, localizer)
@@ -68,7 +68,7 @@ internal static class States
 
             //initialStates - выключить
             var disabledStates = currentNiiStates.Except(eventsNiiStates)
-                .Select(x => niiState.CreateState(x!, localizer[x.ToLower()]));
+                .Select(x => niiState.CreateState(x!, localizer[x.ToLower()], false));
 
             //initialStates - включить
             //initialEvents
@@ -102,7 +102,7 @@ internal static class States
             if (currentStates.Take(2).Count() == 1 && currentStates.Contains(ActiveStates.DEFAULT_STATE))
                 continue;
 
-            var disableStates = currentStates.Select(x => device.CreateState(x, localizer[x.ToLower()]));
+            var disableStates = currentStates.Select(x => device.CreateState(x, localizer[x.ToLower()], false));
             var activeState = device.CreateState(ActiveStates.DEFAULT_STATE, localizer[ActiveStates.DEFAULT_STATE.ToLower()], true);
 
             initialStates.AddRange(disableStates);
