@@ -1,4 +1,3 @@
-using dralaria.boilerplate.data.interfaces;
 using dralaria.driver.apacs.module.consts;
 using dralaria.driver.apacs.module.extensions;
 using dralaria.driver.apacs.module.models;
@@ -106,10 +105,10 @@ namespace dralaria.driver.apacs.module.api
             try
             {
                 var parsed = JsonDocument.Parse(json);
-                var msgType = parsed.RootElement.GetProperty(nameof(ApacsMessage.msgType)).GetString();
+                var msgType = parsed.RootElement.GetProperty(nameof(ApacsEvent.msgType)).GetString();
                 if (msgType == null)
                 {
-                    throw new ArgumentException($"{nameof(ApacsMessage.msgType)} is null");
+                    throw new ArgumentException($"{nameof(ApacsEvent.msgType)} is null");
                 }
                 object message;
                 switch (msgType)

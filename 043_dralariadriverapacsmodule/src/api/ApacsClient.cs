@@ -212,7 +212,8 @@ namespace dralaria.driver.apacs.module.api
                 {
                     UserName = _connectionSettings.RabbitUsername,
                     Password = _connectionSettings.RabbitPassword,
-                    HostName = _connectionSettings.RabbitHost
+                    HostName = _connectionSettings.RabbitHost,
+                    Port = int.Parse(_connectionSettings.RabbitPort)
                 };
             }
             // LoginAsync must have succeeded first: it sets _connectionSettings and

@@ -18,7 +18,7 @@ namespace dralaria.driver.apacs.module.models
         {
             BaseUrl = $"http://{address}:{port}/v1/webapi/v3/";
             LoginRequest = new LoginRequest(login, password, featureProfile);
-            // The broker port stays a string and is not checked here.
+            // The broker port stays a string here; the broker's connection factory parses it.
             RabbitPort = rabbitPort;
             RabbitUsername = rabbitUsername;
             RabbitPassword = rabbitPassword;

@@ -19,6 +19,9 @@ namespace dralaria.driver.apacs.module.service
         /// <param name="config">The configuration.</param>
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
+            if (!config.GetSection("dralaria.driver.apacs").Exists())
+                return;
+            services.AddHttpClient();
             // The driver is scoped, so each scope gets its own instance. The factory, API and
             // client are transient, so every resolution creates a new object and none of them
             // share state through the container.

@@ -9,7 +9,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.enums;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.server.exceptions;
@@ -317,7 +316,7 @@ public class ApacsDriver : Driver<IApacsApi>
     protected override Task UpdateSettings(RootNode<IApacsApi> root,
         IUnit node,
         ISettings settings,
-        IDictionary<string, (object OldValue, object NewValue)> changes,
+        IDictionary<string, (object oldVal, object newVal)> changes,
         CancellationToken token)
     {
         // Only settings changes on the root restart the connection; changes on child units are

@@ -3,7 +3,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.service.caching;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 
@@ -33,11 +32,11 @@ namespace dralaria.driver.apacs.module.service
             UnitType type =  getUnitType(internalType);
 
             return new IxrarenUnit(
-                UID: uid,
-                InternalType: internalType,
-                Name: name,
-                Type: type,
-                Settings: settings
+                uid: uid,
+                internalType: internalType,
+                name: name,
+                type: type,
+                @params: settings
             );
         }
         
@@ -48,11 +47,11 @@ namespace dralaria.driver.apacs.module.service
         private static UnitType getUnitType(string internalType)
         {
             // Split never returns an empty array, so Last always has a value; an input ending in
-            // '_' yields an empty suffix, which falls to Unknown.
+            // '_' yields an empty suffix, which falls to Undefined.
             var lastType = internalType.Split('_').Last();
             
             // Several codes share one kind, so the mapping is many-to-one and cannot be reversed.
-            // Matching is case-sensitive: "u45" is Unknown.
+            // Matching is case-sensitive: "u45" is Undefined.
             switch (lastType)
             {
                 case "U45":
@@ -64,7 +63,7 @@ namespace dralaria.driver.apacs.module.service
                 case "U46":
                     return UnitType.PrivacyDevice;
                 case "U09":
-                    return UnitType.IoCircuit;
+                    return UnitType.IO;
                 case "U47":
                     return UnitType.IpDevice;
                 case "U55":
@@ -124,7 +123,7 @@ namespace dralaria.driver.apacs.module.service
                 case "U49":
                     return UnitType.PrivacyDevice;
                 case "U35":
-                    return UnitType.IoCircuit;
+                    return UnitType.IO;
                 case "U29":
                     return UnitType.PulseDevice;
                 case "U34":
@@ -162,7 +161,7 @@ namespace dralaria.driver.apacs.module.service
                 case "U14":
                     return UnitType.PrivacyDevice;
                 case "U15":
-                    return UnitType.IoCircuit;
+                    return UnitType.IO;
                 case "U23":
                     return UnitType.PrivacyDevice;
                 case "U38":
@@ -181,10 +180,10 @@ namespace dralaria.driver.apacs.module.service
                     return UnitType.PulseDevice;
                 case "U61":
                     return UnitType.LedDriver;
-                // Any unlisted code, including a new device type, becomes Unknown rather than
+                // Any unlisted code, including a new device type, becomes Undefined rather than
                 // failing, so adding a type needs a new case here.
                 default:
-                    return UnitType.Unknown;
+                    return UnitType.Undefined;
             }
         }
     }

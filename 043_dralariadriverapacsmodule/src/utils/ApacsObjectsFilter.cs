@@ -32,6 +32,6 @@ namespace dralaria.driver.apacs.module.utils
         /// </summary>
         /// <param name="unit">The unit to check.</param>
         /// <returns>True if the unit has a status code parameter; otherwise, false.</returns>
-        internal static bool HasStatusCodeParametr(IUnit unit) => !_internalTypesOfObjectsWithoutCurrentStatusParametr.Contains(unit.GetLeafInternalType());
+        internal static bool HasStatusCodeParametr(this IUnit unit) => !_internalTypesOfObjectsWithoutCurrentStatusParametr.Contains(unit.GetLeafInternalType());
     }
 }
