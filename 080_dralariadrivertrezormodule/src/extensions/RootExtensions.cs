@@ -1,5 +1,3 @@
-using dralaria.primitives.poco.impl.channels;
-using dralaria.primitives.poco.impl.messages;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 
@@ -87,7 +85,7 @@ internal static class RootExtensions
     /// </summary>
     private static bool SetState(this IUnit unit, string state, IStringLocalizer localizer)
     {
-        if (unit.Type == Bridge)
+        if (unit.Type == Service)
         {
             // A state that appears in no group yields an empty set, so nothing is deactivated
             // before activation.

@@ -1,8 +1,7 @@
-using dralaria.primitives.poco.obsolete.domain;
 
 namespace dralaria.driver.trezor.module.models;
 
-using static dralaria.primitives.poco.obsolete.domain.SensorTypes;
+using static SensorTypes;
 
 internal static class SensorExt
 {

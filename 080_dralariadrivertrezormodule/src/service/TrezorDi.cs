@@ -11,10 +11,13 @@ public class TrezorDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == DriverConstants.ASM)) return;
+
         //
         // db context factory
         //
-        services.AddDbContextFactory<TrezorContext>(config);
+        CommonServices.AddDbContextFactory<TrezorContext>(services, config);
 
         //
         // Driver

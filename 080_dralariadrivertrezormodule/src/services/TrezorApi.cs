@@ -1,5 +1,4 @@
 using dralaria.driver.trezor.module.models;
-using dralaria.lib.driver.models;
 using dralaria.lib.driver.service;
 using dralaria.lib.driver.transport;
 using dralaria.lib.driver.utility;
@@ -377,7 +376,7 @@ namespace dralaria.driver.trezor.module.services
                 using (var ctsSpeed = CancellationTokenSource.CreateLinkedTokenSource(token))
                 {
                     ctsSpeed.CancelAfter(1000);
-                    await transport.Push(setSpeedRequest.ToString(), AddressAsByte: 0x64, token: ctsSpeed.Token);
+                    await transport.Push(setSpeedRequest.ToString(), 0x64, ctsSpeed.Token);
 
                     await Task.Delay(1000, token);
                     // Only one successful rate is needed, so probing stops after the switch

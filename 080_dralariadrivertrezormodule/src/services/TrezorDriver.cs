@@ -167,7 +167,7 @@ namespace dralaria.driver.trezor.module.services
             }
         }
 
-        protected override async IAsyncEnumerable<(string Dest, IUnit Unit)> DownloadConfiguration(RootNode<ITrezorApi> root, IUnit unit,
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<ITrezorApi> root, IUnit unit,
             [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
             var api = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException("Logic is null",

@@ -4,7 +4,6 @@ using dralaria.primitives;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.db;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using Microsoft.Extensions.Localization;
@@ -62,9 +61,9 @@ namespace dralaria.driver.trezor.module.services
             return internalType switch
             {
                 "AX_TREZOR" => new IxrarenUnit(uid, internalType, name, UnitType.Service, settings),
-                "AX_TREZOR_DEVICE" => new IxrarenUnit(uid, internalType, name, UnitType.Device, settings,
+                "AX_TREZOR_DEVICE" => new IxrarenUnit(uid, internalType, name, UnitType.DEVICE, settings,
                     getDeviceContainer(uid)),
-                "AX_TREZOR_DEVICE_CHANNEL" => new IxrarenUnit(uid, internalType, name, UnitType.Channel, settings,
+                "AX_TREZOR_DEVICE_CHANNEL" => new IxrarenUnit(uid, internalType, name, UnitType.INTRUSION_ALARM_CHANNEL, settings,
                     getChannelContainer(uid)),
                 _ => throw new CoreException("Model is unknown", CoreError.RecordNotFound)
             };

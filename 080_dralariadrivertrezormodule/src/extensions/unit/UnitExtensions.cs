@@ -131,7 +131,7 @@ internal static class UnitExtensions
 
             await repository.UpdateStates(unit.Uid, new[] { "ARM" }, token);
 
-            var state = unit.CreateState("ARM", localizer["ARM".ToLower()], true, AlarmLevel.None);
+            var state = unit.CreateState("ARM", localizer["ARM".ToLower()], true, AlarmLevel.NONE);
             // Publishes the list and the ARM event only when Update reports a change, so repeating
             // Arm on an armed channel sends nothing.
             if(unit.ListCurrentStates.Update(state))
@@ -241,10 +241,10 @@ internal static class UnitExtensions
 
     internal static async ValueTask SetTamper(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, bool active, CancellationToken token)
     {
-        // An active tamper carries AlarmLevel.Info. A cleared tamper carries AlarmLevel.None.
+        // An active tamper carries AlarmLevel.Normal. A cleared tamper carries AlarmLevel.NONE.
         var state = !active
-        ? unit.CreateState("TAMPER", localizer["TAMPER".ToLower()], active, AlarmLevel.None)
-        : unit.CreateState("TAMPER", localizer["TAMPER".ToLower()], active, AlarmLevel.Info);
+        ? unit.CreateState("TAMPER", localizer["TAMPER".ToLower()], active, AlarmLevel.NONE)
+        : unit.CreateState("TAMPER", localizer["TAMPER".ToLower()], active, AlarmLevel.Normal);
 
         if (unit.ListCurrentStates.Update(state))
         {
@@ -254,7 +254,7 @@ internal static class UnitExtensions
 
     internal static async ValueTask SetArmState(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
-        var state = unit.CreateState("ARM", localizer["ARM".ToLower()], true, AlarmLevel.None);
+        var state = unit.CreateState("ARM", localizer["ARM".ToLower()], true, AlarmLevel.NONE);
 
         if (unit.ListCurrentStates.Update(state))
         {
@@ -264,7 +264,7 @@ internal static class UnitExtensions
 
     internal static async ValueTask SetDisArmState(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
-        var state = unit.CreateState("DISARM", localizer["DISARM".ToLower()], true, AlarmLevel.None);
+        var state = unit.CreateState("DISARM", localizer["DISARM".ToLower()], true, AlarmLevel.NONE);
 
         if (unit.ListCurrentStates.Update(state))
         {
@@ -274,7 +274,7 @@ internal static class UnitExtensions
 
     internal static async ValueTask SetAlarmState(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
-        var state = unit.CreateState("ALARM", localizer["ALARM".ToLower()], true, AlarmLevel.Info);
+        var state = unit.CreateState("ALARM", localizer["ALARM".ToLower()], true, AlarmLevel.Normal);
 
         if (unit.ListCurrentStates.Update(state))
         {
@@ -285,7 +285,7 @@ internal static class UnitExtensions
     internal static async ValueTask SetNormalState(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
         // A normal state means ALARM is inactive, not a separate state name.
-        var state = unit.CreateState("ALARM", localizer["ALARM".ToLower()], false, AlarmLevel.None);
+        var state = unit.CreateState("ALARM", localizer["ALARM".ToLower()], false, AlarmLevel.NONE);
 
         if (unit.ListCurrentStates.Update(state))
         {

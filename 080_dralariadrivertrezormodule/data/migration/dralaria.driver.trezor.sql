@@ -1,0 +1,4 @@
+CREATE TABLE IF NOT EXISTS "TrezorDevices" (
+    "Id" TEXT NOT NULL CONSTRAINT "PK_TrezorDevices" PRIMARY KEY,
+    "States" TEXT NULL
+);
