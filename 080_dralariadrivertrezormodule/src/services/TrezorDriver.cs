@@ -73,8 +73,9 @@ namespace dralaria.driver.trezor.module.services
             
 			
             // On exit, including cancellation, the states are reset with CancellationToken.None so
-            // the reset still goes through after the main token has fired.
-            using var resetStates = Defer.Make(async () => await root.SetInitialStates(root.DataBus, Localizer, CancellationToken.None));
+            // the reset still goes through after the main token has fired. It completes before the
+            // root's semaphore is released, and a failure ends this run instead of the process.
+            using var resetStates = Defer.Make(() => root.SetInitialStates(root.DataBus, Localizer, CancellationToken.None).GetAwaiter().GetResult());
             
             await root.SetInitialStates(root.DataBus, Localizer, token);
 
