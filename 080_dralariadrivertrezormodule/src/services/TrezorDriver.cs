@@ -73,8 +73,9 @@ namespace dralaria.driver.trezor.module.services
             
 			
             // On exit, including cancellation, the states are reset with CancellationToken.None so
-            // the reset still goes through after the main token has fired.
-            using var resetStates = Defer.Make(async () => await root.SetInitialStates(root.DataBus, Localizer, CancellationToken.None));
+            // the reset still goes through after the main token has fired. It completes before the
+            // root's semaphore is released, and a failure ends this run instead of the process.
+            using var resetStates = Defer.Make(() => root.SetInitialStates(root.DataBus, Localizer, CancellationToken.None).GetAwaiter().GetResult());
             
             await root.SetInitialStates(root.DataBus, Localizer, token);
 
@@ -167,7 +168,7 @@ namespace dralaria.driver.trezor.module.services
             }
         }
 
-        protected override async IAsyncEnumerable<(string Dest, IUnit Unit)> DownloadConfiguration(RootNode<ITrezorApi> root, IUnit unit,
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<ITrezorApi> root, IUnit unit,
             [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
             var api = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException("Logic is null",
