@@ -3,7 +3,7 @@ using dralaria.driver.mqtt.broker.module.service;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
 using MQTTnet;
-using MQTTnet.Diagnostics;
+using MQTTnet.Diagnostics.Logger;
 using MQTTnet.Server;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
@@ -17,7 +17,7 @@ internal class MqttApi : IDisposable , IAsyncDisposable
 {
     public event EventHandler<ClientConnectedEventArgs> ClientConnected;
     
-    private MqttFactory _mqttFactory;
+    private MqttServerFactory _mqttFactory;
     private MqttServer? _actualMQTTserver;
     private readonly ILogger<Broker> _logger;
     private readonly IUnit _unit;
@@ -37,7 +37,7 @@ internal class MqttApi : IDisposable , IAsyncDisposable
         _logging = logging;
         _logger = logger;
         _unit = unit;
-        _mqttFactory = new MqttFactory();
+        _mqttFactory = new MqttServerFactory();
         _settings = settings;
         _units = new(_unit.GetChildren().Append(_unit));
     }
@@ -45,7 +45,7 @@ internal class MqttApi : IDisposable , IAsyncDisposable
     public async IAsyncEnumerable<object> RunServer([EnumeratorCancellation] CancellationToken token)
     {
 
-        _mqttFactory = _logging ? new MqttFactory(new MQTTLogger(_logger)) : new MqttFactory();
+        _mqttFactory = _logging ? new MqttServerFactory(new MQTTLogger(_logger)) : new MqttServerFactory();
 
         var mqttServerOptions = new MqttServerOptionsBuilder().WithDefaultEndpoint()
             .WithDefaultEndpointPort(_port).Build();

@@ -1,5 +1,5 @@
 using dralaria.driver.mqtt.broker.module.service;
-using MQTTnet.Diagnostics;
+using MQTTnet.Diagnostics.Logger;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.mqtt.broker.module.api;

@@ -56,6 +56,7 @@ internal class Broker(ILogger<Broker> logger, IMediator mediator, IStringLocaliz
             IEvent? msg = evt switch
             {
                 ClientConnected c => root.CreateEvent(DriverState.CLIENT_CONNECTED, Localizer["CLIENT_CONNECTED"], $"{Localizer["client_connected"]} : {c.EndPoint} {Localizer["client_name"]} : {c.ClientName}{Localizer["client_id"]} : {c.ClientId}"),
+                ClientSubscribed s => root.CreateEvent(DriverState.CLIENT_SUB, Localizer["CLIENT_SUB"], $"{Localizer["client_id"]} : {s.ClientId} {Localizer["topic"]} : {s.Topic}"),
                 _ => null
             };
 
@@ -67,7 +68,7 @@ internal class Broker(ILogger<Broker> logger, IMediator mediator, IStringLocaliz
     }
 
     protected override async Task UpdateSettings(RootNode<MqttApi> root, IUnit node, ISettings settings,
-        IDictionary<string, (object? Before, object? After)> changes, CancellationToken token)
+        IDictionary<string, (object? oldVal, object? newVal)> changes, CancellationToken token)
     {
         IState stopState = _factory.CreateState(DriverState.STOP, false, Localizer["stop"], root.Uid, root.Name, string.Empty, DateTime.Now);
 
