@@ -1,3 +1,4 @@
+using dralaria.driver.activemq.module.consts;
 using dralaria.primitives;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -10,6 +11,11 @@ namespace dralaria.driver.activemq.module.services;
 public class ActiveMqDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
-        => services.AddScoped<primitives.service.interfaces.IDeviceController, ActiveMqDriver>()
-                   .AddTransient<primitives.service.interfaces.IUnitFactory, ActiveMqFactory>();
+    {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection(Constants.ASM).Exists()) return;
+
+        services.AddScoped<primitives.service.interfaces.IDeviceController, ActiveMqDriver>()
+                .AddTransient<primitives.service.interfaces.IUnitFactory, ActiveMqFactory>();
+    }
 }

@@ -156,7 +156,7 @@ internal class ActiveMqDriver : Driver<IActiveMqApi>
         }
     }
 
-    protected override IAsyncEnumerable<(string uuid, IUnit unit)> DownloadConfiguration(RootNode<IActiveMqApi> root, IUnit unit, CancellationToken token)
+    protected override IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IActiveMqApi> root, IUnit unit, CancellationToken token)
         => throw new NotSupportedException();
 
     /// <summary>
@@ -189,7 +189,7 @@ internal class ActiveMqDriver : Driver<IActiveMqApi>
     protected override Task UpdateSettings(RootNode<IActiveMqApi> root,
                                            IUnit node,
                                            primitives.poco.interfaces.ISettings settings,
-                                           IDictionary<string, (object? oldValue, object? newValue)> changes,
+                                           IDictionary<string, (object? oldVal, object? newVal)> changes,
                                            CancellationToken token)
     {
         Logger.LogInformation(Constants.LogID, "Start of UpdateSettings");
