@@ -14,6 +14,9 @@ public class SollavexDI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == "dralaria.driver.sollavex")) return;
+
         CommonServices.AddDbContextFactory<SollavexContext>(services, config);
         
         // Factory and repository are transient, so each resolution gets a new instance with its

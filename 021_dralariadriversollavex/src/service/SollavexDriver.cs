@@ -1,4 +1,4 @@
-using dralaria.boilerplate.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
 using dralaria.primitives.extension;
@@ -7,7 +7,6 @@ using dralaria.primitives.service.interfaces;
 using MediatR;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using static dralaria.lib.driver.module.units.Entities;
 using dralaria.driver.sollavex.module.units;
 using System.Collections.Generic;
 using dralaria.driver.sollavex.module;
@@ -43,8 +42,11 @@ namespace dralaria.driver.sollavex.service
             _context = context;
         }
 
-        protected override async IAsyncEnumerable<(string parentId, IUnit unit)> DownloadConfiguration(RootNode<Transport> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<Transport> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
         {
+            // The root is yielded first, with an empty parent id, so its children find their parent.
+            yield return ("", root);
+
             // Child devices are generated, not read from the hub. child_count of them are created
             // with sensor_id from 1 to child_count and repeater_id 0. A count below 1 creates
             // none.
@@ -56,12 +58,9 @@ namespace dralaria.driver.sollavex.service
                     {"sensor_id", i }
                 });
                 var id = await _uidGenerator.CreateIdAsync(root.Uid, "OBELISK_DEVICE", root);
-                var dev = new Device(id, "OBELISK_DEVICE", $"{Localizer["obelisk_device"]} {i}", UnitType.sensor, settings);
+                var dev = new Device(id, "OBELISK_DEVICE", $"{Localizer["obelisk_device"]} {i}", UnitType.Sensor, settings);
                 yield return (root.Uid, dev);
             }
-
-            // The root is yielded after its children, with an empty parent id.
-            yield return ("", root);
 
             foreach (var dev in root.GetChildren())
             {
@@ -124,7 +123,7 @@ namespace dralaria.driver.sollavex.service
             await Task.Yield();
         }
 
-        protected override Task UpdateSettings(RootNode<Transport> root, IUnit node, ISettings settings, IDictionary<string, (object oldval, object newval)> changes, CancellationToken token)
+        protected override Task UpdateSettings(RootNode<Transport> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
         {
             root.CancelTask();
             this.PostInitialize(root, token);
