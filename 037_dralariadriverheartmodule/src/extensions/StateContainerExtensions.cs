@@ -7,7 +7,7 @@ internal static class StateContainerExtensions
     /// <summary>
     /// Returns null for any type other than root or controller.
     /// </summary>
-    internal static StatesContainer GetStateContainer(string uid, string internalType)
+    internal static StatesContainer GetStateContainer(this string uid, string internalType)
     {
         if (internalType == "AX_HEART_ROOT") return getRootStateContainer(uid);
 

@@ -89,7 +89,7 @@ internal static class StateExtensions
         // Only DISCONNECTED raises an emergency alarm; CONNECTED and UNKNOWN are normal.
         return state switch
                {
-                   "DISCONNECTED" => AlarmLevel.Emergency,
+                   "DISCONNECTED" => AlarmLevel.Critical,
                    _              => AlarmLevel.Normal
                };
     }

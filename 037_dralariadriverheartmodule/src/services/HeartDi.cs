@@ -16,6 +16,9 @@ public class HeartDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == "dralaria.driver.heart")) return;
+
         CommonServices.AddDbContextFactory<HeartContext>(services, config);
 
         // IDeviceController is scoped and builds its own HeartDriver, separate from the singleton

@@ -6,8 +6,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.dto;
 using dralaria.primitives.extension;
-using dralaria.primitives.factory.interfaces;
-using dralaria.primitives.models.states;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.server.exceptions;
@@ -46,7 +44,7 @@ namespace dralaria.driver.heart.module.services
 
 		#region Base Driver Implementation
 
-		protected override async IAsyncEnumerable<(string ParentUid, IUnit Unit)> DownloadConfiguration(
+		protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
 			RootNode<IHeartApi> root,
 			IUnit unit,
 			[EnumeratorCancellation] CancellationToken token)
@@ -190,9 +188,9 @@ namespace dralaria.driver.heart.module.services
 
 					// On any failure other than cancellation, the root and every child are marked
 					// disconnected, so they don't keep a stale connected state during the wait.
-					await root.SetState(Localizer, root.DataBus, ConnectionState.DISCONNECTED, token);
+					await root.SetState(Localizer, root.DataBus, DriverStates.DISCONNECTED, token);
 					foreach (var child in children)
-						await child.SetState(Localizer, root.DataBus, ConnectionState.DISCONNECTED, token);
+						await child.SetState(Localizer, root.DataBus, DriverStates.DISCONNECTED, token);
 				}
 
 				// After cancellation this throws OperationCanceledException, which leaves the
@@ -205,7 +203,7 @@ namespace dralaria.driver.heart.module.services
 			RootNode<IHeartApi> root,
 			IUnit node,
 			ISettings settings,
-			IDictionary<string, (object From, object To)> changes,
+			IDictionary<string, (object oldVal, object newVal)> changes,
 			CancellationToken token)
 		{
 			if (root.Uid == node.Uid)

@@ -1,13 +1,10 @@
 using dralaria.driver.heart.module.extensions;
 using dralaria.lib.driver.abstraction;
-using dralaria.boilerplate.data.interfaces;
 using dralaria.lib.driver;
-using dralaria.lib.driver.interfaces.unit;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.driver.heart.module.settings;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -42,8 +39,8 @@ namespace dralaria.driver.heart.module.services
             // tree does not match this driver, and creation fails.
             return internalType switch
             {
-                "AX_HEART_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.DriverContainer, settings, container),
-                "AX_HEART_CONTROLLER" => new IxrarenUnit(uid, internalType, name, UnitType.ControllerKioskDriver, settings, container),
+                "AX_HEART_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, container),
+                "AX_HEART_CONTROLLER" => new IxrarenUnit(uid, internalType, name, UnitType.Controller, settings, container),
                 _ => throw new InvalidOperationException("Bad tree structure")
             };
         }
