@@ -784,8 +784,11 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   public void Dispose()
   {
     // Each root's token is cancelled before its device logic is disposed, so running work is
-    // stopped first. The token source is disposed last.
+    // stopped first. The token source is disposed last. A driver that is disposed already (the
+    // same instance may be registered twice) is left as it is.
     GC.SuppressFinalize(this);
+    if (_disposed)
+      return;
 
     foreach (RootNode<T>? root in Repository.GetAll())
     {
