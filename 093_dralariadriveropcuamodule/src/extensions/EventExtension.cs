@@ -1,5 +1,4 @@
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.resources;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -32,7 +31,7 @@ public static class EventExtension
     /// Source time is used only when the root setting "use_source_time" is true; otherwise local
     /// receive time stamps the event, while both times still go into the node info.
     /// </summary>
-    public static async ValueTask SendEvent(RootNode<IOpcUaApi> root, OpcUaEvent opcUaEvent, IStringLocalizer localizer, ILogger logger, CancellationToken token)
+    public static async ValueTask SendEvent(this RootNode<IOpcUaApi> root, OpcUaEvent opcUaEvent, IStringLocalizer localizer, ILogger logger, CancellationToken token)
     {
         var useSourceTime = root.Settings.Get<bool>("use_source_time", false);
         var nowTime = DateTime.Now;
@@ -212,7 +211,7 @@ public static class EventExtension
     /// Root name falls back from "display_name" to the "name" setting and then to the root's own
     /// Name.
     /// </summary>
-    public static ISettings GetNodeInfo(RootNode<IOpcUaApi> root, IUnit sourceUnit)
+    public static ISettings GetNodeInfo(this RootNode<IOpcUaApi> root, IUnit sourceUnit)
     {
         var info = SettingsExtension.CreateSettings(new Dictionary<string, string>());
 

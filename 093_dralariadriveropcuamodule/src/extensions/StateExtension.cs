@@ -53,8 +53,8 @@ internal static class StateExtension
 
         foreach (var stateId in possibleStateIds)
         {
-            // Every state is built with AlarmLevel.None.
-            var state = dralaria.primitives.extension.StateExtension.CreateState(unit, stateId, getStateFriendlyName(stateId, localizer), activeStates.Contains(stateId), AlarmLevel.None);
+            // Every state is built with AlarmLevel.NONE.
+            var state = dralaria.primitives.extension.StateExtension.CreateState(unit, stateId, getStateFriendlyName(stateId, localizer), activeStates.Contains(stateId), AlarmLevel.NONE);
             isStateUpdated |= unit.ListCurrentStates.Update(state);
         }
         return isStateUpdated;
@@ -83,7 +83,7 @@ internal static class StateExtension
     /// Sets the state of a variable unit from a read value without sending a value event; errors,
     /// including bad limits, are only logged.
     /// </summary>
-    public static async ValueTask CheckNodeState(RootNode<IOpcUaApi> root, IUnit sourceUnit, DataValue dataValue, IStringLocalizer localizer, ILogger logger, CancellationToken token)
+    public static async ValueTask CheckNodeState(this RootNode<IOpcUaApi> root, IUnit sourceUnit, DataValue dataValue, IStringLocalizer localizer, ILogger logger, CancellationToken token)
     {
         try
         {

@@ -162,13 +162,13 @@ namespace dralaria.driver.opc.ua.module.models
                 NodeClass.Object => UnitType.Object,
                 NodeClass.Variable => UnitType.Variable,
                 NodeClass.Method => UnitType.Method,
-                NodeClass.View => UnitType.Unknown,
-                NodeClass.ObjectType => UnitType.Unknown,
-                NodeClass.DataType => UnitType.Unknown,
-                NodeClass.VariableType => UnitType.Unknown,
-                NodeClass.ReferenceType => UnitType.Unknown,
-                NodeClass.Unspecified => UnitType.Unknown,
-                _ => UnitType.Unknown,
+                NodeClass.View => UnitType.Undefined,
+                NodeClass.ObjectType => UnitType.Undefined,
+                NodeClass.DataType => UnitType.Undefined,
+                NodeClass.VariableType => UnitType.Undefined,
+                NodeClass.ReferenceType => UnitType.Undefined,
+                NodeClass.Unspecified => UnitType.Undefined,
+                _ => UnitType.Undefined,
             };
 
             // The uid is derived from the parent's uid and the internal type, so sibling nodes of

@@ -1,4 +1,5 @@
 using dralaria.driver.opc.ua.module.api;
+using dralaria.driver.opc.ua.module.consts;
 using dralaria.driver.opc.ua.module.interfaces;
 using dralaria.driver.opc.ua.module.models;
 using dralaria.primitives;
@@ -16,6 +17,9 @@ public class OpcUaDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == DriverConsts.ASM)) return;
+
         // The bind runs lazily when options are first resolved, so configuration changes made
         // before that point are seen.
         services.Configure<OpcUaOptions>(opt =>

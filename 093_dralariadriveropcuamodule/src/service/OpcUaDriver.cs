@@ -46,7 +46,7 @@ public class OpcUaDriver(ILogger<OpcUaDriver> logger, IMediator mediator, IServi
     public override string Version => "1.0.0";
     public override string AsmName => "dralaria.driver.opc.ua";
     public override string ServiceOwner => "AX_OPC_UA_SERVER";
-    protected override async IAsyncEnumerable<(string parentNodeKey, IUnit unit)> DownloadConfiguration(RootNode<IOpcUaApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IOpcUaApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         // Every call needs a live session, because the node tree is read from the server rather
         // than from stored configuration.
@@ -347,7 +347,8 @@ public class OpcUaDriver(ILogger<OpcUaDriver> logger, IMediator mediator, IServi
                     // connection parameters are rebuilt.
                     api.Dispose();
 
-                    if (!failed)
+                    // A cancelled loop reports nothing: the loop that replaces it owns the states.
+                    if (!failed && !token.IsCancellationRequested)
                     {
                         await root.SetAllUnitsStates("DISCONNECTED", _localizer, token);
 
@@ -367,7 +368,7 @@ public class OpcUaDriver(ILogger<OpcUaDriver> logger, IMediator mediator, IServi
         return Body();
     }
 
-    protected override async Task UpdateSettings(RootNode<IOpcUaApi> rootNode, IUnit node, ISettings settings, IDictionary<string, (object? oldValue, object? newValue)> changes, CancellationToken token)
+    protected override async Task UpdateSettings(RootNode<IOpcUaApi> rootNode, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         var api = rootNode.DeviceLogic ?? throw new CoreException("Service cannot be initialized", CoreError.IxrarenCoreNotInitialized);
 

@@ -100,7 +100,7 @@ namespace dralaria.driver.opc.ua.module.service
             return internalType switch
             {
                 "AX_OPC_UA_SERVER"
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Node, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Root, settings),
                 "AX_OPC_UA_OBJECT" 
                     => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings),
                 "AX_OPC_UA_VARIABLE" 
@@ -110,17 +110,17 @@ namespace dralaria.driver.opc.ua.module.service
                 "AX_OPC_UA_METHOD" 
                     => new IxrarenUnit(uid, internalType, name, UnitType.Method, settings),
                 "AX_OPC_UA_VIEW" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
                 "AX_OPC_UA_OBJECT_TYPE" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
                 "AX_OPC_UA_VARIABLE_TYPE" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
                 "AX_OPC_UA_REFERENCE_TYPE" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
                 "AX_OPC_UA_DATA_TYPE" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
                 "AX_OPC_UA_UNSPECIFIED" 
-                    => new IxrarenUnit(uid, internalType, name, UnitType.Unknown, settings),
+                    => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
 
                 _ =>  throw new InvalidOperationException("Bad tree structure"),
             };
