@@ -2,19 +2,16 @@ using dralaria.driver.paxton.module.abstraction;
 using dralaria.driver.paxton.module.extensions;
 using dralaria.driver.paxton.module.helpers.interfaces;
 using dralaria.driver.paxton.module.impl.entities;
-using dralaria.driver.paxton.module.impl.enums;
 using dralaria.driver.paxton.module.impl.repository;
 using dralaria.driver.paxton.module.models.events;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.modules.messages;
 using MediatR;
 using System.Threading;
 using dralaria.primitives.extension;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using dralaria.primitives.poco.modules.nodes.units;
 
 namespace dralaria.driver.paxton.module.impl;
 

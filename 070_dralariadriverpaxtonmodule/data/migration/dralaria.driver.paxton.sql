@@ -1,0 +1,5 @@
+CREATE TABLE IF NOT EXISTS "PaxtonLastEvents" (
+    "Id" INTEGER NOT NULL CONSTRAINT "PK_PaxtonLastEvents" PRIMARY KEY AUTOINCREMENT,
+    "DeviceIndex" TEXT NOT NULL,
+    "LastEventId" INTEGER NOT NULL
+);
