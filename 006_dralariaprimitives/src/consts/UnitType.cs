@@ -69,6 +69,8 @@ public enum UnitType
     Timer,
     PrivacyDevice,
     Biometric,
+    Variable,
+    Method,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
