@@ -3,6 +3,8 @@ using dralaria.driver.vault.module.api;
 using dralaria.driver.vault.service;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace dralaria.driver.vault.service;
 
@@ -14,6 +16,8 @@ public class VaultDI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetSection("dralaria.driver.vault").Exists())
+            return;
         CommonServices.AddDbContextFactory<module.service.VaultContext>(services, config);
         services
             .AddScoped<IDeviceController, VaultDriver>()

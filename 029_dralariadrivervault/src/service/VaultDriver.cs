@@ -279,7 +279,7 @@ public class VaultDriver : dralaria.lib.driver.abstraction.Driver<dralaria.drive
             result ? Localizer["action_done"] : Localizer["action_error"]);
     }
     
-    protected override Task UpdateSettings(dralaria.lib.driver.abstraction.RootNode<dralaria.driver.vault.module.api.IVaultApi> root, dralaria.primitives.poco.interfaces.IUnit node, dralaria.primitives.poco.interfaces.ISettings settings, IDictionary<string, (object oldValue, object newValue)> changes,
+    protected override Task UpdateSettings(dralaria.lib.driver.abstraction.RootNode<dralaria.driver.vault.module.api.IVaultApi> root, dralaria.primitives.poco.interfaces.IUnit node, dralaria.primitives.poco.interfaces.ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes,
         CancellationToken token)
     {
         // Only changes to ip_server, login_vault or password restart the connection. All other

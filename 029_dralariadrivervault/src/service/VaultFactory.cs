@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using dralaria.driver.vault.module.units;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
@@ -20,7 +21,7 @@ public class VaultFactory: UnitFactory<VaultFactory>
     public override string ServiceOwner => "VAULT_ROOT";
 
     /// <summary>
-    /// Unknown internal types never fail; they become GENERIC units that keep the given
+    /// Unknown internal types never fail; they become Other units that keep the given
     /// internalType string.
     /// </summary>
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
@@ -31,7 +32,7 @@ public class VaultFactory: UnitFactory<VaultFactory>
             "VAULT_ACCESS_POINT" => new IxrarenUnit(uid, "VAULT_ACCESS_POINT", name, UnitType.DEVICE, settings),
             "VAULT_INPUT" => new IxrarenUnit(uid, "VAULT_INPUT", name, UnitType.INPUT, settings),
             "VAULT_OUTPUT" => new IxrarenUnit(uid, "VAULT_OUTPUT", name, UnitType.OUTPUT, settings),
-            _ => new IxrarenUnit(uid, internalType, name, UnitType.GENERIC, settings)
+            _ => new IxrarenUnit(uid, internalType, name, UnitType.Other, settings)
         };
 
         return unit;

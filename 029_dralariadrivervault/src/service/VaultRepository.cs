@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using dralaria.driver.vault.module.service;
 using Microsoft.EntityFrameworkCore;
 

@@ -420,6 +420,66 @@ namespace dralaria.driver.vault.module.api
             return SaveChanges(card, token);
         }
 
+        public async Task<User> FindUserByExternalId(string externalId, CancellationToken token)
+        {
+            var users = await GetList<User>($"GetUsers?$filter=ExternalId eq '{externalId}'&$top=1", token);
+            return users.FirstOrDefault();
+        }
+
+        public async Task<Card> FindCardByExternalId(string externalId, CancellationToken token)
+        {
+            var cards = await GetList<Card>($"GetCards?$filter=ExternalId eq '{externalId}'&$top=1", token);
+            return cards.FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Reads a list that the server wraps in "Results"; a failure gives an empty list.
+        /// </summary>
+        private async Task<List<T>> GetList<T>(string query, CancellationToken token)
+        {
+            try
+            {
+                var response = await _httpClient.GetAsync($"{_url}/vaultnext/breeze/Cogito/{query}", token);
+                if (!response.IsSuccessStatusCode)
+                {
+                    return new List<T>();
+                }
+                using var jsonDocument = System.Text.Json.JsonDocument.Parse(await response.Content.ReadAsStringAsync(token));
+                return jsonDocument.RootElement.TryGetProperty("Results", out var resultsElement)
+                    ? System.Text.Json.JsonSerializer.Deserialize<List<T>>(resultsElement.GetRawText()) ?? new List<T>()
+                    : new List<T>();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(162, ex, "Failed to get {Query}.", query);
+                return new List<T>();
+            }
+        }
+
+        /// <summary>
+        /// Posts one entity in a save envelope; a failure gives null.
+        /// </summary>
+        private async Task<SaveChangesResponse> SaveChanges<T>(T entity, CancellationToken token)
+        {
+            var body = new SaveChangesRequest<T> { Entities = new List<T> { entity } };
+            try
+            {
+                var response = await _httpClient.PostAsync(_url + "/vaultnext/breeze/Cogito/SaveChanges",
+                    new StringContent(System.Text.Json.JsonSerializer.Serialize(body), Encoding.UTF8, "application/json"), token);
+                if (!response.IsSuccessStatusCode)
+                {
+                    _logger.LogError(162, "SaveChanges failed. StatusCode: {StatusCode}", response.StatusCode);
+                    return null;
+                }
+                return System.Text.Json.JsonSerializer.Deserialize<SaveChangesResponse>(await response.Content.ReadAsStringAsync(token));
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError(162, ex, "Exception in SaveChanges.");
+                return null;
+            }
+        }
+
         public void Dispose()
         {
 

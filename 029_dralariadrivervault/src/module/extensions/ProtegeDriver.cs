@@ -9,7 +9,6 @@ using Microsoft.Extensions.Localization;
 using dralaria.driver.vault.module.api;
 using dralaria.driver.vault.module.consts;
 using dralaria.lib.driver.abstraction;
-using dralaria.primitives.@base.State;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
