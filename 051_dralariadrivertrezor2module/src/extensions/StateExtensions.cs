@@ -78,13 +78,13 @@ namespace dralaria.driver.trezor2.module.extensions
         }
 
         /// <summary>
-        /// Only the alarm state carries ALARM_CLASS_1; the other single-state setters use
+        /// Only the alarm state carries the Alarm level; the other single-state setters use
         /// CreateState's default level.
         /// </summary>
         internal static bool SetPortAlarm(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
                 unit.CreateState("ALARM", ((string)localizer["ALARM".ToLower()]), active,
-                    AlarmLevel.ALARM_CLASS_1));
+                    AlarmLevel.Alarm));
 
         internal static bool SetFault(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
@@ -248,8 +248,8 @@ namespace dralaria.driver.trezor2.module.extensions
         }
 
         /// <summary>
-        /// Anomalies are mutually exclusive on events: the target goes active at ALARM_CLASS_1, the
-        /// others are cleared at OK, and NORMAL is cleared.
+        /// Anomalies are mutually exclusive on events: the target goes active at the Alarm level, the
+        /// others are cleared at the Normal level, and NORMAL is cleared.
         /// </summary>
         static bool setExclusiveAnomaly(IUnit unit, string anomaly, IStringLocalizer localizer)
         {
@@ -259,12 +259,20 @@ namespace dralaria.driver.trezor2.module.extensions
                 var isTarget = s == anomaly;
                 changed |= unit.ListCurrentStates.Update(
                     unit.CreateState(s, ((string)localizer[s.ToLower()]), isTarget,
-                        isTarget ? AlarmLevel.ALARM_CLASS_1 : AlarmLevel.OK));
+                        isTarget ? AlarmLevel.Alarm : AlarmLevel.Normal));
             }
             changed |= unit.ListCurrentStates.Update(
                 unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
             return changed;
         }
+
+        /// <summary>
+        /// A parent's ALARM and FAULT follow its children: each is active while any child holds
+        /// it, so an ancestor lights up with the unit below it and goes out when all are cleared.
+        /// </summary>
+        internal static bool RecalcParentAlarmAggregate(this IUnit unit, IStringLocalizer localizer) =>
+            unit.SetPortAlarm(unit.GetChildren().Any(c => c.IsActiveState("ALARM")), localizer) |
+            unit.SetFault(unit.GetChildren().Any(c => c.IsActiveState("FAULT")), localizer);
 
         internal static bool ApplyDeviceStates(this IUnit unit, ApiDevice device, IStringLocalizer localizer) =>
             unit.SetDeviceStatus(device.Missing, device.Active, device.Enabled, localizer);

@@ -16,11 +16,13 @@ namespace dralaria.driver.trezor2.module.services
         /// <inheritdoc />
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
+            if (!config.GetSection("dralaria.driver.trezor2").Exists())
+                return;
             // The typed http client facility
             services.AddHttpClient();
             // Contexts come from a factory rather than being scoped, so each repository call opens
             // and disposes its own short-lived context.
-            services.AddDbContextFactory<Trezor2Context>(config);
+            CommonServices.AddDbContextFactory<Trezor2Context>(services, config);
 
             // Scoped DI into execution scope
             services.AddScoped<IDeviceController, Trezor2Driver>();

@@ -10,7 +10,6 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
-using dralaria.primitives.@struct;
 using dralaria.primitives.server.exceptions;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection;
@@ -463,7 +462,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
     // ── Configuration download ────────────────────────────────────────
 
-    protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<ITrezor2Api> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         var api = root.DeviceLogic ?? throw new CoreException("API not initialized", CoreError.INTERNAL_SERVER_ERROR);
@@ -721,7 +720,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     // ── Settings ──────────────────────────────────────────────────────
 
     protected override Task UpdateSettings(RootNode<ITrezor2Api> root, IUnit node, ISettings settings,
-        IDictionary<string, (object? currentValue, object? newValue)> changes, CancellationToken token)
+        IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         // Only root setting changes restart the connection: the running task is cancelled and
         // PostInitialize starts again with the new address and credentials.

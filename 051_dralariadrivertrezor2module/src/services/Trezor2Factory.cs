@@ -40,9 +40,9 @@ namespace dralaria.driver.trezor2.module.services
             // internal type needs its own case here before units of that type can be created.
             return internalType switch
             {
-                "AX_TREZOR2_CIRCLE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.CIRCLE, settings: settings),
-                "AX_TREZOR2_DEVICE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.DEVICE, settings: settings),
-                "AX_TREZOR2_PORT" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.UNIT, settings: settings),
+                "AX_TREZOR2_CIRCLE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.LINE, @params: settings),
+                "AX_TREZOR2_DEVICE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.DEVICE, @params: settings),
+                "AX_TREZOR2_PORT" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.Other, @params: settings),
                 _ => throw new InvalidOperationException($"Unknown internal type: {internalType}")
             };
         }

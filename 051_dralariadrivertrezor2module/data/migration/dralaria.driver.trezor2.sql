@@ -1,0 +1,8 @@
+CREATE TABLE IF NOT EXISTS "Trezor2Devices" (
+    "Id" TEXT NOT NULL CONSTRAINT "PK_Trezor2Devices" PRIMARY KEY,
+    "States" TEXT NULL
+);
+CREATE TABLE IF NOT EXISTS "Trezor2EventCursors" (
+    "RootUid" TEXT NOT NULL CONSTRAINT "PK_Trezor2EventCursors" PRIMARY KEY,
+    "LastEventId" INTEGER NOT NULL
+);
