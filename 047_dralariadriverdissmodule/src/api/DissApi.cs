@@ -86,7 +86,8 @@ namespace dralaria.driver.diss.module.api
                 // isFirstIteration is static, so only the first poll of the whole process asks
                 // from DateTimeOffset.MinValue and yields everything unfiltered; later DissApi
                 // instances start filtering at once.
-                if (false == isFirstIteration)
+                // With no stored time the window starts at MinValue, which has no second before it.
+                if (false == isFirstIteration && lastEventTime != DateTimeOffset.MinValue)
                 {
                     // The window opens one second before the stored time, because the format drops
                     // sub-seconds. Events at that stored second come back again and IsNewEvent

@@ -22,9 +22,9 @@ namespace dralaria.driver.diss.module.api
 		{
 			_conSettings = connectionSettings;
 			_authContext = new AuthContext(
-				authHeader: Convert.ToBase64String(Encoding.UTF8.GetBytes(_conSettings.Login + ":" + _conSettings.Password)),
-				token: string.Empty,
-				tokenExpiry: DateTime.MinValue
+				AuthHeader: Convert.ToBase64String(Encoding.UTF8.GetBytes(_conSettings.Login + ":" + _conSettings.Password)),
+				Token: string.Empty,
+				TokenExpiry: DateTime.MinValue
 			);
 		}
 

@@ -10,7 +10,7 @@ internal static class StateContainerExtensions
     /// <summary>
     ///     Creates state container for a specific unit type.
     /// </summary>
-    internal static StatesContainer GetStateContainer(string uid, string internalType) => internalType switch
+    internal static StatesContainer GetStateContainer(this string uid, string internalType) => internalType switch
     {
         "AX_DISS_ROOT" => getRootStateContainer(uid),
         "AX_DISS_SITE" => getSiteStateContainer(uid),

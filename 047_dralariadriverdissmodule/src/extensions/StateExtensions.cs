@@ -42,7 +42,7 @@ internal static class StateExtensions
         unit.ListCurrentStates.DisableStates(activeStates);
         unit.ListCurrentStates.Update(currentState);
 
-        var states = unit.ListCurrentStates.StatesCollection;
+        IEnumerable<IState> states = unit.ListCurrentStates.StatesCollection;
 
         foreach (var child in unit.GetChildren())
         {

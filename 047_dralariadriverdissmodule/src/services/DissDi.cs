@@ -12,6 +12,8 @@ public class DissDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetSection("dralaria.driver.diss").Exists())
+            return;
         // The context goes in as a factory, so callers create and dispose their own contexts
         // instead of sharing one.
         CommonServices.AddDbContextFactory<DissContext>(services, config);

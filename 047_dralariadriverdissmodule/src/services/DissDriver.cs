@@ -33,7 +33,7 @@ internal class DissDriver(
     public override string ServiceOwner => "AX_DISS_ROOT";
 
     #region Driver
-    protected override async IAsyncEnumerable<(string parent, IUnit unit)> DownloadConfiguration(RootNode<IDissApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IDissApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         var api = root.DeviceLogic ?? throw new CoreException("Service is not initialized", CoreError.InvalidState);
 
@@ -243,7 +243,7 @@ internal class DissDriver(
     }
     #endregion
 
-    protected override Task UpdateSettings(RootNode<IDissApi> root, IUnit node, ISettings settings, IDictionary<string, (object? old, object? current)> changes, CancellationToken token)
+    protected override Task UpdateSettings(RootNode<IDissApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         // Only connection-related keys on the root node trigger a reconnect; changes on child
         // units or other keys are applied without restarting.

@@ -36,7 +36,7 @@ internal class DissFactory : UnitFactory<DissFactory>
     public override string ServiceOwner => "AX_DISS_ROOT";
     
     /// <summary>
-    /// Maps each configured tree node type to a unit. Site and building both become DissSite units,
+    /// Maps each configured tree node type to a unit. Site and building both become Object units,
     /// so the two are indistinguishable by unit type. Any type not listed throws, so a new node
     /// type in the tree must be added here first.
     /// </summary>
@@ -47,15 +47,15 @@ internal class DissFactory : UnitFactory<DissFactory>
         var containerify = uid.GetStateContainer(internalType);
         IUnit un = internalType switch
         {
-            "AX_DISS_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.DriverInstance, settings,
+            "AX_DISS_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings,
                 containerify),
-            "AX_DISS_SITE" => new IxrarenUnit(uid, internalType, name, UnitType.DissSite, settings, containerify),
-            "AX_DISS_BUILDING" => new IxrarenUnit(uid, internalType, name, UnitType.DissSite, settings, containerify),
-            "AX_DISS_FLOOR" => new IxrarenUnit(uid, internalType, name, UnitType.DissFloor, settings, containerify),
-            "AX_DISS_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.DissZone, settings, containerify),
-            "AX_DISS_SECURED_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.DissSecuredZone, settings,
+            "AX_DISS_SITE" => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
+            "AX_DISS_BUILDING" => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
+            "AX_DISS_FLOOR" => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, containerify),
+            "AX_DISS_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, containerify),
+            "AX_DISS_SECURED_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings,
                 containerify),
-            "AX_DISS_ALARM_POINT" => new IxrarenUnit(uid, internalType, name, UnitType.DissAlarmPoint, settings,
+            "AX_DISS_ALARM_POINT" => new IxrarenUnit(uid, internalType, name, UnitType.Sensor, settings,
                 containerify),
             _ => throw new InvalidOperationException("Bad tree structure")
         };
