@@ -1,4 +1,5 @@
 using dralaria.driver.bacnet_server.module.api.interfaces;
+using dralaria.driver.bacnet_server.module.api.models;
 using dralaria.driver.bacnet_server.module.consts;
 using dralaria.driver.bacnet_server.module.handlers;
 using dralaria.driver.bacnet_server.module.models;
@@ -127,7 +128,7 @@ namespace dralaria.driver.bacnet_server.module.api
             _deviceManager.Initialize(
                 deviceId: (uint)_settings.DeviceId, 
                 deviceName: _settings.DeviceName, 
-                binaryInputCount: count);
+                count: count);
             return Task.CompletedTask;
         }
 
@@ -142,17 +143,17 @@ namespace dralaria.driver.bacnet_server.module.api
             _bacnetClient?.Dispose();
         }
 
-        public Task SetBinaryInputOnline(int instance)
+        public Task<ApiResult> SetBinaryInputOnline(int instance)
         {
             // A negative instance wraps to a large uint when cast.
             _deviceManager.SetBinaryInputState((uint)instance, true);
-            return Task.CompletedTask;
+            return Task.FromResult(new ApiResult(true, string.Empty));
         }
 
-        public Task SetBinaryInputOffline(int instance)
+        public Task<ApiResult> SetBinaryInputOffline(int instance)
         {
             _deviceManager.SetBinaryInputState((uint)instance, false);
-            return Task.CompletedTask;
+            return Task.FromResult(new ApiResult(true, string.Empty));
         }
     }
 }

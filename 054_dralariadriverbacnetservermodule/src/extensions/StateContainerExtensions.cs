@@ -7,7 +7,7 @@ namespace dralaria.driver.bacnet_server.module.extensions
         /// <summary>
         /// Unknown internal types get an empty container with no groups and no defaults.
         /// </summary>
-        internal static StatesContainer GetStateContainer(string uid, string internalType)
+        internal static StatesContainer GetStateContainer(this string uid, string internalType)
         {
             var container = internalType switch
             {

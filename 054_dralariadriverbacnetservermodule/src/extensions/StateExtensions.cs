@@ -54,7 +54,7 @@ namespace dralaria.driver.bacnet_server.module.extensions
             unit.ListCurrentStates.DisableStates(activeState);
             unit.ListCurrentStates.Update(initState);
 
-            var stateCollection = unit.ListCurrentStates.StatesCollection;
+            IEnumerable<IState> stateCollection = unit.ListCurrentStates.StatesCollection;
             foreach (var child in unit.GetChildren())
             {
                 // Recurses depth-first and prepends each child's states, so descendants come

@@ -1,6 +1,7 @@
 using dralaria.boilerplate.common.services;
 using dralaria.driver.bacnet_server.module.api;
 using dralaria.driver.bacnet_server.module.api.interfaces;
+using dralaria.driver.bacnet_server.module.consts;
 using dralaria.driver.bacnet_server.module.handlers;
 using dralaria.driver.bacnet_server.module.services.repository;
 using dralaria.primitives;
@@ -14,6 +15,9 @@ public class BacnetServerDi : IDiModule
 {
   public void ConfigureServices(IServiceCollection services, IConfiguration config)
   {
+    // Registers only when the host's settings hold this driver's section.
+    if (!config.GetChildren().Any(x => x.Key == DriverConst.ASM)) return;
+
     // The repository is a singleton, so it takes a context factory rather than one long-lived
     // context.
     CommonServices.AddDbContextFactory<BacnetServerContext>(services, config);

@@ -36,9 +36,9 @@ internal class BacnetServerFactory(
 
     return internalType switch
     {
-      "AX_BACNET_SERVER_SYSTEM" => new IxrarenUnit(uid, internalType, name, UnitType.System, settings, states),
-      "AX_BACNET_SRV_DEVICE" => new IxrarenUnit(uid, internalType, name, UnitType.Device, settings, states),
-      "AX_BACNET_BINARY_INPUT" => new IxrarenUnit(uid, internalType, name, UnitType.SensorBinary, settings, states),
+      "AX_BACNET_SERVER_SYSTEM" => new IxrarenUnit(uid, internalType, name, UnitType.Root, settings, states),
+      "AX_BACNET_SRV_DEVICE" => new IxrarenUnit(uid, internalType, name, UnitType.DEVICE, settings, states),
+      "AX_BACNET_BINARY_INPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Sensor, settings, states),
       _ => throw new InvalidOperationException("Bad tree structure"),
     };
   }

@@ -1,3 +1,5 @@
+using dralaria.driver.bacnet_server.module.api.models;
+
 namespace dralaria.driver.bacnet_server.module.api.interfaces
 {
     /// <summary>
@@ -13,7 +15,7 @@ namespace dralaria.driver.bacnet_server.module.api.interfaces
 
         event Func<CancellationToken, Task>? ServerStarted;
 
-        Task SetBinaryInputOnline(int instance);
-        Task SetBinaryInputOffline(int instance);
+        Task<ApiResult> SetBinaryInputOnline(int instance);
+        Task<ApiResult> SetBinaryInputOffline(int instance);
     }
 }

@@ -7,7 +7,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
 using dralaria.driver.bacnet_server.module.consts;
-using dralaria.driver.bacnet_server.module.data.repository;
 using dralaria.lib.driver.utility;
 
 namespace dralaria.driver.bacnet_server.module.services.repository

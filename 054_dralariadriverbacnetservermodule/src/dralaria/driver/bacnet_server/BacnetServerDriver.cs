@@ -39,7 +39,7 @@ internal class BacnetServerDriver(
 
   public override string ServiceOwner => "AX_BACNET_SERVER_SYSTEM";
 
-  protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+  protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
       RootNode<IBacnetServerApi> root,
       IUnit unit,
       CancellationToken token)
@@ -92,7 +92,7 @@ internal class BacnetServerDriver(
             { "binary_input_id", i },
             { "binary_input_name", $"BINARY INPUT {i}" }
           },
-          unit: deviceUnit);
+          rootNode: deviceUnit);
 
       yield return (deviceUnit.Uid, binaryInputUnit);
     }
@@ -216,7 +216,7 @@ internal class BacnetServerDriver(
   RootNode<IBacnetServerApi> root,
   IUnit node,
   ISettings settings,
-  IDictionary<string, (object oldValue, object newValue)> changes,
+  IDictionary<string, (object oldVal, object newVal)> changes,
   CancellationToken token)
   {
     // A change to any of these keys tears down and restarts the server; other keys apply without a
