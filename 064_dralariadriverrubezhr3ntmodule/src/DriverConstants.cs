@@ -1,7 +1,5 @@
 using dralaria.driver.rubezh_r3_nt.module.api;
-using dralaria.driver.rubezh_r3_nt.module.api.enums;
 using dralaria.driver.rubezh_r3_nt.module.models;
-using dralaria.driver.rubezh_r3_nt.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.service.interfaces;
 using Microsoft.EntityFrameworkCore;

@@ -24,7 +24,7 @@ internal static class ModuleExtensions
         unit.ListCurrentStates.DisableStates(statesToDisable);
         unit.ListCurrentStates.Update(unknown);
 
-        var result = unit.ListCurrentStates.StatesCollection;
+        IEnumerable<IState> result = unit.ListCurrentStates.StatesCollection;
         foreach (var child in unit.GetChildren())
             result = getInitialState(child, localizer).Concat(result);
 

@@ -108,7 +108,7 @@ internal class RubezhDriverNT(
             }
             catch (OperationCanceledException e)
             {
-                Logger.LogTrace(e, DriverConstants.LogID, "Token canceled");
+                Logger.LogTrace(DriverConstants.LogID, e, "Token canceled");
             }
             catch (Exception e)
             {
@@ -146,7 +146,7 @@ internal class RubezhDriverNT(
     /// <summary>
     ///     Метод для обработки конфигурации модуля. Загрузка конфигурации.
     /// </summary>
-    protected override async IAsyncEnumerable<(string ParentPath, IUnit Unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<IRubezhNTApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         Logger.LogInformation(DriverConstants.LogID, "Start of DownloadConfiguration");
@@ -236,7 +236,7 @@ internal class RubezhDriverNT(
     }
 
     protected override Task UpdateSettings(RootNode<IRubezhNTApi> root, IUnit node, ISettings settings,
-        IDictionary<string, (dynamic OldValue, dynamic NewValue)> changes, CancellationToken token)
+        IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         if (root == node)
             if (changes.Keys.Any(x => x is "address" or "port" or "login" or "password" or "ssl" or "guiddevice"))

@@ -33,22 +33,22 @@ internal class RubezhNTFactory : UnitFactory<RubezhNTFactory>
     internal static UnitType GetUnitType(string internalType) =>
         internalType switch
         {
-            "AX_RUBEZH_R3_NT_AREA" => UnitType.AREA,
-            "AX_RUBEZH_R3_NT_LOOP" => UnitType.BUS,
+            "AX_RUBEZH_R3_NT_AREA" => UnitType.Area,
+            "AX_RUBEZH_R3_NT_LOOP" => UnitType.LINE,
             "AX_RUBEZH_R3_NT_CONTROLLER" => UnitType.CONTROLLER,
-            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP" => UnitType.BUS,
+            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP" => UnitType.LINE,
             "AX_RUBEZH_R3_NT_CONTROLLER_LOOP_SENSOR" => UnitType.SENSOR,
             "AX_RUBEZH_R3_NT_CONTROLLER_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_CONTROLLER_RELAY" => UnitType.RELAY,
-            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP_RELAY" => UnitType.RELAY,
-            "AX_RUBEZH_R3_NT_RELAY" => UnitType.RELAY,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP" => UnitType.BUS,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP" => UnitType.BUS,
+            "AX_RUBEZH_R3_NT_CONTROLLER_RELAY" => UnitType.Relay,
+            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP_RELAY" => UnitType.Relay,
+            "AX_RUBEZH_R3_NT_RELAY" => UnitType.Relay,
+            "AX_RUBEZH_R3_NT_LOOP_LOOP" => UnitType.LINE,
+            "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP" => UnitType.LINE,
             "AX_RUBEZH_R3_NT_SENSOR" => UnitType.SENSOR,
             "AX_RUBEZH_R3_NT_LOOP_SENSOR" => UnitType.SENSOR,
             "AX_RUBEZH_R3_NT_LOOP_LOOP_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_LOOP_RELAY" => UnitType.RELAY,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY" => UnitType.RELAY,
+            "AX_RUBEZH_R3_NT_LOOP_RELAY" => UnitType.Relay,
+            "AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY" => UnitType.Relay,
             _ => UnitType.NONE
         };
 }

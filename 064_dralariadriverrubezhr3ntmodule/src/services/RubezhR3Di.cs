@@ -15,6 +15,9 @@ public class RubezhR3Di : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration configuration)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!configuration.GetChildren().Any(x => x.Key == DriverConstants.ASM)) return;
+
         // The repository asks for a context factory, not a context, so it must be registered here.
         _ = CommonServices.AddDbContextFactory<RybezhContext>(services, configuration);
         _ = services

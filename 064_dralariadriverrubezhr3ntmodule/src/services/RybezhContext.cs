@@ -1,5 +1,4 @@
 using dralaria.driver.rubezh_r3_nt.module.api.models;
-using dralaria.primitives.mapper;
 using Microsoft.EntityFrameworkCore;
 
 namespace dralaria.driver.rubezh_r3_nt.module.services;

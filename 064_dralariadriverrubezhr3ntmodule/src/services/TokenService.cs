@@ -1,4 +1,4 @@
-using dralaria.driver.rubezh_r3_nt.module.api.models;
+using dralaria.driver.rubezh_r3_nt.module.models;
 using Microsoft.Extensions.Logging;
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
@@ -26,21 +26,17 @@ public class TokenService : ITokenService
     /// Posts the credentials, stores the token and expiry, and sets the Bearer header on the given
     /// client so later requests on that client carry it. Any failure is logged and rethrown.
     /// </summary>
-    private async Task<AuthResponse?> RefreshTokenAsync(HttpClient client, CancellationToken token)
+    private async Task<InternalAuthResponse?> RefreshTokenAsync(HttpClient client, CancellationToken token)
     {
         try
         {
-            var req = new AuthRequest
-            {
-                UserName = _login,
-                Password = _password
-            };
+            var req = new InternalAuthRequest(_login, _password);
 
             using var authResult = await client.PostAsJsonAsync("auth_tokens/jwt", req, token);
 
             if (!authResult.IsSuccessStatusCode) throw new Exception("Auth has failed");
 
-            var authResponse = await authResult.Content.ReadFromJsonAsync<AuthResponse>(token);
+            var authResponse = await authResult.Content.ReadFromJsonAsync<InternalAuthResponse>(token);
 
             // A null body or empty token counts as a failed login.
             if (string.IsNullOrEmpty(authResponse!.AccessToken)) throw new Exception("Auth has failed");
