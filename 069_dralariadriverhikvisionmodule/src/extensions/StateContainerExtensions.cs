@@ -8,7 +8,7 @@ internal static class StateContainerExtensions
     /// Chooses the possible and alarm states for a unit by its internal type. Any unlisted type,
     /// including AX_HIKVISION_DEVICE, falls to the device container.
     /// </summary>
-    internal static StatesContainer GetStateContainer(string uid, string internalType)
+    internal static StatesContainer GetStateContainer(this string uid, string internalType)
     {
         var statesContainer = internalType switch
         {

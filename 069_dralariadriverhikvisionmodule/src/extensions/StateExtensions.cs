@@ -83,7 +83,7 @@ internal static class StateExtensions
     {
         return state switch
         {
-            "DISCONNECTED" or "ALARM" or "OFFLINE" or "TRIGGER" or "BREAK_DOWN" or "ABNORMAL_HEARTBEAT" or "LOW_POWER" or "TAMPER_EVIDENT" => AlarmLevel.ALERT,
+            "DISCONNECTED" or "ALARM" or "OFFLINE" or "TRIGGER" or "BREAK_DOWN" or "ABNORMAL_HEARTBEAT" or "LOW_POWER" or "TAMPER_EVIDENT" => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL,
         };
     }

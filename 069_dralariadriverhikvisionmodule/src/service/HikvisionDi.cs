@@ -1,3 +1,4 @@
+using dralaria.driver.hikvision.module.consts;
 using dralaria.primitives;
 using dralaria.primitives.service;
 using dralaria.primitives.service.interfaces;
@@ -7,8 +8,8 @@ using Microsoft.Extensions.Configuration;
 namespace dralaria.driver.hikvision.module.service;
 
 /// <summary>
-/// Module hook that adds the driver's services to the host container; the config parameter is
-/// unused here, so registrations never vary with configuration.
+/// Module hook that adds the driver's services to the host container when the host's settings hold
+/// the driver's section.
 /// </summary>
 public class HikvisionDi : IDiModule
 {
@@ -18,6 +19,8 @@ public class HikvisionDi : IDiModule
     /// </summary>
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        if (!config.GetChildren().Any(x => x.Key == DriverConst.ASM)) return;
+
         // Register Driver as the IDeviceController implementation
         services.AddScoped<IDeviceController, HikvisionDriver>();
 

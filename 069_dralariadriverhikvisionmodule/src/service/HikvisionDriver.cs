@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using dralaria.driver.hikvision.module.api.interfaces;
 using dralaria.driver.hikvision.module.consts;
-using dralaria.driver.hikvision.module.enums;
 using dralaria.driver.hikvision.module.extensions;
 using dralaria.driver.hikvision.module.models;
 using dralaria.lib.driver.abstraction;
@@ -12,7 +11,6 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.interfaces.settings;
 using dralaria.primitives.service.interfaces;
 using dralaria.primitives.server.exceptions;
 using MediatR;
@@ -241,7 +239,7 @@ internal class HikvisionDriver : Driver<IHikvisionApi>
   }
 
   protected override Task UpdateSettings(RootNode<IHikvisionApi> root, IUnit node, ISettings settings,
-    IDictionary<string, (object OldValue, object NewValue)> changes, CancellationToken token)
+    IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
   {
     if (root.Uid == node.Uid)
     {

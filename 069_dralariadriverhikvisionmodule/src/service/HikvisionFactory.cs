@@ -32,13 +32,13 @@ internal class HikvisionFactory : UnitFactory<HikvisionFactory> {
         IxrarenUnit unitData;
         switch (internalType) {
             case "AX_HIKVISION_ROOT":
-                unitData = new IxrarenUnit(uid, internalType, name, UnitType.Device, settings, stateContainer);
+                unitData = new IxrarenUnit(uid, internalType, name, UnitType.DEVICE, settings, stateContainer);
                 break;
             case "AX_HIKVISION_PANEL":
-                unitData = new IxrarenUnit(uid, internalType, name, UnitType.Panel, settings, stateContainer);
+                unitData = new IxrarenUnit(uid, internalType, name, UnitType.Controller, settings, stateContainer);
                 break;
             case "AX_HIKVISION_SUBSYSTEM":
-                unitData = new IxrarenUnit(uid, internalType, name, UnitType.Subsystem, settings, stateContainer);
+                unitData = new IxrarenUnit(uid, internalType, name, UnitType.SecurityParition, settings, stateContainer);
                 break;
             case "AX_HIKVISION_ZONE":
                 unitData = new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, stateContainer);
@@ -47,9 +47,9 @@ internal class HikvisionFactory : UnitFactory<HikvisionFactory> {
                 unitData = new IxrarenUnit(uid, internalType, name, UnitType.Output, settings, stateContainer);
                 break;
             case "AX_HIKVISION_DEVICE":
-                // Devices become AnalyticsDevice units, not Device; only the root uses
-                // UnitType.Device.
-                unitData = new IxrarenUnit(uid, internalType, name, UnitType.AnalyticsDevice, settings, stateContainer);
+                // Devices become Peripheral units, not DEVICE; only the root uses
+                // UnitType.DEVICE.
+                unitData = new IxrarenUnit(uid, internalType, name, UnitType.Peripheral, settings, stateContainer);
                 break;
             // Any other internal type, including a different case or spelling, aborts creation;
             // there is no fallback unit.
