@@ -5,8 +5,6 @@ using dralaria.driver.dea_security_fusion.module.impl.Managers;
 using dralaria.driver.dea_security_fusion.module.impl.Services;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
-using dralaria.primitives.contracts.device;
-using dralaria.primitives.contracts.unit;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
@@ -58,7 +56,7 @@ public class DeaSecurityFusionDriver : Driver<DeaSecurityFusionApi>
         await decorator.StartAsync(root, token);
         
     }
-    protected override async IAsyncEnumerable<(string DataSet, IUnit Unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<DeaSecurityFusionApi> root,
         IUnit unit,
         [EnumeratorCancellation] CancellationToken token = default)

@@ -1,7 +1,6 @@
 using dralaria.driver.dea_security_fusion.module.impl;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
-using dralaria.primitives.contracts.device;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Localization;
@@ -32,8 +31,8 @@ internal class DeaSecurityFusionFactory : UnitFactory<DeaSecurityFusionFactory>
         Logger.LogDebug("Create " + uid + " with type " + internalType);
         return internalType switch
             {
-                "DEA_SECURITY_FUSION_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.Network, settings),
-                "DEA_SECURITY_FUSION_CONTROLLER" => new IxrarenUnit(uid, internalType, name, UnitType.Network, settings),
+                "DEA_SECURITY_FUSION_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.Root, settings),
+                "DEA_SECURITY_FUSION_CONTROLLER" => new IxrarenUnit(uid, internalType, name, UnitType.Controller, settings),
                 "DEA_SECURITY_FUSION_INPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Input, settings),
                 "DEA_SECURITY_FUSION_LINE" => new IxrarenUnit(uid, internalType, name, UnitType.Output, settings),
                 _ => throw new InvalidOperationException("Bad tree structure")

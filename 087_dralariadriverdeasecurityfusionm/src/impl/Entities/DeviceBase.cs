@@ -46,10 +46,10 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Entities
         protected readonly ConcurrentQueue<Action> _changedStateQueue = new ConcurrentQueue<Action>();
         protected readonly ConcurrentQueue<Action> _eventQueue = new ConcurrentQueue<Action>();
 
-        public DeviceBase(DeviceBase parent, string deviceType)
+        public DeviceBase(DeviceBase parent, string name)
         {
             Parent = parent;
-            Type = deviceType;
+            Type = name;
             // Has no effect, since the field already defaults to false and the setter ignores
             // equal values.
             IsConnected = false;

@@ -27,6 +27,7 @@ public enum LineStates
     [Description("LINK_LOST")] LinkLost,
     [Description("UNKNOWN")] Unknown,
     [Description("STARTUP")] Startup,
+    [Description("EVOLUTIVE_ZONE_DISARMED")] EvolutiveZoneDisarmed = 90,
     /// <summary>
     /// Mode states start at 91 so they never collide with the zone-state range.
     /// </summary>

@@ -7,5 +7,6 @@ public enum NotificationTypeEnum
 {
     OnOff,
     NormalFailure,
-    NormalAlarm
+    NormalAlarm,
+    Query
 }

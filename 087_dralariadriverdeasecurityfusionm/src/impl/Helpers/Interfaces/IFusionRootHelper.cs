@@ -3,11 +3,6 @@ using dralaria.primitives.poco.interfaces;
 
 namespace dralaria.driver.dea_security_fusion.module.impl.Helpers.Interfaces
 {
-    using Fe3.Common;
-    using Fe3.Common.Conventions.Crossbow3;
-    using Fe3.Common.Interfaces.Modules.dea;
-    using Fe3.Common.Mediator.Events;
-    using Fe3.Common.Mediator.Queries;
     using MediatR;
     using System;
     using dralaria.driver.dea_security_fusion.module.impl;

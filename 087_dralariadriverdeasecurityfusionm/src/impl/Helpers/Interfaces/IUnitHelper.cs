@@ -5,7 +5,6 @@ using dralaria.primitives.poco.interfaces;
 
 namespace dralaria.driver.dea_security_fusion.module.impl.Helpers.Interfaces
 {
-    using Fe3.Common.Interfaces.Modules.dea;
     using MediatR;
 
     public interface IUnitHelper
