@@ -32,7 +32,7 @@ internal class SnmpFactory : UnitFactory<SnmpFactory>
 
     return internalType switch
     {
-      VariableUnit.GetInternalType => new VariableUnit(uid, name, settings),
+      VariableUnit.INTERNAL_TYPE => new VariableUnit(uid, name, settings),
       _ => throw new InvalidOperationException("Bad tree structure")
     };
   }

@@ -23,11 +23,11 @@ internal sealed class ConfigurationChangesObservable : IConfigurationChangesObse
             o.NodeIsRemoved(root, unit);
     }
 
-    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object New, object Old)> changes)
+    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object OldValue, object NewValue)> changes)
     {
         // Param values are reduced to plain values so observers receive the same shape whatever
         // was stored; other values pass through unchanged.
-        changes = changes.ToDictionary(x => x.Key, x => ((object) (x.Value.New is Param newParam ? newParam.ToValue() : x.Value.New), (object) (x.Value.Old is Param oldParam ? oldParam.ToValue() : x.Value.Old)));
+        changes = changes.ToDictionary(x => x.Key, x => ((object) (x.Value.OldValue is Param newParam ? newParam.ToValue() : x.Value.OldValue), (object) (x.Value.NewValue is Param oldParam ? oldParam.ToValue() : x.Value.NewValue)));
 
         foreach (var o in _observers)
             o.NodeIsChanged(root, unit, changes);

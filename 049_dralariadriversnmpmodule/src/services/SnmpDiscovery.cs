@@ -90,10 +90,10 @@ public class SnmpDiscovery: IDiscovery
 			{
 				// Each address is probed with v1, then v2, then v3 in sequence, each up to the
 				// timeout, so one address can take three timeouts.
-				await _discoverer.DiscoverAsync(VersionCode.V1, target, new OctetString(_options.PublicCommunity), timeout);
-				await _discoverer.DiscoverAsync(VersionCode.V2, target, new OctetString(_options.PublicCommunity), timeout);
+				await _discoverer.DiscoverAsync(Lextm.SharpSnmpLib.VersionCode.V1, target, new OctetString(_options.PublicCommunity), timeout);
+				await _discoverer.DiscoverAsync(Lextm.SharpSnmpLib.VersionCode.V2, target, new OctetString(_options.PublicCommunity), timeout);
 				// v3 discovery sends no community string.
-				await _discoverer.DiscoverAsync(VersionCode.V3, target, null, timeout);
+				await _discoverer.DiscoverAsync(Lextm.SharpSnmpLib.VersionCode.V3, target, null, timeout);
 			});
 
 		}));
@@ -118,11 +118,11 @@ public class SnmpDiscovery: IDiscovery
 	{
 		_logger.LogDebug(Driver.LogId, "SNMP agent discovery: address {0}", agentEvent.Agent.Address);
 		ConfigNode root = new(agentEvent.Variable?.Data.ToString() ?? string.Empty, "AX_SNMP_AGENT",
-			new()
+			new Dictionary<string, object>
 			{
 				{"ip_address", agentEvent.Agent.Address.ToString()},
 				{"polling_port", agentEvent.Agent.Port}
-			});
+			}, []);
 		// Agent address and port are merged with the template's own properties into a copy of its
 		// root.
 		return device.Root with { Properties = root.Settings.CreateSettings<object>().ToParameters().MergeMetaParams(device.Root.Properties).ToArray() };

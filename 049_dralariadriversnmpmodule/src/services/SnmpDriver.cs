@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using AutoMapper;
+using MediatR;
 using Lextm.SharpSnmpLib;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
@@ -29,6 +30,12 @@ internal class SnmpDriver : Driver<ISession>
     IServiceProvider _provider;
     IStringLocalizer<SnmpDriver> _localizer;
     IConfigurationChangesObservable _changesObservable;
+
+    public SnmpDriver(ILogger<SnmpDriver> logger, IMediator mediator, IStringLocalizer<SnmpDriver> localizer, IMapper mapper,
+        IServiceProvider provider, IConfigurationChangesObservable changesObservable) : base(logger, mediator, localizer)
+    {
+        _logger = logger; _localizer = localizer; _mapper = mapper; _provider = provider; _changesObservable = changesObservable;
+    }
 
     public override string Brand
     {

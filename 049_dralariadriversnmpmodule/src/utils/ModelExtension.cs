@@ -18,7 +18,7 @@ internal static class ModelExtension
   internal static ConfigNode CreateNode(this MibValueSymbol valueSymbol, string? name = null, string? namedOid = null,
     IEnumerable<ConfigNode>? children = null)
   {
-    var type = VariableUnit.GetInternalType;
+    var type = VariableUnit.INTERNAL_TYPE;
     var settings = new Dictionary<string, object>
     {
       ["oid"] = valueSymbol.Value.ToString(),
@@ -39,7 +39,7 @@ internal static class ModelExtension
   internal static ConfigNode CreateNode(this Variable variable, string? name = null, string? namedOid = null,
     MibValueSymbol? valueSymbol = null, IEnumerable<ConfigNode>? children = null)
   {
-    var type = VariableUnit.GetInternalType;
+    var type = VariableUnit.INTERNAL_TYPE;
     var settings = new Dictionary<string, object>
     {
       ["oid"] = variable.Id.ToString(),

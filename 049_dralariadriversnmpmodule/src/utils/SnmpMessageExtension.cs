@@ -1,4 +1,3 @@
-using dralaria.driver.snmp.module.api.implementations;
 using dralaria.driver.snmp.module.api.interfaces;
 using dralaria.driver.snmp.module.api.models;
 using dralaria.driver.snmp.module.consts;

@@ -40,7 +40,7 @@ internal static class StateExtension
 
         // A device keeps a single active state: every other active state is cleared first, while
         // units of other types can hold several at once.
-        if(unit.Type is UnitType.Device)
+        if(unit.Type is UnitType.Root)
             await unit.UnsetStates(x => x.State != state, bus, localizer, token);
 
         // The event is published only if the state update is accepted, so a rejected update emits
@@ -66,7 +66,7 @@ internal static class StateExtension
 
             // Devices are skipped here because their state comes from the SetState path, which
             // clears their other states.
-            if(child.Type is UnitType.Device)
+            if(child.Type is UnitType.Root)
                 continue;
 
             IState defaultState;
@@ -84,7 +84,7 @@ internal static class StateExtension
     }
 
     internal static AlarmLevel GetAlarmLevel(string state)
-        => state is "DISCONNECTED" ? AlarmLevel.Unreliable : AlarmLevel.Info;
+        => state is "DISCONNECTED" ? AlarmLevel.Failure : AlarmLevel.Normal;
     private static async Task<bool> setState(this IUnit unit, IDataBus<IIxrarenModel> bus, IState state, CancellationToken token)
     {
         if (unit.setState(state))

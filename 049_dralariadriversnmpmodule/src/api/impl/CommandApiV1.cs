@@ -43,7 +43,7 @@ internal class CommandApiV1 : BaseCommandApi, ICommandApiV1
             var endpoint = new IPEndPoint(ipa, port);
             var community = new OctetString(pubCommunity);
             var result = await Messenger.GetAsync(
-                version, endpoint, community
+                (Lextm.SharpSnmpLib.VersionCode)version, endpoint, community
                 , variables, token);
 
             return result.AsApiResult(_localizer);
@@ -69,7 +69,7 @@ internal class CommandApiV1 : BaseCommandApi, ICommandApiV1
             var endpoint = new IPEndPoint(ipa, port);
             var community = new OctetString(priCommunity);
             var result = await Messenger.SetAsync(
-                version, endpoint, community
+                (Lextm.SharpSnmpLib.VersionCode)version, endpoint, community
                 , variables, token);
             return result.AsApiResult(_localizer);
         }

@@ -52,7 +52,7 @@ internal class CommandApiV3(
             // request must carry.
             var report = (ReportMessage)await discovery.GetResponseAsync(endpoint, token);
             // The user name is passed in the community slot and the context name is empty.
-            var getRequest = new GetRequestMessage(version, Messenger.NextMessageId, Messenger.NextRequestId, new OctetString(userName), new OctetString(string.Empty), variables, privacyProvider, Messenger.MaxMessageSize, report);
+            var getRequest = new GetRequestMessage((Lextm.SharpSnmpLib.VersionCode)version, Messenger.NextMessageId, Messenger.NextRequestId, new OctetString(userName), new OctetString(string.Empty), variables, privacyProvider, Messenger.MaxMessageSize, report);
             var responseMessage = await getRequest.GetResponseAsync(endpoint, token);
             return responseMessage.Variables().AsApiResult(_localizer);
         }
@@ -85,7 +85,7 @@ internal class CommandApiV3(
             var endpoint = new IPEndPoint(ipAddress, port);
             // Discovery uses a set PDU type here so the probe matches the request that follows.
             var report = (ReportMessage)await discovery.GetResponseAsync(endpoint, token);
-            var setRequest = new SetRequestMessage(version, Messenger.NextMessageId, Messenger.NextRequestId, new OctetString(userName), new OctetString(string.Empty), variables, privacyProvider, Messenger.MaxMessageSize, report);
+            var setRequest = new SetRequestMessage((Lextm.SharpSnmpLib.VersionCode)version, Messenger.NextMessageId, Messenger.NextRequestId, new OctetString(userName), new OctetString(string.Empty), variables, privacyProvider, Messenger.MaxMessageSize, report);
             var responseMessage = await setRequest.GetResponseAsync(endpoint, token);
             return responseMessage.Variables().AsApiResult(_localizer);
         }

@@ -7,10 +7,8 @@ using dralaria.driver.snmp.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.ids;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.interfaces.states;
 using Lextm.SharpSnmpLib;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -188,7 +186,7 @@ internal sealed class EventApi :
         }
     }
 
-    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object? oldValue, object? newValue)> changes)
+    public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object OldValue, object NewValue)> changes)
     {
         if (unit is not IVariableUnit v)
             return;
@@ -200,7 +198,7 @@ internal sealed class EventApi :
 
         // The old interval is needed to find the group that still holds the OID before it is
         // re-added under the new one.
-        var intervalValue = Convert.ToDouble(interval.oldValue);
+        var intervalValue = Convert.ToDouble(interval.OldValue);
         
         Delete(intervalValue, v.OId);
         Add(v);

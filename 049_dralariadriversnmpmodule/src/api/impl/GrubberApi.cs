@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using dralaria.boilerplate.constants;
 using dralaria.driver.snmp.module.api.interfaces;
 using dralaria.driver.snmp.module.api.models;
 using dralaria.driver.snmp.module.consts;
@@ -68,7 +67,7 @@ internal sealed class GrubberApi : IGrubberApi
             if (loadedMibs.Any(x => !x.Success))
             {
                 foreach (var file in loadedMibs.Where(x => !x.Success))
-                    yield return new ApiResult<ConfigNode>(null, file);
+                    yield return new ApiResult<ConfigNode>(default, file);
                 yield break;
             }
             else
@@ -104,7 +103,7 @@ internal sealed class GrubberApi : IGrubberApi
             // order would not.
             var lastNode = nodes
                 .Where(x => x.OId.Contains(oid.ToString()))
-                .OrderBy(x => x.OId.Split('.').Select(e => int.TryParse(e, out var result) ? result : 0), new LastNodeComparer<int>())
+                .OrderBy(x => x.OId.Split('.').Select(e => int.TryParse(e, out var result) ? result : 0), new ComparerExtension<int>())
                 .LastOrDefault();
             if (lastNode == null)
             {
@@ -127,7 +126,7 @@ internal sealed class GrubberApi : IGrubberApi
             if (!item.Success)
             {
                 _logger.LogError(Driver.LogId, "Failed to get variables: {0}", item);
-                yield return new ApiResult<ConfigNode>(null, item);
+                yield return new ApiResult<ConfigNode>(default, item);
                 yield break;
             }
 

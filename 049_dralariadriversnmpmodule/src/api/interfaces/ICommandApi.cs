@@ -21,3 +21,9 @@ public interface ICommandApi {
     /// </summary>
     IAsyncEnumerable<IApiResult<Variable>> Walk(RootSettings rootSettings, ObjectIdentifier oid, WalkMode mode, CancellationToken token);
 }
+
+public interface ICommandApiV1 : ICommandApi;
+
+public interface ICommandApiV2 : ICommandApi;
+
+public interface ICommandApiV3 : ICommandApi;
