@@ -47,7 +47,7 @@ namespace dralaria.driver.snmp.module.children {
             uid,
             INTERNAL_TYPE,
             name,
-            UnitType.VARIABLE,
+            UnitType.Variable,
             @params,
             new StatesContainer(uid, _binds, null)
         ) {
