@@ -378,7 +378,8 @@ namespace dralaria.driver.satel2.module.api
                             config.AddExpander(c.Number, new Tuple<string, string, string>(c.Name, Proto.Inst.GetExpanderTypeText(c.Function), "satel2_exp"));
                             if (c.Function >= 8 && c.Function <= 11 || c.Function == 19)
                             {
-                                config.AddDoor(c.Number, new Tuple<string, string>(c.Name, "satel2_door"));
+                                // Doors are numbered from 1 by their expander's place after address 128.
+                                config.AddDoor((ushort)(c.Number - 128), new Tuple<string, string>(c.Name, "satel2_door"));
                             }
                         }
                     }
@@ -1137,8 +1138,8 @@ namespace dralaria.driver.satel2.module.api
             }
 
             /// <summary>
-            /// Doors put their bitmap into the last 8 bytes, preceded by zeros; the byte index uses
-            /// number - 1 while the bit uses number % 8.
+            /// Doors put their bitmap into the last 8 bytes, preceded by zeros; the 0-based number gives
+            /// the byte (number / 8) and the bit (number % 8).
             /// </summary>
             public override List<byte> GetCommandData(int cmdLenght)
             {
@@ -1149,7 +1150,7 @@ namespace dralaria.driver.satel2.module.api
                 }
                 for (int i = 0; i < 8; i++) // нет определений в протоколе, почему тут 8, а не 11 :(
                 {
-                    if ((Number - 1) / 8 == i)
+                    if (Number / 8 == i)
                     {
                         byte s = (byte)(1 << (Number % 8));
                         bits.Add(s);

@@ -1,3 +1,4 @@
+using dralaria.driver.satel2.module.consts;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
@@ -10,6 +11,10 @@ namespace dralaria.driver.satel2.module.service
     {
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
+            // The host offers the driver only when its settings hold the module's section.
+            if (!config.GetChildren().Any(x => x.Key == DriverConst.ASM))
+                return;
+
             // Scoped lifetime gives one driver per service scope, shared by everything resolved
             // inside that scope.
             services.AddScoped<IDeviceController, Satel2Driver>();

@@ -3,12 +3,12 @@ using dralaria.driver.satel2.module.interfaces;
 using dralaria.driver.satel2.module.api;
 using dralaria.driver.satel2.module.consts;
 using dralaria.lib.driver.abstraction;
+using dralaria.primitives;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.server.exceptions;
-using dralaria.primitives.server.interfaces;
 using dralaria.primitives.service.interfaces;
 using MediatR;
 using Microsoft.Extensions.Localization;
@@ -207,7 +207,7 @@ internal class Satel2Driver : Driver<ISatel2Api>
   }
 
   protected override async Task UpdateSettings(RootNode<ISatel2Api> rootNode, IUnit node, ISettings settings,
-    IDictionary<string, (object? oldValue, object newValue)> dictionary, CancellationToken token
+    IDictionary<string, (object oldVal, object newVal)> dictionary, CancellationToken token
   ) {
     // A change on the root rebuilds the whole connection, while a change on any child is passed to
     // the running API.

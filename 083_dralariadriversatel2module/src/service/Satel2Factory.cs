@@ -43,7 +43,7 @@ namespace dralaria.driver.satel2.module.service
 
                 "SATEL2_ZONE" => new module.units.Zone(uid, name, settings),
 
-                _ => new IxrarenUnit(uid, internalType, name, UnitType.ACTIVE, settings),
+                _ => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings),
             };
             return output;
         }

@@ -10,7 +10,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Door : BaseUnit
 {
-    public Door(string uid, string name, ISettings @params) : base(uid, "SATEL2_DOOR", name, UnitType.door, @params)
+    public Door(string uid, string name, ISettings @params) : base(uid, "SATEL2_DOOR", name, UnitType.Lock, @params)
     {
     }
 

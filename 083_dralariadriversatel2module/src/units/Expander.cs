@@ -10,7 +10,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Expander : BaseUnit
 {
-    public Expander(string uid,string name, ISettings @params) : base(uid, "SATEL2_EXPANDER", name, UnitType.extender, @params)
+    public Expander(string uid,string name, ISettings @params) : base(uid, "SATEL2_EXPANDER", name, UnitType.Peripheral, @params)
     {
     }
 

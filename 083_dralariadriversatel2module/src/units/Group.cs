@@ -10,7 +10,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Group : BaseUnit
 {
-    public Group(string uid,string name, ISettings @params) : base(uid, "SATEL2_GROUP", name, UnitType.light, @params)
+    public Group(string uid,string name, ISettings @params) : base(uid, "SATEL2_GROUP", name, UnitType.Light, @params)
     {
     }
 

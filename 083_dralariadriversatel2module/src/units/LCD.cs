@@ -14,7 +14,7 @@ namespace dralaria.driver.satel2.module.units
         /// Keypad unit registered with the service unit type. The state update works the same way
         /// as in the other units.
         /// </summary>
-        public LCD(string uid, string name, ISettings @params) : base(uid, "SATEL2_EXPANDER", name, UnitType.service, @params)
+        public LCD(string uid, string name, ISettings @params) : base(uid, "SATEL2_LCD", name, UnitType.Service, @params)
         {
         }
 

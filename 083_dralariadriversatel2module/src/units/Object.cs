@@ -11,7 +11,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Object : BaseUnit
 {
-    public Object(string uid,string name, ISettings @params) : base(uid, "SATEL2_OBJECT", name, UnitType.service, @params)
+    public Object(string uid,string name, ISettings @params) : base(uid, "SATEL2_OBJECT", name, UnitType.Service, @params)
     {
     }
     /// <summary>

@@ -10,7 +10,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Relay : BaseUnit
 {
-    public Relay(string uid,string name, ISettings @params) : base(uid, "SATEL2_RELAY", name, UnitType.relay, @params)
+    public Relay(string uid,string name, ISettings @params) : base(uid, "SATEL2_RELAY", name, UnitType.Relay, @params)
     {
     }
 

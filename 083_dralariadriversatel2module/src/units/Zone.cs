@@ -10,7 +10,7 @@ namespace dralaria.driver.satel2.module.units;
 /// </summary>
 public class Zone:BaseUnit
 {
-    public Zone(string uid,string name, ISettings @params) : base(uid, "SATEL2_ZONE", name, UnitType.relay, @params)
+    public Zone(string uid,string name, ISettings @params) : base(uid, "SATEL2_ZONE", name, UnitType.Relay, @params)
     {
     }
     

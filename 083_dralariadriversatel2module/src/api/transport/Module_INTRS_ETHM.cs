@@ -21,7 +21,7 @@ internal class Module_INTRS_ETHM
     // 124 -> 125 Informacja o wersji modułu/interfejsu ETHM-1, INT-RS
     internal async Task<bool> ReadIntrsEthmModuleVersion(Transport transport, CancellationToken token)
     {
-        var data = new SatelPacket(Proto.Commands.INTRS_ETHM_VE);
+        var data = new SatelPacket(Proto.Commands.CMD_INT_RS_ETHM_1_module_version);
         var answer = await transport.DoCommandAsync(data, token);
         if (answer == null) return false;
 

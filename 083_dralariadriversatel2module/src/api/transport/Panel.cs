@@ -48,7 +48,13 @@ internal class Panel
         INTEGRA_64_PLUS = 0x42,
         INTEGRA_128_PLUS = 0x43,
         INTEGRA_256_PLUS = 0x48,
-        INTEGRA_ = 0xFF
+        INTEGRA_ = 0xFF,
+        // The user-count table's other names, on byte codes that no panel answers with.
+        INTEGRA = 0xF0,
+        INTEGRA_Plus = 0xF1,
+        INTEGRA_128_WRL_LT = 0xF2,
+        INTEGRA_256_WRL_LT = 0xF3,
+        INTEGRA_256 = 0xF4
     }
     internal PanelType Type { get; private set; }
 
@@ -77,7 +83,7 @@ internal class Panel
     // Command 0x7E panel version response
     private async Task ReadPanelVersion(Transport transport, CancellationToken token)
     {
-        var data = new SatelPacket(Proto.Commands.INTEGRA_VE);
+        var data = new SatelPacket(Proto.Commands.CMD_INTEGRA_version);
         var answer = await transport.DoCommandAsync(data, token);
         if (answer != null)
         {
@@ -131,7 +137,7 @@ internal class Panel
     // Command 0x1A panel time response
     internal async Task<bool> ReadTime(Transport transport, CancellationToken token)
     {
-        var data = new SatelPacket(Proto.Commands.INTEGRA_RT);
+        var data = new SatelPacket(Proto.Commands.CMD_RTC_and_basic_status_bits);
         var answer = await transport.DoCommandAsync(data, token);
         if (answer != null)
         {
@@ -150,7 +156,7 @@ internal class Panel
 
     internal async Task ReadPanelState(Transport transport, CancellationToken token)
     {
-        var data = new SatelPacket(Proto.Commands.INTEGRA_RT);
+        var data = new SatelPacket(Proto.Commands.CMD_RTC_and_basic_status_bits);
         var answer = await transport.DoCommandAsync(data, token);
         if (answer != null)
         {

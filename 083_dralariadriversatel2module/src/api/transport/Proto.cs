@@ -955,7 +955,7 @@ internal class Proto
         MaxUsers.Add(Panel.PanelType.INTEGRA_Plus, 64);
         MaxUsers.Add(Panel.PanelType.INTEGRA_128, 192);
         MaxUsers.Add(Panel.PanelType.INTEGRA_128_WRL_LT, 192);
-        MaxUsers.Add(Panel.PanelType.INTEGRA_256_Plus, 240);
+        MaxUsers.Add(Panel.PanelType.INTEGRA_256_PLUS, 240);
         MaxUsers.Add(Panel.PanelType.INTEGRA_256_WRL_LT, 240);
         MaxUsers.Add(Panel.PanelType.INTEGRA_128_WRL_SIM300, 240);
         MaxUsers.Add(Panel.PanelType.INTEGRA_128_WRL_LEON, 240);
