@@ -71,6 +71,7 @@ public enum UnitType
     Biometric,
     Variable,
     Method,
+    Light,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
