@@ -1,6 +1,7 @@
+using dralaria.driver.selnora.module.consts;
 using dralaria.primitives;
-using dralaria.primitives.api.mediatr.request;
-using MediatR;
+using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace dralaria.driver.selnora.module.services;
@@ -10,5 +11,12 @@ namespace dralaria.driver.selnora.module.services;
 /// </summary>
 public class OdysseyDi :   IDiModule
 {
-    
+    public void ConfigureServices(IServiceCollection services, IConfiguration config)
+    {
+        // Registers only when the host's settings hold the module's section.
+        if (!config.GetSection(Objects.ASM_NAME).Exists())
+            return;
+        services.AddScoped<IDeviceController, OdysseyDriver>()
+            .AddTransient<IUnitFactory, OdysseyFactory>();
+    }
 }

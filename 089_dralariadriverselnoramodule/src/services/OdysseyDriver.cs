@@ -15,6 +15,7 @@ using dralaria.driver.selnora.module.devices.units;
 using dralaria.driver.selnora.module.interfaces;
 using dralaria.driver.selnora.module.utils;
 using dralaria.lib.driver;
+using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.@extension;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
@@ -212,7 +213,7 @@ namespace dralaria.driver.selnora.module.services
         }
         protected override async Task UpdateSettings(RootNode<OdysseyDevice> root, IUnit node,
                                                      ISettings settings,
-                                                     IDictionary<string, (object oldValue, object newValue)> changes,
+                                                     IDictionary<string, (object oldVal, object newVal)> changes,
                                                      CancellationToken                                        token)
         {
             await Task.Yield();
@@ -233,7 +234,7 @@ namespace dralaria.driver.selnora.module.services
             this.Logger.LogTrace(DriverEventId, $"UpdateSettings() ended {root.Uid}");
         }
 
-        protected override async IAsyncEnumerable<(string ParentUid, IUnit Unit)> DownloadConfiguration(
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
          RootNode<OdysseyDevice> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
         {
             Logger.LogTrace(DriverEventId, $"DownloadConfiguration() started {root.Uid}");

@@ -155,10 +155,10 @@ namespace dralaria.driver.selnora.module.utils
         {
             return state switch
             {
-                "DISCONNECTED" => AlarmLevel.ALARM,
-                "OFFLINE" => AlarmLevel.ALARM,
-                "POSITION_HELD_OPEN" => AlarmLevel.ALARM,
-                "POSITION_FORCED_OPEN" => AlarmLevel.ALARM,
+                "DISCONNECTED" => AlarmLevel.Alarm,
+                "OFFLINE" => AlarmLevel.Alarm,
+                "POSITION_HELD_OPEN" => AlarmLevel.Alarm,
+                "POSITION_FORCED_OPEN" => AlarmLevel.Alarm,
                 _ => AlarmLevel.NONE
             };
         }

@@ -1,4 +1,3 @@
-using dralaria.driver.selnora.localization;
 using System;
 
 namespace dralaria.driver.selnora.module.api.messages;

@@ -1,6 +1,5 @@
 #nullable enable
 
-using dralaria.driver.selnora.localization;
 using dralaria.driver.selnora.module.api.realtime.enums;
 using System;
 

@@ -25,7 +25,7 @@ public class DoorUnit : IxrarenUnit
 		uid,
 		dralaria.driver.selnora.module.consts.Objects.ODYSSEY_DOOR,
 		name,
-		UnitType.DOOR,
+		UnitType.Lock,
 		@params,
 		new StatesContainer(uid,
 		[

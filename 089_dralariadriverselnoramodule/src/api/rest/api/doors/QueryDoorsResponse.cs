@@ -1,4 +1,3 @@
-using dralaria.driver.selnora.module.api.rest.services.Services;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 
