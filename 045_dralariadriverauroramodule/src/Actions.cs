@@ -1,4 +1,4 @@
-using dralaria.lib.driver.aurora.domain.enums;
+using dralaria.driver.aurora.module.domain;
 
 namespace dralaria.driver.aurora.module
 {

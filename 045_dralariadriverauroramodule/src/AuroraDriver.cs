@@ -76,7 +76,7 @@ namespace dralaria.driver.aurora.module
             }
         }
 
-        protected override Task UpdateSettings(RootNode<IAuroraService> root, IUnit node, ISettings settings, IDictionary<string, (object? oldValue, object? newValue)> changes, CancellationToken token)
+        protected override Task UpdateSettings(RootNode<IAuroraService> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
         {
             if (node == root && changes.Count > 0)
             {
@@ -137,7 +137,7 @@ namespace dralaria.driver.aurora.module
             }
         }
 
-        protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(RootNode<IAuroraService> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IAuroraService> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
         {
             if (root.DeviceLogic == null)
             {

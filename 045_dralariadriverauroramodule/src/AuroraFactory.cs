@@ -38,10 +38,10 @@ public class AuroraFactory(
 
         return internalType switch
         {
-            "AURORA_SITE" => new Site(uid, internalType, name, primitives.consts.UnitType.CollectionItem, settings),
-            "AURORA_DOOR_CONTROL_UNIT" => new ControlUnit(uid, internalType, name, primitives.consts.UnitType.CollectionItem, settings),
+            "AURORA_SITE" => new Site(uid, internalType, name, primitives.consts.UnitType.Group, settings),
+            "AURORA_DOOR_CONTROL_UNIT" => new ControlUnit(uid, internalType, name, primitives.consts.UnitType.Group, settings),
             "AURORA_DOOR" => new Door(uid, internalType, name, primitives.consts.UnitType.Input, settings),
-            "AURORA_READER" => new Reader(uid, internalType, name, primitives.consts.UnitType.Monitoring, settings),
+            "AURORA_READER" => new Reader(uid, internalType, name, primitives.consts.UnitType.MONITORING_POINT, settings),
             _ => throw new InvalidOperationException("Bad tree structure"),
         };
     }

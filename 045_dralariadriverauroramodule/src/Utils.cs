@@ -5,7 +5,6 @@ using Microsoft.Extensions.Localization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static dralaria.driver.aurora.module.AlarmInput;
 
 namespace dralaria.driver.aurora.module;
 
@@ -15,14 +14,14 @@ internal static class Utils
 
     /// <summary>
     /// Sets one state and leaves the rest unchanged. An inactive state always gets
-    /// AlarmLevel.Unassigned, so only active states carry an alarm level. Returns what the state
+    /// AlarmLevel.Normal, so only active states carry an alarm level. Returns what the state
     /// list update returns.
     /// </summary>
     internal static bool UpdateState(this IUnit unit, IStringLocalizer localizer, string state, bool isActive)
     {
         // Localizer key is lowercased, e.g. type AURORA_DOOR and state OPEN give
         // "state_aurora_door_open".
-        return unit.ListCurrentStates.Update(unit.CreateState(state, localizer[$"STATE_{unit.InternalType}_{state}".ToLower()], isActive, isActive ? unit.GetAlarmLevelByUnitState(state) : AlarmLevel.Unassigned));
+        return unit.ListCurrentStates.Update(unit.CreateState(state, localizer[$"STATE_{unit.InternalType}_{state}".ToLower()], isActive, isActive ? unit.GetAlarmLevelByUnitState(state) : AlarmLevel.Normal));
     }
 
     /// <summary>
@@ -39,7 +38,7 @@ internal static class Utils
         // as inactive.
         foreach (var state in possibleStates.Except(activeStates))
         {
-            hasChanged |= unit.ListCurrentStates.Update(unit.CreateState(state, localizer[$"STATE_{unit.InternalType}_{state}".ToLower()], false, AlarmLevel.Unassigned));
+            hasChanged |= unit.ListCurrentStates.Update(unit.CreateState(state, localizer[$"STATE_{unit.InternalType}_{state}".ToLower()], false, AlarmLevel.Normal));
         }
         foreach (var state in activeStates)
         {

@@ -43,10 +43,10 @@ namespace dralaria.driver.aurora.module
         {
             switch (state)
             {
-                case UNKNOWN: return AlarmLevel.None;
-                case CONNECTED: return AlarmLevel.None;
-                case DISCONNECTED: return AlarmLevel.Major;
-                default: return AlarmLevel.None;
+                case UNKNOWN: return AlarmLevel.NONE;
+                case CONNECTED: return AlarmLevel.NONE;
+                case DISCONNECTED: return AlarmLevel.Alarm;
+                default: return AlarmLevel.NONE;
             }
         }
 
@@ -57,8 +57,8 @@ namespace dralaria.driver.aurora.module
         {
             switch (state)
             {
-                case DEFAULT: return AlarmLevel.None;
-                default: return AlarmLevel.None;
+                case DEFAULT: return AlarmLevel.NONE;
+                default: return AlarmLevel.NONE;
             }
         }
 
@@ -69,13 +69,13 @@ namespace dralaria.driver.aurora.module
         {
             switch (state)
             {
-                case UNKNOWN: return AlarmLevel.None;
-                case CONNECTED: return AlarmLevel.None;
-                case LOCKED_DOWN: return AlarmLevel.None;
-                case NOT_LOCKED_DOWN: return AlarmLevel.None;
-                case NOT_SUPPORTED: return AlarmLevel.None;
-                case DISCONNECTED: return AlarmLevel.Major;
-                default: return AlarmLevel.None;
+                case UNKNOWN: return AlarmLevel.NONE;
+                case CONNECTED: return AlarmLevel.NONE;
+                case LOCKED_DOWN: return AlarmLevel.NONE;
+                case NOT_LOCKED_DOWN: return AlarmLevel.NONE;
+                case NOT_SUPPORTED: return AlarmLevel.NONE;
+                case DISCONNECTED: return AlarmLevel.Alarm;
+                default: return AlarmLevel.NONE;
 
             }
         }
@@ -88,15 +88,15 @@ namespace dralaria.driver.aurora.module
         {
             switch (state)
             {
-                case NORMAL: return AlarmLevel.None;
-                case LOCKED: return AlarmLevel.None;
-                case UNLOCKED: return AlarmLevel.None;
-                case ALARM: return AlarmLevel.Major;
-                case WARNING: return AlarmLevel.Major;
-                case TROUBLE_SHORT: return AlarmLevel.Major;
-                case TROUBLE_OPEN: return AlarmLevel.Major;
-                case TROUBLE_RELAY_ON: return AlarmLevel.Major;
-                default: return AlarmLevel.None;
+                case NORMAL: return AlarmLevel.NONE;
+                case LOCKED: return AlarmLevel.NONE;
+                case UNLOCKED: return AlarmLevel.NONE;
+                case ALARM: return AlarmLevel.Alarm;
+                case WARNING: return AlarmLevel.Alarm;
+                case TROUBLE_SHORT: return AlarmLevel.Alarm;
+                case TROUBLE_OPEN: return AlarmLevel.Alarm;
+                case TROUBLE_RELAY_ON: return AlarmLevel.Alarm;
+                default: return AlarmLevel.NONE;
             }
         }
 
@@ -107,8 +107,8 @@ namespace dralaria.driver.aurora.module
         {
             switch (state)
             {
-                case DEFAULT: return AlarmLevel.None;
-                default: return AlarmLevel.None;
+                case DEFAULT: return AlarmLevel.NONE;
+                default: return AlarmLevel.NONE;
             }
         }
     }

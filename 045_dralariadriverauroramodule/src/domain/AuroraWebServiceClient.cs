@@ -14,6 +14,7 @@ namespace dralaria.driver.aurora.module.domain
         {
         }
 
+#if NETFRAMEWORK // endpoint configuration names need the .NET Framework client's app.config
         public AuroraWebServiceClient(string endpointConfigurationName)
             : base(endpointConfigurationName)
         {
@@ -28,6 +29,8 @@ namespace dralaria.driver.aurora.module.domain
             : base(endpointConfigurationName, remoteAddress)
         {
         }
+
+#endif
 
         public AuroraWebServiceClient(Binding binding, EndpointAddress remoteAddress)
             : base(binding, remoteAddress)

@@ -1,6 +1,6 @@
 using AutoMapper;
 using dralaria.driver.aurora.module.domain.infrastructure;
-using dralaria.lib.driver.aurora.domain.pojo;
+using dralaria.driver.aurora.module.domain;
 using static dralaria.driver.aurora.module.Params;
 
 namespace dralaria.driver.aurora.module.domain.map

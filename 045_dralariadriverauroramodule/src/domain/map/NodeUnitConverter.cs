@@ -1,6 +1,6 @@
 using AutoMapper;
 using dralaria.driver.aurora.module.domain.infrastructure;
-using dralaria.lib.driver.aurora.domain.pojo;
+using dralaria.driver.aurora.module.domain;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.service.interfaces;

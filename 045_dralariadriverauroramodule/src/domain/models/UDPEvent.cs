@@ -1,6 +1,6 @@
 using AutoMapper;
-using dralaria.lib.driver.aurora.domain.enums;
-using pojo = dralaria.lib.driver.aurora.domain.pojo;
+using dralaria.driver.aurora.module.domain;
+using pojo = dralaria.driver.aurora.module.domain;
 
 namespace dralaria.driver.aurora.module.domain.models
 {

@@ -21,6 +21,12 @@ namespace dralaria.driver.aurora.module.domain.units
         /// </summary>
         public string AuroraName => Settings.Get(AURORA_NAME, string.Empty);
 
+        /// <summary>
+        /// A unit given no state container gets an empty one.
+        /// </summary>
+        protected AuroraBase(string uid, string internalType, string name, UnitType unitType, ISettings settings, primitives.poco.interfaces.messages.IStates? states)
+            : base(uid, internalType, name, unitType, settings, states ?? new lib.driver.states.StatesContainer(uid)) { }
+
     }
 
 
