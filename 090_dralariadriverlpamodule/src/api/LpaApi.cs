@@ -68,7 +68,7 @@ public class LpaApi : ILpaApi, IDisposable
         {
             // Pages of 10 are read until an empty page comes back. This always costs one extra
             // request after the last page that has data.
-            terminalsPage = await _client.GetTerminalsPageAsync(currentPageIndex, PageSize: 10, token);
+            terminalsPage = await _client.GetTerminalsPageAsync(currentPageIndex, pageCount: 10, token);
             currentPageIndex++;
             
             foreach (var terminalDTO in terminalsPage.Terminals)
@@ -92,7 +92,7 @@ public class LpaApi : ILpaApi, IDisposable
         
         do
         {
-            zonePage = await _client.GetZonesPageAsync(currentPageIndex, PageSize: 10, token);
+            zonePage = await _client.GetZonesPageAsync(currentPageIndex, pageCount: 10, token);
             currentPageIndex++;
             
             foreach (var zoneDTO in zonePage.Zones)
@@ -132,7 +132,7 @@ public class LpaApi : ILpaApi, IDisposable
             var dto = await _client.GetServerTimeAsync(token);
             // The alarm watermark starts at the server time at login. Alarms raised before login
             // are not treated as new.
-            _alarmCursor = new LpaAlarmCursor(dto.Time);
+            _alarmCursor = new LpaAlarmCursor(dto.Time, 0);
         }
          
         return loginResult;
@@ -474,7 +474,7 @@ public class LpaApi : ILpaApi, IDisposable
         for (int i = 1; i <= attempt; i++)
         {
             _logger.LogInformation(LpaConsts.LogId, $"Wait Api. Attempt = ({i}/{attempt})");
-            var terminalsPageDTO = await _client.GetTerminalsPageAsync(currentPageIndex: 0, PageSize: 2, token);
+            var terminalsPageDTO = await _client.GetTerminalsPageAsync(pageIndex: 0, pageCount: 2, token);
             
             // The API counts as ready when there are no terminals at all, or when the first
             // terminal reports that it is configured.

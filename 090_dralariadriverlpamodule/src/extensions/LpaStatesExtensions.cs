@@ -49,7 +49,7 @@ public static class LpaStatesExtensions
         foreach (var stateStr in statesArr)
         {
             // The localization key is the state name lowercased, for example "state_idle".
-            var state = unit.CreateState(stateStr, (string)localizer[stateStr.ToLower()]);
+            var state = unit.CreateState(stateStr, (string)localizer[stateStr.ToLower()], true);
             unit.ListCurrentStates.Update(state);
         }
 
@@ -77,7 +77,7 @@ public static class LpaStatesExtensions
 
         foreach (var stateStr in states)
         {
-            var state = unit.CreateState(stateStr, (string)localizer[stateStr.ToLower()]);
+            var state = unit.CreateState(stateStr, (string)localizer[stateStr.ToLower()], true);
             unit.ListCurrentStates.Update(state);
         }
 
@@ -98,7 +98,7 @@ public static class LpaStatesExtensions
         // first.
         resetStates(unit);
 
-        var unitState = unit.CreateState(state, (string)localizer[state.ToLower()]);
+        var unitState = unit.CreateState(state, (string)localizer[state.ToLower()], true);
 
         unit.ListCurrentStates.Update(unitState);
 

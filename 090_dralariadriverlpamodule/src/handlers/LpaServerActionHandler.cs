@@ -31,7 +31,7 @@ public class LpaServerActionHandler : BaseLpaActionsHandler
         // synchronously to the caller.
         return action.Id switch
         {
-            LpaActions.GET_TIME => getTime(action, token),
+            LpaActions.ACT_GET_TIME => getTime(action, token),
             _ => throw new NotSupportedException($"ActionId = {action.Id} not supported for LpaServer")
         };
     }

@@ -46,12 +46,12 @@ public class LpaTerminalActionHander : BaseLpaActionsHandler
         // return a failure event.
         return action.Id switch
         {
-            LpaActions.PLAY_SPEECH => await playSpeechActionAsync(action, token),
-            LpaActions.SET_TERMINAL_VOLUME_SETTINGS => await setVolumeSettingsAsync(action, token),
-            LpaActions.SHOW_IP => showIpAddressActionAsync(action, token),
-            LpaActions.RESET_ALARMS => resetAlarm(action, token),
-            LpaActions.PLAY_MEDIA_FILE => await playAudioFile(action, token),
-            LpaActions.STOP_BROADCAST => await stopBroadcastAsync(action, token),
+            LpaActions.ACT_PLAY_SPEECH => await playSpeechActionAsync(action, token),
+            LpaActions.ACT_SET_TERMINAL_VOLUME_SETTINGS => await setVolumeSettingsAsync(action, token),
+            LpaActions.ACT_SHOW_IP => showIpAddressActionAsync(action, token),
+            LpaActions.ACT_RESET_ALARMS => resetAlarm(action, token),
+            LpaActions.ACT_PLAY_MEDIA_FILE => await playAudioFile(action, token),
+            LpaActions.ACT_STOP_BROADCAST => await stopBroadcastAsync(action, token),
             _ => throw new NotSupportedException($"ActionId = {action.Id} not supported for LpaTerminal")
         };
     }

@@ -30,9 +30,9 @@ public class LpaZoneActionHandler : BaseLpaActionsHandler
     public override async ValueTask<ActionHandleResult> Handle(IAction action, CancellationToken token)
         => action.Id switch
         {
-            LpaActions.PLAY_SPEECH => await playSpeechActionAsync(action, token),
-            LpaActions.PLAY_MEDIA_FILE => await playAudioFileAsync(action, token),
-            LpaActions.STOP_BROADCAST => await stopBroadcastAsync(action, token),
+            LpaActions.ACT_PLAY_SPEECH => await playSpeechActionAsync(action, token),
+            LpaActions.ACT_PLAY_MEDIA_FILE => await playAudioFileAsync(action, token),
+            LpaActions.ACT_STOP_BROADCAST => await stopBroadcastAsync(action, token),
             _ => throw new NotSupportedException($"ActionId = {action.Id} not supported for LpaZone")
         };
 

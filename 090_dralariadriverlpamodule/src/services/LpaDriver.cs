@@ -117,7 +117,7 @@ public class LpaDriver : Driver<ILpaApi>
 		}
 	}
 
-	protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+	protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
 		RootNode<ILpaApi> root,
 		IUnit unit,
 		[EnumeratorCancellation] CancellationToken token
@@ -411,7 +411,7 @@ public class LpaDriver : Driver<ILpaApi>
 		RootNode<ILpaApi> root,
 		IUnit node,
 		ISettings settings,
-		IDictionary<string, (object? oldValue, object? newValue)> changes,
+		IDictionary<string, (object oldVal, object newVal)> changes,
 		CancellationToken token
 	)
 	{

@@ -3,7 +3,7 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using consts = dralaria.primitives.consts;
+using dralaria.primitives.consts;
 
 
 namespace dralaria.driver.lpa.module.services;
@@ -22,18 +22,18 @@ public class LpaFactory(
 
 		return new IxrarenUnit(uid, internalType, name, unitType, settings);
 	}
-	private static consts.UnitType getUnitType(string internalType)
+	private static UnitType getUnitType(string internalType)
 	{
 		// Matching is exact and case-sensitive; any unlisted internal type, including an empty
-		// one, maps to UnitType.Null.
+		// one, maps to UnitType.Undefined.
 		return internalType switch
 		{
-			"AX_LPA" => consts.UnitType.CCO,
-			"AX_LPA_SERVER" => consts.UnitType.VideoIpCode,
-			"AX_LPA_TERMINAL" => consts.UnitType.VideoIpCodeStation,
-			"AX_LPA_PANEL" => consts.UnitType.Camera,
-			"AX_LPA_ZONE" => consts.UnitType.ZonalComputer,
-			_ => consts.UnitType.Null
+			"AX_LPA" => UnitType.Root,
+			"AX_LPA_SERVER" => UnitType.Controller,
+			"AX_LPA_TERMINAL" => UnitType.IpDevice,
+			"AX_LPA_PANEL" => UnitType.VIDEO,
+			"AX_LPA_ZONE" => UnitType.Zone,
+			_ => UnitType.Undefined
 		};
 	}
 	public override string Brand => "LUIS";

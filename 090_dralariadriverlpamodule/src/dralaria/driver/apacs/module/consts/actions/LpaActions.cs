@@ -1,4 +1,4 @@
-namespace dralaria.driver.apacs.module.consts.actions;
+namespace dralaria.driver.lpa.module.consts;
 
 public static class LpaActions
 {
