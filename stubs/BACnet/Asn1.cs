@@ -68,6 +68,12 @@ internal static class Asn1
         buffer.AddRange(bytes);
     }
 
+    internal static void EncodeContextBoolean(List<byte> buffer, byte tagNumber, bool value)
+    {
+        EncodeTag(buffer, tagNumber, true, 1);
+        buffer.Add((byte)(value ? 1 : 0));
+    }
+
     internal static void EncodeContextObjectId(List<byte> buffer, byte tagNumber, BacnetObjectId id)
     {
         EncodeTag(buffer, tagNumber, true, 4);
@@ -84,6 +90,8 @@ internal static class Asn1
             BacnetApplicationTags.BACNET_APPLICATION_TAG_UNSIGNED_INT or BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED
                 => Unsigned(Convert.ToUInt64(value.Value)),
             BacnetApplicationTags.BACNET_APPLICATION_TAG_SIGNED_INT => Signed(Convert.ToInt64(value.Value)),
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_REAL => BigEndian(BitConverter.SingleToUInt32Bits(Convert.ToSingle(value.Value))),
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_DOUBLE => [.. BigEndian((uint)(BitConverter.DoubleToUInt64Bits(Convert.ToDouble(value.Value)) >> 32)), .. BigEndian((uint)BitConverter.DoubleToUInt64Bits(Convert.ToDouble(value.Value)))],
             // Character set 0: UTF-8.
             BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING => [0, .. Encoding.UTF8.GetBytes((string)value.Value)],
             BacnetApplicationTags.BACNET_APPLICATION_TAG_OBJECT_ID => BigEndian(ObjectId((BacnetObjectId)value.Value)),
@@ -163,6 +171,9 @@ internal static class Asn1
                 => (uint)DecodeUnsigned(buffer, offset, length),
             BacnetApplicationTags.BACNET_APPLICATION_TAG_SIGNED_INT
                 => (int)((long)(DecodeUnsigned(buffer, offset, length) << (int)(64 - 8 * length)) >> (int)(64 - 8 * length)),
+            // IEEE 754, in network order.
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_REAL when length == 4 => BitConverter.UInt32BitsToSingle((uint)DecodeUnsigned(buffer, offset, 4)),
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_DOUBLE when length == 8 => BitConverter.UInt64BitsToDouble(DecodeUnsigned(buffer, offset, 8)),
             BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING when length >= 1 && buffer[offset] == 0
                 => Encoding.UTF8.GetString(buffer, offset + 1, (int)length - 1),
             BacnetApplicationTags.BACNET_APPLICATION_TAG_OBJECT_ID => DecodeObjectId(buffer, offset, length),

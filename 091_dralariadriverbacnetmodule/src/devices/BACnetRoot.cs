@@ -137,7 +137,7 @@ public class BACnetRoot : IDisposable
     /// discovered devices and yields nothing. Reachability is reported from the next call on.
     /// StartBACnet must have run first.
     /// </summary>
-    public async IAsyncEnumerable<(BACnetPropDevice, bool)> CheckDeviceConnection([EnumeratorCancellation] CancellationToken token)
+    public async IAsyncEnumerable<(BACnetPropDevice device, bool Connection)> CheckDeviceConnection([EnumeratorCancellation] CancellationToken token)
     {
         if (_client == null)
         {
@@ -201,7 +201,7 @@ public class BACnetRoot : IDisposable
                 addedDevices.Devices.Add(device);
             }
         }
-        await foreach (var item in addedDevices.Devices.ToAsyncEnumerable())
+        await foreach (var item in AsyncEnumerableExtensions.ToAsyncEnumerable(addedDevices.Devices))
         {
             yield return _mapper.Map<IUnit>(item);
         }

@@ -72,7 +72,7 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
         
         
         await root.SetupApi(rootDevice);
-        if (root.ListCurrentStates.Update(root.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()])))
+        if (root.ListCurrentStates.Update(root.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()], true)))
         {
             await root.DataBus.Write(root.ListCurrentStates, CancellationToken.None);
         }
@@ -80,13 +80,13 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
         {
             if (ch is BACnetDevice childBacnet)
             {
-                if (childBacnet.ListCurrentStates.Update(childBacnet.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()])))
+                if (childBacnet.ListCurrentStates.Update(childBacnet.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()], true)))
                 {
                     await root.DataBus.Write(childBacnet.ListCurrentStates, CancellationToken.None);
                 }
                 foreach (var chProp in childBacnet.GetChildren())
                 {
-                    if (chProp.ListCurrentStates.Update(chProp.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()])))
+                    if (chProp.ListCurrentStates.Update(chProp.CreateState("UNKNOWN", (string)Localizer["state_bacnet_" + StatusDefinition.UNKNOWN.ToLower()], true)))
                     {
                         await root.DataBus.Write(chProp.ListCurrentStates, CancellationToken.None);
                     }
@@ -191,7 +191,7 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
         }
     }
 
-    protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
         RootNode<BACnetRoot> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         Logger.LogTrace(PARAMS.LoggerID,$"DownloadConfiguration() started {root.Uid}");
@@ -263,22 +263,22 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
         return evt;
     }
     
-    protected override async Task UpdateSettings(RootNode<BACnetRoot> root, IUnit node, ISettings settings, IDictionary<string, (object old, object value)> changes, CancellationToken token)
+    protected override async Task UpdateSettings(RootNode<BACnetRoot> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         await Task.Yield();
         Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() started {0}", root.Uid);
         if (node is BACnetDevice childBacnet)
         {
             changes.TryGetValue(PARAMS.BACnetPropertySubscribeType, out var prop);
-            if (prop.value != null)
+            if (prop.newVal != null)
             {
-                childBacnet.PropertySubscribeType = int.Parse(prop.value.ToString());
+                childBacnet.PropertySubscribeType = int.Parse(prop.newVal.ToString());
             }
 
             changes.TryGetValue(PARAMS.BACnetPropertyReadPropertyInterval, out var interval);
-            if (interval.value != null)
+            if (interval.newVal != null)
             {
-                childBacnet.PropertyReadPropertyInterval = int.Parse(interval.value.ToString());
+                childBacnet.PropertyReadPropertyInterval = int.Parse(interval.newVal.ToString());
             }
 
             if (root.DeviceLogic != null && childBacnet.BacnetAddress != null)

@@ -45,8 +45,8 @@ namespace dralaria.driver.bacnet.module.services
         {
             return internalType switch
             {
-                "AX_BACNET_DEVICE" => new BACnetDevice(uid, internalType, name, UnitType.Device, settings),
-                "AX_BACNET_PROPERTY" => new BACnetDeviceProperty(uid, internalType, name, UnitType.Property, settings),
+                "AX_BACNET_DEVICE" => new BACnetDevice(uid, internalType, name, UnitType.DEVICE, settings),
+                "AX_BACNET_PROPERTY" => new BACnetDeviceProperty(uid, internalType, name, UnitType.Variable, settings),
                 _ => throw new InvalidOperationException("Bad tree structure"),
             };
         }

@@ -14,7 +14,7 @@ public static class UnitExtention
     /// Marks activatingState as the active connection state and publishes the states and an event
     /// only when an update reports a change.
     /// </summary>
-    public static async Task SetConnectionState(this IUnit unit, IDataBus<IIxrarenModel> dataBus, IStringLocalizer localizer, string activatingState, CancellationToken token)
+    public static async Task SetConnectionState(this IUnit unit, IDataBus<IIxrarenModel> dataBus, IStringLocalizer localizer, string activatingState, CancellationToken token = default)
     {
         bool listAppend = false;
         // Only the root node clears the other connection states; other units update just the
@@ -32,7 +32,7 @@ public static class UnitExtention
         
         // The localizer key is "state_bacnet_" plus the state in lower case, e.g. "Online" gives
         // "state_bacnet_online".
-        listAppend |= unit.ListCurrentStates.Update(unit.CreateState(activatingState, localizer[$"state_bacnet_{activatingState.ToLower()}"], true, alarmLevel: States.GetAlarmLevel(activatingState)));        
+        listAppend |= unit.ListCurrentStates.Update(unit.CreateState(activatingState, localizer[$"state_bacnet_{activatingState.ToLower()}"], true, level: States.GetAlarmLevel(activatingState)));        
 
         if (listAppend)
         {
