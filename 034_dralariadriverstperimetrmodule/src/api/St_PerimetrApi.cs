@@ -42,7 +42,7 @@ public class St_PerimetrApi : IStPerimetrApi
     public async IAsyncEnumerable<object> Process(ConnectionSettings settings,
         [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
     {
-        if (settings.ConnectionType == (int)ConnectionType.serial)
+        if (settings.ConnectionType == (int)ETransportTypes.Serial)
             _transport = await _transportFactory.ConnectSerialPort(settings.SerialPort ?? "", 9600, new ByteDataConverter(), token);
         else
             _transport = await _transportFactory.ConnectUdpSocket(new IPEndPoint(IPAddress.Parse(settings.Ip), (int)settings.UdpPort), new ByteDataConverter(), token);
@@ -118,7 +118,7 @@ public class St_PerimetrApi : IStPerimetrApi
                 var cmdEvents = new CmdGetMessageArchive(0xFF, 0xFFFF);
                 var ansEvents = await _transport.Push(cmdEvents.ToCommandByteArray(), ctsLoop.Token);
                 var eventsResp = cmdEvents.GetResponse(ansEvents);
-                if (eventsResp is not null && eventsResp.Message != MessagePUICode.NONE)
+                if (eventsResp is not null && eventsResp.Message != MessagePUICode.NO_MESSAGE)
                 {
                     yield return new PUIEvent(eventsResp.NumberOfAlarmLoop, (short)eventsResp.NumberChannel, 
                         eventsResp.Message.ToString(), eventsResp.DateTime);    

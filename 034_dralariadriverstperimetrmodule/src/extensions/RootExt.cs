@@ -68,7 +68,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                     // active one.
                     foreach (var currentState in unit.ListCurrentStates.StatesCollection.Where(x => x.State != state.State))
                     {
-                        var oldState = unit.CreateState(currentState.State, localizer[currentState.State.ToLower()]);
+                        var oldState = unit.CreateState(currentState.State, localizer[currentState.State.ToLower()], false);
 
                         unit.ListCurrentStates.Update(oldState);
                     }
@@ -107,7 +107,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
             {
                 foreach (var obsoleteState in root.ListCurrentStates.StatesCollection.Where(x => x.State != state && x.IsActive))
                 {
-                    var rootOldState = root.CreateState(obsoleteState.State, obsoleteState.FriendlyName);
+                    var rootOldState = root.CreateState(obsoleteState.State, obsoleteState.FriendlyName, false);
 
                     root.ListCurrentStates.Update(rootOldState);
                 }
@@ -182,7 +182,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
 
                     var st = changedUnit.CreateState(
                                                      currentState.State,
-                                                     localizer[currentState.State.ToLower()]);
+                                                     localizer[currentState.State.ToLower()], false);
 
                     if (changedUnit.ListCurrentStates.Update(st))
                     {
@@ -220,7 +220,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                 // Noise-off is recorded as an inactive STATE_NOISE_ON instead of becoming a
                 // separate active state.
                 var newState = st == "STATE_NOISE_OFF"
-                                   ? node.CreateState("STATE_NOISE_ON", localizer["STATE_NOISE_ON".ToLower()])
+                                   ? node.CreateState("STATE_NOISE_ON", localizer["STATE_NOISE_ON".ToLower()], false)
                                    : node.CreateState(
                                                       st,
                                                       localizer[st.ToLower()],
@@ -240,7 +240,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                        st => !state.States.Contains(st.State) && !st.State.IsEventState() &&
                              st.IsActive))
             {
-                var st = node.CreateState(currentState.State, localizer[currentState.State.ToLower()]);
+                var st = node.CreateState(currentState.State, localizer[currentState.State.ToLower()], false);
 
                 if (node.ListCurrentStates.Update(st))
                 {
@@ -264,7 +264,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
             {
                 if (child.ListCurrentStates.StatesCollection.Any(st => st.State == state && st.IsActive))
                 {
-                    var currentState = child.CreateState(state, localizer[state.ToLower()]);
+                    var currentState = child.CreateState(state, localizer[state.ToLower()], false);
 
                     if (child.ListCurrentStates.Update(currentState))
                     {
@@ -296,7 +296,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
 
             if (destUnit != null)
             {
-                return Array.Empty<IEvent>().Concat(new[] { destUnit.CreateEvent(ev.Event, localizer[ev.Event.ToLower()], time: ev.Time.ToUniversalTime()) });
+                return Array.Empty<IEvent>().Concat(new[] { destUnit.CreateEvent(ev.Event, localizer[ev.Event.ToLower()], "", ev.Time.ToUniversalTime()) });
             }
 
             return null;
@@ -357,7 +357,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                 var destEvent = frontUnit.CreateEvent(
                                                       ev.Event,
                                                       localizer[ev.Event.ToLower()],
-                                                      time: ev.Time.ToUniversalTime());
+                                                      "", ev.Time.ToUniversalTime());
 
                 events = events.Append(destEvent);
             }

@@ -20,7 +20,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                        "VOLTAGE_DROP" => AlarmLevel.Alarm,
                        "OPENING" => AlarmLevel.Alarm,
                        "CONNECTION_LOSS" => AlarmLevel.Alarm,
-                       _ => AlarmLevel.Info,
+                       _ => AlarmLevel.Normal,
                    };
         }
     }

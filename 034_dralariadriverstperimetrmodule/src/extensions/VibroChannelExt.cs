@@ -12,8 +12,8 @@ namespace dralaria.driver.st_perimetr.module.extensions
             switch (message)
             {
                 case MessagePUICode.CONNECTION_LOSS:
-                case MessagePUICode.STATE_NOISE_ON:
-                case MessagePUICode.STATE_NOISE_OFF:
+                case MessagePUICode.NOISE:
+                case MessagePUICode.CLR_NOISE:
                 case MessagePUICode.ALARM:
                     {
                         return true;

@@ -6,7 +6,7 @@ using dralaria.driver.st_perimetr.module.api.models;
 using dralaria.driver.st_perimetr.module.extensions;
 using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.exception;
-using dralaria.lib.driver.extensions;
+using dralaria.lib.driver.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -154,7 +154,7 @@ public class St_PerimetrDriver : Driver<IStPerimetrApi>
 
                     var retObj = response switch
                     {
-                        PUIState state => RootExt.SetState(root, Localizer, state),
+                        PUIState state => (IIxrarenModel?)RootExt.SetState(root, Localizer, state),
                         PUIEvent evt => RootExt.GetEvent(root, Localizer, evt),
                         _ => null
                     };
@@ -350,7 +350,7 @@ public class St_PerimetrDriver : Driver<IStPerimetrApi>
         RootNode<IStPerimetrApi> root,
         IUnit node,
         ISettings settings,
-        IDictionary<string, (object old, object @new)> changes,
+        IDictionary<string, (object oldVal, object newVal)> changes,
         CancellationToken token)
     {
 

@@ -8,5 +8,5 @@ class Loop : BaseDevice
 	/// <summary>
 	/// Loop has its own internal type string but reuses the channel unit type.
 	/// </summary>
-	public Loop( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_LOOP", name, UnitType.ST_PERIMETR_CHANNEL, settings ) { }
+	public Loop( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_LOOP", name, UnitType.INTRUSION_ALARM_CHANNEL, settings ) { }
 }

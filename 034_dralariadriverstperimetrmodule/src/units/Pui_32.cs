@@ -8,7 +8,7 @@ class Pui_32 : BaseDevice
 	/// <summary>
 	/// Pui_32 is the controller unit, with its own internal type and unit type.
 	/// </summary>
-	public Pui_32( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_PUI_32", name, UnitType.ST_PERIMETR_PUI_32, settings )
+	public Pui_32( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_PUI_32", name, UnitType.Controller, settings )
 	{
 	}
 }

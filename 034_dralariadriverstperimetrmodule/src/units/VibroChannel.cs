@@ -8,5 +8,5 @@ class VibroChannel : BaseDevice
 	/// <summary>
 	/// VibroChannel has its own internal type string but shares the channel unit type.
 	/// </summary>
-	public VibroChannel( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_SEGMENT_CHANNEL", name, UnitType.ST_PERIMETR_CHANNEL, settings ) { }
+	public VibroChannel( string uid, string name, ISettings settings ) : base( uid, "ST_PERIMETR_SEGMENT_CHANNEL", name, UnitType.INTRUSION_ALARM_CHANNEL, settings ) { }
 }
