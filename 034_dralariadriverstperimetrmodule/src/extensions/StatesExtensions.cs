@@ -8,7 +8,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
     {
         /// <summary>
         /// Maps a state name to its alarm level. Fault and intrusion states are Alarm, and anything
-        /// unlisted falls back to Info.
+        /// unlisted falls back to Normal.
         /// </summary>
         internal static AlarmLevel GetAlarmLevel(this string message)
         {
