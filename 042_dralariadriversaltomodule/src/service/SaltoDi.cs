@@ -22,7 +22,10 @@ public class SaltoDi : IDiModule
     public void ConfigureServices(IServiceCollection services,
         IConfiguration config)
     {
-        services.AddDbContext<SaltoContext>(config);
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetChildren().Any(x => x.Key == consts.DriverConst.ASM)) return;
+
+        CommonServices.AddDbContext<SaltoContext>(services, config);
 
         // Binding runs when the options are first read; a missing section leaves SaltoOptions at
         // its defaults.

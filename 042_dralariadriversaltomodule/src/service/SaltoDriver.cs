@@ -173,7 +173,7 @@ internal class SaltoDriver(
 		}
 	}
 
-	protected override async IAsyncEnumerable<(string iuid, IUnit unit)> DownloadConfiguration(RootNode<ISaltoAPI> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+	protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<ISaltoAPI> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
 	{
 		var config = await (root.DeviceLogic ?? throw new InvalidOperationException("No logic yet")).DownloadConfiguration(token);
 
@@ -230,7 +230,7 @@ internal class SaltoDriver(
 		}
 	}
 
-	protected override Task UpdateSettings(RootNode<ISaltoAPI> root, IUnit node, ISettings settings, IDictionary<string, (object Previous, object Current)> changes, CancellationToken token)
+	protected override Task UpdateSettings(RootNode<ISaltoAPI> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
 	{
 		if (changes.Count > 0)
 		{

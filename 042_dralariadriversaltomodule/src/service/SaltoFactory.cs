@@ -35,7 +35,7 @@ internal class SaltoFactory(
 			"AX_SALTO_DOOR" => new units.Door(uid, name, settings),
 			"AX_SALTO_ZONE" => new units.Zone(uid, name, settings),
 			"AX_SALTO_ENCODER" => new units.Encoder(uid, name, settings),
-			_ => new IxrarenUnit(uid, internalType, name, UnitType.PROTOTYPE, settings)
+			_ => new IxrarenUnit(uid, internalType, name, UnitType.Undefined, settings)
 		};
 	}
 }

@@ -12,9 +12,9 @@ internal class Door(string uid,
     ISettings param) :
     IxrarenUnit(
         uid,
-        nameof(DRALARIA_UNIT_TYPES.AX_SALTO_DOOR),
+        consts.SaltoTypes.DOOR,
         name,
-        UnitType.Door,
+        UnitType.Lock,
         param)
 {
     /// <summary> Unique door identifier in Salto system</summary>

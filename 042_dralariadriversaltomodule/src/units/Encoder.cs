@@ -12,9 +12,9 @@ internal class Encoder(string uid,
     ISettings param) :
     IxrarenUnit(
         uid,
-        nameof(DRALARIA_UNIT_TYPES.AX_SALTO_ENCODER),
+        consts.SaltoTypes.ENCODER,
         name,
-        UnitType.Door,
+        UnitType.Lock,
         param)
 {
     /// <summary> Unique identifier of the encoder within the Salto server. </summary>

@@ -12,7 +12,7 @@ internal class Server(string uid,
     ISettings param) :
     IxrarenUnit(
         uid,
-        nameof(DRALARIA_UNIT_TYPES.AX_SALTO),
+        consts.SaltoTypes.ROOT,
         name,
         UnitType.Controller,
         param)

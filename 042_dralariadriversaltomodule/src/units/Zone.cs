@@ -12,7 +12,7 @@ internal class Zone(string uid,
     ISettings param) :
     IxrarenUnit(
         uid,
-        nameof(DRALARIA_UNIT_TYPES.AX_SALTO_ZONE),
+        consts.SaltoTypes.ZONE,
         name,
         UnitType.Zone,
         param)
