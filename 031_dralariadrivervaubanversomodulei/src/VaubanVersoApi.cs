@@ -158,7 +158,7 @@ namespace dralaria.driver.vauban_verso.module.impl
             var eventTranslation = _localizer?[$"EVENT_{device.Type}_{eventName}".ToLower()]?.Value ??
                                    string.Empty;
 
-            var eventRequest = _factory.CreateEvent(device.Type, eventTranslation, device.Id, eventAdditionalInfo , eventName);
+            var eventRequest = _factory.CreateEvent(eventName, eventTranslation, device.Id, eventAdditionalInfo , device.ObvetixOneName);
             await _root.DataBus.Write(eventRequest);
         }
 

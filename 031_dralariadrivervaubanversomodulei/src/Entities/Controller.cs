@@ -45,7 +45,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Entities
             else if (IsDeviceDisabled)
                 _currentState = ControllerStateEnum.DISABLED;
             else if (IsConnected)
-                _currentState = ControllerStateEnum.LINK_LOST;
+                _currentState = ControllerStateEnum.LINK_SET;
             else
                 _currentState = ControllerStateEnum.ERROR;
 

@@ -64,9 +64,9 @@ namespace dralaria.driver.vauban_verso.module.impl.Entities
         {
             Parent = parent;
             Type = deviceType;
-            // This runs inside the base constructor, so its notification goes up through the
-            // parent while the subclass fields are still at their initial values.
-            IsEnabledInOne = true;
+            // Set without a notification: an evaluation here would use up the EMPTY_STARTUP marker
+            // before any handler is attached, and ReloadState would then publish nothing.
+            _isEnabledInOne = true;
         }
 
         protected virtual void NotifyStateChangeUpwards(DeviceBase sender)

@@ -12,7 +12,6 @@ using dralaria.driver.vauban_verso.module.impl.Communication.Responses;
 using dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints;
 using dralaria.driver.vauban_verso.module.impl.Entities;
 using dralaria.driver.vauban_verso.module.impl.Helpers.Interfaces;
-using dralaria.driver.vauban_verso.module.impl.Managers.Interfaces;
 
 namespace dralaria.driver.vauban_verso.module.impl.Managers;
 
@@ -87,7 +86,9 @@ internal class DownloadConfigurationManager : IDownloadConfigurationManager
                 // the doors that follow.
                 var parentControllerUnit = result.Last().Item2;
 
-                var createdDoors = await CreateDoorUnitsAsync(parentControllerUnit, server, mediator, doorEntryList, readerEntryList);
+                // Only the doors whose readers belong to this controller go below it.
+                var controllerDoors = doorEntryList.Where(d => readerEntryList.Any(r => r.ReaderIndex == d.ReaderIndex && r.UnitIndex == controllerEntry.UnitIndex)).ToList();
+                var createdDoors = await CreateDoorUnitsAsync(parentControllerUnit, server, mediator, controllerDoors, readerEntryList);
                 result.AddRange(createdDoors);
             }
         }

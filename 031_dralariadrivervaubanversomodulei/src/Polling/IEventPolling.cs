@@ -9,5 +9,5 @@ internal interface IEventPolling
     /// Yields each event with its source device and a string alongside, until the token is
     /// cancelled.
     /// </summary>
-    IAsyncEnumerable<(DeviceBase, EventEntry, string)> StartPollingAsync(Server server, CancellationToken token);
+    IAsyncEnumerable<(DeviceBase? EventSender, EventEntry?, string standaardEventTypeName)> StartPollingAsync(Server server, CancellationToken token);
 }

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints;
 using dralaria.driver.vauban_verso.module.impl.Entities;
-using dralaria.driver.vauban_verso.module.impl.Polling.Interfaces;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.vauban_verso.module.impl.Polling;

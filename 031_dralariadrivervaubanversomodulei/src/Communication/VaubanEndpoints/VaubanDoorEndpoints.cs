@@ -22,7 +22,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
         /// Returns the server's door table. On a 403 it logs in once and retries; errors come back
         /// as a status code, never as an exception.
         /// </summary>
-        public async Task<(HttpStatusCode, GetDoorListResponse?)> GetDoorListAsync(Server server)
+        public async Task<(HttpStatusCode Status, GetDoorListResponse? Response)> GetDoorListAsync(Server server)
         {
             try
             {

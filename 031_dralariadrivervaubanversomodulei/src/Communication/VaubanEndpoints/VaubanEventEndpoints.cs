@@ -23,7 +23,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
         /// Each filter is sent only when set: numberOfEvents only if above 0, and dates only if not
         /// null. With no filters the query is empty and the server's own default applies.
         /// </summary>
-        public async Task<(HttpStatusCode, GetEventListResponse?)> GetEventListAsync(Server server, int numberOfEvents = 0, DateTime? startDate = null, DateTime? endDate = null)
+        public async Task<(HttpStatusCode Status, GetEventListResponse? Response)> GetEventListAsync(Server server, int numberOfEvents = 0, DateTime? startDate = null, DateTime? endDate = null)
         {
             try
             {

@@ -22,7 +22,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
         /// <summary>
         /// Returns the reader table, logging in once and retrying on a 403.
         /// </summary>
-        public async Task<(HttpStatusCode, GetReaderListResponse?)> GerReaderListAsync(Server server)
+        public async Task<(HttpStatusCode Status, GetReaderListResponse? Response)> GerReaderListAsync(Server server)
         {
             try
             {

@@ -23,7 +23,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
         /// Returns the security level table, one entry per site, logging in once and retrying on a
         /// 403.
         /// </summary>
-        public async Task<(HttpStatusCode, GetSecurityLevelResponse?)> GetSecurityLevelAsync(Server server)
+        public async Task<(HttpStatusCode Status, GetSecurityLevelResponse? Response)> GetSecurityLevelAsync(Server server)
         {
             try
             {

@@ -21,7 +21,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
         /// <summary>
         /// Returns the controller table, logging in once and retrying on a 403.
         /// </summary>
-        public async Task<(HttpStatusCode, GetUnitListResponse?)> GetUnitListAsync(Server server)
+        public async Task<(HttpStatusCode Status, GetUnitListResponse? Response)> GetUnitListAsync(Server server)
         {
             try
             {

@@ -1,5 +1,5 @@
 using dralaria.boilerplate.common.services;
-using dralaria.driver.vauban_verso.module.impl;
+using dralaria.driver.vauban_verso.module.consts;
 using dralaria.driver.vauban_verso.module.impl.Repository;
 using dralaria.driver.vauban_verso.module.service;
 using dralaria.primitives;
@@ -17,7 +17,10 @@ public class VaubanVersoDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
-        services.AddDbContextFactory<VaubanContext>(config);
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection(DriverConst.ASM).Exists())
+            return;
+        CommonServices.AddDbContextFactory<VaubanContext>(services, config);
         // Scoped, so each scope gets its own driver and with it its own VaubanContext.
         services.AddScoped<IDeviceController, VaubanVersoDriver>();
         services.AddTransient<IUnitFactory, VaubanVersoFactory>();

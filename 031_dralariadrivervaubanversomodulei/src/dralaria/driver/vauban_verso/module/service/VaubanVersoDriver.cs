@@ -2,7 +2,6 @@ using dralaria.driver.vauban_verso.module.impl;
 using dralaria.driver.vauban_verso.module.impl.Repository;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.handle;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using AutoMapper;
@@ -59,7 +58,7 @@ public class VaubanVersoDriver(
     /// Fails fast when PostInitialize has not attached device logic; the whole result is fetched
     /// before the first unit is yielded.
     /// </summary>
-    protected override async IAsyncEnumerable<(string UID, IUnit Unit)> DownloadConfiguration(RootNode<VaubanVersoApi> root, IUnit unit,
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<VaubanVersoApi> root, IUnit unit,
         CancellationToken token = new CancellationToken())
     {
         if (root.DeviceLogic is null)

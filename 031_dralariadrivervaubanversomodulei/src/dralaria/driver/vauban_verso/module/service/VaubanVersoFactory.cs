@@ -36,7 +36,7 @@ internal class VaubanVersoFactory : UnitFactory<VaubanVersoFactory>
         return internalType switch
         {
             // Server
-            "VAUBAN_SERVER" => new IxrarenUnit(uid, internalType, name, UnitType.DRIVER, settings),
+            "VAUBAN_SERVER" => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings),
             // Device
             "VAUBAN_CONTROLLER" => new IxrarenUnit(uid, internalType, name, UnitType.DEVICE, settings),
             "VAUBAN_DOOR" => new IxrarenUnit(uid, internalType, name, UnitType.DEVICE, settings),

@@ -1,0 +1,5 @@
+CREATE TABLE IF NOT EXISTS "LastEvents" (
+    "Id" INTEGER NOT NULL CONSTRAINT "PK_LastEvents" PRIMARY KEY AUTOINCREMENT,
+    "DeviceIndex" TEXT NOT NULL,
+    "LastEventDateTime" TEXT NOT NULL
+);
