@@ -1,9 +1,12 @@
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
 using MediatR;
 
 using dralaria.lib.driver;
 using dralaria.primitives;
+using dralaria.primitives.service.interfaces;
+using dralaria.driver.opc.da.module.consts;
 
 using dralaria.driver.opc.da.module.api.impl;
 using dralaria.driver.opc.da.module.api.interfaces;
@@ -18,6 +21,19 @@ namespace dralaria.driver.opc.da.module
 	/// </summary>
 	public class OpcDaDi : IDiModule
 	{
+		/// <summary>
+		/// The host offers the driver only when its settings hold the module's section.
+		/// </summary>
+		public void ConfigureServices(IServiceCollection services, IConfiguration config)
+		{
+			if (!config.GetSection(DriverConsts.ASM).Exists())
+				return;
+			RegisterServices(services);
+			services.AddScoped<IDeviceController, OpcDaDriver>()
+				.AddTransient<IUnitFactory, OpcDaFactory>()
+				.AddSingleton<AxxOpcRcw.ILogger, OpcLogger>();
+		}
+
 		public void RegisterServices(IServiceCollection services)
 		{
 			services.AddMediatR(cfg => cfg.RegisterServicesFromAssemblyContaining<OpcDaDi>());

@@ -8,10 +8,10 @@ internal sealed class OpcDaProfile : Profile
 {
     public OpcDaProfile()
     {
-        _ = CreateMap<ConfigIn, IEnumerable<ConfigOut>>().ConvertUsing<ConfigConverter>();
+        CreateMap<ConfigIn, IEnumerable<ConfigOut>>().ConvertUsing<ConfigConverter>();
         // ReadResult and ValueData share one converter class, which has an overload for each
         // source.
-        _ = CreateMap<ReadResult, ItemData>().ConvertUsing<ValueDataConverter>();
-        _ = CreateMap<ValueData, ItemData>().ConvertUsing<ValueDataConverter>();
+        CreateMap<ReadResult, ItemData>().ConvertUsing<ValueDataConverter>();
+        CreateMap<ValueData, ItemData>().ConvertUsing<ValueDataConverter>();
     }
 }

@@ -9,7 +9,6 @@ using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
 
 using dralaria.driver.opc.da.module.interfaces;
-using dralaria.driver.opc.da.module.interfaces.models;
 
 namespace dralaria.driver.opc.da.module.services
 {
@@ -35,17 +34,16 @@ namespace dralaria.driver.opc.da.module.services
 			foreach(var observer in _observers)
 				observer.NodeIsRemoved(root, unit);
 		}
-		public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object Current, object Prev)> changes)
+		public void NodeIsChanged(IUnit root, IUnit unit, IDictionary<string, (object? oldValue, object? newValue)> changes)
 		{
-			// Param values are unwrapped with ToValue before forwarding. The tuple is built as
-			// (Prev, Current) and assigned into the (Current, Prev) shape by position.
+			// Param values are unwrapped with ToValue before forwarding.
 			changes =
 				changes
 				.ToDictionary(
 					x => x.Key,
 					x =>
-						(x.Value.Prev is Param prev ? prev.ToValue() : x.Value.Prev,
-						x.Value.Current is Param curr ? curr.ToValue() : x.Value.Current)
+						(x.Value.oldValue is Param prev ? prev.ToValue() : x.Value.oldValue,
+						x.Value.newValue is Param curr ? curr.ToValue() : x.Value.newValue)
 				);
 
 			foreach(var observer in _observers)

@@ -9,8 +9,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.consts;
 using dralaria.primitives.extension;
-using dralaria.primitives.poco.extension.messages;
-using dralaria.primitives.poco.extension.units;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
@@ -38,6 +36,17 @@ namespace dralaria.driver.opc.da.module.services
         private IStringLocalizer<OpcDaDriver> m_Localizer;
         private IConfigurationChangesObservable m_ConfigurationChangesObservable;
 
+        public OpcDaDriver(ILogger<OpcDaDriver> logger, MediatR.IMediator mediator, IStringLocalizer<OpcDaDriver> localizer, IMapper mapper,
+            IOpcDaApiFactory opcDaApiFactory, IConfigurationChangesObservable configurationChangesObservable)
+            : base(logger, mediator, localizer)
+        {
+            m_Logger = logger;
+            m_Mapper = mapper;
+            m_OpcDaApiFactory = opcDaApiFactory;
+            m_Localizer = localizer;
+            m_ConfigurationChangesObservable = configurationChangesObservable;
+        }
+
         public override string Brand => "Generic-protocols";
 
         public override string Model => "OPC-DA";
@@ -52,7 +61,7 @@ namespace dralaria.driver.opc.da.module.services
         /// Yields the root first with an empty uid, then every mapped unit; throws before yielding
         /// anything when the source query fails, so a failed download never emits a partial tree.
         /// </summary>
-        protected override async IAsyncEnumerable<(string uid, IUnit item)> DownloadConfiguration(RootNode<IOpcDaApi> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IOpcDaApi> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
             var settigs = root.GetRootSettigs();
             var downloadSettings = root.GetRootDownloadSettigs();
@@ -186,15 +195,15 @@ namespace dralaria.driver.opc.da.module.services
                 catch (Exception ex)
                 {
                     // Errors never end the loop; the states are reset and the connection is
-                    // retried after the delay.
+                    // retried after the delay. A cancelled loop leaves the states to the loop
+                    // that replaced it, which resets them itself.
                     m_Logger.LogError(DriverConsts.LogId, ex, "Opc Da error");
 
-                    foreach (var item in root.SetInitStates(Localizer))
-                    {
-                        // CancellationToken.None lets the reset states be written even when the
-                        // failure came from cancellation.
-                        await root.DataBus.Write(item, CancellationToken.None);
-                    }
+                    if (!token.IsCancellationRequested)
+                        foreach (var item in root.SetInitStates(Localizer))
+                        {
+                            await root.DataBus.Write(item, CancellationToken.None);
+                        }
                 }
 
                 // Fixed 2 second pause between attempts, also after a normal end of the event
@@ -225,7 +234,7 @@ namespace dralaria.driver.opc.da.module.services
             Logger.LogDebug(DriverConsts.LogId, "Done: Child is removed {0} {1} {2} at {3}", Brand, Model, removedChild.Uid, rootSettigs);
         }
 
-        protected override async Task UpdateSettings(RootNode<IOpcDaApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldValue, object newValue)> changes, CancellationToken token)
+        protected override async Task UpdateSettings(RootNode<IOpcDaApi> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
         {
             var rootSettigs = root.GetRootSettigs();
             Logger.LogDebug(DriverConsts.LogId, "Start: Update settings {0} {1} at {2}", Brand, Model, rootSettigs);

@@ -31,7 +31,7 @@ namespace dralaria.driver.opc.da.module.units
 		#endregion
 
 		protected BaseItem(string uid, string unitType, string name, ISettings settings)
-			: base(uid, unitType, name, UnitType.Item, settings, new lib.driver.states.StatesContainer(uid, _binds))
+			: base(uid, unitType, name, UnitType.Variable, settings, new lib.driver.states.StatesContainer(uid, _binds))
 		{ }
 
 

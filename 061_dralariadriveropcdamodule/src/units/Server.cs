@@ -19,7 +19,7 @@ namespace dralaria.driver.opc.da.module.units
 						string unitType, 
 						string name, 
 						ISettings settings) 
-			: base(uid, unitType, name, UnitType.Server, settings, new lib.driver.states.StatesContainer(uid, _binds))
+			: base(uid, unitType, name, UnitType.Service, settings, new lib.driver.states.StatesContainer(uid, _binds))
 		{
 		}
 

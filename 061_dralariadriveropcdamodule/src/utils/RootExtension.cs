@@ -43,8 +43,8 @@ namespace dralaria.driver.opc.da.module.utils
 					(DownloadFilter)(
 						(byte)
 						(
-							 (settings.Get<bool>("download_filters_uint") ? DownloadFilter.UnsignedInteger : DownloadFilter.None)
-							|(settings.Get<bool>("download_filters_int")  ? DownloadFilter.Integer : DownloadFilter.None)
+							 (settings.Get<bool>("download_filters_uint") ? DownloadFilter.UInt : DownloadFilter.None)
+							|(settings.Get<bool>("download_filters_int")  ? DownloadFilter.Int : DownloadFilter.None)
 							|(settings.Get<bool>("download_filters_double")  ? DownloadFilter.Double : DownloadFilter.None)
 							|(settings.Get<bool>("download_filters_string")  ? DownloadFilter.String : DownloadFilter.None)
 							|(settings.Get<bool>("download_filters_bool")  ? DownloadFilter.Bool : DownloadFilter.None)

@@ -4,11 +4,8 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.driver.opc.da.module.api.models;
-using dralaria.driver.opc.da.module.interfaces.models;
 using dralaria.driver.opc.da.module.interfaces.units;
 
-using PocoStates = dralaria.primitives.poco.States;
-using PocoEvents = dralaria.primitives.poco.Events;
 using Microsoft.Extensions.Localization;
 #pragma warning disable IDE0046 // Преобразовать в условное выражение
 
@@ -125,13 +122,13 @@ namespace dralaria.driver.opc.da.module.utils
 		}
 
 		/// <summary>
-		/// ALARM and DISCONNECTED map to Error, and every other state maps to Normal.
+		/// ALARM and DISCONNECTED map to Failure, and every other state maps to Normal.
 		/// </summary>
 		internal static AlarmLevel GetAlarmLevel(string state)
 			=> state switch
 			{
-				"ALARM" => AlarmLevel.Error,
-				"DISCONNECTED" => AlarmLevel.Error,
+				"ALARM" => AlarmLevel.Failure,
+				"DISCONNECTED" => AlarmLevel.Failure,
 				_ => AlarmLevel.Normal
 			};
 	}

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Channels;
 using dralaria.driver.opc.da.module.api.interfaces;
 using dralaria.driver.opc.da.module.api.models;
-using dralaria.driver.opc.da.module.api.models.opc;
 using dralaria.driver.opc.da.module.consts;
 using dralaria.driver.opc.da.module.interfaces;
 using dralaria.driver.opc.da.module.interfaces.units;
@@ -15,6 +14,7 @@ using AutoMapper;
 using dralaria.primitives.poco.interfaces.nodes;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace dralaria.driver.opc.da.module.api.impl;
 
@@ -203,7 +203,7 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 			var itemData = _mapper.Map<ItemData>( data );
 			var newState = item.GetStateOnValueChanged( itemData );
 			var eventDesc = string.Format( _localizer["state_changed_desc"], item.ItemId, newState );
-			var state = item.CreateLocalizedState( newState, _localizer, timestamp: data.Timestamp );
+			var state = item.CreateLocalizedState( newState, _localizer, wasOccurred: data.Timestamp );
 			var ev = item.CreateLocalizedEvent( newState, _localizer, eventDesc, data.Timestamp );
 			su = item.SetState( state, ev, _localizer );
 		}
@@ -293,8 +293,8 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 				continue;
 
 			_channel.Writer.WriteAsync(
-									   new UnitEvent( predicate: x => x.Uid == item.Uid,
-													  eventType: "UPDATE_ITEM_STATE" ) );
+									   new UnitEvent( Predicate: x => x.Uid == item.Uid,
+													  EventType: "UPDATE_ITEM_STATE" ) );
 		}
 	}
 
@@ -471,6 +471,10 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 
 		if ( server.ServerDa is not null )
 		{
+			// A connection made by an earlier event API reports its shutdown to this one too.
+			server.ServerDa.OnShutdown -= onServerShutdown;
+			server.ServerDa.OnShutdown += onServerShutdown;
+
 			_channel.Writer.WriteAsync(
 									   new UnitEvent( x => x is IServer srv && srv.Clsid == server.Clsid,
 													  "CONNECTED" ) );

@@ -86,7 +86,7 @@ internal sealed class OpcDaApi : IOpcDaApi
 
 			// On failure no read result is attached, so callers must check success before using
 			// the value.
-			return new ApiResult<ReadResult>(false);
+			return new ApiResult<ReadResult>(false, null!);
 		}
 	}
 

@@ -8,13 +8,13 @@ internal sealed class ItemDa : IItemDa
 {
     private readonly ChannelWriter<UnitEvent> _eventWriter;
 
-    private readonly interfaces.units.IItem _item;
+    private readonly module.interfaces.units.IItem _item;
 
     private Predicate<primitives.poco.interfaces.IUnit> _predicate;
 
     public string ItemID => _item.ItemId;
 
-    public ItemDa(interfaces.units.IItem item, ChannelWriter<UnitEvent> eventWriter)
+    public ItemDa(module.interfaces.units.IItem item, ChannelWriter<UnitEvent> eventWriter)
     {
         this._item = item;
         this._eventWriter = eventWriter;
@@ -22,7 +22,7 @@ internal sealed class ItemDa : IItemDa
         // duplicates also receive the event.
         _predicate = x =>
         {
-            return x is interfaces.units.IItem item &&
+            return x is module.interfaces.units.IItem item &&
                    item.GroupId == _item.GroupId &&
                    item.ItemId == _item.ItemId;
         };

@@ -10,6 +10,6 @@ public record struct ItemData
 (
     object Value,
     DateTime Timestamp,
-    Misc.Status Status,
+    Status Status,
     Error Error
 );
