@@ -3,7 +3,7 @@ using dralaria.driver.peridect_plus.module.interfaces;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using static dralaria.driver.peridect_plus.module.settings.SEGMENT_SETTINGS;
+using static dralaria.driver.peridect_plus.module.consts.Params;
 
 namespace dralaria.driver.peridect_plus.module.units;
 
@@ -12,7 +12,7 @@ namespace dralaria.driver.peridect_plus.module.units;
 /// when unset.
 /// </summary>
 public abstract class BaseSegment(string uid, string unitType, string name, ISettings settings, IStates states)
-        : BaseUnit(uid, unitType, name, UnitType.SEGMENT, settings, states),
+        : BaseUnit(uid, unitType, name, UnitType.Area, settings, states),
             ISegment
 {
     public int StartAddress => Settings.Get(DETECTOR_START_ADDRESS, 0);

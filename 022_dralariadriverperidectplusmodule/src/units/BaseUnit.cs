@@ -14,7 +14,7 @@ namespace dralaria.driver.peridect_plus.module.units;
 public abstract class BaseUnit : IxrarenUnit,
     IBaseUnit
 {
-    public int Address => Settings.Get(PROPERTIES.ADDRESS, 0);
+    public int Address => Settings.Get(Params.ADDRESS, 0);
 
     internal BaseUnit(string uid, string unitType, string name, UnitType uType, ISettings settings, IStates states)
         : base(uid, unitType, name, uType, settings, states)

@@ -1,12 +1,11 @@
 using dralaria.driver.peridect_plus.module.consts;
+using dralaria.primitives.consts;
 using dralaria.driver.peridect_plus.module.interfaces;
 using dralaria.lib.driver.@extension;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.device_commands;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.queries;
 using dralaria.primitives.service.interfaces;
 using dralaria.primitives.server.exceptions;
 using Microsoft.Extensions.Localization;
@@ -162,7 +161,7 @@ internal static class StateExtension
         // The step that switches off the other states in the same binding runs only for units
         // whose type is SECTOR. For every other type, switching off the rest of a binding is left
         // to the states container's own Update.
-        if (unit.Type == UnitType.SECTOR)
+        if (unit.Type == UnitType.Root)
         {
             // The first binding that contains the state wins. If a state appears in several
             // bindings, only the group with that key is cleared.
@@ -246,12 +245,12 @@ internal static class StateExtension
 
                 // ARM/DISARM sits in its own binding, separate from UNKNOWN. Setting UNKNOWN next
                 // therefore leaves the arm state active alongside it.
-                await unit.SetState(bus, localizer, isArm ? Driver.ARM : Driver.DISARM, token);
-                await unit.SetState(bus, localizer, Driver.UNKNOWN, token);
+                await unit.SetState(bus, localizer, isArm ? States.ARM : States.DISARM, token);
+                await unit.SetState(bus, localizer, States.UNKNOWN, token);
             }
             else
             {
-                await unit.SetState(bus, localizer, Driver.UNKNOWN, token);
+                await unit.SetState(bus, localizer, States.UNKNOWN, token);
             }
         }
     }
@@ -298,39 +297,39 @@ internal static class StateExtension
     internal static string GetState(this DeviceMode mode) =>
         mode switch
         {
-            DeviceMode.WORKING_MASTER => Driver.WORKING_MASTER_MODE,
-            DeviceMode.WORKING_SLAVE => Driver.WORKING_SLAVE_MODE,
-            DeviceMode.WORKING_COMBI_MASTER => Driver.WORKING_COMBI_MASTER_MODE,
-            DeviceMode.WORKING_DEBUG => Driver.WORKING_COMBI_SLAVE_MODE,
-            DeviceMode.SERVICE_CONFIG => Driver.SERVICE_CONFIG_MODE,
-            DeviceMode.SERVICE_RAW_FILE => Driver.SERVICE_RAW_FILE_MODE,
-            DeviceMode.SERVICE_RAW_PORT_LM1 => Driver.SERVICE_RAW_PORT_LM1_MODE,
-            DeviceMode.SERVICE_RAW_PORT_LM2 => Driver.SERVICE_RAW_PORT_LM2_MODE,
-            DeviceMode.SERVICE_LOG_INPUT => Driver.SERVICE_LOG_INPUT_MODE,
-            DeviceMode.SERVICE_TEST_LOGICAL => Driver.SERVICE_TEST_LOGICAL_MODE,
-            DeviceMode.WORKING_COMBI_SLAVE => Driver.WORKING_COMBI_SLAVE_MODE,
-            DeviceMode.INVALID_LICENCE => Driver.INVALID_LICENSE_MODE,
-            _ => Driver.UNDEFINED_MODE
+            DeviceMode.WORKING_MASTER => States.WORKING_MASTER_MODE,
+            DeviceMode.WORKING_SLAVE => States.WORKING_SLAVE_MODE,
+            DeviceMode.WORKING_COMBI_MASTER => States.WORKING_COMBI_MASTER_MODE,
+            DeviceMode.WORKING_DEBUG => States.WORKING_COMBI_SLAVE_MODE,
+            DeviceMode.SERVICE_CONFIG => States.SERVICE_CONFIG_MODE,
+            DeviceMode.SERVICE_RAW_FILE => States.SERVICE_RAW_FILE_MODE,
+            DeviceMode.SERVICE_RAW_PORT_LM1 => States.SERVICE_RAW_PORT_LM1_MODE,
+            DeviceMode.SERVICE_RAW_PORT_LM2 => States.SERVICE_RAW_PORT_LM2_MODE,
+            DeviceMode.SERVICE_LOG_INPUT => States.SERVICE_LOG_INPUT_MODE,
+            DeviceMode.SERVICE_TEST_LOGICAL => States.SERVICE_TEST_LOGICAL_MODE,
+            DeviceMode.WORKING_COMBI_SLAVE => States.WORKING_COMBI_SLAVE_MODE,
+            DeviceMode.INVALID_LICENCE => States.INVALID_LICENSE_MODE,
+            _ => States.UNDEFINED_MODE
         };
 
     /// <summary>
-    /// Used when the caller passes no level. Only these fault and alarm names are raised as ERROR;
-    /// every other state, including UNKNOWN, is INFO.
+    /// Used when the caller passes no level. Only these fault and alarm names are raised as Alarm;
+    /// every other state, including UNKNOWN, is Normal.
     /// </summary>
     private static AlarmLevel getAlarmLevel(string state)
     {
         return state switch
         {
-            Driver.DETECTION_BUS_ERROR
-            or Driver.BUS_INACTIVE
+            States.DETECTION_BUS_ERROR
+            or States.BUS_INACTIVE
             or "DISCONNECTED"
             or "ERROR"
-            or Driver.PREALARM
-            or Driver.LINE_BREAK
-            or Driver.ALARM1
-            or Driver.ALARM2 => AlarmLevel.ERROR,
+            or States.PREALARM
+            or States.LINE_BREAK
+            or States.ALARM1
+            or States.ALARM2 => AlarmLevel.Alarm,
 
-            _ => AlarmLevel.INFO
+            _ => AlarmLevel.Normal
         };
     }
 

@@ -1,9 +1,8 @@
 using dralaria.driver.peridect_plus.module.api.models;
-using dralaria.driver.peridect_plus.module.settings;
+using dralaria.driver.peridect_plus.module.consts;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.device_commands;
 using dralaria.primitives.poco.interfaces.messages;
 using Microsoft.Extensions.Localization;
 
@@ -21,7 +20,7 @@ internal static class UnitExtension
     internal static RootSettings GetRootSettigs(this IUnit root, IStringLocalizer localizer) =>
         new()
         {
-            IpAddress = root.Settings.GetValidated<string>(ROOT_SETTINGS.IP_ADDRESS, localizer),
-            RtuKey = root.Settings.GetValidated<string>(ROOT_SETTINGS.RTU_KEY, localizer)
+            IpAddress = root.Settings.GetValidated<string>(Params.IP_ADDRESS, localizer),
+            RtuKey = root.Settings.GetValidated<string>(Params.RTU_KEY, localizer)
         };
 }

@@ -110,21 +110,21 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
 
             return result switch
             {
-                null => new ApiResult<Config>(false, null, localization: "Failed to convert configuration data"),
-                not null => new ApiResult<Config>(true, result, localization: "")
+                null => new ApiResult<Config>(false, null, Error: "Failed to convert configuration data"),
+                not null => new ApiResult<Config>(true, result, Error: "")
             };
         }
 
-        return new ApiResult<Config>(false, null, localization: "Failed to get configuration");
+        return new ApiResult<Config>(false, null, Error: "Failed to get configuration");
     }
     public async Task<ApiResult<string>> GetVersion(CancellationToken token)
     {
         var data = await sendAsync("sup/getVersion", token);
         if (data != null)
         {
-            return new ApiResult<string>(true, data.StringDecode(), localization: "");
+            return new ApiResult<string>(true, data.StringDecode(), Error: "");
         }
-        return new ApiResult<string>(false, string.Empty, localization: "Failed to get version");
+        return new ApiResult<string>(false, string.Empty, Error: "Failed to get version");
     }
 
     public async Task<ApiResult<PhysicalAddress>> GetMac(CancellationToken token)
@@ -132,9 +132,9 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
         var data = await sendAsync("sup/getMac", token);
         if (data != null)
         {
-            return new ApiResult<PhysicalAddress>(true, new PhysicalAddress(data), localization: "");
+            return new ApiResult<PhysicalAddress>(true, new PhysicalAddress(data), Error: "");
         }
-        return  new ApiResult<PhysicalAddress>(false, PhysicalAddress.None, localization: "Failed to get MAC");
+        return  new ApiResult<PhysicalAddress>(false, PhysicalAddress.None, Error: "Failed to get MAC");
     }
     public async Task<ApiResult<DateTime>> GetTime(CancellationToken token)
     {
@@ -144,9 +144,9 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
           
             // The unit sends seconds since the Unix epoch as a 32-bit value. BitConverter reads it
             // in host byte order, and a reply shorter than 4 bytes throws.
-            return new ApiResult<DateTime>(true, BitConverter.ToUInt32(data,0).UnixTimeToDateTime(), localization: "");
+            return new ApiResult<DateTime>(true, BitConverter.ToUInt32(data,0).UnixTimeToDateTime(), Error: "");
         }
-        return new ApiResult<DateTime>(false, default, localization: "Failed to get time");
+        return new ApiResult<DateTime>(false, default, Error: "Failed to get time");
     }
    
     
@@ -155,9 +155,9 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
         var data = await sendAsync("sup/getState", token);
         if (data != null)
         {
-            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), localization: "");
+            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), Error: "");
         }
-        return new ApiResult<PeridectState>(false, null, localization: "Failed to get state");
+        return new ApiResult<PeridectState>(false, null, Error: "Failed to get state");
     }
     
     public async Task<ApiResult<PeridectState>> GetStateAfter(DateTime date, CancellationToken token)
@@ -165,9 +165,9 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
         var data = await sendAsync("sup/getStateAfter", date.DateTimeToUnixTime(), token);
         if (data != null)
         {
-            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), localization: "");
+            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), Error: "");
         }
-        return new ApiResult<PeridectState>(false, null, localization: "Failed to get state");
+        return new ApiResult<PeridectState>(false, null, Error: "Failed to get state");
     }
     
     public async Task<ApiResult<PeridectState>> GetStateBefore(DateTime date, CancellationToken token)
@@ -175,20 +175,20 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
         var data = await sendAsync("sup/getStateBefore", date.DateTimeToUnixTime(), token);
         if (data != null)
         {
-            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), localization: "");
+            return new ApiResult<PeridectState>(true, _mapper.Map<PeridectState>(data), Error: "");
         }
-        return new ApiResult<PeridectState>(false, null, localization: "Failed to get state");
+        return new ApiResult<PeridectState>(false, null, Error: "Failed to get state");
     }
     
     public async Task<ApiResult> SetOutput(BitArray mask, CancellationToken token)
     {
         var data = await sendAsync("sup/setOutput", mask, token);
-        return null != data ? new ApiResult(true,  localization: "") : new ApiResult(false, localization:"Failed to set output");
+        return null != data ? new ApiResult(true,  Error: "") : new ApiResult(false, Error:"Failed to set output");
     }
     public async Task<ApiResult> ClearOutput(BitArray mask, CancellationToken token)
     {
         var data = await sendAsync("sup/clearOutput", mask, token);
-        return null != data ? new ApiResult(true,  localization: "") : new ApiResult(false, localization: "Failed to clear output");
+        return null != data ? new ApiResult(true,  Error: "") : new ApiResult(false, Error: "Failed to clear output");
     }
     
     public async Task<ApiResult<DeviceMode>> SetMode(DeviceMode mode, CancellationToken token)
@@ -196,40 +196,40 @@ internal sealed class PeridectPlusApi : IPeridectPlusApi, IDisposable
         var data = await sendAsync("sup/setMode", (byte)mode, token);
         // The reply's first byte is taken as the mode the unit reports, which may differ from the
         // requested one. An empty reply throws.
-        return data != null ? new ApiResult<DeviceMode>(true, (DeviceMode)data[0],  localization: "") 
-            : new ApiResult<DeviceMode>(false, DeviceMode.UNDEFINED, localization: "Failed to set mode");
+        return data != null ? new ApiResult<DeviceMode>(true, (DeviceMode)data[0],  Error: "") 
+            : new ApiResult<DeviceMode>(false, DeviceMode.UNDEFINED, Error: "Failed to set mode");
     }
     public async Task<ApiResult<DeviceMode>> GetMode(CancellationToken token)
     {
         var data = await sendAsync("sup/getMode", token);
-        return data != null ? new ApiResult<DeviceMode>(true, (DeviceMode)data[0],  localization: "") 
-            : new ApiResult<DeviceMode>(false, DeviceMode.UNDEFINED, localization: "Failed to get mode");
+        return data != null ? new ApiResult<DeviceMode>(true, (DeviceMode)data[0],  Error: "") 
+            : new ApiResult<DeviceMode>(false, DeviceMode.UNDEFINED, Error: "Failed to get mode");
     }
     
     public async Task<ApiResult> SetTime(DateTime date, CancellationToken token)
     {
         var data = await sendAsync("sup/setTime", date.DateTimeToUnixTime(), token);
-        return null != data ? new ApiResult(true,  localization: "") : new ApiResult(false, localization: "Failed to set time");
+        return null != data ? new ApiResult(true,  Error: "") : new ApiResult(false, Error: "Failed to set time");
     }
     
     public async Task<ApiResult> Reboot(CancellationToken token)
     {
         var data = await sendAsync("sup/setReset", token);
-        return null != data ? new ApiResult(true, localization: "") : new ApiResult(false, localization: "Reboot failed");
+        return null != data ? new ApiResult(true, Error: "") : new ApiResult(false, Error: "Reboot failed");
     }
     
     public async Task<ApiResult<Limits>> GetLimits(CancellationToken token)
     {
         var data = await sendAsync("sup/getLimits", token);
-        return null != data ? new ApiResult<Limits>(true, _mapper.Map<Limits>(data), localization: "") :
-            new ApiResult<Limits>(false, null, localization: "Failed to get limits");
+        return null != data ? new ApiResult<Limits>(true, _mapper.Map<Limits>(data), Error: "") :
+            new ApiResult<Limits>(false, null, Error: "Failed to get limits");
     }
 
     public async Task<ApiResult<TimeSync>> TimeSync(CancellationToken token)
     {
         var data = await sendAsync("sup/getTimeSync", token);
-        return null != data ? new ApiResult<TimeSync>(true, _mapper.Map<TimeSync>(data), localization: "") :
-            new ApiResult<TimeSync>(false, default, localization: "Failed to get time sync");
+        return null != data ? new ApiResult<TimeSync>(true, _mapper.Map<TimeSync>(data), Error: "") :
+            new ApiResult<TimeSync>(false, default, Error: "Failed to get time sync");
     }
     
     /// <summary>

@@ -11,8 +11,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static dralaria.driver.peridect_plus.module.api.consts;
-using static dralaria.driver.peridect_plus.module.consts;
+using dralaria.driver.peridect_plus.module.consts;
 using static dralaria.driver.peridect_plus.module.utils.ModelExtension;
 using static dralaria.driver.peridect_plus.module.utils.StateExtension;
 

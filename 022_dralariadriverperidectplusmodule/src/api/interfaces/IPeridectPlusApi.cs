@@ -41,17 +41,17 @@ public interface IPeridectPlusApi : IDisposable
     Task<ApiResult<DeviceMode>> GetMode(CancellationToken token);
         
     /// <summary>
-    /// Each mask bit picks one output. Commands with no payload return MediatR Unit as their data.
+    /// Each mask bit picks one output. Commands with no payload return a plain ApiResult.
     /// </summary>
-    Task<ApiResult<Unit>> SetOutput(BitArray mask, CancellationToken token);
+    Task<ApiResult> SetOutput(BitArray mask, CancellationToken token);
 
     Task<ApiResult<DeviceMode>> SetMode(DeviceMode mode, CancellationToken token);
 
-    Task<ApiResult<Unit>> SetTime(DateTime time, CancellationToken token);
+    Task<ApiResult> SetTime(DateTime time, CancellationToken token);
 
-    Task<ApiResult<Unit>> ClearOutput(BitArray mask, CancellationToken token);
+    Task<ApiResult> ClearOutput(BitArray mask, CancellationToken token);
 
-    Task<ApiResult<Unit>> Reboot(CancellationToken token);
+    Task<ApiResult> Reboot(CancellationToken token);
 
     Task<ApiResult<TimeSync>> TimeSync(CancellationToken token);
     

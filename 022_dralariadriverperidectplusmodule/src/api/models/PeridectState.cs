@@ -5,7 +5,7 @@ using System.Collections;
 using dralaria.driver.peridect_plus.module.consts;
 
 
-using Device = dralaria.driver.peridect_plus.module.consts.Device;
+using Device = dralaria.driver.peridect_plus.module.api.models.Device;
 
 
 namespace dralaria.driver.peridect_plus.module.api.models;

@@ -3,7 +3,7 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.driver.peridect_plus.module.api.interfaces;
 using dralaria.driver.peridect_plus.module.api.models;
-using dralaria.driver.peridect_plus.module.common.types;
+using dralaria.driver.peridect_plus.module.consts;
 using dralaria.driver.peridect_plus.module.interfaces;
 using dralaria.driver.peridect_plus.module.mediatr.request;
 using dralaria.driver.peridect_plus.module.utils;
@@ -24,7 +24,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
             RootNode<IPeridectPlusApiFactory> root,
             IBaseInput input,
             IAction cmnd,
-            IStringLocalizer localizer)>, ApiResult>
+            IStringLocalizer localizer), ApiResult>, ApiResult>
     {
         private readonly IPeridectPlusRepository ev = repository;
 
@@ -32,7 +32,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
             RootNode<IPeridectPlusApiFactory> root,
             IBaseInput input,
             IAction cmnd,
-            IStringLocalizer localizer)> request, CancellationToken token)
+            IStringLocalizer localizer), ApiResult> request, CancellationToken token)
         {
             // The tuple deconstructs in declaration order: i is the root, s is the input, x is the
             // command and @as is the localizer.
@@ -53,7 +53,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
         {
             // Arming only acts when the input is currently DISARM. Otherwise nothing changes, but
             // success is still returned, so repeated ARM commands do no harm.
-            if (baseInput.IsActiveStates(StateEnum.DISARM.ToString()))
+            if (baseInput.IsActiveStates(States.DISARM))
                 await setArm(baseInput, bus, localizer, token);
 
             return new ApiResult(true, "", 0);
@@ -62,7 +62,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
         private async ValueTask<ApiResult> disarm(IDataBus<IIxrarenModel> bus, IUnit root, IBaseInput baseInput, IStringLocalizer localizer, CancellationToken token)
         {
             // Disarming only acts from ARM. Any other state returns success without changes.
-            if (baseInput.IsActiveStates(StateEnum.ARM.ToString()))
+            if (baseInput.IsActiveStates(States.ARM))
                 await setDisarm(baseInput, bus, localizer, token);
 
             return new ApiResult(true, "", 0);
@@ -71,7 +71,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
         private async ValueTask<ApiResult> resetAlarm(IDataBus<IIxrarenModel> bus, IUnit root, IBaseInput baseInput, IStringLocalizer localizer, CancellationToken token)
         {
             // Both ALARM and SABOTAGE reset to NORMAL.
-            if (baseInput.IsActiveStates(StateEnum.ALARM.ToString()) || baseInput.IsActiveStates(StateEnum.SABOTAGE.ToString()))
+            if (baseInput.IsActiveStates(States.ALARM) || baseInput.IsActiveStates(States.SABOTAGE))
                 await this.setNormal(baseInput, bus, localizer, token);
 
             return new ApiResult(true, "", 0);
@@ -81,8 +81,8 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
         {
             // The input passes through ARM and then NORMAL, so it ends armed with no alarm
             // showing. Swapping the two calls would leave ARM as the last state set.
-            await unit.SetState(bus, localizer, StateEnum.ARM.ToString(), token);
-            await unit.SetState(bus, localizer, StateEnum.NORMAL.ToString(), token);
+            await unit.SetState(bus, localizer, States.ARM, token);
+            await unit.SetState(bus, localizer, States.NORMAL, token);
             // The cache is updated only after both state changes. Clearing Prealarm, Alarm1 and
             // Alarm2 here keeps cached alarm flags from outliving the reset shown state.
             await ev.UpdateCachedSettings(unit.InternalType, unit.Uid, x =>
@@ -96,8 +96,8 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
 
         private async Task setDisarm(IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            await unit.SetState(bus, localizer, StateEnum.DISARM.ToString(), token);
-            await unit.SetState(bus, localizer, StateEnum.NORMAL.ToString(), token);
+            await unit.SetState(bus, localizer, States.DISARM, token);
+            await unit.SetState(bus, localizer, States.NORMAL, token);
             await ev.UpdateCachedSettings(unit.InternalType, unit.Uid, x =>
             {
                 x.IsArm = false;
@@ -109,7 +109,7 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
 
         private async Task setNormal(IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            await unit.SetState(bus, localizer, StateEnum.NORMAL.ToString(), token);
+            await unit.SetState(bus, localizer, States.NORMAL, token);
             await ev.UpdateCachedSettings(unit.InternalType, unit.Uid, x =>
             {
                 // IsArm is left untouched, so a reset keeps the current armed or disarmed setting.

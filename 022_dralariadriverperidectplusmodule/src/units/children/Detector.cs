@@ -21,16 +21,16 @@ public class Detector : BaseUnit,
     /// ARM/DISARM stays independent of the alarm states.
     /// </summary>
     private static string[][] BindsState => [
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.PREALARM],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM1],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM2],
-        [Driver.ARM, Driver.DISARM],
-        ["ACTIVE", Driver.UNKNOWN, Driver.DETECTION_BUS_ERROR]
+        [States.NORMAL, States.UNKNOWN, States.PREALARM],
+        [States.NORMAL, States.UNKNOWN, States.ALARM1],
+        [States.NORMAL, States.UNKNOWN, States.ALARM2],
+        [States.ARM, States.DISARM],
+        ["ACTIVE", States.UNKNOWN, States.DETECTION_BUS_ERROR]
     ];
 
     private static string[] Alarms => [
-        Driver.UNKNOWN, Driver.PREALARM, Driver.ALARM1,
-        Driver.ALARM2, Driver.DETECTION_BUS_ERROR
+        States.UNKNOWN, States.PREALARM, States.ALARM1,
+        States.ALARM2, States.DETECTION_BUS_ERROR
     ];
 
     /// <summary>

@@ -20,13 +20,13 @@ public class DetectorGroup : BaseSegment,
     /// state.
     /// </summary>
     private static string[][] BindsState => [
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.PREALARM],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM1],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM2],
-        [Driver.ARM, Driver.DISARM]
+        [States.NORMAL, States.UNKNOWN, States.PREALARM],
+        [States.NORMAL, States.UNKNOWN, States.ALARM1],
+        [States.NORMAL, States.UNKNOWN, States.ALARM2],
+        [States.ARM, States.DISARM]
     ];
 
     private static string[] Alarms => [
-        Driver.PREALARM, Driver.ALARM1, Driver.ALARM2, Driver.UNKNOWN
+        States.PREALARM, States.ALARM1, States.ALARM2, States.UNKNOWN
     ];
 }

@@ -20,10 +20,10 @@ public class Input : BaseUnit,
     /// SABOTAGE and ALARM sit in separate bindings, so both can be active at the same time.
     /// </summary>
     private static string[][] BindsState => [
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.SABOTAGE],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM],
-        [Driver.ARM, Driver.DISARM]
+        [States.NORMAL, States.UNKNOWN, States.SABOTAGE],
+        [States.NORMAL, States.UNKNOWN, States.ALARM],
+        [States.ARM, States.DISARM]
     ];
 
-    private static string[] Alarms => [Driver.SABOTAGE, Driver.ALARM];
+    private static string[] Alarms => [States.SABOTAGE, States.ALARM];
 }

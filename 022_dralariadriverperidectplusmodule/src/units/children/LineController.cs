@@ -12,11 +12,11 @@ public class LineController : BaseUnit
 {
     internal const string INTERNAL_TYPE = "DRALARIA_PERIDECT_PLUS_LINE_CONTROLLER";
     public LineController(string uid, string unitType, string name, ISettings settings)
-        : base(uid, unitType, name, UnitType.LINE_CONTROLLER, settings, createStatesContainer(uid, BindsState, Alarms)) { }
+        : base(uid, unitType, name, UnitType.Loop, settings, createStatesContainer(uid, BindsState, Alarms)) { }
 
     private static string[][] BindsState => [
-        ["ACTIVE", "DISCONNECTED", Driver.LINE_BREAK,
-            Driver.BUS_INACTIVE, Driver.POWER_UP, "ERROR", Driver.UNKNOWN],
+        ["ACTIVE", "DISCONNECTED", States.LINE_BREAK,
+            States.BUS_INACTIVE, States.POWER_UP, "ERROR", States.UNKNOWN],
         ["SLAVE", "MASTER"]
     ];
 
@@ -24,6 +24,6 @@ public class LineController : BaseUnit
     /// Every entry here is also mapped to AlarmLevel.ERROR in getAlarmLevel.
     /// </summary>
     private static string[] Alarms => [
-        "DISCONNECTED", Driver.LINE_BREAK, Driver.BUS_INACTIVE, "ERROR"
+        "DISCONNECTED", States.LINE_BREAK, States.BUS_INACTIVE, "ERROR"
     ];
 }

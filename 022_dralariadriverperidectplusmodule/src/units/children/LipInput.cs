@@ -14,17 +14,17 @@ public class LipInput : BaseUnit,
     internal const string INTERNAL_TYPE = "DRALARIA_PERIDECT_PLUS_LIP_INPUT";
 
     public LipInput(string uid, string unitType, string name, ISettings settings)
-        : base(uid, unitType, name, UnitType.LIP_INPUT, settings, createStatesContainer(uid, BindsState, Alarms)) { }
+        : base(uid, unitType, name, UnitType.Input, settings, createStatesContainer(uid, BindsState, Alarms)) { }
 
     /// <summary>
     /// DISCONNECTED is a separate binding, so a lost connection can coexist with SABOTAGE or ALARM.
     /// </summary>
     private static string[][] BindsState => [
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.SABOTAGE],
-        [Driver.NORMAL, Driver.UNKNOWN, Driver.ALARM],
-        [Driver.NORMAL, Driver.UNKNOWN, "DISCONNECTED"],
-        [Driver.ARM, Driver.DISARM]
+        [States.NORMAL, States.UNKNOWN, States.SABOTAGE],
+        [States.NORMAL, States.UNKNOWN, States.ALARM],
+        [States.NORMAL, States.UNKNOWN, "DISCONNECTED"],
+        [States.ARM, States.DISARM]
     ];
 
-    private static string[] Alarms => [Driver.SABOTAGE, Driver.ALARM, "DISCONNECTED"];
+    private static string[] Alarms => [States.SABOTAGE, States.ALARM, "DISCONNECTED"];
 }

@@ -16,7 +16,7 @@ public class Output : BaseUnit,
     public Output(string uid, string unitType, string name, ISettings settings)
         : base(uid, unitType, name, UnitType.INPUT, settings, createStatesContainer(uid, BindsState, Alarms)) { }
 
-    private static string[][] BindsState => [[Driver.UNKNOWN, "ON", "OFF"]];
+    private static string[][] BindsState => [[States.UNKNOWN, "ON", "OFF"]];
 
     private static string[] Alarms => [];
 }

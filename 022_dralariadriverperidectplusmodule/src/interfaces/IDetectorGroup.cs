@@ -1,0 +1,5 @@
+namespace dralaria.driver.peridect_plus.module.interfaces;
+
+public interface IDetectorGroup: ISegment
+{
+}
