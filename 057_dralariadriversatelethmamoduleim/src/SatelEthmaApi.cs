@@ -3,7 +3,6 @@ using dralaria.driver.satel_ethma.module.impl.Enums;
 using dralaria.driver.satel_ethma.module.impl.Mapper;
 using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;
 using dralaria.driver.satel_ethma.module.impl.Model;
-using dralaria.driver.satel_ethma.module.impl.Provider;
 using dralaria.driver.satel_ethma.module.impl.Publisher;
 using dralaria.driver.satel_ethma.module.impl.Services;
 using AutoMapper;
@@ -12,7 +11,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.messages;
 using dralaria.primitives.service.interfaces;
 using MediatR;
 using Microsoft.Extensions.Localization;
@@ -235,7 +233,7 @@ namespace dralaria.driver.satel_ethma.module.impl
             // check if the event description is in localizer
             var description = _localizer?[$"EVENT_{eventMessage.SourceType}_{eventMessage.State}".ToLower()]?.Value ?? string.Empty;
             // create event
-            var ev = _factory.CreateEvent(eventMessage.SourceType, description, eventMessage.SourceId, eventMessage.Description, eventMessage.State);
+            var ev = _factory.CreateEvent(eventMessage.State, description, eventMessage.SourceId, eventMessage.Description, eventMessage.SourceType);
             // send event to bus
             await _root.DataBus.Write(ev);
             return ev;
@@ -274,7 +272,7 @@ namespace dralaria.driver.satel_ethma.module.impl
         /// <returns>Configurations.</returns>
         public async Task<IEnumerable<(string ConfigurationName, IUnit Unit)>> DownloadConfiguration(RootNode<SatelEthmaApi> root, IUnit unit, IMediator mediator, CancellationToken token = default)
         {
-            var results = new List<(string, IUnit)>();
+            var results = new List<(string ConfigurationName, IUnit Unit)>();
 
             DownloadConfigurationHelper downloadConfigHelper = new DownloadConfigurationHelper(_settingsMapper);
 

@@ -1,7 +1,7 @@
+using Microsoft.Extensions.Logging;
 namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
 {
     using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;
-    using dralaria.driver.satel_ethma.module.impl.Properties;
 
     /// <summary>
     /// Holds the application's controls for reading the module's event log and forwards received

@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
 {
     using dralaria.driver.satel_ethma.module.impl.Enums;
@@ -204,22 +205,22 @@ namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
             if (state == IOStateEnum.NORMAL || state == IOStateEnum.ON)
             {
                 this._eventsEmulator.EmulateIOEvent(
-                    @this: this,
-                    state: state,
+                    entity: this,
+                    stateResult: state,
                     description: this.OnDescriptionControl);
             }
             else if (state == IOStateEnum.LOCKED || state == IOStateEnum.LINK_LOST)
             {
                 this._eventsEmulator.EmulateIOEvent(
-                    @this: this,
-                    state: state,
+                    entity: this,
+                    stateResult: state,
                     description: string.Empty);
             }
             else
             {
                 this._eventsEmulator.EmulateIOEvent(
-                    @this: this,
-                    state: state,
+                    entity: this,
+                    stateResult: state,
                     description: this.OffDescriptionControl);
             }
         }

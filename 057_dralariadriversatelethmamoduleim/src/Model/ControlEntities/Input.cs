@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
 {
     using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;
@@ -24,8 +25,8 @@ namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
             // The analog handler shares this input's module status delegates, so both report the
             // same connected and disabled status.
             this.AnalogInput = new AnalogInput(
-                isConnectedFunc: this.IsModuleConnected,
-                isDisabledFunc: this.IsModuleDisabled);
+                isModuleConnectedFunc: this.IsModuleConnected,
+                isModuleDisabledFunc: this.IsModuleDisabled);
 
             this.Type = "SATEL_ETHMA_INPUT";
         }

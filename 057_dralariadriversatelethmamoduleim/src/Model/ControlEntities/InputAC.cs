@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
 {
     using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;

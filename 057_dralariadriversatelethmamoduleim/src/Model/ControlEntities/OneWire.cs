@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
 {
     using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;
@@ -29,8 +30,8 @@ namespace dralaria.driver.satel_ethma.module.impl.Model.ControlEntities
                 isDisabledFunc: isModuleDisabledFunc)
         {
             this.AnalogInput = new AnalogInput(
-                isConnectedFunc: this.IsModuleConnected,
-                isDisabledFunc: this.IsModuleDisabled);
+                isModuleConnectedFunc: this.IsModuleConnected,
+                isModuleDisabledFunc: this.IsModuleDisabled);
 
             this.Type = "SATEL_ETHMA_ONE_WIRE";
         }

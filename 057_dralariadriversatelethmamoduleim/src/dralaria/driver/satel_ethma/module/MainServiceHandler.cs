@@ -1,4 +1,3 @@
-using dralaria.driver.satel_ethma.module.impl.Handlers;
 using dralaria.driver.satel_ethma.module.impl.Mapper.Messsages;
 using dralaria.driver.satel_ethma.module.impl.Services;
 

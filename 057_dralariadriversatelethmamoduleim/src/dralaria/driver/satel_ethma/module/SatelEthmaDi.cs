@@ -1,3 +1,4 @@
+using dralaria.driver.satel_ethma.module.consts;
 using dralaria.driver.satel_ethma.module.service;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
@@ -19,6 +20,10 @@ public class SatelEthmaDi : IDiModule
     /// </summary>
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection(DriverConst.ASM).Exists())
+            return;
+
         services.AddScoped(typeof(IDeviceController), typeof(SatelEthmaDriver))
             .AddTransient(typeof(IUnitFactory), typeof(SatelEthmaFactory));
     }

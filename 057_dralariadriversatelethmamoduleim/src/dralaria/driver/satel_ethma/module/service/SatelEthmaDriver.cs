@@ -203,7 +203,7 @@ public class SatelEthmaDriver : Driver<SatelEthmaApi>
         RootNode<SatelEthmaApi> rootNode,
         IUnit node,
         ISettings settings,
-        IDictionary<string, (object? OldVal, object? NewVal)> dictionary,
+        IDictionary<string, (object oldVal, object newVal)> dictionary,
         CancellationToken token)
     {
         // DeviceLogic is used without a null check, and the call is not awaited.

@@ -74,7 +74,7 @@ internal class SatelEthmaFactory : UnitFactory<SatelEthmaFactory>
             "SATEL_ETHMA" => new SatelEthmaPanel(
                 uid,
                 internalType,
-                UnitType.Storage,
+                UnitType.Container,
                 settings,
                 name),
             "SATEL_ETHMA_ONE_WIRE" => new SatelEthmaPanel(
