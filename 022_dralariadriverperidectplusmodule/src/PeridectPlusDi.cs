@@ -30,6 +30,7 @@ public sealed class PeridectPlusDi : IDiModule
             .AddScoped<IDeviceController, PeridectPlusDriver>()
             .AddTransient<IUnitFactory, PeridectPlusFactory>()
             .AddTransient<IPeridectPlusApiFactory, PeridectPlusApiFactory>()
+            .AddTransient(s => new Lazy<IPeridectPlusApiFactory>(s.GetRequiredService<IPeridectPlusApiFactory>))
             .AddSingleton<IPeridectPlusRepository, PeridectPlusRepository>()
             // One discovery socket on the driver's port 30303 serves every device of the process.
             .AddSingleton<IPeridectDiscovery, PeridectDiscovery>();

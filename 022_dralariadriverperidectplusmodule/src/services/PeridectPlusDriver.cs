@@ -26,7 +26,7 @@ internal sealed class PeridectPlusDriver(
     ILogger<PeridectPlusDriver> logger,
     IMediator mediator,
     IStringLocalizer<PeridectPlusDriver> localizer,
-    IPeridectPlusApiFactory apiFactory,
+    Lazy<IPeridectPlusApiFactory> apiFactory,
     IPeridectPlusRepository repository,
     IMapper mapper) : Driver<IPeridectPlusApiFactory>(logger, mediator, localizer)
 {
@@ -38,18 +38,20 @@ internal sealed class PeridectPlusDriver(
 
     protected override async ValueTask PostInitialize(RootNode<IPeridectPlusApiFactory> root, CancellationToken token)
     {
-        await root.SetupApi(apiFactory);
         await root.SetInitChildStates(root.DataBus, repository, Localizer, token);
 
         while (!token.IsCancellationRequested)
         {
             try
             {
-                using var api = apiFactory.GetPeridectPlusApi(root.GetRootSettigs(Localizer));
+                // The factory holds the discovery socket on the driver's port 30303, taken with the
+                // first device that starts.
+                var factory = root.DeviceLogic ?? await root.SetupApi(apiFactory.Value);
+                using var api = factory.GetPeridectPlusApi(root.GetRootSettigs(Localizer));
                 if (await api.CheckConnection(token))
                 {
                     await root.SetState(root.DataBus, Localizer, States.CONNECTED, token);
-                    using var stateApi = apiFactory.GetStateApi(api);
+                    using var stateApi = factory.GetStateApi(api);
                     await stateApi.GetStates(root, root.DataBus, token);
                 }
                 else
