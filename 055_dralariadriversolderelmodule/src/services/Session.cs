@@ -18,6 +18,7 @@ using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.driver.solderel.module.consts;
+using StateExtension = dralaria.driver.solderel.module.utils.StateExtension;
 
 namespace dralaria.driver.solderel.module.services;
 

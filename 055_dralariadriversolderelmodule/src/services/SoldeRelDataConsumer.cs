@@ -4,7 +4,6 @@ using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.solderel.module.api.interfaces;
-using dralaria.driver.solderel.module.extensions;
 using dralaria.driver.solderel.module.consts;
 using dralaria.driver.solderel.module.interfaces;
 using dralaria.driver.solderel.module.utils;
@@ -75,7 +74,7 @@ public class SoldeRelDataConsumer : IDataConsumer
             // is yielded, so one upload can emit several events.
             var e = EventExtension.CreateErrorEvent(_root, Localizer, Localizer.GetUploadDataError());
             await _root.DataBus.Write(e, token);
-            yield return new Progression(result.Result, false, DataError.UploadError);
+            yield return new Progression(result.Result, false, DataError.RealisationFailed);
         }
 
         // Sent after the loop ends, even when some batches failed, so a consumer always sees a
@@ -110,12 +109,12 @@ public class SoldeRelDataConsumer : IDataConsumer
                 await root.DataBus.Write(e, token);
             }
 
-            return DataError.UploadError;
+            return DataError.RealisationFailed;
         }
 
         // Only Person records are supported; any other type is rejected without calling the
         // controller.
-        return DataError.WrongDataType;
+        return DataError.InvalidEntityTypeId;
     }
 
     public async Task<DataError> Update<T>(RootNode<ISession> root, T oldOne, T newOne, CancellationToken token)
@@ -142,11 +141,11 @@ public class SoldeRelDataConsumer : IDataConsumer
                     var e = EventExtension.CreateErrorEvent(root, Localizer, message);
                     await root.DataBus.Write(e, token);
                 }
-                return DataError.UploadError;
+                return DataError.RealisationFailed;
             }
 
         // Both old and new values must be Person; if either is not, nothing is sent.
-        return DataError.WrongDataType;
+        return DataError.InvalidEntityTypeId;
     }
 
     private IEnumerable<IBranch> getBranches(RootNode<ISession> root)

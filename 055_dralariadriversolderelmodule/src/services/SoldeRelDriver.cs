@@ -9,16 +9,12 @@ using dralaria.driver.solderel.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.interfaces.enums;
 using dralaria.primitives.poco.interfaces.messages;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using dralaria.primitives.server.exceptions;
-using static dralaria.primitives.service.@interface.ILocalizerService;
-using static dralaria.primitives.service.@interface.ILocalizerService.Service;
-using static dralaria.primitives.service.@interface.ILocalizerService.Exceptions;
 
 namespace dralaria.driver.solderel.module.services;
 

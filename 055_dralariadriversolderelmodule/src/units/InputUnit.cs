@@ -21,7 +21,7 @@ public class InputUnit : BaseUnit, IIO
     /// </summary>
     public string Mac  => Settings.Get(MAC, string.Empty);
 
-    public InputUnit(string uid, string unitType, string name, [DisallowNull] ISettings settings) : base(uid, unitType, name, UnitType.Binds, settings, createStatesContainer(uid, BindsState, Alarms))
+    public InputUnit(string uid, string unitType, string name, [DisallowNull] ISettings settings) : base(uid, unitType, name, UnitType.IO, settings, createStatesContainer(uid, BindsState, Alarms))
     {
     }
     

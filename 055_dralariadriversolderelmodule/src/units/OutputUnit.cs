@@ -21,7 +21,7 @@ public class OutputUnit : BaseUnit, IIO
     /// </summary>
     public string Mac  => Settings.Get(MAC, string.Empty);
 
-    public OutputUnit(string uid, string unitType, string name, [DisallowNull] ISettings settings) : base(uid, unitType, name, UnitType.Binds, settings, createStatesContainer(uid, BindsState, Alarms))
+    public OutputUnit(string uid, string unitType, string name, [DisallowNull] ISettings settings) : base(uid, unitType, name, UnitType.IO, settings, createStatesContainer(uid, BindsState, Alarms))
     {
     }
     

@@ -115,15 +115,15 @@ internal static class StateExtension
     }
     
     /// <summary>
-    /// Only these states raise HIGH; any other name, including ones this driver doesn't know, is
-    /// LOW.
+    /// Only these states raise Alarm; any other name, including ones this driver doesn't know, is
+    /// Normal.
     /// </summary>
     internal static AlarmLevel GetAlarmLevel(string state) => state switch {
-        "FORCED"  => AlarmLevel.HIGH,
-        "HELD" => AlarmLevel.HIGH,
-        "DISCONNECTED" => AlarmLevel.HIGH,
-        "UNKNOWN" => AlarmLevel.HIGH,
-        _ => AlarmLevel.LOW
+        "FORCED"  => AlarmLevel.Alarm,
+        "HELD" => AlarmLevel.Alarm,
+        "DISCONNECTED" => AlarmLevel.Alarm,
+        "UNKNOWN" => AlarmLevel.Alarm,
+        _ => AlarmLevel.Normal
     };
 
     private static async Task<bool> setState(this IUnit unit, IDataBus<IIxrarenModel> bus, IState state, CancellationToken token)

@@ -79,7 +79,7 @@ namespace dralaria.driver.solderel.module.api.impl
 
             // Only the first search hit is used.
             var employeeDetails = employeeApiResult.Result.FirstOrDefault();
-            var defaultCards = employeeDetails?.EmploeyeeDefaultCards;
+            var defaultCards = employeeDetails.EmploeyeeDefaultCards;
 
             if (defaultCards is not null)
             {

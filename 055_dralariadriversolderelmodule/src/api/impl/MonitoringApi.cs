@@ -99,7 +99,7 @@ namespace dralaria.driver.solderel.module.api.impl
                         EventId      = attendance.ID,
                         InternalType = "DRALARIA_SOLDEREL_READER",
                         What         = attendance.EventType,
-                        Who          = employee?.EmpName,
+                        Who          = employee.EmpName,
                         Where        = attendance.ReaderName,
                         When         = attendance.EventTime
                     }

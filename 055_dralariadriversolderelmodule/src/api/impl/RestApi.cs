@@ -386,8 +386,8 @@ public sealed class RestApi : IWebServiceApi
     {
       return new ApiResult<T>()
       {
-        ErrorCode = response.StatusCode.ToString(),
-        ErrorMessage = httpRequestException.Message
+        ErrorCode = (int)response.StatusCode,
+        Error = httpRequestException.Message
       };
     }
   }

@@ -1,7 +1,6 @@
 using dralaria.driver.solderel.module.api.models.data_contracts;
 using System.Text.Json.Serialization;
 using System.Text.Json;
-using dralaria.driver.solderel.module.core;
 
 namespace dralaria.driver.solderel.module.api.models.data_contracts
 {

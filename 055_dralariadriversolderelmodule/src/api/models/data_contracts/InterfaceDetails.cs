@@ -1,4 +1,4 @@
-using dralaria.boilerplate.common.extensions;
+using dralaria.boilerplate.common.extension;
 
 namespace dralaria.driver.solderel.module.api.models.data_contracts
 {
