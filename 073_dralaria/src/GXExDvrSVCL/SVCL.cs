@@ -1,4 +1,4 @@
-namespace GXExDvrSVCL {
+namespace GXSV {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="SetLogon", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]

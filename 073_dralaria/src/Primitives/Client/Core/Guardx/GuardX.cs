@@ -1,4 +1,4 @@
-namespace Primitives.Client.Core.Guardx
+namespace GXSV
 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]

@@ -1,5 +1,6 @@
 using dralaria.boilerplate.common.services;
 using dralaria.driver.protege.module.api;
+using dralaria.driver.protege.module.consts;
 using dralaria.driver.protege.module.service;
 using dralaria.primitives;
 using dralaria.primitives.service.interfaces;
@@ -17,8 +18,10 @@ namespace dralaria.driver.protege.service
     {
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
-            services
-                .AddDbContextFactory<ProtegeContext>(config);
+            // Registers only when the host's settings hold this driver's section.
+            if (!config.GetChildren().Any(x => x.Key == ProtegeConsts.ASM_NAME)) return;
+
+            CommonServices.AddDbContextFactory<ProtegeContext>(services, config);
 
             // IProtegeApi is transient, and PostInitialize resolves it from a new scope on every
             // reconnect. Each attempt therefore gets its own API and client instance.

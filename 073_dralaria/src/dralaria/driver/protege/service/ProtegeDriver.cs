@@ -4,8 +4,6 @@ using dralaria.driver.protege.module.extensions;
 using dralaria.driver.protege.module.api;
 using dralaria.driver.protege.module.consts;
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.collection;
-using dralaria.lib.driver.config;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;

@@ -31,11 +31,11 @@ namespace dralaria.driver.protege.service
             // tree nodes, inputs, trouble inputs, elevators and modules all become sensors.
             return internalType switch
             {
-                "PROTEGE_SITE" => new IxrarenUnit(uid, "PROTEGE_SITE", name, UnitType.Node, settings),
-                "PROTEGE_CONTROLLER" => new IxrarenUnit(uid, "PROTEGE_CONTROLLER", name, UnitType.Node, settings),
-                "PROTEGE_DOOR" => new IxrarenUnit(uid, "PROTEGE_DOOR", name, UnitType.Door, settings),
+                "PROTEGE_SITE" => new IxrarenUnit(uid, "PROTEGE_SITE", name, UnitType.GroupArea, settings),
+                "PROTEGE_CONTROLLER" => new IxrarenUnit(uid, "PROTEGE_CONTROLLER", name, UnitType.Controller, settings),
+                "PROTEGE_DOOR" => new IxrarenUnit(uid, "PROTEGE_DOOR", name, UnitType.Lock, settings),
                 "PROTEGE_AREA" => new IxrarenUnit(uid, "PROTEGE_AREA", name, UnitType.Zone, settings),
-                "PROTEGE_OUTPUT" => new IxrarenUnit(uid, "PROTEGE_OUTPUT", name, UnitType.Endnode, settings),
+                "PROTEGE_OUTPUT" => new IxrarenUnit(uid, "PROTEGE_OUTPUT", name, UnitType.Relay, settings),
                 "PROTEGE_INPUT" => new IxrarenUnit(uid, "PROTEGE_INPUT", name, UnitType.Sensor, settings),
                 "PROTEGE_TROUBLE_INPUT" => new IxrarenUnit(uid, "PROTEGE_TROUBLE_INPUT", name, UnitType.Sensor, settings),
                 "PROTEGE_ELEVATOR" => new IxrarenUnit(uid, "PROTEGE_ELEVATOR", name, UnitType.Sensor, settings),

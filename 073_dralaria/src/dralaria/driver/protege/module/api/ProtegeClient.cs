@@ -3,6 +3,7 @@ using dralaria.driver.protege.module.consts;
 using System.CodeDom.Compiler;
 using System.ServiceModel;
 using System.Xml.Serialization;
+using GXSV;
 
 namespace dralaria.driver.protege.module.api
 {
@@ -436,6 +437,8 @@ namespace GXWCF2
     }
 }
 
+namespace GXSV
+{
 [GeneratedCode("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
 [ServiceContract(ConfigurationName="IService1")]
 public interface IService1
@@ -565,4 +568,5 @@ public interface IService1
 	
 	[OperationContract(Action="http://tempuri.org/IService1/PrepareRecordEventQuery", ReplyAction="http://tempuri.org/IService1/PrepareRecordEventQueryResponse")]
     Task<PrepareRecordEventQueryResponse> PrepareRecordEventQueryAsync(PrepareRecordEventQueryRequest request);
+}
 }

@@ -73,4 +73,16 @@ namespace dralaria.driver.protege.module.consts
         internal const string BEGIN_READ_CARD = "BEGIN_READ_CARD";
         internal const string END_READ_CARD = "END_READ_CARD";
     }
+
+    /// <summary>
+    /// The control type sent with a command, the same number as the unit's type_device (door 1,
+    /// area 2, output 3, input 4).
+    /// </summary>
+    internal enum ProtegeCommand
+    {
+        OPEN_REQUEST = 1,
+        SET_STATE = 2,
+        OUTPUT_TIMED = 3,
+        INPUT_BYPASS = 4
+    }
 }

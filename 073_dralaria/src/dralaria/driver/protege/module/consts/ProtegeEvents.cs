@@ -233,11 +233,11 @@ namespace dralaria.driver.protege.module.consts
     {
 
         /// <summary>
-        /// The entries sit directly under the root with no wrapper element. The list stays null
-        /// when there are no entries, and GetEvents would then fail.
+        /// The entries sit directly under the root with no wrapper element; with no entries the list
+        /// stays empty.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("EventReportData")]
-        public List<EventReportData> EventReportData { get; set; }
+        public List<EventReportData> EventReportData { get; set; } = new();
     }
 
 }

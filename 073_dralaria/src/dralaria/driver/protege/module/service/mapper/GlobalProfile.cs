@@ -11,7 +11,7 @@ namespace dralaria.driver.protege.module.service.mapper
         {
             // Every device maps to a unit through UnitConverter, which needs a "parent" unit in
             // the mapping context items.
-            _ = CreateMap<DeviceUnit, IUnit>().ConvertUsing<UnitConverter>();
+            CreateMap<DeviceUnit, IUnit>().ConvertUsing<UnitConverter>();
         }
     }
 }
