@@ -5,4 +5,4 @@ namespace dralaria.driver.forteza.module.api;
 /// <param name="IsOK">Свойство успешного выполнения функции</param>
 /// <param name="Error">Свойство ошибки выполнения функции</param>
 /// <param name="ErrorCode">Свойство содержащее код ошибки выполнения функции</param>
-public record ApiResult(bool IsOK, string Error, int ErrorCode);
+public record ApiResult(bool IsOK, string Error, int ErrorCode = 0);

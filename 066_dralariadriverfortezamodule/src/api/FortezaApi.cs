@@ -3,7 +3,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.service;
 using dralaria.lib.driver.transport;
 using dralaria.primitives;
-using dralaria.primitives.abstraction;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.server.exceptions;
@@ -46,7 +45,7 @@ public sealed class FortezaApi  : IFortezaApi
     public async ValueTask<TransportState> IsConnected(CancellationToken token)
     {
         if (_transport is null)
-            return TransportState.Close;
+            return TransportState.Dead;
         
         var state = await _transport.IsAlive(token);
         return state;
@@ -286,7 +285,7 @@ public sealed class FortezaApi  : IFortezaApi
 
                 // The connection is checked before every poll, so a dead transport ends the
                 // enumeration with an exception and does not go on to poll.
-                if (isOkResult != TransportState.Ok)
+                if (isOkResult != TransportState.Alive)
                     throw new EntryPointNotFoundException("Transport is not alive");
 
                 token.ThrowIfCancellationRequested();

@@ -20,7 +20,7 @@ public class FortezaConverter: IDataConverter<FortezaPacket>
         var result = FortezaPacket.TryParse(data.ToList(), out var packet);
         switch (result)
         {
-            case ParseResult.OK:
+            case ParseResult.Ok:
                 return packet!;
             case ParseResult.Null:
                 // A packet with address 0xFF and command 0xFD stands for the Null result.

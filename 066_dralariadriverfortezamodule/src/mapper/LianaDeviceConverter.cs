@@ -8,7 +8,6 @@ using dralaria.driver.forteza.module.services;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.service.interfaces;
-using dralaria.primitives.utils;
 using Microsoft.Extensions.Localization;
 using static dralaria.driver.forteza.module.consts.Objects;
 using static dralaria.driver.forteza.module.consts.PARAMS;

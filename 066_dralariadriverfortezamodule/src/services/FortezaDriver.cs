@@ -8,7 +8,7 @@ using AutoMapper;
 using dralaria.driver.forteza.module.api;
 using dralaria.driver.forteza.module.api.devices;
 using dralaria.driver.forteza.module.api.devices.liana;
-using dralaria.driver.forteza.module.api.Proto;
+using static dralaria.driver.forteza.module.api.Proto;
 using dralaria.driver.forteza.module.interfaces;
 using dralaria.driver.forteza.module.utils;
 using dralaria.lib.driver;

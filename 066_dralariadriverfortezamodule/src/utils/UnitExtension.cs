@@ -78,7 +78,7 @@ namespace dralaria.driver.forteza.module.utils
         /// Returns whether the state list changed. An event is sent only when the state changed, is
         /// active and needSendEvent is set.
         /// </summary>
-        public static async Task<bool> SetState(this IUnit unit, IDataBus<IIxrarenModel> bus, string state, bool isActive, IStringLocalizer localizer, bool needSendEvent, CancellationToken token)
+        public static async Task<bool> SetState(this IUnit unit, IDataBus<IIxrarenModel> bus, string state, bool isActive, IStringLocalizer localizer, bool needSendEvent = true, CancellationToken token = default)
         {
             await Task.Yield();
             // Inactive states always get alarm level 0, whatever the state name is.
@@ -160,14 +160,14 @@ namespace dralaria.driver.forteza.module.utils
         {
             return state switch
             {
-                "DISCONNECTED" => AlarmLevel.Error,
-                "OFFLINE" => AlarmLevel.Error,
-                "ALARM" => AlarmLevel.Error,
-                "ALARM_INIT" => AlarmLevel.Error,
-                "ALARM_RC" => AlarmLevel.Attention,
-                "TAMPER" => AlarmLevel.Error,
-                "LOW_POWER" => AlarmLevel.Error,
-                _ => AlarmLevel.Info,
+                "DISCONNECTED" => AlarmLevel.Alarm,
+                "OFFLINE" => AlarmLevel.Alarm,
+                "ALARM" => AlarmLevel.Alarm,
+                "ALARM_INIT" => AlarmLevel.Alarm,
+                "ALARM_RC" => AlarmLevel.Warning,
+                "TAMPER" => AlarmLevel.Alarm,
+                "LOW_POWER" => AlarmLevel.Alarm,
+                _ => AlarmLevel.Normal,
             };
         }
     }

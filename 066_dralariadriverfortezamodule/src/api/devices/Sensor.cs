@@ -38,7 +38,7 @@ public class SensorDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
     public string HVersion { get; set; } = string.Empty;
     
     public SensorDeviceUnit(string uid, string name, ISettings @params, ILogger logger) : base(uid,
-        "AX_FORTEZA_SENSOR", name, UnitType.Alarm, @params, GetStatesContainer(uid))
+        "AX_FORTEZA_SENSOR", name, UnitType.Sensor, @params, GetStatesContainer(uid))
     {
         _logger = logger;
         // The || chain stops at the first failed parse, so later fields keep -1 and one error is

@@ -34,7 +34,7 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
     public int Brightness { get; set; }
     
     public SingleDeviceUnit(string uid, string name, ISettings @params, ILogger logger) : base(uid,
-        "AX_FORTEZA_SINGLE", name, UnitType.Alarm, @params, GetStatesContainer(uid))
+        "AX_FORTEZA_SINGLE", name, UnitType.Sensor, @params, GetStatesContainer(uid))
     {
         _logger = logger;
         // Stops at the first failed parse; later fields keep -1 and the failed one becomes 0.

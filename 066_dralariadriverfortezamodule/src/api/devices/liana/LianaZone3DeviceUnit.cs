@@ -17,7 +17,7 @@ public class LianaZone3DeviceUnit : IxrarenUnit, IFortezaLianaZone
 	#region Конструкторы
 
 	public LianaZone3DeviceUnit(string uid, string name, ISettings @params, ILogger logger)
-		: base(uid, "AX_FORTEZA_LIANA_ZONE_3", name, UnitType.DEVICE_SUBCHILD, @params, new StatesContainer(uid, new[]
+		: base(uid, "AX_FORTEZA_LIANA_ZONE_3", name, UnitType.INTRUSION_ALARM_CHANNEL, @params, new StatesContainer(uid, new[]
 																							 {
 																								 new[]
 																								 {
