@@ -154,7 +154,7 @@ namespace dralaria.driver.forteza.module.utils
         }
 
         /// <summary>
-        /// States not listed here get Info. ALARM_RC is the only one mapped to Attention.
+        /// States not listed here get Normal. ALARM_RC is the only one mapped to Warning.
         /// </summary>
         private static AlarmLevel getAlarmLevel(string state)
         {
