@@ -47,13 +47,13 @@ internal sealed class BioSmartApiDeviceDiscovery
         _logger.LogInformation(DriverConsts.LogId, "call ({Method})."
             + " Device search started", nameof(FindDevices));
 
-        // Immediately replaced by the out parameter of Search; the initial list is never read.
+        // Search adds the devices it finds to this list.
         List<DeviceInfo> devices = new();
 
         // Disposed when the iterator finishes or the caller stops enumerating early, so the
         // manager lives across every yield.
         using var manager = new DeviceManager();
-        if (!manager.Search(out devices))
+        if (!manager.Search(ref devices))
             throw new CoreException($"({nameof(FindDevices)})."
                 + " Search devices error!", CoreError.InternalError);
 
@@ -130,14 +130,14 @@ internal sealed class BioSmartApiDeviceDiscovery
         _logger.LogInformation(DriverConsts.LogId, "({Method}). Controller connected",
             nameof(FindDevices));
 
-        result.AddRange(BioSmartObjectDecomposer.Decompose(controllerSdkClient));
+        result.AddRange(BioSmartObjectDecomposer.Decompose(controllerSdkClient, null));
 
         // Get controller children
         List<uint> children = new();
         // Both a missing SearchChildren feature and a failed child search are treated as "no
         // children"; a failed search is not reported as an error.
         if (!controllerSdkClient.HasFeature(Features.SearchChildren) ||
-            !controllerSdkClient.SearchChild(out children))
+            !controllerSdkClient.SearchChild(ref children))
         {
             _logger.LogInformation(DriverConsts.LogId, "({Method})."
                 + " Controller doesn't have children",

@@ -3,7 +3,7 @@ namespace dralaria.driver.biosmart2.module.api;
 using dralaria.driver.biosmart2.module.api.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
 using dralaria.driver.biosmart2.module.consts;
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.sdk;
 
 using Microsoft.Extensions.Logging;

@@ -90,7 +90,7 @@ internal sealed class BioSmartApiUserSync
         var identifier = person.AccessData.Identifiers
             .Where(i => i is Identifier<Wiegand>)
             .Select(w => (Identifier<Wiegand>)w)
-            .Select(w => w.Id.Facility << 16 | w.Id.Card)
+            .Select(w => (ulong)(w.Id.Facility << 16 | w.Id.Card))
             .ToList();
 
         // FirstOrDefault yields 0 when the person has no Wiegand card, and 0 is treated below as

@@ -41,12 +41,12 @@ internal sealed class ControllerMarshalledBioSmartControlReader : BaseBioSmartCo
         if (!Options.HasFlag(option))
         {
             // Rejects any option the reader does not advertise before the controller is contacted.
-            yield return new ReaderResponse(DataError.InternalWrongParameter, $"Reader with uid don't support ReaderOption = {option}");
+            yield return new ReaderResponse(DataError.ReaderError, $"Reader with uid don't support ReaderOption = {option}");
             yield break;
         }
         if (string.IsNullOrWhiteSpace(uid))
         {
-            yield return new ReaderResponse(DataError.InternalWrongParameter, "UID of reader can not be null or zero");
+            yield return new ReaderResponse(DataError.ReaderError, "UID of reader can not be null or zero");
             yield break;
         }
 
@@ -64,15 +64,15 @@ internal sealed class ControllerMarshalledBioSmartControlReader : BaseBioSmartCo
                     }
                     if (!readOk)
                     {
-                        yield return new ReaderResponse(DataError.InternalWrongParameter, $"Failed to read card. CodeError = {codeError}");
+                        yield return new ReaderResponse(DataError.ReaderError, $"Failed to read card. CodeError = {codeError}");
                         yield break;
                     }
 
-                    // Zero is treated as no card present, so the caller gets StillWaiting and can
+                    // Zero is treated as no card present, so the caller gets EmptyIdentifiers and can
                     // poll again.
                     if (card == 0)
                     {
-                        yield return new ReaderResponse(DataError.StillWaiting, $"No card detected. CardNumber = 0 is not valid");
+                        yield return new ReaderResponse(DataError.EmptyIdentifiers, $"No card detected. CardNumber = 0 is not valid");
                         yield break;
                     }
 
@@ -94,7 +94,7 @@ internal sealed class ControllerMarshalledBioSmartControlReader : BaseBioSmartCo
                 break;
             // Each returned template becomes its own Finger identifier, and all of them come back
             // in a single response.
-            case ReaderOption.Biometrics:
+            case ReaderOption.Finger:
                 {
                     (bool res, bool okRead, List<DeviceSDK.DSDK_USER_TEMPLATE> data, int code) = await _client.ScanBiometricAsync(_readerSerial, token);
                     if (!res)
@@ -104,7 +104,7 @@ internal sealed class ControllerMarshalledBioSmartControlReader : BaseBioSmartCo
                     }
                     if (!okRead)
                     {
-                        yield return new ReaderResponse(DataError.InternalWrongParameter, $"Failed to read card. CodeError = {code}");
+                        yield return new ReaderResponse(DataError.ReaderError, $"Failed to read card. CodeError = {code}");
                         yield break;
                     }
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 
 namespace dralaria.driver.biosmart2.module.dsdk;
 

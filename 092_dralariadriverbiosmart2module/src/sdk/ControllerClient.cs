@@ -549,8 +549,10 @@ public sealed class ControllerClient : IDisposable
         finally
         {
             // Cleanup runs on the owner thread because the SDK clients were created with its
-            // thread id. _running is cleared only after cleanup.
+            // thread id. _running is cleared only after cleanup; work queued meanwhile still runs,
+            // so that no caller waits on a thread that has ended.
             cleanupOnThread();
+            processWorkQueue();
             _running = false;
         }
     }

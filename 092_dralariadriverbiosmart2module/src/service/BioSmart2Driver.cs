@@ -51,7 +51,7 @@ namespace dralaria.driver.biosmart2.module.service
             _bioSmartOptions = bioSmartOptions.Value;
         }
 
-        protected override async IAsyncEnumerable<(string Uid, IUnit Unit)> DownloadConfiguration(
+        protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
             RootNode<IBiosmartApi> root, 
             IUnit unit, 
             [EnumeratorCancellation] CancellationToken token
@@ -200,7 +200,7 @@ namespace dralaria.driver.biosmart2.module.service
         }
 
         protected override async Task UpdateSettings(RootNode<IBiosmartApi> root, IUnit node, ISettings settings,
-            IDictionary<string, (object OldValue, object NewValue)> changes, CancellationToken token) {
+            IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token) {
             var api = root.DeviceLogic ?? throw new CoreException("Service cannot be initialized",
                 CoreError.InternalError);
             if (node is RootNode<IBiosmartApi> root1) {

@@ -32,22 +32,22 @@ namespace dralaria.driver.biosmart2.module.service
             Logger.LogDebug(LogId, "Create {uid} with type {internalType}", uid, internalType);
 
             // Maps each configured device type to the unit kind the platform builds; several
-            // device types share Door or DoorFreePass, so the unit type alone does not identify
+            // device types share Lock or Reader, so the unit type alone does not identify
             // the device.
             return internalType switch
             {
                 "AX_BIOSMART" => new IxrarenUnit(uid, internalType, name, UnitType.Controller, settings),
-                "AX_BIOSMART_4" => new IxrarenUnit(uid, internalType, name, UnitType.Door, settings),
-                "AX_BIOSMART_4_READER" => new IxrarenUnit(uid, internalType, name, UnitType.DoorFreePass, settings),
-                "AX_BIOSMART_PROXE" => new IxrarenUnit(uid, internalType, name, UnitType.Door, settings),
-                "AX_BIOSMART_PROXE_RELAY" => new IxrarenUnit(uid, internalType, name, UnitType.ActorBoolean, settings),
+                "AX_BIOSMART_4" => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings),
+                "AX_BIOSMART_4_READER" => new IxrarenUnit(uid, internalType, name, UnitType.Reader, settings),
+                "AX_BIOSMART_PROXE" => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings),
+                "AX_BIOSMART_PROXE_RELAY" => new IxrarenUnit(uid, internalType, name, UnitType.Relay, settings),
                 "AX_BIOSMART_PROXE_INPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Input, settings),
                 "AX_BIOSMART_PROXE_IO_OUTPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Output, settings),
-                "AX_BIOSMART_MINI" => new IxrarenUnit(uid, internalType, name, UnitType.DoorFreePass, settings),
-                "AX_BIOSMART_PROXE_READER" => new IxrarenUnit(uid, internalType, name, UnitType.DoorFreePass, settings),
-                "AX_BIOSMART_UNIPASS2" => new IxrarenUnit(uid, internalType, name, UnitType.Door, settings),
+                "AX_BIOSMART_MINI" => new IxrarenUnit(uid, internalType, name, UnitType.Reader, settings),
+                "AX_BIOSMART_PROXE_READER" => new IxrarenUnit(uid, internalType, name, UnitType.Reader, settings),
+                "AX_BIOSMART_UNIPASS2" => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings),
                 "AX_BIOSMART_UNIPASS2_INPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Input, settings),
-                "AX_BIOSMART_UNIPASS2_PVWM" => new IxrarenUnit(uid, internalType, name, UnitType.DoorFreePass, settings),
+                "AX_BIOSMART_UNIPASS2_PVWM" => new IxrarenUnit(uid, internalType, name, UnitType.Reader, settings),
                 "AX_BIOSMART4_IO_OUTPUT" => new IxrarenUnit(uid, internalType, name, UnitType.Output, settings),
                 _ => throw new InvalidOperationException("Bad tree structure")
             };

@@ -142,21 +142,21 @@ public class BioSmartDataConsumer : IDataConsumer
                 new[]
                 {
                     FactoryExtension.CreateLevel(
-                        levelID: "",
-                        access: 0,
+                        uid: "",
+                        serialId: 0,
                         name: "",
                         accessPoints: _root
                             .GetNodes(x => x.Type == dralaria.primitives.consts.UnitType.Controller)
                             .ToList()
                             .Select(x => FactoryExtension.CreateAccessPoint(
-                                accessPointID: x.Uid,
-                                levelID: "",
+                                uid: x.Uid,
+                                name: "",
                                 timezone: null,
-                                parameters: null
+                                additionalParams: null
                             ))
                             .Append(AccessPoint.AlwaysAccessPoint)
                             .ToList(),
-                        parameters: null
+                        additionalParams: null
                     ),
                 }, 
                 Array.Empty<Level>(),

@@ -2,6 +2,7 @@ using dralaria.boilerplate.common.services;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.biosmart2.module.api;
 using dralaria.driver.biosmart2.module.api.models;
+using dralaria.driver.biosmart2.module.consts;
 using dralaria.driver.biosmart2.module.service.db_models;
 using dralaria.driver.biosmart2.module.sdk;
 using Microsoft.Extensions.Configuration;
@@ -18,9 +19,14 @@ namespace dralaria.driver.biosmart2.module.service
     {
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
+            // Registers only when the host's settings hold this driver's section.
+            if (!config.GetSection(DriverConsts.ASM).Exists())
+                return;
+
             // Registers a factory so contexts can be created per operation rather than shared
-            // across scopes.
-            services.AddDbContextFactory<BioSmartContext>(config);
+            // across scopes; its own database file, since 028's BiosmartPerson table takes the name
+            // BioSmartPerson in the shared one (SQLite's names ignore case).
+            CommonServices.AddSplitDbContextFactory<BioSmartContext>(DriverConsts.ASM, services, config);
             services.AddScoped<IDeviceController, BioSmart2Driver>();
             services.AddTransient<IUnitFactory, BioSmart2Factory>();
             services.AddScoped<IBiosmartApi, BioSmartApi>();
@@ -28,10 +34,10 @@ namespace dralaria.driver.biosmart2.module.service
             services.AddTransient<IBioSmartRepository, BioSmartRepository>();
             services.AddScoped<IControllerClientRegistry, ControllerClientRegistry>();
 
-            // Binds the "dralaria.driver.biosmart" section; PostConfigure runs after binding, so
+            // Binds the driver's section; PostConfigure runs after binding, so
             // the defaults below only fill gaps the configuration left.
             services.AddOptions<BioSmartOptions>()
-                .Bind(config.GetSection("dralaria.driver.biosmart"))
+                .Bind(config.GetSection(DriverConsts.ASM))
                 .PostConfigure(options =>
                 {
                     // Zero stands for unset here, so a section that omits a timing, or sets it to

@@ -3,21 +3,8 @@ using dralaria.driver.biosmart2.module.sdk.models.base_models;
 using DSDKTypes = dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKTypes;
 namespace dralaria.driver.biosmart2.module.sdk.models;
 
-public class BioSmartUnipass2SdkClient : BaseBioSmartSdkClient
+public partial class BioSmartUnipass2SdkClient
 {
-    public BioSmartUnipass2SdkClient(nint hlib, uint hdevice, string address, ushort port)
-        : base(hlib, hdevice, address, port) { }
-
-    /// <summary>
-    /// Fixes the device type for this client; the value is below 100, so IsChildDevice is false.
-    /// </summary>
-    public override DSDKTypes Type => DSDKTypes.DSDK_Type_Biosmart_UniPass2;
-
-    public override BaseBioSmartDescription GetDescription()
-    {
-        return new BioSmartUnipass2Description();
-    }
-
     /// <summary>
     /// Features not listed here report false, so callers gating on HasFeature skip them for this
     /// device type.

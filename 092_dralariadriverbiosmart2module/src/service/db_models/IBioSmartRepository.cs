@@ -1,5 +1,4 @@
 using dralaria.boilerplate.data.model;
-using dralaria.driver.biosmart2.module.model;
 using System.Threading.Tasks;
 
 namespace dralaria.driver.biosmart2.module.service.db_models;

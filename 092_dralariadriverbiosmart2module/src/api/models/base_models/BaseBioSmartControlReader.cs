@@ -3,7 +3,7 @@ using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.resources;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.biosmart2.module.api.models.implements;
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.driver.biosmart2.module.sdk.models.base_models;
 
@@ -31,7 +31,7 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
             // first.
             if (!Options.HasFlag(option))
             {
-                yield return new ReaderResponse(DataError.InvalidInput,
+                yield return new ReaderResponse(DataError.ReaderError,
                     $"Reader with uid don't support ReaderOption = {option}");
                 yield break;
             }
@@ -39,18 +39,18 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
             // Rejects null, empty and whitespace uids; the uid is not used further here.
             if (string.IsNullOrWhiteSpace(uid))
             {
-                yield return new ReaderResponse(DataError.InvalidInput, "UID of reader can not be null or zero");
+                yield return new ReaderResponse(DataError.ReaderError, "UID of reader can not be null or zero");
                 yield break;
             }
 
             switch (option)
             {
                 // The when guard sends a supported option to default when the client lacks the
-                // feature, giving ReaderNotSupported instead of a device call.
-                case ReaderOption.ReadIdentifier when _sdkClient.HasFeature(Features.ScanCard):
+                // feature, giving NotSupported instead of a device call.
+                case ReaderOption.Read when _sdkClient.HasFeature(Features.ScanCard):
                     if (!_sdkClient.ScanCard(out var cardNumber))
                     {
-                        yield return new ReaderResponse(DataError.InvalidInput,
+                        yield return new ReaderResponse(DataError.ReaderError,
                             $"Failed to read card. CodeError = {_sdkClient.LastError}");
                         yield break;
                     }
@@ -58,7 +58,7 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
                     // A read that succeeds but returns 0 means no card was presented.
                     if (cardNumber == 0)
                     {
-                        yield return new ReaderResponse(DataError.NoCardDetected,
+                        yield return new ReaderResponse(DataError.EmptyIdentifiers,
                             "No card detected. CardNumber = 0 is not valid");
                         yield break;
                     }
@@ -77,7 +77,7 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
                     };
                     yield return new ReaderResponse(DataError.None, string.Empty, cardIdentifier);
                     yield break;
-                case ReaderOption.ReadFinger when _sdkClient.HasFeature(Features.ScanBiometric):
+                case ReaderOption.Finger when _sdkClient.HasFeature(Features.ScanBiometric):
                     // Zero finger id and zero required quality are passed to the scanner
                     // unchanged.
                     var setting = new DSDK_SCAN_SETTINGS()
@@ -89,7 +89,7 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
                     var userTemplates = new List<DSDK_USER_TEMPLATE>();
                     if (!_sdkClient.ScanBiometric(ref setting, ref userTemplates))
                     {
-                        yield return new ReaderResponse(DataError.InvalidInput,
+                        yield return new ReaderResponse(DataError.ReaderError,
                             $"Failed to read card. CodeError = {_sdkClient.LastError}");
                         yield break;
                     }
@@ -113,7 +113,7 @@ namespace dralaria.driver.biosmart2.module.api.models.base_models
                     yield return new ReaderResponse(DataError.None, string.Empty, fingerIdentifier);
                     yield break;
                 default:
-                    yield return new ReaderResponse(DataError.ReaderNotSupported, "Reader not supported");
+                    yield return new ReaderResponse(DataError.NotSupported, "Reader not supported");
                     yield break;
             }
         }

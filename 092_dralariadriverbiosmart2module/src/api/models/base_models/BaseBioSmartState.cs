@@ -1,9 +1,8 @@
 using dralaria.driver.biosmart2.module.consts;
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.api.models.implements;
 using dralaria.driver.biosmart2.module.sdk.models.base_models;
 using dralaria.driver.biosmart2.module.sdk.models;
-using dralaria.driver.biosmart2.module.sdk.extensions;
 
 namespace dralaria.driver.biosmart2.module.api.models.base_models;
 

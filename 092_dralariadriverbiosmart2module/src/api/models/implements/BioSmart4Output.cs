@@ -1,19 +1,16 @@
 namespace dralaria.driver.biosmart2.module.api.models.implements;
 
-using boilerplate.data.abstracts.shared;
 using boilerplate.data.enumeration;
 
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.extensions;
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.driver.biosmart2.module.sdk.models.base_models;
-using dralaria.driver.biosmart2.module.sdk.models.sys_params;
 using dralaria.driver.biosmart2.module.api.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
-using dralaria.driver.biosmart2.module.api.models.sys_params;
 
 using System.Collections.Generic;
 

@@ -1,10 +1,9 @@
 namespace dralaria.driver.biosmart2.module.api.models.implements;
 
-using boilerplate.common.extensions;
 using boilerplate.data.enumeration;
 
 using dralaria.driver.biosmart2.module.consts;
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.api.models.base_models;
 
 using System;

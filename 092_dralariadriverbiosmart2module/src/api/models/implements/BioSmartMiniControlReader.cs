@@ -4,7 +4,6 @@ using boilerplate.data.enumeration;
 
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
-using dralaria.driver.biosmart2.module.api.models.sys_params;
 
 
 /// <summary>
@@ -14,10 +13,7 @@ using dralaria.driver.biosmart2.module.api.models.sys_params;
 public class BioSmartMiniControlReader : BaseBioSmartControlReader
 {
     public override ReaderOption Options
-        => ReaderOption.PIN_E
-        | ReaderOption.PIN_S
-        | ReaderOption.RFID_E
-        | ReaderOption.RFID_S;
+        => ReaderOption.Read;
 
     public BioSmartMiniControlReader(BioSmartMiniSdkClient sdkClient)
         : base(sdkClient)

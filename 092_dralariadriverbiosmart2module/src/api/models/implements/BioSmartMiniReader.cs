@@ -1,6 +1,5 @@
 namespace dralaria.driver.biosmart2.module.api.models.implements;
 
-using boilerplate.data.abstracts.shared;
 using boilerplate.data.enumeration;
 
 using dralaria.primitives.poco;
@@ -9,10 +8,8 @@ using dralaria.primitives.poco.interfaces;
 using dralaria.driver.biosmart2.module.extensions;
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.driver.biosmart2.module.sdk.models.base_models;
-using dralaria.driver.biosmart2.module.sdk.models.sys_params;
 using dralaria.driver.biosmart2.module.api.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
-using dralaria.driver.biosmart2.module.api.models.sys_params;
 
 using System.Collections.Generic;
 

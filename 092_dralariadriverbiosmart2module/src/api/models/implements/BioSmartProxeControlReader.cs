@@ -4,7 +4,6 @@ using boilerplate.data.enumeration;
 
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
-using dralaria.driver.biosmart2.module.api.models.sys_params;
 
 
 /// <summary>
@@ -13,10 +12,7 @@ using dralaria.driver.biosmart2.module.api.models.sys_params;
 public class BioSmartProxeControlReader : BaseBioSmartControlReader
 {
     public override ReaderOption Options
-        => ReaderOption.PIN_E
-        | ReaderOption.PIN_S
-        | ReaderOption.RFID_E
-        | ReaderOption.RFID_S;
+        => ReaderOption.Read;
 
     public BioSmartProxeControlReader(BioSmartProxeSdkClient sdkClient)
         : base(sdkClient)

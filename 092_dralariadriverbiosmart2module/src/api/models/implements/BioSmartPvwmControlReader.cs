@@ -10,7 +10,7 @@ public class BioSmartPvwmControlReader : BaseBioSmartControlReader
     /// Card reading and palm scanning; asking for anything else is rejected by the base before any
     /// device call.
     /// </summary>
-    public override ReaderOption Options => ReaderOption.ReadIdentifier|ReaderOption.ReadPalm;
+    public override ReaderOption Options => ReaderOption.Read|ReaderOption.Palm;
 
     public BioSmartPvwmControlReader(BaseBioSmartSdkClient sdkClient) : base(sdkClient)
     {

@@ -1,5 +1,5 @@
 using dralaria.driver.biosmart2.module.api.models.base_models;
-using dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
+using static dralaria.driver.biosmart2.module.dsdk.DeviceSDK;
 using dralaria.driver.biosmart2.module.sdk.models;
 using dralaria.primitives.poco.interfaces;
 

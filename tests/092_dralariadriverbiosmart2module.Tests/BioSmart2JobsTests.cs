@@ -1,0 +1,181 @@
+using System.Collections.Concurrent;
+using System.Runtime.InteropServices;
+using BioSmartTerminals;
+using dralaria.boilerplate.data.model;
+using dralaria.boilerplate.data.service;
+using dralaria.driver.biosmart2.module.service;
+using dralaria.lib.core.module.containers;
+using dralaria.lib.driver.service;
+using dralaria.primitives.poco;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
+using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace dralaria.driver.biosmart2.module.tests;
+
+/// <summary>
+/// The module joined as the host joins it, driven through IDeviceController; its native SDK is the
+/// stand-in library, which finds and reaches the terminals' stand-in listening on 127.0.0.1.
+/// </summary>
+public class BioSmart2JobsTests : IAsyncLifetime
+{
+    private readonly CancellationTokenSource _cts = new();
+    private readonly Terminals _terminals = new(0, [4001]);
+    private readonly ConcurrentQueue<IIxrarenModel> _messages = new();
+    private readonly List<Person> _people = [];
+    private ServiceProvider _provider = null!;
+    private IDeviceController _driver = null!;
+    private const string Root = "bs2";
+
+    // The native library reads the process environment, which Environment.SetEnvironmentVariable leaves alone.
+    [DllImport("libc")]
+    private static extern int setenv(string name, string value, int overwrite);
+
+    public Task InitializeAsync()
+    {
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        setenv("DEVICESDK5_SEARCH", $"127.0.0.1:{_terminals.Port}", 1);
+        _ = _terminals.Run(_cts.Token);
+        // The lib driver ships no resource file yet; its localizer needs one to exist.
+        var libResources = Path.Combine(AppContext.BaseDirectory, "iv", "038_dralarialibdriver.resx");
+        if (!File.Exists(libResources)) File.WriteAllText(libResources, "<root/>");
+        var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
+        {
+            ["dralaria.driver.biosmart2:Enabled"] = "true",
+            ["IxrarenChannel:ChannelCapacity"] = "10000",
+        }).Build();
+        var services = new ServiceCollection().AddLogging().AddSingleton<IConfiguration>(config);
+        services.ConfigureCoreDralariaServices(config);
+        new LibDriverDi().ConfigureServices(services, config);
+        new Biosmart2Di().ConfigureServices(services, config);
+        services.AddSingleton<IDataProvider<Person>>(new Provider<Person>(_people));
+        services.AddSingleton<IDataProvider<Timezone>>(new Provider<Timezone>([]));
+        _provider = services.BuildServiceProvider();
+        var context = _provider.GetRequiredService<IDriverContext>();
+        context.SetContextUID("test");
+        _driver = context.GetDeviceControllerByOwner("AX_BIOSMART")!;
+        return Task.CompletedTask;
+    }
+
+    public async Task DisposeAsync()
+    {
+        _cts.Cancel();
+        await _provider.DisposeAsync();
+    }
+
+    private async Task start()
+    {
+        var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
+        _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
+        await _driver.Activate(Root, bus, new IxrarenSettings<object>(), _cts.Token);
+        _ = _driver.PostInitialize(Root).AsTask();
+    }
+
+    private static async Task waitFor(Func<bool> until)
+    {
+        for (var i = 0; !until(); i++, await Task.Delay(100))
+            if (i >= 600) throw new TimeoutException();
+    }
+
+    private Task<IMessage> perform(string uid, string action, Dictionary<string, object>? settings = null) =>
+        _driver.PerformAction(new IxrarenAction(uid, action, new IxrarenSettings<object>(settings ?? [])), _cts.Token);
+
+    private IEnumerable<IEvent> events(string id) => _messages.OfType<IEvent>().Where(e => e.Id == id);
+
+    [Fact]
+    public async Task Jobs_run_against_the_terminals_stand_in()
+    {
+        await start();
+
+        // Configuration: the terminal the search finds, with its outputs and reader.
+        var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
+        await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
+        var terminal = units.Select(u => u.Item2).Single(u => u.InternalType == "AX_BIOSMART_4");
+        Assert.Equal(4001, terminal.Properties.Single(p => p.Id == "param_serial").Value);
+        Assert.Equal(7, units.Count(u => u.Item2.InternalType == "AX_BIOSMART4_IO_OUTPUT"));
+        var reader = units.Select(u => u.Item2).Single(u => u.InternalType == "AX_BIOSMART_4_READER").Uid;
+        _ = _driver.PostInitialize(Root).AsTask();
+        await waitFor(() => _driver.GetCurrentStates(terminal.Uid).Result.Any(s => s.Id == "STATE_CONNECTED"));
+
+        // Actions: the relay, the clock and the counts, each answered as SYS_INFO on the root.
+        Assert.Equal("EVENT_SYS_INFO", (await perform(terminal.Uid, "ACT_OPEN_RELAY")).Id);
+        Assert.True(_terminals.Units[4001].DoorOpen);
+        await waitFor(() => events("EVENT_0010").Any(e => e.Uid == terminal.Uid));
+        await perform(terminal.Uid, "ACT_SET_TIME", new()
+        {
+            ["act_param_time_year"] = "2030", ["act_param_time_month"] = "5", ["act_param_time_day"] = "6",
+            ["act_param_time_hour"] = "7", ["act_param_time_minute"] = "8",
+        });
+        Assert.Equal(new DateTime(2030, 5, 6), (DateTime.Now + _terminals.Units[4001].ClockOffset).Date);
+        var failed = await perform(terminal.Uid, "ACT_UNKNOWN");
+        Assert.Equal("EVENT_ACTION_FAILED", failed.Id);
+
+        // Upload: the person goes to the terminal with her card; her card at the reader lets her in.
+        _people.Add(new Person() with
+        {
+            Uid = "p1",
+            Bio = new Bio("Ann", "p1", "Lee"),
+            Properties = new Properties(false, false, false, null, null),
+            AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(1, 7, 26))])
+        });
+        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.biosmart2").CreateConsumer(Root)!;
+        var progress = new List<Progression>();
+        await foreach (var p in consumer.Upload(Root, _cts.Token)) progress.Add(p);
+        Assert.True(progress.Last().IsDone);
+        var user = Assert.Single(_terminals.Units[4001].Users.Values);
+        Assert.Equal(("Ann", (ulong)(1 << 16 | 7)), (user.Name, user.Cards.Single()));
+        Assert.Contains("Users: 1", ((IEvent)await perform(terminal.Uid, "ACT_GET_USER_COUNT")).Description);
+
+        _terminals.Units[4001].Present(1 << 16 | 7, true);
+        await waitFor(() => events("ACCESS_IN").Any(e => e.Uid == reader));
+        _terminals.Units[4001].Present(99, true);
+        await waitFor(() => events("EVENT_0025").Any(e => e.Uid == reader));
+    }
+
+    [Fact]
+    public async Task A_search_that_reaches_no_terminal_downloads_nothing_and_says_so()
+    {
+        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        closed.Start();
+        setenv("DEVICESDK5_SEARCH", $"127.0.0.1:{((System.Net.IPEndPoint)closed.LocalEndpoint).Port}", 1);
+        closed.Stop();
+        await start();
+        var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
+        await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
+        Assert.DoesNotContain(units, u => u.Item2.InternalType == "AX_BIOSMART_4");
+        await waitFor(() => _messages.OfType<IEvent>().Any(e => e.Description == "Devices found: 0"));
+    }
+
+    [Fact]
+    public void Without_its_settings_section_the_module_registers_nothing()
+    {
+        var services = new ServiceCollection();
+        new Biosmart2Di().ConfigureServices(services, new ConfigurationBuilder().Build());
+        Assert.Empty(services);
+    }
+}
+
+/// <summary>
+/// The host's people as the access manager hands them to the driver.
+/// </summary>
+internal class Provider<T>(List<T> items) : IDataProvider<T>
+{
+    public ValueTask<T?> Get(string uid, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> GetAll(CancellationToken token) => throw new NotSupportedException();
+    public ValueTask<T?> Find(T probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> FindAll(T? probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> FindAll(T?[] probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<PagedResponse<T?>> GetAllPaged(CancellationToken token) => throw new NotSupportedException();
+
+    // One page with every item; the module filters them itself.
+    public async IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T? probe, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+    {
+        await Task.Yield();
+        yield return new PagedResponse<T?> { PageToken = new PageToken(items.Count, 0, items.Count), Items = items.ToList()! };
+    }
+
+    public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T?[] probe, CancellationToken token) => throw new NotSupportedException();
+}
