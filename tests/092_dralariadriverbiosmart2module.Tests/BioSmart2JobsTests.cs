@@ -133,6 +133,12 @@ public class BioSmart2JobsTests : IAsyncLifetime
         await waitFor(() => events("ACCESS_IN").Any(e => e.Uid == reader));
         _terminals.Units[4001].Present(99, true);
         await waitFor(() => events("EVENT_0025").Any(e => e.Uid == reader));
+
+        // A terminal that drops its link refuses the action with the SDK's error.
+        _terminals.Stop();
+        var dropped = (IEvent)await perform(terminal.Uid, "ACT_OPEN_RELAY");
+        Assert.Equal("EVENT_ACTION_FAILED", dropped.Id);
+        Assert.Contains("Connection error", dropped.Description);
     }
 
     [Fact]
@@ -147,6 +153,20 @@ public class BioSmart2JobsTests : IAsyncLifetime
         await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
         Assert.DoesNotContain(units, u => u.Item2.InternalType == "AX_BIOSMART_4");
         await waitFor(() => _messages.OfType<IEvent>().Any(e => e.Description == "Devices found: 0"));
+    }
+
+    [Theory]
+    [InlineData(153, "ACCESS_IN", true)]
+    [InlineData(154, "ACCESS_OUT1", true)]
+    [InlineData(37, null, true)]
+    [InlineData(17, null, false)]
+    public void A_journal_record_names_its_passage_by_its_code(ushort code, string? passage, bool atReader)
+    {
+        var record = new dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDK_LOG_RECORD { serial = 4001, user = 5, event_code = code };
+        var @event = dralaria.driver.biosmart2.module.api.models.BioSmartEvent.Create(record);
+        Assert.Equal($"EVENT_{code:X4}", @event.EventId);
+        Assert.Equal(atReader, dralaria.driver.biosmart2.module.extensions.EventsExtensions.IsReaderEvent(@event));
+        Assert.Equal(passage, dralaria.driver.biosmart2.module.extensions.EventsExtensions.GetDirectionOfPassage(@event));
     }
 
     [Fact]
