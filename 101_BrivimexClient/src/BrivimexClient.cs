@@ -1,7 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using MQTTnet.Client.Connecting;
+using MqttClientConnectedEventArgs = MQTTnet.MqttClientConnectedEventArgs;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Service;
 using System;
@@ -52,8 +52,8 @@ namespace Brivimex.Client
 			handler = async (sender, arguments) =>
 			{
 				mqttClient.Connected -= handler;
-				var user = arguments.AuthenticateResult.UserProperties.Get("prs-user-principal").FirstOrDefault()?.Value.FromJson<Authentication.UserPrincipal>();
-				var node = arguments.AuthenticateResult.UserProperties.Get("prs-node-information").FirstOrDefault()?.Value.FromJson<Hive.NodeInfo>();
+				var user = arguments.ConnectResult.UserProperties.Get("prs-user-principal").FirstOrDefault()?.Value.FromJson<Authentication.UserPrincipal>();
+				var node = arguments.ConnectResult.UserProperties.Get("prs-node-information").FirstOrDefault()?.Value.FromJson<Hive.NodeInfo>();
 
                 var parameters = _host.Services.GetRequiredService<Microsoft.Extensions.Options.IOptions<ServiceParameters>>().Value;
                 // Writes into the singleton options value shared by the host's services, so these

@@ -20,7 +20,6 @@ using Brivimex.Service.Hive.Node;
 using Brivimex.Service.Informer;
 using Brivimex.Service.Installer;
 using Brivimex.Service.LicenseManager;
-using Brivimex.Service.LicenseManager.Client;
 using Brivimex.Service.MqttBroker.Client;
 using Brivimex.Service.MqttQueue;
 using Brivimex.Service.NCHost.Client;
@@ -171,13 +170,13 @@ namespace Brivimex.Client
             => _services.GetService<IEndpointFactory<INCHostClient>>().Create(Node);
 
         public Task<INCControllerClient> CreateNCControllerClient(string name)
-            => _services.GetService<IEndpointFactory<INCControllerClient>>().Create(Node, name);
+            => _services.GetService<INCControllerClientFactory>().Create(name, Node);
         
         public Task<ICustomAccessPointManagerClient> CreateCustomAccessPointManagerClient() 
             => _services.GetService<ICustomAccessPointManagerClientFactory>().Create(Node);
 
         public Task<IAccessPointClient> CreateAccessPointClient(string name)
-            => _services.GetService<IEndpointFactory<IAccessPointClient>>().Create(Node, name);
+            => _services.GetService<IAccessPointClientFactory>().Create(name, Node);
 
         public Task<IDtrManagerClient> CreateDtrHostClient() 
             => _services.GetService<IEndpointFactory<IDtrManagerClient>>().Create(Node);

@@ -18,7 +18,6 @@ using Brivimex.Service.Hive.Node;
 using Brivimex.Service.Informer;
 using Brivimex.Service.Installer;
 using Brivimex.Service.LicenseManager;
-using Brivimex.Service.LicenseManager.Client;
 using Brivimex.Service.MqttBroker.Client;
 using Brivimex.Service.MqttQueue;
 using Brivimex.Service.NCHost.Client;

@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage;
 
-using System.Linq;
+using global::System.Linq;
 using Bus.Mqtt;
 using Identifier.Commands;
 using Identifier.Dto;

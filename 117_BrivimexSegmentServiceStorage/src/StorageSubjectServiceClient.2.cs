@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
+using global::System.Collections.Generic;
+using global::System.Linq;
+using global::System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Brivimex.Service;
@@ -12,7 +12,7 @@ using Brivimex.Segment.Service.Storage.SubjectType.Events;
 
 namespace Brivimex.Segment.Service.Storage
 {
-    internal class StorageSubjectServiceClientFactory : System.IFactory<IStorageSubjectServiceClient>,
+    internal class StorageSubjectServiceClientFactory : global::System.IFactory<IStorageSubjectServiceClient>,
         IEndpointFactory
         <IStorageSubjectServiceClient>
     {
@@ -241,7 +241,7 @@ namespace Brivimex.Segment.Service.Storage
         }
     }
 
-    internal class StorageSubjectTypeServiceClientFactory : System.IFactory<IStorageSubjectTypeServiceClient>,
+    internal class StorageSubjectTypeServiceClientFactory : global::System.IFactory<IStorageSubjectTypeServiceClient>,
         IEndpointFactory<IStorageSubjectTypeServiceClient>
     {
         private readonly IServiceProvider _serviceProvider;

@@ -2,9 +2,9 @@ namespace Brivimex.Segment.Service.Storage
 {
     using Brivimex;
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Threading.Tasks;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
+    using global::System.Threading.Tasks;
     using Microsoft.Extensions.Logging;
     using Brivimex.AccessControl;
     using Brivimex.API;

@@ -1,6 +1,6 @@
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
+using global::System.Collections.Generic;
+using global::System.Linq;
+using global::System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Brivimex.API;
 using Brivimex.API.Metadata;
@@ -64,12 +64,12 @@ namespace Brivimex.Segment.Service.Storage
     /// <summary>
     /// Guids are sent as their standard string form, so both overloads reach the same command.
     /// </summary>
-    public async Task<MqttResult<WorktimeModificationDto>> Get( System.Guid WorktimeModificationId, RequestParameters parameters)
+    public async Task<MqttResult<WorktimeModificationDto>> Get( global::System.Guid WorktimeModificationId, RequestParameters parameters)
     {
       return await Get( WorktimeModificationId.ToString(), parameters);
     }
 
-    public async Task<MqttResult<IList<WorktimeModificationDto>>> Get(IEnumerable<System.Guid> WorktimeModificationsIds, RequestParameters parameters = default(RequestParameters))
+    public async Task<MqttResult<IList<WorktimeModificationDto>>> Get(IEnumerable<global::System.Guid> WorktimeModificationsIds, RequestParameters parameters = default(RequestParameters))
     {
       return await Get( WorktimeModificationsIds.Select(x=>x.ToString()), parameters);
     }
@@ -116,12 +116,12 @@ namespace Brivimex.Segment.Service.Storage
       return await Command<WorktimeModificationsModifyArguments>( new WorktimeModificationsModifyArguments( items), parameters).AsMqttResult<WorktimeModificationsModifyResponse>();
     }
 
-    public async Task<MqttResult<WorktimeModificationDto>> Delete( System.Guid WorktimeModificationId, RequestParameters parameters = null)
+    public async Task<MqttResult<WorktimeModificationDto>> Delete( global::System.Guid WorktimeModificationId, RequestParameters parameters = null)
     {
       return await Delete( WorktimeModificationId.ToString(), parameters);
     }
 
-    public async Task<MqttResult<IList<WorktimeModificationDto>>> Delete(IEnumerable<System.Guid> WorktimeModificationsIds, RequestParameters parameters = null)
+    public async Task<MqttResult<IList<WorktimeModificationDto>>> Delete(IEnumerable<global::System.Guid> WorktimeModificationsIds, RequestParameters parameters = null)
     {
       return await Delete( WorktimeModificationsIds.Select(x=>x.ToString()), parameters);
     }

@@ -4,14 +4,12 @@ using Brivimex.API.Commands;
 using Brivimex.API.Events;
 using Brivimex.AccessPoint.Manager.Resources;
 using Brivimex.API.Resources;
-using Brivimex.API.Validation;
 using Brivimex.Event;
 using Brivimex.Event.Verbalized;
 using Brivimex.Segment.Service.Storage.AccessPoint.Commands;
 using Brivimex.Segment.Service.Storage.AccessPoint.Dto;
 using Brivimex.Segment.Service.Storage.AccessPoint.Events;
 using Brivimex.Segment.Service.Storage.AccessPoint.Resources;
-using Brivimex.Storage.Abstractions;
 
 namespace Brivimex.Segment.Service.Storage.AccessPoint
 {

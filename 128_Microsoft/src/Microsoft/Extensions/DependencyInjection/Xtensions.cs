@@ -3,6 +3,9 @@ using Microsoft.Extensions.DependencyInjection.Extensions;
 
 using Brivimex.Service;
 using Brivimex.Service.DtrHost;
+using Brivimex.Driver.Dtr.PREH08;
+using Brivimex.Driver.Dtr.PRP18;
+using Brivimex.Driver.Dtr.PRX18;
 
 using System;
 
@@ -24,5 +27,9 @@ namespace Microsoft.Extensions.DependencyInjection
 
         public static IEndpointFactory<IDtrManagerClient> GetDtrManagerClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IEndpointFactory<IDtrManagerClient>>();
         public static IDtrManagerClient GetDtrManagerClient(this IServiceProvider @this) => @this.GetRequiredService<IDtrManagerClient>();
+
+        public static IDtrPREH08ClientFactory GetDtrPREH08ClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IDtrPREH08ClientFactory>();
+        public static IDtrPRP18ClientFactory GetDtrPRP18ClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IDtrPRP18ClientFactory>();
+        public static IDtrPRX18ClientFactory GetDtrPRX18ClientFactory(this IServiceProvider @this) => @this.GetRequiredService<IDtrPRX18ClientFactory>();
     }
 }
