@@ -11,7 +11,7 @@ namespace Brivimex.Service.NCHost.Client
     /// Remote endpoint of the NC host on a node; each list command goes out under the name its
     /// arguments carry (devices_list, access_points_list).
     /// </summary>
-    internal class NCHostClient : RemoteEndpoint, INCHostClient
+    public class NCHostClient : RemoteEndpoint, INCHostClient
     {
         public const string SignatureBase = "/sys/nc_host";
 

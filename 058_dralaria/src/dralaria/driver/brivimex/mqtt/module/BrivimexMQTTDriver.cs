@@ -3,7 +3,6 @@ using dralaria.driver.brivimex.mqtt.module.api.events;
 using dralaria.driver.brivimex.mqtt.module.api.tree;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
-using dralaria.driver.brivimex.mqtt.module.resources;
 using dralaria.driver.brivimex.mqtt.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.extension;
@@ -20,7 +19,6 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json.Linq;
 using Brivimex.Bus.Mqtt;
 using Brivimex.Client;
-using Brivimex.NC.Mappings;
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Net;
@@ -43,7 +41,7 @@ namespace dralaria.driver.brivimex.mqtt.module
             IFactory factory,
             IBrivimexClientFactory brivimexClientFactory,
             IStringLocalizer<BrivimexMQTTDriver> stringLocalizer)
-            : base(logger: loggerFactory.CreateLogger<BrivimexMQTTDriver>(), mediator: mediator, localizer: stringLocalizer)
+            : base(logger: loggerFactory.CreateLogger<BrivimexMQTTDriver>(), mediator: mediator, stringLocalizer: stringLocalizer)
         {
             this._loggerFactory = loggerFactory;
             this._mapper = mapper;
@@ -82,10 +80,10 @@ namespace dralaria.driver.brivimex.mqtt.module
                 port: ip_port,
                 login: login,
                 password: pass,
-                driver: this,
+                consumer: this,
                 brivimexClientFactory: _brivimexClientFactory,
                 logger: _loggerFactory.CreateLogger<BrivimexMQTTRoot>(),
-                cancellationToken: token);
+                token: token);
             await root.SetupApi(device);
             // A disconnected state is reported before connecting, so the first successful tick is
             // seen as a change and raises the CONNECTED event.
@@ -107,7 +105,7 @@ namespace dralaria.driver.brivimex.mqtt.module
         /// Yields the root first and then one unit per device child, paired with its parent uid;
         /// the base class relies on parents coming before their children.
         /// </summary>
-        protected async override IAsyncEnumerable<(string pid, IUnit item)> DownloadConfiguration(RootNode<BrivimexMQTTRoot> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+        protected async override IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<BrivimexMQTTRoot> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
 
             if (root.DeviceLogic == null)
@@ -162,14 +160,13 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (child is BrivimexMQTTControllerNC60KM controller60KM)
                 {
-                    // NC60KM and NC100K controllers are created with the NC8K unit type.
-                    var controller60KM_unit = await this.ConstructUnit(root.Uid, "BRIVIMEX_MQTT_CONTROLLER_NC8K", controller60KM.Title, controller60KM.Settings, root);
+                    var controller60KM_unit = await this.ConstructUnit(root.Uid, "BRIVIMEX_MQTT_CONTROLLER_NC60KM", controller60KM.Title, controller60KM.Settings, root);
 
                     yield return (root.Uid, controller60KM_unit);
                 }
                 else if (child is BrivimexMQTTControllerNC100K controller100K)
                 {
-                    var controller100K_unit = await this.ConstructUnit(root.Uid, "BRIVIMEX_MQTT_CONTROLLER_NC8K", controller100K.Title, controller100K.Settings, root);
+                    var controller100K_unit = await this.ConstructUnit(root.Uid, "BRIVIMEX_MQTT_CONTROLLER_NC100K", controller100K.Title, controller100K.Settings, root);
 
                     yield return (root.Uid, controller100K_unit);
                 }
@@ -301,7 +298,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                     // The controller is matched by comparing the "controller_name" setting with a
                     // name cut out of the MQTT topic after the "/device/" marker and with the
                     // "/verbalized_event" suffix removed.
-                    var controller = root.GetChildren().Where(x => x.Settings.Get("controller_name", "").ToString() == topic[(topic.IndexOf("/device/") + 4)..].Replace("/verbalized_event", "")).FirstOrDefault();
+                    var controller = root.GetChildren().Where(x => x.Settings.Get("controller_name", "").ToString() == topic[(topic.IndexOf("/device/") + "/device/".Length)..].Replace("/verbalized_event", "")).FirstOrDefault();
 
                     if (controller == null)
                         return;
@@ -355,10 +352,10 @@ namespace dralaria.driver.brivimex.mqtt.module
                     // Both CONNECTED and DISCONNECTED are updated on every tick, each as the
                     // inverse of the other, so exactly one of them is active with a critical alarm
                     // level when disconnected.
-                    bool state_changed = root.ListCurrentStates.Update(root.CreateState("CONNECTED", Localizer["connected"], connEvent.IsConnected, connEvent.IsConnected ? AlarmLevel.NONE : AlarmLevel.CRITICAL));
+                    bool state_changed = root.ListCurrentStates.Update(root.CreateState("CONNECTED", Localizer["connected"], connEvent.IsConnected, connEvent.IsConnected ? AlarmLevel.NONE : AlarmLevel.Critical));
                     // The second update runs on its own statement, so its result is combined with
                     // the first and neither update is skipped.
-                    state_changed |= root.ListCurrentStates.Update(root.CreateState("DISCONNECTED", Localizer["disconnected"], !connEvent.IsConnected, !connEvent.IsConnected ? AlarmLevel.CRITICAL : AlarmLevel.NONE));
+                    state_changed |= root.ListCurrentStates.Update(root.CreateState("DISCONNECTED", Localizer["disconnected"], !connEvent.IsConnected, !connEvent.IsConnected ? AlarmLevel.Critical : AlarmLevel.NONE));
 
                     // The state list and the connection event are written only on a change, so the
                     // five second polling in PostInitialize does not repeat the same event.
@@ -813,7 +810,7 @@ namespace dralaria.driver.brivimex.mqtt.module
         /// Restarts the connection only when address, port, login or password change; other setting
         /// changes need no reconnect.
         /// </summary>
-        protected async override Task UpdateSettings(RootNode<BrivimexMQTTRoot> root, IUnit node, ISettings settings, IDictionary<string, (object? oldValue, object? newValue)> changes, CancellationToken token)
+        protected async override Task UpdateSettings(RootNode<BrivimexMQTTRoot> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
         {
             // Yields so the rest runs asynchronously and the caller is not blocked by the
             // synchronous part.

@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Localization;
 using System;
 using dralaria.driver.brivimex.mqtt.module.consts;
-using Brivimex.Service.NCHost.Client.Models;
 
 namespace dralaria.driver.brivimex.mqtt.module
 {
@@ -33,7 +32,7 @@ namespace dralaria.driver.brivimex.mqtt.module
         
         /// <summary>
         /// Each internal type maps to one unit class and one UnitType; the three controller models
-        /// all become AccessController, and the three access points all become AccessPoint.
+        /// all become Controller, and the three access points all become Lock.
         /// </summary>
         public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
         {
@@ -42,21 +41,21 @@ namespace dralaria.driver.brivimex.mqtt.module
             switch (internalType)
             {
                 case Objects.BRIVIMEX_MQTT_TERRITORY:
-                    return new BrivimexMQTTTerritoryUnit(uid, name, UnitType.Territory, settings);
+                    return new BrivimexMQTTTerritoryUnit(uid, name, UnitType.Area, settings);
                 case Objects.BRIVIMEX_MQTT_TERRITORY_GROUP:
-                    return new BrivimexMQTTTerritoryGroupUnit(uid, name, UnitType.TerritoryGroup, settings);
+                    return new BrivimexMQTTTerritoryGroupUnit(uid, name, UnitType.GroupArea, settings);
                 case Objects.BRIVIMEX_MQTT_CONTROLLER_NC8K:
-                    return new BrivimexMQTTControllerNC8KUnit(uid, name, UnitType.AccessController, settings);
+                    return new BrivimexMQTTControllerNC8KUnit(uid, name, UnitType.Controller, settings);
                 case Objects.BRIVIMEX_MQTT_CONTROLLER_NC60KM:
-                    return new BrivimexMQTTControllerNC60KMUnit(uid, name, UnitType.AccessController, settings);
+                    return new BrivimexMQTTControllerNC60KMUnit(uid, name, UnitType.Controller, settings);
                 case Objects.BRIVIMEX_MQTT_CONTROLLER_NC100K:
-                    return new BrivimexMQTTControllerNC100KUnit(uid, name, UnitType.AccessController, settings);
+                    return new BrivimexMQTTControllerNC100KUnit(uid, name, UnitType.Controller, settings);
                 case Objects.BRIVIMEX_MQTT_ACCESS_POINT_DOOR:
-                    return new BrivimexMQTTAccessPointDoorUnit(uid, name, UnitType.AccessPoint, settings);
+                    return new BrivimexMQTTAccessPointDoorUnit(uid, name, UnitType.Lock, settings);
                 case Objects.BRIVIMEX_MQTT_ACCESS_POINT_GATEWAY:
-                    return new BrivimexMQTTAccessPointGatewayUnit(uid, name, UnitType.AccessPoint, settings);
+                    return new BrivimexMQTTAccessPointGatewayUnit(uid, name, UnitType.Lock, settings);
                 case Objects.BRIVIMEX_MQTT_ACCESS_POINT_TURNSTILE:
-                    return new BrivimexMQTTAccessPointTurnstileUnit(uid, name, UnitType.AccessPoint, settings);
+                    return new BrivimexMQTTAccessPointTurnstileUnit(uid, name, UnitType.Lock, settings);
                 // The bare BRIVIMEX_MQTT_ACCESS_POINT and BRIVIMEX_MQTT_CONTROLLER constants have no
                 // case here, so a node carrying either of them throws like any unknown type.
                 default:

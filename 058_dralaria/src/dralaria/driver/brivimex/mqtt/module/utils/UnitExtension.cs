@@ -1,4 +1,3 @@
-using dralaria.driver.brivimex.mqtt.module.api.states.controllers;
 using dralaria.driver.brivimex.mqtt.module.api.tree;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco.interfaces;
@@ -11,6 +10,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using dralaria.driver.brivimex.mqtt.module.api.states;
 using dralaria.primitives.@extension;
+using dralaria.driver.brivimex.mqtt.module.consts;
 
 namespace dralaria.driver.brivimex.mqtt.module.utils
 {
@@ -75,7 +75,7 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
         /// </summary>
         public static async Task<bool> SetState(this IUnit unit, string state, bool isActive, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            var newState = unit.CreateState(state, localizer[$"state_brivimex_mqtt_{state.ToLower()}"], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.InfoMessage);
+            var newState = unit.CreateState(state, localizer[$"state_brivimex_mqtt_{state.ToLower()}"], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.Normal);
 
             var res = unit.ListCurrentStates.Update(newState);
 
@@ -91,7 +91,7 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
 
         public static async Task<bool> SetState(this IUnit unit, string state, string friendlyNameId, bool isActive, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            var newState = unit.CreateState(state, localizer[friendlyNameId.ToLower()], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.InfoMessage);
+            var newState = unit.CreateState(state, localizer[friendlyNameId.ToLower()], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.Normal);
 
             var res = unit.ListCurrentStates.Update(newState);
             if (res)
@@ -108,7 +108,7 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
         /// </summary>
         public static bool SetStateWithoutSend(this IUnit unit, string state, string friendlyNameId, bool isActive, IStringLocalizer localizer, CancellationToken token)
         {
-            var newState = unit.CreateState(state, localizer[friendlyNameId.ToLower()], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.InfoMessage);
+            var newState = unit.CreateState(state, localizer[friendlyNameId.ToLower()], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.Normal);
 
             var res = unit.ListCurrentStates.Update(newState);
             return res;

@@ -1,4 +1,3 @@
-using dralaria.driver.brivimex.mqtt.module.api.dtos;
 using MediatR;
 
 namespace dralaria.driver.brivimex.mqtt.module.api.events

@@ -79,7 +79,7 @@ public class DoorStatesCollection : BaseStatesCollection
             case "DOOR_LOCK_DISCONNECTED":
             case "DOOR_RELATIVE_BLOCK_MODE_DISCONNECTED":
             case "DOOR_ABSOLUTE_BLOCK_MODE_DISCONNECTED":
-                return AlarmLevel.ALARM;
+                return AlarmLevel.Alarm;
             // Any state added to States is NONE until it is also listed above.
             default:
                 return AlarmLevel.NONE;

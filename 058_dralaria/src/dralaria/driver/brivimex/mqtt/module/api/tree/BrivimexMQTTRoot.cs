@@ -1,19 +1,14 @@
 using dralaria.driver.brivimex.mqtt.module.api.enums;
 using dralaria.driver.brivimex.mqtt.module.api.events;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
-using dralaria.driver.brivimex.mqtt.module.entity;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
-using dralaria.lib.driver.entity;
-using dralaria.lib.driver.helper;
 using dralaria.lib.driver.interfaces;
-using dralaria.lib.driver.poco;
-using dralaria.lib.driver.type;
 using dralaria.primitives;
-using dralaria.primitives.extensions;
 using dralaria.primitives.poco.interfaces;
 using MediatR;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Brivimex;
 using Brivimex.AccessPoint;
 using Brivimex.AccessPoint.Dto;
 using Brivimex.AccessPoint.Manager.Commands;
@@ -23,20 +18,14 @@ using Brivimex.Client;
 using Brivimex.Device.Dto;
 using Brivimex.Device.Manager.Commands;
 using Brivimex.Driver.NC100K.States;
-using Brivimex.Driver.NC100K.Storage.Tables;
 using Brivimex.Driver.NC60KM.States;
-using Brivimex.Driver.NC60KM.Storage.Tables;
 using Brivimex.Driver.NC8K.States;
-using Brivimex.Driver.NC8K.Storage.Tables;
 using Brivimex.NC;
 using Brivimex.Segment.Service.Storage;
 using Brivimex.Segment.Service.Storage.Territory.Commands;
 using Brivimex.Segment.Service.Storage.Territory.Dto;
-using Brivimex.Segment.Service.Storage.Zone.Commands;
-using Brivimex.Segment.Service.Storage.Zone.Dto;
 using Brivimex.Service;
 using Brivimex.Service.NCHost.Client;
-using Brivimex.Signatures;
 using System.Collections.Concurrent;
 using System.Json.Serialization;
 using System.Net;
@@ -220,6 +209,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                     BrivimexMQTTTerritoryGroup territoryGroup = new BrivimexMQTTTerritoryGroup();
                     territoryGroup.ID = group.Id;
                     territoryGroup.Title = group.Title;
+                    Childs.Add(territoryGroup);
 
                     // The direct children of a root group. When a root group has none, nothing
                     // below it is loaded.
@@ -331,7 +321,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                     // Access point types not listed below leave root as null.
                     switch (ap.Type)
                     {
-                        case AccessPointType.Normal:
+                        case AccessPointType.Undefined:
                             {
                                 BrivimexMQTTAccessPoint controller = new BrivimexMQTTAccessPoint();
                                 controller.Title = ap.Title;
