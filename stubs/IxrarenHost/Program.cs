@@ -34,7 +34,9 @@ request.CertificateExtensions.Add(names.Build());
 using var certificate = X509CertificateLoader.LoadPkcs12(
     request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1)).Export(X509ContentType.Pfx), null);
 var certificateFile = Path.Combine(Path.GetTempPath(), $"ixraren-host-{Environment.ProcessId}.pem");
-File.WriteAllText(certificateFile, certificate.ExportCertificatePem());
+// Certificates the host's own SSL_CERT_FILE names (a device stand-in's) stay trusted beside it.
+File.WriteAllText(certificateFile, certificate.ExportCertificatePem()
+    + (Environment.GetEnvironmentVariable("SSL_CERT_FILE") is { } trusted && File.Exists(trusted) ? "\n" + File.ReadAllText(trusted) : ""));
 
 var builder = WebApplication.CreateBuilder();
 builder.Logging.ClearProviders();
