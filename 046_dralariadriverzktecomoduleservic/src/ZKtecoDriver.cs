@@ -290,7 +290,7 @@ public class ZKtecoDriver : Driver<IZkApi>
     }
 
     protected override async
-        IAsyncEnumerable<(string parentId, IUnit newNode)> DownloadConfiguration(
+        IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
             RootNode<IZkApi> root, IUnit unit,
             [EnumeratorCancellation] CancellationToken token )
     {

@@ -119,7 +119,7 @@ internal class ZkTecoDataConsumer : IDataConsumer
 
                 if (tasks.All(x => x.IsCompleted))
                 {
-                    yield return Progression.CreateDone();
+                    yield return Progression.CreateDone(string.Empty);
                     break;
                 }
 
@@ -140,7 +140,7 @@ internal class ZkTecoDataConsumer : IDataConsumer
         // A disconnected device yields a single finished error progression and is left untouched.
         if (unit.ListCurrentStates.StatesCollection.Any(x => x is { State: "ST_DISCONNECTED", IsActive: true }))
         {
-            yield return new Progression(0, true, DataError.DriverError, (_localizer["disconnected"]));
+            yield return new Progression(0, true, DataError.ConnectionLost, (_localizer["disconnected"]));
             yield break;
         }
         

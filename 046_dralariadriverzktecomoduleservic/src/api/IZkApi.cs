@@ -51,7 +51,7 @@ public interface IZkApi : IDisposable {
     /// </summary>
     ValueTask<ApiResult> SynchronizeTime(CancellationToken token);
     ValueTask<object> GetIpAddress(string serial, ZkTecoOptions driverOptions, CancellationToken token);
-    ValueTask<(ApiResult, UserInfo)> GetUserNameById(string serial, int userId, CancellationToken token);
+    ValueTask<(ApiResult Result, UserInfo UserInfo)> GetUserNameById(string serial, int userId, CancellationToken token);
     ZKtecoConfiguration GetControllerConfiguration(string serial);
     /// <summary>
     /// The flag says whether the person is being created or updated.

@@ -482,7 +482,7 @@ internal sealed class ZKtecoApi : IZkApi
             return;
         }
         
-        var commands = PacketFactory.GetCleanFactories(_serverService, serial);
+        IEnumerable<IPushIndexedMessage> commands = PacketFactory.GetCleanFactories(_serverService, serial);
         // The extra cleanup commands for multi-card and bio photos are sent only to devices that
         // support face recognition.
         if (_serverService.GetConfiguration(serial).IsFaceSupported())

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
 using Microsoft.Extensions.Options;
-using dralaria.boilerplate.common.internals;
 
 namespace dralaria.driver.zkteco.module.services.repository;
 

@@ -26,7 +26,7 @@ public interface IServerService {
     /// Rows returned by the device are filtered by the predicate before they come back, together
     /// with the command result.
     /// </summary>
-    ValueTask<Task<(T[], ResultCommand)>> PushQueryCommand<T>(string serial, IPushQueryIndexedMessage message, Predicate<T> predicate, CancellationToken token);
+    ValueTask<Task<(T[] queryResults, ResultCommand resultCmnd)>> PushQueryCommand<T>(string serial, IPushQueryIndexedMessage message, Predicate<T> predicate, CancellationToken token);
     ValueTask<models.Options> QueryOptions(string serial, int lockId, CancellationToken token);
     /// <summary>
     /// Devices that have made contact but are not in the registered set, keyed by serial.

@@ -5,7 +5,6 @@ using dralaria.driver.zkteco.module.services.server.models;
 using dralaria.driver.zkteco.module.services.server.models.requests;
 using dralaria.lib.ssl.certificate.manager.module;
 using dralaria.primitives;
-using dralaria.primitives.data.logger;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
 using Microsoft.AspNetCore.Builder;

@@ -236,7 +236,7 @@ internal static class ApiConverter
     /// Custom formats come in pairs of equal bit length, so more than one layout is offered for 26,
     /// 34 and 37 bits.
     /// </summary>
-    internal static IEnumerable<(int,string)> CreateFormats()
+    internal static IEnumerable<(int BitsLength, string Name)> CreateFormats()
     {
         yield return (26, W26);
         yield return (26, W26A);
@@ -252,7 +252,7 @@ internal static class ApiConverter
     /// <summary>
     /// Default formats keep one layout per bit length. The A variants are left out.
     /// </summary>
-    internal static IEnumerable<(int, string)> CreateDefaultFormats()
+    internal static IEnumerable<(int BitsLength, string Name)> CreateDefaultFormats()
     {
         yield return (26, W26);
         yield return (34, W34);

@@ -1,4 +1,3 @@
-using dralaria.boilerplate.data.dto;
 using System;
 
 namespace dralaria.driver.zkteco.module.services.repository.models

@@ -1,5 +1,4 @@
 using dralaria.boilerplate.data;
-using dralaria.boilerplate.data.dto;
 using System.Collections.Generic;
 
 namespace dralaria.driver.zkteco.module.services.repository.models

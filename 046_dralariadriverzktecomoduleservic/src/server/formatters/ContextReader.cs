@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Channels;
 using dralaria.driver.zkteco.module.services.server.models;
 using dralaria.driver.zkteco.module.services.server.models.requests;
-using dralaria.driver.zkteco.module.services.server.utils;
 using dralaria.primitives.service.interfaces;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;

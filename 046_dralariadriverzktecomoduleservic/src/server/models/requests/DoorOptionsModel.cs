@@ -1,4 +1,4 @@
-using dralaria.driver.zkteco.module.interop.messaging;
+using dralaria.driver.zkteco.module.services.server.models.requests;
 
 namespace dralaria.driver.zkteco.module.services.server.models.requests
 {

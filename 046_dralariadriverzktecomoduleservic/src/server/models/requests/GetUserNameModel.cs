@@ -1,4 +1,4 @@
-using dralaria.lib.driver.communication.push.abstraction;
+using dralaria.driver.zkteco.module.services.server.models.requests;
 
 namespace dralaria.driver.zkteco.module.services.server.models.requests;
 public record struct GetUserNameModel(int Id, int UserId) : IPushIndexedMessage

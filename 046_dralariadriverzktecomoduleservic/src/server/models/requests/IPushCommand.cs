@@ -4,6 +4,12 @@ namespace dralaria.driver.zkteco.module.services.server.models.requests;
 /// GetCommand returns the text of the command as it is sent to the device.
 /// </summary>
 public interface IPushMessage {
+    const string DataCount = "DATA COUNT";
+    const string DataQuery = "DATA QUERY";
+    const string CommandSetOptions = "SET OPTIONS";
+    const string CommandEnrollBio = "ENROLL_BIO";
+    const string CommandAuth = "AUTH";
+    const string CommandUnknownDevice = "UNKNOWN DEVICE";
 
     string GetCommand();
 

@@ -98,7 +98,7 @@ internal class ConsumeResults
 
 		if (unit.SetDisconnected(_localizer))
 		{
-			await root.DataBus.Write((IxrarenModel)unit.ListCurrentStates, token);
+			await root.DataBus.Write((IIxrarenModel)unit.ListCurrentStates, token);
 			await root.DataBus.Write(unit.CreateEvent("DISCONNECTED", _localizer["DISCONNECTED".ToLower()]), token);
 		}
 	}

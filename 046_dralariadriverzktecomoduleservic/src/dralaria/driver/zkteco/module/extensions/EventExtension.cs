@@ -155,12 +155,12 @@ namespace dralaria.driver.zkteco.module.extensions
 
 				// ST_UNKNOWN is cleared first, then the sensor state and every alarm state are set
 				// active; empty names are skipped.
-				var stt = new List<(string, bool)>
-				{
+				List<(string, bool)> stt =
+				[
 					("ST_UNKNOWN", false),
 					(sensorStatus, true),
 					.. alarmStatus.Select(x => (x, true)),
-				};
+				];
 
 				foreach (var state in stt)
 				{
@@ -207,7 +207,7 @@ namespace dralaria.driver.zkteco.module.extensions
 					dev.ResetStates();
 
 					var s = ev.IsConnected ? "ST_UNKNOWN" : "ST_DISCONNECTED";
-					dev.ListCurrentStates.Update(dev.CreateState(s, localizer[s.ToLower()]));
+					dev.ListCurrentStates.Update(dev.CreateState(s, localizer[s.ToLower()], true));
 				}
 
 				var states = unit.ListCurrentStates.StatesCollection

@@ -17,7 +17,7 @@ internal static class TimeZoneExt
 		// 3. Everyday is sent as 0 but still moves the counter on.
 		foreach (var day in Enum.GetValues(typeof(ActiveDay)))
 		{
-			if ((ActiveDay)day == ActiveDay.Empty) continue;
+			if ((ActiveDay)day == ActiveDay.Never) continue;
 
 			var aInterval = new ApiInterval
 			{
@@ -32,7 +32,7 @@ internal static class TimeZoneExt
 		}
 
 
-		return new ApiTimeZone(Uid: "always", Intervals: apiIntervals.ToArray());
+		return new ApiTimeZone(Id: "always", Intervals: apiIntervals.ToArray());
 	}
 
 	internal static ApiTimeZone ToApiTimeZone(this Timezone timeZone)
@@ -41,7 +41,7 @@ internal static class TimeZoneExt
 		var dayIndex = 1;
 		foreach (var day in Enum.GetValues(typeof(ActiveDay)))
 		{
-			if ((ActiveDay)day == ActiveDay.Empty) continue;
+			if ((ActiveDay)day == ActiveDay.Never) continue;
 
 			// HasFlag needs every bit of the day value, so an interval listed for several days is
 			// repeated once per matching day. At most three intervals are sent per day.

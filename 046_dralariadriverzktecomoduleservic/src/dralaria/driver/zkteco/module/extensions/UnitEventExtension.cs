@@ -89,8 +89,8 @@ public static class UnitEventExtension
 		// Children are filtered to doors first, because GetDoorConfiguration throws for any other
 		// type.
 		return new ApiConfiguration(
-			SerialNumber: unit.GetSerial(),
-			Doors: unit.GetChildren()
+			Serial: unit.GetSerial(),
+			DoorConfigurations: unit.GetChildren()
 				.Where(x => x.InternalType == "AX_ZK_PUSH_DOOR")
 				.Select(x => x.GetDoorConfiguration())
 				.ToArray()

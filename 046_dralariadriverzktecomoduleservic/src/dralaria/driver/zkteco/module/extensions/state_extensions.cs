@@ -51,13 +51,13 @@ namespace dralaria.driver.zkteco.module.extensions
 				unit.ListCurrentStates.Update(unit.CreateState(
 					"ST_UNKNOWN", localizer["ST_UNKNOWN".ToLower()], false)) |
 				unit.ListCurrentStates.Update(unit.CreateState(
-					"ST_CONNECTED", localizer["ST_CONNECTED".ToLower()]));
+					"ST_CONNECTED", localizer["ST_CONNECTED".ToLower()], true));
 		}
 
 		internal static bool SetDisconnected(this IUnit unit, IStringLocalizer localizer)
 		{
 			return unit.ListCurrentStates.Update(unit.CreateState(
-					"ST_DISCONNECTED", localizer["ST_DISCONNECTED".ToLower()])) |
+					"ST_DISCONNECTED", localizer["ST_DISCONNECTED".ToLower()], true)) |
 				unit.ListCurrentStates.Update(unit.CreateState(
 					"ST_UNKNOWN", localizer["ST_UNKNOWN".ToLower()], false)) |
 				unit.ListCurrentStates.Update(unit.CreateState(
