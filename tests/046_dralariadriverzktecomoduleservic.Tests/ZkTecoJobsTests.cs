@@ -2,8 +2,11 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using dralaria.boilerplate.data.model;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.zkteco.module.services;
 using dralaria.lib.core.module.containers;
+using dralaria.lib.draw;
 using dralaria.lib.driver.service;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -26,6 +29,7 @@ public class ZkTecoJobsTests : IAsyncLifetime
     private readonly CancellationTokenSource _cts = new();
     private readonly ConcurrentQueue<IIxrarenModel> _messages = new();
     private readonly ConcurrentQueue<string> _commands = new();
+    private readonly List<Person> _people = [];
     private ServiceProvider _provider = null!;
     private IDeviceController _driver = null!;
     private HttpClient _http = null!;
@@ -47,7 +51,11 @@ public class ZkTecoJobsTests : IAsyncLifetime
         var services = new ServiceCollection().AddLogging(b => b.AddProvider(NullLoggerProvider.Instance)).AddSingleton<IConfiguration>(config);
         services.ConfigureCoreDralariaServices(config);
         new LibDriverDi().ConfigureServices(services, config);
+        new DrawDi().ConfigureServices(services, config);
         new ZkTecoDi().ConfigureServices(services, config);
+        // The access manager's people and time zones, as its client hands them to data consumers.
+        services.AddSingleton<IDataProvider<Person>>(new Provider<Person>(_people));
+        services.AddSingleton<IDataProvider<Timezone>>(new Provider<Timezone>([]));
         _provider = services.BuildServiceProvider();
         var context = _provider.GetRequiredService<IDriverContext>();
         context.SetContextUID("test");
@@ -160,5 +168,38 @@ public class ZkTecoJobsTests : IAsyncLifetime
         await send($"cdata?SN={Serial}&table=rtlog", "time=2024-01-01 10:00:01\tpin=0\tcardno=4660\tsitecode=0\tlinkid=0\t" +
             "eventaddr=1\tevent=27\tinoutstatus=0\tverifytype=4\tindex=1\tmaskflag=255\ttemperature=255\tconvtemperature=0\r\n");
         await waitEvent("ACCESS_DENIED", door);
+
+        // Access data: the upload clears the terminal and writes each person as a user with the card.
+        _people.Add(new Person() with
+        {
+            Uid = "p1",
+            Bio = new Bio("Ann", "Lee", "B"),
+            AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(1, 4660, 26))])
+        });
+        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.zkteco").CreateConsumer(Root);
+        Assert.True((await consumer.Upload(Root, _cts.Token).ToListAsync()).Last().IsDone);
+        Assert.Contains("DATA DELETE user *", _commands);
+        var user = await wait(() => Task.FromResult(_commands.FirstOrDefault(c => c.StartsWith("DATA UPDATE user "))), string.Join("|", _commands));
+        Assert.Contains("Ann", user);
     }
+}
+
+internal class Provider<T>(List<T> items) : IDataProvider<T>
+{
+    public async IAsyncEnumerable<T?> GetAll([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+    {
+        foreach (var item in items.ToList()) { await Task.Yield(); yield return item; }
+    }
+    public ValueTask<T?> Get(string uid, CancellationToken token) => throw new NotSupportedException();
+    public ValueTask<T?> Find(T probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> FindAll(T? probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> FindAll(T?[] probe, CancellationToken token) => throw new NotSupportedException();
+    public async IAsyncEnumerable<PagedResponse<T?>> GetAllPaged([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+    {
+        await Task.Yield();
+        yield return new PagedResponse<T?>(new PageToken(items.Count, 0, items.Count), items.ToList()!);
+    }
+    public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T? probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T?[] probe, CancellationToken token) => throw new NotSupportedException();
 }
