@@ -15,5 +15,6 @@ public enum ActiveDay : byte
     Thursday = 1 << 3,
     Friday = 1 << 4,
     Saturday = 1 << 5,
-    Sunday = 1 << 6
+    Sunday = 1 << 6,
+    Everyday = Monday | Tuesday | Wednesday | Thursday | Friday | Saturday | Sunday
 }
