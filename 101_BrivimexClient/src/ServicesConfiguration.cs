@@ -1,8 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Extensions.Hosting;
-using Brivimex.Service;
-using Brivimex.Segment.Service.Storage;
 
 namespace Brivimex.Client
 {
@@ -18,8 +15,7 @@ namespace Brivimex.Client
     {
         /// <summary>
         /// Registers the factories that <see cref="BrivimexClients"/> resolves, each through its part's
-        /// own registration; the storage segment's registrations name clients that stay out of the
-        /// build, so its factories are registered here one by one.
+        /// own registration.
         /// </summary>
         public void Configure(HostBuilderContext hostContext, IServiceCollection services)
         {
@@ -40,20 +36,20 @@ namespace Brivimex.Client
                 .AddVisitorControlClient()
                 .AddTelegramClient()
                 .AddMailerClient()
-                .AddClientNotifyClient();
-
-            services.TryAddSingleton<IEndpointFactory<IStorageAccessGroupServiceClient>, StorageAccessGroupServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageAccessPointServiceClient>, StorageAccessPointServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageAccessScheduleServiceClient>, StorageAccessScheduleServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageAclProviderServiceClient>, StorageAclProviderServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageDepartmentServiceClient>, StorageDepartmentServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageNodeServiceClient>, StorageNodeServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageSubjectServiceClient>, StorageSubjectServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageTerritoryServiceClient>, StorageTerritoryServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageWorktimeScheduleServiceClient>, Brivimex.Segment.Service.Storage.Client.StorageWorktimeScheduleServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageProductionCalendarServiceClient>, StorageProductionCalendarServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageOperatorServiceClient>, StorageOperatorServiceClientFactory>();
-            services.TryAddSingleton<IEndpointFactory<IStorageIdentifierServiceClient>, StorageIdentifierServiceClientFactory>();
+                .AddClientNotifyClient()
+                .AddSegmentStorageAccessGroupServiceClient()
+                .AddSegmentStorageAccessPointServiceClient()
+                .AddSegmentStorageAccessScheduleServiceClient()
+                .AddSegmentStorageAclProviderServiceClient()
+                .AddSegmentStorageDepartmentServiceClient()
+                .AddSegmentStorageNodeServiceClient()
+                .AddSegmentStorageSubjectServiceClient()
+                .AddSegmentStorageTerritoryServiceClient()
+                .AddSegmentStorageWorktimeServiceClient()
+                .AddSegmentStorageProductionCalendarServiceClient()
+                .AddSegmentStorageOperatorServiceClient()
+                .AddSegmentStorageSystemServiceClient()
+                .AddSegmentStorageIdentifierServiceClient();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage
     /// Builds department store clients and initializes them before handing them out, so callers
     /// never receive an uninitialized client.
     /// </summary>
-    internal class StorageDepartmentServiceClientFactory : IEndpointFactory<IStorageDepartmentServiceClient>
+    internal class StorageDepartmentServiceClientFactory : IEndpointFactory<IStorageDepartmentServiceClient>, IFactory<IStorageDepartmentServiceClient>
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly IServiceContext _context;

@@ -11,7 +11,7 @@ namespace Brivimex.Segment.Service.Storage
     /// Builds device store clients and initializes them before returning, so a returned client is
     /// ready to use.
     /// </summary>
-    internal class StorageDeviceServiceClientFactory : IEndpointFactory<IStorageDeviceServiceClient>
+    internal class StorageDeviceServiceClientFactory : IEndpointFactory<IStorageDeviceServiceClient>, IFactory<IStorageDeviceServiceClient>
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly IServiceContext _context;

@@ -68,7 +68,7 @@ namespace Brivimex.Segment.Service.Storage
         public async Task<MqttResult<LogicalDeviceDto>> Get(Guid id, RequestParameters parameters = null) 
             => await Get(id.ToString(), parameters); 
 
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> Get(System.Collections.Generic.IEnumerable<Guid> ids, RequestParameters parameters = null) 
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> Get(global::System.Collections.Generic.IEnumerable<Guid> ids, RequestParameters parameters = null) 
             => await Get(ids.Select(x => x.ToString()), parameters);
 
         public async Task<MqttResult<LogicalDeviceDto>> Get(string id, RequestParameters parameters = null)
@@ -77,7 +77,7 @@ namespace Brivimex.Segment.Service.Storage
             // An empty or missing Items list yields a null device rather than an error.
             return await result.AsMqttResult<LogicalDeviceDto>(delivery => delivery.GetPayload<LogicalDevicesGetResponse>().Items?.FirstOrDefault());
         }
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> Get(System.Collections.Generic.IEnumerable<string> ids, RequestParameters parameters = null)
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> Get(global::System.Collections.Generic.IEnumerable<string> ids, RequestParameters parameters = null)
         {
             var result = Command(new LogicalDevicesGetArguments(ids), parameters);
             // A null Items list becomes an empty list, so callers never receive null here.
@@ -105,7 +105,7 @@ namespace Brivimex.Segment.Service.Storage
 
         #region Delete/Unregister
 
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesDelete(System.Collections.Generic.IEnumerable<string> ids, RequestParameters parameters = null)
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesDelete(global::System.Collections.Generic.IEnumerable<string> ids, RequestParameters parameters = null)
         {
             var result = Command(new LogicalDevicesDeleteArguments(ids), parameters);
             // The reply lists the devices that were removed. A null list becomes empty.
@@ -122,7 +122,7 @@ namespace Brivimex.Segment.Service.Storage
 
         #region LogicalDevicesGetByCorrelationData
 
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesGetByCorrelationData(LogicalDevicesGetByCorrelationDataArguments arguments, RequestParameters parameters = null)
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesGetByCorrelationData(LogicalDevicesGetByCorrelationDataArguments arguments, RequestParameters parameters = null)
         {
             var result = Command(arguments, parameters);
             // This reply is read with the LogicalDevicesDeleteResponse shape, and only its Items
@@ -133,17 +133,17 @@ namespace Brivimex.Segment.Service.Storage
 
         #region LogicalDevicesOrphanedByNodeName
 
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesOrphanedByNodeName(string nodeName, RequestParameters parameters = null)
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesOrphanedByNodeName(string nodeName, RequestParameters parameters = null)
         {
             // A single name is wrapped in a one-item set, so one request shape serves both
             // overloads.
-            var result = Command(new LogicalDevicesOrphanedByNodeNamesArguments{ NodeNames = new System.Collections.Generic.HashSet<string> { nodeName } }, parameters);
+            var result = Command(new LogicalDevicesOrphanedByNodeNamesArguments{ NodeNames = new global::System.Collections.Generic.HashSet<string> { nodeName } }, parameters);
             // Devices come back from the Items list, and a null list becomes empty.
             return await result.AsMqttResult(delivery => delivery.GetPayload<LogicalDevicesDeleteResponse>().Items.EmptyIfNull());
         }
 
-        public async Task<MqttResult<System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesOrphanedByNodeNames(
-            System.Collections.Generic.HashSet<string> nodeNames, 
+        public async Task<MqttResult<global::System.Collections.Generic.IList<LogicalDeviceDto>>> LogicalDevicesOrphanedByNodeNames(
+            global::System.Collections.Generic.HashSet<string> nodeNames, 
             RequestParameters parameters = null)
         {
             // The set is passed on as it is, so duplicate names cannot reach the request.

@@ -6,7 +6,7 @@ using Brivimex.Service;
 
 namespace Brivimex.Segment.Service.Storage 
 {
-    class StorageNodeServiceClientFactory : IEndpointFactory<IStorageNodeServiceClient>
+    class StorageNodeServiceClientFactory : IEndpointFactory<IStorageNodeServiceClient>, IFactory<IStorageNodeServiceClient>
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly IServiceContext _context;

@@ -6,7 +6,7 @@ using Microsoft.Extensions.Logging;
 
 namespace Brivimex.Segment.Service.Storage
 {
-    internal class StorageSystemServiceClientFactory : IFactory<IStorageSystemServiceClient>
+    internal class StorageSystemServiceClientFactory : IFactory<IStorageSystemServiceClient>, IEndpointFactory<IStorageSystemServiceClient>
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly IServiceContext _context;        

@@ -185,5 +185,14 @@ public enum EventCategoryType
     Diagnostic = 45,
 
     [EnumMember(Value = "work_session")]
-    WorkSession = 46
+    WorkSession = 46,
+
+    [EnumMember(Value = "maintenance")]
+    Maintenance = 47,
+
+    [EnumMember(Value = "trace")]
+    Trace = 48,
+
+    [EnumMember(Value = "branch")]
+    Branch = 49
 }

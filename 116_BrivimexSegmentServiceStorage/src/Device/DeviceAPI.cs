@@ -1,4 +1,3 @@
-using Brivimex.Device.Manager.Commands;
 using Brivimex.API;
 using Brivimex.API.Commands;
 using Brivimex.API.Resources;
@@ -64,37 +63,37 @@ namespace Brivimex.Segment.Service.Storage.Device
             /// </summary>
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesListArguments), required: true)]
+            [ApiArgument(typeof(DevicesListArguments))]
             [ApiReturn(typeof(DevicesListResponse))]
             public const string DevicesList = "devices_list";
 
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesGetArguments), required: false)]
+            [ApiArgument(typeof(DevicesGetArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesGetResponse))]
             public const string DevicesGet = "devices_get";
 
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesQueryArguments), required: false)]
+            [ApiArgument(typeof(DevicesQueryArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesQueryResponse))]
             public const string DevicesQuery = "devices_query";
 
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesQueryQlArguments), required: false)]
+            [ApiArgument(typeof(DevicesQueryQlArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesQueryQlResponse))]
             public const string DevicesQueryQl = "devices_query_ql";
 
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesGetByCategoriesArguments), required: false)]
+            [ApiArgument(typeof(DevicesGetByCategoriesArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesGetByCategoriesResponse))]
             public const string DevicesGetByCategories = "devices_get_by_categories";
 
             [Title]
             [Description]
-            [ApiArgument(typeof(Brivimex.Device.Manager.Commands.DevicesGetByCorrelationDataArguments), required: false)]
+            [ApiArgument(typeof(Brivimex.Device.Manager.Commands.DevicesGetByCorrelationDataArguments), isOptional: true)]
             [ApiReturn(typeof(Brivimex.Device.Manager.Commands.DevicesGetByCorrelationDataResponse))]
             public const string DevicesGetByCorrelationData = "devices_get_by_correlation_data";
 
@@ -104,7 +103,7 @@ namespace Brivimex.Segment.Service.Storage.Device
             /// </summary>
             [Title]
             [Description]
-            [ApiArgument(typeof(DevicesDiscoverArguments), required: true)]
+            [ApiArgument(typeof(DevicesDiscoverArguments))]
             [ApiReturn(typeof(DevicesDiscoverResponse))]
             public const string DevicesDiscover = "devices_discover";
 
@@ -115,7 +114,7 @@ namespace Brivimex.Segment.Service.Storage.Device
             /// </summary>
             [TitleLocalized(typeof(Brivimex.Device.Manager.Resources.DeviceManagerBaseAPITitle))]
             [DescriptionLocalized(typeof(Brivimex.Device.Manager.Resources.DeviceManagerBaseAPIDescription))]
-            [ApiArgument(typeof(DevicesRegisterArguments), required: false)]
+            [ApiArgument(typeof(DevicesRegisterArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesRegisterResponse))]
             public const string DevicesRegister = "devices_register";
 
@@ -125,7 +124,7 @@ namespace Brivimex.Segment.Service.Storage.Device
             /// </summary>
             [TitleLocalized(typeof(BaseAPITitle))]
             [DescriptionLocalized(typeof(BaseAPITitle))]
-            [ApiArgument(typeof(DevicesModifyArguments), required: false)]
+            [ApiArgument(typeof(DevicesModifyArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesModifyResponse))]
             public const string DevicesModify = "devices_modify";
 
@@ -133,12 +132,12 @@ namespace Brivimex.Segment.Service.Storage.Device
             /// <summary>
             /// No ApiReturn is declared, unlike every other command here.
             /// </summary>
-            [ApiArgument(typeof(DevicesUnregisterArguments), required: false)]
+            [ApiArgument(typeof(DevicesUnregisterArguments), isOptional: true)]
             [TitleLocalized(typeof(Brivimex.Device.Manager.Resources.DeviceManagerBaseAPITitle))]
             [DescriptionLocalized(typeof(Brivimex.Device.Manager.Resources.DeviceManagerBaseAPIDescription))]
             public const string DevicesUnregister = "devices_unregister";
 
-            [ApiArgument(typeof(DevicesDeleteByNodeNamesArguments), required: false)]
+            [ApiArgument(typeof(DevicesDeleteByNodeNamesArguments), isOptional: true)]
             [ApiReturn(typeof(DevicesDeleteByNodeNamesResponse))]
             [Title]
             [Description]
@@ -149,14 +148,14 @@ namespace Brivimex.Segment.Service.Storage.Device
             // --------
             #region ScopesGet
             [TitleLocalized(typeof(BaseAPITitle))]
-            [ApiArgument(typeof(EntitiesScopesGetArguments), required: false)]
+            [ApiArgument(typeof(EntitiesScopesGetArguments), isOptional: true)]
             [ApiReturn(typeof(EntitiesScopesGetResponse))]
             public const string ScopesGet = "scopes_get";
             #endregion
 
             #region ScopesSet
             [TitleLocalized(typeof(BaseAPITitle))]
-            [ApiArgument(typeof(EntitiesScopesSetArguments), required: false)]
+            [ApiArgument(typeof(EntitiesScopesSetArguments), isOptional: true)]
             [ApiReturn(typeof(EntitiesScopesSetResponse))]
             public const string ScopesSet = "scopes_set";
             #endregion

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.Logging;
 
 using Brivimex.API;
-using Brivimex.API.Client;
 using Brivimex.API.Commands;
 using Brivimex.API.Events;
 using Brivimex.API.Metadata;

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
-using Brivimex.Services;
 using Brivimex.Service;
 
 using System;

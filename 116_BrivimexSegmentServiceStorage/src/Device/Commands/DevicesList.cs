@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Device.Commands;
 
-using System;
-using System.Collections.Generic;
+using global::System;
+using global::System.Collections.Generic;
 using Brivimex;
 using Newtonsoft.Json;
 using Brivimex.Segment.Service.Storage.Device.Dto;

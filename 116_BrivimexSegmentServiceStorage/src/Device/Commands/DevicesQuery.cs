@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Device.Commands;
 
-using System.Collections.Generic;
+using global::System.Collections.Generic;
 using Brivimex;
 using Brivimex.Segment.Service.Storage.Device.Dto;
 using Brivimex.Segment.Service.Storage.Device.Filters;

@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Device.Commands;
 
-using System;
-using System.Collections.Generic;
+using global::System;
+using global::System.Collections.Generic;
 using Brivimex;
 using Brivimex.Segment.Service.Storage.Device.DtoQl;
 using Brivimex.Segment.Service.Storage.Device.Filters;

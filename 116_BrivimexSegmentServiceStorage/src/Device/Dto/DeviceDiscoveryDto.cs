@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Device.Dto;
 
-using System.Net;
+using global::System.Net;
 using Newtonsoft.Json;
 
 /// <summary>

@@ -1,8 +1,8 @@
 namespace Brivimex.Segment.Service.Storage.Device.Dto;
 
-using System;
-using System.Collections.Generic;
-using System.Json.Serialization;
+using global::System;
+using global::System.Collections.Generic;
+using global::System.Json.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Brivimex;
@@ -27,7 +27,7 @@ public class DeviceDto
     /// missing value leaves default(DateTimeOffset).
     /// </summary>
     [JsonProperty(PropertyName = "registered_at")]
-    [JsonConverter(typeof(ISO8601.DateTimeOffsetWithMillisecondsConverter))]
+    [JsonConverter(typeof(global::System.Json.Serialization.ISO8601.DateTimeOffsetWithMillisecondsConverter))]
     public DateTimeOffset RegisteredAt { get; set; }
 
     [JsonProperty(PropertyName = "registered_by")]

@@ -1,7 +1,7 @@
 namespace Brivimex.Segment.Service.Storage.Device.Events;
 
-using System.Collections.Generic;
-using System.Linq;
+using global::System.Collections.Generic;
+using global::System.Linq;
 
 using Newtonsoft.Json;
 using Brivimex;

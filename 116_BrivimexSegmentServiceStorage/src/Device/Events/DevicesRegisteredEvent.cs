@@ -1,6 +1,6 @@
 namespace Brivimex.Segment.Service.Storage.Device.Events;
 
-using System.Collections.Generic;
+using global::System.Collections.Generic;
 
 using Newtonsoft.Json;
 using Brivimex;
