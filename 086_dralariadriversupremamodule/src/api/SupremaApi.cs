@@ -16,7 +16,6 @@ using dralaria.driver.suprema.module.api.client;
 using dralaria.driver.suprema.module.api.models;
 using dralaria.driver.suprema.module.api.models.access;
 using dralaria.driver.suprema.module.api.models.audit;
-using dralaria.driver.suprema.module.api.models.cards;
 using dralaria.driver.suprema.module.api.models.devices;
 using dralaria.driver.suprema.module.api.models.doors;
 using dralaria.driver.suprema.module.api.models.events;
@@ -640,7 +639,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                 "ACS clear completed with {SkippedCount} skipped object(s)", skippedCount);
         }
 
-        return new SupremaApiResult(true, skippedCount: skippedCount);
+        return new SupremaApiResult(true, SkippedCount: skippedCount);
     }
 
     private async Task<int> clearAllUsersAsync(CancellationToken cancellationToken)
@@ -1360,7 +1359,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             var action = row.GetUserAuditAction();
             // The full user record is fetched only for register or update actions. If the fetch
             // fails, the audit is still sent with a null user.
-            if ((action == UserAuditAction.RegisterUser || action == UserAuditAction.RegisterOrUpdateUser) &&
+            if ((action == UserAuditAction.Add || action == UserAuditAction.Update) &&
                 row.TryParseTarget(out var userId, out _))
             {
                 try
@@ -1412,7 +1411,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             var action = row.GetUserAuditAction();
             // Uses the same action values as the user audit to decide when to fetch the group
             // record.
-            if (action == UserAuditAction.RegisterUser || action == UserAuditAction.RegisterOrUpdateUser)
+            if (action == UserAuditAction.Add || action == UserAuditAction.Update)
             {
                 try
                 {

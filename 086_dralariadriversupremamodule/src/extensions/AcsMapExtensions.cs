@@ -1,6 +1,5 @@
 using dralaria.boilerplate.common.models;
 using dralaria.boilerplate.data.model;
-using dralaria.driver.lib.extensions;
 using System.Collections.Generic;
 
 namespace dralaria.driver.suprema.module.extensions

@@ -245,9 +245,9 @@ public static class AuditExtensions
             auditEvent.Id,
             auditEvent.FriendlyName,
             auditEvent.Description,
-            from: null,
-            to: toDepartment(groupRef),
-            date: auditDate);
+            oldElement: null,
+            newElement: toDepartment(groupRef),
+            wasOccured: auditDate);
     }
 
     private static Department toDepartment(UserGroupIdRef groupRef)

@@ -37,7 +37,7 @@ static class DataExtensions
     }
 
     public static IReadOnlyList<Department>
-        BuildDepartmentTree(IReadOnlyList<UserGroup> groups)
+        BuildDepartmentTree(this IReadOnlyList<UserGroup> groups)
     {
         if (groups.Count == 0)
         {
@@ -173,7 +173,7 @@ static class DataExtensions
             {
                 // Days outside 0 to 6 or unparsable are dropped with all their segments.
                 ActiveDay days = toActiveDay(daily.Day_index);
-                if (days == ActiveDay.None || daily.Time_segments == null)
+                if (days == ActiveDay.Never || daily.Time_segments == null)
                 {
                     continue;
                 }
@@ -265,7 +265,7 @@ static class DataExtensions
     {
         if (!int.TryParse(dayIndex, out var index))
         {
-            return ActiveDay.None;
+            return ActiveDay.Never;
         }
 
         // Day 0 is Sunday, matching expandDayIndices when writing back.
@@ -278,7 +278,7 @@ static class DataExtensions
             4 => ActiveDay.Thursday,
             5 => ActiveDay.Friday,
             6 => ActiveDay.Saturday,
-            _ => ActiveDay.None
+            _ => ActiveDay.Never
         };
     }
 

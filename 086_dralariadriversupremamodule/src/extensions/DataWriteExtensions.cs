@@ -30,7 +30,7 @@ static class DataWriteExtensions
     /// name character, so the result can exceed the limit.
     /// </summary>
     internal static string
-        CreateBioStarObjectName(string? baseName, string mapKey, int maxLength = 48)
+        CreateBioStarObjectName(this string? baseName, string mapKey, int maxLength = 48)
     {
         var name = string.IsNullOrWhiteSpace(baseName) ? mapKey : baseName.Trim();
         var suffix = $"_{mapKey}";

@@ -12,6 +12,7 @@ using Microsoft.Extensions.Localization;
 using static dralaria.lib.driver.@extension.DriverACSExtension;
 using static dralaria.driver.suprema.module.service.Utils;
 using dralaria.driver.suprema.module.api;
+using dralaria.driver.suprema.module.service;
 
 
 internal static class EventsExtensions
@@ -33,7 +34,7 @@ internal static class EventsExtensions
     
         // Prefers the nested device id when it is positive; otherwise falls back to parsing the
         // packet device id, and 0 (unparseable or missing) means no device lookup happens.
-        long effectiveDeviceId = e.DeviceId?.IdLong is (> 0) deviceId ? deviceId : long.TryParse(e.PktDeviceId, out long parsedDeviceId) ? parsedDeviceId : 0;
+        long effectiveDeviceId = e.DeviceId?.IdLong is long deviceId and > 0 ? deviceId : long.TryParse(e.PktDeviceId, out long parsedDeviceId) ? parsedDeviceId : 0;
     
         // Successful verify and identify events are reported as ACCESS_IN; every other event keeps
         // its normalized type name, and a null result marks the event as unhandled.
@@ -57,7 +58,7 @@ internal static class EventsExtensions
         {
             return
             [
-                CreateEvent(
+                Utils.CreateEvent(
                     root, 
                     localizer,
                     "UNHANDLED_EVENT", 
@@ -81,7 +82,7 @@ internal static class EventsExtensions
                 if(door is not null && e.EventTypeId?.Name is not null)
                 {
                     result = result.Append(
-                        CreateEvent(
+                        Utils.CreateEvent(
                             door, 
                             localizer,
                             e.EventTypeId.NormalizedName, 
@@ -93,7 +94,7 @@ internal static class EventsExtensions
                 } else 
                 {
                     result = result.Append(
-                        CreateEvent(
+                        Utils.CreateEvent(
                             root, 
                             localizer,
                             "UNHANDLED_EVENT", 
@@ -119,7 +120,7 @@ internal static class EventsExtensions
                 if(e.EventTypeId?.Name is not null && eventId != e.EventTypeId.NormalizedName)
                 {
                     result = result.Append(
-                        CreateEvent(
+                        Utils.CreateEvent(
                             unit, 
                             localizer,
                             e.EventTypeId.NormalizedName, 
@@ -131,7 +132,7 @@ internal static class EventsExtensions
                 }
 
                 result = result.Append(
-                    CreateEvent(
+                    Utils.CreateEvent(
                         unit, 
                         localizer,
                         eventId, 
@@ -150,7 +151,7 @@ internal static class EventsExtensions
         if(!handled)
         {
             result = result.Append(
-                CreateEvent(
+                Utils.CreateEvent(
                     root, 
                     localizer,
                     "UNHANDLED_EVENT", 

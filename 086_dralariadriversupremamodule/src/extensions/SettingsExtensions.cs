@@ -67,9 +67,9 @@ internal static class SettingsExtensions
             Host: uri.ToString(),
             Login: login!,
             Password: password!,
-            PollingPeriodMs: interval,
-            NodeUid: root.Uid,
-            Guid: guid);
+            PollPeriodMs: interval,
+            RootUid: root.Uid,
+            SyncGuid: guid);
     }
 
     internal static bool IsDynamicEnabled(this RootNode<ISupremaApi> root)

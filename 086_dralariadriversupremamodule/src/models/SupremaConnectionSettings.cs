@@ -1,4 +1,3 @@
-using dralaria.driver.suprema.module.enums;
 using System;
 
 namespace dralaria.driver.suprema.module.models

@@ -1,4 +1,3 @@
-using dralaria.driver.suprema.module.enums;
 
 namespace dralaria.driver.suprema.module.models
 {

@@ -1,4 +1,3 @@
-using dralaria.driver.suprema.module.enums;
 
 namespace dralaria.driver.suprema.module.models
 {
@@ -9,7 +8,7 @@ namespace dralaria.driver.suprema.module.models
     {
         public long Id { get; init; }
 
-        public DoorStatus Status { get; init; } = DoorStatus.Unknown;
+        public DoorStatus Status { get; init; } = DoorStatus.Normal;
 
         public bool Opened { get; init; } = false;
 

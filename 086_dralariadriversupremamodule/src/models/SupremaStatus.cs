@@ -1,4 +1,3 @@
-using dralaria.driver.suprema.module.enums;
 using System;
 using System.Collections.Generic;
 

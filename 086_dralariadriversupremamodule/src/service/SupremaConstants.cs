@@ -150,14 +150,14 @@ public class SupremaConstants {
     internal static AlarmLevel GetOwnerAlarmLevel(string state) {
         // An unknown owner state counts as critical like a lost link, so a never-polled server
         // alarms until its first status arrives. Comparison is ordinal and case-sensitive.
-        if(state == ST_UNKNOWN || state == ST_DISCONNECTED) return AlarmLevel.CRITICAL;
+        if(state == ST_UNKNOWN || state == ST_DISCONNECTED) return AlarmLevel.Critical;
         return AlarmLevel.NONE;
     }
 
     internal static AlarmLevel GetDeviceAlarmLevel(string state) {
         // Tamper, TCP and RS485 disconnects are listed in ALL_DEVICE_ST but fall through to none;
         // only unknown and disconnected alarm.
-        if(state == ST_UNKNOWN || state == ST_DISCONNECTED) return AlarmLevel.CRITICAL;
+        if(state == ST_UNKNOWN || state == ST_DISCONNECTED) return AlarmLevel.Critical;
         return AlarmLevel.NONE;
     }
 
@@ -171,7 +171,7 @@ public class SupremaConstants {
             case ST_DOOR_ALARM_HELD_OPEN:
             case ST_DOOR_ALARM_APB:
             case ST_DISCONNECTED:
-                return AlarmLevel.CRITICAL;
+                return AlarmLevel.Critical;
             default:
                 return AlarmLevel.NONE;
         }

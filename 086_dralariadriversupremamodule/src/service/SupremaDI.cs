@@ -5,6 +5,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using dralaria.boilerplate.common.services;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.suprema.module.api;
 using dralaria.driver.suprema.module.api.client;
 using dralaria.driver.suprema.module.custom_fields;
@@ -19,8 +20,11 @@ public class SupremaDI : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection("dralaria.driver.suprema").Exists()) return;
+
         // Add db context factory
-        services.AddDbContextFactory<SupremaContext>(config);
+        CommonServices.AddDbContextFactory<SupremaContext>(services, config);
 
         // Add options
         services.Configure<SupremaOptions>(opt => config.GetSection("dralaria.driver.suprema").Bind(opt));

@@ -59,7 +59,7 @@ internal class SupremaDataConsumer(
 
         if (!authorized)
         {
-            yield return new Progression(100, false, DataError.TransferError, "");
+            yield return new Progression(100, false, DataError.RealisationFailed, "");
             yield break;
         }
         
@@ -76,7 +76,7 @@ internal class SupremaDataConsumer(
                     _localizer["fmt_error_reason", clearResult.Error].Value);
             var clearedEvent = _root.CreateErrorEvent(_localizer, message);
             await _root.DataBus.Write(clearedEvent, token);
-            yield return new Progression(100, false, DataError.TransferError, "");
+            yield return new Progression(100, false, DataError.RealisationFailed, "");
             yield break;
         }
 
@@ -93,21 +93,21 @@ internal class SupremaDataConsumer(
         // placed in a single level of the template used as the query filter.
         var accessPoints = doorAccess
             .Select(
-                    x => FactoryExtension.CreateAccessPoint(uid: x.DeviceIxrarenUid)
+                    x => FactoryExtension.CreateAccessPoint(uid: x.DeviceIxrarenUid, name: "", timezone: Timezone.Always)
                 )
             .DistinctBy(x => x.Uid)
-            .Append(FactoryExtension.CreateAccessPoint(uid: "", name: "Always"))
+            .Append(FactoryExtension.CreateAccessPoint(uid: "", name: "Always", timezone: Timezone.Always))
             .ToList();
         var templatePerson = new Person
         {
             AccessData = new([
                 FactoryExtension.CreateLevel(
                     uid: "",
-                    index: 0,
+                    serialId: 0,
                     name: "",
                     accessPoints: accessPoints
                 ),
-            ]),
+            ], []),
         };
 
         List<Person> personsToUpload = [];
@@ -159,7 +159,7 @@ internal class SupremaDataConsumer(
         // enumerating there never lets the event be written.
         if (failuresCount > 0 || clearResult.SkippedCount > 0)
         {
-            yield return new Progression(100, false, DataError.TransferError, "");
+            yield return new Progression(100, false, DataError.RealisationFailed, "");
 
             var hasPersonFailures = failuresCount > 0;
             var hasClearSkips = clearResult.SkippedCount > 0;
@@ -218,7 +218,7 @@ internal class SupremaDataConsumer(
     {
         if (one is not Person person)
         {
-            return DataError.IncompatibleArguments;
+            return DataError.InvalidEntityTypeId;
         }
         
         var doorAccess = root.ToDoorAccess();
@@ -233,7 +233,7 @@ internal class SupremaDataConsumer(
         if (!result.Success)
         {
             await writePersonError(root, "failed_create_user", result.Error, token);
-            return DataError.TransferError;
+            return DataError.RealisationFailed;
         }
         
         return DataError.None;
@@ -244,7 +244,7 @@ internal class SupremaDataConsumer(
         // Only the new person is sent; the old one is just type-checked.
         if (oldOne is not Person _ || newOne is not Person person)
         {
-            return DataError.IncompatibleArguments;
+            return DataError.InvalidEntityTypeId;
         }
         
         var doorAccess = root.ToDoorAccess();
@@ -258,7 +258,7 @@ internal class SupremaDataConsumer(
         if (!result.Success)
         {
             await writePersonError(root, "failed_update_user", result.Error, token);
-            return DataError.TransferError;
+            return DataError.RealisationFailed;
         }
         
         return DataError.None;
@@ -268,7 +268,7 @@ internal class SupremaDataConsumer(
     {
         if (one is not Person person)
         {
-            return DataError.IncompatibleArguments;
+            return DataError.InvalidEntityTypeId;
         }
         
         var doorAccess = root.ToDoorAccess();
@@ -283,7 +283,7 @@ internal class SupremaDataConsumer(
         if (!result.Success)
         {
             await writePersonError(root, "failed_delete_user", result.Error, token);
-            return DataError.TransferError;
+            return DataError.RealisationFailed;
         }
 
         return DataError.None;

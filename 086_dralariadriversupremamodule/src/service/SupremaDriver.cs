@@ -13,7 +13,6 @@ using dralaria.driver.suprema.module.custom_fields;
 using dralaria.driver.suprema.module.extensions;
 using dralaria.driver.suprema.module.models;
 using dralaria.lib.driver.abstraction;
-using dralaria.lib.driver.custom_fields;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -51,7 +50,7 @@ internal class SupremaDriver : Driver<ISupremaApi>
         _personProvider = personProvider;
     }
 
-    protected override async IAsyncEnumerable<(string parent, IUnit unit)> DownloadConfiguration(RootNode<ISupremaApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+    protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<ISupremaApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         var logic = root.DeviceLogic;
 
@@ -192,7 +191,7 @@ internal class SupremaDriver : Driver<ISupremaApi>
         }
     }
 
-    protected override Task UpdateSettings(RootNode<ISupremaApi> root, IUnit? node, ISettings? settings, IDictionary<string, (object? oldval, object? newval)> changes, CancellationToken token)
+    protected override Task UpdateSettings(RootNode<ISupremaApi> root, IUnit? node, ISettings? settings, IDictionary<string, (object? oldVal, object? newVal)> changes, CancellationToken token)
     {
         // Only changes to the root's own settings restart the connection. Settings changed on
         // child units are ignored here.

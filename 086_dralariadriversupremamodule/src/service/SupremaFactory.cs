@@ -31,8 +31,8 @@ public class SupremaFactory : UnitFactory<SupremaFactory>
         _logger.LogDebug(113, "Create " + uid + " with internalType " + internalType);
         SupremaUnit ixrarenUnit = internalType switch
         {
-            "AX_SUPREMA_DEVICE" => new SupremaUnit(uid, internalType, name, UnitType.SERVICE_CONNECTOR, settings),
-            "AX_SUPREMA_DOOR" => new SupremaDoorUnit(uid, internalType, name, UnitType.SERVICE_RDR, settings),
+            "AX_SUPREMA_DEVICE" => new SupremaUnit(uid, internalType, name, UnitType.Controller, settings),
+            "AX_SUPREMA_DOOR" => new SupremaDoorUnit(uid, internalType, name, UnitType.Reader, settings),
             _ => throw new InvalidOperationException("Bad tree structure"),
         };
         

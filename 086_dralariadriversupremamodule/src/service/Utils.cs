@@ -276,7 +276,7 @@ public static class Utils
             }
         }
 
-        if (status.Status != DoorStatus.NONE)
+        if (status.Status != DoorStatus.Normal)
         {
             if (status.Status.HasFlag(DoorStatus.ScheduleLocked))
             {

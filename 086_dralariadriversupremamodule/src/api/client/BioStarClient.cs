@@ -413,3 +413,20 @@ internal sealed class JsonStringLongConverter : JsonConverter<long>
     public override void Write(Utf8JsonWriter writer, long value, JsonSerializerOptions options) =>
         writer.WriteNumberValue(value);
 }
+
+internal sealed class JsonStringIntConverter : JsonConverter<int>
+{
+    /// <summary>
+    /// Counts and codes may arrive as strings or numbers; anything else reads as 0.
+    /// </summary>
+    public override int Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+        => reader.TokenType switch
+        {
+            JsonTokenType.String => int.TryParse(reader.GetString(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out var n) ? n : 0,
+            JsonTokenType.Number => reader.GetInt32(),
+            _ => 0
+        };
+
+    public override void Write(Utf8JsonWriter writer, int value, JsonSerializerOptions options) =>
+        writer.WriteNumberValue(value);
+}

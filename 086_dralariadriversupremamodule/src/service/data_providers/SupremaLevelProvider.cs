@@ -220,8 +220,8 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         // zero between, e.g. 12 levels give PageToken(12, 0, 12). This page is yielded even when
         // it is empty.
         yield return new PagedResponse<Level>(
-            pageToken: new PageToken(levels.Count, 0, levels.Count),
-            items: levels);
+            PageToken: new PageToken(levels.Count, 0, levels.Count),
+            Items: levels);
     }
 
     public IAsyncEnumerable<PagedResponse<Level>> FindAllPaged(

@@ -156,4 +156,14 @@ internal class SupremaTimezoneProvider(ISupremaApi supremaApi, ILogger logger) :
             }
         }
     }
+
+    public IAsyncEnumerable<PagedResponse<Timezone>> FindAllPaged(Timezone probe, CancellationToken token)
+    {
+        throw new NotImplementedException();
+    }
+
+    public IAsyncEnumerable<PagedResponse<Timezone>> FindAllPaged(Timezone[] probe, CancellationToken token)
+    {
+        throw new NotImplementedException();
+    }
 }

@@ -1,4 +1,3 @@
-using dralaria.driver.suprema.module.core;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
