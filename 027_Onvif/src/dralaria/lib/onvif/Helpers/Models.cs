@@ -78,3 +78,33 @@ namespace dralaria.lib.onvif.Helpers
         public int MaxStringLength { get; set; }
     }
 }
+
+namespace dralaria.lib.onvif.Helpers
+{
+    /// <summary>
+    /// A SOAP 1.2 Fault as SoapSerializator reads it: its code with the subcode, and the reason text.
+    /// </summary>
+    public class ResponseFault
+    {
+        [XmlElement(ElementName = "Code", Namespace = "http://www.w3.org/2003/05/soap-envelope")]
+        public FaultCode Code { get; set; }
+        [XmlElement(ElementName = "Reason", Namespace = "http://www.w3.org/2003/05/soap-envelope")]
+        public FaultReason Reason { get; set; } = new FaultReason();
+
+        public override string ToString() => $"{Code?.Value} {Code?.Subcode?.Value}: {Reason?.Text}";
+    }
+
+    public class FaultCode
+    {
+        [XmlElement(ElementName = "Value", Namespace = "http://www.w3.org/2003/05/soap-envelope")]
+        public string Value { get; set; }
+        [XmlElement(ElementName = "Subcode", Namespace = "http://www.w3.org/2003/05/soap-envelope")]
+        public FaultCode Subcode { get; set; }
+    }
+
+    public class FaultReason
+    {
+        [XmlElement(ElementName = "Text", Namespace = "http://www.w3.org/2003/05/soap-envelope")]
+        public string Text { get; set; }
+    }
+}
