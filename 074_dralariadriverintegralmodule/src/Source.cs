@@ -1,3 +1,4 @@
+using dralaria.lib.onvif.Helpers;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 

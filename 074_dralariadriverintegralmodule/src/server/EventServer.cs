@@ -2,6 +2,7 @@ using System.Text;
 using System.Xml.Serialization;
 using dralaria.driver.integral.module.devices;
 using dralaria.driver.integral.module.interfaces;
+using dralaria.driver.integral.module.services;
 using dralaria.driver.integral.module.utils;
 using AutoMapper;
 using Microsoft.AspNetCore.Builder;
@@ -9,6 +10,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
 
 namespace dralaria.driver.integral.module.server;
 
@@ -18,22 +20,25 @@ public class EventServer : IEventServer
     private readonly IMapper                _mapper;
     private readonly IIntegralEndpoint      _integralEndpoint;
     private readonly ILoggerProvider        _loggerProvider;
+    private readonly IOptions<IntegralOptions> _options;
 
     public EventServer(ILogger<EventServer> logger, 
                        IMapper mapper, 
                        IIntegralEndpoint integralEndpoint,
-                       ILoggerProvider loggerProvider)
+                       ILoggerProvider loggerProvider,
+                       IOptions<IntegralOptions> options)
     {
         _logger = logger;
         _mapper = mapper;
         _integralEndpoint = integralEndpoint;
         _loggerProvider = loggerProvider;
+        _options = options;
     }
     
 
     public async Task Start(string address, CancellationToken token)
     {
-        string basePath = $"http://{address}:8088";
+        string basePath = $"http://{address}:{_options.Value.EventPort}";
         
         var builder = WebApplication.CreateBuilder();
         builder.Logging.ClearProviders();

@@ -1,15 +1,8 @@
-using dralaria.driver.integral.module.api;
 using dralaria.driver.integral.module.devices;
-using dralaria.driver.integral.module.devices.childs;
 using dralaria.driver.integral.module.interfaces;
-using dralaria.driver.integral.module.map;
 using dralaria.driver.integral.module.server;
-using dralaria.driver.integral.module.services;
-using dralaria.driver.integral.module.utils;
-using dralaria.lib.driver;
-using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
-using dralaria.primitives.media;
+using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -17,32 +10,19 @@ namespace dralaria.driver.integral.module.services;
 
 public class IntegralDi : IDiModule
 {
-    public void Bind(IDralariaHost host, IConfiguration config)
+    public void ConfigureServices(IServiceCollection services, IConfiguration config)
     {
-        host.Services.AddMediatR(cfg => cfg.RegisterServicesFromAssemblyContaining<IntegralDi>());
+        // Registers only when the host's settings hold this driver's section.
+        if (!config.GetSection("dralaria.driver.integral").Exists()) return;
 
-        host.Services.Configure<IntegralOptions>(opt => config.GetSection("dralaria.driver.integral").Bind(opt));
-        host.Services.AddAutoMapper(typeof(IDiModule), typeof(IntegralDi));
-        host.Services.AddSingleton<IPixelCalculator, PixelCalculator>();
+        services.AddMediatR(cfg => cfg.RegisterServicesFromAssemblyContaining<IntegralDi>());
 
-        host.Services.AddFactory<IntegralFactory>();
-        host.Services.AddDevice<IIntegralEndpoint, IntegralEndpoint>();
-        host.Services.AddDevice<IIntegralConsumer, IntegralConsumer>();
-        host.Services.AddDevice<IIntegralProducer, IntegralProducer>();
-        host.Services.AddDevice<IEventServer, EventServer>();
-        host.Services.AddDevice<IIntegralAdapter, IntegralAdapter>();
+        services.Configure<IntegralOptions>(opt => config.GetSection("dralaria.driver.integral").Bind(opt));
+        services.AddAutoMapper(typeof(IntegralDi));
 
-        host.RegisterAssembly(typeof(IntegralTree));
-        host.Services.AddSingleton(sp => new IntegralTree(sp));
-        host.Services.AddChild<AccessControlModule>();
-        host.Services.AddChild<FireAlarmModule>();
-        host.Services.AddChild<GasAnalysisModule>();
-        host.Services.AddChild<IntroscopyModule>();
-        host.Services.AddChild<MetalDetectorModule>();
-        host.Services.AddChild<NeutronProbingModule>();
-        host.Services.AddChild<RadiationMonitoringModule>();
-        host.Services.AddChild<SteamDetectorModule>();
-        host.Services.AddChild<VideoSurveillanceModule>();
-        host.Services.AddChild<VehicleInspectionModule>();
+        services.AddScoped<IDeviceController, IntegralDriver>()
+            .AddTransient<IUnitFactory, IntegralFactory>();
+        services.AddSingleton<IIntegralEndpoint, IntegralEndpoint>();
+        services.AddTransient<IEventServer, EventServer>();
     }
 }

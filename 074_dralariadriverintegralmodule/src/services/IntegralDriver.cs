@@ -228,11 +228,11 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         // CONNECTED and DISCONNECTED are kept as a complementary pair. One is active with its
         // alarm level while the other is inactive at None, so the platform never shows both at
         // once.
-        var updated = root.ListCurrentStates.Update(root.CreateState("CONNECTED", Localizer["state_integral_controller_connected"], conInfo.IsConnected, conInfo.IsConnected ? AlarmLevel.None : AlarmLevel.Critical));
+        var updated = root.ListCurrentStates.Update(root.CreateState("CONNECTED", Localizer["state_integral_controller_connected"], conInfo.IsConnected, conInfo.IsConnected ? AlarmLevel.NONE : AlarmLevel.Critical));
 
         // The bitwise OR is used instead of the short-circuiting || so the second state is always
         // updated, even when the first one changed.
-        updated |= root.ListCurrentStates.Update(root.CreateState("DISCONNECTED", Localizer["state_integral_controller_disconnected"], !conInfo.IsConnected, !conInfo.IsConnected ? AlarmLevel.Critical : AlarmLevel.None));
+        updated |= root.ListCurrentStates.Update(root.CreateState("DISCONNECTED", Localizer["state_integral_controller_disconnected"], !conInfo.IsConnected, !conInfo.IsConnected ? AlarmLevel.Critical : AlarmLevel.NONE));
 
         // The states are written and an event is raised only on a real transition, so repeated
         // connection reports stay quiet.
@@ -390,7 +390,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
                     {
                         switch ((IntegralIntroscopyTypeEvent)eventType.eventId)
                         {
-                            case IntegralIntroscopyTypeEvent.Limit:
+                            case IntegralIntroscopyTypeEvent.LimitExceeded:
                                 {
                                     integralEvent = new IntroscopyLimitExceeded();
                                     break;
@@ -543,7 +543,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
                         if (integralEvent != null)
                         {
-                            integralEvent = _mapper.Map<NotificationEvent, IVehicleInspectionSystemEvent>(@event, (IVehicleInspectionSystemEvent)integralEvent);
+                            integralEvent = _mapper.Map<NotificationEvent, IVideoSurveillanceEvent>(@event, (IVideoSurveillanceEvent)integralEvent);
                         }
 
                         break;
@@ -763,7 +763,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
                 // server as its callback URL.
                 var localip = SsoiApi.PingAndGetLocalIP(ip, port, Logger, token);
 
-                eventServerTask = _eventServer.Start(client_url: localip, cancellationToken: token);
+                eventServerTask = _eventServer.Start(localip, token);
             }
 
 
@@ -837,7 +837,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         Logger.LogDebug(eventId: 103, "Finished child monitoring {0}", root.Uid);
     }
 
-    protected override async Task UpdateSettings(RootNode<IntegralDevice> RootNode, IUnit node, ISettings settings, IDictionary<string, (object oldValue, object newValue)> dictionaty, CancellationToken token)
+    protected override async Task UpdateSettings(RootNode<IntegralDevice> RootNode, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> dictionaty, CancellationToken token)
     {
         Logger.LogTrace(eventId: 103, "UpdateSettings() started {0}", RootNode.Uid);
 

@@ -32,25 +32,25 @@ public class IntegralFactory : UnitFactory<IntegralFactory>
         switch (internalType)
         {
             case "ACCESS_CONTROL_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "FIRE_ALARM_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "GAS_ANALYSIS_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "INTROSCOPY_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "METAL_DETECTOR_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "NEUTRON_PROBING_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "RADIATION_MONITORING_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "STEAM_DETECTOR_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "VIDEO_SURVEILLANCE_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             case "VEHICLE_INSPECTION_SYSTEM_SENSOR":
-                return new SsoiChild(uid, internalType, name, UnitType.Device, _options.Value.ClassDevices, settings);
+                return new SsoiChild(uid, internalType, name, UnitType.DEVICE, _options.Value.ClassDevices, settings);
             default:
                 throw new InvalidOperationException("Bad tree structure");
         }

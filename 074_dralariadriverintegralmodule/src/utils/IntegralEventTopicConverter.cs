@@ -2,12 +2,12 @@ using System;
 
 
 namespace dralaria.driver.integral.module.utils {
-  public class IntegralEventTopicConverter {
+  public static class IntegralEventTopicConverter {
     /// <summary>
     /// Returns Unknown with -1 when no category keyword matches; a matched category whose subtype
     /// keyword is absent also keeps -1.
     /// </summary>
-    public static (IntegralEventType, int) Convert( string topic ) {
+    public static (IntegralEventType typeId, int eventId) Convert( this string topic ) {
       IntegralEventType category = IntegralEventType.Unknown;
       int subCategory = -1;
 

@@ -1,4 +1,4 @@
-using dralaria.driver.integral.module.api.events.models;
+using System.ComponentModel;
 using System.Runtime.Serialization;
 
 namespace dralaria.driver.integral.module.utils;

@@ -111,9 +111,9 @@ internal static class UnitExtension
     public static bool SetState(this IUnit unit, string state, bool isActive, IStringLocalizer localizer, CancellationToken token)
     {
         // Only an active state gets its mapped alarm level; an inactive state is always stored as
-        // Info, so an inactive DISCONNECTED never carries Error. The resource key is built from
+        // Normal, so an inactive DISCONNECTED never carries Failure. The resource key is built from
         // the lower-cased name, for example "OFFLINE" becomes "state_integral_controller_offline".
-        var s = unit.CreateState(state, localizer[$"state_integral_controller_{state.ToLower()}"], isActive, isActive ? GetAlarmLevel(state) : AlarmLevel.Info);
+        var s = unit.CreateState(state, localizer[$"state_integral_controller_{state.ToLower()}"], isActive, isActive ? GetAlarmLevel(state) : AlarmLevel.Normal);
         // The result of Update is returned as the change flag, and the callers use that flag to
         // decide whether to publish the list.
         var res = unit.ListCurrentStates.Update(s);
@@ -182,9 +182,10 @@ internal static class UnitExtension
     /// <returns>True if the state has changed.</returns>
     public static async Task<bool> SetOnline(this IUnit unit, bool isOnline, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
-        // Unlike SetConnection, the opposite state is not disabled here, so ONLINE and OFFLINE can
-        // both end up active. No event is sent, only the state list when it changed.
-        var stateResult = unit.SetState(isOnline ? "ONLINE" : "OFFLINE", true, localizer, token);
+        // Like SetConnection, the opposite state and UNKNOWN are disabled first, so only one of
+        // them stays active. No event is sent, only the state list when it changed.
+        var stateResult = unit.ListCurrentStates.DisableStates(isOnline ? "OFFLINE" : "ONLINE", "UNKNOWN");
+        stateResult |= unit.SetState(isOnline ? "ONLINE" : "OFFLINE", true, localizer, token);
 
         // handle changed state
         if (stateResult)
@@ -205,9 +206,9 @@ internal static class UnitExtension
     /// <returns>True if the state has changed.</returns>
     public static async Task<bool> SetUnknown(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
-        // UNKNOWN is set active without clearing any other state. It maps to Info, so it raises no
-        // error level.
-        var stateResult = unit.SetState("UNKNOWN", true, localizer, token);
+        // UNKNOWN replaces ONLINE and OFFLINE. It maps to Normal, so it raises no error level.
+        var stateResult = unit.ListCurrentStates.DisableStates("ONLINE", "OFFLINE");
+        stateResult |= unit.SetState("UNKNOWN", true, localizer, token);
 
         // handle changed state
         if (stateResult)
@@ -219,13 +220,13 @@ internal static class UnitExtension
     }
 
     /// <summary>
-    /// Only DISCONNECTED and OFFLINE map to Error. The match is exact and case-sensitive, so any
-    /// other name, including a lower-case one, falls through to Info.
+    /// Only DISCONNECTED and OFFLINE map to Failure. The match is exact and case-sensitive, so any
+    /// other name, including a lower-case one, falls through to Normal.
     /// </summary>
     private static AlarmLevel GetAlarmLevel(string state) =>
         state switch
         {
-            "DISCONNECTED" or "OFFLINE" => AlarmLevel.Error,
-            _ => AlarmLevel.Info
+            "DISCONNECTED" or "OFFLINE" => AlarmLevel.Failure,
+            _ => AlarmLevel.Normal
         };
 }
