@@ -7,6 +7,15 @@ using dralaria.driver.axis.module.api.requests.DoorControlService.commands;
 using dralaria.driver.axis.module.api.requests.EventLoggerService;
 using dralaria.driver.axis.module.api.requests.EventLoggerService.FetchEvents;
 using dralaria.driver.axis.module.api.requests.IdpointService;
+using GetAccessControllerServiceData = dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessControllerServiceData;
+using GetAccessPointListData = dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessPointListData;
+using GetAccessProfileListData = dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessProfileListData;
+using GetCredentialListData = dralaria.driver.axis.module.api.requests.AccessControlService.GetCredentialListData;
+using GetDoorListData = dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorListData;
+using GetDoorStateData = dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorStateData;
+using GetIdpointListData = dralaria.driver.axis.module.api.requests.IdpointService.GetIdpointListData;
+using SetAccessProfileRequestData = dralaria.driver.axis.module.api.requests.AccessControlService.SetAccessProfileRequestData;
+using GetServiceCapabilitiesData = dralaria.driver.axis.module.api.requests.DoorControlService.GetServiceCapabilitiesData;
 using dralaria.driver.axis.module.api.requests.ScheduleService;
 using dralaria.driver.axis.module.api.requests.UserService;
 using dralaria.driver.axis.module.api.utils;
@@ -771,7 +780,7 @@ namespace dralaria.driver.axis.module.api
                     AddCredentialData addCredential = AddCredentialData.Create(result.Tokens[i],
                                                                                idDatas,
                                                                                accessLevels,
-                                                                               persons[i].Properties.IsBlocked,
+                                                                               !persons[i].Properties.IsBlocked,
                                                                                persons[i].Properties.Begin,
                                                                                persons[i].Properties.Expired);
                     

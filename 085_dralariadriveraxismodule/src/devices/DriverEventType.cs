@@ -9,3 +9,11 @@ public enum DriverEventType
     Event,
     StateAccessPoint
 }
+
+/// <summary>
+/// How the event log is searched; GetEvents reads the newest events alone.
+/// </summary>
+public enum SearchType
+{
+    None
+}

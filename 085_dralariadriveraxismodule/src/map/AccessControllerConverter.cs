@@ -42,11 +42,11 @@ namespace dralaria.driver.axis.module.map
                 ["axis_name"] = source.Name,
             });
             var controllerUnit = _unitFactory.CreateUnit(
-                unitType: "AXIS_SYSTEM",
-                id: id,
-                unitName: source.Name,
-                unitAlias: "AX_AXIS_CONTROLLER",
-                unitSettings: dralaria_stg);
+                serviceOwner: "AXIS_SYSTEM",
+                uid: id,
+                name: source.Name,
+                type: "AX_AXIS_CONTROLLER",
+                @params: dralaria_stg);
 
             // A controller with no doors yields a controller unit with no children.
             foreach (var door in source.Doors)
@@ -87,11 +87,11 @@ namespace dralaria.driver.axis.module.map
                 ["doordeviceuuid"] = accessPoint.DoorDeviceUUID
             });
             var accessPointUnit = _unitFactory.CreateUnit(
-                unitType: "AXIS_SYSTEM",
-               id: id,
-                unitName: accessPoint.Name,
-                unitAlias: "AX_AXIS_ACCESS_POINT",
-                unitSettings: dralaria_stg);
+                serviceOwner: "AXIS_SYSTEM",
+               uid: id,
+                name: accessPoint.Name,
+                type: "AX_AXIS_ACCESS_POINT",
+                @params: dralaria_stg);
 
             foreach (var idpoint in accessPoint.IdPoints)
             {
@@ -122,11 +122,11 @@ namespace dralaria.driver.axis.module.map
             });
             
             var doorUnit = _unitFactory.CreateUnit(
-                unitType: "AXIS_SYSTEM",
-               id: id,
-                unitName: door.Name,
-                unitAlias: "AX_AXIS_DOOR",
-                unitSettings: dralaria_stg);
+                serviceOwner: "AXIS_SYSTEM",
+               uid: id,
+                name: door.Name,
+                type: "AX_AXIS_DOOR",
+                @params: dralaria_stg);
 
             return doorUnit;
         }
@@ -144,11 +144,11 @@ namespace dralaria.driver.axis.module.map
              });
                   
             var idpointUnit = _unitFactory.CreateUnit(
-                unitType: "AXIS_SYSTEM",
-               id: id,
-                unitName: idPoint.Name,
-                unitAlias: "AX_AXIS_IDPOINT",
-                unitSettings: dralaria_stg);
+                serviceOwner: "AXIS_SYSTEM",
+               uid: id,
+                name: idPoint.Name,
+                type: "AX_AXIS_IDPOINT",
+                @params: dralaria_stg);
 
             return idpointUnit;
         }

@@ -39,11 +39,11 @@ namespace dralaria.driver.axis.module.map
                 ["doordeviceuuid"] = source.DoorDeviceUUID
             });
             var accessPointUnit = _unitFactory.CreateUnit(
-                unitType: "AXIS_SYSTEM",
-               id: id,
-                unitName: source.Name,
-                unitAlias: "AX_AXIS_ACCESS_POINT",
-                unitSettings: dralaria_stg);
+                serviceOwner: "AXIS_SYSTEM",
+               uid: id,
+                name: source.Name,
+                type: "AX_AXIS_ACCESS_POINT",
+                @params: dralaria_stg);
 
             return accessPointUnit;
         }

@@ -1,10 +1,8 @@
 using dralaria.boilerplate.data.service;
 using dralaria.boilerplate.data.model;
-using dralaria.driver.axis.module.services.interfaces;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using dralaria.driver.axis.module.devices.interfaces;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.models;
 

@@ -59,7 +59,7 @@ public class AxisDataConsumer:
     /// <summary>
     /// Full upload in a fixed order: time zones, then access levels, then credentials and persons
     /// are cleared and persons are re-sent. Each stage first clears the controller's data, then
-    /// adds in batches of 100. Any failed device call yields Progression(100, false, NotifyServer)
+    /// adds in batches of 100. Any failed device call yields Progression(100, false, RealisationFailed)
     /// and ends the stream. Cancellation ends it without a final progress item, so the consumer
     /// sees no failure report.
     /// </summary>
@@ -79,7 +79,7 @@ public class AxisDataConsumer:
         var resultClearTimezones = await root.ClearTimeZones(token);
         if (!resultClearTimezones)
         {
-            yield return new Progression(100, false, DataError.NotifyServer);
+            yield return new Progression(100, false, DataError.RealisationFailed);
             yield break;
         }
         yield return new Progression(10, false, DataError.Success);
@@ -101,7 +101,7 @@ public class AxisDataConsumer:
                 var timeZoneResult = await root.AddTimeZones(timeZones, token);
                 if (!timeZoneResult)
                 {
-                    yield return new Progression(100, false, DataError.NotifyServer);
+                    yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
 
@@ -117,7 +117,7 @@ public class AxisDataConsumer:
             var timeZoneResult = await root.AddTimeZones(timeZones, token);
             if (!timeZoneResult)
             {
-                yield return new Progression(100, false, DataError.NotifyServer);
+                yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
 
@@ -133,7 +133,7 @@ public class AxisDataConsumer:
         var resultClearLevels = await root.ClearAccessLevels(token);
         if (!resultClearLevels)
         {
-            yield return new Progression(100, false, DataError.NotifyServer);
+            yield return new Progression(100, false, DataError.RealisationFailed);
             yield break;
         }
 
@@ -173,7 +173,7 @@ public class AxisDataConsumer:
                 var levelResult = await root.AddAccessLevels(tL, token);
                 if (!levelResult)
                 {
-                    yield return new Progression(100, false, DataError.NotifyServer);
+                    yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
 
@@ -187,7 +187,7 @@ public class AxisDataConsumer:
             var timeZoneResult = await root.AddAccessLevels(tL, token);
             if (!timeZoneResult)
             {
-                yield return new Progression(100, false, DataError.NotifyServer);
+                yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
 
@@ -203,7 +203,7 @@ public class AxisDataConsumer:
         var resultClearCred = await root.ClearCredentials(token);
         if (!resultClearCred)
         {
-            yield return new Progression(100, false, DataError.NotifyServer);
+            yield return new Progression(100, false, DataError.RealisationFailed);
             yield break;
         }
 
@@ -214,7 +214,7 @@ public class AxisDataConsumer:
         var resultClearPers = await root.ClearPersons(token);
         if (!resultClearPers)
         {
-            yield return new Progression(100, false, DataError.NotifyServer);
+            yield return new Progression(100, false, DataError.RealisationFailed);
             yield break;
         }
 
@@ -256,7 +256,7 @@ public class AxisDataConsumer:
                 if (!personResult)
                 {
                     _logger.LogError(133, "Persons {0} added error", p.Count);
-                    yield return new Progression(100, false, DataError.NotifyServer);
+                    yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
                 _logger.LogError(133, "Persons {0} added success", p.Count);
@@ -272,7 +272,7 @@ public class AxisDataConsumer:
             if (!personResult)
             {
                 _logger.LogError(133, "Persons {0} added error", p.Count);
-                yield return new Progression(100, false, DataError.NotifyServer);
+                yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
             _logger.LogError(133, "Persons {0} added success", p.Count);
@@ -286,19 +286,19 @@ public class AxisDataConsumer:
     }
 
     /// <summary>
-    /// Returns NotifyServer rather than throwing when device logic is missing, unlike Update and
+    /// Returns RealisationFailed rather than throwing when device logic is missing, unlike Update and
     /// Delete, which throw CoreException.
     /// </summary>
     public async Task<DataError> Create<T>(RootNode<AxisDevice> root, T one, CancellationToken token)
     {
         if (root.DeviceLogic == null)
-            return DataError.NotifyServer;
+            return DataError.RealisationFailed;
 
         // Anything that is neither a Person nor a Timezone falls through to Success without
         // contacting the device.
         if(one is Person _one)
         {
-            // If validation fails, an error event is written to the data bus and Rejected is
+            // If validation fails, an error event is written to the data bus and DataProcessingFault is
             // returned, so the server sees the person as refused.
             if(_one.ValidateAccessData())
             {
@@ -318,13 +318,13 @@ public class AxisDataConsumer:
 
                         return result
                        ? DataError.Success
-                       : DataError.NotifyServer;
+                       : DataError.RealisationFailed;
                     } 
                 }
                 catch (Exception ex)
                 {
                     _logger.LogError(133, "AddPerson person.Uid={0} error {1}", _one.Uid, ex.Message);
-                    return DataError.Rejected;
+                    return DataError.DataProcessingFault;
                 }
             }
             else
@@ -332,7 +332,7 @@ public class AxisDataConsumer:
                 string errorDescription = _localizer["event_axis_dont_card"];
                 await root.DataBus.Write(EventExtension.CreateErrorEvent(root, _localizer, errorDescription), token);
                 _logger.LogError(133, errorDescription);
-                return DataError.Rejected; // nothing todo - we have't anything
+                return DataError.DataProcessingFault; // nothing todo - we have't anything
             }
 
             return DataError.Success;
@@ -347,12 +347,12 @@ public class AxisDataConsumer:
                 var result = await root.DeviceLogic.AddTimeZone(_timezone, token);
                 return result
                ? DataError.Success
-               : DataError.NotifyServer;
+               : DataError.RealisationFailed;
             }
             catch (Exception ex)
             {
                 _logger.LogError(133, "UpdatePerson timezone.Uid={0} exception {1}", _timezone.Uid, ex.Message);
-                return DataError.Rejected;
+                return DataError.DataProcessingFault;
             }
         }
         return DataError.Success; // nothing
@@ -390,7 +390,7 @@ public class AxisDataConsumer:
                         // value counts as success.
                         return result is not null
                        ? DataError.Success
-                       : DataError.NotifyServer;
+                       : DataError.RealisationFailed;
                     }
 
                     // delete if the object is not mine
@@ -404,13 +404,13 @@ public class AxisDataConsumer:
 
                         return result
                             ? DataError.Success
-                            : DataError.NotifyServer;
+                            : DataError.RealisationFailed;
                     }
                 }
                 catch (Exception ex)
                 {
                     _logger.LogError(133, "UpdatePerson person.Uid={0} exception {1}", oldPerson.Uid, ex.Message);
-                    return DataError.Rejected;
+                    return DataError.DataProcessingFault;
                 }
             }
             else
@@ -418,7 +418,7 @@ public class AxisDataConsumer:
                 string errorDescription = _localizer["event_axis_dont_card"];
                 await root.DataBus.Write(EventExtension.CreateErrorEvent(root, _localizer, errorDescription), token);
                 _logger.LogError(133, errorDescription);
-                return DataError.Rejected; // nothing todo - we have't anything
+                return DataError.DataProcessingFault; // nothing todo - we have't anything
             }
         }
         else if(oldOne is Timezone oldTimezone)
@@ -432,12 +432,12 @@ public class AxisDataConsumer:
                 var result = await root.DeviceLogic.UpdateTimeZone(oldTimezone, newTimezone, token);
                 return result
                     ? DataError.Success
-                    : DataError.NotifyServer;
+                    : DataError.RealisationFailed;
             }
             catch (Exception ex)
             {
                 _logger.LogError(133, "UpdateTimeZone timezone.Uid={0} exception {1}", oldTimezone.Uid, ex.Message);
-                return DataError.Rejected;
+                return DataError.DataProcessingFault;
             }
         }
         return DataError.Success; // nothing todo - we have't anything
@@ -445,7 +445,7 @@ public class AxisDataConsumer:
 
     /// <summary>
     /// The device result is discarded, so a false return still yields Success. Only an exception
-    /// gives Rejected. Unlike Create, ownership is not checked before deleting.
+    /// gives DataProcessingFault. Unlike Create, ownership is not checked before deleting.
     /// </summary>
     public async Task<DataError> Delete<T>(RootNode<AxisDevice> root, T one, CancellationToken token)
     { 
@@ -461,7 +461,7 @@ public class AxisDataConsumer:
             catch (Exception ex)
             {
                 _logger.LogError(133, "DeletePerson person.Uid="+person.Uid+" exception " + ex.Message);
-                return DataError.Rejected;
+                return DataError.DataProcessingFault;
             }
         }
         else if(one is Timezone timezone)
@@ -473,7 +473,7 @@ public class AxisDataConsumer:
             catch (Exception ex)
             {
                 _logger.LogError(133, "DeleteTimeZone timezone.Uid="+timezone.Uid+" exception " + ex.Message);
-                return DataError.Rejected;
+                return DataError.DataProcessingFault;
             }
         }
         return DataError.Success;

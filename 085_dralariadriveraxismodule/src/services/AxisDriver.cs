@@ -11,9 +11,6 @@ using Microsoft.Extensions.Localization;
 using dralaria.primitives;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
-using dralaria.primitives.poco.states;
-using dralaria.primitives.poco.messages;
-using dralaria.primitives.poco.messages.actions;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
@@ -32,6 +29,8 @@ using dralaria.driver.axis.module.devices.childs;
 
 using dralaria.driver.axis.module.utils;
 using dralaria.driver.axis.module.api.requests.DoorControlService;
+using GetDoorListData = dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorListData;
+using GetDoorStateData = dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorStateData;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace dralaria.driver.axis.module.services;
@@ -291,7 +290,7 @@ public class AxisDriver : Driver<AxisDevice>,
   /// <param name="changes">Изменения</param>
   /// <param name="token">Токен отмены потока вызова</param>
   /// <returns></returns>
-  protected override async Task UpdateSettings(RootNode<AxisDevice> root, IUnit node, ISettings settings, IDictionary<string, (object Previous, object Current)> changes, CancellationToken token)
+  protected override async Task UpdateSettings(RootNode<AxisDevice> root, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
   {
     // Yield returns control to the caller before any work is done here.
     await Task.Yield();
@@ -311,7 +310,7 @@ public class AxisDriver : Driver<AxisDevice>,
     Logger.LogTrace(133, "UpdateSettings() ended " + root.Uid);
   }
 
-  protected override async IAsyncEnumerable<(string ParentUid, IUnit Child)> DownloadConfiguration(RootNode<AxisDevice> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
+  protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<AxisDevice> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
   {
     Logger.LogTrace(133, "DownloadConfiguration() started " + root.Uid);
     if (root == null)
@@ -388,7 +387,7 @@ public class AxisDriver : Driver<AxisDevice>,
     {
       "ACCESS_DOOR" => device.AccessDoor(door.AxisToken, token),
       "ACCESS_TIME_DOOR" => device.AccessOnTimeDoor(door.AxisToken,
-          openTime: Convert.ToUInt32(action.Settings["open_time"]),
+          accessTime: Convert.ToUInt32(action.Settings["open_time"]),
           openTooLongTime: Convert.ToUInt32(action.Settings["open_too_long_time"]),
           preAlarmTime: Convert.ToUInt32(action.Settings["pre_alarm_time"]),
           token),

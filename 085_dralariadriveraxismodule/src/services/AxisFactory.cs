@@ -34,9 +34,9 @@ public class AxisFactory : UnitFactory<AxisFactory>
         return internalType switch
         {
             "AX_AXIS_CONTROLLER" => new AccessControllerUnit(uid, internalType, name, UnitType.Controller, settings),
-            "AX_AXIS_ACCESS_POINT" => new AccessPointUnit(uid, internalType, name, UnitType.Accesspoint, settings),
-            "AX_AXIS_DOOR" => new DoorUnit(uid, internalType, name, UnitType.Door, settings),
-            "AX_AXIS_IDPOINT" => new IdpointUnit(uid, internalType, name, UnitType.Idpoint, settings),
+            "AX_AXIS_ACCESS_POINT" => new AccessPointUnit(uid, internalType, name, UnitType.Reader, settings),
+            "AX_AXIS_DOOR" => new DoorUnit(uid, internalType, name, UnitType.Lock, settings),
+            "AX_AXIS_IDPOINT" => new IdpointUnit(uid, internalType, name, UnitType.AuthenticationUnit, settings),
             _ => throw new InvalidOperationException("Bad tree structure")
         };
     }

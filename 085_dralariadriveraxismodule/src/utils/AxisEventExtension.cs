@@ -1,5 +1,6 @@
 using dralaria.driver.axis.module.api;
 using dralaria.driver.axis.module.api.requests.AccessControlService;
+using GetCredentialListData = dralaria.driver.axis.module.api.requests.AccessControlService.GetCredentialListData;
 using dralaria.driver.axis.module.api.requests.EventLoggerService;
 using dralaria.driver.axis.module.api.requests.UserService;
 using dralaria.driver.axis.module.devices;

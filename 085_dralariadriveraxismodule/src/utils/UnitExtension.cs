@@ -3,7 +3,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using dralaria.driver.axis.module.consts;
 using Microsoft.Extensions.Localization;
-using static dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorStateData;
+using dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorStateData;
 using dralaria.primitives.@extension;
 using dralaria.driver.axis.module.devices.childs;
 
@@ -108,7 +108,7 @@ static class UnitExtension
         var newState = unit.CreateState(state,
                             localizer[$"state_{state.ToLower()}"],
                             isActive,
-                            isActive ? state.GetAlarmLevel() : AlarmLevel.NA);
+                            isActive ? state.GetAlarmLevel() : AlarmLevel.NONE);
 
         bool isChanged = unit.ListCurrentStates.Update(newState);
         if (isChanged)
@@ -123,7 +123,7 @@ static class UnitExtension
         var newState = unit.CreateState(state,
                             localizer[friendlyNameId.ToLower()],
                             isActive,
-                            isActive ? state.GetAlarmLevel() : AlarmLevel.NA);
+                            isActive ? state.GetAlarmLevel() : AlarmLevel.NONE);
 
         bool isChanged = unit.ListCurrentStates.Update(newState);
         if (isChanged)
@@ -142,7 +142,7 @@ static class UnitExtension
         var newState = unit.CreateState(state,
                             localizer[friendlyNameId.ToLower()],
                             isActive,
-                            isActive ? state.GetAlarmLevel() : AlarmLevel.NA);
+                            isActive ? state.GetAlarmLevel() : AlarmLevel.NONE);
 
         bool isChanged = unit.ListCurrentStates.Update(newState);
         return isChanged;
@@ -176,19 +176,19 @@ static class UnitExtension
     }
 
     /// <summary>
-    /// Only disconnection, offline, physical faults and door alarms carry HIGH; every other state
-    /// is NA.
+    /// Only disconnection, offline, physical faults and door alarms carry Alarm; every other state
+    /// is NONE.
     /// </summary>
     private static AlarmLevel GetAlarmLevel(this string state)
     {
         return state switch
         {
-            "DISCONNECTED" or "OFFLINE" => AlarmLevel.HIGH,
-            "PHYSICAL_DOOR_FAULT" => AlarmLevel.HIGH,
-            "PHYSICAL_LOCK_FAULT" => AlarmLevel.HIGH,
-            "PHYSICAL_DOUBLELOCK_FAULT" => AlarmLevel.HIGH,
-            "ALARM_DOORFORCEDOPEN" or "ALARM_DOOROPENTOOLONG" => AlarmLevel.HIGH,
-            _ => AlarmLevel.NA,
+            "DISCONNECTED" or "OFFLINE" => AlarmLevel.Alarm,
+            "PHYSICAL_DOOR_FAULT" => AlarmLevel.Alarm,
+            "PHYSICAL_LOCK_FAULT" => AlarmLevel.Alarm,
+            "PHYSICAL_DOUBLELOCK_FAULT" => AlarmLevel.Alarm,
+            "ALARM_DOORFORCEDOPEN" or "ALARM_DOOROPENTOOLONG" => AlarmLevel.Alarm,
+            _ => AlarmLevel.NONE,
         };
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Concurrent;
 using dralaria.driver.axis.module.api.requests.interfaces;
-using dralaria.driver.axis.module.api.responses;
 using MediatR;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;

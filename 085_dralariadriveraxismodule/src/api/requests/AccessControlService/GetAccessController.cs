@@ -1,6 +1,5 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using dralaria.driver.axis.module.api.dto;
 using dralaria.driver.axis.module.api.requests.interfaces;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;

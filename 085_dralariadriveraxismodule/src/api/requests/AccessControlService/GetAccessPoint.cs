@@ -1,5 +1,3 @@
-using dralaria.driver.axis.dtos;
-using dralaria.driver.axis.module.api.dto;
 using dralaria.driver.axis.module.api.requests.interfaces;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;

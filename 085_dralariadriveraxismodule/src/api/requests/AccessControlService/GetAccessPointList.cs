@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using dralaria.driver.axis.dtos;
 using dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessPointListData;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;

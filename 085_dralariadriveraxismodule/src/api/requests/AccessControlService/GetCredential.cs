@@ -1,4 +1,3 @@
-using dralaria.driver.axis.module.api.dto;
 using dralaria.driver.axis.module.api.requests.access_control_service.get_credential;
 using dralaria.driver.axis.module.api.requests.interfaces;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using dralaria.driver.axis.module.api.requests.Enum;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;
 

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using dralaria.driver.axis.module.api.dto;
 using dralaria.driver.axis.module.api.requests.interfaces;
 
 namespace dralaria.driver.axis.module.api.requests.AccessControlService;

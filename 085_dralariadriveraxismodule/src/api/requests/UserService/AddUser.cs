@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using driver.core.slc_us.helper.extension;
-using driver.Requests;
 using MediatR;
 
 namespace dralaria.driver.axis.module.api.requests.UserService;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using driver.Requests;
 using System.Text.Json.Serialization;
 
 namespace dralaria.driver.axis.module.api.requests.UserService

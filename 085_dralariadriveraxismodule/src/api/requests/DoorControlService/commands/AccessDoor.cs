@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using dralaria.driver.axis.module.api.requests.interfaces;
-using dralaria.driver.axis.module.api.responses;
 
 namespace dralaria.driver.axis.module.api.requests.DoorControlService.commands
 {
