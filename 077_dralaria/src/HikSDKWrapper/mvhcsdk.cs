@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.Json;
 using dralaria.primitives;
-using dralaria.primitives.code;
 using HikSDKWrapper.isapi.models;
 using HikSDKWrapper.utils;
 using Microsoft.AspNetCore.WebUtilities;
@@ -1152,7 +1151,7 @@ namespace HikSDKWrapper
         /// <summary>
         /// Allocate memory for structure and copy it to unmanaged memory. Returns IntPtr to copied structure.
         /// </summary>
-        internal static IntPtr GetStructurePtr<T>(ref T structure) where T : struct
+        internal static IntPtr GetStructurePtr<T>(this ref T structure) where T : struct
         {
             // The caller owns the returned unmanaged block and must release it with
             // Marshal.FreeHGlobal. Because fDeleteOld is false, the block does not take ownership
@@ -1163,6 +1162,26 @@ namespace HikSDKWrapper
             Marshal.StructureToPtr(structure, structPointer, false);
 
             return structPointer;
+        }
+
+        /// <summary>
+        /// Sets a structure's dwSize field to its unmanaged size, as the SDK checks it.
+        /// </summary>
+        internal static void SetStructSize<T>(this ref T structure) where T : struct
+        {
+            object boxed = structure;
+            typeof(T).GetField("dwSize", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)!
+                .SetValue(boxed, (uint)Marshal.SizeOf<T>());
+            structure = (T)boxed;
+        }
+
+        /// <summary>
+        /// A new structure with its dwSize field set.
+        /// </summary>
+        internal static void GetSizedStruct<T>(out T structure) where T : struct
+        {
+            structure = new T();
+            structure.SetStructSize();
         }
 
         /// <summary>
@@ -1183,7 +1202,7 @@ namespace HikSDKWrapper
         /// <summary>
         /// Returns structure copy from specified unmanaged memory. 
         /// </summary>
-        internal static T GetStructure<T>(IntPtr structurePointer) where T : struct
+        internal static T GetStructure<T>(this IntPtr structurePointer) where T : struct
         {
             // This only copies. Ownership of the unmanaged memory stays with the caller, who must
             // keep it valid until this returns.

@@ -119,7 +119,7 @@ internal class CardApi : BaseApi, ICardApi
 
             // OK means the last page has been returned; any other status is taken to mean more
             // pages follow.
-            if (response.Data.CardInfoSearch.ResponseStatusStrg == SearchStatus.OK)
+            if (response.Data.CardInfoSearch.ResponseStatusStrg == SearchStatus.Ok)
             {
                 yield break;
             }

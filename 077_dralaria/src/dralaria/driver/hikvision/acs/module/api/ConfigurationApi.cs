@@ -90,6 +90,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
             }
 
             var inputUnit = alarmInCfgResult.Data.CreateUnit(i);
+            inputUnits.Add(inputUnit);
         }
         // Group units are yielded only when they have children, so a device with no items of a
         // kind produces no empty group.
@@ -152,7 +153,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         using var _ = Defer.Make(() => Marshal.FreeHGlobal(deviceCfgPointer));
 
         uint dwReturned = 0;
-        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, HikSDK.NET_DVR_GET_DEVICECFG_V50, 0, deviceCfgPointer, deviceStruct.dwSize,
+        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, SDKConsts.NET_DVR_GET_DEVICECFG_V50, 0, deviceCfgPointer, deviceStruct.dwSize,
                 ref dwReturned))
         {
             var error = HikSDK.NET_DVR_GetLastError().ToString();
@@ -197,7 +198,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         var doorCfgPointer = MarshalUtils.GetStructurePtr(ref newConfig);
         using var _ = Defer.Make(() => Marshal.FreeHGlobal(doorCfgPointer));
 
-        if (!HikSDK.NET_DVR_SetDVRConfig(_context.UserId, HikSDK.NET_DVR_SET_DOOR_CFG, number, doorCfgPointer, newConfig.dwSize))
+        if (!HikSDK.NET_DVR_SetDVRConfig(_context.UserId, SDKConsts.NET_DVR_SET_DOOR_CFG, number, doorCfgPointer, newConfig.dwSize))
         {
             var error = HikSDK.NET_DVR_GetLastError().ToString();
             _logger.LogError(DriverConsts.LogId, "[{0}] Failed to upload door {number} config. SDK error: {error}. Serial: {serial}", nameof(ConfigurationApi), number, error, _context.DeviceSerial);
@@ -212,9 +213,9 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
     {
         token.ThrowIfCancellationRequested();
         
-        // When param_verify_type is missing, VerifyMethod.None is used, and the whole reader
+        // When param_verify_type is missing, VerifyMethod.INVAILD is used, and the whole reader
         // upload then depends on the device listing None as supported.
-        var verifyMethod = settings.Get<VerifyMethod>("param_verify_type", VerifyMethod.None);
+        var verifyMethod = settings.Get<VerifyMethod>("param_verify_type", VerifyMethod.INVAILD);
 
         // The verify method is written first. If this fails, the reader config and anti-passback
         // are left untouched. If a later step fails, the verify method stays changed on the
@@ -239,7 +240,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         var readerCfgPointer = MarshalUtils.GetStructurePtr(ref newConfig);
         using var _ = Defer.Make(() => Marshal.FreeHGlobal(readerCfgPointer));
 
-        if (!HikSDK.NET_DVR_SetDVRConfig(_context.UserId, HikSDK.NET_DVR_SET_CARD_READER_CFG_V50, number, readerCfgPointer, newConfig.dwSize))
+        if (!HikSDK.NET_DVR_SetDVRConfig(_context.UserId, SDKConsts.NET_DVR_SET_CARD_READER_CFG_V50, number, readerCfgPointer, newConfig.dwSize))
         {
             var error = HikSDK.NET_DVR_GetLastError().ToString();
             _logger.LogError(DriverConsts.LogId, "[{0}] Failed to upload reader {number} config. SDK error: {error}. Serial: {serial}", nameof(ConfigurationApi), number, error, _context.DeviceSerial);
@@ -321,7 +322,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         token.ThrowIfCancellationRequested();
 
         // A method the device does not list is rejected before anything is sent. This includes the
-        // VerifyMethod.None default used when the setting is absent.
+        // VerifyMethod.INVAILD default used when the setting is absent.
         if (!_context.DeviceAbilities.VerifyMethods.Contains(method))
         {
             _logger.LogError(DriverConsts.LogId, "[{0}] Device doesn't support verification method: {method}. Serial: {serial}", nameof(ConfigurationApi), method, _context.DeviceSerial);
@@ -339,7 +340,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
 
         for (var i = 0; i < 7; i++)
         {
-            cfg.struPlanCfg[8 * i] = new NET_DVR_SINGLE_PLAN_SEGMENT(true, method, DoorStatusModes.AlwaysOpen);
+            cfg.struPlanCfg[8 * i] = new NET_DVR_SINGLE_PLAN_SEGMENT(true, method, DoorStatusModes.REMAIN_OPEN);
         }
 
         MarshalUtils.SetStructSize(ref cfg);
@@ -431,7 +432,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         using var _ = Defer.Make(() => Marshal.FreeHGlobal(doorCfgPointer));
 
         uint dwReturned = 0;
-        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, HikSDK.NET_DVR_GET_DOOR_CFG, number, doorCfgPointer,
+        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, SDKConsts.NET_DVR_GET_DOOR_CFG, number, doorCfgPointer,
                 (uint)Marshal.SizeOf(typeof(NET_DVR_DOOR_CFG)), ref dwReturned))
         {
             var error = HikSDK.NET_DVR_GetLastError().ToString();
@@ -453,7 +454,7 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         using var _ = Defer.Make(() => Marshal.FreeHGlobal(readerCfgPointer));
 
         uint dwReturned = 0;
-        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, HikSDK.NET_DVR_GET_CARD_READER_CFG_V50, number, readerCfgPointer,
+        if (!HikSDK.NET_DVR_GetDVRConfig(_context.UserId, SDKConsts.NET_DVR_GET_CARD_READER_CFG_V50, number, readerCfgPointer,
                 (uint)Marshal.SizeOf(typeof(NET_DVR_CARD_READER_CFG_V50)), ref dwReturned))
         {
             var error = HikSDK.NET_DVR_GetLastError().ToString();

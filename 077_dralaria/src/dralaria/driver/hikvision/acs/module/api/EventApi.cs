@@ -3,11 +3,9 @@ using dralaria.boilerplate.data.model;
 using dralaria.driver.hikvision.acs.module.api.extensions;
 using dralaria.driver.hikvision.acs.module.api.interfaces;
 using dralaria.driver.hikvision.acs.module.api.models;
-using dralaria.driver.hikvision.acs.module.api.models.settings;
 using dralaria.driver.hikvision.acs.module.consts;
 using dralaria.driver.hikvision.acs.module.interfaces;
 using dralaria.driver.hikvision.acs.module.models;
-using dralaria.driver.hikvision.acs.module.models.interfaces;
 using dralaria.driver.hikvision.acs.module.services.db;
 using dralaria.lib.driver.@extension;
 using dralaria.lib.driver.utility;
@@ -185,7 +183,7 @@ internal class EventApi(
 						var link = await _repository.GetLink<HikPersonLink>(
 							c => c.PeopleLinks,
 							_context.DeviceSerial,
-							p => p.OuterId == employeeId);
+							p => p.OuterId == employeeId, CancellationToken.None);
 						if (link != null)
 						{
 							settings.SetPersonUid(link.InnerId);
@@ -326,7 +324,7 @@ internal class EventApi(
 					var link = await _repository.GetLink<HikPersonLink>(
 						c => c.PeopleLinks,
 						_context.DeviceSerial,
-						p => p.OuterId == employeeId);
+						p => p.OuterId == employeeId, CancellationToken.None);
 					if (link != null)
 					{
 						settings.SetPersonUid(link.InnerId);
@@ -391,8 +389,8 @@ internal class EventApi(
 						var state = new ApiState(
 							"LINK_LOST",
 							"AX_HIKVISION_ACS_ROOT",
-							number: 0,
-							hasState: true);
+							UnitNumber: 0,
+							IsActive: true);
 						await _stateChannel.Writer.WriteAsync(state, token);
 						controllerLinkOk = false;
 					}
@@ -408,8 +406,8 @@ internal class EventApi(
 					var state = new ApiState(
 						"LINK_OK",
 						"AX_HIKVISION_ACS_ROOT",
-						number: 0,
-						hasState: true);
+						UnitNumber: 0,
+						IsActive: true);
 					await _stateChannel.Writer.WriteAsync(state);
 					controllerLinkOk = true;
 				}
@@ -451,7 +449,7 @@ internal class EventApi(
 			var state = new ApiState(
 				"LOW_BATTERY",
 				"AX_HIKVISION_ACS_ROOT",
-				number: 0,
+				UnitNumber: 0,
 				actualStates.byBatteryLowVoltage.ToBool());
 			await _stateChannel.Writer.WriteAsync(state, token);
 		}
@@ -469,8 +467,8 @@ internal class EventApi(
 			var state = new ApiState(
 				stateId,
 				"AX_HIKVISION_ACS_ROOT",
-				number: 0,
-				hasState: true);
+				UnitNumber: 0,
+				IsActive: true);
 			await _stateChannel.Writer.WriteAsync(state, token);
 		}
 	}
@@ -496,7 +494,7 @@ internal class EventApi(
 					stateId,
 					"AX_HIKVISION_ACS_DOOR",
 					doorNum,
-					hasState: true);
+					IsActive: true);
 				await _stateChannel.Writer.WriteAsync(state, token);
 			}
 
@@ -583,7 +581,7 @@ internal class EventApi(
 					stateId,
 					"AX_HIKVISION_ACS_READER",
 					readerNum,
-					hasState: true);
+					IsActive: true);
 				await _stateChannel.Writer.WriteAsync(state, token);
 			}
 		}
@@ -605,7 +603,7 @@ internal class EventApi(
 					stateId,
 					"AX_HIKVISION_ACS_INPUT",
 					inputNum,
-					hasState: true);
+					IsActive: true);
 				await _stateChannel.Writer.WriteAsync(state, token);
 			}
 
@@ -637,7 +635,7 @@ internal class EventApi(
 					stateId,
 					"AX_HIKVISION_ACS_OUTPUT",
 					outputNum,
-					hasState: true);
+					IsActive: true);
 				await _stateChannel.Writer.WriteAsync(state, token);
 			}
 		}
@@ -658,7 +656,7 @@ internal class EventApi(
 					stateId,
 					"AX_HIKVISION_ACS_CASE",
 					sensorNum,
-					hasState: true);
+					IsActive: true);
 				await _stateChannel.Writer.WriteAsync(state, token);
 			}
 		}

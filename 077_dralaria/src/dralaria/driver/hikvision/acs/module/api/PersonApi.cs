@@ -374,7 +374,7 @@ internal class PersonApi : BaseApi, IPersonApi
 
             var results = response.Data.UserInfoSearch.UserInfo.ToArray();
             yield return ApiResult.Success(results);
-            if (response.Data.UserInfoSearch.ResponseStatusStrg == SearchStatus.Success) {
+            if (response.Data.UserInfoSearch.ResponseStatusStrg == SearchStatus.Ok) {
                 yield break;
             }
 

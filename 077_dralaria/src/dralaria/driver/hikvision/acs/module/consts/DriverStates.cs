@@ -39,17 +39,17 @@ internal static class DriverStates
     internal static AlarmLevel GetAlarmLevel( string id )
         => id switch
         {
-            LINK_LOST      => AlarmLevel.High,
-            LOW_BATTERY    => AlarmLevel.High,
-            LOCK_EXCEPT    => AlarmLevel.High,
-            INPUT_ALARM    => AlarmLevel.High,
-            LOCK_BREAK     => AlarmLevel.High,
-            LOCK_SHORT     => AlarmLevel.High,
-            MAGNET_BREAK   => AlarmLevel.High,
-            MAGNET_SHORT   => AlarmLevel.High,
-            MAGNET_EXCEPT  => AlarmLevel.High,
-            READER_TAMPER  => AlarmLevel.High,
-            _              => AlarmLevel.None
+            LINK_LOST      => AlarmLevel.Alarm,
+            LOW_BATTERY    => AlarmLevel.Alarm,
+            LOCK_EXCEPT    => AlarmLevel.Alarm,
+            INPUT_ALARM    => AlarmLevel.Alarm,
+            LOCK_BREAK     => AlarmLevel.Alarm,
+            LOCK_SHORT     => AlarmLevel.Alarm,
+            MAGNET_BREAK   => AlarmLevel.Alarm,
+            MAGNET_SHORT   => AlarmLevel.Alarm,
+            MAGNET_EXCEPT  => AlarmLevel.Alarm,
+            READER_TAMPER  => AlarmLevel.Alarm,
+            _              => AlarmLevel.NONE
         };
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 
+using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.service.interfaces;
 
@@ -14,10 +15,10 @@ internal static class UnitExtensions
     internal static api.models.ConnectionSettings GetConnectionSettings( this lib.driver.abstraction.RootNode<api.interfaces.IHikvisionApi> root )
         => new()
         {
-            Login    = root.Settings.Get<string>( "param_login",      defaultValue: "" ),
-            Password = root.Settings.Get<string>( "password",         defaultValue: "" ),
-            Ip       = root.Settings.Get<string>( "param_ip_address", defaultValue: "127.0.0.1" ),
-            Port     = (ushort) root.Settings.Get<int>( "param_port", defaultValue: 8000 )
+            Login    = root.Settings.Get<string>( "param_login",      "" ),
+            Password = root.Settings.Get<string>( "password",         "" ),
+            Ip       = root.Settings.Get<string>( "param_ip_address", "127.0.0.1" ),
+            Port     = (ushort) root.Settings.Get<int>( "param_port", 8000 )
         };
 
     /// <summary>

@@ -1,7 +1,5 @@
-using dralaria.primitives.poco.abstracts;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.interfaces.structures.access;
 
 namespace dralaria.driver.hikvision.acs.module.interfaces;
 

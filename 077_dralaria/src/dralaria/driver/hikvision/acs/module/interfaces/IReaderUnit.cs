@@ -1,6 +1,4 @@
-using dralaria.primitives.poco.abstracts;
 using dralaria.primitives.poco.interfaces.nodes;
-using dralaria.primitives.poco.interfaces.structures.access;
 
 namespace dralaria.driver.hikvision.acs.module.interfaces;
 

@@ -14,7 +14,6 @@ using dralaria.driver.hikvision.acs.module.models;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives;
 using dralaria.primitives.dto;
-using dralaria.primitives.@enum;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
@@ -55,7 +54,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 	}
 
 
-	protected override async IAsyncEnumerable<(string parentUid, IUnit unit)> DownloadConfiguration(
+	protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(
 		RootNode<IHikvisionApi> root,
 		IUnit unit,
 		[EnumeratorCancellation] CancellationToken token)
@@ -131,7 +130,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 			{
 				// A missing or disabled configuration means no anti-passback; only an enabled one
 				// gives Local mode.
-				var mode = getAPBCfg.Data?.Enable == true ? APBMode.Local : APBMode.None;
+				var mode = getAPBCfg.Data?.Enable == true ? APBMode.Local : APBMode.Disabled;
 				reader.Settings.Set("param_apb_mode", (int)mode);
 
 				if (mode == APBMode.Local)
@@ -158,26 +157,26 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 	{
 		var commandApi = root.DeviceLogic?.GetCommandApi() ?? throw new CoreException("Service is not initialized", CoreError.InvalidOperation);
 		// Units without a number get -1, which is passed on to the controller command unchanged.
-		int unitNumber = unit.Settings.Get<int>(DriverConsts.ParamNumber, -1);
+		int unitNumber = unit.Settings.Get<int>(DriverParams.NUMBER, -1);
 		
 		CommandResult result = action.Id switch
 		{
-			StateConsts.GetTime => commandApi.GetTime(token),
-			StateConsts.SetTime => commandApi.SetTime(DateTime.Now, token),
-			StateConsts.Guard => commandApi.InputArm(unitNumber, token),
-			StateConsts.Unguard => commandApi.InputDisarm(unitNumber, token),
-			StateConsts.On => commandApi.OutputOn(unitNumber, token),
-			StateConsts.Off => commandApi.OutputOff(unitNumber, token),
-			StateConsts.Open => unit.InternalType == ReaderUnit.UnitType ?
+			DriverReacts.GET_TIME => commandApi.GetTime(token),
+			DriverReacts.SET_TIME => commandApi.SetTime(DateTime.Now, token),
+			DriverReacts.GUARD => commandApi.InputArm(unitNumber, token),
+			DriverReacts.UNGUARD => commandApi.InputDisarm(unitNumber, token),
+			DriverReacts.ON => commandApi.OutputOn(unitNumber, token),
+			DriverReacts.OFF => commandApi.OutputOff(unitNumber, token),
+			DriverReacts.OPEN => unit.InternalType == DriverTypes.READER ?
 				commandApi.ReaderDoorOpen(unitNumber, token) :
 				commandApi.DoorOpen(unitNumber, token),
-			StateConsts.Close => unit.InternalType == ReaderUnit.UnitType ?
+			DriverReacts.CLOSE => unit.InternalType == DriverTypes.READER ?
 				commandApi.ReaderDoorClose(unitNumber, token) :
 				commandApi.DoorClose(unitNumber, token),
-			StateConsts.RemainOpen => unit.InternalType == ReaderUnit.UnitType ?
+			DriverReacts.REMAIN_OPEN => unit.InternalType == DriverTypes.READER ?
 				commandApi.ReaderDoorRemainOpen(unitNumber, token) :
 				commandApi.DoorRemainOpen(unitNumber, token),
-			StateConsts.RemainClose => unit.InternalType == ReaderUnit.UnitType ?
+			DriverReacts.REMAIN_CLOSE => unit.InternalType == DriverTypes.READER ?
 				commandApi.ReaderDoorRemainClose(unitNumber, token) :
 				commandApi.DoorRemainClose(unitNumber, token),
 			_ => throw new CoreException("Invalid command", CoreError.InvalidArgument),
@@ -258,9 +257,9 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 			{
 				await foreach (ApiState state in eventApi.GetStates(token))
 				{
-					IUnit? unit = state.InternalType == IHikvisionRoot.UnitType ?
+					IUnit? unit = state.InternalType == DriverTypes.ROOT ?
 						root :
-						root.GetNode(u => u.InternalType == state.InternalType && u.Settings.Get<int>(DriverConsts.ParamNumber, -1) == state.UnitNumber);
+						root.GetNode(u => u.InternalType == state.InternalType && u.Settings.Get<int>(DriverParams.NUMBER, -1) == state.UnitNumber);
 
 					if (unit == null)
 					{
@@ -271,7 +270,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 					await unit.SetState(root.DataBus, state.Id, Localizer, token, state.IsActive);
 					// When the link is lost every child unit is reset to its initial states, so no
 					// stale door, input or output state stays shown.
-					if (state.Id == StateConsts.LinkLost)
+					if (state.Id == DriverStates.LINK_LOST)
 					{
 						foreach (IUnit child in root.GetChildren())
 						{
@@ -301,7 +300,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 			{
 				await foreach (ApiEvent apiEvent in eventApi.GetEvents(token))
 				{
-					IUnit? unit = apiEvent.InternalType == IHikvisionRoot.UnitType ?
+					IUnit? unit = apiEvent.InternalType == DriverTypes.ROOT ?
 						root :
 						root.GetNode(u => u.InternalType == apiEvent.InternalType && u.GetNumber() == apiEvent.UnitNumber);
 
@@ -311,7 +310,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 						continue;
 					}
 
-					if (apiEvent.Id is StateConsts.AccessIn or StateConsts.AccessOut1)
+					if (apiEvent.Id is DriverEvents.ACCESS_IN or DriverEvents.ACCESS_OUT1)
 					{
 						// Readers are numbered consecutively per door, so the door is the reader
 						// number divided by readers per door, rounded up; with 2 readers per door,
@@ -326,11 +325,11 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 
 						// The invert flag is read from the reporting reader, not the door, so each
 						// reader can flip its own entry and exit direction.
-						bool isInverted = unit.Settings.Get(DriverConsts.ParamInvertDirection, false);
+						bool isInverted = unit.Settings.Get(DriverParams.INVERT_DIRECTION, false);
 						string id = apiEvent.Id switch
 						{
-							StateConsts.AccessIn when isInverted => StateConsts.AccessOut1,
-							StateConsts.AccessOut1 when isInverted => StateConsts.AccessIn,
+							DriverEvents.ACCESS_IN when isInverted => DriverEvents.ACCESS_OUT1,
+							DriverEvents.ACCESS_OUT1 when isInverted => DriverEvents.ACCESS_IN,
 							_ => apiEvent.Id,
 						};
 
@@ -364,9 +363,9 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 		[EnumeratorCancellation] CancellationToken token)
 	{
 		IConfigurationApi configApi = root.DeviceLogic?.GetConfigurationsApi() ?? throw new CoreException("Service is not initialized", CoreError.InvalidOperation);
-		// The root and the input and output container units have no controller settings, so they
-		// are excluded from upload.
-		var nodesToExcept = new[] { IHikvisionRoot.UnitType, "AX_HIKVISION_ACS_OUTPUTS", "AX_HIKVISION_ACS_INPUTS" };
+		// The root, the input, output and case container units and the case sensors have no
+		// controller settings, so they are excluded from upload.
+		var nodesToExcept = new[] { DriverTypes.ROOT, "AX_HIKVISION_ACS_OUTPUTS", "AX_HIKVISION_ACS_INPUTS", "AX_HIKVISION_ACS_CASES", "AX_HIKVISION_ACS_CASE" };
 		IUnit[] units = unit.GetNodes(n => !nodesToExcept.Contains(n.InternalType)).ToArray();
 		// Each unit adds an equal share of 100 percent; with 4 units the steps are 25, 50, 75 and
 		// then exactly 100. With no units the loop never runs, so the division result is not used.
@@ -379,11 +378,11 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 			progress = i == units.Length - 1 ? 100 : progress + percent;
 
 			IUnit child = units[i];
-			int unitNumber = child.Settings.Get(DriverConsts.ParamNumber, -1);
+			int unitNumber = child.Settings.Get(DriverParams.NUMBER, -1);
 			ApiResult result = child.InternalType switch
 			{
 				IDoorUnit.UnitType => configApi.UploadDoorConfiguration(unitNumber, child.Settings, token),
-				ReaderUnit.UnitType => configApi.UploadReaderConfiguration(unitNumber, child.Settings, child.GetAPBReaderNumbers(root), token),
+				DriverTypes.READER => configApi.UploadReaderConfiguration(unitNumber, child.Settings, child.GetAPBReaderNumbers(root), token),
 				"AX_HIKVISION_ACS_INPUT" => configApi.UploadInputConfiguration(unitNumber, child.Settings, token),
 				"AX_HIKVISION_ACS_OUTPUT" => configApi.UploadOutputConfiguration(unitNumber, child.Settings, token),
 				_ => throw new CoreException("Invalid unit type", CoreError.InvalidArgument),
@@ -409,7 +408,7 @@ internal class HikvisionACSDriver : Driver<IHikvisionApi>
 		RootNode<IHikvisionApi> root,
 		IUnit node,
 		ISettings settings,
-		IDictionary<string, (object? oldValue, object? newValue)> changes,
+		IDictionary<string, (object? oldVal, object? newVal)> changes,
 		CancellationToken token)
 	{
 		if (node is RootNode<IHikvisionApi> rootNode)

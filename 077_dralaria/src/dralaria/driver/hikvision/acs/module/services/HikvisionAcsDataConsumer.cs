@@ -43,7 +43,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
         if (!(await _personApi.StartDeletingAllUserWithLinkedData(token)).IsSuccess)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
             yield break;
         }
 
@@ -56,7 +56,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
             if (!deletionProgress.IsSuccess)
             {
-                yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+                yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
                 yield break;
             }
 
@@ -74,7 +74,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                     await Task.Delay(2000);
                     continue;
                 case HikSDKWrapper.isapi.models.DeletingStatus.Failed:
-                    yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+                    yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
                     yield break;
             }
 
@@ -91,7 +91,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
         if (!(await _timezoneApi.DeleteAll(token)).IsSuccess)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
             yield break;
         }
 
@@ -99,7 +99,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
         if (!(await _faceApi.DeleteAllFacePictureLibs(token)).IsSuccess)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
             yield break;
         }
 
@@ -109,7 +109,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
         if (!getFacePictureLibResult.IsSuccess)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
             yield break;
         }
 
@@ -119,7 +119,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
         // access point added to the filter below.
         if (!(await _timezoneApi.Create(Timezone.Always, token)).IsSuccess)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
             yield break;
         }
 
@@ -160,7 +160,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
         // The 100% error progression is yielded before the final Done progression.
         if (errors.Any)
         {
-            yield return new Progression(100.0f, false, DataError.ProcessingError, "");
+            yield return new Progression(100.0f, false, DataError.DataProcessingFault, "");
 
             var report = new System.Text.StringBuilder(_localizer["data_upload_completed_with_errors"]);
 
@@ -248,7 +248,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                 await _root.DataBus.Write(message, token);
 
                 _logger.LogError(DriverConsts.LogId, "[{0}] Failed to create timezone. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), timezone.Uid, _hikvisionApi.SerialNumber);
-                return DataError.ProcessingError;
+                return DataError.DataProcessingFault;
             }
 
             return DataError.NoError;
@@ -277,7 +277,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                     await _root.DataBus.Write(message, token);
 
-                    return DataError.ProcessingError;
+                    return DataError.DataProcessingFault;
                 }
             }
         }
@@ -308,7 +308,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                 await _root.DataBus.Write(message, token);
 
                 _logger.LogError(DriverConsts.LogId, "[{0}] Failed to delete person. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                return DataError.ProcessingError;
+                return DataError.DataProcessingFault;
             }
         }
 
@@ -345,7 +345,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                         await _root.DataBus.Write(message, token);
 
                         _logger.LogError(DriverConsts.LogId, "[{0}] Failed to update person. Person link not found. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                        return DataError.ProcessingError;
+                        return DataError.DataProcessingFault;
                     }
 
                     // The update is done as delete-then-recreate under the same employee number
@@ -359,7 +359,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                         await _root.DataBus.Write(message, token);
 
                         _logger.LogError(DriverConsts.LogId, "[{0}] Failed to delete person. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                        return DataError.ProcessingError;
+                        return DataError.DataProcessingFault;
                     }
 
                     // Only a failure to create the person itself triggers a restore. Card, face or
@@ -382,7 +382,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                         await _root.DataBus.Write(message, token);
 
-                        return DataError.ProcessingError;
+                        return DataError.DataProcessingFault;
                     }
 
                     return DataError.NoError;
@@ -403,7 +403,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                         await _root.DataBus.Write(message, token);
 
                         _logger.LogError(DriverConsts.LogId, "[{0}] Failed to delete person. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                        return DataError.ProcessingError;
+                        return DataError.DataProcessingFault;
                     }
 
                     return DataError.NoError;
@@ -423,7 +423,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                         await _root.DataBus.Write(message, token);
 
-                        return DataError.ProcessingError;
+                        return DataError.DataProcessingFault;
                     }
                 }
 
@@ -456,7 +456,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                 await _root.DataBus.Write(message, token);
 
                 _logger.LogError(DriverConsts.LogId, "[{0}] Failed to update timezone. Uid: {uid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), timezone.Uid, _hikvisionApi.SerialNumber);
-                return DataError.ProcessingError;
+                return DataError.DataProcessingFault;
             }
         }
 
@@ -479,13 +479,13 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                 await foreach (var response in _personProvider.FindAllPaged(filter, token))
                 {
-                    foreach (var person in response.Items)
+                    foreach (var levelPerson in response.Items)
                     {
-                        if (await _repository.GetLink<HikPersonLink?>(c => c.PeopleLinks, _hikvisionApi.SerialNumber, p => p.InnerId == person.Uid, token) is not null)
+                        if (await _repository.GetLink<HikPersonLink?>(c => c.PeopleLinks, _hikvisionApi.SerialNumber, p => p.InnerId == levelPerson.Uid, token) is not null)
                         {
-                            if (isOwnPerson(person, _accessPoints))
+                            if (isOwnPerson(levelPerson, _accessPoints))
                             {
-                                var result = await _personApi.Update(person, _accessPoints, token);
+                                var result = await _personApi.Update(levelPerson, _accessPoints, token);
 
                                 if (!result.IsSuccess)
                                 {
@@ -499,13 +499,13 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                                     // failing person ends the whole level update.
                                     await _root.DataBus.Write(message, CancellationToken.None);
 
-                                    _logger.LogError(DriverConsts.LogId, "[{0}] Person update result was not successful. Uid: {personUid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                                    return DataError.ProcessingError;
+                                    _logger.LogError(DriverConsts.LogId, "[{0}] Person update result was not successful. Uid: {personUid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), levelPerson.Uid, _hikvisionApi.SerialNumber);
+                                    return DataError.DataProcessingFault;
                                 }
                             }
                             else
                             {
-                                var result = await _personApi.DeleteWithLinkedData([person], token);
+                                var result = await _personApi.DeleteWithLinkedData([levelPerson], token);
 
                                 if (!result.IsSuccess)
                                 {
@@ -516,14 +516,14 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                                     await _root.DataBus.Write(message, CancellationToken.None);
 
-                                    _logger.LogError(DriverConsts.LogId, "[{0}] Person deletion result was not successful. Uid: {personUid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), person.Uid, _hikvisionApi.SerialNumber);
-                                    return DataError.ProcessingError;
+                                    _logger.LogError(DriverConsts.LogId, "[{0}] Person deletion result was not successful. Uid: {personUid}. Serial: {serial}", nameof(HikvisionAcsDataConsumer), levelPerson.Uid, _hikvisionApi.SerialNumber);
+                                    return DataError.DataProcessingFault;
                                 }
                             }
                         }
-                        else if (isOwnPerson(person, _accessPoints))
+                        else if (isOwnPerson(levelPerson, _accessPoints))
                         {
-                            var innerErrors = await create([person], token);
+                            var innerErrors = await create([levelPerson], token);
 
                             if (innerErrors.Any)
                             {
@@ -531,7 +531,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
 
                                 await _root.DataBus.Write(message, CancellationToken.None);
 
-                                return DataError.ProcessingError;
+                                return DataError.DataProcessingFault;
                             }
                         }
                     }

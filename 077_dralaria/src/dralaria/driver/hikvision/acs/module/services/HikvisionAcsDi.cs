@@ -22,6 +22,8 @@ namespace dralaria.driver.hikvision.acs.module.services
     {
         public void ConfigureServices(IServiceCollection services, IConfiguration config)
         {
+            // Registers only when the host's settings hold this driver's section.
+            if (!config.GetSection("dralaria.driver.hikvision.acs").Exists()) return;
             // Options are bound from the section named after the driver, so they use the same key
             // as the database factory and the keyed controller.
             services.Configure<HikAcsOptions>(opt => config.GetSection("dralaria.driver.hikvision.acs").Bind(opt));

@@ -24,7 +24,7 @@ namespace dralaria.driver.hikvision.acs.module.services
         public override string Model { get => "Controllers"; }
         public override string Version { get => "1.0.0"; }
         /// <summary>
-        /// Matches the root internal type, which getUnitType maps to UnitType.service.
+        /// Matches the root internal type, which getUnitType maps to UnitType.Service.
         /// </summary>
         public override string ServiceOwner { get => "AX_HIKVISION_ACS_ROOT"; }
 
@@ -52,16 +52,16 @@ namespace dralaria.driver.hikvision.acs.module.services
         {
             return internalType switch
             {
-                "AX_HIKVISION_ACS_ROOT" => UnitType.service,
-                "AX_HIKVISION_ACS_INPUTS" => UnitType.collection,
-                "AX_HIKVISION_ACS_INPUT" => UnitType.object_direct,
-                "AX_HIKVISION_ACS_OUTPUTS" => UnitType.collection,
-                "AX_HIKVISION_ACS_OUTPUT" => UnitType.object_trigger,
-                "AX_HIKVISION_ACS_CASES" => UnitType.collection,
-                "AX_HIKVISION_ACS_CASE" => UnitType.object_direct,
-                "AX_HIKVISION_ACS_DOOR" => UnitType.@object,
-                "AX_HIKVISION_ACS_READER" => UnitType.reserved,
-                _ => UnitType.reserved
+                "AX_HIKVISION_ACS_ROOT" => UnitType.Service,
+                "AX_HIKVISION_ACS_INPUTS" => UnitType.Container,
+                "AX_HIKVISION_ACS_INPUT" => UnitType.Input,
+                "AX_HIKVISION_ACS_OUTPUTS" => UnitType.Container,
+                "AX_HIKVISION_ACS_OUTPUT" => UnitType.Output,
+                "AX_HIKVISION_ACS_CASES" => UnitType.Container,
+                "AX_HIKVISION_ACS_CASE" => UnitType.Input,
+                "AX_HIKVISION_ACS_DOOR" => UnitType.Lock,
+                "AX_HIKVISION_ACS_READER" => UnitType.Undefined,
+                _ => UnitType.Undefined
             };
         }
     }

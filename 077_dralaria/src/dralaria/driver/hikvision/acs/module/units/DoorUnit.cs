@@ -9,6 +9,6 @@ namespace dralaria.driver.hikvision.acs.module.units;
 /// Door unit whose configured number comes from "param_number" and whose unit type is Door.
 /// </summary>
 internal class DoorUnit(string uid, string name, ISettings @params, IStates states) :
-    NumberedUnit(uid, "AX_HIKVISION_ACS_DOOR", name, UnitType.Door, @params, states), IDoorUnit
+    NumberedUnit(uid, "AX_HIKVISION_ACS_DOOR", name, UnitType.Lock, @params, states), IDoorUnit
 {
 }

@@ -6,7 +6,7 @@ using dralaria.primitives.poco.interfaces.messages;
 namespace dralaria.driver.hikvision.acs.module.units;
 
 internal class ReaderUnit(string uid, string name, ISettings @params, IStates states) :
-    NumberedUnit(uid, "AX_HIKVISION_ACS_READER", name, UnitType.Default, @params, states), IReaderUnit
+    NumberedUnit(uid, "AX_HIKVISION_ACS_READER", name, UnitType.DEFAULT, @params, states), IReaderUnit
 {
     public bool Biometrical
     {

@@ -87,7 +87,7 @@ internal static class ApiExtensions
     /// Only successful pass events of the main event type count as access in/out; failures and
     /// other types return false.
     /// </summary>
-    public static bool IsAccessInOutEvent(SDKLogMajorTypesEnum major, uint minor)
+    public static bool IsAccessInOutEvent(this SDKLogMajorTypesEnum major, uint minor)
     {
         if (major != SDKLogMajorTypesEnum.MAJOR_EVENT) return false;
         

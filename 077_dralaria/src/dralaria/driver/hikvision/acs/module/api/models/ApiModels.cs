@@ -1,7 +1,7 @@
 using dralaria.driver.hikvision.acs.module.api.interfaces;
 using dralaria.primitives.poco.interfaces;
-using dralaria.primitives.poco.models;
 using HikSDKWrapper;
+using HikSDKWrapper.isapi.models;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.Primitives;
 using System.Runtime.InteropServices;
@@ -11,7 +11,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 using static dralaria.driver.hikvision.acs.module.api.extensions.ApiExtensions;
-using static dralaria.lib.driver.extensions.DriverDependencyInjectionExtensions;
 
 namespace dralaria.driver.hikvision.acs.module.api.models;
 
@@ -31,7 +30,7 @@ internal record struct SdkCallback(NetSDKCallbackTypesEnum DwType, nint LpBuffer
         // depend on the native buffer staying alive.
         var buffer = new byte[(int)DwBufLen];
         Marshal.Copy(LpBuffer, buffer, 0, buffer.Length);
-        return JsonSerializer.Deserialize<T>(ByteArrayToString(buffer))!;
+        return JsonSerializer.Deserialize<T>(buffer.ByteArrayToString())!;
     }
 }
 
@@ -170,7 +169,7 @@ internal partial class DeviceAbilityData
             }
             // The default method is appended only when an option list exists. A device without one
             // reports an empty list.
-            verifyMethods.Add(VerifyMethod.defaultValue);
+            verifyMethods.Add(VerifyMethod.INVAILD);
         }
 
         var cardNameMaxLength = 16;
@@ -231,6 +230,18 @@ internal partial class DeviceAbilityData
             return 0;
         }
         return res;
+    }
+
+    /// <summary>
+    /// An "opt" entry is a user verify mode's name; the verify method has the same number.
+    /// </summary>
+    private static bool tryParseVerifyMethod(string opt, out VerifyMethod? method)
+    {
+        var mode = typeof(UserVerifyMode).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+            .FirstOrDefault(f => f.GetCustomAttributes(typeof(System.Runtime.Serialization.EnumMemberAttribute), false)
+                .OfType<System.Runtime.Serialization.EnumMemberAttribute>().Any(a => a.Value == opt.Trim()));
+        method = mode is null ? null : (VerifyMethod)(int)mode.GetValue(null)!;
+        return method is not null;
     }
 }
 

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using AutoMapper;
 using HikSDKWrapper.isapi.models;
 using Microsoft.Extensions.Logging;
-using dralaria.boilerplate.data.contracts;
 using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.resources;
@@ -59,7 +58,7 @@ internal class PersonProvider : IDataProvider<Person>
     public async IAsyncEnumerable<Person> FindAll(Person[] probe, [EnumeratorCancellation] CancellationToken token)
     {
         await foreach (var person in GetAll(token))
-            if (person.Probe(probe))
+            if (probe.Any(x => person.Probe(x)))
                 yield return person;
     }
 
@@ -74,10 +73,10 @@ internal class PersonProvider : IDataProvider<Person>
         {
             // PageToken keeps the device's start index and total and counts only the matched
             // items. A page can be empty while later pages still hold matches.
-            var items = persons.Items.Where(person => person.Probe(probe)).ToArray();
+            var items = persons.Items.Where(person => probe.Any(x => person.Probe(x))).ToArray();
             yield return new PagedResponse<Person>
             {
-                PageToken = new PageToken(items.Length, persons.PageToken.StartIndex, persons.PageToken.TotalCount),
+                PageToken = new PageToken(items.Length, persons.PageToken.PageOffset, persons.PageToken.Size),
                 Items = items
             };
         }
