@@ -133,6 +133,12 @@ public class HikvisionAcsJobsTests : IAsyncLifetime
             .Single(f => f.AsmName == "dralaria.driver.hikvision.acs").CreateConsumer(Root)!;
         Assert.True((await consumer.Upload(Root, _cts.Token).ToListAsync()).Last().IsDone);
         Assert.Contains("Ann", _terminal.Command("list"));
+        // Import reads the terminal's people back with their cards and the levels of their right plans.
+        var imported = await _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.hikvision.acs").CreateDataProvider<Person>(Root)!.GetAll(_cts.Token).ToListAsync();
+        var read = Assert.Single(imported)!;
+        Assert.Equal("4660", Assert.IsType<Identifier<SmartCard>>(Assert.Single(read.AccessData.Identifiers)).Id.Card);
+        Assert.Equal(2, read.AccessData.Levels.Count);
         _terminal.Command("card 1 4660");
         var entry = await waitEvent(e => e.Id == "ACCESS_IN" && e.Uid == door, "ACCESS_IN");
         Assert.Equal("p1", entry.Settings.Get<string>("person_uid"));
