@@ -1,6 +1,41 @@
-using Telvanor.StreletzIntegral.Api.Types;
+using System;
+using System.Text.Json.Serialization;
 
 namespace Telvanor.StreletzIntegral.Api.Types;
+
+/// <summary>
+/// Геоданные объекта
+/// </summary>
+[Serializable]
+public class Geodata : ObjectToken
+{
+    [JsonPropertyName("latitude")]
+    public required double Latitude { get; set; }
+    [JsonPropertyName("longitude")]
+    public required double Longitude { get; set; }
+    [JsonPropertyName("altitude")]
+    public double Altitude { get; set; }
+    [JsonPropertyName("precision")]
+    public double Precision { get; set; }
+    [JsonPropertyName("timePoint")]
+    public DateTime? TimePoint { get; set; }
+    [JsonPropertyName("gnssOn")]
+    public bool GnssOn { get; set; }
+    [JsonPropertyName("coordinatesFixed")]
+    public bool CoordinatesFixed { get; set; }
+    [JsonPropertyName("rate")]
+    public double Rate { get; set; }
+    [JsonPropertyName("avgSpeed")]
+    public double AvgSpeed { get; set; }
+    [JsonPropertyName("distance")]
+    public double Distance { get; set; }
+    [JsonPropertyName("duration")]
+    public double Duration { get; set; }
+    [JsonPropertyName("localSchemaId")]
+    public int LocalSchemaId { get; set; }
+    [JsonPropertyName("geodataSource")]
+    public int GeodataSource { get; set; }
+}
 
 public static class GeodataExtensions
 {

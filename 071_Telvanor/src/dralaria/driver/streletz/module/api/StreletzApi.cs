@@ -497,7 +497,10 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
             if (!_proxies.TryGetValue(hubName, out var proxy))
                 throw new Exception($"Hub with name {hubName} does not exist");
 
-            var result = await proxy.Invoke<T>(method, args).WithCancellation(token);
+            // The result is read with System.Text.Json, as the broadcasts are, so the types'
+            // JsonPropertyName names apply.
+            var reply = await proxy.Invoke<Newtonsoft.Json.Linq.JToken?>(method, args).WithCancellation(token);
+            var result = System.Text.Json.JsonSerializer.Deserialize<T>(reply?.ToString(Newtonsoft.Json.Formatting.None) ?? "null")!;
 
             _logger.LogDebug(DriverConst.LogId,
                $"[{connectionId}] Invoke success. {hubName} -> {method}");

@@ -1,4 +1,3 @@
-using dralaria.primitives.poco.interfaces.messages.commands;
 namespace dralaria.driver.streletz.module.consts;
 
 /// <summary>
@@ -36,6 +35,9 @@ public static class DriverAction
     public const string OFF = "OFF";
 
     public const string SYNCHRO_TIME = "SYNCHRO_TIME";
+
+    public const string SEND_SMS = "SEND_SMS";
+    public const string SEND_MESSAGE = "SEND_MESSAGE";
 
     /// <summary>
     /// The user, group and save actions line up by name with the user, group and save methods of

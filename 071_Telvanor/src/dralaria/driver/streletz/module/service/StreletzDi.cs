@@ -1,5 +1,6 @@
 namespace dralaria.driver.streletz.module.service;
 
+using dralaria.driver.streletz.module.consts;
 using dralaria.driver.streletz.module.use_cases;
 using dralaria.driver.streletz.module.use_cases.actions;
 using dralaria.primitives;
@@ -15,6 +16,9 @@ public class StreletzDi : IDiModule
 {
     public void ConfigureServices(IServiceCollection services, IConfiguration? config=null)
     {
+        // Registers only when the host's settings hold this driver's section.
+        if (config?.GetSection(DriverConst.ASM).Exists() != true) return;
+
         /* Обязательные сервисы */
         services.AddScoped<IDeviceController, StreletzDriver>();
         // Only the factory is transient, so each resolution gets a new instance; the driver and

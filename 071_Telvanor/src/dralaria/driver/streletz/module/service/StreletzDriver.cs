@@ -148,8 +148,6 @@ internal class StreletzDriver : Driver<IStreletzGateway>
                         // re-authenticated connection, not when an active one is reused.
                         await root.SetSingleState(root.DataBus, Localizer, "CONNECTED", token);
                         await root.SetAddedStates(root.DataBus, Localizer, token);
-
-                        await _stateManagementUseCase.SetupInitialStatesAsync(root, Localizer, token);
                     }
                     else
                     {
@@ -158,6 +156,10 @@ internal class StreletzDriver : Driver<IStreletzGateway>
                             "Reusing active Streletz API connection for device {DeviceUid}",
                             root.Uid);
                     }
+
+                    // The states are read again on every run, since SetDefaultStates has just reset
+                    // them and the units may have been downloaded since the last one.
+                    await _stateManagementUseCase.SetupInitialStatesAsync(root, Localizer, token);
 
                     // Запускаем обработку событий в бесконечном цикле
                     await _broadcastEventsUseCase.ExecuteAsync(
@@ -279,7 +281,7 @@ internal class StreletzDriver : Driver<IStreletzGateway>
         RootNode<IStreletzGateway> rootNode,
         IUnit node,
         ISettings settings,
-        IDictionary<string, (object NewValue, object OldValue)> settingsPair,
+        IDictionary<string, (object oldVal, object newVal)> settingsPair,
         CancellationToken token)
     {
         // Only changes to the root's own settings restart the connection; child unit changes leave

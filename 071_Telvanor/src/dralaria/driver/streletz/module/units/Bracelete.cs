@@ -57,7 +57,7 @@ internal class Bracelete : IxrarenUnit, IStreletzUnit
     {
         return state switch
         {
-            "ALARM" or "CRACKED" or "DISCONNECTED" => AlarmLevel.ALARM,
+            "ALARM" or "CRACKED" or "DISCONNECTED" => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL
         };
     }
@@ -76,7 +76,7 @@ internal class Bracelete : IxrarenUnit, IStreletzUnit
             Settings.Set("lastGeodataTime", geodata.TimePoint ?? DateTime.Now);
         }
 
-        var ev = CreateEvent(this, "LOCATION_UPDATED", localizer["location_updated"], $"Lat: {geodata.Latitude}, Lon: {geodata.Longitude}");
+        var ev = this.CreateEvent("LOCATION_UPDATED", localizer["location_updated"], $"Lat: {geodata.Latitude}, Lon: {geodata.Longitude}");
         await bus.Write(ev, token);
         return true;
     }
@@ -130,7 +130,7 @@ internal class Bracelete : IxrarenUnit, IStreletzUnit
     private async Task<bool> SetStateAsync(IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, string state, AlarmLevel alarmLevel, string? description, CancellationToken token)
     {
         // A supplied description replaces the localized "st_" text for the state label.
-        var localState = CreateState(this, state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
+        var localState = this.CreateState(state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
         // Bus writes happen only when the state list reports a change, so repeating a state
         // publishes nothing.
         if (ListCurrentStates.Update(localState))
@@ -139,7 +139,7 @@ internal class Bracelete : IxrarenUnit, IStreletzUnit
             var eventName = GetEventNameForState(state);
             if (!string.IsNullOrEmpty(eventName))
             {
-                var ev = CreateEvent(this, eventName, localizer[eventName.ToLower()], description ?? "");
+                var ev = this.CreateEvent(eventName, localizer[eventName.ToLower()], description ?? "");
                 await bus.Write(ev, token);
             }
             return true;
@@ -151,9 +151,9 @@ internal class Bracelete : IxrarenUnit, IStreletzUnit
     {
         var (state, level) = stateCode switch
         {
-            0 => ("DISCONNECTED", AlarmLevel.ALARM),
-            4 => ("CRACKED", AlarmLevel.ALARM),
-            9 => ("ALARM", AlarmLevel.ALARM),
+            0 => ("DISCONNECTED", AlarmLevel.Alarm),
+            4 => ("CRACKED", AlarmLevel.Alarm),
+            9 => ("ALARM", AlarmLevel.Alarm),
             1 => ("NORMAL", AlarmLevel.NORMAL),
             2 => ("DISARM", AlarmLevel.NORMAL),
             _ => (null, AlarmLevel.NORMAL)

@@ -57,7 +57,7 @@ internal class Device : IxrarenUnit, IStreletzUnit
     {
         return state switch
         {
-            "ALARM" or "DISCONNECTED" or "CRACKED" => AlarmLevel.ALARM,
+            "ALARM" or "DISCONNECTED" or "CRACKED" => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL
         };
     }
@@ -87,14 +87,14 @@ internal class Device : IxrarenUnit, IStreletzUnit
     private async Task<bool> SetStateAsync(IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, string state, AlarmLevel alarmLevel, string? description, CancellationToken token)
     {
         // Only changed states are written to the bus; the event follows the state list.
-        var localState = CreateState(this, state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
+        var localState = this.CreateState(state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
         if (ListCurrentStates.Update(localState))
         {
             await bus.Write(ListCurrentStates, token);
             var eventName = GetEventNameForState(state);
             if (!string.IsNullOrEmpty(eventName))
             {
-                var ev = CreateEvent(this, eventName, localizer[eventName.ToLower()], description ?? "");
+                var ev = this.CreateEvent(eventName, localizer[eventName.ToLower()], description ?? "");
                 await bus.Write(ev, token);
             }
             return true;
@@ -108,9 +108,9 @@ internal class Device : IxrarenUnit, IStreletzUnit
         // unknown codes yield NORMAL rather than being rejected.
         var level = stateCode switch
         {
-            4 => AlarmLevel.ALARM,
-            0 => AlarmLevel.ALARM,
-            9 => AlarmLevel.ALARM,
+            4 => AlarmLevel.Alarm,
+            0 => AlarmLevel.Alarm,
+            9 => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL
         };
 
@@ -133,7 +133,7 @@ internal class Device : IxrarenUnit, IStreletzUnit
         var descLower = description.ToLower();
         if (descLower.Contains("error") || descLower.Contains("fault") || descLower.Contains("неисправн"))
         {
-            return ("ALARM", AlarmLevel.ALARM);
+            return ("ALARM", AlarmLevel.Alarm);
         }
         if (descLower.Contains("offline") || descLower.Contains("disconnect") || descLower.Contains("отключ"))
         {

@@ -10,7 +10,7 @@ namespace dralaria.driver.streletz.module.units;
 internal class DeviceGroup : IxrarenUnit
 {
     public DeviceGroup(string uid, string internalType, string name, ISettings settings)
-        : base(uid, internalType, name, UnitType.GROUP, settings)
+        : base(uid, internalType, name, UnitType.Group, settings)
     {
     }
 }

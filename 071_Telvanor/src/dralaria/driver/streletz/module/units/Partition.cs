@@ -20,7 +20,7 @@ namespace dralaria.driver.streletz.module.units;
 internal class Partition : IxrarenUnit, IStreletzUnit
 {
     public Partition(string uid, string internalType, string name, ISettings settings)
-        : base(uid, internalType, name, UnitType.AREA, settings)
+        : base(uid, internalType, name, UnitType.Area, settings)
     {
     }
 
@@ -57,7 +57,7 @@ internal class Partition : IxrarenUnit, IStreletzUnit
     {
         return state switch
         {
-            "ALARM" or "DISCONNECTED" or "CRACKED" => AlarmLevel.ALARM,
+            "ALARM" or "DISCONNECTED" or "CRACKED" => AlarmLevel.Alarm,
             "ARM" => AlarmLevel.ARM,
             _ => AlarmLevel.NORMAL
         };
@@ -76,7 +76,7 @@ internal class Partition : IxrarenUnit, IStreletzUnit
     private async Task<bool> SetStateAsync(IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, string state, AlarmLevel alarmLevel, string? description, CancellationToken token)
     {
         // Without a description the state label comes from the "st_" resource key for the state.
-        var localState = CreateState(this, state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
+        var localState = this.CreateState(state, $"{description ?? localizer["st_" + state.ToLower()]}", true, description ?? "", DateTime.Now, alarmLevel);
         // Events are raised only when the state list reports a change.
         if (ListCurrentStates.Update(localState))
         {
@@ -84,7 +84,7 @@ internal class Partition : IxrarenUnit, IStreletzUnit
             var eventName = GetEventNameForState(state);
             if (!string.IsNullOrEmpty(eventName))
             {
-                var ev = CreateEvent(this, eventName, localizer[eventName.ToLower()], description ?? "");
+                var ev = this.CreateEvent(eventName, localizer[eventName.ToLower()], description ?? "");
                 await bus.Write(ev, token);
             }
             return true;
@@ -98,9 +98,9 @@ internal class Partition : IxrarenUnit, IStreletzUnit
         // state and is therefore dropped.
         var level = stateCode switch
         {
-            4 => AlarmLevel.ALARM,
+            4 => AlarmLevel.Alarm,
             8 => AlarmLevel.ARM,
-            9 => AlarmLevel.ALARM,
+            9 => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL
         };
 

@@ -7,6 +7,7 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
+using dralaria.driver.streletz.module.consts;
 
 using Microsoft.Extensions.Localization;
 
@@ -68,7 +69,7 @@ internal class Relay(string uid, string internalType, string name, ISettings set
                 {
                     StreletzStates.ALARM or StreletzStates.CRACKED => AlarmLevel.Critical,
                     StreletzStates.ACTIVE => AlarmLevel.Warning,
-                    _ => AlarmLevel.None
+                    _ => AlarmLevel.NONE
                 };
     }
 
@@ -160,8 +161,8 @@ internal class Relay(string uid, string internalType, string name, ISettings set
                                        0 => (StreletzStates.DISCONNECTED, AlarmLevel.Critical),
                                        4 => (StreletzStates.CRACKED, AlarmLevel.Critical),
                                        7 => (StreletzStates.ACTIVE, AlarmLevel.Warning),
-                                       1 => (StreletzStates.NORMAL, AlarmLevel.None),
-                                       _ => ((string?)null, AlarmLevel.None)
+                                       1 => (StreletzStates.NORMAL, AlarmLevel.NONE),
+                                       _ => ((string?)null, AlarmLevel.NONE)
                                    };
 
         return (state, alarmLevel);

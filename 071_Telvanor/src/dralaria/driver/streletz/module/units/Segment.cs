@@ -8,6 +8,6 @@ using dralaria.primitives.poco.interfaces;
 /// Сегмент - группа устройств с ролями
 /// </summary>
 internal class Segment(string uid, string internalType, string name, ISettings settings)
-    : IxrarenUnit(uid, internalType, name, UnitType.Segment, settings)
+    : IxrarenUnit(uid, internalType, name, UnitType.Group, settings)
 {
 }

@@ -7,6 +7,7 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
+using dralaria.driver.streletz.module.consts;
 
 using Microsoft.Extensions.Localization;
 
@@ -55,7 +56,7 @@ internal class Sensor(string uid, string internalType, string name, ISettings se
                 {
                     StreletzStates.ALARM or StreletzStates.CRACKED => AlarmLevel.Critical,
                     StreletzStates.ACTIVE or StreletzStates.OPENED => AlarmLevel.Warning,
-                    _ => AlarmLevel.None
+                    _ => AlarmLevel.NONE
                 };
     }
 
@@ -135,9 +136,9 @@ internal class Sensor(string uid, string internalType, string name, ISettings se
                                        4 => (StreletzStates.CRACKED, AlarmLevel.Critical),
                                        9 => (StreletzStates.ALARM, AlarmLevel.Critical),
                                        3 => (StreletzStates.ACTIVE, AlarmLevel.Warning),
-                                       1 => (StreletzStates.NORMAL, AlarmLevel.None),
-                                       2 => (StreletzStates.CLOSED, AlarmLevel.None),
-                                       _ => ((string?)null, AlarmLevel.None)
+                                       1 => (StreletzStates.NORMAL, AlarmLevel.NONE),
+                                       2 => (StreletzStates.CLOSED, AlarmLevel.NONE),
+                                       _ => ((string?)null, AlarmLevel.NONE)
                                    };
 
         return (state, alarmLevel);

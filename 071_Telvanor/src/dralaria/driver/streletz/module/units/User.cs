@@ -7,4 +7,4 @@ using dralaria.primitives.poco.interfaces;
 /// <summary>
 /// Пользователь
 /// </summary>
-internal class User(string uid, string internalType, string name, ISettings settings) : IxrarenUnit(uid, internalType, name, UnitType.User, settings);
+internal class User(string uid, string internalType, string name, ISettings settings) : IxrarenUnit(uid, internalType, name, UnitType.USER, settings);

@@ -1,10 +1,7 @@
 using dralaria.driver.streletz.module.api;
-using dralaria.driver.streletz.module.@object;
-using dralaria.driver.streletz.module.use_cases.streletz;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.queries;
 using MediatR;
 using System.Text.Json;
 

@@ -5,7 +5,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.queries;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using System;
@@ -52,8 +51,8 @@ public sealed class PerformActionUseCase : IUseCase<PerformActionRequest, IMessa
             _logger.LogError(DriverConst.LogId, "API connection not available");
             return request.Unit.CreateEvent(
                 "ACTION_FAILED",
-                _localizer[nameof(ResultType.ACTION_FAILED).ToLower()],
-                _localizer[nameof(ResultType.API_NOT_CONNECTION).ToLower()]);
+                _localizer[nameof(StreletzEvents.ACTION_FAILED).ToLower()],
+                _localizer[nameof(StreletzEvents.API_NOT_CONNECTION).ToLower()]);
         }
 
         // Find appropriate executor
@@ -65,7 +64,7 @@ public sealed class PerformActionUseCase : IUseCase<PerformActionRequest, IMessa
             var errorMsg = $"No executor found for action {request.Action.Id} on unit type {request.Unit.InternalType}";
             _logger.LogWarning(DriverConst.LogId, errorMsg);
             // This failure carries only the localized title; the detail goes to the log alone.
-            return request.Unit.CreateEvent("ACTION_FAILED", _localizer[nameof(ResultType.ACTION_FAILED).ToLower()]);
+            return request.Unit.CreateEvent("ACTION_FAILED", _localizer[nameof(StreletzEvents.ACTION_FAILED).ToLower()]);
         }
 
         // Any executor exception becomes an ACTION_FAILED event, so the caller always receives a

@@ -3,7 +3,6 @@ using dralaria.driver.streletz.module.consts;
 using dralaria.driver.streletz.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
-using dralaria.primitives.message;
 using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -312,8 +311,8 @@ public sealed class ProcessBroadcastEventsUseCase
 
 				var evt = EventExtension.CreateEvent(
 					unit,
-					IxrarenEventType.SYS_INFO,
-					localizer[IxrarenEventType.SYS_INFO.ToLower()],
+					StreletzEvents.SYS_INFO,
+					localizer[StreletzEvents.SYS_INFO.ToLower()],
 					locationDescription,
 					settings,
 					geoData.TimePoint ?? DateTime.Now
@@ -427,10 +426,10 @@ public sealed class ProcessBroadcastEventsUseCase
 					{
 						var alertState = StateExtension.CreateState(
 							unit,
-							IxrarenEventType.ALARM,
-							localizer["st_" + IxrarenEventType.ALARM.ToLower()],
+							StreletzStates.ALARM,
+							localizer["st_" + StreletzStates.ALARM.ToLower()],
 							true,
-							AlarmLevel.High
+							AlarmLevel.Critical
 						);
 
 						if (unit.ListCurrentStates.Update(alertState))
@@ -596,8 +595,8 @@ public sealed class ProcessBroadcastEventsUseCase
 			{
 				// Only AreAllConnectionsNormal decides the state. ServerConnectionState is only
 				// logged.
-				var state = sysState.AreAllConnectionsNormal ? IxrarenEventType.CONNECTED : IxrarenEventType.DISCONNECTED;
-				var alarmLevel = sysState.AreAllConnectionsNormal ? AlarmLevel.Normal : AlarmLevel.High;
+				var state = sysState.AreAllConnectionsNormal ? StreletzStates.CONNECTED : StreletzStates.DISCONNECTED;
+				var alarmLevel = sysState.AreAllConnectionsNormal ? AlarmLevel.Normal : AlarmLevel.Critical;
 
 				// Disable other active states
 				var activeStates = root.ListCurrentStates.StatesCollection
@@ -683,8 +682,8 @@ public sealed class ProcessBroadcastEventsUseCase
 					var hasErrors = segmentState.HardwareServerError || segmentState.DeviceConnectionError;
 					var isConnected = segmentState.IsStarted && !hasErrors;
 
-					var state = isConnected ? IxrarenEventType.CONNECTED : IxrarenEventType.DISCONNECTED;
-					var alarmLevel = hasErrors ? AlarmLevel.High : AlarmLevel.Normal;
+					var state = isConnected ? StreletzStates.CONNECTED : StreletzStates.DISCONNECTED;
+					var alarmLevel = hasErrors ? AlarmLevel.Critical : AlarmLevel.Normal;
 
 					// Disable other active states on this segment
 					var activeStates = segment.ListCurrentStates.StatesCollection
@@ -797,38 +796,38 @@ public sealed class ProcessBroadcastEventsUseCase
 			// Map alarm level
 			var alarmLevel = apiState.ObjectStateCode switch
 			{
-				4 => AlarmLevel.High,    // Damaged
-				8 => AlarmLevel.Low,     // Hidden  
-				9 => AlarmLevel.High,    // Alarm
+				4 => AlarmLevel.Critical,    // Damaged
+				8 => AlarmLevel.Warning,     // Hidden  
+				9 => AlarmLevel.Critical,    // Alarm
 				_ => AlarmLevel.Normal
 			};
 
 			// Map state based on ObjectStateCode and Flags
 			var driverState = apiState.ObjectStateCode switch
 			{
-				0 => IxrarenEventType.DISCONNECTED, // Off
+				0 => StreletzStates.DISCONNECTED, // Off
 				1 => unit.InternalType == "AX_STRELETZ_PARTITION"
 					   || unit.InternalType == "AX_STRELETZ_GLOBAL_ZONE_GROUP"
-					   ? apiState.Flags?.DelaysGuardOn == true ? IxrarenEventType.ARM : IxrarenEventType.NORMAL
-					   : IxrarenEventType.NORMAL,     // On
+					   ? apiState.Flags?.DelaysGuardOn == true ? StreletzStates.ARM : StreletzStates.NORMAL
+					   : StreletzStates.NORMAL,     // On
 				2 => unit.InternalType == "AX_STRELETZ_PARTITION"
 					   || unit.InternalType == "AX_STRELETZ_GLOBAL_ZONE_GROUP"
-					   ? IxrarenEventType.DISARM : IxrarenEventType.NORMAL,    // Disarmed
-				3 => unit.Type == UnitType.Territory ? IxrarenEventType.ACTIVE : IxrarenEventType.NORMAL, // Hidden for territory
-				4 => apiState.Flags?.Break == true ? IxrarenEventType.CRACKED : IxrarenEventType.FAULT,  // Damaged
+					   ? StreletzStates.DISARM : StreletzStates.NORMAL,    // Disarmed
+				3 => unit.Type == UnitType.Area ? StreletzStates.ACTIVE : StreletzStates.NORMAL, // Hidden for territory
+				4 => apiState.Flags?.Break == true ? StreletzStates.CRACKED : StreletzStates.FAULT,  // Damaged
 				5 => unit.InternalType == "AX_STRELETZ_PARTITION"
 					   || unit.InternalType == "AX_STRELETZ_GLOBAL_ZONE_GROUP"
-					   ? IxrarenEventType.ARM : IxrarenEventType.NORMAL,    // Armed
-				7 => unit.InternalType == "AX_STRELETZ_GROUP_OUTPUTS" ? IxrarenEventType.ACTIVE :
-					unit.InternalType == "AX_STRELETZ_RROP_RADIO_RELAY" ? IxrarenEventType.ACTIVE :
-					unit.InternalType == "AX_STRELETZ_IO_DEVICE_RELAY" ? IxrarenEventType.ACTIVE :
-					apiState.Flags?.Activation == true ? IxrarenEventType.ACCESS_IN : IxrarenEventType.NORMAL,
-				9 => apiState.Flags?.WarningPanic == true ? IxrarenEventType.ALARM :
-					 apiState.Flags?.WarningFire == true ? IxrarenEventType.ALARM :
-					 apiState.Flags?.WarningTechnological == true ? IxrarenEventType.ALARM :
-					 apiState.Flags?.WarningGuard == true ? IxrarenEventType.ALARM :
-					 IxrarenEventType.ALARM,  // Alarm
-				_ => IxrarenEventType.NORMAL
+					   ? StreletzStates.ARM : StreletzStates.NORMAL,    // Armed
+				7 => unit.InternalType == "AX_STRELETZ_GROUP_OUTPUTS" ? StreletzStates.ACTIVE :
+					unit.InternalType == "AX_STRELETZ_RROP_RADIO_RELAY" ? StreletzStates.ACTIVE :
+					unit.InternalType == "AX_STRELETZ_IO_DEVICE_RELAY" ? StreletzStates.ACTIVE :
+					apiState.Flags?.Activation == true ? StreletzStates.ACCESS_IN : StreletzStates.NORMAL,
+				9 => apiState.Flags?.WarningPanic == true ? StreletzStates.ALARM :
+					 apiState.Flags?.WarningFire == true ? StreletzStates.ALARM :
+					 apiState.Flags?.WarningTechnological == true ? StreletzStates.ALARM :
+					 apiState.Flags?.WarningGuard == true ? StreletzStates.ALARM :
+					 StreletzStates.ALARM,  // Alarm
+				_ => StreletzStates.NORMAL
 			};
 
 			return (driverState, alarmLevel);
@@ -883,17 +882,17 @@ public sealed class ProcessBroadcastEventsUseCase
 			// Check for fault condition - any non-normal fault triggers alert
 			if (!string.IsNullOrEmpty(state.Fault) && state.Fault != "Норма")
 			{
-				return (IxrarenEventType.ALARM, true);
+				return (StreletzEvents.ALARM, true);
 			}
 
 			// Check for low battery voltage (orange/red color indicates warning threshold)
 			if (state.OPcolor == "orangeredColor")
 			{
-				return (IxrarenEventType.ALARM, true);
+				return (StreletzEvents.ALARM, true);
 			}
 
 			// Normal operation - regular sensor update message
-			return (IxrarenEventType.SYS_INFO, false);
+			return (StreletzEvents.SYS_INFO, false);
 		}
 
 		/// <summary>
@@ -964,28 +963,28 @@ public sealed class ProcessBroadcastEventsUseCase
 			return classification switch
 			{
 				// Critical security events
-				EventClassification.PanicAlarm => IxrarenEventType.ALARM,
-				EventClassification.SecurityAlarm => IxrarenEventType.ALARM,
-				EventClassification.FireAlarm => IxrarenEventType.ALARM,
-				EventClassification.TechnologicalAlarm => IxrarenEventType.ALARM,
+				EventClassification.PanicAlarm => StreletzEvents.ALARM,
+				EventClassification.SecurityAlarm => StreletzEvents.ALARM,
+				EventClassification.FireAlarm => StreletzEvents.ALARM,
+				EventClassification.TechnologicalAlarm => StreletzEvents.ALARM,
 
 				// Restored events
-				EventClassification.PanicAlarmRestored => IxrarenEventType.NORM,
-				EventClassification.SecurityAlarmRestored => IxrarenEventType.NORM,
-				EventClassification.FireAlarmRestored => IxrarenEventType.NORM,
-				EventClassification.TechnologicalAlarmRestored => IxrarenEventType.NORM,
+				EventClassification.PanicAlarmRestored => StreletzEvents.NORM,
+				EventClassification.SecurityAlarmRestored => StreletzEvents.NORM,
+				EventClassification.FireAlarmRestored => StreletzEvents.NORM,
+				EventClassification.TechnologicalAlarmRestored => StreletzEvents.NORM,
 
 				// System operations
-				EventClassification.SystemArmed => IxrarenEventType.ACTIVATE,
-				EventClassification.SystemDisarmed => IxrarenEventType.NORM,
+				EventClassification.SystemArmed => StreletzEvents.ACTIVATE,
+				EventClassification.SystemDisarmed => StreletzEvents.NORM,
 
 				// Other events
-				EventClassification.AccessControl => IxrarenEventType.ACCESS_IN,
-				EventClassification.Communication => IxrarenEventType.CONNECTED,
-				EventClassification.DeviceFault => IxrarenEventType.ERROR,
+				EventClassification.AccessControl => StreletzEvents.ACCESS_IN,
+				EventClassification.Communication => StreletzEvents.CONNECTED,
+				EventClassification.DeviceFault => StreletzEvents.ERROR,
 
 				// Default
-				_ => IxrarenEventType.SYS_INFO
+				_ => StreletzEvents.SYS_INFO
 			};
 		}
 

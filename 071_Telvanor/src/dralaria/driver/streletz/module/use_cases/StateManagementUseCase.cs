@@ -78,7 +78,7 @@ internal sealed class StateManagementUseCase
             // The whole system counts as connected only when every connection is normal. Any
             // abnormal connection gives DISCONNECTED with Critical.
             var connectionState = systemState.AreAllConnectionsNormal ? "CONNECTED" : "DISCONNECTED";
-            var alarmLevel = systemState.AreAllConnectionsNormal ? AlarmLevel.None : AlarmLevel.Critical;
+            var alarmLevel = systemState.AreAllConnectionsNormal ? AlarmLevel.NONE : AlarmLevel.Critical;
 
             // Сбрасываем все активные состояния перед установкой новых
             ResetUnitStates(root);
@@ -146,7 +146,7 @@ internal sealed class StateManagementUseCase
 
                 var alarmLevel = hasError
                     ? AlarmLevel.Critical
-                    : AlarmLevel.None;
+                    : AlarmLevel.NONE;
 
                 // Сбрасываем все активные состояния перед установкой новых
                 ResetUnitStates(segment);
@@ -532,7 +532,7 @@ internal sealed class StateManagementUseCase
             4 => AlarmLevel.Critical,
             8 => AlarmLevel.Warning,
             9 => AlarmLevel.Critical,
-            _ => AlarmLevel.None
+            _ => AlarmLevel.NONE
         };
 
         // Switch arms are checked in order, so a guarded arm must come before the catch-all arm
@@ -605,6 +605,6 @@ internal sealed class StateManagementUseCase
         if (avState.OPcolor == "orangeredColor")
             return AlarmLevel.Warning;
 
-        return AlarmLevel.None;
+        return AlarmLevel.NONE;
     }
 }

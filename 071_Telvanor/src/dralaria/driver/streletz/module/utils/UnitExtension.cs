@@ -164,7 +164,7 @@ internal static class UnitExtension
 		return state switch
 		{
 			"ALARM" or "DISCONNECTED" or "CRACKED" or "ACTIVE" => AlarmLevel.Critical,
-			_ => AlarmLevel.Non
+			_ => AlarmLevel.NONE
 		};
 	}
 }

@@ -41,7 +41,7 @@ public sealed class DeviceCommandActionExecutor : IActionExecutor
 
         // SMS and message actions are accepted for any unit type, so the command lookup at
         // execution may still come back empty and end as a failed event.
-        return action.Id == DralariaConst.SEND_SMS || action.Id == DralariaConst.SEND_MESSAGE;
+        return action.Id == DriverAction.SEND_SMS || action.Id == DriverAction.SEND_MESSAGE;
     }
 
     public async Task<IMessage> ExecuteAsync(RootNode<IStreletzGateway> root, IUnit unit,
@@ -111,7 +111,7 @@ public sealed class DeviceCommandActionExecutor : IActionExecutor
     private (Guid commandGuid, object[] args) GetCommandForAction(IUnit unit, IAction action)
     {
         // Special case for SMS
-        if (action.Id == DralariaConst.SEND_SMS || action.Id == DralariaConst.SEND_MESSAGE)
+        if (action.Id == DriverAction.SEND_SMS || action.Id == DriverAction.SEND_MESSAGE)
         {
             var smsCommandGuid = DeviceCommandMap.GetCommandGuid(unit.InternalType, action.Id);
             var smsArgs = GetSmsParameters(action);
@@ -146,14 +146,14 @@ public sealed class DeviceCommandActionExecutor : IActionExecutor
     {
         return actionId switch
         {
-            DralariaConst.CREATE_USER => true,
-            DralariaConst.DELETE_USER => true,
-            DralariaConst.UPDATE_USER => true,
-            DralariaConst.SAVE_SYSTEM => true,
-            DralariaConst.MOVE_USER => true,
-            DralariaConst.CREATE_USER_GROUP => true,
-            DralariaConst.DELETE_USER_GROUP => true,
-            DralariaConst.UPDATE_USER_GROUP => true,
+            DriverAction.CREATE_USER => true,
+            DriverAction.DELETE_USER => true,
+            DriverAction.UPDATE_USER => true,
+            DriverAction.SAVE_SYSTEM => true,
+            DriverAction.MOVE_USER => true,
+            DriverAction.CREATE_USER_GROUP => true,
+            DriverAction.DELETE_USER_GROUP => true,
+            DriverAction.UPDATE_USER_GROUP => true,
             _ => false
         };
     }
@@ -165,16 +165,16 @@ public sealed class DeviceCommandActionExecutor : IActionExecutor
         var actionId = $"act_{action.Id.ToLower()}";
         var actionName = _localizer[actionId];
         return EventExtension.CreateEvent(unit,
-            DralariaConst.ACTION_COMPLETED,
-            _localizer[DralariaConst.ACTION_COMPLETED.ToLower()],
+            StreletzEvents.ACTION_COMPLETED,
+            _localizer[StreletzEvents.ACTION_COMPLETED.ToLower()],
             actionName.Value ?? action.Id);
     }
 
     private IMessage CreateErrorMessage(IUnit unit, string errorDescription)
     {
         return EventExtension.CreateEvent(unit,
-            DralariaConst.ACTION_FAILED,
-            _localizer[DralariaConst.ACTION_FAILED.ToLower()],
+            StreletzEvents.ACTION_FAILED,
+            _localizer[StreletzEvents.ACTION_FAILED.ToLower()],
             errorDescription);
     }
 }

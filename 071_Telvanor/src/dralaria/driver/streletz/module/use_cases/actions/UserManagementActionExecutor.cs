@@ -1,5 +1,6 @@
 using dralaria.driver.streletz.module.api;
 using dralaria.driver.streletz.module.consts;
+using dralaria.driver.streletz.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
@@ -28,14 +29,14 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         // This list has to stay in step with IsUserManagementAction in
         // DeviceCommandActionExecutor, or an id could be claimed by both executors or by neither.
         return action.Id is
-            DralariaConst.CREATE_USER or
-            DralariaConst.DELETE_USER or
-            DralariaConst.UPDATE_USER or
-            DralariaConst.SAVE_SYSTEM or
-            DralariaConst.MOVE_USER or
-            DralariaConst.CREATE_USER_GROUP or
-            DralariaConst.DELETE_USER_GROUP or
-            DralariaConst.UPDATE_USER_GROUP;
+            DriverAction.CREATE_USER or
+            DriverAction.DELETE_USER or
+            DriverAction.UPDATE_USER or
+            DriverAction.SAVE_SYSTEM or
+            DriverAction.MOVE_USER or
+            DriverAction.CREATE_USER_GROUP or
+            DriverAction.DELETE_USER_GROUP or
+            DriverAction.UPDATE_USER_GROUP;
     }
 
     public async Task<IMessage> ExecuteAsync(RootNode<IStreletzGateway> root, IUnit unit,
@@ -64,14 +65,14 @@ public sealed class UserManagementActionExecutor : IActionExecutor
 
             return action.Id switch
             {
-                DralariaConst.CREATE_USER => await HandleCreateUserAsync(api!, root, unit, action, commandToken, token),
-                DralariaConst.UPDATE_USER => await HandleUpdateUserAsync(api!, unit, action, commandToken, token),
-                DralariaConst.DELETE_USER => await HandleDeleteUserAsync(api!, unit, action, commandToken, token),
-                DralariaConst.MOVE_USER => await HandleMoveUserAsync(api!, unit, action, commandToken, token),
-                DralariaConst.CREATE_USER_GROUP => await HandleCreateUserGroupAsync(api!, root, unit, action, commandToken, token),
-                DralariaConst.UPDATE_USER_GROUP => await HandleUpdateUserGroupAsync(api!, unit, action, commandToken, token),
-                DralariaConst.DELETE_USER_GROUP => await HandleDeleteUserGroupAsync(api!, unit, action, commandToken, token),
-                DralariaConst.SAVE_SYSTEM => await HandleSaveSystemAsync(api!, root, commandToken, token),
+                DriverAction.CREATE_USER => await HandleCreateUserAsync(api!, root, unit, action, commandToken, token),
+                DriverAction.UPDATE_USER => await HandleUpdateUserAsync(api!, unit, action, commandToken, token),
+                DriverAction.DELETE_USER => await HandleDeleteUserAsync(api!, unit, action, commandToken, token),
+                DriverAction.MOVE_USER => await HandleMoveUserAsync(api!, unit, action, commandToken, token),
+                DriverAction.CREATE_USER_GROUP => await HandleCreateUserGroupAsync(api!, root, unit, action, commandToken, token),
+                DriverAction.UPDATE_USER_GROUP => await HandleUpdateUserGroupAsync(api!, unit, action, commandToken, token),
+                DriverAction.DELETE_USER_GROUP => await HandleDeleteUserGroupAsync(api!, unit, action, commandToken, token),
+                DriverAction.SAVE_SYSTEM => await HandleSaveSystemAsync(api!, root, commandToken, token),
                 _ => CreateErrorMessage(unit, $"Unsupported user management action: {action.Id}")
             };
         }
@@ -92,15 +93,15 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         return actionId switch
         {
             // User management actions - only valid for user units
-            DralariaConst.CREATE_USER or DralariaConst.UPDATE_USER or DralariaConst.DELETE_USER or DralariaConst.MOVE_USER =>
+            DriverAction.CREATE_USER or DriverAction.UPDATE_USER or DriverAction.DELETE_USER or DriverAction.MOVE_USER =>
                 unit.InternalType == "AX_STRELETZ_LOCAL_USER",
 
             // User group management actions - only valid for user group units
-            DralariaConst.CREATE_USER_GROUP or DralariaConst.UPDATE_USER_GROUP or DralariaConst.DELETE_USER_GROUP =>
+            DriverAction.CREATE_USER_GROUP or DriverAction.UPDATE_USER_GROUP or DriverAction.DELETE_USER_GROUP =>
                 unit.InternalType is "AX_STRELETZ_LOCAL_ZONE_GROUP" or "AX_STRELETZ_GLOBAL_ZONE_GROUP",
 
             // System action - valid for root/system unit
-            DralariaConst.SAVE_SYSTEM => true,
+            DriverAction.SAVE_SYSTEM => true,
 
             _ => false
         };
@@ -119,7 +120,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         var userGroupGuid = action.Settings.Get<Guid>("userGroupGuid");
         var userInfo = CreateUserInfoFromSettings(action.Settings);
         var res = await api.AddUserAsync(commandToken, userGroupGuid, userInfo, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, $"User '{userInfo.Description}' created successfully")
             : CreateErrorMessage(unit, $"Failed to create user: {res.ErrorMessage}");
     }
@@ -131,9 +132,10 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         Guid commandToken,
         CancellationToken token)
     {
-        // Update, delete and move treat the unit Uid as the gateway guid of the user; a Uid that
-        // is not a guid fails before any call.
-        if (!Guid.TryParse(unit.Uid, out var userGuid))
+        // Update, delete and move take the unit's object id as the gateway guid of the user; a
+        // unit without one fails before any call.
+        var userGuid = unit.GetDeviceId();
+        if (userGuid == Guid.Empty)
         {
             return CreateErrorMessage(unit, $"Invalid user GUID: {unit.Uid}");
         }
@@ -141,7 +143,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         var userInfo = CreateUserInfoFromSettings(action.Settings);
 
         var res = await api.UpdateUserAsync(commandToken, userGuid, userInfo, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, $"User '{userInfo.Description}' updated successfully")
             : CreateErrorMessage(unit, $"Failed to update user: {res.ErrorMessage}");
     }
@@ -149,13 +151,14 @@ public sealed class UserManagementActionExecutor : IActionExecutor
     private async Task<IMessage> HandleDeleteUserAsync(IStreletzGateway api, IUnit unit, IAction action,
         Guid commandToken, CancellationToken token)
     {
-        if (!Guid.TryParse(unit.Uid, out var userGuid))
+        var userGuid = unit.GetDeviceId();
+        if (userGuid == Guid.Empty)
         {
             return CreateErrorMessage(unit, $"Invalid user GUID: {unit.Uid}");
         }
 
         var res = await api.DeleteUserAsync(commandToken, userGuid, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, "User deleted successfully")
             : CreateErrorMessage(unit, $"Failed to delete user: {res.ErrorMessage}");
     }
@@ -163,7 +166,8 @@ public sealed class UserManagementActionExecutor : IActionExecutor
     private async Task<IMessage> HandleMoveUserAsync(IStreletzGateway api, IUnit unit, IAction action,
         Guid commandToken, CancellationToken token)
     {
-        if (!Guid.TryParse(unit.Uid, out var userGuid))
+        var userGuid = unit.GetDeviceId();
+        if (userGuid == Guid.Empty)
         {
             return CreateErrorMessage(unit, $"Invalid user GUID: {unit.Uid}");
         }
@@ -172,7 +176,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         var newUserGroupGuid = action.Settings.Get<Guid>("newUserGroupGuid");
 
         var res = await api.MoveUserAsync(commandToken, userGuid, newUserGroupGuid, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, $"User moved successfully")
             : CreateErrorMessage(unit, $"Failed to move user: {res.ErrorMessage}");
     }
@@ -189,7 +193,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         var segmentGuid = action.Settings.Get<Guid>("segmentGuid");
         var userGroupInfo = CreateUserGroupInfoFromSettings(action.Settings);
         var res = await api.AddUserGroupAsync(commandToken, segmentGuid, userGroupInfo, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, $"User group '{userGroupInfo.Description}' created successfully")
             : CreateErrorMessage(unit, $"Failed to create user group: {res.ErrorMessage}");
     }
@@ -201,8 +205,9 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         Guid commandToken,
         CancellationToken token)
     {
-        // The unit Uid is taken as the group guid on the gateway side.
-        if (!Guid.TryParse(unit.Uid, out var groupGuid))
+        // The unit's object id is taken as the group guid on the gateway side.
+        var groupGuid = unit.GetDeviceId();
+        if (groupGuid == Guid.Empty)
         {
             return CreateErrorMessage(unit, $"Invalid user group GUID: {unit.Uid}");
         }
@@ -210,7 +215,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         var userGroupInfo = CreateUserGroupInfoFromSettings(action.Settings);
 
         var res = await api.UpdateUserGroupAsync(commandToken, groupGuid, userGroupInfo, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, $"User group '{userGroupInfo.Description}' updated successfully")
             : CreateErrorMessage(unit, $"Failed to update user group: {res.ErrorMessage}");
     }
@@ -218,13 +223,14 @@ public sealed class UserManagementActionExecutor : IActionExecutor
     private async Task<IMessage> HandleDeleteUserGroupAsync(IStreletzGateway api, IUnit unit, IAction action,
         Guid commandToken, CancellationToken token)
     {
-        if (!Guid.TryParse(unit.Uid, out var groupGuid))
+        var groupGuid = unit.GetDeviceId();
+        if (groupGuid == Guid.Empty)
         {
             return CreateErrorMessage(unit, $"Invalid user group GUID: {unit.Uid}");
         }
 
         var res = await api.DeleteUserGroupAsync(commandToken, groupGuid, token);
-        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.ECommandResult.Ok
+        return res.Result == Telvanor.StreletzIntegral.Api.Types.CommadResults.CommandResultEnum.Success
             ? CreateSuccessMessage(unit, "User group deleted successfully")
             : CreateErrorMessage(unit, $"Failed to delete user group: {res.ErrorMessage}");
     }
@@ -295,8 +301,8 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         _logger.LogInformation(DriverConst.LogId, "User management action succeeded: {Description}", description);
 
         return EventExtension.CreateEvent(unit,
-            DralariaConst.ACTION_COMPLETED,
-            _localizer[DralariaConst.ACTION_COMPLETED.ToLower()],
+            StreletzEvents.ACTION_COMPLETED,
+            _localizer[StreletzEvents.ACTION_COMPLETED.ToLower()],
             description);
     }
 
@@ -305,8 +311,8 @@ public sealed class UserManagementActionExecutor : IActionExecutor
         _logger.LogWarning(DriverConst.LogId, "User management action failed: {Description}", description);
 
         return EventExtension.CreateEvent(unit,
-            DralariaConst.ACTION_FAILED,
-            _localizer[DralariaConst.ACTION_FAILED.ToLower()],
+            StreletzEvents.ACTION_FAILED,
+            _localizer[StreletzEvents.ACTION_FAILED.ToLower()],
             description);
     }
 }

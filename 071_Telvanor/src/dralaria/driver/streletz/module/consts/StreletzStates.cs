@@ -6,7 +6,7 @@ namespace dralaria.driver.streletz.module.consts;
 /// <remarks> Этот класс имеет статические константы, представляющие состояния.
 /// Эти состояния описывают различные условия, такие как состояние соединения,
 /// состояние системы, состояния тревоги и доступа.</remarks>
-public static class DriverState
+public static class StreletzStates
 {
     public const string UNKNOWN = "UNKNOWN";
     public const string ADDED = "ADDED";

@@ -1,4 +1,3 @@
-using dralaria.primitives.poco.interfaces.messages.events;
 namespace dralaria.driver.streletz.module.consts;
 
 /// <summary>
@@ -8,11 +7,11 @@ namespace dralaria.driver.streletz.module.consts;
 /// </summary>
 /// <remarks>См. реализация интерфейса IEngineEvent</remarks>
 /// <seealso cref="IEngineEvent"/>
-internal static class DriverEvents
+internal static class StreletzEvents
 {
     /// <summary>
-    /// This class is internal, unlike DriverState and DriverAction, so only this assembly can use
-    /// these names. Many strings here equal DriverState values, for example CONNECTED, ARM, LOCKED
+    /// This class is internal, unlike StreletzStates and DriverAction, so only this assembly can use
+    /// these names. Many strings here equal StreletzStates values, for example CONNECTED, ARM, LOCKED
     /// and ACCESS_IN.
     /// </summary>
     public const string CONNECTED = "CONNECTED";
