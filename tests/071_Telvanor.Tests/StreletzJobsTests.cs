@@ -186,12 +186,15 @@ public class StreletzJobsTests : IAsyncLifetime
     }
 
     [Fact]
-    public async Task Wrong_password_keeps_the_server_disconnected_and_the_download_fails()
+    public async Task Wrong_password_keeps_the_server_disconnected_until_the_settings_change()
     {
         await Start("wrong");
         await Until(async () => (await States(Root)).Contains("DISCONNECTED"));
         var error = await Assert.ThrowsAnyAsync<Exception>(async () => await _driver.DownloadConfiguration(Root, default).ToListAsync());
         Assert.Contains("Incorrect login or password", error.Message);
+        // A change of the root's settings starts the driver's loop again with them.
+        await _driver.ApplySettings(Root, new Dictionary<string, object> { ["password"] = "secret" }.CreateSettings(), default);
+        await Until(async () => (await States(Root)).Contains("CONNECTED"));
     }
 
     [Fact]
