@@ -88,6 +88,9 @@ public class IxrarenSettings<T> : ISettings<T>
         if (typeof(TRequire) == typeof(IPEndPoint))
             return IPEndPoint.Parse(obj.ToString() ?? throw new CoreException($"Wrong source type {typeof(TRequire)}", CoreError.Orion));
 
+        if (typeof(TRequire) == typeof(Guid))
+            return Guid.Parse(obj.ToString() ?? throw new CoreException($"Wrong source type {typeof(TRequire)}", CoreError.Orion));
+
         return obj;
     }
 

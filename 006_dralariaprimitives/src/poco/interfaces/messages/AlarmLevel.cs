@@ -12,6 +12,7 @@ public enum AlarmLevel
     TAMPER,
     NONE,
     CRIT,
+    ARM,
     GOOD = Normal,
     WARNING = Warning,
     NORMAL = Normal,
