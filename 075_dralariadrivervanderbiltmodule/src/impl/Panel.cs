@@ -11,7 +11,6 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.states;
 using dralaria.primitives.service.interfaces;
 using ArgumentException = System.ArgumentException;
 
@@ -1219,6 +1218,13 @@ public class Panel
             return false;
         }
 
+        // The panel's ALERTS_* states follow the flags of these alerts.
+        var previous = _alertStatuses;
+        _alertStatuses = reply.AlertStatuses;
+        Func<GetAlertStatusReply.AlertStatus, (int, int, int, int)> flags = a => (a.ALARM_FLAG, a.ALERT_FLAG, a.INHIBITED, a.ISOLATED);
+        if (previous == null || !previous.Select(flags).SequenceEqual(_alertStatuses.Select(flags)))
+            await sendStateToIntellect();
+
         var areaStates = new Dictionary<AreaItem, HashSet<int>>();
 
         reply.AlertStatuses.ForEach(st =>
@@ -1434,7 +1440,7 @@ public class Panel
             return false;
 
         var targetArea =
-            reply.Results.Find((AreaChangeModeReply.AreaChangeMode r) => { return cmd.AreaId == area.VanderbiltId; });
+            reply.Results.Find((AreaChangeModeReply.AreaChangeMode r) => { return r.AreaId == area.VanderbiltId; });
         if (targetArea == null)
             return false;
 

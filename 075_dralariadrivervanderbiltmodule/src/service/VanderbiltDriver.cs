@@ -72,15 +72,17 @@ public class VanderbiltDriver : Driver<VApi>
                 {"_password", panel.PanelPassword},
             }, root);
             yield return (root.Uid, vPanel);
+            // A panel the tree already holds keeps its unit, and its areas go below that one.
+            var panelUid = root.GetChildren().FirstOrDefault(u => u.Settings.Get("_ip", "") == panel.IP)?.Uid ?? vPanel.Uid;
 
             foreach (var area in panel.VanderbiltAreas.Values)
             {
-                var vArea = await ConstructUnit(vPanel.Uid, "VANDERBILT_AREA", area.VanderbiltName, 
+                var vArea = await ConstructUnit(panelUid, "VANDERBILT_AREA", area.VanderbiltName, 
                     new Dictionary<string, object>()
                     {
                         {"_area_id", area.VanderbiltId}
                     }, root);
-                yield return (vPanel.Uid, vArea);
+                yield return (panelUid, vArea);
 
                 foreach (var zone in area.VanderbiltZones)
                 {
@@ -119,7 +121,7 @@ public class VanderbiltDriver : Driver<VApi>
         _ = setup(root, null, token);
     }
 
-    protected override async Task UpdateSettings(RootNode<VApi> rootNode, IUnit node, ISettings settings, IDictionary<string, (object? old, object current)> dictionary,
+    protected override async Task UpdateSettings(RootNode<VApi> rootNode, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> dictionary,
         CancellationToken token)
     {
         // Root settings changes rebuild the whole connection; panel changes are only forwarded to
