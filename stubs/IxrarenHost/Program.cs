@@ -211,10 +211,14 @@ if (options.Vendor is not null)
             Changed = { new ChangeUnitsRequest.Types.ChangeUnit { Uid = unit, Properties = { Properties.From(settings) } } }
         }));
 
+    // The pause after the changes comes before the later downloads, which follow from them, and
+    // again after them.
+    await Task.Delay(TimeSpan.FromSeconds(options.Pause));
     foreach (var target in options.LaterDownloads)
         await download(target);
+    if (options.LaterDownloads.Any())
+        await Task.Delay(TimeSpan.FromSeconds(options.Pause));
 
-    await Task.Delay(TimeSpan.FromSeconds(options.Pause));
     foreach (var (unit, action, arguments) in options.Actions)
     {
         await call($"PerformAction {action}", async () => await client.PerformActionAsync(new PerformActionRequest
