@@ -141,6 +141,7 @@ namespace dralaria.driver.biosmart2.module.service
             foreach (var unit in root.GetChildren()) {
                 var bioSmartObject = BaseBioSmartObject.Create(unit);
                 var state = unit.SetState(Localizer, "STATE_UNKNOWN");
+                unit.Settings.Set("param_state", DriverStates.GetStateCodeById("STATE_UNKNOWN"));
                 await root.DataBus.Write(state, token);
                 if (bioSmartObject is BaseBioSmartController initializedController) {
                     disconnectedControllersMap[initializedController.SerialNumber] = initializedController;

@@ -29,10 +29,10 @@ namespace dralaria.driver.biosmart2.module.service
             CommonServices.AddSplitDbContextFactory<BioSmartContext>(DriverConsts.ASM, services, config);
             services.AddScoped<IDeviceController, BioSmart2Driver>();
             services.AddTransient<IUnitFactory, BioSmart2Factory>();
-            services.AddScoped<IBiosmartApi, BioSmartApi>();
+            services.AddTransient<IBiosmartApi, BioSmartApi>();
             services.AddTransient<IFactoryDataProcessor, BioSmartDpFactory>();
             services.AddTransient<IBioSmartRepository, BioSmartRepository>();
-            services.AddScoped<IControllerClientRegistry, ControllerClientRegistry>();
+            services.AddTransient<IControllerClientRegistry, ControllerClientRegistry>();
 
             // Binds the driver's section; PostConfigure runs after binding, so
             // the defaults below only fill gaps the configuration left.
