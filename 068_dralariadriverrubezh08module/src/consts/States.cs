@@ -11,16 +11,16 @@ internal static class States
 
     /// <summary>
     /// Maps a state string to an alarm level. Matching is exact and case-sensitive, and any
-    /// unlisted state, including null, gives Unknown.
+    /// unlisted state, including null, gives NONE.
     /// </summary>
     internal static AlarmLevel GetAlarmLevel(string state)
     {
-        // Only Problem or Unknown ever result. CONNECTED, NORM and the Su tamper states fall
-        // through to Unknown.
+        // Only Alarm or NONE ever result. CONNECTED, NORM and the Su tamper states fall
+        // through to NONE.
         return state switch
         {
-            DISCONNECTED => AlarmLevel.Problem,
-            Zone.ALARMED or Zone.DETACHED or Zone.TROUBLED or Zone.LOSTED or Zone.ATTENTIONED or Zone.FIRED => AlarmLevel.Problem,
+            DISCONNECTED => AlarmLevel.Alarm,
+            Zone.ALARMED or Zone.DETACHED or Zone.TROUBLED or Zone.LOSTED or Zone.ATTENTIONED or Zone.FIRED => AlarmLevel.Alarm,
             "STATE8305" or "STATE0105" or "STATE8306" or 
                 "STATE0906" or "STATE8307" or "STATE0607" or 
                 "STATE0807" or "STATE830A" or "STATE090A" or 
@@ -29,8 +29,8 @@ internal static class States
                 "STATE0303" or "STATE0203" or "STATE090B" or 
                 "STATE090C" or "STATE090D" or "STATE090E" or 
                 "STATE090F" or "STATE0302" or "STATE0202" or 
-                "STATE0808" => AlarmLevel.Problem,
-            _ => AlarmLevel.Unknown
+                "STATE0808" => AlarmLevel.Alarm,
+            _ => AlarmLevel.NONE
         };
     }
 
@@ -47,7 +47,7 @@ internal static class States
         internal const string DETACHED = "DETACHED";
         /// <summary>
         /// The spelling "LOSTED" is part of the matched string, so changing it changes which states
-        /// map to Problem.
+        /// map to Alarm.
         /// </summary>
         internal const string LOSTED = "LOSTED";
         internal const string TROUBLED = "TROUBLED";

@@ -3,7 +3,7 @@ using dralaria.boilerplate.data.model;
 using System.Collections.Generic;
 
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.models;
 
 namespace dralaria.driver.rubezh_08.module.extensions;
@@ -20,7 +20,7 @@ internal static class DataExtensions
         var properties = new Properties(
             (rubezhPerson.Flags & 0b0000_0001_0000) > 0,
             false,
-            rubezhPerson.CheckRules == 0);
+            rubezhPerson.CheckRules == 0, null, null);
         var accessData = new AccessData([], []);
         var customProps = new Dictionary<string, object>();
 

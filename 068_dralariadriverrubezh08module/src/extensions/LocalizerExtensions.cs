@@ -2,7 +2,7 @@ using Microsoft.Extensions.Localization;
 
 namespace dralaria.driver.rubezh_08.module.extensions;
 
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 
 internal static class LocalizerExtensions
 {
@@ -69,10 +69,10 @@ internal static class LocalizerExtensions
         var result = localizer[key];
         // When both the TCO and SU types are NOT, there is no generic fallback, so a miss is
         // returned as it is.
-        if (!string.IsNullOrEmpty(result) || tcoType == TCOTypes.NOT && suType == RubegHardwareTypes.NOT) return result;
+        if (!string.IsNullOrEmpty(result) || tcoType == TCOTypes.ANY && suType == RubegHardwareTypes.NOT) return result;
 
         // Generic fallback keys use the "tco" or "su" prefix.
-        if (tcoType != TCOTypes.NOT)
+        if (tcoType != TCOTypes.ANY)
         {
             key = getHardwareKey("tco", criteria, command);
             result = localizer[key];

@@ -1,7 +1,7 @@
 using System;
 using System.Net.Sockets;
 
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.lib.driver.abstraction;
 

@@ -68,7 +68,7 @@ internal static class SettingsExtensions
             }
             else if (thisProperty is Param param3)
             {
-                if (param3 != param3.ToValue())
+                if (!param3.ToValue().Equals(otherProperty))
                 {
                     return false;
                 }

@@ -2,7 +2,7 @@ using System;
 using dralaria.driver.rubezh_08.module.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
 using dralaria.primitives.server.exceptions;
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 
 namespace dralaria.driver.rubezh_08.module.extensions
 {

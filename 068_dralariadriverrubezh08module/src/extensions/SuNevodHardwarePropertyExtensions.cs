@@ -1,6 +1,6 @@
 using dralaria.driver.rubezh_08.module.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 
 namespace dralaria.driver.rubezh_08.module.extensions
 {

@@ -2,7 +2,7 @@ using System.Net;
 
 using dralaria.driver.rubezh_08.module.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 using dralaria.primitives.server.exceptions;
 
 namespace dralaria.driver.rubezh_08.module.extensions

@@ -1,5 +1,5 @@
 using dralaria.driver.rubezh_08.module.interfaces;
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 
 namespace dralaria.driver.rubezh_08.module.extensions
 {

@@ -46,8 +46,12 @@ internal class RubezhApiFactory : IRubezhApiFactory
     /// </summary>
     public async ValueTask<IRubezhApi> GetRubezhApi<T>(ConnectionSettings<T> connectionSettings, CancellationToken token) where T : struct
     {
-        var api = new RubezhApi(_logger, _localizer, _transportFactory, connectionSettings);
-        await api.EstablishConnection(token).ConfigureAwait(false);
+        var api = new RubezhApi(connectionSettings.SerialNumber, _logger, _options, _transportFactory);
+        switch (connectionSettings.ProtocolSettings)
+        {
+            case EthernetSettings ethernet: await api.Connect(ethernet, token).ConfigureAwait(false); break;
+            case SerialSettings serial: await api.Connect(serial, token).ConfigureAwait(false); break;
+        }
 
         return api;
     }

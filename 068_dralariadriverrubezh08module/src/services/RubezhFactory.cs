@@ -61,7 +61,7 @@ internal class RubezhFactory: UnitFactory<RubezhFactory>
                 uid,
                 internalType,
                 name,
-                UnitType.Driver,
+                UnitType.DriverRoot,
                 settings
             );
              case "AX_RUBEZH_08_GROUP": return new GroupUnit(uid,
@@ -95,21 +95,21 @@ internal class RubezhFactory: UnitFactory<RubezhFactory>
              case "AX_RUBEZH_08_WORD": return new WordUnit(uid,
                  internalType,
                  name,
-                 UnitType.None,
+                 UnitType.NONE,
                  settings,
                  stateContainer
              );
              case "AX_RUBEZH_08_SCRIPT": return new ScriptUnit(uid,
                  internalType,
                  name,
-                 UnitType.None,
+                 UnitType.NONE,
                  settings,
                  stateContainer
              );
              case "AX_RUBEZH_08_INSTRUCTION": return new InstructionUnit(uid,
                  internalType,
                  name,
-                 UnitType.None,
+                 UnitType.NONE,
                  settings,
                  stateContainer
              );

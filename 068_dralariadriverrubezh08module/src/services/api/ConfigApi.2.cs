@@ -1,16 +1,8 @@
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.extensions;
 using dralaria.driver.rubezh_08.module.interfaces;
-using dralaria.driver.rubezh_08.module.read.actions;
-using dralaria.driver.rubezh_08.module.read.queries;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
-using dralaria.driver.rubezh_08.module.services.api.interfaces.tasks;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.services.builders;
-using dralaria.driver.rubezh_08.module.services.builders.interfaces;
-using dralaria.driver.rubezh_08.module.services.interfaces;
-using dralaria.driver.rubezh_08.module.services.tasks.models.settings;
-using dralaria.driver.rubezh_08.module.transport.extensions;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using System.Runtime.CompilerServices;

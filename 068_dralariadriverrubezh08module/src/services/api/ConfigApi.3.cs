@@ -1,14 +1,10 @@
 using System.Net;
 using System.Runtime.CompilerServices;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.cross;
 using dralaria.driver.rubezh_08.module.extensions;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.lib.driver.models;
-using dralaria.primitives.hardware.models;
-using dralaria.primitives.hardware.models.Properties.Structures;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.rubezh_08.module.services.api;
@@ -52,7 +48,7 @@ internal partial class ConfigApi : IConfigApi
         }
 
         // Reached only when the panel accepted the settings.
-        yield return new SetupConfigResult(_root, new ApiResult(success: true, string.Empty));
+        yield return new SetupConfigResult(_root, new ApiResult(Success: true, string.Empty));
     }
     /// <remarks>
     /// An async iterator.
@@ -120,6 +116,6 @@ internal partial class ConfigApi : IConfigApi
         }
 
         // Reached only when every address parsed and the panel accepted the ethernet settings.
-        yield return new SetupConfigResult(_root, new ApiResult(success: true, string.Empty));
+        yield return new SetupConfigResult(_root, new ApiResult(Success: true, string.Empty));
     }
 }

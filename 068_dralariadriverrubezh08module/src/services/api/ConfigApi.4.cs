@@ -1,30 +1,15 @@
 namespace dralaria.driver.rubezh_08.module.services.api;
 
 using System.Runtime.CompilerServices;
-using Exceptions;
 using extensions;
 using interfaces;
 using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Options;
 using models;
-using Primitives;
-using Storage.models;
 using consts;
 using transport.models;
-using transport.models.enums;
 
-internal partial class ConfigApi(
-    IOptions<DriverOptions> options,
-    IRubezhApi rubezhApi,
-    IRootHardware root,
-    ILogger<ConfigApi> logger)
-    : IConfigApi
+internal partial class ConfigApi : IConfigApi
 {
-    private readonly DriverOptions _options = options.Value;
-    private readonly IRubezhApi _rubezhApi = rubezhApi;
-    private readonly IRootHardware _root = root;
-    private readonly ILogger<ConfigApi> _logger = logger;
-
     /// <summary>
     /// Sends the SU line mode and speed settings for both lines in one request and yields exactly
     /// one result, success or failure. A caller enumerating the stream gets one element per call.

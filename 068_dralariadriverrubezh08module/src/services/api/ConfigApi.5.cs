@@ -1,30 +1,15 @@
 using System.Runtime.CompilerServices;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.factories.interfaces;
-using dralaria.driver.rubezh_08.module.models.requests;
-using dralaria.driver.rubezh_08.module.models.responses;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.utilities.formatters;
-using dralaria.driver.rubezh_08.module.utilities.parsers;
-using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Options;
-using Microsoft.Extensions.Primitives;
-using EthernetSettings = dralaria.driver.rubezh_08.module.models.requests.structures.EthernetSettings;
 
 namespace dralaria.driver.rubezh_08.module.services.api;
 
 /// <summary>
 ///   Предоставляет функциональность для работы с конфигурацией.
 /// </summary>
-internal partial class ConfigApi(
-    ILoggerFactory loggerFactory,
-    IOptionsMonitor<DriverOptions> options,
-    IDataTransmissionApi dataTransmission,
-    IErrorFormatter errorFormatter,
-    IDateTimeFormatter dateTimeFormatter)
-    : DriverApi(loggerFactory, options, new ResponseParser<string>(), errorFormatter), IConfigApi
+internal partial class ConfigApi : IConfigApi
 {
     /// <summary>
     ///   Настраивает параметры АРМ БЦП.
@@ -58,7 +43,7 @@ internal partial class ConfigApi(
             yield return result;
         }
 
-        await foreach (var result in SetupBcpRNetSettings(token))
+        await foreach (var result in SetupSuLinesConfig(token))
         {
             yield return result;
         }
@@ -68,7 +53,7 @@ internal partial class ConfigApi(
             yield return result;
         }
 
-        await foreach (var result in SetupBcpCommonSettings(token))
+        await foreach (var result in SetupBcpCommonConfig(token))
         {
             yield return result;
         }
@@ -90,7 +75,7 @@ internal partial class ConfigApi(
 
         // If an earlier group's sequence throws, the exception ends this method, and later groups
         // such as Ethernet are never reached.
-        await foreach (var result in SetupBcpEthernetSettings(token))
+        await foreach (var result in SetupBcpEthernetConfig(token))
         {
             yield return result;
         }

@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using Microsoft.Extensions.Logging;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.exceptions;
 using dralaria.driver.rubezh_08.module.extensions;
-using dralaria.driver.rubezh_08.module.models;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport.models;

@@ -1,12 +1,9 @@
+using dralaria.primitives.poco.interfaces;
 using System.Runtime.CompilerServices;
 using AutoMapper;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.models;
-using dralaria.driver.rubezh_08.module.models.rubezh;
-using dralaria.driver.rubezh_08.module.services.api.mapping;
-using dralaria.driver.rubezh_08.module.transport.clients;
 using dralaria.driver.rubezh_08.module.transport.models;
 using Microsoft.Extensions.Logging;
 
@@ -35,7 +32,7 @@ internal partial class GrubberApi : IGrubberApi
                 // A failed read becomes a failed result carrying the response's outcome instead of
                 // ending the stream, so one bad group does not stop the rest; null! stands in for
                 // the value because there is none.
-                yield return ApiResult<ConfigOut>.CreateFrom<RubezhGroup>(null!, response);
+                yield return ApiResult<ConfigOut>.CreateFrom<RubezhGroup>(default, response);
                 continue;
             }
             
@@ -64,7 +61,7 @@ internal partial class GrubberApi : IGrubberApi
             var response = enumerator.Current;
             if (!response.Success)
             {
-                yield return ApiResult<ConfigOut>.CreateFrom<RubezhSu>(null!, response);
+                yield return ApiResult<ConfigOut>.CreateFrom<RubezhSu>(default, response);
                 continue;
             }
 
@@ -72,44 +69,6 @@ internal partial class GrubberApi : IGrubberApi
             // it yields no result at all, so callers see fewer items than the panel returned.
             if (!tryConvertToConfig(response.Result, out var config)) continue;
             
-            var configOut = _mapper.Map<ConfigOut>(new ConfigIn(parent, config));
-            yield return new ApiResult<ConfigOut>(true, configOut, "");
-        }
-    }
-    
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetScript(IUnit? parent = null, ushort scriptNumber = 0,
-        [EnumeratorCancellation] CancellationToken token = default)
-    {
-        _logger.LogDebug(Driver.LogId, "[{0}] Getting script code", nameof(GrubberApi));
-
-        // Only lines of the script numbered scriptNumber are read; the default 0 asks for script
-        // 0, not all scripts.
-        await using var enumerator = _rubezhApi.GetScriptCode(scriptNumber, token).GetAsyncEnumerator(default);
-
-        while (await enumerator.MoveNextAsync())
-        {
-            var response = enumerator.Current;
-            if (!response.Success)
-            {
-                yield return ApiResult<ConfigOut>.CreateFrom<RubezhInstruction>(null!, response);
-                continue;
-            }
-            
-            var x = response.Result;
-            var data = new Dictionary<string, object>
-            {
-                {"script_line_number", x.LineNumber},
-                {"script_type", x.Type},
-                {"instruction_param1", x.Param1},
-                {"instruction_param2", x.Param2},
-                {"instruction_param3", x.Param3},
-                {"logic_state", x.LogicState},
-                {"next_command_number", x.NextLineNumber},
-                {"go_to_command_number", x.GoToLineNumber},
-                {"next_instruction_if_not_repeat", x.NextInstructionIfNotRepeat},
-                {"integrity_hash" , x.IntegrityHash}
-            };
-            var config = new Config(string.Empty, Driver.DriverScriptDefinitionId, data);
             var configOut = _mapper.Map<ConfigOut>(new ConfigIn(parent, config));
             yield return new ApiResult<ConfigOut>(true, configOut, "");
         }

@@ -103,7 +103,7 @@ internal partial class GrubberApi : IGrubberApi
                     {
                         // Only the first unit with an equal hardware struct is linked; if several
                         // units share it, the rest are ignored.
-                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareStruct() == hardwareStruct);
+                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareId() == hardwareStruct);
                         if (hwUnit != null)
                         {
                             tco = hwUnit.Uid;
@@ -138,7 +138,7 @@ internal partial class GrubberApi : IGrubberApi
                 {
                     if (instruction.Result.RsDataInstruction.TryParseHardwareId(out var hardwareStruct))
                     {
-                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareStruct() == hardwareStruct);
+                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareId() == hardwareStruct);
                         if (hwUnit != null)
                         {
                             tco = hwUnit.Uid;
@@ -174,7 +174,7 @@ internal partial class GrubberApi : IGrubberApi
                 {
                     if (instruction.Result.RsDataInstruction.TryParseHardwareId(out var hardwareStruct))
                     {
-                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareStruct() == hardwareStruct);
+                        var hwUnit = suCollection.FirstOrDefault(h => h.GetHardwareId() == hardwareStruct);
                         if (hwUnit != null)
                         {
                             tco = hwUnit.Uid;

@@ -2,13 +2,10 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using AutoMapper;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.helpers;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.services.api.models.@enum;
-using dralaria.driver.rubezh_08.module.transport.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.primitives.extensions;
+using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Logging;
@@ -33,7 +30,7 @@ internal partial class GrubberApi : IGrubberApi
             {
                 // A failed read is passed on as an unsuccessful result with no value, and the loop
                 // moves to the next item instead of stopping the stream.
-                yield return ApiResult<ConfigOut?>.CreateFrom<RubezhScript>(null, result);
+                yield return ApiResult<ConfigOut>.CreateFrom<RubezhScript>(default, result);
                 continue;
             }
 
@@ -50,7 +47,7 @@ internal partial class GrubberApi : IGrubberApi
             var cfgIn = new Config(string.Empty, "AX_RUBEZH_08_SCRIPT", values);
             var cfgOut = _mapper.Map<ConfigOut>(new ConfigIn(parent, cfgIn));
 
-            yield return new ApiResult<ConfigOut?>(true, cfgOut);
+            yield return new ApiResult<ConfigOut>(true, cfgOut);
 
             // Each scenario is yielded before its instructions, so a consumer always meets the
             // scenario unit before the instructions placed under it. The instructions use
@@ -74,7 +71,7 @@ internal partial class GrubberApi : IGrubberApi
         {
             if (result.Success == false)
             {
-                yield return ApiResult<ConfigOut?>.CreateFrom<RubezhTco>(null, result);
+                yield return ApiResult<ConfigOut>.CreateFrom<RubezhTco>(default, result);
                 continue;
             }
 
@@ -83,7 +80,7 @@ internal partial class GrubberApi : IGrubberApi
             if (tryConvertToConfig(result.Result, out var cfg) == false) continue;
 
             var cfgOut = _mapper.Map<ConfigOut>(new ConfigIn(parent, cfg));
-            yield return new ApiResult<ConfigOut?>(true, cfgOut);
+            yield return new ApiResult<ConfigOut>(true, cfgOut);
         }
     }
 

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.services.api.models.v0;
-using dralaria.driver.rubezh_08.module.transport.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
 using dralaria.primitives.poco.interfaces;
 using AutoMapper;
@@ -16,23 +13,8 @@ using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.rubezh_08.module.services.api;
 
-[ExcludeFromCodeCoverage]
-internal partial class GrubberApi(
-    IStringLocalizer<Driver> localize,
-    IDriverBase driverBase,
-    IMapper mapper,
-    IRubezhApi rubezhApi,
-    IStoreDaoData dataStore,
-    ILogger<GrubberApi> logger,
-    IAlerts alerts) : IGrubberApi
+internal partial class GrubberApi : IGrubberApi
 {
-    private readonly IStringLocalizer<Driver> Localize = localize;
-    private readonly IDriverBase _driverBase = driverBase;
-    private readonly IMapper _mapper = mapper;
-    private readonly IRubezhApi _rubezhApi = rubezhApi;
-    private readonly IStoreDaoData _dataStore = dataStore;
-    private readonly IAlerts _alerts = alerts;
-    private readonly ILogger<GrubberApi> _logger = logger;
 
     /// <summary>
     /// Streams regular train configs from the device. Each item is yielded as soon as it arrives,

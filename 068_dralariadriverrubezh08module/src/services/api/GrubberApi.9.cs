@@ -4,10 +4,6 @@ using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.primitives.poco.interfaces;
 using AutoMapper;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.utils;
-using dralaria.driver.models;
-using dralaria.driver.rubezh_08.module.transport.enums;
-using dralaria.driver.rubezh_08.module.transport.exceptions;
 using dralaria.driver.rubezh_08.module.transport.models;
 using Microsoft.Extensions.Logging;
 
@@ -33,7 +29,7 @@ internal partial class GrubberApi : IGrubberApi
             var config = new Config(
                 string.Empty,
                 "AX_RUBEZH_08_WORD",
-                new()
+                new Dictionary<string, object>()
                 {
                     { "number", x.Number },
                     { "text", x.Text },
@@ -75,7 +71,7 @@ internal partial class GrubberApi : IGrubberApi
             var config = new Config(
                 string.Empty,
                 "AX_RUBEZH_08_ZONE",
-                new()
+                new Dictionary<string, object>()
                 {
                     { "config", zone.Config },
                     { "rubezh_name", zone.RubezhName },
@@ -83,7 +79,7 @@ internal partial class GrubberApi : IGrubberApi
                     { "status", zone.Status },
                 },
                 tcoList
-                    .Where(x => x.InMonitorZone == zone.Config)
+                    .Where(x => x.RltZoneName == zone.RubezhName)
                     .Select(x => {
                         // A device that fails conversion becomes default and is dropped by the
                         // following filter, so it never fails the zone.

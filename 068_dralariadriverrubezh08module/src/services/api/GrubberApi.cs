@@ -15,7 +15,7 @@ namespace dralaria.driver.rubezh_08.module.services.api;
 /// Апи для граббинга конфигурации объекта
 /// </summary>
 // ReSharper disable once InconsistentNaming
-internal class GrubberApi(
+internal partial class GrubberApi(
     ILogger logger,
     IStringLocalizer localizer,
     IRubezhApi rubezhApi,
@@ -436,296 +436,27 @@ internal class GrubberApi(
 
 #endregion
     
-    /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetAll(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        // Each stream is fully drained with ToListAsync before anything is yielded, so every
-        // device read of one kind finishes before the caller sees its first result, and a
-        // cancellation during the read stops the enumeration before any of that kind is yielded.
-        var res = await GetHardwares(parent, token).ToListAsync(token);
-        foreach (var hardware in res)
-        {
-            yield return hardware;
-        }
-        
-        // Reassigning res inside the loops below does not change what they iterate, because
-        // foreach has already taken the enumerator of the list assigned here.
-        res = await GetGroups(parent, token).ToListAsync(token);
-        // GetGroups yields exactly one result, either the group list or one failure, so this body
-        // runs once and zones are read once. A group failure is still passed on, and zones are
-        // loaded after it anyway.
-        foreach (var groups in res)
-        {
-            yield return groups;
-            //выгружаем белее мелкие сущности
-            res = await GetZones(parent, token).ToListAsync(token);
-            foreach (var entity in res)
-            {
-                yield return entity;
-            }
-        }
-        
-        // Outputs come last. A failure in an earlier kind never stops this read, because failures
-        // arrive as results, not exceptions.
-        res = await GetTcos(parent, token).ToListAsync(token);
-        foreach (var tcos in res)
-        {
-            yield return tcos;
-        }
-    }
+    // The interface's readers, each through the piece that reads it with this module's api.
 
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetScripts(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var groupList = new List<ScriptConfig>();
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetAll(IUnit parent, CancellationToken token) => GetConfig(parent, token);
 
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading scripts from device",nameof(GrubberApi));
-        var res3 = await _rubezhApi.GetScripts(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading scripts from device. Error: {1}",nameof(GrubberApi),res3.Error);
-            // When the script list cannot be read, this failure is the only result. No instruction
-            // reads are attempted.
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-            yield break;
-        }
-        
-        foreach (var script in res3.Result!)
-        {
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing script Number {1}, Id {2}",nameof(GrubberApi), script.ScriptNumber.Value, WellKnownIds.Script(script.ScriptNumber.Value));
-            //сборка списков элементов
-
-            var newGroup = _mapper.Map<ScriptConfig>(script);
-
-            // The instructions of each script are fetched and yielded before the script list
-            // itself, so all instruction results come before the single script result at the end.
-            var res4 = await GetInstructions(parent, script.ScriptNumber.Value, token).ToListAsync(token);
-            foreach (var instruction in res4)
-            {
-                // A failed instruction read is yielded as a failure result, and the loop moves on
-                // to the next script. The script is still added to the list below.
-                yield return instruction;
-            }
-
-            groupList.Add(newGroup);
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] Scripts Loading is done",nameof(GrubberApi));
-        
-        // This is yielded only once all scripts have been read. An empty script list from the
-        // device still gives one successful result with an empty list.
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, groupList), "");
-    }
-    
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetInstructions(IUnit parent, ushort scriptNumber, [EnumeratorCancellation] CancellationToken token)
-    {
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading instructions from device for script {1}", nameof(GrubberApi), scriptNumber);
-        var resultInstructions = await _rubezhApi.GetInstructions(token, scriptNumber);
-        if (!resultInstructions.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading instructions from device. Error: {1}",nameof(GrubberApi), resultInstructions.Error);
-            // On failure the caller gets one failed result for this script and no partial
-            // instruction list.
-            yield return new ApiResult<ConfigOut>(false, null, resultInstructions.Error);
-            yield break;
-        }
-        
-        var instructionList = new List<InstructionConfig>();
-        foreach (var instruction in resultInstructions.Result!)
-        {
-            var newInstruction = _mapper.Map<InstructionConfig>(instruction);
-            instructionList.Add(newInstruction);
-        }
-        
-        _logger.LogDebug(Driver.LogId, "[{0}] Instructions Loading is done, instructions loaded {1}",nameof(GrubberApi), instructionList.Count);
-        
-        // Instructions are mapped in the order the device returned them, and exactly one result is
-        // yielded per call.
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, instructionList), "");
-    }
-    
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetScripts(IUnit parent, CancellationToken token) => GetScriptConfigs(parent, token);
+
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetWords(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var groupList = new List<WordConfig>();
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetInstructions(IUnit parent, ushort scriptNumber, CancellationToken token) =>
+        GetInstructionConfigs(parent, scriptNumber, token);
 
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading words from device",nameof(GrubberApi));
-        var res3 = await _rubezhApi.GetWords(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading words from device. Error: {1}",nameof(GrubberApi),res3.Error);
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-            yield break;
-        }
-        
-        foreach (var word in res3.Result!)
-        {
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing word Number {1}, Id {2}",nameof(GrubberApi), word.WordNumber.Value, WellKnownIds.Word(word.WordNumber.Value));
-            //сборка списков элементов
-            
-            var newGroup = _mapper.Map<WordConfig>(word);
-            groupList.Add(newGroup);
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] Words Loading is done",nameof(GrubberApi));
-        
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, groupList), "");
-    }
-    
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetGroups(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var groupList = new List<GroupConfig>();
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetWords(IUnit parent, CancellationToken token) => getWordConfigsAsync(parent, token);
 
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading groups from device", nameof(GrubberApi));
-        // Group, zone, output and word reads all follow one pattern. A failed device read yields
-        // one failed result and stops. Otherwise every record is mapped and the whole list is sent
-        // as a single result.
-        var res3 = await _rubezhApi.GetGroups(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading groups from device. Error: {1}", nameof(GrubberApi), res3.Error);
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-
-            yield break;
-        }
-
-        foreach (var g in res3.Result!)
-        {
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing group Number {1}, Id {2}", nameof(GrubberApi), g.GroupNumber.Value,  WellKnownIds.Group(g.GroupNumber.Value));
-            //сборка списков элементов
-            var newGroup = _mapper.Map<GroupConfig>(g);
-            groupList.Add(newGroup);
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] Groups Loading is done", nameof(GrubberApi));
-
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, groupList), "");
-    }
-    
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetZones(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var zoneList = new List<ZoneConfig>();
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetZones(IUnit parent, CancellationToken token) => getZoneConfigsAsync(parent, token);
 
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading zones from device",nameof(GrubberApi));
-        var res3 = await _rubezhApi.GetZones(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading zones from device. Error: {1}",nameof(GrubberApi),res3.Error);
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-            yield break;
-        }
-        
-        foreach (var z in res3.Result!)
-        {
-            // The logged Id comes from WellKnownIds and is only written to the log here. The
-            // mapped config takes its identity from the mapper.
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing zone Number {1}, Id {2}",nameof(GrubberApi), z.ZoneNumber.Value, WellKnownIds.Zone(z.ZoneNumber.Value));
-            //сборка списков элементов
-            
-            var newZone = _mapper.Map<ZoneConfig>(z);
-            
-            zoneList.Add(newZone);
-
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] Zones Loading is done",nameof(GrubberApi));
-        // An empty zone list still produces one successful result with no items.
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, zoneList), "");
-    }
-    
     /// <inheritdoc />
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetTcos(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var tcosList = new List<TcoConfig>();
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetTcos(IUnit parent, CancellationToken token) => GetTcoConfigs(parent, [], token);
 
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading TCOs from device",nameof(GrubberApi));
-        var res3 = await _rubezhApi.GetTcos(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading tcos from device. Error: {1}",nameof(GrubberApi),res3.Error);
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-            yield break;
-        }
-        
-        foreach (var t in res3.Result!)
-        {
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing tco Number {1}, Id {2}",nameof(GrubberApi), t.TcoNumber.Value, WellKnownIds.Tco(t.TcoNumber.Value));
-            //сборка списков элементов
-
-            var newTco = _mapper.Map<TcoConfig>(t);
-            
-            tcosList.Add(newTco);
-
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] TCO Loading is done",nameof(GrubberApi));
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, tcosList), "");
-    }
-
-    /// <summary>
-    /// Получить список устройств
-    /// </summary>
-    /// <param name="parent"></param>
-    /// <param name="token"></param>
-    /// <returns></returns>
-    public async IAsyncEnumerable<ApiResult<ConfigOut>> GetHardwares(IUnit parent, [EnumeratorCancellation] CancellationToken token)
-    {
-        var hardwareList = new List<HardwareConfig>();
-        var hardwareLineList = new List<HardwareLineConfig>();
-        
-        _logger.LogDebug(Driver.LogId, "[{0}] Loading hardwares from device",nameof(GrubberApi));
-        var res3 = await _rubezhApi.GetHardware(token);
-        if (!res3.Success)
-        {
-            _logger.LogError(Driver.LogId, "[{0}] Error loading hardwares from device. Error: {1}",nameof(GrubberApi), res3.Error);
-            yield return new ApiResult<ConfigOut>(false, null, res3.Error);
-            yield break;
-        }
-        
-        foreach (var h in res3.Result!)
-        {
-            _logger.LogDebug(Driver.LogId, "[{0}] Parsing hardware Number {1}, Id {2}",nameof(GrubberApi), h.HardwareNumber.Value, WellKnownIds.Hardware(h.HardwareNumber.Value));
-            //сборка списков элементов
-
-            var newHardware = _mapper.Map<HardwareConfig>(h);
-            hardwareList.Add(newHardware);
-
-            // Only hardware whose mapped SubType is RS485 gets line records. All other hardware
-            // appears only in the hardware list.
-            if (newHardware.SubType != dralaria.primitives.consts.FieldSubType.RS485)
-                continue;
-            
-            // Each RS485 device has one line by default. The two USB_R3 types get four lines, so i
-            // runs from 0 to 3 for them and is only 0 otherwise.
-            var maxLines = 1;
-            
-            if (newHardware.Type == dralaria.primitives.consts.FieldSubType.USB_R3 || newHardware.Type == dralaria.primitives.consts.FieldSubType.USB_R3_2)
-            {
-                maxLines = 4;
-            }
-            
-            for (ushort i = 0; i < maxLines; i++)
-            {
-                // Lines are built from the mapped HardwareConfig, not the raw transport record, so
-                // they take their identity from the mapped values.
-                hardwareLineList.Add(new HardwareLineConfig(newHardware,i));
-            }
-        }
-
-        _logger.LogDebug(Driver.LogId, "[{0}] Hardware Loading is done",nameof(GrubberApi));
-        
-        // The hardware list is yielded before any line record, so a consumer importing in order
-        // sees every device before a line that refers to it.
-        yield return new ApiResult<ConfigOut>(true, new ConfigOut(parent, hardwareList), "");
-
-        foreach (var hardwareline in hardwareLineList)
-        {
-            // Each line is yielded as its own result, with the line's Id as the parent, so it is
-            // filed under itself rather than under the device unit.
-            yield return new ApiResult<ConfigOut>(true, new ConfigOut(hardwareline.Id, new List<IConfigItem>{hardwareline}), "");
-        }
-    }
+    /// <inheritdoc />
+    public IAsyncEnumerable<ApiResult<ConfigOut>> GetHardwares(IUnit parent, CancellationToken token) => GetHardwareDevices(parent, token);
 }

@@ -380,7 +380,7 @@ internal sealed class PersonApi : IPersonApi
 
         // Expiry is stored as whole seconds since 2000-01-01. For example, 2000-01-02 00:00 gives
         // 86400. No expiry, or a year before 2000, gives 0.
-        var lifeTime = person.Properties is { Expired.HasValue: true, Expired.Value.Year: >= 2000 }
+        var lifeTime = person.Properties is { Expired.Year: >= 2000 }
             ? (uint)(person.Properties.Expired.Value - new DateTime(2000, 1, 1)).TotalSeconds
             : 0;
 

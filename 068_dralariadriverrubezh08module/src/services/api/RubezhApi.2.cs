@@ -31,7 +31,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhScript>> GetScriptConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _scriptApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -40,7 +41,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhInstruction>> GetInstructionConfigs(ushort scriptNumber, [EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _instructionApi.GetConfig(scriptNumber, token))
+            yield return result;
     }
 
     /// <summary>
@@ -49,7 +51,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhWord>> GetWordConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _wordApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -58,7 +61,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhGroup>> GetGroupConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _groupApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -67,7 +71,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhZone>> GetZoneConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _zoneApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -76,7 +81,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhTco>> GetTcoConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _tcoApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -85,7 +91,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<RubezhSu>> GetSuConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _suApi.GetConfig(token))
+            yield return result;
     }
 
     /// <summary>
@@ -94,7 +101,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<Config>> GetTrainConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _trainApi.GetConfig(token))
+            yield return result;
     }
         
     /// <summary>
@@ -103,7 +111,8 @@ internal partial class RubezhApi: IRubezhApi
     /// <returns></returns>
     public async IAsyncEnumerable<ApiResult<Config>> GetTrainAnalogConfigs([EnumeratorCancellation] CancellationToken token)
     {
-        yield break;
+        await foreach (var result in _trainAnalogApi.GetConfig(token))
+            yield return result;
     }
 
     #endregion

@@ -65,7 +65,7 @@ internal partial class RubezhApi
     public async IAsyncEnumerable<ApiResult<RubezhRight>> GetRights(bool details,
         [EnumeratorCancellation] CancellationToken cancellationToken = default)
     {
-        await foreach (var result in _accessRightApi.GetRights(details, cancellationToken))
+        await foreach (var result in _accessLevelApi.GetAll(cancellationToken))
         {
             yield return result;
         }

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
-using dralaria.driver.rubezh_08.module.helpers;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.transport.interfaces;
 using dralaria.driver.rubezh_08.module.transport.models;
 using dralaria.lib.driver.interfaces;
 

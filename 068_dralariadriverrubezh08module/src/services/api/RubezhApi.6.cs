@@ -5,7 +5,7 @@ using System.Threading;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 
 namespace dralaria.driver.rubezh_08.module.services.api;
 

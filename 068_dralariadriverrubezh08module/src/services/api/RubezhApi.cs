@@ -1,15 +1,13 @@
 using System.Net;
 using System.Net.Sockets;
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.exceptions;
 using dralaria.driver.rubezh_08.module.services.api.device_api;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.services.api.models.responses;
 using dralaria.driver.rubezh_08.module.transport;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.driver.rubezh_08.module.transport.models.enums;
 using dralaria.lib.driver.service;
 using dralaria.lib.driver.transport;
 using dralaria.lib.driver.utility;
@@ -48,9 +46,9 @@ internal partial class RubezhApi
 
     private UserApi _userApi;
 
-    private AccessLevelApi _accessLevelApi;
+    private device_api.AccessLevelApi _accessLevelApi;
 
-    private TimezoneApi _timezoneApi;
+    private device_api.TimezoneApi _timezoneApi;
 
     private GroupApi _groupApi;
 
@@ -94,8 +92,8 @@ internal partial class RubezhApi
         // share its lock, its transport and its framing mode.
         _bcpApi = new BcpApi(serialNumber, this, _logger);
         _userApi = new UserApi(serialNumber, this, _logger);
-        _accessLevelApi = new AccessLevelApi(serialNumber, this, _logger);
-        _timezoneApi = new TimezoneApi(serialNumber, this, _logger);
+        _accessLevelApi = new device_api.AccessLevelApi(serialNumber, this, _logger);
+        _timezoneApi = new device_api.TimezoneApi(serialNumber, this, _logger);
         _groupApi = new GroupApi(serialNumber, this, _logger);
         _scriptApi = new ScriptApi(serialNumber, this, _logger);
         _instructionApi = new InstructionApi(serialNumber, this, _logger);
@@ -303,7 +301,7 @@ internal partial class RubezhApi
         // This adds a second check on top of SendRequest. A delivered reply whose return code is
         // not Ok becomes a failure, with the code's name as the message and no packet.
         var result = await SendRequest(new RubezhRequestPacket(_serialNumber, baseCommand, data), token);
-        return result is { Success: true, Result.ReturnCode: not ReturnCode.Ok }
+        return result is { Success: true, Result.ReturnCode: not ReturnCodes.OK }
             ? new ApiResult<RubezhResponsePacket>(false, null, result.Result.ReturnCode.ToString())
             : result;
     }

@@ -143,6 +143,26 @@ internal class TimezoneApi : ITimezoneApi
 		}
 	}
 
+	/// <summary>
+	/// The panel's timezones, each under the uid its link holds (empty for one no link names).
+	/// </summary>
+	public async IAsyncEnumerable<ApiResult<Timezone>> GetAll([EnumeratorCancellation] CancellationToken token)
+	{
+		_logger.LogDebug(Driver.LogId, "[{0}] Getting all timezones", nameof(TimezoneApi));
+		var links = await _repository.GetLinks<RubezhTimezoneLink>(_rubezhApi.SerialNumber, x => x.RubezhTimezoneLinks, token);
+		await foreach (var result in _rubezhApi.GetTimezones(token))
+		{
+			if (!result.Success)
+			{
+				yield return ApiResult<Timezone>.CreateFrom<RubezhTimezone>(null!, result);
+				continue;
+			}
+
+			var uid = links.FirstOrDefault(x => x.OuterId == result.Result.Number)?.InnerId ?? "";
+			yield return new ApiResult<Timezone>(true, new Timezone(uid, result.Result.Number, "", [], [], new Dictionary<string, object>()));
+		}
+	}
+
 	public async ValueTask<ApiResult> DeleteAll(CancellationToken token)
 	{
 		_logger.LogDebug(Driver.LogId, "[{0}] Deleting all timezones", nameof(TimezoneApi));

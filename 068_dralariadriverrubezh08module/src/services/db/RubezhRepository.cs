@@ -1,7 +1,6 @@
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.lib.driver.models;
 using dralaria.lib.driver.utility;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;

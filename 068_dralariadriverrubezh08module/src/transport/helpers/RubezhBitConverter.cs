@@ -78,7 +78,7 @@ internal static class RubezhBitConverter
     /// <param name="data">Байты.</param>
     /// <param name="startIndex">Индекс начала чтения в массива байтов.</param>
     /// <returns>Результат.</returns>
-    public static ushort ToUInt16(byte[] data, int startIndex = 0) =>
+    public static ushort ToUInt16(this byte[] data, int startIndex = 0) =>
         BitConverter.ToUInt16(data, startIndex);
 
     /// <summary>
@@ -123,7 +123,7 @@ internal static class RubezhBitConverter
     /// <param name="data">Байты.</param>
     /// <param name="startIndex">Индекс начала чтения в массива байтов.</param>
     /// <returns>Результат.</returns>
-    public static ulong ToSixBytes(byte[] data, int startIndex = 0)
+    public static ulong ToSixBytes(this byte[] data, int startIndex = 0)
     {
         // Eight bytes are needed because BitConverter.ToUInt64 always reads a full ulong.
         Span<byte> buffer = stackalloc byte[8];

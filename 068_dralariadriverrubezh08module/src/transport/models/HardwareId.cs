@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 using dralaria.driver.rubezh_08.module.transport.helpers;
 
-using static Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 
 namespace dralaria.driver.rubezh_08.module.transport.models;
 

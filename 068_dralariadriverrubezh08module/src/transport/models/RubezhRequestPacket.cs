@@ -1,3 +1,4 @@
+using dralaria.driver.rubezh_08.module.transport.helpers;
 using System.Collections.Generic;
 
 namespace dralaria.driver.rubezh_08.module.transport.models;

@@ -81,7 +81,7 @@ public record RubezhSuSkas01 : RubezhSu
         dto = new RubezhSuSkas01(data)
         {
             HardwareType = data[00],
-            Serial = RubezhBitConverter.ToUInt16(data, index: 1),
+            Serial = RubezhBitConverter.ToUInt16(data, startIndex: 1),
             Version = data[3],
             Subversion = data[4],
             HardwareFlags = data[5],

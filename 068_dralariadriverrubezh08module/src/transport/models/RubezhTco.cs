@@ -81,6 +81,7 @@ public abstract record RubezhTco
     public RubezhTco() { }
 
     /// <inheritdoc cref="RubezhTco" />
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTco(byte[] data)
     {
         // Fixed offsets: serial 0..1, id 2..3, type 4, name 5..8, name pointer 9, flags 10, zone

@@ -59,6 +59,7 @@ public record RubezhTcoAlarm : RubezhTco
 
     public RubezhTcoAlarm() { }
 
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoAlarm(byte[] data) : base(data) { }
 
     /// <summary>

@@ -88,6 +88,7 @@ public record RubezhTcoAp : RubezhTco
 
     public RubezhTcoAp() { }
 
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoAp(byte[] data) : base(data) { }
 
     public static bool TryParse(byte[] data, out RubezhTcoAp dto)

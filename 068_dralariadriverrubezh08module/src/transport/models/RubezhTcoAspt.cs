@@ -45,6 +45,7 @@ public record RubezhTcoAspt : RubezhTco
     public byte AsptConfig2 { get; init; }
 
     public RubezhTcoAspt() { }
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoAspt(byte[] data) : base(data) { }
 
     /// <summary>

@@ -60,6 +60,7 @@ public record RubezhTcoEd : RubezhTco
     public byte CheckTime { get; init; }
 
     public RubezhTcoEd() { }
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoEd(byte[] data) : base(data) { }
 
     /// <summary>

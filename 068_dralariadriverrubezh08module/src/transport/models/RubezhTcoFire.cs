@@ -40,6 +40,7 @@ public record RubezhTcoFire : RubezhTco
     public byte FireGroup2 { get; init; }
 
     public RubezhTcoFire() { }
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoFire(byte[] data) : base(data) { }
 
     /// <summary>

@@ -25,6 +25,7 @@ public record RubezhTcoPanic : RubezhTco
     public byte PanicGroup2 { get; init; }
 
     public RubezhTcoPanic() { }
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoPanic(byte[] data) : base(data) { }
 
     /// <summary>

@@ -26,6 +26,7 @@ public record RubezhTcoSluice : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="data">Сырые данные.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoSluice(byte[] data) : base(data) { }
 
     /// <summary>
@@ -243,6 +244,7 @@ public record RubezhTcoSluice : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="original">Оригинал.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoSluice(RubezhTcoSluice original) : base(original)
     {
         // This copy constructor backs `with` expressions; every field must be listed here or a

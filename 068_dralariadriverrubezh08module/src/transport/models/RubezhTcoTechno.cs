@@ -30,6 +30,7 @@ public record RubezhTcoTechno : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="data">Сырые данные.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoTechno(byte[] data) : base(data) { }
 
     /// <summary>
@@ -290,6 +291,7 @@ public record RubezhTcoTechno : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="original">Оригинал.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoTechno(RubezhTcoTechno original) : base(original)
     {
         // Used by `with` expressions; each field must be copied here or a copy would reset it.

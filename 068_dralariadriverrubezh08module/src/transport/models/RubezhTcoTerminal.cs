@@ -18,6 +18,7 @@ public record RubezhTcoTerminal : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="data">Сырые данные.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoTerminal(byte[] data) : base(data) { }
 
     /// <summary>
@@ -122,6 +123,7 @@ public record RubezhTcoTerminal : RubezhTco
     /// Создание объекта DTO.
     /// </summary>
     /// <param name="original">Оригинал.</param>
+    [System.Diagnostics.CodeAnalysis.SetsRequiredMembers]
     protected RubezhTcoTerminal(RubezhTcoTerminal original) : base(original)
     {
         // Needed by `with` expressions so that SignMode carries over to copies.

@@ -19,8 +19,8 @@ internal class AccessLevelRequestBuilder : RequestBuilder
     /// number used by delete.
     /// </summary>
     public RubezhRequestPacket BuildListRequest(ushort index)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.LIST)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.REQUESTLIST)
             .Append(index)
             .Build();
     
@@ -29,32 +29,32 @@ internal class AccessLevelRequestBuilder : RequestBuilder
     /// call for each part of the properties data.
     /// </summary>
     public RubezhRequestPacket BuildCreateFirstRequest(IReadOnlyCollection<byte> propertiesData)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.CREATEFIRST)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.CREATEFIRSTRIGHTS)
             .Append(propertiesData)
             .Build();
     
     public RubezhRequestPacket BuildCreateNextRequest(IReadOnlyCollection<byte> propertiesData)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.CREATENEXT)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.CREATENEXTRIGHTS)
             .Append(propertiesData)
             .Build();
     
     public RubezhRequestPacket BuildChangeFirstRequest(IReadOnlyCollection<byte> propertiesData)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.CHANGEFIRST)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.CHANGEFIRSTRIGHTS)
             .Append(propertiesData)
             .Build();
 
     public RubezhRequestPacket BuildChangeNextRequest(IReadOnlyCollection<byte> propertiesData)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.CHANGENEXT)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.CHANGENEXTRIGHTS)
             .Append(propertiesData)
             .Build();
     
     public RubezhRequestPacket BuildDeleteRequest(byte number)
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.DELETE)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.DELETE)
             .Append(number)
             .Build();
 
@@ -62,7 +62,7 @@ internal class AccessLevelRequestBuilder : RequestBuilder
     /// No data follows the operation byte, so the payload is two bytes long.
     /// </summary>
     public RubezhRequestPacket BuildDeleteAllRequest()
-        => Append((byte)Protocol.ObjectType.ACCESSLEVELS)
-            .Append((byte)Protocol.ObjectCtype.DELETEALL)
+        => Append((byte)Protocol.RubegObjectTypes.ACCESSLEVEL)
+            .Append((byte)Protocol.LevelCfgCommands.DELETEALL)
             .Build();
 }

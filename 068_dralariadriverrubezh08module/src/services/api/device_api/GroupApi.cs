@@ -1,8 +1,7 @@
-using dralaria.driver.rubezh_08.module.command_handlers;
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.models;
 using dralaria.driver.rubezh_08.module.transport.request_builders;
 using Microsoft.Extensions.Logging;
@@ -78,7 +77,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
                     yield break;
                 }
 
-                if (response.Result.ReturnCode != ReturnCodes.Ok)
+                if (response.Result.ReturnCode != ReturnCodes.OK)
                 {
                     _logger.LogError(Driver.LogId,
                                      "[{0}] Failed to get group. Code: {1}",

@@ -1,8 +1,7 @@
-using dralaria.driver.rubezh_08.module.command_handlers;
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.models;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
@@ -78,7 +77,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
                     yield break;
                 }
 
-                if (response.Result.ReturnCode != ReturnCodes.Ok)
+                if (response.Result.ReturnCode != ReturnCodes.OK)
                 {
                     _logger.LogError(Driver.LogId,
                                      "[{0}] Failed to get instruction. Code: {1}",

@@ -5,7 +5,7 @@ using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport.request_builders;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.helpers;
 using ILogger = Microsoft.Extensions.Logging.ILogger;
 

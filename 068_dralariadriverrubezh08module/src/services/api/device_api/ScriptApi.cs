@@ -62,7 +62,7 @@ class ScriptApi
             }
             
             // Any code other than end-of-list or no-error ends the walk with a failure result.
-            if (res.Result.ReturnCode != Protocol.ReturnCodes.NOERROR)
+            if (res.Result.ReturnCode != Protocol.ReturnCodes.OK)
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to get script. Code: {1}", nameof(ScriptApi), res.Result.ReturnCode);
                 

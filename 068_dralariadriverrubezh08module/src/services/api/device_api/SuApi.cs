@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.transport;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.request_builders;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using Microsoft.Extensions.Logging;

@@ -1,5 +1,5 @@
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.models;
 
 namespace dralaria.driver.rubezh_08.module.services.api.device_api;

@@ -1,7 +1,6 @@
 using dralaria.driver.rubezh_08.module.consts;
-using dralaria.driver.rubezh_08.module.models.exceptions;
 using dralaria.driver.rubezh_08.module.services.api.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.request_builders;
 using Microsoft.Extensions.Logging;
 
@@ -54,7 +53,7 @@ internal class TimezoneApi
                 break;
             }
 
-            if (apiResult.Result.ReturnCode != ReturnCodes.SUCCESS)
+            if (apiResult.Result.ReturnCode != ReturnCodes.OK)
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to get timezone. Code: {1}", nameof(TimezoneApi), apiResult.Result.ReturnCode);
                 yield return new ApiResult<transport.models.RubezhTimezone>(false, default, "Failed to get timezone");

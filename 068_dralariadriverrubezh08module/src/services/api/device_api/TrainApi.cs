@@ -33,7 +33,7 @@ internal class TrainApi(ushort serialNumber, RubezhApi rubezhApi, ILogger logger
         if (!r1Result.Success)
         {
             _logger.LogError(Driver.LogId, "[{0}] Failed to get trains1. Error: {1}", nameof(TrainApi), r1Result.Error);
-            yield return ApiResult<Config>.CreateFrom(null, r1Result);
+            yield return ApiResult<Config>.CreateFrom(default, r1Result);
             yield break;
         }
 
@@ -43,7 +43,7 @@ internal class TrainApi(ushort serialNumber, RubezhApi rubezhApi, ILogger logger
         if (!r2Result.Success)
         {
             _logger.LogError(Driver.LogId, "[{0}] Failed to get trains2. Error: {1}", nameof(TrainApi), r2Result.Error);
-            yield return ApiResult<Config>.CreateFrom(null, r2Result);
+            yield return ApiResult<Config>.CreateFrom(default, r2Result);
             yield break;
         }
 
@@ -53,7 +53,7 @@ internal class TrainApi(ushort serialNumber, RubezhApi rubezhApi, ILogger logger
         if (!r3Result.Success)
         {
             _logger.LogError(Driver.LogId, "[{0}] Failed to get train types. Error: {1}", nameof(TrainApi), r3Result.Error);
-            yield return ApiResult<Config>.CreateFrom(null, r3Result);
+            yield return ApiResult<Config>.CreateFrom(default, r3Result);
             yield break;
         }
 

@@ -8,7 +8,7 @@ using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.services.api.models;
 using dralaria.driver.rubezh_08.module.transport.helpers;
 using dralaria.driver.rubezh_08.module.transport.models;
-using dralaria.driver.rubezh_08.module.transport.Protocol;
+using static dralaria.driver.rubezh_08.module.transport.Protocol;
 using dralaria.driver.rubezh_08.module.transport.request_builders;
 using Microsoft.Extensions.Logging;
 
@@ -98,7 +98,7 @@ internal class UserApi
                 yield break;
             }
 
-            if (result.Result.ReturnCode != ReturnCodes.SUCCESS)
+            if (result.Result.ReturnCode != ReturnCodes.OK)
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to get person. Code: {1}", nameof(UserApi), result.Result.ReturnCode);
 

@@ -61,7 +61,7 @@ internal class WordApi
                 yield break;
             }
 
-            if (response.Result.ReturnCode != ReturnCodes.NOERROR)
+            if (response.Result.ReturnCode != ReturnCodes.OK)
             {
                 _logger.LogError(Consts.Driver.LogId, "[{0}] Failed to get word. Code: {1}", nameof(WordApi),
                     response.Result.ReturnCode);

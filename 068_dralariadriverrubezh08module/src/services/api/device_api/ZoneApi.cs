@@ -61,7 +61,7 @@ internal class ZoneApi
                 yield break;
             }
 
-            if (response.Result.ReturnCode != ReturnCodes.NOERROR)
+            if (response.Result.ReturnCode != ReturnCodes.OK)
             {
                 _logger.LogError(Consts.Driver.LogId, "[{0}] Failed to get zone. Code: {1}", nameof(ZoneApi),
                     response.Result.ReturnCode);

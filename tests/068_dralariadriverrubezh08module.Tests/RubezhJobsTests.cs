@@ -1,0 +1,152 @@
+using System.Collections.Concurrent;
+using dralaria.driver.rubezh_08.module.services;
+using dralaria.lib.core.module.containers;
+using dralaria.lib.driver.service;
+using dralaria.primitives.poco;
+using dralaria.primitives.poco.interfaces;
+using dralaria.primitives.poco.interfaces.messages;
+using dralaria.primitives.service.interfaces;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using RubezhPanel;
+using Xunit;
+
+namespace dralaria.driver.rubezh_08.module.tests;
+
+/// <summary>
+/// The module joined as the host joins it, driven through IDeviceController against the panel
+/// stand-in listening on 127.0.0.1.
+/// </summary>
+public class RubezhJobsTests : IAsyncLifetime
+{
+    private readonly CancellationTokenSource _cts = new();
+    private readonly Panel _panel = new(0, 3261);
+    private readonly ConcurrentQueue<IIxrarenModel> _messages = new();
+    private ServiceProvider _provider = null!;
+    private IDeviceController _driver = null!;
+    private const string Root = "rubezh1";
+
+    public Task InitializeAsync()
+    {
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        _ = _panel.Run(_cts.Token);
+        // The lib driver ships no resource file yet; its localizer needs one to exist.
+        var libResources = Path.Combine(AppContext.BaseDirectory, "iv", "038_dralarialibdriver.resx");
+        if (!File.Exists(libResources)) File.WriteAllText(libResources, "<root/>");
+        var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
+        {
+            ["dralaria.driver.rubezh_08:PollingInterval"] = "00:00:00.200",
+            ["IxrarenChannel:ChannelCapacity"] = "10000",
+        }).Build();
+        var services = new ServiceCollection().AddLogging().AddSingleton<IConfiguration>(config);
+        services.ConfigureCoreDralariaServices(config);
+        new LibDriverDi().ConfigureServices(services, config);
+        new RubezhDi().ConfigureServices(services, config);
+        _provider = services.BuildServiceProvider();
+        var context = _provider.GetRequiredService<IDriverContext>();
+        context.SetContextUID("test");
+        _driver = context.GetDeviceControllerByOwner("AX_RUBEZH_08_ROOT");
+        return Task.CompletedTask;
+    }
+
+    public async Task DisposeAsync()
+    {
+        _driver.Dispose();
+        _cts.Cancel();
+        await _provider.DisposeAsync();
+    }
+
+    private async Task start(int port, ushort serial)
+    {
+        var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
+        _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
+        var settings = new IxrarenSettings<object>(new Dictionary<string, object>
+        {
+            ["serial"] = serial,
+            ["ethernet_settings"] = new IxrarenSettings<object>(new Dictionary<string, object> { ["ip_address"] = "127.0.0.1", ["ip_port"] = port })
+        });
+        await _driver.Activate(Root, bus, settings, _cts.Token);
+        _ = _driver.PostInitialize(Root).AsTask();
+    }
+
+    private async Task<IEvent> waitEvent(string id, string? uid = null)
+    {
+        for (var i = 0; i < 600; i++, await Task.Delay(100))
+            if (_messages.OfType<IEvent>().FirstOrDefault(e => e.Id == id && (uid is null || e.Uid == uid)) is { } e)
+                return e;
+        throw new TimeoutException(id);
+    }
+
+    private async Task<string[]> waitStates(string uid, Func<string[], bool> until)
+    {
+        string[] states = [];
+        for (var i = 0; i < 600; i++, await Task.Delay(100))
+            if (until(states = (await _driver.GetCurrentStates(uid)).Select(s => s.Id).ToArray()))
+                return states;
+        throw new TimeoutException(string.Join(",", states));
+    }
+
+    [Fact]
+    public async Task Jobs_run_against_the_panel_stand_in()
+    {
+        await start(_panel.Port, _panel.Serial);
+        await waitStates(Root, s => s.Contains("CONNECTED"));
+        // The panel's log reaches the module stream from its start.
+        await waitEvent("EVENT0001", Root);
+
+        // Configuration: the panel's zones with their TCOs, its devices, group and word.
+        var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
+        await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
+        var types = units.Select(u => u.Item2.InternalType).ToList();
+        Assert.Equal(2, types.Count(t => t == "AX_RUBEZH_08_ZONE"));
+        Assert.Contains("AX_RUBEZH_08_TCO_ALARM", types);
+        Assert.Contains("AX_RUBEZH_08_TCO_FIRE", types);
+        Assert.Contains("AX_RUBEZH_08_SU_BCP", types);
+        Assert.Contains("AX_RUBEZH_08_SU_SK01", types);
+        Assert.Contains("AX_RUBEZH_08_GROUP", types);
+        Assert.Contains("AX_RUBEZH_08_WORD", types);
+        _ = _driver.PostInitialize(Root).AsTask();
+        var tco = (await _driver.GetElement(u => u.InternalType == "AX_RUBEZH_08_TCO_ALARM"))!.Uid;
+
+        // States and events raised on the panel reach the unit.
+        _panel.SetTco(1, Panel.ALARM);
+        await waitEvent("EVENT8305", tco);
+        await waitStates(tco, s => s.Contains("STATE8305"));
+
+        // Actions: a TCO command changes the panel's TCO, a panel command is carried out.
+        var armed = await _driver.PerformAction(new IxrarenAction(tco, "REACT0101", null!), _cts.Token);
+        Assert.Equal("SYS_INFO", armed.Id);
+        Assert.Equal(Panel.ARMED, _panel.Tcos[0].State);
+        await waitStates(tco, s => s.Contains("STATE0101"));
+        Assert.Equal("SYS_INFO", (await _driver.PerformAction(new IxrarenAction(Root, "SOUND_OFF", null!), _cts.Token)).Id);
+        Assert.Contains("SOUND_OFF", _panel.Done);
+        Assert.Equal("SYS_INFO", (await _driver.PerformAction(new IxrarenAction(Root, "GET_TIME", null!), _cts.Token)).Id);
+        Assert.Equal("ERROR", (await _driver.PerformAction(new IxrarenAction(Root, "ARM", null!), _cts.Token)).Id);
+
+        // A TCO's settings are written to the panel.
+        await _driver.ApplySettings(tco, new IxrarenSettings<object>(new Dictionary<string, object> { ["panic_group"] = 2 }), _cts.Token);
+        Assert.Contains("TCO_CONFIG:1", _panel.Done);
+
+        // The upload writes the control unit's settings, then every device and TCO.
+        var progress = new List<dralaria.primitives.dto.ConfigProgress>();
+        await foreach (var p in _driver.UploadConfiguration(Root, _cts.Token)) progress.Add(p);
+        Assert.Contains("BCP_CONFIG:1", _panel.Done);
+        Assert.Contains("SU_CONFIG:3:2", _panel.Done);
+        Assert.Equal(100, progress[^1].Percent);
+    }
+
+    [Fact]
+    public async Task A_panel_of_another_serial_leaves_the_device_disconnected()
+    {
+        await start(_panel.Port, 7);
+        await waitStates(Root, s => s.Contains("DISCONNECTED"));
+    }
+
+    [Fact]
+    public void Without_its_settings_section_the_module_registers_nothing()
+    {
+        var services = new ServiceCollection();
+        new RubezhDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        Assert.Empty(services);
+    }
+}
