@@ -140,6 +140,9 @@ public class RubezhJobsTests : IAsyncLifetime
     {
         await start(_panel.Port, 7);
         await waitStates(Root, s => s.Contains("DISCONNECTED"));
+        // Without a link an action fails at once with the reason.
+        var error = await Assert.ThrowsAnyAsync<Exception>(() => _driver.PerformAction(new IxrarenAction(Root, "GET_TIME", null!), _cts.Token));
+        Assert.Contains("Api is not initialized", error.Message);
     }
 
     [Fact]

@@ -54,9 +54,15 @@ internal class RubezhDriver : Driver<IRubezhApi>
             {
                 var settings = new ConnectionSettings<EthernetSettings>(root.GetSerialNumber(),
                     new EthernetSettings(root.GetProtocol(), root.GetIpAddress(), root.GetIpPort()));
-                var api = await root.SetupApi(await _apiFactory.GetRubezhApi(settings, link.Token));
+                var api = await _apiFactory.GetRubezhApi(settings, link.Token);
                 var heartbeat = await api.Heartbeat(link.Token);
-                if (!heartbeat.Success) throw new CoreException(heartbeat.Error, CoreError.INTERNAL_DRIVER_ERROR);
+                if (!heartbeat.Success)
+                {
+                    api.Dispose();
+                    throw new CoreException(heartbeat.Error, CoreError.INTERNAL_DRIVER_ERROR);
+                }
+
+                await root.SetupApi(api);
 
                 await root.SetState(root.DataBus, Consts.States.CONNECTED, Localizer, token);
                 var events = await _apiFactory.GetEventApi(root, api, link.Token);
@@ -72,6 +78,8 @@ internal class RubezhDriver : Driver<IRubezhApi>
             catch (Exception e)
             {
                 Logger.LogError(Consts.Driver.LogId, "[{0}] Connection error: {1}", nameof(RubezhDriver), e.Message);
+                // Without a link the download and the actions fail at once instead of waiting on the panel.
+                await root.SetupApi(null!);
                 await root.SetState(root.DataBus, Consts.States.DISCONNECTED, Localizer, token);
                 await Task.Delay(TimeSpan.FromSeconds(5), token);
             }
