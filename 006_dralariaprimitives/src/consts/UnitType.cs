@@ -72,6 +72,8 @@ public enum UnitType
     Variable,
     Method,
     Light,
+    Alarm,
+    Trouble,
     CONTROLLER = Controller,
     READER = Reader,
     ZONE = Zone,
