@@ -182,7 +182,10 @@ public sealed class LpaDriverTests : IAsyncLifetime
         var folder = Directory.CreateTempSubdirectory().FullName;
         await File.WriteAllBytesAsync(Path.Combine(folder, "chime.wav"), [1, 2, 3]);
         await StartAndDownload();
+        var logins = Events(Root, "EVENT_004").Count();
         await _driver.ApplySettings(Root, Settings(("param_path_to_files", folder)), default);
+        // the driver logs in again after the settings change without waiting for it
+        await Until(() => Events(Root, "EVENT_004").Count() > logins);
         var progress = await _driver.UploadConfiguration(Root, default).ToListAsync();
         Assert.Equal((100f, "chime.wav", ""), (progress.Last().Percent, progress.Last().NodeName, progress.Last().Error));
         var play = (await _driver.GetElement(Zone))!.Actions.Single(a => a.Id == "ACT_PLAY_MEDIA_FILE");
