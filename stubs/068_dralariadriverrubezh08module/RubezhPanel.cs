@@ -9,6 +9,7 @@
 // Changed TCO states are read once each (all of them after a new connection).
 // TCO commands 0x0101 arm, 0x0102 disarm and 0x0103 reset set a TCO's state (its code is also the
 // event logged); the log is read from an offset, 26-byte records, "no new records" (31) at its end.
+// People, timezones and access levels are kept as the driver writes them and answered back.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -18,7 +19,7 @@ namespace RubezhPanel;
 public class Panel
 {
     public const ushort ARMED = 0x0101, DISARMED = 0x0102, ALARM = 0x8305, FAULT = 0x0105;
-    public const byte ZONE = 1, TCO = 2, HARDWARE = 3;
+    public const byte ZONE = 1, TCO = 2, HARDWARE = 3, USER = 4, TIMEZONE = 10, LEVEL = 11;
     const ushort OK = 0, END_OF_LIST = 30, NO_NEW_RECORDS = 31, UNKNOWN_COMMAND = 27, NOT_FOUND = 1;
 
     public record Tco(ushort Id, byte Type, string Zone)
@@ -43,6 +44,9 @@ public class Panel
     public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
     public List<Tco> Tcos { get; } = [new(1, 1, "Z001"), new(2, 3, "Z002")];
     public string[] Zones { get; } = ["Z001", "Z002"];
+    /// <summary>People (4), timezones (10) and access levels (11) as the driver wrote their records, a person's
+    /// number at bytes 1-2, a timezone's or a level's at byte 1 (one record for each of its intervals or rights).</summary>
+    public Dictionary<byte, List<byte[]>> Access { get; } = new() { [USER] = [], [TIMEZONE] = [], [LEVEL] = [] };
     /// <summary>The commands the panel has carried out, as "COMMAND:DATA" in hex.</summary>
     public List<string> Done { get; } = [];
 
@@ -266,6 +270,36 @@ public class Panel
             return (OK, []);
         }
 
+        if (Access.TryGetValue(type, out var records) && data.Length >= 2)
+        {
+            var op = data[1];
+            // A person is numbered by two bytes; its commands are create 1, change 2, delete 3, delete all 4, get 5 and
+            // list 6 (read as the other lists). A timezone or a level is numbered by one byte: create 1 (first) or 2 (next), change 3 or 4, delete 5,
+            // delete all 6 and list 7. A first record drops the number's earlier records.
+            var (delete, deleteAll, list) = type == USER ? (3, 4, 6) : (5, 6, -1);
+            int number(byte[] record, int at) => type == USER ? BitConverter.ToUInt16(record, at) : record[at];
+            if (op == deleteAll) records.Clear();
+            else if (op == delete || (type == USER && op == 5))
+            {
+                var found = records.Where(x => number(x, 1) == number(data, 2)).ToList();
+                if (found.Count == 0) return (NOT_FOUND, []);
+                if (op == 5) return (OK, [type, op, .. found[0], 0, 0]);
+                records.RemoveAll(found.Contains);
+            }
+            else if (op != list && op is >= 1 and <= 4 && data.Length > 4)
+            {
+                var record = data[2..];
+                if (type == USER || op is 1 or 3) records.RemoveAll(x => number(x, 1) == number(record, 1));
+                records.Add(record);
+            }
+            else if (op != list) return (UNKNOWN_COMMAND, []);
+            if (op != list)
+            {
+                Done.Add($"ACCESS:{type}:{op}");
+                return (OK, []);
+            }
+        }
+
         if (type == 14)
         {
             // Words are read by a one-byte number, the answer's first byte its number.
@@ -283,6 +317,7 @@ public class Panel
             HARDWARE when next == 0 => [1, .. BitConverter.GetBytes(Serial), 8, 1, 0],
             HARDWARE when next == 1 => [3, 2, 0, 1, 0, 0, .. new byte[17]],
             9 when next == 0 => [1, 0],
+            USER when next < Access[USER].Count => Access[type][next],
             _ => null
         };
         if (item is null) return (END_OF_LIST, []);

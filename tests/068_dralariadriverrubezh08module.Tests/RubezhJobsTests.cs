@@ -1,4 +1,7 @@
 using System.Collections.Concurrent;
+using dralaria.boilerplate.data.enumeration;
+using dralaria.boilerplate.data.model;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.rubezh_08.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -25,6 +28,9 @@ public class RubezhJobsTests : IAsyncLifetime
     private ServiceProvider _provider = null!;
     private IDeviceController _driver = null!;
     private const string Root = "rubezh1";
+    private readonly List<Person> _people = [];
+    private readonly List<Level> _levels = [];
+    private readonly List<Timezone> _timezones = [];
 
     public Task InitializeAsync()
     {
@@ -41,6 +47,9 @@ public class RubezhJobsTests : IAsyncLifetime
         var services = new ServiceCollection().AddLogging().AddSingleton<IConfiguration>(config);
         services.ConfigureCoreDralariaServices(config);
         new LibDriverDi().ConfigureServices(services, config);
+        services.AddSingleton<IDataProvider<Person>>(new Provider<Person>(_people))
+            .AddSingleton<IDataProvider<Level>>(new Provider<Level>(_levels))
+            .AddSingleton<IDataProvider<Timezone>>(new Provider<Timezone>(_timezones));
         new RubezhDi().ConfigureServices(services, config);
         _provider = services.BuildServiceProvider();
         var context = _provider.GetRequiredService<IDriverContext>();
@@ -136,6 +145,37 @@ public class RubezhJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Upload_writes_the_timezones_levels_and_people_and_updates_follow()
+    {
+        await start(_panel.Port, _panel.Serial);
+        await waitStates(Root, s => s.Contains("CONNECTED"));
+        _timezones.Add(new Timezone("t1", 1, "Day", [new TimezoneInterval("i1", "work", ActiveDay.Monday,
+            new DateTime(2024, 5, 6, 8, 30, 0), new DateTime(2024, 5, 6, 17, 0, 0))], [], new Dictionary<string, object>()));
+        _levels.Add(new Level("l1", 1, "Office", [], new Dictionary<string, object>()));
+        _people.Add(new Person() with
+        {
+            Uid = "p1",
+            AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(0x12, 0xABCD, 3))])
+        });
+        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.rubezh_08").CreateConsumer(Root);
+
+        var progress = await consumer.Upload(Root, _cts.Token).ToListAsync();
+        Assert.Equal(new Progression(100, true, DataError.NoError), progress[^1]);
+        // Timezone 1 from 08:30 to 17:00 on Mondays, level 1 everywhere, person 1 with its card and both levels everywhere.
+        Assert.Equal([1, 1, 8, 30, 17, 0, 1], Assert.Single(_panel.Access[Panel.TIMEZONE])[1..8]);
+        Assert.Equal(1, Assert.Single(_panel.Access[Panel.LEVEL])[1]);
+        var person = Assert.Single(_panel.Access[Panel.USER]);
+        Assert.Equal((ushort)1, BitConverter.ToUInt16(person, 1));
+        Assert.Equal(0x12 | 0xABCD << 8, BitConverter.ToInt64(person, 4));
+        Assert.Equal([0xFF, 0xFF], [person[16], person[27]]);
+
+        // A person removed in the access manager is removed from the panel.
+        Assert.Equal(DataError.NoError, await consumer.Update(_people[0], (Person?)null, _cts.Token));
+        Assert.Empty(_panel.Access[Panel.USER]);
+    }
+
+    [Fact]
     public async Task A_panel_of_another_serial_leaves_the_device_disconnected()
     {
         await start(_panel.Port, 7);
@@ -152,4 +192,23 @@ public class RubezhJobsTests : IAsyncLifetime
         new RubezhDi().ConfigureServices(services, new ConfigurationBuilder().Build());
         Assert.Empty(services);
     }
+}
+
+internal class Provider<T>(List<T> items) : IDataProvider<T>
+{
+    public async IAsyncEnumerable<T?> GetAll([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+    {
+        foreach (var item in items.ToList()) { await Task.Yield(); yield return item; }
+    }
+    public ValueTask<T?> Get(string uid, CancellationToken token) => throw new NotSupportedException();
+    public ValueTask<T?> Find(T probe, CancellationToken token) => throw new NotSupportedException();
+    public IAsyncEnumerable<T?> FindAll(T? probe, CancellationToken token) => GetAll(token);
+    public IAsyncEnumerable<T?> FindAll(T?[] probe, CancellationToken token) => GetAll(token);
+    public async IAsyncEnumerable<PagedResponse<T?>> GetAllPaged([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+    {
+        await Task.Yield();
+        yield return new PagedResponse<T?> { PageToken = new PageToken(items.Count, 0, items.Count), Items = items.ToArray() };
+    }
+    public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T? probe, CancellationToken token) => GetAllPaged(token);
+    public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T?[] probe, CancellationToken token) => GetAllPaged(token);
 }

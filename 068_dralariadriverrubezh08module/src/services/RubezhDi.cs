@@ -1,4 +1,5 @@
 using dralaria.boilerplate.common.services;
+using dralaria.boilerplate.data.service;
 using dralaria.driver.rubezh_08.module.consts;
 using dralaria.driver.rubezh_08.module.interfaces;
 using dralaria.driver.rubezh_08.module.services.api.interfaces;
@@ -24,6 +25,7 @@ public class RubezhDi : IDiModule
         services.AddKeyedScoped<IDeviceController, RubezhDriver>(Driver.ASM)
             .AddTransient<IUnitFactory, RubezhFactory>()
             .AddTransient<IRubezhApiFactory, RubezhApiFactory>()
-            .AddTransient<IRubezhRepository, RubezhRepository>();
+            .AddTransient<IRubezhRepository, RubezhRepository>()
+            .AddTransient<IFactoryDataProcessor, RubezhDPFactory>();
     }
 }
