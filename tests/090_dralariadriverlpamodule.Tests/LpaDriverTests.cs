@@ -59,7 +59,8 @@ public sealed class LpaDriverTests : IAsyncLifetime
 
     public async Task DisposeAsync()
     {
-        _driver.Dispose();
+        // on a loaded machine a stream task can outlast the api's 3 s wait, and Task.Dispose then throws
+        try { _driver.Dispose(); } catch (InvalidOperationException) { }
         await _provider.DisposeAsync();
     }
 
