@@ -163,9 +163,11 @@ public class SnmpJobsTests : IAsyncLifetime
             _objects["1.3.6.1.2.1.1.5.0"] = new OctetString($"name{i + 3}");
         await waitEvent("VALUE_CHANGED", name);
 
-        // A trap from the agent reaches the stream on its variable's unit.
+        // A v2c trap from the agent reaches the stream on its variable's unit, past sysUpTime.0 and snmpTrapOID.0 that no unit holds.
         var trap = new Message(VersionCode.V2, new OctetString("public"), new Pdu(SnmpType.TrapV2Pdu, 1, 0, 0,
-            [new Variable(new ObjectIdentifier("1.3.6.1.2.1.1.5.0"), new OctetString("trapped"))])).ToBytes();
+            [new Variable(new ObjectIdentifier("1.3.6.1.2.1.1.3.0"), new TimeTicks(5)),
+                new Variable(new ObjectIdentifier("1.3.6.1.6.3.1.1.4.1.0"), new ObjectIdentifier("1.3.6.1.2.1.1.5.0")),
+                new Variable(new ObjectIdentifier("1.3.6.1.2.1.1.5.0"), new OctetString("trapped"))])).ToBytes();
         for (var i = 0; i < 600 && !_messages.OfType<IEvent>().Any(e => e.Uid == name && e.Description.Contains("trapped")); i++, await Task.Delay(100))
             await _agent.SendAsync(trap, trap.Length, new IPEndPoint(IPAddress.Loopback, _trapPort));
         await waitEvent("SYS_INFO", name, e => e.Description.Contains("trapped"));

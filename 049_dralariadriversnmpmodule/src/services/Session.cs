@@ -208,12 +208,10 @@ internal sealed class Session : ISession, IDisposable, IObserver<ISnmpMessage>
                 var unit = root.GetNode(x =>
                                   x is IVariableUnit variableUnit &&
                                   variableUnit.OId == variable.OId.ToString());
-                // Returning here ends processTraps for good, not just this variable. That makes
-                // processEvents finish and forces a resubscribe cycle.
                 if (unit == null)
                 {
                     logger.LogWarning(Driver.LogId, "Event of non-existent unit. Variable: {0}", variable);
-                    return;
+                    continue;
                 }
                 
                 await bus.Write(unit.CreateSysInfoEvent(localizer, $"{variable.OId} : '{variable.Data}'"), token);
