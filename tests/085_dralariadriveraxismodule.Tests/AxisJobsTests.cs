@@ -125,6 +125,9 @@ public class AxisJobsTests : ModuleTests
         Assert.Equal("SYS_INFO", (await Perform(door, "UNLOCK_DOOR")).Id);
         Assert.Equal("Unlocked", Controller.Mode(1));
         await Until(() => States(door), "UNLOCKED");
+        await Perform(door, "DOUBLE_LOCK_DOOR");
+        Assert.Equal("DoubleLocked", Controller.Mode(1));
+        await Until(() => States(door), "DOUBLELOCKED");
         await Perform(door, "LOCK_DOWN_DOOR");
         Assert.Equal("ERROR", (await Perform(door, "UNLOCK_DOOR")).Id);
         Assert.Equal("LockedDown", Controller.Mode(1));

@@ -1785,8 +1785,7 @@ namespace dralaria.driver.axis.module.api
 
         public static async Task<ApiResult> DoubleLockDoor(AxisDevice device, string doorToken, ILogger logger, CancellationToken token)
         {
-            // This sends the same BlockDoor request as BlockDoor.
-            BlockDoor request = requests.DoorControlService.commands.BlockDoor.Create(doorToken);
+            DoubleLockDoor request = requests.DoorControlService.commands.DoubleLockDoor.Create(doorToken);
 
             string message = string.Empty;
 
