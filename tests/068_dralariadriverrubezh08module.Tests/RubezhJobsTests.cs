@@ -5,6 +5,7 @@ using dralaria.boilerplate.data.service;
 using dralaria.driver.rubezh_08.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
+using dralaria.primitives.extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -133,7 +134,8 @@ public class RubezhJobsTests : IAsyncLifetime
         Assert.Equal("ERROR", (await _driver.PerformAction(new IxrarenAction(Root, "ARM", null!), _cts.Token)).Id);
 
         // A TCO's settings are written to the panel.
-        await _driver.ApplySettings(tco, new IxrarenSettings<object>(new Dictionary<string, object> { ["panic_group"] = 2 }), _cts.Token);
+        var alarmSettings = new IxrarenSettings<object>(new Dictionary<string, object> { ["alarm_group"] = 2, ["delay_in"] = 5 });
+        await _driver.ApplySettings(tco, new IxrarenSettings<object>(new Dictionary<string, object> { ["tco_alarm_settings"] = alarmSettings }), _cts.Token);
         Assert.Contains("TCO_CONFIG:1", _panel.Done);
 
         // The upload writes the control unit's settings, then every device and TCO.
@@ -142,6 +144,13 @@ public class RubezhJobsTests : IAsyncLifetime
         Assert.Contains("BCP_CONFIG:1", _panel.Done);
         Assert.Contains("SU_CONFIG:3:2", _panel.Done);
         Assert.Equal(100, progress[^1].Percent);
+
+        // The next download reads the TCO's grouped settings back as they were written.
+        units.Clear();
+        await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
+        var alarm = units.Single(u => u.Item2.InternalType == "AX_RUBEZH_08_TCO_ALARM").Item2.Properties.CreateSettings()
+            .Get<ISettings>("tco_alarm_settings");
+        Assert.Equal((2, 5), (alarm.Get<int>("alarm_group", 0), alarm.Get<int>("delay_in", 0)));
     }
 
     [Fact]

@@ -5,8 +5,7 @@ using dralaria.driver.rubezh_08.module.transport.models;
 namespace dralaria.driver.rubezh_08.module.extensions;
 
 /// <summary>
-/// Access-point fields live in their own "tco_ap_settings" block. This differs from the other zone
-/// types, which read top-level keys.
+/// Access-point fields live in their own "tco_ap_settings" block.
 /// </summary>
 internal static class TcoApHardwarePropertyExtensions
 {

@@ -16,8 +16,8 @@ internal static class TcoHardwarePropertyExtensions
 
     /// <summary>
     /// Every base field is read from the "tco_common_settings" sub-settings, not from the unit's
-    /// top-level settings. The zone-specific readers in the other files read top-level keys, so the
-    /// same key name in both places does not clash.
+    /// top-level settings. The zone-specific readers in the other files read their kind's own block,
+    /// so the same key name in both places does not clash.
     /// </summary>
     public static ushort GetSerial(this ITcoUnit unit) =>
         unit.GetCommonSettings().Get<ushort>("serial", 0);

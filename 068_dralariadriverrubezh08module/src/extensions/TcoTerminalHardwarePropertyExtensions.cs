@@ -13,10 +13,12 @@ namespace dralaria.driver.rubezh_08.module.extensions;
 /// </summary>
 internal static class TcoTerminalHardwarePropertyExtensions
 {
+  public static ISettings GetTerminalSettings(this ITcoTerminalUnit unit) => unit.Settings.Get<ISettings>("tco_terminal_settings");
+
   /// <summary>
   /// When the key is absent, the sign mode defaults to 0.
   /// </summary>
-  public static byte      GetSignMode       (this ITcoTerminalUnit unit) => unit.Settings.Get<byte>         ( "sign_mode"            ,0 );
+  public static byte      GetSignMode       (this ITcoTerminalUnit unit) => unit.GetTerminalSettings().Get<byte>         ( "sign_mode"            ,0 );
 
   public static RubezhTcoTerminal ToDto (this ITcoTerminalUnit unit) =>
     new RubezhTcoTerminal
