@@ -54,6 +54,7 @@ namespace dralaria.driver.vauban_verso.module.impl
         private CancellationTokenSource? _runCts;
 
         private bool _isDisposed;
+        private bool _isReloading;
 
 
         public VaubanVersoApi(ILogger logger, RootNode<VaubanVersoApi> root,
@@ -79,9 +80,9 @@ namespace dralaria.driver.vauban_verso.module.impl
         /// <summary>
         /// Writes one state record per possible state, flagging only the current one. An event is
         /// raised only for a state that changed and is now active, so leaving a state raises no
-        /// event. The full state list is then written once. Devices with no matching unit are
-        /// skipped. Errors are logged, not rethrown, because this runs inside the StateChanged
-        /// handler.
+        /// event, and the initial states, not yet polled, raise none. The full state list is then
+        /// written once. Devices with no matching unit are skipped. Errors are logged, not rethrown,
+        /// because this runs inside the StateChanged handler.
         /// </summary>
         async ValueTask SendStateAsync(DeviceBase sender)
         {
@@ -108,7 +109,7 @@ namespace dralaria.driver.vauban_verso.module.impl
 
                     if (wasStateChanged)
                     {
-                        if (isInThisState)
+                        if (isInThisState && !_isReloading)
                         {
                             var eventType = _factory.CreateEvent(column, comments, sender.Id , "" , sender.ObvetixOneName);
                             _root.DataBus.Write(eventType);
@@ -263,7 +264,9 @@ namespace dralaria.driver.vauban_verso.module.impl
             {
                 await SendStateAsync(server);
             };
+            _isReloading = true;
             _server.ReloadState();
+            _isReloading = false;
 
             var statePolling = _container.Resolve<IStatePolling>();
             _ = Task.Run(() => statePolling.StartPollingAsync(_server , _runCts.Token));

@@ -120,6 +120,9 @@ public class VaubanJobsTests : IAsyncLifetime
         _ = _driver.PostInitialize(Root).AsTask();
         await waitStates(MainIn, s => s.SequenceEqual(["REGULAR_MODE"]));
         Assert.Equal(["LINK_SET"], await waitStates(Controller1, s => s.Length > 0));
+        // The start and the download's restart publish the initial states without a link event while the server answers.
+        await waitEvent("REGULAR_MODE", MainIn);
+        Assert.DoesNotContain(_messages.OfType<IEvent>(), e => e.Id == "LINK_LOST");
 
         // A reader command changes the reader's mode and its door on the server, and both come back.
         Assert.Equal("HELD_OPEN", (await act(MainIn, "HELD_OPEN")).Id);
