@@ -2,12 +2,18 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using AutoMapper;
 using dralaria.boilerplate.client.module.credentials;
+using dralaria.boilerplate.data.enumeration;
+using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.client.module.extensions;
 using dralaria.ixraren.driver;
+using dralaria.lib.driver.extension;
+using dralaria.primitives.service.interfaces;
 using Drivers.Ixraren.V2;
 using Grpc.Core;
 using Grpc.Net.Client;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 
@@ -78,6 +84,28 @@ public class HostTests
             await client.CreateDeviceAsync(new CreateDeviceRequest { Device = new Device { Vendor = "none", Model = "none", Firmware = { "1" } }, Configuration = new UnitDescriptor { Uid = "x" } }));
         Assert.Equal(StatusCode.NotFound, missing.StatusCode);
         await host.StopAsync();
+    }
+
+    [Fact]
+    public void AccessEvent_CarriesItsCardsAndPersonOnTheModuleStream()
+    {
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        var settings = (IReadOnlyDictionary<string, object>)parseArgs.Invoke(null, [new[] { "-ip=127.0.0.1", $"-port={freePort()}" }])!;
+        using var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
+        var ev = host.Services.GetRequiredService<IFactory>().CreateEvent("ACCESS_IN", "Access in", "dev1/door.1", "", "Door 1");
+        ev.Settings.SetIdentifier(new Identifier<SmartCard>(new SmartCard { Card = "3054" }), CardFormat.Format0);
+        ev.Settings.SetConfirmationId(new Identifier<Wiegand>(new Wiegand(12, 3456, 26)));
+        ev.Settings.SetPerson(new Person { Uid = "person-1" });
+
+        var message = host.Services.GetRequiredService<IMapper>().Map<ModuleMessage>(ev);
+
+        var values = message.Event.Event.Params.ToDictionary(p => p.Id, p => p.ValueCase == PropertyDescriptor.ValueOneofCase.ValueInt32 ? (object)p.ValueInt32 : p.ValueString);
+        Assert.Equal("BEE", values["identifier"]);
+        Assert.Equal((int)CardFormat.Format0, values["card_format"]);
+        Assert.Equal(5, values["identifier_type"]);
+        Assert.Equal("C0D80", values["confirmation_id_0"]);
+        Assert.Equal("person-1", values["person_uid"]);
+        Assert.DoesNotContain("person", values.Keys);
     }
 
     [Fact]

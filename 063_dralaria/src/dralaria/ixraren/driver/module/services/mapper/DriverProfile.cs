@@ -68,11 +68,8 @@ public class DriverProfile : Profile
         CreateMap<AreaState, Area>();
 
         // What the driver modules push on their buses, as the module stream's messages.
-        CreateMap<IEvent, ModuleMessage>().ConvertUsing((src, _, ctx) => new ModuleMessage { Event = toModuleEvent(src, ctx) });
-        CreateMap<IEvents, ModuleMessage>().ConvertUsing((src, _, ctx) => new ModuleMessage
-        {
-            EventPackage = new ModuleEventPackage { Events = { src.EventCollection.Select(e => toModuleEvent(e, ctx)) } }
-        });
+        CreateMap<IEvent, ModuleMessage>().ConvertUsing<EventConverter>();
+        CreateMap<IEvents, ModuleMessage>().ConvertUsing<EventConverter>();
         CreateMap<IState, ModuleMessage>().ConvertUsing(src => new ModuleMessage { Event = toModuleEvent(src) });
         CreateMap<IStates, ModuleMessage>().ConvertUsing(src => new ModuleMessage
         {
@@ -103,30 +100,6 @@ public class DriverProfile : Profile
         CreateMap<ListCurrentStatesRequest, UnitsRequest>().ConvertUsing(src => reparse<UnitsRequest>(src));
         CreateMap<InitializeModuleRequest, InitalizeModuleRequest>().ConvertUsing(src => reparse<InitalizeModuleRequest>(src));
     }
-
-    private static ModuleEvent toModuleEvent(IEvent src, ResolutionContext ctx) => new()
-    {
-        Uid = src.Uid,
-        DisplayName = src.UnitName ?? "",
-        InternalType = src.InternalType,
-        Timestamp = Timestamp.FromDateTime(src.WasOccurred.ToUniversalTime()),
-        Event = new Drivers.Ixraren.V2.Event
-        {
-            Id = src.Id,
-            Name = src.FriendlyName ?? "",
-            Params = { ctx.Mapper.Map<RepeatedField<PropertyDescriptor>>(src.Settings) }
-        },
-        Phase = src.Type switch
-        {
-            EventType.Active => EEventPhase.Began,
-            EventType.Off => EEventPhase.Ended,
-            EventType.Periodical => EEventPhase.Periodical,
-            EventType.Technical => EEventPhase.Technical,
-            _ => EEventPhase.Momentary
-        },
-        Description = src.Description ?? "",
-        Flags = { new ModuleEvent.Types.Flags { EVENTSKIPINDB = src.EventFlags?.SkipDbSave ?? false } }
-    };
 
     private static EUnitStatus toStatus(bool? isActive) => isActive switch
     {

@@ -22,7 +22,7 @@ public class ParamConverter : ITypeConverter<Param, PropertyDescriptor>,
 
     public ParamConverter(IStringLocalizerFactory localizerFactory)
     {
-        _localizer = localizerFactory.Create(typeof(ParamConverter));
+        _localizer = localizerFactory.Create(typeof(EventConverter));
     }
 
     /// <summary>
