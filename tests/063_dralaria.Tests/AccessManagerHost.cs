@@ -5,6 +5,7 @@ using System.Reflection;
 using AccessManager;
 using dralaria.boilerplate.client.module.credentials;
 using dralaria.boilerplate.data.enumeration;
+using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.ixraren.driver;
 using dralaria.primitives.service.interfaces;
@@ -123,15 +124,17 @@ public class RefusingLicense : LicenseService.LicenseServiceBase
 }
 
 /// <summary>
-/// A driver module's data processor whose importer keeps what it is handed, with a device of its
-/// assembly for DynamicUpdateWorker to find.
+/// A driver module's data processor whose importer keeps what it is handed and whose providers list
+/// the records of Data (none for a type it does not hold), with a device of its assembly for
+/// DynamicUpdateWorker to find.
 /// </summary>
 public class RecordingProcessor : IFactoryDataProcessor, IDataConsumer
 {
     public readonly ConcurrentQueue<(object? Old, object? New)> Updates = new();
+    public readonly Dictionary<Type, object[]> Data = [];
     public string AsmName => "dralaria.driver.recording";
     public IDataConsumer CreateConsumer(string uid) => this;
-    public IDataProvider<TData> CreateDataProvider<TData>(string uid) => throw new NotSupportedException();
+    public IDataProvider<TData> CreateDataProvider<TData>(string uid) => Data.TryGetValue(typeof(TData), out var items) ? new Listed<TData>(items.Cast<TData>()) : null!;
     public IControlReader CreateControlReader(string uid) => throw new NotSupportedException();
 
     public Task<DataError> Update<T>(T oldOne, T newOne, CancellationToken token)
@@ -145,6 +148,18 @@ public class RecordingProcessor : IFactoryDataProcessor, IDataConsumer
         var proxy = DispatchProxy.Create<IDeviceController, DeviceProxy>();
         ((DeviceProxy)(object)proxy).Answers = new() { ["get_Uids"] = new[] { uid }, ["get_AsmName"] = asm };
         return proxy;
+    }
+
+    private class Listed<T>(IEnumerable<T> items) : IDataProvider<T>
+    {
+        public ValueTask<T?> Get(string uid, CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<T?> GetAll(CancellationToken token) => items.ToAsyncEnumerable()!;
+        public ValueTask<T?> Find(T probe, CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<T?> FindAll(T? probe, CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<T?> FindAll(T?[] probe, CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<PagedResponse<T?>> GetAllPaged(CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T? probe, CancellationToken token) => throw new NotSupportedException();
+        public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T?[] probe, CancellationToken token) => throw new NotSupportedException();
     }
 
     public class DeviceProxy : DispatchProxy

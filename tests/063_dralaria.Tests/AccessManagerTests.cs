@@ -137,3 +137,52 @@ public class AccessManagerWorkerTests : IClassFixture<AccessManagerHost>
         Assert.Equal(_host.Store.Timezones.Count, (await pages<Timezone>()).Sum());
     }
 }
+
+[Collection("AccessManager")]
+public class DataImportTests : IClassFixture<AccessManagerHost>
+{
+    private readonly AccessManagerHost _host;
+
+    public DataImportTests(AccessManagerHost host)
+    {
+        _host = host;
+        host.Context.GetService<dralaria.primitives.service.interfaces.IDeviceController>();
+    }
+
+    private static Dictionary<string, object> external(string id, string? parent = null)
+        => parent is null ? new() { ["external_id"] = id } : new() { ["external_id"] = id, ["parent_external_id"] = parent };
+
+    private static Person person(string id, string name, Department department, params Level[] levels)
+        => FactoryExtension.CreatePerson("", 0, FactoryExtension.CreateBio(name), new Properties(), new AccessData(levels, []), department, external(id));
+
+    [Fact]
+    public async Task ImportData_WritesTheDevicesRecordsAndUpdatesThemOnTheNextImport()
+    {
+        var level = FactoryExtension.CreateLevel("", 0, "Hall", [], external("l1"));
+        var office = FactoryExtension.CreateDepartment("", "Office", [], [], external("d2", "d1"));
+        _host.Processor.Data[typeof(Level)] = [level];
+        _host.Processor.Data[typeof(Department)] = [FactoryExtension.CreateDepartment("", "Company", [office], [], external("d1"))];
+        _host.Processor.Data[typeof(Person)] = [person("p1", "Ann", office, level), person("p2", "Bob", new Department())];
+        var processes = _host.Driver.Services.GetRequiredService<dralaria.ixraren.driver.module.services.ProcessManager>();
+        PersonDescriptor[] people() => _host.Store.People.Values.Where(x => x.Source == "device-1").OrderBy(x => x.ExternalId).ToArray();
+
+        // No timezones: the processor offers no provider for them, and the rest is imported.
+        await processes.StartUploadProcess("device-1", "ImportData");
+        await AccessManagerHost.Until(() => people().Length == 2);
+        var hall = Assert.Single(_host.Store.Levels.Values);
+        Assert.Equal(("Hall", "l1", "device-1"), (hall.Name, hall.ExternalId, hall.Source));
+        var company = _host.Store.Departments.Values.Single(x => x.Name == "Company");
+        var officeRecord = _host.Store.Departments.Values.Single(x => x.Name == "Office");
+        Assert.Equal(company.Id, officeRecord.DepartmentId);
+        Assert.Equal((officeRecord.Id, hall.Id), (people()[0].DepartmentId, Assert.Single(people()[0].AccessLevels).Id));
+        Assert.Equal(("Bob", ""), (people()[1].Name, people()[1].DepartmentId));
+
+        // The same records again, one renamed: the access manager's are updated, none is added.
+        _host.Processor.Data[typeof(Person)] = [person("p1", "Ann", office, level), person("p2", "Robert", new Department())];
+        await processes.StartUploadProcess("device-1", "ImportData");
+        await AccessManagerHost.Until(() => people()[1].Name == "Robert");
+        Assert.Equal(2, people().Length);
+        Assert.Single(_host.Store.Levels.Values);
+        Assert.Equal(2, _host.Store.Departments.Count);
+    }
+}

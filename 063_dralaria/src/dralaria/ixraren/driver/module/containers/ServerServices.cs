@@ -1,6 +1,7 @@
 using dralaria.ixraren.driver.module.grpc;
 using dralaria.ixraren.driver.module.models.options;
 using dralaria.ixraren.driver.module.services;
+using dralaria.ixraren.driver.module.services.data_importers;
 using dralaria.ixraren.driver.module.workers;
 using dralaria.ixraren.driver.module.access_manager.services.data_providers;
 using dralaria.ixraren.driver.module.adapters.nbl;
@@ -47,6 +48,8 @@ internal static class ServerServices
         services.AddTransient<IDataProvider<Timezone>, TimezoneProvider>();
         services.AddPassageRepository(configuration);
         services.AddTransient<IExternalEntityResolver, ExternalEntityResolver>();
+        services.AddTransient<DataImporter>();
+        services.AddTransient<IDataLoader, DataLoader>();
 
         return services;
     }
