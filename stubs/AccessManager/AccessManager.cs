@@ -1,9 +1,11 @@
 // Stand-in for the Ixraren host's access manager: the Ixraren.Am services that the driver's
 // access-manager clients call (people, departments, levels, timezones, photos, biometrics,
 // property schemes, passages, health and the data updates), keeping what they are sent in memory and
-// answering from it. List filters are not applied. Host: services.AddAccessManager() and
-// endpoints.MapAccessManager().
+// answering from it; an update replaces a record's fields and adds the links it lacks. List filters
+// are not applied. Host: services.AddAccessManager() and endpoints.MapAccessManager().
 using System.Collections.Concurrent;
+using Google.Protobuf;
+using Google.Protobuf.Reflection;
 using Grpc.Core;
 using Ixraren.Am;
 using Ixraren.Am.Dynamic;
@@ -78,6 +80,46 @@ public class AccessManagerStore
         return item;
     }
 
+    /// <summary>
+    /// Updates a stored descriptor by an update packet: the packet's fields replace those of the same
+    /// name, and the links it adds that the record lacks are added; the change is recorded.
+    /// </summary>
+    internal T Update<T>(ConcurrentDictionary<string, T> items, string id, IMessage fields, IMessage? added, Func<T, T, Update> update) where T : class, IMessage<T>
+    {
+        var old = Found(items.GetValueOrDefault(id), id);
+        var item = old.Clone();
+        foreach (var (field, target) in same(fields, item))
+            if (!field.IsRepeated)
+                target.Accessor.SetValue(item, field.Accessor.GetValue(fields));
+            else if (target.IsRepeated)
+            {
+                var list = (System.Collections.IList)target.Accessor.GetValue(item);
+                list.Clear();
+                foreach (var value in (System.Collections.IList)field.Accessor.GetValue(fields)) list.Add(value);
+            }
+        foreach (var (field, target) in added is null ? [] : same(added, item))
+            if (field.IsRepeated && target.IsRepeated)
+            {
+                var list = (System.Collections.IList)target.Accessor.GetValue(item);
+                foreach (var value in (System.Collections.IList)field.Accessor.GetValue(added))
+                    if (!list.Contains(value)) list.Add(value);
+            }
+            else if (!field.IsRepeated && field.Accessor.GetValue(added!) is { } value)
+                target.Accessor.SetValue(item, value);
+        items[id] = item;
+        Record(update(old, item));
+        return item;
+    }
+
+    /// <summary>
+    /// The fields of a packet's message and the record's fields of the same name and type.
+    /// </summary>
+    private static IEnumerable<(FieldDescriptor, FieldDescriptor)> same(IMessage from, IMessage to)
+        => from.Descriptor.Fields.InDeclarationOrder()
+            .Select(f => (f, to.Descriptor.FindFieldByName(f.Name)))
+            .Where(x => x.Item2 is not null && x.f.FieldType == x.Item2.FieldType
+                && (x.f.FieldType != FieldType.Message || x.f.MessageType.FullName == x.Item2.MessageType.FullName));
+
     internal T? Delete<T>(ConcurrentDictionary<string, T> items, string id, Func<T, Update> update) where T : class
     {
         if (!items.TryRemove(id, out var old)) return null;
@@ -109,6 +151,10 @@ public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleMa
             (o, n) => [new Update { Person = new PersonUpdate { OldOne = o, NewOne = n } },
                 .. o is null ? n.AccessLevels.Select(l => new Update { PersonLevel = new LinkPersonLevelUpdate { NewOne = new() { PersonId = n.Id, AccessLevelId = l.Id } } }) : []]) });
 
+    public override Task<UpdatePeopleResponse> UpdatePeople(UpdatePeopleRequest request, ServerCallContext context)
+        => Task.FromResult(new UpdatePeopleResponse { People = { request.PersonPackets.Select(p => store.Update(store.People, p.Person.Id, p.Person, p.Added,
+            (o, n) => new Update { Person = new PersonUpdate { OldOne = o, NewOne = n } })) } });
+
     public override Task<DeletePeopleResponse> DeletePeople(DeletePeopleRequest request, ServerCallContext context)
         => Task.FromResult(new DeletePeopleResponse { People = { request.Ids.Select(id => store.Delete(store.People, id,
             o => new Update { Person = new PersonUpdate { OldOne = o } })).OfType<PersonDescriptor>() } });
@@ -129,6 +175,10 @@ public class DepartmentsService(AccessManagerStore store) : DepartmentManagement
         => Task.FromResult(new CreateDepartmentsResponse { Department = store.Put(store.Departments, request.Department, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
             (o, n) => [new Update { Department = new DepartmentUpdate { OldOne = o, NewOne = n } }]) });
 
+    public override Task<UpdateDepartmentsResponse> UpdateDepartments(UpdateDepartmentsRequest request, ServerCallContext context)
+        => Task.FromResult(new UpdateDepartmentsResponse { Departments = { request.DepartmentPackets.Select(p => store.Update(store.Departments, p.Department.Id, p.Department, p.Added,
+            (o, n) => new Update { Department = new DepartmentUpdate { OldOne = o, NewOne = n } })) } });
+
     public override Task<DeleteDepartmentsResponse> DeleteDepartments(DeleteDepartmentsRequest request, ServerCallContext context)
         => Task.FromResult(new DeleteDepartmentsResponse { Departments = { request.Ids.Select(id => store.Delete(store.Departments, id,
             o => new Update { Department = new DepartmentUpdate { OldOne = o } })).OfType<DepartmentDescriptor>() } });
@@ -148,6 +198,10 @@ public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsMa
     public override Task<CreateLevelsResponse> CreateLevels(CreateLevelRequest request, ServerCallContext context)
         => Task.FromResult(new CreateLevelsResponse { AccessLevel = store.Put(store.Levels, request.AccessLevel, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
             (o, n) => [new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } }]) });
+
+    public override Task<UpdateLevelsResponse> UpdateLevels(UpdateLevelsRequest request, ServerCallContext context)
+        => Task.FromResult(new UpdateLevelsResponse { AccessLevels = { request.AccessLevelsPackets.Select(p => store.Update(store.Levels, p.AccessLevel.Id, p.AccessLevel, p.Added,
+            (o, n) => new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } })) } });
 
     public override Task<DeleteLevelsResponse> DeleteLevels(DeleteLevelsRequest request, ServerCallContext context)
         => Task.FromResult(new DeleteLevelsResponse { Levels = { request.Ids.Select(id => store.Delete(store.Levels, id,
@@ -170,6 +224,13 @@ public class TimezonesService(AccessManagerStore store) : TimezonesManagement.Ti
         store.Put(store.Timezones, request.Timezone, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
             (o, n) => [new Update { Timezone = new TimezoneUpdate { OldOne = o, NewOne = n } }]);
         return Task.FromResult(new CreateTimezoneResponse());
+    }
+
+    public override Task<UpdateTimezonesResponse> UpdateTimezones(UpdateTimezonesRequest request, ServerCallContext context)
+    {
+        foreach (var p in request.TimezonePackets)
+            store.Update(store.Timezones, p.Timezone.Id, p.Timezone, p.Added, (o, n) => new Update { Timezone = new TimezoneUpdate { OldOne = o, NewOne = n } });
+        return Task.FromResult(new UpdateTimezonesResponse());
     }
 }
 
