@@ -443,6 +443,9 @@ public class MqttClient: AsyncDisposable, IMqttClient
         try
         {
             var authenticateResult = await Connect(cancellationToken);
+            // A connect the broker refuses comes back as a result, not a throw, and counts as not
+            // connected.
+            if (authenticateResult.ResultCode != MqttClientConnectResultCode.Success) return (ReconnectionResult.NotConnected, authenticateResult);
             // IsSessionPresent distinguishes a broker-side session that was resumed from a fresh
             // one.
             var reconnectResult = authenticateResult.IsSessionPresent ? ReconnectionResult.Recovered : ReconnectionResult.Reconnected;
@@ -532,7 +535,7 @@ public class MqttClient: AsyncDisposable, IMqttClient
                 _logger?.LogDebug(arguments.Exception, "disconnected at {host}:{port} as {login} when wasConnected={wasConnected} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ClientWasConnected, arguments.ConnectResult);
         }
         else
-            _logger?.LogWarning(arguments.Exception, "connecting failed at {host}:{port} as {login} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ConnectResult);
+            _logger?.LogWarning(arguments.Exception, "connecting failed at {host}:{port} as {login} with {@result}", Configuration.TcpServer.Address, Configuration.TcpServer.Port, Configuration.Login, arguments.ConnectResult?.ResultCode);
 
         await Disconnected.InvokeAsync(this, arguments);
     }

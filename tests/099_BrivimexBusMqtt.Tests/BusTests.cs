@@ -57,6 +57,28 @@ public class BusTests : IAsyncLifetime
         Assert.Equal("ping!", response.GetPayload<Echo>().Text);
     }
 
+    [Fact]
+    public async Task RefusedConnectIsRetriedAfterTheDelay()
+    {
+        var attempts = new System.Collections.Concurrent.ConcurrentQueue<DateTime>();
+        _server.ValidatingConnectionAsync += arguments =>
+        {
+            attempts.Enqueue(DateTime.UtcNow);
+            arguments.ReasonCode = MqttConnectReasonCode.BadUserNameOrPassword;
+            return Task.CompletedTask;
+        };
+        var configuration = new MqttConnectionConfiguration { Login = "admin", Password = "wrong", AutoReconnectDelay = TimeSpan.FromSeconds(1), TcpServer = { Address = IPAddress.Loopback.ToString(), Port = _port } };
+        await using var client = MqttClient.Create("svc/refused", configuration);
+
+        client.StartMaintainingConnection();
+        for (var i = 0; i < 600 && attempts.Count < 3; i++) await Task.Delay(100);
+
+        var times = attempts.Take(3).ToArray();
+        Assert.Equal(3, times.Length);
+        Assert.All(times.Zip(times.Skip(1), (earlier, later) => later - earlier), gap => Assert.True(gap >= TimeSpan.FromSeconds(0.9), gap.ToString()));
+        Assert.False(client.IsConnected);
+    }
+
     [Theory]
     [InlineData("{\"topic\":\"a/+/c\"}", "a/+/c", MqttQualityOfServiceLevel.AtMostOnce)]
     [InlineData("{\"topic\":\"a/#\",\"qos\":2}", "a/#", MqttQualityOfServiceLevel.ExactlyOnce)]
