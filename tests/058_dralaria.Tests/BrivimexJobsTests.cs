@@ -135,6 +135,18 @@ public class BrivimexJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_wrong_password_fails_the_download_with_the_brokers_refusal()
+    {
+        await start(_installation.Port, "wrong");
+        await waitEvent("DISCONNECTED", Root);
+        var failure = await Assert.ThrowsAsync<TimeoutException>(async () =>
+        {
+            await foreach (var _ in _driver.DownloadConfiguration(Root, _cts.Token)) { }
+        });
+        Assert.EndsWith("BadUserNameOrPassword", failure.Message);
+    }
+
+    [Fact]
     public async Task An_unreachable_broker_reports_disconnected_and_the_download_fails()
     {
         var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

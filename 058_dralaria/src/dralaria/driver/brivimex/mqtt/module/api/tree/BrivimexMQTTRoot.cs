@@ -68,6 +68,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
         private readonly ILogger _logger;
 
         private IBrivimexClient? brivimexClient;
+        private string? connectionError;
 
         private TerritoriesVerbalizedEventsListenerSample? territoriesVerbalizedEventsListener;
         private AccessPointVerbalizedEventsListenerSample? accessPointVerbalizedEventsListener;
@@ -144,6 +145,12 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
             // The endpoint is built from the stored Address and Port as "address:port" text.
             IPEndPoint tagetEndpoint = $"{Address}:{Port}".ToIPEndPoint();
             brivimexClient = _brivimexClientFactory.Create(tagetEndpoint, Login, Password);
+            // The reason of the last failed or lost connection: the broker's refusal, else the error.
+            brivimexClient.Services.GetRequiredService<IMqttClient>().Disconnected += (sender, arguments) =>
+            {
+                connectionError = arguments.ConnectResult?.ResultCode.ToString() ?? arguments.Exception?.Message;
+                return Task.CompletedTask;
+            };
             // A new client replaces any earlier one without disposing it. Connect should be called
             // only once per instance.
             await brivimexClient.Connect(null, token);
@@ -174,7 +181,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                 {
                     // InitializeListeners catches this TimeoutException, logs it and returns
                     // without rethrowing. Callers of InitializeListeners therefore do not see it.
-                    throw new TimeoutException("Connect to BrivimexMQTT Server Timeout");
+                    throw new TimeoutException($"Connect to BrivimexMQTT Server Timeout: {connectionError}");
                 }
             }
 
