@@ -117,6 +117,10 @@ public class HikvisionAcsJobsTests : IAsyncLifetime
         await waitStates(output, s => s.Contains("ON"));
         _terminal.Command("input 1 alarm");
         await waitStates(input, s => s.Contains("INPUT_ALARM"));
+        _terminal.Command("door 1 break");
+        _terminal.Command("tamper 1 on");
+        await waitStates(door, s => s.Contains("LOCK_BREAK"));
+        await waitStates(reader, s => s.Contains("READER_TAMPER"));
 
         // Configuration upload writes every door and reader back to the terminal.
         Assert.Equal(100f, (await _driver.UploadConfiguration(Root, _cts.Token).ToListAsync()).Last().Percent);
@@ -143,7 +147,13 @@ public class HikvisionAcsJobsTests : IAsyncLifetime
         var entry = await waitEvent(e => e.Id == "ACCESS_IN" && e.Uid == door, "ACCESS_IN");
         Assert.Equal("p1", entry.Settings.Get<string>("person_uid"));
         _terminal.Command("card 2 999");
-        await waitEvent(e => e.Id == "EVENT00050009", "invalid card");
+        Assert.Equal("Card not found", (await waitEvent(e => e.Id == "EVENT00050009", "invalid card")).FriendlyName);
+        // Every event on the stream has its name and is declared on its unit.
+        foreach (var e in _messages.OfType<IEvent>().ToList())
+        {
+            Assert.False(string.IsNullOrEmpty(e.FriendlyName), e.Id);
+            Assert.Contains((await _driver.GetElement(e.Uid, _cts.Token)).Events, d => d.Id == e.Id);
+        }
 
         // A wrong password in the root's settings: the connection fails with the SDK's reason.
         await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["password"] = "wrong" }), _cts.Token);

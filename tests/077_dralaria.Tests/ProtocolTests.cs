@@ -1,4 +1,6 @@
+using System.Text.Json.Nodes;
 using System.Xml.Linq;
+using dralaria.boilerplate.common.extension;
 using dralaria.boilerplate.data.model;
 using dralaria.driver.hikvision.acs.module.api.extensions;
 using dralaria.driver.hikvision.acs.module.api.models;
@@ -66,5 +68,39 @@ public class ProtocolTests
         Assert.Equal(("AX_HIKVISION_ACS_READER", 3u), (info with { dwCardReaderNo = 3 }).GetDeviceInfo());
         Assert.Equal(("AX_HIKVISION_ACS_ROOT", 0u), new NET_DVR_ACS_EVENT_INFO().GetDeviceInfo());
         Assert.Equal(new TimeSpan(23, 59, 59), "24:00:00".TimeToDateTime()!.Value.TimeOfDay);
+    }
+
+    [Fact]
+    public void Every_event_the_driver_raises_is_declared_on_its_unit_with_its_string()
+    {
+        var iv = Path.Combine(AppContext.BaseDirectory, "iv");
+        var meta = JsonNode.Parse(AxcnfgJsonExtensions.CombineAxcnfg(iv, "dralaria.driver.hikvision.acs"))!;
+        var strings = XElement.Load(Path.Combine(iv, "dralaria.driver.hikvision.acs.resx")).Elements("data")
+            .ToDictionary(d => (string)d.Attribute("name")!, d => (string)d.Element("value")!);
+        IEnumerable<JsonNode> nodes(JsonNode unit) => (unit["Units"]?.AsArray() ?? []).SelectMany(u => nodes(u!)).Prepend(unit);
+        var events = nodes(meta["Root"]!).ToDictionary(u => (string)u["InternalType"]!,
+            u => u["Events"]!.AsArray().Select(e => (string)e!["Id"]!).ToHashSet());
+
+        // A state that a unit takes reaches the stream as an event of its id on that unit.
+        foreach (var unit in nodes(meta["Root"]!))
+            foreach (var state in unit["States"]!.AsArray().Select(s => (string)s!["Id"]!))
+            {
+                Assert.Contains(state, events[(string)unit["InternalType"]!]);
+                Assert.NotEmpty(strings[$"event_{state.ToLower()}"]);
+            }
+
+        // The terminal's codes reach the unit its numbers name as EVENT, the major and the minor code.
+        string[] unitTypes = [.. new NET_DVR_ACS_EVENT_INFO[] { new() { dwCardReaderNo = 1 }, new() { dwDoorNo = 1 }, new() { dwAlarmInNo = 1 },
+            new() { dwAlarmOutNo = 1 }, new() { dwCaseSensorNo = 1 }, new() }.Select(i => i.GetDeviceInfo().Item1)];
+        (SDKLogMajorTypesEnum, Type)[] codes = [(SDKLogMajorTypesEnum.MAJOR_ALARM, typeof(AlarmMinorEventEnum)),
+            (SDKLogMajorTypesEnum.MAJOR_EXCEPTION, typeof(ExceptionMinorEventEnum)),
+            (SDKLogMajorTypesEnum.MAJOR_OPERATION, typeof(OperationMinorEventEnum)), (SDKLogMajorTypesEnum.MAJOR_EVENT, typeof(EventMinorEventEnum))];
+        foreach (var (major, minors) in codes)
+            foreach (var minor in Enum.GetValues(minors).Cast<uint>())
+            {
+                var id = $"EVENT{(uint)major:X4}{minor:X4}";
+                Assert.NotEmpty(strings[$"event_{id.ToLower()}"]);
+                Assert.All(unitTypes, type => Assert.True(events[type].Contains(id), $"{id} on {type}"));
+            }
     }
 }
