@@ -14,6 +14,8 @@ public class ProtocolTests
     {
         // The network answers log through the module's logger, which a running module sets.
         typeof(RubiconModule).GetProperty("RLogger", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, NullLogger.Instance);
+        // The panel's names are in code page 1251, which a running module registers.
+        System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
     }
 
     [Fact]
