@@ -272,7 +272,7 @@ namespace dralaria.driver.vauban_verso.module.impl
             _ = Task.Run(() => statePolling.StartPollingAsync(_server , _runCts.Token));
 
             var eventPolling = _container.Resolve<IEventPolling>();
-            _ = Task.Run(() => ListenForEvent(_server , eventPolling, _runCts.Token));
+            _runTask = Task.Run(() => ListenForEvent(_server , eventPolling, _runCts.Token));
 
             // Keeps StartAsync pending while the pollers run. Cancellation from Dispose ends the
             // loop quietly. Cancellation of the caller's token makes Task.Delay throw.
@@ -322,11 +322,14 @@ namespace dralaria.driver.vauban_verso.module.impl
             _isDisposed = true;
             GC.SuppressFinalize(this);
 
+            // The event poller reads the same context, so it is stopped (or given 5 s, since its request
+            // takes no token) before the clearing.
+            _runCts?.Cancel();
+            Task.WaitAny([_runTask ?? Task.CompletedTask], TimeSpan.FromSeconds(5));
             if (_server is not null)
             {
                 _dbContext.ClearDatabase(_server.DeviceIndex);
             }
-            _runCts?.Cancel();
         }
     }
 }
