@@ -65,12 +65,12 @@ public class BioSmart2JobsTests : IAsyncLifetime
         await _provider.DisposeAsync();
     }
 
-    private async Task start()
+    private async Task start(string root = Root)
     {
         var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
         _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
-        await _driver.Activate(Root, bus, new IxrarenSettings<object>(), _cts.Token);
-        _ = _driver.PostInitialize(Root).AsTask();
+        await _driver.Activate(root, bus, new IxrarenSettings<object>(), _cts.Token);
+        _ = _driver.PostInitialize(root).AsTask();
     }
 
     private static async Task waitFor(Func<bool> until)
@@ -139,6 +139,25 @@ public class BioSmart2JobsTests : IAsyncLifetime
         var dropped = (IEvent)await perform(terminal.Uid, "ACT_OPEN_RELAY");
         Assert.Equal("EVENT_ACTION_FAILED", dropped.Id);
         Assert.Contains("Connection error", dropped.Description);
+    }
+
+    [Fact]
+    public async Task A_second_download_keeps_each_terminal_under_the_root_and_its_outputs_under_it()
+    {
+        // The README's device uid: under it the old reader comes before the new terminal in the search for a serial.
+        const string device = "dev1";
+        await start(device);
+        var terminal = "";
+        for (var i = 0; i < 2; i++)
+        {
+            var units = new List<(string Parent, dralaria.primitives.dto.meta.Unit Unit)>();
+            await foreach (var u in _driver.DownloadConfiguration(device, _cts.Token)) units.Add(u);
+            var found = Assert.Single(units, u => u.Unit.InternalType == "AX_BIOSMART_4");
+            Assert.Equal(device, found.Parent);
+            terminal = found.Unit.Uid;
+            Assert.Equal(Enumerable.Repeat(terminal, 7), units.Where(u => u.Unit.InternalType == "AX_BIOSMART4_IO_OUTPUT").Select(u => u.Parent));
+        }
+        Assert.Equal("EVENT_SYS_INFO", (await perform(terminal, "ACT_GET_SERIAL_NUMBER")).Id);
     }
 
     [Fact]

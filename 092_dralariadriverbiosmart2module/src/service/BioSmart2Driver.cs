@@ -70,17 +70,17 @@ namespace dralaria.driver.biosmart2.module.service
             yield return (string.Empty, root); // Send first event to provide ixraren core white result of Initial handler flow
 
             int unitsCount = 0;
+            var controllerUids = new Dictionary<uint, string>(); // The first unit of a serial in this download is its controller
             foreach (var bss in api.GetObjects()) {
                 string uid = string.Empty;
                 if (bss.SerialNumberOfParent.HasValue) {
-                    var parent = root.GetBioSmartObjectBySerialNumber(bss.SerialNumberOfParent.Value)
-                                 ?? throw new InvalidOperationException();
-                    uid = parent.Uid;
+                    uid = controllerUids.GetValueOrDefault(bss.SerialNumberOfParent.Value)
+                          ?? throw new InvalidOperationException();
                 }
                 else {
                     var existedUnit = root.GetBioSmartObjectBySerialNumber(bss.SerialNumber);
                     if (existedUnit != null) {
-                        uid = existedUnit.Uid;
+                        uid = root.GetNode(node => node.GetChild(existedUnit.Uid) != null)!.Uid;
                     }
                     else {
                         uid = root.Uid;
@@ -94,6 +94,7 @@ namespace dralaria.driver.biosmart2.module.service
                     bss.ToIxrarenSettings(), 
                     root
                 );
+                controllerUids.TryAdd(bss.SerialNumber, constructUnit!.Uid);
                 unitsCount++;
                 yield return (uid,constructUnit);
             }
