@@ -162,6 +162,7 @@ public sealed class Bastion3DriverTests : IAsyncLifetime
 
         _server.PresentCard(102, 4660);
         await Until(() => Raised("ACCESS_IN", units["Door 1"])?.Settings.Get<string>("PersonName") == "Lee Ann");
+        Assert.Equal("p1", Raised("ACCESS_IN", units["Door 1"])!.Settings.Get<Person>("person").Uid);
 
         await consumer.Update(_people[0] with { Bio = new Bio("Anna", "Lee", "") }, _people[0] with { Bio = new Bio("Anna", "Lee", "") }, default);
         Assert.Equal("Anna", Assert.Single(_server.Persons.Values).FirstName);

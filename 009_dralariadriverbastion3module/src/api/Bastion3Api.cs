@@ -446,6 +446,9 @@ namespace dralaria.driver.bastion3.module.api
             if (dictSettings.TryGetValue("PersonName", out object? obj) && obj is string personName)
             {
                 string id = dictSettings.TryGetValue("PersonId", out object? objId) ? objId!.ToString()! : "";
+                // A person that the upload wrote is named by its own uid, through the link the upload stored.
+                if (objId is int outerId && await _repository.PersonLinks.GetByOuterId(_root.Uid, outerId, token) is { } link)
+                    id = link.InnerId;
                 string roomPrefix = dictSettings.TryGetValue("TableNo", out object? tableNo) ? $"[{tableNo}] " : "";
                 settings.SetPerson(new dralaria.boilerplate.data.model.Person() { Uid = id, Bio = new Bio(personName, "", "")});
                 eventRawText = $"{roomPrefix}{personName} | {eventRawText}".Trim();

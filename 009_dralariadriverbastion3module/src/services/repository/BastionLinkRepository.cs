@@ -18,6 +18,12 @@ internal class BastionLinkRepository<T> : IBastionLinkRepository<T> where T : Ba
         return await context.Set<T>().AsNoTracking().FirstOrDefaultAsync(x => x.SystemUid == systemUid && x.InnerId == innerId, token);
     }
     
+    public async ValueTask<T> GetByOuterId(string systemUid, int outerId, CancellationToken token)
+    {
+        using Bastion3Context context = await _contextFactory.CreateDbContextAsync(token);
+        return await context.Set<T>().AsNoTracking().FirstOrDefaultAsync(x => x.SystemUid == systemUid && x.OuterId == outerId, token);
+    }
+
     public async ValueTask<List<T>> GetByInnerIds(string systemUid, IEnumerable<string> innerIds, CancellationToken token)
     {
         using Bastion3Context context = await _contextFactory.CreateDbContextAsync(token);

@@ -34,6 +34,7 @@ namespace dralaria.driver.bastion3.module.services.repository
         /// yields null.
         /// </summary>
         ValueTask<T?> GetByInnerId(string systemUid, string innerId, CancellationToken token);
+        ValueTask<T?> GetByOuterId(string systemUid, int outerId, CancellationToken token);
         ValueTask<List<T>> GetByInnerIds(string systemUid, IEnumerable<string> innerIds, CancellationToken token);
         /// <summary>
         /// Inserting a pair whose InnerId or OuterId already exists for the same system conflicts
