@@ -31,7 +31,10 @@ public class HeartJobsTests : IAsyncLifetime
 
     public Task InitializeAsync()
     {
-        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+        var data = Directory.CreateTempSubdirectory().FullName;
+        // The host's data file as its other modules' contexts create it: a rollback journal, not WAL.
+        File.Create(Path.Combine(data, "dralaria_data.db")).Dispose();
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", data);
         _ = _terminals.Run(_cts.Token);
         // The lib driver ships no resource file yet; its localizer needs one to exist.
         var libResources = Path.Combine(AppContext.BaseDirectory, "iv", "038_dralarialibdriver.resx");
@@ -125,6 +128,11 @@ public class HeartJobsTests : IAsyncLifetime
         await foreach (var p in consumer.Upload(Root, _cts.Token)) progress.Add(p);
         Assert.True(progress.Last().IsDone);
         Assert.All(_terminals.Units.Values, t => Assert.Equal(["000000065543"], t.Cards.Keys));
+        _people[0] = _people[0] with { AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(1, 8, 26))]) };
+        progress.Clear();
+        await foreach (var p in consumer.Upload(Root, _cts.Token)) progress.Add(p);
+        Assert.True(progress.Last().IsDone);
+        Assert.All(_terminals.Units.Values, t => Assert.Equal(["000000065544"], t.Cards.Keys));
 
         // A terminal taken off the line is reported and refuses its commands.
         _terminals.Units[1].Online = false;

@@ -240,7 +240,7 @@ public class HeartApi(
     {
         _logger.LogInformation(DriverConst.LOG_ID, "Terminal {number} : clean data", terminalNumber);
 
-        await foreach (var data in _repository.GetCardsByTerminal(terminalNumber, token))
+        foreach (var data in await _repository.GetCardsByTerminal(terminalNumber, token).ToListAsync(token))
         {
             var result = _client.DeleteAccessCard(terminalNumber, data.Card);
 

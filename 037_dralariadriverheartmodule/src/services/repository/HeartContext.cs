@@ -4,6 +4,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Logging;
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace dralaria.driver.heart.module.services.repository
@@ -14,27 +15,38 @@ namespace dralaria.driver.heart.module.services.repository
 
         public DbSet<HeartCard> HeartCards { get; }
 
+        // The databases whose schema this process has set up.
+        private static readonly HashSet<string> _created = [];
+
         /// <summary>
-        /// Startup order: create the schema, run the SQL script from data/migration under the
-        /// application folder, then apply migrations. A missing script file throws here, so no
-        /// context can be built.
+        /// Startup order, once a database: create the schema, run the SQL script from data/migration
+        /// under the application folder, then apply migrations. A missing script file throws here,
+        /// so no context can be built.
         /// </summary>
         public HeartContext(DbContextOptions<HeartContext> options) : base(options)
         {
-            Database.EnsureCreated();
+            lock (_created)
+            {
+                if (!_created.Contains(Database.GetConnectionString()))
+                {
+                    Database.EnsureCreated();
 
-            var path = Path.Combine(AppContext.BaseDirectory, "data", "migration", "dralaria.driver.heart.sql");
+                    var path = Path.Combine(AppContext.BaseDirectory, "data", "migration", "dralaria.driver.heart.sql");
 
-            var query = File.ReadAllText(path);
+                    var query = File.ReadAllText(path);
 
-            Database.ExecuteSqlRaw(query);
+                    Database.ExecuteSqlRaw(query);
+
+                    Database.Migrate();
+
+                    _created.Add(Database.GetConnectionString());
+                }
+            }
 
             // The sets are assigned by hand because the properties are get-only.
             HeartTerminals = Set<HeartTerminal>();
 
             HeartCards = Set<HeartCard>();
-
-            Database.Migrate();
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
