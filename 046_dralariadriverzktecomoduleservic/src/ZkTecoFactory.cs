@@ -20,7 +20,9 @@ internal class ZkTecoFactory(ILogger<ZkTecoFactory> logger, IStringLocalizer<ZkT
         {
             Consts.OBJ_ZK_SERVER => new IxrarenUnit(uid, internalType, name, UnitType.Root, settings),
             Consts.OBJ_ZK => new IxrarenUnit(uid, internalType, name, UnitType.Controller, settings),
-            Consts.OBJ_DOOR => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings),
+            // A door's sensor states exclude each other, so the one the terminal reports ends the others.
+            Consts.OBJ_DOOR => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings,
+                new dralaria.lib.driver.states.StatesContainer(uid, [[Consts.ST_OPEN, Consts.ST_CLOSED, Consts.ST_NO_SENSOR]])),
             _ => throw new InvalidOperationException(internalType)
         };
 }

@@ -165,9 +165,13 @@ public class ZkTecoJobsTests : IAsyncLifetime
         // States and events the terminal posts reach the units and the module stream.
         await send($"cdata?SN={Serial}&table=rtstate", "time=2024-01-01 10:00:00\tsensor=06\trelay=00\talarm=0100\tdoor=00\r\n");
         Assert.Contains("ST_OPEN", await waitStates(door, s => s.Contains("ST_OPEN")));
+        // The door's sensor states exclude each other: a closed door is no longer open.
+        await send($"cdata?SN={Serial}&table=rtstate", "time=2024-01-01 10:00:02\tsensor=05\trelay=00\talarm=0100\tdoor=00\r\n");
+        Assert.DoesNotContain("ST_OPEN", await waitStates(door, s => s.Contains("ST_CLOSED")));
         await send($"cdata?SN={Serial}&table=rtlog", "time=2024-01-01 10:00:01\tpin=0\tcardno=4660\tsitecode=0\tlinkid=0\t" +
             "eventaddr=1\tevent=27\tinoutstatus=0\tverifytype=4\tindex=1\tmaskflag=255\ttemperature=255\tconvtemperature=0\r\n");
-        await waitEvent("ACCESS_DENIED", door);
+        // The card event's text comes from the module's resource: the verify type, then the event code's text.
+        Assert.Equal("(Card) Access denied", (await waitEvent("ACCESS_DENIED", door)).Description);
 
         // Access data: the upload clears the terminal and writes each person as a user with the card.
         _people.Add(new Person() with

@@ -308,7 +308,7 @@ internal sealed class ZKtecoApi : IZkApi
                     InternalType = "AX_ZK_PUSH_CONTROLLER",
                     Serial = serial,
                     LocalizedDescription = string.Format(_stringLocalizer["evt_ip_address"], ip ?? ""),
-                    LocalizedCode = _stringLocalizer["SYS_INFO"]
+                    LocalizedCode = _stringLocalizer["SYS_INFO".ToLower()]
                 };
             }
             else
