@@ -3,7 +3,8 @@
 // and parses: it registers (comma-separated options), polls getrequest for "C:ID:COMMAND" lines, carries them
 // out on its doors and users, reports "ID=..&Return=..&CMD=.." to devicecmd, answers queries on querydata and
 // posts rtstate after each change. Typed lines raise events: "card DOOR CARD [PIN]" (access granted when the
-// card belongs to a user, else denied), "open DOOR", "close DOOR", "alarm DOOR BIT", "state".
+// card belongs to a user whose userauthorize row holds the door, else denied), "open DOOR", "close DOOR",
+// "alarm DOOR BIT", "state".
 using System.Text;
 
 int port = int.Parse(args[0]);
@@ -13,6 +14,8 @@ var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/iclo
 var sensors = new bool[doorCount + 1];          // true: door open
 var alarms = new int[doorCount + 1];            // alarm bits per door
 var users = new Dictionary<string, Dictionary<string, string>>();  // pin -> fields
+var rights = new Dictionary<string, int>();     // pin -> AuthorizeDoorId, door n at bit n-1
+var openings = new int[doorCount + 1];          // per door, counts door commands so a later one cancels a timed close
 var options = new Dictionary<string, string> { ["IPAddress"] = "127.0.0.1", ["DateTime"] = "0" };
 var gate = new object();
 int index = 0;
@@ -61,11 +64,23 @@ async Task<int> run(string id, string command)
     switch (words)
     {
         case ["CONTROL", "DEVICE", var code] when code.Length >= 6 && int.TryParse(code[2..4], out int door) && door >= 1 && door <= doorCount:
+            // AA operation, BB door, CC output (04: 01 keeps open, 00 ends it), DD seconds (00 closes).
+            int seconds = code.Length >= 8 ? Convert.ToInt32(code[6..8], 16) : 0;
+            int opening;
             lock (gate)
             {
-                if (code[..2] == "01" || code[..2] == "04") sensors[door] = code[4..6] != "00";   // unlock / keep open
+                if (code[..2] == "01") sensors[door] = seconds != 0;                              // unlock for DD s / lock
+                if (code[..2] == "04") sensors[door] = code[4..6] != "00";                        // keep open / end it
                 if (code[..2] == "02") alarms[door] = 0;                                          // cancel alarm
+                opening = code[..2] == "02" ? openings[door] : ++openings[door];
             }
+            if (code[..2] == "01" && seconds != 0)
+                _ = Task.Run(async () =>
+                {
+                    await Task.Delay(seconds * 1000);
+                    lock (gate) { if (openings[door] != opening) return; sensors[door] = false; }
+                    await postState();
+                });
             return 0;
         case ["SET", "OPTIONS", var pairs]:
             lock (gate) foreach (var (key, text) in pairs.Split(',').Select(x => x.Split('=', 2)).Where(x => x.Length == 2).Select(x => (x[0], x[1]))) options[key] = text;
@@ -82,6 +97,13 @@ async Task<int> run(string id, string command)
         case ["DATA", "DELETE", var rest] when rest.StartsWith("user "):
             var filter = fields(rest[5..]);
             lock (gate) if (filter.TryGetValue("Pin", out var pin)) users.Remove(pin); else users.Clear();
+            return 0;
+        case ["DATA", "UPDATE", var rest] when rest.StartsWith("userauthorize "):
+            var authorize = fields(rest[14..]);
+            lock (gate) rights[authorize.GetValueOrDefault("Pin", "")] = int.Parse(authorize.GetValueOrDefault("AuthorizeDoorId", "0"));
+            return 0;
+        case ["DATA", "DELETE", var rest] when rest.StartsWith("userauthorize "):
+            lock (gate) rights.Clear();
             return 0;
         case ["DATA", "UPDATE" or "DELETE", _]:
             return 0;
@@ -145,8 +167,14 @@ while (Console.ReadLine() is { } input)
     {
         case ["card", var d, var card, ..]:
             string? owner;
-            lock (gate) owner = users.Values.FirstOrDefault(u => u.GetValueOrDefault("CardNo") == card)?.GetValueOrDefault("Pin");
-            await postEvent(int.Parse(d), owner is null ? 27 : 0, card, owner ?? (w.Length > 3 ? w[3] : "0"));
+            bool allowed;
+            lock (gate)
+            {
+                owner = users.Values.FirstOrDefault(u => u.GetValueOrDefault("CardNo") == card)?.GetValueOrDefault("Pin");
+                allowed = owner is not null && (rights.GetValueOrDefault(owner) >> (int.Parse(d) - 1) & 1) == 1;
+            }
+            // 27 an unknown card, 23 a user's card at a door its rights leave out.
+            await postEvent(int.Parse(d), owner is null ? 27 : allowed ? 0 : 23, card, owner ?? (w.Length > 3 ? w[3] : "0"));
             break;
         case ["open" or "close", var d]:
             lock (gate) sensors[int.Parse(d)] = w[0] == "open";
