@@ -216,6 +216,17 @@ public sealed class OblerexDriverTests : IAsyncLifetime
         await Until(() => States(Root), "CONNECTED");
     }
 
+    [Fact]
+    public async Task Actions_after_an_address_change_fail_instead_of_reaching_the_old_supervisor()
+    {
+        await Download(Root);
+        var panel = await Uid("AX_OBLEREX_PANEL", "address", 1);
+        await _driver.ApplySettings(Root, Settings(("port", 1)), default);
+        await Until(() => States(Root), "DISCONNECTED");
+        Assert.Equal(CoreError.CONNECTION_FAILED, (await Assert.ThrowsAsync<CoreException>(() => Act(panel, "SILENCE_BUZZER"))).ExceptionName);
+        Assert.False(_supervisor.Panels[0].BuzzerSilenced);
+    }
+
     /// <summary>
     /// An event message split over frames is joined, an unreadable time becomes the time of
     /// receipt, and a close from the supervisor ends the stream with an error.

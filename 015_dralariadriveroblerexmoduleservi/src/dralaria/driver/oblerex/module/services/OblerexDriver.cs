@@ -116,8 +116,7 @@ internal class OblerexDriver(
         {
             try
             {
-                // The client in use stays until the new one has logged in, so that a download or
-                // an action meanwhile still has a session.
+                await root.SetupApi(null!);
                 var api = new SprvsrPlusApi(Logger, options);
                 var connection = await api.Connect(root.GetConnectionSettings(), token);
                 if (!connection.Success)
