@@ -165,7 +165,7 @@ public sealed class BeltanoDriverTests : IAsyncLifetime
     }
 
     [Fact]
-    public async Task Upload_writes_people_schedules_and_levels_and_a_pass_names_the_person()
+    public async Task Upload_writes_dated_people_schedules_and_levels_and_a_pass_names_the_person()
     {
         var units = await Download();
         var day = new Timezone("tz1", 1, "Day", [new TimezoneInterval("i1", "Day", dralaria.boilerplate.data.enumeration.ActiveDay.Monday,
@@ -173,18 +173,27 @@ public sealed class BeltanoDriverTests : IAsyncLifetime
         _timezones.Add(day);
         var level = new Level("l1", 1, "Office", [new AccessPoint(units["Door 1"], "Door 1", day, new Dictionary<string, object>())], new Dictionary<string, object>());
         using var image = new MagickImage(MagickColors.Red, 8, 8) { Format = MagickFormat.Png };
+        // The access manager's client hands the dates on in local time.
+        var (begin, expired) = (new DateTime(2030, 1, 2, 8, 0, 0, DateTimeKind.Local), new DateTime(2031, 1, 2, 8, 0, 0, DateTimeKind.Local));
         _people.Add(new Person() with
         {
-            Uid = "p1", Bio = new Bio("Ann", "Lee", "M"), Properties = new Properties(),
+            Uid = "p1", Bio = new Bio("Ann", "Lee", "M"), Properties = new Properties(false, false, false, begin, expired),
             AccessData = new AccessData([level], [new Identifier<Wiegand>(new Wiegand(12, 345, 26)),
                 new Identifier<Picture>(new Picture("png", new BeltanoPhoto(image.ToByteArray())))])
+        });
+        _people.Add(new Person() with
+        {
+            Uid = "p2", Bio = new Bio("Bob", "Ray", "K"), Properties = new Properties(),
+            AccessData = new AccessData([], [new Identifier<Wiegand>(new Wiegand(12, 346, 26))])
         });
         var consumer = _context.GetService<IEnumerable<IFactoryDataProcessor>>().Single(f => f.AsmName == _driver.AsmName).CreateConsumer(Root);
         Assert.True((await consumer.Upload(Root, default).ToListAsync()).Last().IsDone);
 
-        var employee = Assert.Single(_server.Employees.Values);
-        Assert.Equal(("Ann", "Lee"), (employee.Data.FirstName.Val, employee.Data.LastName.Val));
-        Assert.Equal(12L << 16 | 345, Assert.Single(employee.Keys).KeyNumber);
+        var employee = _server.Employees.Values.Single(e => e.Data.FirstName.Val == "Ann");
+        Assert.Equal("Lee", employee.Data.LastName.Val);
+        var key = Assert.Single(employee.Keys);
+        Assert.Equal((12L << 16 | 345, begin.ToUniversalTime(), expired.ToUniversalTime()), (key.KeyNumber, key.StartDate.Date.ToDateTime(), key.EndDate.Date.ToDateTime()));
+        Assert.Equal(12L << 16 | 346, Assert.Single(_server.Employees.Values.Single(e => e.Data.FirstName.Val == "Bob").Keys).KeyNumber);
         Assert.NotEmpty(employee.Photos[1]);
         Assert.Equal(3, _server.DaySchedules);
         var point = Assert.Single(Assert.Single(_server.Levels).Points.Values);
@@ -196,7 +205,7 @@ public sealed class BeltanoDriverTests : IAsyncLifetime
         await Until(() => _bus.Any(m => m is IEvent { Id: "ACCESS_OUT1" } e && e.Uid == units["Door 1"] && e.Settings.Get<string>("person_uid") == "p1"));
         var read = await _context.GetService<IEnumerable<IFactoryDataProcessor>>().Single(f => f.AsmName == _driver.AsmName)
             .CreateDataProvider<Person>(Root).GetAllPaged(default).SelectMany(p => p.Items.ToAsyncEnumerable()).ToListAsync();
-        Assert.Equal((12u, 345u), Assert.Single(read)!.AccessData.Identifiers.OfType<Identifier<Wiegand>>().Select(w => (w.Id.Facility, w.Id.Card)).Single());
+        Assert.Equal((12u, 345u), read.Single(p => p!.Bio.Name == "Ann")!.AccessData.Identifiers.OfType<Identifier<Wiegand>>().Select(w => (w.Id.Facility, w.Id.Card)).Single());
     }
 
     [Fact]

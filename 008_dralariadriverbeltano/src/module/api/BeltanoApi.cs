@@ -570,8 +570,8 @@ public class BeltanoApi : IBeltanoApi, IDisposable
                 var keyData = new AcsKeySaveData
                 {
                     KeyNumber = cardNumber,
-                    StartDate = new NullableDateTime() { Date = person.Properties.Begin?.ToTimestamp() ?? DateTime.SpecifyKind(DateTime.MinValue, DateTimeKind.Utc).ToTimestamp() },
-                    EndDate = new NullableDateTime() { Date = person.Properties.Expired?.ToTimestamp() ?? DateTime.SpecifyKind(DateTime.MaxValue, DateTimeKind.Utc).ToTimestamp() }
+                    StartDate = new NullableDateTime() { Date = person.Properties.Begin?.ToUniversalTime().ToTimestamp() ?? DateTime.SpecifyKind(DateTime.MinValue, DateTimeKind.Utc).ToTimestamp() },
+                    EndDate = new NullableDateTime() { Date = person.Properties.Expired?.ToUniversalTime().ToTimestamp() ?? DateTime.SpecifyKind(DateTime.MaxValue, DateTimeKind.Utc).ToTimestamp() }
                 };
 
                 await _client.AssignAcsKeyForEmployee(employeeUuid, keyData, token);
