@@ -21,6 +21,10 @@ using Norvivio.Bl.License;
 using Quartz;
 using Xunit;
 
+
+// The access-manager host sets IXRAREN_AM_SERVER_ENDPOINT for the whole process, which makes another test's host start
+// its access-manager jobs (whose endless passage loop then holds that host's stop), so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 namespace dralaria.Tests;
 
 /// <summary>
