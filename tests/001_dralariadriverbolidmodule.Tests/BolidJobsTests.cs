@@ -181,6 +181,12 @@ public class BolidJobsTests : IAsyncLifetime
         await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["port"] = _server.Port }), _cts.Token);
         await waitStates(Root, "CONNECTED");
         Assert.NotEmpty(await download());
+
+        // Back to a port nobody answers: an action fails instead of reaching the first server.
+        await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["port"] = port }), _cts.Token);
+        await waitStates(Root, "DISCONNECTED");
+        await Assert.ThrowsAnyAsync<Exception>(() => _driver.PerformAction(new IxrarenAction(Device + "/AX_BOLID_LOOP.0", "CONTROL_CMD_2", null!), _cts.Token));
+        Assert.NotEqual(2, _server.States[("LOOP", 1)]);
     }
 
     [Fact]

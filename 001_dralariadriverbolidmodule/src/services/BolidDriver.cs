@@ -292,9 +292,10 @@ public class BolidDriver : Driver<IContextOrionApi>
             {
                 Logger.LogDebug(Driver.LogId, "Need to reconnect {0} {1} at {2}", Brand, Model, connSettings.IpAddress);
                     
-                // The running loop is cancelled first, and the loop is then restarted with the
-                // root's token source.
+                // The running loop is cancelled and its client dropped first, so no action or upload
+                // reaches the old address; the loop is then restarted with the root's token source.
                 root.CancelTask();
+                await root.SetupApi(null!);
                 PostInitialize(root, root.TokenSource.Token);
             }
         }
