@@ -46,6 +46,11 @@ public class Norrinix2Server(string username, string password, int accessPoints)
     public int EmployeeCount { get { lock (_lock) return _employees.Count; } }
 
     /// <summary>
+    /// How many employees were posted, written or refused.
+    /// </summary>
+    public int EmployeePosts { get; private set; }
+
+    /// <summary>
     /// The values of the cards linked to the employee written from the given person uid.
     /// </summary>
     public string[] CardsOf(string productId)
@@ -107,6 +112,7 @@ public class Norrinix2Server(string username, string password, int accessPoints)
             .ToArray()));
         map(app, "POST", "/api/v1/employees", (_, body) =>
         {
+            EmployeePosts++;
             var productId = _fields.Contains(("EMPLOYEE", "productId")) ? (string?)body!["productId"] : null;
             if (string.IsNullOrWhiteSpace((string?)body!["name"])) return Refused(400, "the name is empty");
             if (productId is not null && _employees.Values.Any(e => e.ProductId == productId))

@@ -200,6 +200,21 @@ public class Norrinix2JobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task People_upload_over_two_readers_posts_each_person_once()
+    {
+        var server = new Norrinix2Server("admin", "secret", 2);
+        var settings = Settings(("ip_address", "127.0.0.1"), ("port", await server.StartAsync(0)), ("username", "admin"), ("password", "secret"));
+        await _driver.Activate("norrinix2-2", _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>(), settings, default);
+        _ = _driver.PostInitialize("norrinix2-2").AsTask();
+        await Until(() => States("norrinix2-2"), "ST_CONNECTED");
+        Assert.Equal(3, (await _driver.DownloadConfiguration("norrinix2-2", default).ToListAsync()).Select(u => u.Item2.Uid).Distinct().Count());
+        _people.AddRange([Holder("p1", null, (12, 3456)), Holder("p2", null, (7, 7))]);
+        Assert.True((await DataFactory().CreateConsumer("norrinix2-2")!.Upload("norrinix2-2", default).ToListAsync()).Last().IsDone);
+        Assert.Equal(2, server.EmployeePosts);
+        Assert.Equal(["0C0D80"], server.CardsOf("p1"));
+    }
+
+    [Fact]
     public async Task People_are_read_back_from_the_server()
     {
         _server.AddEmployee("Bob", 12, 3456);

@@ -191,9 +191,11 @@ internal class Norrinix2DataConsumer : IDataConsumer
             {
                 yield return Progression.Create(
                     desc: $"{unit.Name} : {_localizer["personal_data_will_write"]}");
+                // The server's employees are server-wide: the first device's upload writes them, once.
+                var writesPeople = tasks.Count == 0;
                 var job = Task.Run(async () =>
                 {
-                    await foreach (var current in uploadDevice(unit, token))
+                    await foreach (var current in uploadDevice(unit, writesPeople, token))
                         if (current.Percentage <= 1 || current.Percentage == 100)
                             await progression.Writer.WriteAsync(
                                 current with { Description = $"{unit.Name} : {current.Description}" });
@@ -216,13 +218,14 @@ internal class Norrinix2DataConsumer : IDataConsumer
         }
         else
         {
-            await foreach (var current in uploadDevice(_unit, token))
+            await foreach (var current in uploadDevice(_unit, true, token))
                 yield return current;
         }
     }
 
     private async IAsyncEnumerable<Progression> uploadDevice(
         IUnit unit,
+        bool writesPeople,
         [EnumeratorCancellation] CancellationToken token)
     {
         var logic = _root.DeviceLogic ??
@@ -233,12 +236,13 @@ internal class Norrinix2DataConsumer : IDataConsumer
         int a = 0;
         // The people come from the person provider the consumer is handed; each replaces the
         // employee and cards written under its uid before.
-        await foreach (var person in _personProvider.GetAll(token))
-        {
-            if (person is null) continue;
-            await Update(_root, person, person, token);
-            a++;
-        }
+        if (writesPeople)
+            await foreach (var person in _personProvider.GetAll(token))
+            {
+                if (person is null) continue;
+                await Update(_root, person, person, token);
+                a++;
+            }
         Console.WriteLine($"{a} People has been written");
         yield return Progression.Create(100, $"{_localizer["personal_data_will_write"]}");
         yield return Progression.Create(100, $"{_localizer["done"]}");
