@@ -2,8 +2,10 @@
 // access-manager clients call (people, departments, levels, timezones, photos, biometrics,
 // property schemes, passages, health and the data updates), keeping what they are sent in memory and
 // answering from it; an update replaces a record's fields and adds the links it lacks. List filters
-// are not applied. Host: services.AddAccessManager() and endpoints.MapAccessManager().
+// are not applied. Host: services.AddAccessManager() and endpoints.MapAccessManager();
+// AccessManagerStore.Load fills it from a file at start.
 using System.Collections.Concurrent;
+using System.Text.Json;
 using Google.Protobuf;
 using Google.Protobuf.Reflection;
 using Grpc.Core;
@@ -129,6 +131,59 @@ public class AccessManagerStore
 
     internal static T Found<T>(T? item, string id) where T : class
         => item ?? throw new RpcException(new Status(StatusCode.NotFound, id));
+
+    /// <summary>
+    /// What the access manager holds at start: a JSON file of "timezones", "departments", "levels" and
+    /// "people", each in its descriptor's JSON form. An access point's timezone and a person's level
+    /// named by id alone are given the whole one the file holds, as the access manager sends them.
+    /// </summary>
+    public void Load(string path)
+    {
+        var file = JsonDocument.Parse(File.ReadAllText(path)).RootElement;
+        IEnumerable<T> read<T>(string name) where T : IMessage, new() => file.TryGetProperty(name, out var items)
+            ? items.EnumerateArray().Select(x => JsonParser.Default.Parse<T>(x.GetRawText())).ToList() : [];
+        foreach (var timezone in read<TimezoneDescriptor>("timezones"))
+            Timezones[timezone.Id] = timezone;
+        foreach (var department in read<DepartmentDescriptor>("departments"))
+            Departments[department.Id] = department;
+        foreach (var level in read<AccessLevelDescriptor>("levels"))
+        {
+            foreach (var point in level.AccessPoints)
+            {
+                point.AccessLevelId = level.Id;
+                point.Timezone = Timezones.GetValueOrDefault(point.Timezone?.Id ?? "") ?? point.Timezone;
+            }
+            Levels[level.Id] = level;
+        }
+        foreach (var person in read<PersonDescriptor>("people"))
+        {
+            var levels = person.AccessLevels.Select(l => Levels.GetValueOrDefault(l.Id) ?? l).ToList();
+            person.AccessLevels.Clear();
+            person.AccessLevels.Add(levels);
+            foreach (var card in person.Identifiers)
+                card.PersonId = person.Id;
+            People[person.Id] = person;
+        }
+    }
+
+    /// <summary>
+    /// What the store holds, a line each: people with their cards and levels, levels with the units
+    /// they open and when, timezones with their weekly intervals, departments.
+    /// </summary>
+    public IEnumerable<string> Holds()
+    {
+        static string time(Google.Type.TimeOfDay? t) => $"{t?.Hours:D2}:{t?.Minutes:D2}";
+        static IEnumerable<T> sorted<T>(ConcurrentDictionary<string, T> items) => items.OrderBy(x => x.Key).Select(x => x.Value);
+        return
+        [
+            .. sorted(People).Select(p => $"person {p.Id} {p.Name} {p.Surname}{(p.Blocked ? " (blocked)" : "")}: cards ["
+                + string.Join(", ", p.Identifiers.Select(i => i.Identifier?.Code)) + "], levels [" + string.Join(", ", p.AccessLevels.Select(l => l.Id)) + "]"),
+            .. sorted(Levels).Select(l => $"level {l.Id} {l.Name}: " + string.Join(", ", l.AccessPoints.Select(a => $"{a.UnitUid} ({a.Timezone?.Id})"))),
+            .. sorted(Timezones).Select(t => $"timezone {t.Id} {t.Name}: "
+                + string.Join(", ", t.WeeklySchedule?.Intervals.Select(i => $"{time(i.StartedAt)}-{time(i.EndedAt)} days {i.DailyMask}") ?? [])),
+            .. sorted(Departments).Select(d => $"department {d.Id} {d.Name}")
+        ];
+    }
 }
 
 public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleManagementBase

@@ -16,6 +16,8 @@ internal record Args
     public string Firmware { get; init; } = "1.0.0";
     public string Uid { get; init; } = "device1";
     public string Settings { get; init; } = "{}";
+    /// <summary>The access manager's timezones, departments, levels and people, loaded at start.</summary>
+    public string? People { get; init; }
     public List<(string Unit, string Action, string Arguments)> Actions { get; } = [];
     public List<string> Downloads { get; } = [];
     /// <summary>A --download given after a --change runs after the changes.</summary>
@@ -44,6 +46,7 @@ internal record Args
                 "--firmware" => result with { Firmware = next() },
                 "--uid" => result with { Uid = next() },
                 "--settings" => result with { Settings = next() },
+                "--people" => result with { People = next() },
                 "--wait" => result with { Wait = int.Parse(next()) },
                 "--pause" => result with { Pause = int.Parse(next()) },
                 "--terminate" => result with { Terminate = true },

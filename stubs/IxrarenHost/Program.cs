@@ -7,7 +7,9 @@
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
 //     [--download UID]... [--change UID:JSON]... [--download UID]... [--action UID:ACTION[:JSON]]...
-//     [--pause SECONDS] [--wait SECONDS] [--remove] [--terminate]
+//     [--pause SECONDS] [--wait SECONDS] [--remove] [--terminate] [--people FILE]
+//
+// --people fills the access manager at start; what it holds is printed after UploadData and ImportData.
 using System.Diagnostics;
 using System.Net;
 using System.Security.Cryptography;
@@ -49,6 +51,9 @@ builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, options.AmPor
     l.UseHttps(certificate);
 }));
 var app = builder.Build();
+var store = app.Services.GetRequiredService<AccessManagerStore>();
+if (options.People is not null)
+    store.Load(options.People);
 app.MapGrpcService<DomainNodes>();
 app.MapGrpcService<RefusingLicense>();
 app.MapAccessManager();
@@ -119,6 +124,15 @@ var streamTask = Task.Run(async () =>
 
 await initialized.Task.WaitAsync(TimeSpan.FromSeconds(30));
 
+// What the access manager holds, so an upload's or an import's people can be seen.
+void printStore(string after)
+{
+    Console.WriteLine($"[AccessManager] after {after}: {store.People.Count} people, {store.Levels.Count} levels, "
+        + $"{store.Timezones.Count} timezones, {store.Departments.Count} departments");
+    foreach (var line in store.Holds())
+        Console.WriteLine($"[AccessManager] {line}");
+}
+
 async Task call(string name, Func<Task<IMessage>> body)
 {
     try
@@ -149,7 +163,6 @@ if (options.Vendor is not null)
 {
     var device = new Device { Vendor = options.Vendor, Model = options.Model ?? "", Firmware = { options.Firmware } };
     var uid = options.Uid;
-    var units = new UnitsRequest { Units = { new UnitsRequest.Types.Unit { Uid = uid } } };
 
     await call("ListDevicesDescription", async () => await client.ListDevicesDescriptionAsync(new ListDevicesDescriptionRequest { Devices = { device } }));
     await call("CreateDevice", async () => await client.CreateDeviceAsync(new CreateDeviceRequest
@@ -160,40 +173,43 @@ if (options.Vendor is not null)
     // --pause gives a driver that connects to its device after the device is created, or after its
     // settings change, that long before the download and again before the actions.
     await Task.Delay(TimeSpan.FromSeconds(options.Pause));
-    // The units downloaded into the device are the ones the later calls ask about; after the
-    // device, each unit given with --download is downloaded too.
-    var downloaded = new List<string>();
+    // The units downloaded into the device, the whole tree with the nested ones, are the ones the
+    // later calls ask about; after the device, each unit given with --download is downloaded too. A
+    // later download of a unit replaces what its earlier download returned.
+    var downloaded = new Dictionary<string, List<string>>();
+    static IEnumerable<string> tree(UnitDescriptor unit) => unit.Units.SelectMany(tree).Prepend(unit.Uid);
+    IEnumerable<string> downloadedUids() => downloaded.Values.SelectMany(u => u).Distinct();
+    UnitsRequest units() => new() { Units = { downloadedUids().Prepend(uid).Distinct().Select(u => new UnitsRequest.Types.Unit { Uid = u }) } };
     async Task download(string target)
     {
+        var got = downloaded[target] = [];
         try
         {
             using var download = client.DownloadConfiguration(new DownloadConfigurationRequest { Uid = target });
             await foreach (var item in download.ResponseStream.ReadAllAsync())
             {
                 print("DownloadConfiguration", item);
-                downloaded.Add(item.Unit.Uid);
+                got.AddRange(tree(item.Unit));
             }
         }
         catch (RpcException e)
         {
             Console.WriteLine($"[DownloadConfiguration] error {e.StatusCode}: {e.Status.Detail}");
         }
-        foreach (var unit in downloaded.Distinct().Where(u => u != uid && units.Units.All(x => x.Uid != u)))
-            units.Units.Add(new UnitsRequest.Types.Unit { Uid = unit });
     }
     foreach (var target in options.Downloads.Prepend(uid))
         await download(target);
 
-    await call("ListUnits", async () => await client.ListUnitsAsync(new ListUnitsRequest { UnitUids = { downloaded.Distinct() } }));
+    await call("ListUnits", async () => await client.ListUnitsAsync(new ListUnitsRequest { UnitUids = { downloadedUids() } }));
 
-    await call("ListUnitsFactory", async () => await client.ListUnitsFactoryAsync(units));
-    await call("ListUnitsActions", async () => await client.ListUnitsActionsAsync(units));
-    await call("ListUnitsEvents", async () => await client.ListUnitsEventsAsync(units));
-    await call("ListUnitsStates", async () => await client.ListUnitsStatesAsync(units));
+    await call("ListUnitsFactory", async () => await client.ListUnitsFactoryAsync(units()));
+    await call("ListUnitsActions", async () => await client.ListUnitsActionsAsync(units()));
+    await call("ListUnitsEvents", async () => await client.ListUnitsEventsAsync(units()));
+    await call("ListUnitsStates", async () => await client.ListUnitsStatesAsync(units()));
     try
     {
         // The icons the visualizations name are the data the Ixraren host downloads.
-        var visualizations = await client.ListUnitsVisualizationsAsync(units);
+        var visualizations = await client.ListUnitsVisualizationsAsync(units());
         print("ListUnitsVisualizations", visualizations);
         var icons = visualizations.Items.SelectMany(i => i.Visualizations).Where(v => v.Icons is not null)
             .SelectMany(v => v.Icons.Items).Select(i => i.Image).Distinct().ToList();
@@ -228,7 +244,7 @@ if (options.Vendor is not null)
         await Task.Delay(1000);
     }
 
-    await call("ListCurrentStates", async () => await client.ListCurrentStatesAsync(units));
+    await call("ListCurrentStates", async () => await client.ListCurrentStatesAsync(units()));
     await callStream("UploadConfiguration", () => client.UploadConfiguration(new UploadConfigurationRequest { Uid = uid }));
     // Each upload runs on in the driver (one process a device, a new one cancels it), so the next
     // call waits for its end.
@@ -237,7 +253,11 @@ if (options.Vendor is not null)
     await callStream("UploadData", () => client.UploadData(new UploadDataRequest { Uid = uid }));
     for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Upload of access data finished")); i++)
         await Task.Delay(500);
+    printStore("UploadData");
     await callStream("ImportData", () => client.ImportData(new ImportDataRequest { Uid = uid }));
+    for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Import of data finished")); i++)
+        await Task.Delay(500);
+    printStore("ImportData");
     await call("AddUnits", async () => await client.AddUnitsAsync(new AddUnitsRequest { ParentUid = uid }));
     if (options.Remove)
         await call("RemoveUnits", async () => await client.RemoveUnitsAsync(new RemoveUnitsRequest
