@@ -39,7 +39,8 @@ public class HostTests
         Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
         var port = freePort();
         var settings = (IReadOnlyDictionary<string, object>)parseArgs.Invoke(null, [new[] { "-ip=127.0.0.1", $"-port={port}" }])!;
-        using var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
+        // Not disposed, as the access-manager tests' hosts are not: Quartz logs through the last host's logger factory.
+        var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
         await host.StartAsync();
         AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
         using var channel = GrpcChannel.ForAddress($"http://127.0.0.1:{port}");
@@ -91,7 +92,8 @@ public class HostTests
     {
         Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
         var settings = (IReadOnlyDictionary<string, object>)parseArgs.Invoke(null, [new[] { "-ip=127.0.0.1", $"-port={freePort()}" }])!;
-        using var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
+        // Not disposed, as the access-manager tests' hosts are not: Quartz logs through the last host's logger factory.
+        var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
         var ev = host.Services.GetRequiredService<IFactory>().CreateEvent("ACCESS_IN", "Access in", "dev1/door.1", "", "Door 1");
         ev.Settings.SetIdentifier(new Identifier<SmartCard>(new SmartCard { Card = "3054" }), CardFormat.Format0);
         ev.Settings.SetConfirmationId(new Identifier<Wiegand>(new Wiegand(12, 3456, 26)));
