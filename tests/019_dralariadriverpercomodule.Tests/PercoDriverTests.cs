@@ -100,12 +100,15 @@ public sealed class PercoDriverTests : IAsyncLifetime
     private Task<IMessage> Act(string uid, string id, params (string, object)[] settings) =>
         _driver.PerformAction(new IxrarenAction(uid, id, Settings(settings)), default);
 
+    /// <summary>
+    /// A person as the access manager hands it: a Mifare 4 card, block 4.
+    /// </summary>
     private static Person Holder(int serial, string card) => new Person() with
     {
         Uid = $"person-{serial}",
         SerialId = serial,
         Bio = new Bio("Ann", $"Holder{serial}", "B"),
-        AccessData = new AccessData([Level.Everywhere], [new Identifier<SmartCard>(new SmartCard(0, card, "", ""))])
+        AccessData = new AccessData([Level.Everywhere], [new Identifier<SmartCard>(new SmartCard(4, card, "", ""))])
     };
 
     [Fact]
