@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Sockets;
 using dralaria.driver.aurora.module.domain;
+using dralaria.driver.aurora.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
 using dralaria.primitives.poco;
@@ -79,6 +80,11 @@ public class AuroraJobsTests : IAsyncLifetime
         // As the host does, the connection starts anew on the downloaded units.
         _ = _driver.PostInitialize(Root).AsTask();
         await WaitStates(Unit1, "CONNECTED");
+        // The log is read from the first query with the downloaded sites on, so a test logs a transaction
+        // once that query has kept its position.
+        var repository = _provider.GetRequiredService<IAuroraRepository>();
+        for (var i = 0; i < 600 && await repository.GetLastEventInfo(Root, _cts.Token) is null; i++)
+            await Task.Delay(100);
         return units.Distinct().ToArray();
     }
 
