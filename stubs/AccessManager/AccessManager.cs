@@ -1,9 +1,9 @@
 // Stand-in for the Ixraren host's access manager: the Ixraren.Am services that the driver's
 // access-manager clients call (people, departments, levels, timezones, photos, biometrics,
 // property schemes, passages, health and the data updates), keeping what they are sent in memory and
-// answering from it; an update replaces a record's fields and adds the links it lacks. List filters
-// are not applied. Host: services.AddAccessManager() and endpoints.MapAccessManager();
-// AccessManagerStore.Load fills it from a file at start.
+// answering from it; an update replaces a record's fields and adds the links it lacks. Lists answer
+// the records that pass the request's filters. Host: services.AddAccessManager() and
+// endpoints.MapAccessManager(); AccessManagerStore.Load fills it from a file at start.
 using System.Collections.Concurrent;
 using System.Text.Json;
 using Google.Protobuf;
@@ -60,11 +60,11 @@ public class AccessManagerStore
     }
 
     /// <summary>
-    /// One page by the request's token; the answer's Size is the total count.
+    /// One page by the request's token of the records that pass the filter; the answer's Size is their count.
     /// </summary>
-    public static (Ixraren.Am.PageToken Token, IEnumerable<T> Items) Page<T>(ConcurrentDictionary<string, T> items, Ixraren.Am.PageToken? token)
+    public static (Ixraren.Am.PageToken Token, IEnumerable<T> Items) Page<T>(ConcurrentDictionary<string, T> items, Ixraren.Am.PageToken? token, Func<T, bool>? passes = null)
     {
-        var all = items.OrderBy(x => x.Key).Select(x => x.Value).ToList();
+        var all = items.OrderBy(x => x.Key).Select(x => x.Value).Where(passes ?? (_ => true)).ToList();
         var size = token is { PageSize: > 0 } ? token.PageSize : all.Count;
         var offset = token?.PageOffset ?? 0;
         return (new Ixraren.Am.PageToken { PageSize = size, PageOffset = offset, Size = all.Count }, all.Skip(offset).Take(size));
@@ -121,6 +121,30 @@ public class AccessManagerStore
             .Select(f => (f, to.Descriptor.FindFieldByName(f.Name)))
             .Where(x => x.Item2 is not null && x.f.FieldType == x.Item2.FieldType
                 && (x.f.FieldType != FieldType.Message || x.f.MessageType.FullName == x.Item2.MessageType.FullName));
+
+    /// <summary>
+    /// Whether a record passes a group filter: each constraint holds on the record's field that its id names, a
+    /// string as its comparator says (the whole value matches, contains, starts or ends with the constraint's), a
+    /// number equal to, less or more than the constraint's.
+    /// </summary>
+    public static bool Passes(IMessage item, GroupFilter? filter)
+    {
+        object? field(string id) => item.Descriptor.FindFieldByName(id)?.Accessor.GetValue(item);
+        return filter is null || filter.FilterConstraint.All(c =>
+            (c.StringGroup?.And ?? []).All(x => field(x.Id) is string value && x.Comparator switch
+            {
+                FieldStringComparator.Contains => value.Contains(x.Value),
+                FieldStringComparator.StartsWith => value.StartsWith(x.Value),
+                FieldStringComparator.EndsWith => value.EndsWith(x.Value),
+                _ => value == x.Value
+            })
+            && (c.NumericGroup?.And ?? []).All(x => field(x.Id) is (int or long) and var number && Convert.ToInt64(number) is var value && x.Comparator switch
+            {
+                FieldNumericComparator.Less => value < x.IntValue,
+                FieldNumericComparator.More => value > x.IntValue,
+                _ => value == x.IntValue
+            }));
+    }
 
     internal T? Delete<T>(ConcurrentDictionary<string, T> items, string id, Func<T, Update> update) where T : class
     {
@@ -190,12 +214,36 @@ public class PeopleService(AccessManagerStore store) : PeopleManagement.PeopleMa
 {
     public override Task<ListPeopleResponse> ListPeople(ListPeopleRequest request, ServerCallContext context)
     {
-        var (token, items) = AccessManagerStore.Page(store.People, request.Token);
+        var (token, items) = AccessManagerStore.Page(store.People, request.Token, x => AccessManagerStore.Passes(x, request.GroupFilter)
+            && (request.IdentifierFilter.Count == 0 || request.IdentifierFilter.Any(f => x.Identifiers.Any(i => carries(i, f))))
+            && (request.AccessLevelFilter.Count == 0 || request.AccessLevelFilter.Any(f => x.AccessLevels.Any(l => opens(store.Levels.GetValueOrDefault(l.Id) ?? l, f)))));
         // Listed without photos when asked so; HasPhoto still tells that one is there.
         if (request.Includes is { IncludePhoto: false })
             items = items.Select(x => { var person = x.Clone(); person.HasPhoto = x.Photo is not null; person.Photo = null; return person; });
         return Task.FromResult(new ListPeopleResponse { Token = token, People = { items } });
     }
+
+    /// <summary>
+    /// A card passes an identifier filter by its id or its code.
+    /// </summary>
+    private static bool carries(IdentifierDescriptor card, ListPeopleRequest.Types.PersonIdentifierFilter filter) => filter.IdentifierFilterCase switch
+    {
+        ListPeopleRequest.Types.PersonIdentifierFilter.IdentifierFilterOneofCase.Id => card.Id == filter.Id,
+        ListPeopleRequest.Types.PersonIdentifierFilter.IdentifierFilterOneofCase.Identifier => card.Identifier?.Code == filter.Identifier,
+        _ => false
+    };
+
+    /// <summary>
+    /// A level, as the access manager holds it now, passes an access-level filter by its id, its name or a unit
+    /// that one of its access points names, or one above it (086 asks by its devices for the people of their doors).
+    /// </summary>
+    private static bool opens(AccessLevelDescriptor level, ListPeopleRequest.Types.PersonAccessLevelFilter filter) => filter.AccessLevelFilterCase switch
+    {
+        ListPeopleRequest.Types.PersonAccessLevelFilter.AccessLevelFilterOneofCase.Id => level.Id == filter.Id,
+        ListPeopleRequest.Types.PersonAccessLevelFilter.AccessLevelFilterOneofCase.Name => level.Name == filter.Name,
+        ListPeopleRequest.Types.PersonAccessLevelFilter.AccessLevelFilterOneofCase.UnitUid => level.AccessPoints.Any(a => a.UnitUid == filter.UnitUid || a.UnitUid.StartsWith(filter.UnitUid + "/")),
+        _ => false
+    };
 
     public override Task<GetPersonResponse> GetPeople(GetPersonRequest request, ServerCallContext context)
         => Task.FromResult(new GetPersonResponse { Person = AccessManagerStore.Found(store.People.GetValueOrDefault(request.Id), request.Id) });
@@ -219,7 +267,7 @@ public class DepartmentsService(AccessManagerStore store) : DepartmentManagement
 {
     public override Task<ListDepartmentsResponse> ListDepartments(ListDepartmentsRequest request, ServerCallContext context)
     {
-        var (token, items) = AccessManagerStore.Page(store.Departments, request.Token);
+        var (token, items) = AccessManagerStore.Page(store.Departments, request.Token, x => AccessManagerStore.Passes(x, request.GroupFilter));
         return Task.FromResult(new ListDepartmentsResponse { Token = token, Departments = { items } });
     }
 
@@ -243,7 +291,7 @@ public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsMa
 {
     public override Task<ListLevelsResponse> ListLevels(ListLevelsRequest request, ServerCallContext context)
     {
-        var (token, items) = AccessManagerStore.Page(store.Levels, request.Token);
+        var (token, items) = AccessManagerStore.Page(store.Levels, request.Token, x => AccessManagerStore.Passes(x, request.GroupFilter));
         return Task.FromResult(new ListLevelsResponse { Token = token, Levels = { items } });
     }
 
@@ -267,7 +315,7 @@ public class TimezonesService(AccessManagerStore store) : TimezonesManagement.Ti
 {
     public override Task<ListTimezonesResponse> ListTimezones(ListTimezonesRequest request, ServerCallContext context)
     {
-        var (token, items) = AccessManagerStore.Page(store.Timezones, request.Token);
+        var (token, items) = AccessManagerStore.Page(store.Timezones, request.Token, x => AccessManagerStore.Passes(x, request.GroupFilter));
         return Task.FromResult(new ListTimezonesResponse { Token = token, Timezones = { items } });
     }
 
