@@ -299,7 +299,8 @@ public class LevelsService(AccessManagerStore store) : LevelsManagement.LevelsMa
         => Task.FromResult(new GetLevelsResponse { AccessLevel = AccessManagerStore.Found(store.Levels.GetValueOrDefault(request.Id), request.Id) });
 
     public override Task<CreateLevelsResponse> CreateLevels(CreateLevelRequest request, ServerCallContext context)
-        => Task.FromResult(new CreateLevelsResponse { AccessLevel = store.Put(store.Levels, request.AccessLevel, x => x.Id, x => x.Id = Guid.NewGuid().ToString(),
+        => Task.FromResult(new CreateLevelsResponse { AccessLevel = store.Put(store.Levels, request.AccessLevel, x => x.Id,
+            x => { x.Id = Guid.NewGuid().ToString(); foreach (var point in x.AccessPoints) point.AccessLevelId = x.Id; },
             (o, n) => [new Update { AccessLevel = new AccessLevelUpdate { OldOne = o, NewOne = n } }]) });
 
     public override Task<UpdateLevelsResponse> UpdateLevels(UpdateLevelsRequest request, ServerCallContext context)
