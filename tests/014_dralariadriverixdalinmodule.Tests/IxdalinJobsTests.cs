@@ -155,6 +155,8 @@ public class IxdalinJobsTests : ModuleTests
             Holder("p3", null), Holder("p4", new Identifier<SmartCard>(new SmartCard(0, "9", "", "")), false, entrance),
             Holder("p7", new Identifier<SmartCard>(new SmartCard(0, "11", "", "")), false, office)]);
         var consumer = Context.GetService<IEnumerable<IFactoryDataProcessor>>().Single(f => f.AsmName == Driver.AsmName).CreateConsumer(Root);
+        // The connection that follows the download sets the everywhere level to the terminals; the upload comes after it.
+        await Until(() => Server.Levels.Contains("IXRAREN_everywhere:1,2"));
         Assert.True((await consumer.Upload(Root, default).ToListAsync()).Last().IsDone);
         Assert.Equal(3, Server.PersonnelCount);
         Assert.Equal(["IXRAREN_everywhere:1,2", "entrance:1", "office:2"], Server.Levels.Order(StringComparer.Ordinal));
