@@ -158,7 +158,8 @@ public class DataImportTests : IClassFixture<AccessManagerHost>
     [Fact]
     public async Task ImportData_WritesTheDevicesRecordsAndUpdatesThemOnTheNextImport()
     {
-        var level = FactoryExtension.CreateLevel("", 0, "Hall", [], external("l1"));
+        var door = FactoryExtension.CreateAccessPoint("device-1/DOOR.0", "Door", Timezone.Always);
+        var level = FactoryExtension.CreateLevel("", 0, "Hall", [door], external("l1"));
         var office = FactoryExtension.CreateDepartment("", "Office", [], [], external("d2", "d1"));
         _host.Processor.Data[typeof(Level)] = [level];
         _host.Processor.Data[typeof(Department)] = [FactoryExtension.CreateDepartment("", "Company", [office], [], external("d1"))];
@@ -171,6 +172,7 @@ public class DataImportTests : IClassFixture<AccessManagerHost>
         await AccessManagerHost.Until(() => people().Length == 2);
         var hall = Assert.Single(_host.Store.Levels.Values);
         Assert.Equal(("Hall", "l1", "device-1"), (hall.Name, hall.ExternalId, hall.Source));
+        Assert.Equal("device-1/DOOR.0", Assert.Single(hall.AccessPoints).UnitUid);
         var company = _host.Store.Departments.Values.Single(x => x.Name == "Company");
         var officeRecord = _host.Store.Departments.Values.Single(x => x.Name == "Office");
         Assert.Equal(company.Id, officeRecord.DepartmentId);
@@ -182,7 +184,7 @@ public class DataImportTests : IClassFixture<AccessManagerHost>
         await processes.StartUploadProcess("device-1", "ImportData");
         await AccessManagerHost.Until(() => people()[1].Name == "Robert");
         Assert.Equal(2, people().Length);
-        Assert.Single(_host.Store.Levels.Values);
+        Assert.Equal(["device-1/DOOR.0"], Assert.Single(_host.Store.Levels.Values).AccessPoints.Select(x => x.UnitUid).Distinct());
         Assert.Equal(2, _host.Store.Departments.Count);
     }
 }

@@ -125,7 +125,7 @@ internal static class DataImportersExtensions
         // enumerated only when the packet's repeated field is filled below.
         var apDescriptors = accessPoints.Select(ap => new AccessPointDescriptor
         {
-            Id = ap.Uid,
+            UnitUid = ap.Uid,
             Name = ap.Name,
             AccessLevelId = existing.Uid,
             Timezone = mapper.Map<TimezoneDescriptor>(ap.Timezone)

@@ -33,7 +33,7 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters
 
             descriptor.AccessPoints.Add(source.AccessPoints.Select(ap => new AccessPointDescriptor()
             {
-                Id = ap.Uid,
+                UnitUid = ap.Uid,
                 Name = ap.Name,
                 AccessLevelId = source.Uid,
                 Timezone = context.Mapper.Map<TimezoneDescriptor>(ap.Timezone)
