@@ -255,9 +255,11 @@ public sealed class PercoDriverTests : IAsyncLifetime
     {
         await Download();
         _people.Add(Holder(9, "4321"));
+        _people.Add(Holder(10, "8765") with { Properties = new Properties(true, false, false, null, null) });
         await _driver.ApplySettings(Entry, Settings(("verification_settings", Settings(("is_verify", true)))), default);
         await _driver.UploadConfiguration(Root, default).ToListAsync();
         Assert.True(await _controller.PresentCard(0, 0, "4321"));
+        Assert.False(await _controller.PresentCard(0, 0, "8765"));
         Assert.False(await _controller.PresentCard(0, 0, "9999"));
         await Seen(Entry, "ACCESS_DENIED");
     }

@@ -6,9 +6,9 @@ namespace dralaria.driver.perco.module.services.data;
 
 /// <summary>
 /// Answers a controller's verification request from the access manager's people: the first person
-/// who holds a presented card and has access at the requesting reader is allowed; otherwise
-/// the pass is denied. Cards match by the number the controller holds for them, as the upload
-/// writes it, whatever their block.
+/// who holds a presented card, is not blocked and has access at the requesting reader is allowed;
+/// otherwise the pass is denied. Cards match by the number the controller holds for them, as the
+/// upload writes it, whatever their block.
 /// </summary>
 public class PercoVerificationLogic(IDataProvider<Person> personProvider) : IVerificationLogic
 {
@@ -20,7 +20,7 @@ public class PercoVerificationLogic(IDataProvider<Person> personProvider) : IVer
         await foreach (var person in personProvider.GetAll(token))
 #pragma warning restore CS0618
         {
-            if (person is not null && person.IsOwner(request.UnitUid)
+            if (person is not null && !person.Properties.IsBlocked && person.IsOwner(request.UnitUid)
                 && person.AccessData.Identifiers.Any(x => Number(x) is { } number && cards.Contains(number)))
                 return new(request.RequestId, VerificationResult.Allowed, person.Uid, request.UnitUid, request.Identifier, request.StateObject);
         }
