@@ -207,7 +207,9 @@ public class BolidJobsTests : IAsyncLifetime
         await download();
         var timezone = FactoryExtension.CreateTimezone("tz1", 1, "Working hours",
             [new TimezoneInterval("", "", (ActiveDay)0b11111, DateTime.Today.AddHours(8), DateTime.Today.AddHours(18))]);
-        var level = FactoryExtension.CreateLevel("level1", 1, "Office", [FactoryExtension.CreateAccessPoint(Device + "/AX_BOLID_READER.0", "Door 1", timezone)]);
+        // Another device's unit comes first in the level, as in an access manager's levels.
+        var level = FactoryExtension.CreateLevel("level1", 1, "Office", [FactoryExtension.CreateAccessPoint("other/AX_OTHER_READER.0", "Gate", timezone),
+            FactoryExtension.CreateAccessPoint(Device + "/AX_BOLID_READER.0", "Door 1", timezone)]);
         _people.Add(new Person("person1", 1, new Bio("Ann", "Lee", ""), new Properties(false, false, false, null, null),
             new AccessData([level], [new Identifier<TouchMemory>(new TouchMemory("00000A1B2C3D4E5F")), new Identifier<Pin>(new Pin("1234"))]),
             new Department(), new Dictionary<string, object>(), []));
@@ -224,6 +226,7 @@ public class BolidJobsTests : IAsyncLifetime
         Assert.Equal(("person1", "Ann", "Lee"), (person.TabNum, person.FirstName, person.LastName));
         var window = _server.TimeWindows.Values.Single(w => w.Id != 1);
         Assert.Equal("Working hours", window.Name);
+        Assert.Equal([true, true, true, true, true, false, false], window.TimeIntervals.Single().Days[..7]);
         var accessLevel = _server.AccessLevels.Values.Single(l => l.Id > 2);
         Assert.Equal(("ACCESSPOINT", 1, window.Id), (accessLevel.Items.Single().ItemType, accessLevel.Items.Single().ItemId, accessLevel.Items.Single().TimeWindowId));
         // The card goes in as it is, with the PIN as its second code.

@@ -96,12 +96,14 @@ internal sealed class TimeZoneApi(
         IUnit root, Person person, [EnumeratorCancellation] CancellationToken token)
     {
 
-        // Access points are collapsed to one per schedule Uid, so the first access point met
-        // decides the reader direction used for that schedule's window. Schedules that already
+        // Access points on this device's readers are collapsed to one per schedule Uid, so the
+        // first of them met decides the reader direction used for that schedule's window; other
+        // devices' units in the levels are passed over. Schedules that already
         // have a stored link for this device are dropped. Task.WhenAll keeps the input order, so
         // the results come back in the same order as the grouped schedules.
         var accessPoints = (await Task.WhenAll(person.AccessData.Levels
                 .SelectMany(x => x.AccessPoints)
+                .Where(x => root.GetNode(x.Uid) is IReader)
                 .Select(x => (AccessPoint: x, x.Timezone))
                 .GroupBy(x => x.Timezone.Uid)
                 .Select(x => x.First())

@@ -2132,6 +2132,7 @@ namespace dralaria.driver.bolid.module.api.v2_0_0_3088 {
         public int TimeWindowId { get; set; }
         public System.DateTime StartTime { get; set; }
         public System.DateTime EndTime { get; set; }
+        public bool[] Days { get; set; }
         public bool IsEnterActivity { get; set; }
         public bool IsExitActivity { get; set; }
         public bool IsAccessSaturday { get; set; }
