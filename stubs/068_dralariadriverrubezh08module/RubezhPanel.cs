@@ -49,6 +49,8 @@ public class Panel
     public Dictionary<byte, List<byte[]>> Access { get; } = new() { [USER] = [], [TIMEZONE] = [], [LEVEL] = [] };
     /// <summary>The commands the panel has carried out, as "COMMAND:DATA" in hex.</summary>
     public List<string> Done { get; } = [];
+    /// <summary>The links the panel has taken.</summary>
+    public int Links { get; private set; }
 
     public Panel(int port, ushort serial)
     {
@@ -64,6 +66,7 @@ public class Panel
         while (!token.IsCancellationRequested)
         {
             var client = await _listener.AcceptTcpClientAsync(token);
+            Links++;
             _ = serve(client, token);
         }
     }

@@ -70,14 +70,15 @@ public class RubezhJobsTests : IAsyncLifetime
     {
         var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
         _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
-        var settings = new IxrarenSettings<object>(new Dictionary<string, object>
-        {
-            ["serial"] = serial,
-            ["ethernet_settings"] = new IxrarenSettings<object>(new Dictionary<string, object> { ["ip_address"] = "127.0.0.1", ["ip_port"] = port })
-        });
-        await _driver.Activate(Root, bus, settings, _cts.Token);
+        await _driver.Activate(Root, bus, rootSettings(port, serial), _cts.Token);
         _ = _driver.PostInitialize(Root).AsTask();
     }
+
+    private static IxrarenSettings<object> rootSettings(int port, ushort serial) => new(new Dictionary<string, object>
+    {
+        ["serial"] = serial,
+        ["ethernet_settings"] = new IxrarenSettings<object>(new Dictionary<string, object> { ["ip_address"] = "127.0.0.1", ["ip_port"] = port })
+    });
 
     private async Task<IEvent> waitEvent(string id, string? uid = null)
     {
@@ -151,6 +152,23 @@ public class RubezhJobsTests : IAsyncLifetime
         var alarm = units.Single(u => u.Item2.InternalType == "AX_RUBEZH_08_TCO_ALARM").Item2.Properties.CreateSettings()
             .Get<ISettings>("tco_alarm_settings");
         Assert.Equal((2, 5), (alarm.Get<int>("alarm_group", 0), alarm.Get<int>("delay_in", 0)));
+    }
+
+    [Fact]
+    public async Task The_root_connects_anew_only_for_a_new_link()
+    {
+        var other = new Panel(0, 3261);
+        _ = other.Run(_cts.Token);
+        await start(_panel.Port, _panel.Serial);
+        await waitStates(Root, s => s.Contains("CONNECTED"));
+        // The root's settings given again, unchanged, keep the link that stands.
+        await _driver.ApplySettings(Root, rootSettings(_panel.Port, _panel.Serial), _cts.Token);
+        await Task.Delay(1000);
+        Assert.Equal(1, _panel.Links);
+        // A new address, nested in the ethernet settings, connects to the panel there.
+        await _driver.ApplySettings(Root, rootSettings(other.Port, other.Serial), _cts.Token);
+        for (var i = 0; i < 50 && other.Links == 0; i++) await Task.Delay(100);
+        Assert.Equal(1, other.Links);
     }
 
     [Fact]

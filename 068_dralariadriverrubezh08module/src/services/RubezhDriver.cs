@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using dralaria.driver.rubezh_08.module.extensions;
 using dralaria.driver.rubezh_08.module.interfaces;
@@ -28,6 +29,7 @@ internal class RubezhDriver : Driver<IRubezhApi>
     private readonly IRubezhApiFactory _apiFactory;
     private readonly IOptions<RubezhOptions> _options;
     private readonly IRubezhRepository _repository;
+    private readonly ConcurrentDictionary<string, ConnectionSettings<EthernetSettings>> _connections = new();
 
     public override string Brand => Consts.Driver.BRAND;
     public override string Model => Consts.Driver.MODEL;
@@ -52,8 +54,7 @@ internal class RubezhDriver : Driver<IRubezhApi>
             using var link = CancellationTokenSource.CreateLinkedTokenSource(token);
             try
             {
-                var settings = new ConnectionSettings<EthernetSettings>(root.GetSerialNumber(),
-                    new EthernetSettings(root.GetProtocol(), root.GetIpAddress(), root.GetIpPort()));
+                var settings = _connections[root.Uid] = connection(root);
                 var api = await _apiFactory.GetRubezhApi(settings, link.Token);
                 var heartbeat = await api.Heartbeat(link.Token);
                 if (!heartbeat.Success)
@@ -85,6 +86,12 @@ internal class RubezhDriver : Driver<IRubezhApi>
             }
         }
     }
+
+    /// <summary>
+    /// The panel's link as the root's settings give it.
+    /// </summary>
+    private static ConnectionSettings<EthernetSettings> connection(RootNode<IRubezhApi> root) =>
+        new(root.GetSerialNumber(), new EthernetSettings(root.GetProtocol(), root.GetIpAddress(), root.GetIpPort()));
 
     /// <summary>
     /// Ends the link's reading once the panel stops answering its state word.
@@ -178,7 +185,8 @@ internal class RubezhDriver : Driver<IRubezhApi>
     }
 
     /// <summary>
-    /// A TCO's or SU's settings are written to the panel; the root's reconnect it.
+    /// A TCO's or SU's settings are written to the panel; the root's reconnect it when they change its link, as
+    /// unchanged values given again keep the link that stands for the writes that follow.
     /// </summary>
     protected override async Task UpdateSettings(RootNode<IRubezhApi> root, IUnit node, ISettings settings,
         IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
@@ -186,6 +194,7 @@ internal class RubezhDriver : Driver<IRubezhApi>
         if (changes.Count == 0) return;
         if (node == root)
         {
+            if (_connections.GetValueOrDefault(root.Uid) == connection(root)) return;
             root.CancelTask();
             _ = PostInitialize(root, root.Token);
             return;
