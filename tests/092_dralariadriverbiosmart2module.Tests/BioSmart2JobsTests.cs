@@ -142,12 +142,12 @@ public class BioSmart2JobsTests : IAsyncLifetime
     }
 
     [Fact]
-    public async Task A_second_download_keeps_each_terminal_under_the_root_and_its_outputs_under_it()
+    public async Task A_second_download_keeps_each_terminal_under_the_root_its_outputs_under_it_and_its_door_events_on_it()
     {
         // The README's device uid: under it the old reader comes before the new terminal in the search for a serial.
         const string device = "dev1";
         await start(device);
-        var terminal = "";
+        string terminal = "", reader = "";
         for (var i = 0; i < 2; i++)
         {
             var units = new List<(string Parent, dralaria.primitives.dto.meta.Unit Unit)>();
@@ -155,9 +155,19 @@ public class BioSmart2JobsTests : IAsyncLifetime
             var found = Assert.Single(units, u => u.Unit.InternalType == "AX_BIOSMART_4");
             Assert.Equal(device, found.Parent);
             terminal = found.Unit.Uid;
+            reader = units.Single(u => u.Unit.InternalType == "AX_BIOSMART_4_READER").Unit.Uid;
             Assert.Equal(Enumerable.Repeat(terminal, 7), units.Where(u => u.Unit.InternalType == "AX_BIOSMART4_IO_OUTPUT").Select(u => u.Parent));
         }
         Assert.Equal("EVENT_SYS_INFO", (await perform(terminal, "ACT_GET_SERIAL_NUMBER")).Id);
+
+        // The reader shares the terminal's serial: the door's events go to the terminal, a card's to the reader.
+        _ = _driver.PostInitialize(device).AsTask();
+        await waitFor(() => _driver.GetCurrentStates(terminal).Result.Any(s => s.Id == "STATE_CONNECTED"));
+        _terminals.Units[4001].Journal(0, Terminal.DoorClosed, 0);
+        _terminals.Units[4001].Present(99, true);
+        await waitFor(() => events("EVENT_0025").Any());
+        Assert.Equal(terminal, events("EVENT_0011").Single().Uid);
+        Assert.Equal(reader, events("EVENT_0025").Single().Uid);
     }
 
     [Fact]

@@ -333,7 +333,7 @@ namespace dralaria.driver.biosmart2.module.service
                 unit = root.GetReaderBySerialNumber(bioSmartEvent.Serial);
             }
             else {
-                unit = root.GetBioSmartObjectBySerialNumber(bioSmartEvent.Serial);
+                unit = root.GetControllerBySerialNumber(bioSmartEvent.Serial);
             }
 
             if (unit == null) {
