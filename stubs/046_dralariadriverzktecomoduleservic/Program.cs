@@ -64,7 +64,7 @@ async Task<int> run(string id, string command)
     switch (words)
     {
         case ["CONTROL", "DEVICE", var code] when code.Length >= 6 && int.TryParse(code[2..4], out int door) && door >= 1 && door <= doorCount:
-            // AA operation, BB door, CC output (04: 01 keeps open, 00 ends it), DD seconds (00 closes).
+            // AA operation, BB door, CC output (04: 01 keeps open, 00 ends it), DD seconds (00 closes, FF stays open until closed).
             int seconds = code.Length >= 8 ? Convert.ToInt32(code[6..8], 16) : 0;
             int opening;
             lock (gate)
@@ -74,7 +74,7 @@ async Task<int> run(string id, string command)
                 if (code[..2] == "02") alarms[door] = 0;                                          // cancel alarm
                 opening = code[..2] == "02" ? openings[door] : ++openings[door];
             }
-            if (code[..2] == "01" && seconds != 0)
+            if (code[..2] == "01" && seconds != 0 && seconds != 0xFF)
                 _ = Task.Run(async () =>
                 {
                     await Task.Delay(seconds * 1000);

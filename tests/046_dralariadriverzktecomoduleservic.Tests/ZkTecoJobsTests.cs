@@ -161,6 +161,11 @@ public class ZkTecoJobsTests : IAsyncLifetime
         var result = await _driver.PerformAction(new IxrarenAction(door, "ACT_OPEN", null!), _cts.Token);
         Assert.Equal("SYS_INFO", result.Id);
         Assert.Contains("CONTROL DEVICE 01010105", _commands);
+        // A door kept open goes to normal-open and is unlocked with 0xFF in place of seconds; ACT_CLOSE ends both.
+        await _driver.PerformAction(new IxrarenAction(door, "ACT_OPEN_PERMANENTLY", null!), _cts.Token);
+        await _driver.PerformAction(new IxrarenAction(door, "ACT_CLOSE", null!), _cts.Token);
+        Assert.Equal(["01010105", "04010100", "010101FF", "04010000", "01010100"],
+            _commands.Where(c => c.StartsWith("CONTROL DEVICE ")).Select(c => c[15..]));
 
         // States and events the terminal posts reach the units and the module stream.
         await send($"cdata?SN={Serial}&table=rtstate", "time=2024-01-01 10:00:00\tsensor=06\trelay=00\talarm=0100\tdoor=00\r\n");
