@@ -184,7 +184,7 @@ public class DataImportTests : IClassFixture<AccessManagerHost>
         await processes.StartUploadProcess("device-1", "ImportData");
         await AccessManagerHost.Until(() => people()[1].Name == "Robert");
         Assert.Equal(2, people().Length);
-        Assert.Equal(["device-1/DOOR.0"], Assert.Single(_host.Store.Levels.Values).AccessPoints.Select(x => x.UnitUid).Distinct());
+        Assert.Equal("device-1/DOOR.0", Assert.Single(Assert.Single(_host.Store.Levels.Values).AccessPoints).UnitUid);
         Assert.Equal(2, _host.Store.Departments.Count);
     }
 }
