@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Net;
 using dralaria.driver.peridect_plus.module.api.interfaces;
+using dralaria.driver.peridect_plus.module.interfaces;
 using dralaria.driver.peridect_plus.module.api.models;
 using dralaria.driver.peridect_plus.module.services;
 using dralaria.driver.peridect_plus.module.utils;
@@ -156,6 +157,15 @@ public class PeridectPlusJobsTests : IAsyncLifetime
         for (var i = 0; !_messages.OfType<IEvent>().Any(e => e.Id == "ERROR" && e.Description == "Unauthorized"); i++, await Task.Delay(100))
             Assert.True(i < 600);
         await waitStates(Root, s => s.Contains("DISCONNECTED"));
+    }
+
+    [Fact]
+    public async Task First_cached_settings_reads_at_once_create_the_database_once()
+    {
+        // After a download the new lifecycle's first read meets the one before it still polling;
+        // each context creates the schema, so both must run under the repository's lock.
+        var repository = Provider.GetRequiredService<IDriverContext>().GetService<IPeridectPlusRepository>();
+        await Task.WhenAll(Enumerable.Range(0, 8).Select(i => Task.Run(async () => await repository.GetCachedSettings("DRALARIA_PERIDECT_PLUS_DETECTOR", $"{Root}/{i}", _cts.Token))));
     }
 
     [Fact]

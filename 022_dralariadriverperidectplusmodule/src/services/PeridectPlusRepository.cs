@@ -28,17 +28,17 @@ namespace dralaria.driver.peridect_plus.module.services {
 		}
 
 		public async ValueTask<AlarmableUnitSettings?> GetCachedSettings(string internalType, string uid, CancellationToken token) {
-			var context = _context;
 			await _semaphore.WaitAsync(token);
 			using var __ = Defer.Make(releaseSemaphore);
+			var context = _context;
 			// The lookup is by uid only, and internalType is not used.
 			return await context.PeridectPlusAlarmableUnitSettings.FindAsync(new object[] { uid }, token);
 		}
 
 		public async ValueTask UpdateCachedSettings(string internalType, string uid, Action<AlarmableUnitSettings> updatedSettings, CancellationToken token) {
-			var context = _context;
 			await _semaphore.WaitAsync(token);
 			using var __ = Defer.Make(releaseSemaphore);
+			var context = _context;
 
 			var cachedSettings = await context.PeridectPlusAlarmableUnitSettings.FindAsync(new object[] { uid }, token);
 			// A unit with no stored row starts out armed.
