@@ -28,14 +28,15 @@ public class BolidDi : IDiModule
       services.AddOptions<BolidOptions>().Configure(opt => config.GetSection("dralaria.driver.bolid").Bind(opt));
 
       // The links and device records live in the common SQLite file; each caller creates its own
-      // context from the factory.
+      // context from the factory, and the one repository's semaphore orders every call, so the
+      // event loop's writes never meet an upload's or an import's reads.
       CommonServices.AddDbContextFactory<BolidContext>(services, config);
 
       services.AddScoped<IDeviceController, BolidDriver>()
               .AddTransient<IUnitFactory, BolidFactory>()
               .AddTransient<IFactoryDataProcessor, BolidDPFactory>()
               .AddTransient<IBolidApiFactory, BolidApiFactory>()
-              .AddTransient<IBolidRepository, BolidRepository>();
+              .AddSingleton<IBolidRepository, BolidRepository>();
     }
   }
 }

@@ -211,7 +211,8 @@ public class BolidJobsTests : IAsyncLifetime
         var level = FactoryExtension.CreateLevel("level1", 1, "Office", [FactoryExtension.CreateAccessPoint("other/AX_OTHER_READER.0", "Gate", timezone),
             FactoryExtension.CreateAccessPoint(Device + "/AX_BOLID_READER.0", "Door 1", timezone)]);
         _people.Add(new Person("person1", 1, new Bio("Ann", "Lee", ""), new Properties(false, false, false, null, null),
-            new AccessData([level], [new Identifier<TouchMemory>(new TouchMemory("00000A1B2C3D4E5F")), new Identifier<Pin>(new Pin("1234"))]),
+            new AccessData([level], [new Identifier<TouchMemory>(new TouchMemory("00000A1B2C3D4E5F")), new Identifier<Wiegand>(new Wiegand(12, 3456, 26)),
+                new Identifier<Pin>(new Pin("1234"))]),
             new Department(), new Dictionary<string, object>(), []));
         _server.People[7] = new TPersonData { Id = 7, TabNum = "gone" };
 
@@ -229,9 +230,36 @@ public class BolidJobsTests : IAsyncLifetime
         Assert.Equal([true, true, true, true, true, false, false], window.TimeIntervals.Single().Days[..7]);
         var accessLevel = _server.AccessLevels.Values.Single(l => l.Id > 2);
         Assert.Equal(("ACCESSPOINT", 1, window.Id), (accessLevel.Items.Single().ItemType, accessLevel.Items.Single().ItemId, accessLevel.Items.Single().TimeWindowId));
-        // The card goes in as it is, with the PIN as its second code.
-        var key = Assert.Single(_server.Keys.Values);
+        // The touch-memory key goes in as it is, the Wiegand card as the server converts it, each with the PIN as its second code.
+        var key = _server.Keys.Values.Single(k => k.CodeType == 3);
         Assert.Equal(("00000A1B2C3D4E5F", person.Id, accessLevel.Id, 1234L), (key.Code, key.PersonId, key.AccessLevelId, Convert.ToInt64(key.AdditionalCode, 16)));
+        Assert.Equal("00000000000C0D80", _server.Keys.Values.Single(k => k.CodeType == 4).Code);
+    }
+
+    [Fact]
+    public async Task Import_reads_the_time_windows_levels_and_people_with_their_cards()
+    {
+        await start(_server.Port);
+        await waitEvents("CONNECTED", Root);
+        await download();
+        var begin = DateTime.Today.AddHours(8);
+        _server.TimeWindows[5] = new TTimeWindow { Id = 5, Name = "Workdays", TimeIntervals = [new TTimeInterval { StartTime = begin, EndTime = begin.AddHours(12), Days = [true, true] }] };
+        _server.AccessLevels[6] = new TAccessLevel { Id = 6, Name = "Doors", Items = [new TAccessLevelItem { ItemId = 1, ItemType = "ACCESSPOINT", TimeWindowId = 5 }] };
+        _server.People[7] = new TPersonData { Id = 7, TabNum = "person1", FirstName = "Ann", LastName = "Lee" };
+        _server.Keys[8] = new TKeyData { Id = 8, PersonId = 7, Code = "00000000000C0D80", CodeType = 4, AccessLevelId = 6 };
+
+        var processor = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.bolid");
+        var timezone = (await processor.CreateDataProvider<Timezone>(Root)!.GetAll(_cts.Token).ToListAsync()).Single(t => t.Name == "Workdays");
+        var level = (await processor.CreateDataProvider<Level>(Root)!.GetAll(_cts.Token).ToListAsync()).Single(l => l.Name == "Doors");
+        var person = Assert.Single(await processor.CreateDataProvider<Person>(Root)!.GetAll(_cts.Token).ToListAsync());
+
+        // The level's door is the reader, in the time zone that the host links by its external id.
+        var door = Assert.Single(level.AccessPoints);
+        Assert.Equal((Device + "/AX_BOLID_READER.0", "5", "5"), (door.Uid, door.Timezone.AdditionalParams["external_id"].ToString(), timezone.AdditionalParams["external_id"].ToString()));
+        // A proxy card comes back in the touch-memory form the server holds.
+        var card = Assert.IsType<Identifier<TouchMemory>>(Assert.Single(person!.AccessData.Identifiers));
+        Assert.Equal(("Ann", "00000000000C0D80"), (person.Bio.Name, card.Id.Id));
     }
 
     /// <summary>

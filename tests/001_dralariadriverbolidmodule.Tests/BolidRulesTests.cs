@@ -1,5 +1,6 @@
 using dralaria.boilerplate.data.enumeration;
 using dralaria.driver.bolid.module.api.models;
+using dralaria.driver.bolid.module.interfaces;
 using dralaria.driver.bolid.module.map;
 using dralaria.driver.bolid.module.utils;
 using dralaria.primitives.poco.interfaces.messages;
@@ -20,6 +21,16 @@ public class BolidRulesTests
         var services = new ServiceCollection();
         new BolidDi().ConfigureServices(services, new ConfigurationBuilder().Build());
         Assert.Empty(services);
+    }
+
+    [Fact]
+    public void The_modules_parts_share_one_repository_so_its_semaphore_orders_every_database_call()
+    {
+        var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?> { ["dralaria.driver.bolid:Enabled"] = "true" }).Build();
+        var services = new ServiceCollection().AddLogging();
+        new BolidDi().ConfigureServices(services, config);
+        using var provider = services.BuildServiceProvider();
+        Assert.Same(provider.GetRequiredService<IBolidRepository>(), provider.GetRequiredService<IBolidRepository>());
     }
 
     [Fact]

@@ -113,7 +113,10 @@ public class DataConverter : ITypeConverter<TPersonData, Person>,
 
             return new TimezoneInterval(string.Empty, string.Empty, (ActiveDay)days, x.StartTime, x.EndTime);
         }).ToImmutableArray();
-        return FactoryExtension.CreateTimezone(string.Empty, 0, source.Name, intervals, []);
+        // The window's id is its external id, so the time zone that a level's access point names
+        // is the one imported from the same window.
+        return FactoryExtension.CreateTimezone(string.Empty, 0, source.Name, intervals, [],
+            new Dictionary<string, object> { { "external_id", source.Id } });
     }
 
     #endregion

@@ -197,7 +197,7 @@ namespace dralaria.driver.bolid.module.utils
         /// <param name="person"></param>
         /// <returns></returns>
         internal static IEnumerable<IIdentifier> GetCards(this Person person) =>
-            person.AccessData.Identifiers.Where(x => x is Identifier<TouchMemory>);
+            person.AccessData.Identifiers.Where(x => x is Identifier<TouchMemory> or Identifier<Wiegand> or Identifier<SmartCard>);
 
         /// <summary>
         /// Returns <see cref="IIdentifier"/> or null.

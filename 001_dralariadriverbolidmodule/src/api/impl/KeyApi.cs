@@ -151,7 +151,8 @@ namespace dralaria.driver.bolid.module.api.impl
 
         private async ValueTask<KeyCodeData> convertWiegand(Wiegand w, CancellationToken token)
         {
-            var karr = await _orionApi.ConvertCardToTouchMemoryAsync(new() { Code = w.GetCode(), Size = w.Size}, token);
+            // The request takes the code in decimal, as for a smart card; GetCode gives it in hex.
+            var karr = await _orionApi.ConvertCardToTouchMemoryAsync(new() { Code = Convert.ToInt64(w.GetCode(), 16).ToString(), Size = w.Size}, token);
             // The conversion result is used without checking its success flag, so a failed call
             // still yields a proxy-card code built from whatever Result holds.
             return new KeyCodeData(CodeType.ProxyCard, karr.Result);
@@ -200,8 +201,8 @@ namespace dralaria.driver.bolid.module.api.impl
             // convert key to identifiers
             if (!string.IsNullOrEmpty(key.Code))
             {
-                // Only PIN and touch-memory main codes map back to identifiers; other types, such
-                // as proxy cards, produce nothing.
+                // Only PIN, touch-memory and proxy-card main codes map back to identifiers; a proxy
+                // card is held in its touch-memory form, as CreateKey converted it.
                 switch (key.CodeType)
                 {
                     case (int)CodeType.PinCode2:
@@ -215,6 +216,7 @@ namespace dralaria.driver.bolid.module.api.impl
                         break;
 
                     case (int)CodeType.TouchMemoryCode:
+                    case (int)CodeType.ProxyCard:
                         yield return new Identifier<TouchMemory>(new TouchMemory(key.Code));
                         break;
                 }
