@@ -75,10 +75,13 @@ public class LogicalDeviceTests : IAsyncLifetime
         await input.Initialize();
         var client = await (await Clients()).CreateInputLogicalClient("button1");
         var activeFor = new TaskCompletionSource<TimeSpan>();
+        var states = Channel.CreateUnbounded<LogicalStateType>();
+        await client.StateReceived.AddHandler((context, state) => states.Writer.WriteAsync(state!.State).AsTask());
 
         await client.ActiveForObserve(TimeSpan.FromSeconds(1), duration => activeFor.TrySetResult(duration));
         await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.On });
-        await Task.Delay(200);
+        // Each delivery is handled on its own task, so an Off sent before the client holds the On may be handled first.
+        Assert.Equal(LogicalStateType.On, await states.Reader.ReadAsync().AsTask().WaitAsync(TimeSpan.FromSeconds(10)));
         if (releasedEarly) await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.Off });
 
         var completed = await Task.WhenAny(activeFor.Task, Task.Delay(3000)) == activeFor.Task;
