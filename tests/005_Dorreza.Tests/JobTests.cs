@@ -35,6 +35,11 @@ public class JobTests
     {
         await using var host = new DorrezaHost();
         await host.StartAsync();
+        // The download's settings restart the monitor's connection, and the first one may show NORMAL
+        // while it closes; a state the monitor takes now comes through the new one alone.
+        host.Monitor.Preparation();
+        await host.States("PREPARATION");
+        host.Monitor.Ready();
         await host.States("NORMAL");
 
         var result = (IEvent)await host.Act("SOUND", "SOUND_2");
