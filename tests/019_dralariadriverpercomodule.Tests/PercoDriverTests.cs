@@ -254,6 +254,9 @@ public sealed class PercoDriverTests : IAsyncLifetime
     public async Task Verification_requests_are_answered_by_the_access_managers_people()
     {
         await Download();
+        // The driver listens for verification requests once its session's streams run; a reader's
+        // polled state shows they do, and a request sent before reaches no one.
+        await Until(Entry, "CONTROL");
         _people.Add(Holder(9, "4321"));
         _people.Add(Holder(10, "8765") with { Properties = new Properties(true, false, false, null, null) });
         await _driver.ApplySettings(Entry, Settings(("verification_settings", Settings(("is_verify", true)))), default);
