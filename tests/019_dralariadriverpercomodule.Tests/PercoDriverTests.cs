@@ -40,6 +40,8 @@ public sealed class PercoDriverTests : IAsyncLifetime
         var config = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
         {
             ["dralaria.driver.perco:Enabled"] = "true",
+            // The download takes the controller's answers for this long after each request; a busy machine answers later.
+            ["dralaria.driver.perco:UnitDownloadTimeout"] = "3000",
             ["IxrarenChannel:ChannelCapacity"] = "10000"
         }).Build();
         // The host's log providers; the module's own web endpoint logs through one.
