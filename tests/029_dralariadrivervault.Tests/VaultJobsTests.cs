@@ -93,12 +93,14 @@ public class VaultJobsTests : IAsyncLifetime
             .Any(e => e.Id == id && e.Uid == uid && e.Description.Contains(description));
 
     /// <summary>
-    /// Downloads the server's tree and starts the driver again, as the host does after a download.
+    /// Downloads the server's tree and starts the driver again, as the host does after a download. The download
+    /// clears the root's CONNECT, so the driver is ready for actions and log events once its new loop has logged in.
     /// </summary>
     private async Task<(string, Unit)[]> Download()
     {
         var units = await _driver.DownloadConfiguration(Root, default).ToArrayAsync();
         _ = _driver.PostInitialize(Root).AsTask();
+        await Until(() => States(Root), "CONNECT");
         return units;
     }
 

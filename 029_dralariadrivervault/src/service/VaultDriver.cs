@@ -41,7 +41,21 @@ public class VaultDriver : dralaria.lib.driver.abstraction.Driver<dralaria.drive
         _provider = serviceProvider;
     }
 
-    protected override async System.Threading.Tasks.ValueTask PostInitialize(dralaria.lib.driver.abstraction.RootNode<dralaria.driver.vault.module.api.IVaultApi> root,
+    /// <summary>
+    /// The loop last started for each root. A loop started again (after a download or a settings change) runs once
+    /// the loop it replaces has ended, so that loop's DISCONNECT comes before the new connection's states, not over them.
+    /// </summary>
+    private readonly Dictionary<string, Task> _loops = new();
+
+    protected override System.Threading.Tasks.ValueTask PostInitialize(dralaria.lib.driver.abstraction.RootNode<dralaria.driver.vault.module.api.IVaultApi> root,
+        CancellationToken token)
+    {
+        lock (_loops)
+            return new(_loops[root.Uid] = _loops.GetValueOrDefault(root.Uid, Task.CompletedTask)
+                .ContinueWith(_ => Loop(root, token).AsTask()).Unwrap());
+    }
+
+    private async System.Threading.Tasks.ValueTask Loop(dralaria.lib.driver.abstraction.RootNode<dralaria.driver.vault.module.api.IVaultApi> root,
         CancellationToken token)
     {
         _logger.LogInformation("PostInitialize started for Root='{RootName}' (Uid={Uid})", root.Name, root.Uid);
