@@ -112,14 +112,17 @@ public class BioSmart2JobsTests : IAsyncLifetime
         var failed = await perform(terminal.Uid, "ACT_UNKNOWN");
         Assert.Equal("EVENT_ACTION_FAILED", failed.Id);
 
-        // Upload: the person goes to the terminal with her card; her card at the reader lets her in.
-        _people.Add(new Person() with
+        // Upload: the person whose level names the reader goes to the terminal with her card, the one whose level names
+        // only another device's reader does not; her card at the reader lets her in.
+        Person person(string uid, string name, string unit, uint card) => new Person() with
         {
-            Uid = "p1",
-            Bio = new Bio("Ann", "p1", "Lee"),
+            Uid = uid,
+            Bio = new Bio(name, uid, "Lee"),
             Properties = new Properties(false, false, false, null, null),
-            AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(1, 7, 26))])
-        });
+            AccessData = new AccessData([new Level("lvl-" + uid, 2, "Doors", [new AccessPoint(unit, "Door", Timezone.Always, new Dictionary<string, object>())], new Dictionary<string, object>())],
+                [new Identifier<Wiegand>(new Wiegand(1, card, 26))])
+        };
+        _people.AddRange([person("p1", "Ann", reader, 7), person("p2", "Bob", "other/AX_BIOSMART_4_READER.1", 8)]);
         var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
             .Single(f => f.AsmName == "dralaria.driver.biosmart2").CreateConsumer(Root)!;
         var progress = new List<Progression>();
@@ -219,11 +222,15 @@ internal class Provider<T>(List<T> items) : IDataProvider<T>
     public IAsyncEnumerable<T?> FindAll(T?[] probe, CancellationToken token) => throw new NotSupportedException();
     public IAsyncEnumerable<PagedResponse<T?>> GetAllPaged(CancellationToken token) => throw new NotSupportedException();
 
-    // One page with every item; the module filters them itself.
+    // One page with the items that pass the probe as at the access manager: a person passes when one of its levels
+    // has the name that an access point of the probe gives, or else a unit at or below the unit that it names.
     public async IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T? probe, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
     {
         await Task.Yield();
-        yield return new PagedResponse<T?> { PageToken = new PageToken(items.Count, 0, items.Count), Items = items.ToList()! };
+        var filters = (probe as Person)?.AccessData.Levels.SelectMany(l => l.AccessPoints).ToList() ?? [];
+        var passing = items.Where(i => filters.Count == 0 || filters.Any(f => (i as Person)!.AccessData.Levels.Any(l => !string.IsNullOrWhiteSpace(f.Name)
+            ? l.Name == f.Name : l.AccessPoints.Any(a => a.Uid == f.Uid || a.Uid.StartsWith(f.Uid + "/"))))).ToList();
+        yield return new PagedResponse<T?> { PageToken = new PageToken(passing.Count, 0, passing.Count), Items = passing! };
     }
 
     public IAsyncEnumerable<PagedResponse<T?>> FindAllPaged(T?[] probe, CancellationToken token) => throw new NotSupportedException();

@@ -134,8 +134,8 @@ public class BioSmartDataConsumer : IDataConsumer
     {
         int current = 0;
 
-        // Filter naming every controller plus the always access point, so the provider returns
-        // people who have access on any of them.
+        // Filter naming the device (its root) plus the always access point, so the provider returns
+        // people who have access on any unit below it or on the always access point.
         var filter = new Person 
         {
             AccessData = new AccessData(
@@ -146,7 +146,7 @@ public class BioSmartDataConsumer : IDataConsumer
                         serialId: 0,
                         name: "",
                         accessPoints: _root
-                            .GetNodes(x => x.Type == dralaria.primitives.consts.UnitType.Controller)
+                            .GetNodes(x => x.InternalType == DriverTypes.ROOT)
                             .ToList()
                             .Select(x => FactoryExtension.CreateAccessPoint(
                                 uid: x.Uid,
