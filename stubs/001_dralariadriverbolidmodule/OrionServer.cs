@@ -87,10 +87,12 @@ public class OrionServer
     }
 
     /// <summary>
-    /// Logs an event on an item, as the server does for what its devices report.
+    /// Logs an event on an item, as the server does for what its devices report; an event with a
+    /// card names the person who holds that key (0 when no one does).
     /// </summary>
-    public TEvent RaiseEvent(string itemType, int itemId, int eventType, string card = "", int personId = 0)
+    public TEvent RaiseEvent(string itemType, int itemId, int eventType, string card = "")
     {
+        var personId = card == "" ? 0 : Keys.Values.FirstOrDefault(k => k.Code.Equals(card, StringComparison.OrdinalIgnoreCase))?.PersonId ?? 0;
         var section = itemType == "LOOP" ? Sections.FirstOrDefault(s => s.Items.Any(i => i.Id == itemId))?.Id ?? 0 : 0;
         lock (_lock)
         {

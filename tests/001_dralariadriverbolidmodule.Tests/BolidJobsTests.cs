@@ -234,6 +234,11 @@ public class BolidJobsTests : IAsyncLifetime
         var key = _server.Keys.Values.Single(k => k.CodeType == 3);
         Assert.Equal(("00000A1B2C3D4E5F", person.Id, accessLevel.Id, 1234L), (key.Code, key.PersonId, key.AccessLevelId, Convert.ToInt64(key.AdditionalCode, 16)));
         Assert.Equal("00000000000C0D80", _server.Keys.Values.Single(k => k.CodeType == 4).Code);
+        // An access event names the person the upload linked to the key shown; an unknown key names no one.
+        _server.RaiseEvent("ACCESSPOINT", 1, 32, "00000000000C0D80");
+        _server.RaiseEvent("ACCESSPOINT", 1, 32, "0000000000123400");
+        var access = await waitEvents("ACCESS_IN", Root + "/AX_BOLID_AP.2", 2);
+        Assert.Equal(["person1", ""], access.Select(e => e.Settings.Get("person_uid", "")));
     }
 
     [Fact]
