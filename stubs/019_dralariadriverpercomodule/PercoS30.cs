@@ -376,7 +376,8 @@ public sealed class PercoS30(string password, int executors = 2)
 
     /// <summary>
     /// A card at executive device EXEC, direction DIR: a pass (code 11) when its user holds a right
-    /// there, or, under a verification rule, when the driver permits it; otherwise a refusal (code 5).
+    /// there that is not locked, or, under a verification rule, when the driver permits it; otherwise a
+    /// refusal (code 5).
     /// </summary>
     public async Task<bool> PresentCard(int exec, int dir, string card)
     {
@@ -407,7 +408,7 @@ public sealed class PercoS30(string password, int executors = 2)
         {
             var acct = _cards.GetValueOrDefault(card, "");
             var pass = permitted is null
-                ? _rights.Any(x => (string?)x["user_acct"] == acct && (int?)x["exdev"] == exec && (int?)x["dir"] == dir)
+                ? _rights.Any(x => (string?)x["user_acct"] == acct && (int?)x["exdev"] == exec && (int?)x["dir"] == dir && (string?)x["lock"] != "true")
                 : permitted == "permit";
             write(pass ? 11 : 5, 1, exec, dir, card, acct);
             return pass;

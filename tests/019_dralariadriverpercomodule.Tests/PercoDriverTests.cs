@@ -242,14 +242,17 @@ public sealed class PercoDriverTests : IAsyncLifetime
         await Download();
         _people.Add(Holder(7, "1234"));
         _people.Add(Holder(8, "5678") with { AccessData = new AccessData([], []) });
+        _people.Add(Holder(9, "9012") with { Properties = new Properties(true, false, false, null, null) });
         var consumer = _provider.GetRequiredService<IEnumerable<IFactoryDataProcessor>>().Single().CreateConsumer(Root);
         var progress = await consumer.Upload(default).ToListAsync();
         Assert.Equal(100, progress[^1].Percentage);
-        Assert.Equal("7", Assert.Single(_controller.Users).Key);
+        Assert.Equal(["7", "9"], _controller.Users.Keys.Order());
         Assert.Equal("7", _controller.Cards["1234"]);
         Assert.True(await _controller.PresentCard(1, 1, "1234"));
         await Seen(Root + "/DRALARIA_PERCO_EXEC.1/DRALARIA_PERCO_READER.1", "ACCESS_IN");
         Assert.False(await _controller.PresentCard(1, 1, "5678"));
+        // A blocked person's right is written locked, and a locked right opens no door.
+        Assert.False(await _controller.PresentCard(1, 1, "9012"));
     }
 
     [Fact]
