@@ -2,8 +2,8 @@
 // module's protos/) over TLS with a certificate of its own, checking the Basic credentials of every
 // call. It keeps one network with one device server and its drivers (a LAN-CAN converter with a CAN
 // controller, a door and a turnstile; a virtual controller with a door; a key keeper; a face terminal;
-// a key point), their states, the event log, and the employees, keys, photos, schedules and access
-// levels it is sent. Written from what the driver sends and parses.
+// a key point), their states, the event log, the employees, keys, photos, schedules and access
+// levels it is sent, and the week schedules made on it. Written from what the driver sends and parses.
 using System.Net;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -138,6 +138,31 @@ public class BeltanoServerStandIn
         lock (_lock)
             driver.States[key] = value;
         Log(subType, name, $"{key}: {value}", driver.Id);
+    }
+
+    /// <summary>
+    /// A week schedule made on the server itself: its one week holds, on each of the given days, a day
+    /// schedule of the given hours; the other days hold none.
+    /// </summary>
+    public void AddWeekSchedule(DayOfWeek[] days, params (TimeOnly From, TimeOnly To)[] hours)
+    {
+        static TimeOfDay time(TimeOnly t) => new() { Hours = t.Hour, Minutes = t.Minute };
+        lock (_lock)
+        {
+            var day = new AcsDaySchedule { Base = new AcsScheduleBase { ID = NewId() }, DayIntervals = new RGDayIntervals
+            {
+                TimeIntervals = { hours.Select(h => new RGTimeInterval { StartTime = time(h.From), EndTime = time(h.To) }) }
+            } };
+            _daySchedules[day.Base.ID] = day;
+            AcsDaySchedule? on(DayOfWeek d) => days.Contains(d) ? day : null;
+            var id = NewId();
+            _weekSchedules[id] = new AcsWeekScheduleFull
+            {
+                Base = new AcsScheduleBase { ID = id },
+                Weeks = { new AcsWeekFull { Monday = on(DayOfWeek.Monday), Tuesday = on(DayOfWeek.Tuesday), Wednesday = on(DayOfWeek.Wednesday),
+                    Thursday = on(DayOfWeek.Thursday), Friday = on(DayOfWeek.Friday), Saturday = on(DayOfWeek.Saturday), Sunday = on(DayOfWeek.Sunday) } }
+            };
+        }
     }
 
     /// <summary>

@@ -209,6 +209,19 @@ public sealed class BeltanoDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Import_reads_each_week_schedule_of_the_server_as_a_timezone_of_its_days_and_hours()
+    {
+        _server.AddWeekSchedule([DayOfWeek.Monday, DayOfWeek.Friday], (new(8, 0), new(12, 0)), (new(13, 0), new(17, 30)));
+        _server.AddWeekSchedule([DayOfWeek.Sunday], (new(10, 0), new(14, 0)));
+        var timezones = await _context.GetService<IEnumerable<IFactoryDataProcessor>>().Single(f => f.AsmName == _driver.AsmName)
+            .CreateDataProvider<Timezone>(Root)!.GetAll(default).ToListAsync();
+        Assert.Equal([
+            ["Monday 08:00-12:00", "Monday 13:00-17:30", "Friday 08:00-12:00", "Friday 13:00-17:30"],
+            ["Sunday 10:00-14:00"]
+        ], timezones.Select(t => t!.Intervals.Select(i => $"{i.Days} {i.Begin:HH:mm}-{i.End:HH:mm}").ToArray()).ToArray());
+    }
+
+    [Fact]
     public async Task Harmless_mistakes_leave_the_server_disconnected_until_mended()
     {
         foreach (var mistake in new[] { ("param_password", (object)"wrong"), ("param_port", 1), ("param_server_address", "") })
