@@ -25,6 +25,8 @@ internal record Args
     public List<(string Unit, string Settings)> Changes { get; } = [];
     public int Wait { get; init; } = 3;
     public int Pause { get; init; }
+    /// <summary>Seconds between UploadData and ImportData, to change the device's data by hand.</summary>
+    public int ImportPause { get; init; }
     public bool Terminate { get; init; }
     public bool Remove { get; init; }
 
@@ -49,6 +51,7 @@ internal record Args
                 "--people" => result with { People = next() },
                 "--wait" => result with { Wait = int.Parse(next()) },
                 "--pause" => result with { Pause = int.Parse(next()) },
+                "--import-pause" => result with { ImportPause = int.Parse(next()) },
                 "--terminate" => result with { Terminate = true },
                 "--remove" => result with { Remove = true },
                 "--action" => result.with(next()),

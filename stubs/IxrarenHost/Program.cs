@@ -7,7 +7,7 @@
 //   IxrarenHost --driver PATH/dralaria.dll [--port 50551] | --connect 127.0.0.1:PORT
 //     [--vendor V --model M [--firmware F] [--uid UID] [--settings JSON]]
 //     [--download UID]... [--change UID:JSON]... [--download UID]... [--action UID:ACTION[:JSON]]...
-//     [--pause SECONDS] [--wait SECONDS] [--remove] [--terminate] [--people FILE]
+//     [--pause SECONDS] [--import-pause SECONDS] [--wait SECONDS] [--remove] [--terminate] [--people FILE]
 //
 // --people fills the access manager at start; what it holds is printed after UploadData and ImportData.
 using System.Diagnostics;
@@ -254,6 +254,7 @@ if (options.Vendor is not null)
     for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Upload of access data finished")); i++)
         await Task.Delay(500);
     printStore("UploadData");
+    await Task.Delay(TimeSpan.FromSeconds(options.ImportPause));
     await callStream("ImportData", () => client.ImportData(new ImportDataRequest { Uid = uid }));
     for (var i = 0; i < 60 && !descriptions.Any(d => d.StartsWith("Import of data finished")); i++)
         await Task.Delay(500);
