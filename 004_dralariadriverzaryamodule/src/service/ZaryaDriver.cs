@@ -143,7 +143,9 @@ namespace dralaria.driver.zarya.module.service
                 catch (Exception ex)
                 {
                     logger.LogWarning(112, "Connection error {ex}", ex);
-                    await root.SetDefaultStates(Localizer, token);
+                    // A cancelled loop is replaced or removed; its replacement sets the root's states itself.
+                    if (!token.IsCancellationRequested)
+                        await root.SetDefaultStates(Localizer, token);
                 }
 
                 await Task.Delay(2000, token);
