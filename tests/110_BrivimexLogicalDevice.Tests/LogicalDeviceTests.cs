@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Threading.Channels;
 using Brivimex.Bus.Mqtt;
 using Brivimex.LogicalDevice.Commands;
@@ -13,8 +14,16 @@ using Bus = Brivimex.Service.Tests.Bus;
 public class LogicalDeviceTests : IAsyncLifetime
 {
     private readonly Bus _bus = new();
+    private readonly ConcurrentDictionary<string, TaskCompletionSource> _subscribed = new();
 
-    public Task InitializeAsync() => _bus.InitializeAsync();
+    public async Task InitializeAsync()
+    {
+        await _bus.InitializeAsync();
+        _bus.Server.ClientSubscribedTopicAsync += arguments => { Subscribed(arguments.TopicFilter.Topic).TrySetResult(); return Task.CompletedTask; };
+    }
+
+    /// <summary>Completes once a client has subscribed the topic at the broker.</summary>
+    private TaskCompletionSource Subscribed(string topic) => _subscribed.GetOrAdd(topic, _ => new(TaskCreationOptions.RunContinuationsAsynchronously));
 
     public Task DisposeAsync() => _bus.DisposeAsync();
 
@@ -33,7 +42,16 @@ public class LogicalDeviceTests : IAsyncLifetime
         await relay.StateEmit(new OutputLogicalState { Connected = true, State = processor.State });
     }
 
-    private async Task<ILogicalDeviceClientFactory> Clients() => (await _bus.Service("caller", services => services.AddLogicalDeviceClients())).ServiceProvider.GetLogicalDeviceClientFactory();
+    /// <summary>
+    /// A client reads as connected before it has subscribed its reply topic, and a reply that comes
+    /// before that subscription is lost, so the caller is handed out once the broker holds it.
+    /// </summary>
+    private async Task<ILogicalDeviceClientFactory> Clients()
+    {
+        var caller = await _bus.Service("caller", services => services.AddLogicalDeviceClients());
+        await Subscribed(MqttTopic.Combine(caller.Client.MessageBuilder.ReplyToTopic, '#')).Task.WaitAsync(TimeSpan.FromSeconds(10));
+        return caller.ServiceProvider.GetLogicalDeviceClientFactory();
+    }
 
     [Fact]
     public async Task OutputTurnedOnForAWhileGoesBackOff()
@@ -78,15 +96,17 @@ public class LogicalDeviceTests : IAsyncLifetime
         var states = Channel.CreateUnbounded<LogicalStateType>();
         await client.StateReceived.AddHandler((context, state) => states.Writer.WriteAsync(state!.State).AsTask());
 
-        await client.ActiveForObserve(TimeSpan.FromSeconds(1), duration => activeFor.TrySetResult(duration));
+        // As long as the file's other waits: a release that reaches the client after the window counts as held.
+        var window = TimeSpan.FromSeconds(5);
+        await client.ActiveForObserve(window, duration => activeFor.TrySetResult(duration));
         await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.On });
         // Each delivery is handled on its own task, so an Off sent before the client holds the On may be handled first.
         Assert.Equal(LogicalStateType.On, await states.Reader.ReadAsync().AsTask().WaitAsync(TimeSpan.FromSeconds(10)));
         if (releasedEarly) await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.Off });
 
-        var completed = await Task.WhenAny(activeFor.Task, Task.Delay(3000)) == activeFor.Task;
+        var completed = await Task.WhenAny(activeFor.Task, Task.Delay(window * 2)) == activeFor.Task;
         Assert.Equal(reported, completed);
-        if (reported) Assert.Equal(TimeSpan.FromSeconds(1), activeFor.Task.Result);
+        if (reported) Assert.Equal(window, activeFor.Task.Result);
     }
 
     [Fact]
