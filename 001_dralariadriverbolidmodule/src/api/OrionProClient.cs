@@ -881,11 +881,18 @@ internal class OrionProClient : ClientBase<IOrionPro>, IOrionApi, IOrionPro
             while (!token.IsCancellationRequested)
             {
                 await Task.Delay(interval, token);
-                var loginToken = string.IsNullOrEmpty(_loginToken)
-                    ? await getLoginToken(connectionSettings, token)
-                    : await extendTokenExpiration(connectionSettings, token);
+                try
+                {
+                    var loginToken = string.IsNullOrEmpty(_loginToken)
+                        ? await getLoginToken(connectionSettings, token)
+                        : await extendTokenExpiration(connectionSettings, token);
 
-                _loginToken = loginToken;
+                    _loginToken = loginToken;
+                }
+                catch (Exception e) when (!token.IsCancellationRequested)
+                {
+                    _logger.LogError(Driver.LogId, "Failed to refresh login token. Error: {0}", e.Message);
+                }
             }
         });
     }
