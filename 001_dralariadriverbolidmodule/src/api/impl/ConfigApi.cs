@@ -41,6 +41,7 @@ namespace dralaria.driver.bolid.module.api.impl
             // Pages are sized by the configured units per request and bounded by the count read
             // just before, so items added after the count are not visited.
             var listRequest = new ListRequest(_options.Value.UnitsPerRequest, countResult.Result);
+            var itemsToDelete = new List<TReaderItem>();
             while (true == listRequest.NextOffset(out var offset, out var count))
             {
                 var getPageRequest = new GetReaderItemsRequest { ReaderId = reader.BolidId, Count = count, Offset = offset };
@@ -56,15 +57,19 @@ namespace dralaria.driver.bolid.module.api.impl
                     if (item.ItemType == "SECTION" ||
                         item.ItemType == "SECTIONGROUP")
                     {
-                        var deleteRequest = new DeleteReaderItemRequest { ReaderItem = item };
-                        var deleteResult = await _orionApi.DeleteReaderItemAsync(deleteRequest, token);
-                        if (false == deleteResult.Success)
-                        {
-                            // The first failed delete stops the loop and is returned; items
-                            // deleted before it stay deleted.
-                            return new ApiResult<TReaderItem>(null, deleteResult);
-                        }
+                        itemsToDelete.Add(item);
                     }
+                }
+            }
+            foreach (var item in itemsToDelete)
+            {
+                var deleteRequest = new DeleteReaderItemRequest { ReaderItem = item };
+                var deleteResult = await _orionApi.DeleteReaderItemAsync(deleteRequest, token);
+                if (false == deleteResult.Success)
+                {
+                    // The first failed delete stops the loop and is returned; items
+                    // deleted before it stay deleted.
+                    return new ApiResult<TReaderItem>(null, deleteResult);
                 }
             }
             return new ApiResult();
