@@ -248,7 +248,16 @@ internal sealed class EmployeeApi(
 
     private async IAsyncEnumerable<IApiResult> deleteAllPersons([EnumeratorCancellation] CancellationToken token = default)
     {
-        await foreach (var result in GetPeople(true, true, token))
+        // Every page is read before any delete, so offsets are not shifted by removed persons.
+        var pages = new List<IApiResult<TPersonData[]>>();
+        await foreach (var page in GetPeople(true, true, token))
+        {
+            pages.Add(page);
+            if (!page.Success)
+                break;
+        }
+
+        foreach (var result in pages)
         {
             if (!result.Success)
             {
