@@ -39,9 +39,17 @@ internal sealed class EventApi(
             getEvents(linkedTokenSource.Token)
         };
 
-        await foreach (var value in _channel.Reader.ReadAllAsync(token))
+        try
         {
-            yield return value;
+            await foreach (var value in _channel.Reader.ReadAllAsync(token))
+            {
+                yield return value;
+            }
+        }
+        finally
+        {
+            // Stops the pollers also when the consumer ends enumeration early.
+            linkedTokenSource.Cancel();
         }
 
         // Reached only after the channel is completed; cancel the remaining pollers and wait so
