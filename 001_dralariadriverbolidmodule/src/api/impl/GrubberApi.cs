@@ -375,10 +375,13 @@ namespace dralaria.driver.bolid.module.api.impl
 				yield return new ApiResult<ConfigNode>(new ConfigNode(computerUnit.Uid, comPortUnit));
 
 				// Devices on this port are passed as PKUs, and each one's children are looked up
-				// by PKUId in getDeviceConfigs, so a device that is both on a port and under a PKU
-				// appears at both levels.
+				// by PKUId in getDeviceConfigs, so a device whose PKU is on the same port is left
+				// out here and appears only under that PKU.
 				var portDevices = devices.Where(x => x.ComputerId == computer.Id 
-														&& x.ComPortId == comPort.Id).ToArray();
+														&& x.ComPortId == comPort.Id
+														&& !devices.Any(p => p.ComputerId == computer.Id
+															&& p.ComPortId == comPort.Id
+															&& p.Id != x.Id && p.Id == x.PKUId)).ToArray();
 				var pkuDevices = getPkuConfigs(comPortUnit, portDevices, devices, accessPoints, token);
 				await foreach (var device in pkuDevices)
 				{
