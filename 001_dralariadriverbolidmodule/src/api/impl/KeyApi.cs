@@ -91,18 +91,24 @@ namespace dralaria.driver.bolid.module.api.impl
 
         public async IAsyncEnumerable<IApiResult> DeleteAllKeys(int bolidPersonId, [EnumeratorCancellation]CancellationToken token)
         {
+            List<TKeyData> keys = new();
             await foreach (IApiResult<TKeyData[]> keysResult in GetAllKeys(bolidPersonId, token))
             {
-                // Iteration over all keys stops at the first failed page or count, so keys of
-                // later code types are left undeleted without any error being reported.
+                // Collecting keys stops at the first failed page or count, whose error is
+                // reported; keys of later code types are left undeleted.
                 if (!keysResult.Success)
-                    break;
-
-                foreach (TKeyData key in keysResult.Result)
                 {
-                    IApiResult res = await DeleteKey(key, token);
-                    yield return res;
+                    yield return keysResult;
+                    break;
                 }
+
+                keys.AddRange(keysResult.Result);
+            }
+
+            foreach (TKeyData key in keys)
+            {
+                IApiResult res = await DeleteKey(key, token);
+                yield return res;
             }
         }
 
