@@ -57,8 +57,8 @@ namespace dralaria.driver.bolid.data.migration
                 table: "BolidAccessLevelLinks",
                 newName: "BolidDeviceId");
 
-            // Existing rows get an empty InnerId, so two or more old rows in one table give
-            // duplicate keys and the AddPrimaryKey below fails.
+            // Existing rows get an empty InnerId first and then the old key value copied below,
+            // so keys stay unique for the AddPrimaryKey that follows.
             migrationBuilder.AddColumn<string>(
                 name: "InnerId",
                 table: "BolidTimeZoneLinks",
@@ -90,6 +90,10 @@ namespace dralaria.driver.bolid.data.migration
                 type: "TEXT",
                 nullable: false,
                 defaultValue: "");
+
+            migrationBuilder.Sql("UPDATE \"BolidTimeZoneLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
+            migrationBuilder.Sql("UPDATE \"BolidPersonLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
+            migrationBuilder.Sql("UPDATE \"BolidAccessLevelLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
 
             // InnerId, this system's identifier, is now the key, so each of this system's
             // identifiers maps to at most one row per table, across all devices.
@@ -192,18 +196,18 @@ namespace dralaria.driver.bolid.data.migration
                 name: "IX_BolidAccessLevelLinks_BolidDeviceId",
                 table: "BolidAccessLevelLinks");
 
-            // Dropping InnerId loses this system's side of every mapping, so a rollback cannot be
-            // undone without losing data.
+            // The owning device is dropped and InnerId, this system's identifier, becomes the old
+            // key again.
             migrationBuilder.DropColumn(
-                name: "InnerId",
+                name: "BolidDeviceId",
                 table: "BolidTimeZoneLinks");
 
             migrationBuilder.DropColumn(
-                name: "InnerId",
+                name: "BolidDeviceId",
                 table: "BolidPersonLinks");
 
             migrationBuilder.DropColumn(
-                name: "InnerId",
+                name: "BolidDeviceId",
                 table: "BolidAccessLevelLinks");
 
             migrationBuilder.RenameColumn(
@@ -212,7 +216,7 @@ namespace dralaria.driver.bolid.data.migration
                 newName: "BolidId");
 
             migrationBuilder.RenameColumn(
-                name: "BolidDeviceId",
+                name: "InnerId",
                 table: "BolidTimeZoneLinks",
                 newName: "IntellectId");
 
@@ -222,7 +226,7 @@ namespace dralaria.driver.bolid.data.migration
                 newName: "BolidId");
 
             migrationBuilder.RenameColumn(
-                name: "BolidDeviceId",
+                name: "InnerId",
                 table: "BolidPersonLinks",
                 newName: "IntellectId");
 
@@ -232,7 +236,7 @@ namespace dralaria.driver.bolid.data.migration
                 newName: "BolidId");
 
             migrationBuilder.RenameColumn(
-                name: "BolidDeviceId",
+                name: "InnerId",
                 table: "BolidAccessLevelLinks",
                 newName: "IntellectId");
 
@@ -245,8 +249,7 @@ namespace dralaria.driver.bolid.data.migration
                 oldClrType: typeof(string),
                 oldType: "TEXT");
 
-            // IntellectId now holds device Guids, so a device with more than one link in a table
-            // gives duplicate keys and this step fails.
+            // IntellectId holds this system's identifiers again, one per row, so keys stay unique.
             migrationBuilder.AddPrimaryKey(
                 name: "PK_BolidTimeZoneLinks",
                 table: "BolidTimeZoneLinks",
