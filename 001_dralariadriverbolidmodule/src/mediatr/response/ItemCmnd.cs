@@ -36,13 +36,18 @@ public class ItemCmnd(
         IBolidUnit? bolidItem = (unit is { InternalType: "AX_BOLID_PKU_READER" or "AX_BOLID_READER" } &&                 
                 unit is IReader arr &&                 
                 root.GetNode(x => x is IAccessPoint ap && ap.HasReader(arr)) is IBolidUnit res) ? res : unit;
-        // If ControlItems throws, Release is never reached and later commands on this instance
-        // wait on the semaphore.
+        // The semaphore is released even if ControlItems throws.
         await _semaphore.WaitAsync(token);
-        var item = bolidItem.ToTItem();
-        var result = await cs.ControlItems([item], command, token);
-        _semaphore.Release();
-        return result;
+        try
+        {
+            var item = bolidItem.ToTItem();
+            var result = await cs.ControlItems([item], command, token);
+            return result;
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
     }
 
     #endregion
