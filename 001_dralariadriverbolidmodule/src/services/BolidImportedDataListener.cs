@@ -68,7 +68,8 @@ internal class BolidImportedDataListener : IImportedDataListener<Person>
     /// </summary>
     public async void OnNext(Person value) 
     {
-        await _channel.Writer.WriteAsync(value);
+        try { await _channel.Writer.WriteAsync(value); }
+        catch (ChannelClosedException) { }
     }
     
     private async Task process(CancellationToken token)
