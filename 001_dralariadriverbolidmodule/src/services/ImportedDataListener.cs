@@ -60,7 +60,14 @@ class ImportedDataListener: IImportedDataListener<Person>
 	/// </summary>
 	public async void OnNext(Person value)
 	{
-        await _channel.Writer.WriteAsync(value);
+        try
+        {
+            await _channel.Writer.WriteAsync(value);
+        }
+        catch (ChannelClosedException)
+        {
+            // The listener has been disposed; the person is dropped.
+        }
 	}
 
 
