@@ -175,7 +175,12 @@ internal sealed class AccessLevelApi : IAccessLevelApi
     /// <inheritdoc cref="IAccessLevelApi.DeleteAllAccessLevels"/>
     public async IAsyncEnumerable<IApiResult> DeleteAllAccessLevels([EnumeratorCancellation] CancellationToken token)
     {
-        await foreach (var accessLevelApiResult in GetAccessLevels(token))
+        // Every page is read before any delete, so offsets are not shifted by removed levels.
+        var pages = new List<IApiResult<TAccessLevel[]>>();
+        await foreach (var page in GetAccessLevels(token))
+            pages.Add(page);
+
+        foreach (var accessLevelApiResult in pages)
         {
             // A failed page is reported and skipped, and the remaining pages are still processed.
             if (!accessLevelApiResult.Success)
