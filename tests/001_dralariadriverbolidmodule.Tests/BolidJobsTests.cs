@@ -111,6 +111,8 @@ public class BolidJobsTests : IAsyncLifetime
     [Fact]
     public async Task Download_turns_the_servers_objects_into_units()
     {
+        // A device of the controller that sits on the controller's own port is listed under the controller alone.
+        _server.Devices.Add(new() { Id = 3, Address = 3, Name = "Device 3", ComPortId = 1, PKUId = 1, ComputerId = 1 });
         await start(_server.Port);
         await waitEvents("CONNECTED", Root);
         var units = await download();
@@ -118,7 +120,7 @@ public class BolidJobsTests : IAsyncLifetime
         {
             Root, Root + "/AX_BOLID_AZ.0", Root + "/AX_BOLID_AZ.1", Root + "/AX_BOLID_AP.2", Root + "/AX_BOLID_PC.3", Root + "/AX_BOLID_PC.3/AX_BOLID_PORT.0",
             Root + "/AX_BOLID_PC.3/AX_BOLID_PORT.0/AX_BOLID_PKU.0", Device, Device + "/AX_BOLID_LOOP.0", Device + "/AX_BOLID_LOOP.1",
-            Device + "/AX_BOLID_READER.0", Device + "/AX_BOLID_RELAY.0", Root + "/AX_BOLID_PC.3/AX_BOLID_PORT.0/AX_BOLID_PKU.0/AX_BOLID_PKU_RELAY.0",
+            Device + "/AX_BOLID_READER.0", Device + "/AX_BOLID_RELAY.0", Root + "/AX_BOLID_PC.3/AX_BOLID_PORT.0/AX_BOLID_PKU.0/AX_BOLID_DEVICE.1", Root + "/AX_BOLID_PC.3/AX_BOLID_PORT.0/AX_BOLID_PKU.0/AX_BOLID_PKU_RELAY.0",
             Root + "/AX_BOLID_PC.3/AX_BOLID_GROUP_SECTION.0", Root + "/AX_BOLID_PC.3/AX_BOLID_SECTION.0",
         }.Order(), units.Distinct().Order());
         // The reader belongs to the entry point that lists it, entered from its access zone.

@@ -4,6 +4,10 @@ using dralaria.driver.bolid.module.interfaces;
 using dralaria.driver.bolid.module.map;
 using dralaria.driver.bolid.module.utils;
 using dralaria.primitives.poco.interfaces.messages;
+using dralaria.driver.bolid.module.service;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -70,5 +74,23 @@ public class BolidRulesTests
         Assert.Equal(((ActiveDay)0b101, begin, begin.AddHours(10)), (interval.Days, interval.Begin, interval.End));
         // Window 1 is the server's own "always".
         Assert.Equal("always", converter.Convert(new TTimeWindow { Id = 1 }, null!, null!).Uid);
+    }
+
+    [Fact]
+    public void A_rolled_back_link_table_keys_this_systems_identifiers()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "bolid.db");
+        using var context = new BolidContext(new DbContextOptionsBuilder<BolidContext>()
+            .UseSqlite($"Data Source={file}", o => o.MigrationsAssembly("dralaria.driver.bolid")).Options);
+        context.Database.Migrate();
+        // One device with two links in one table.
+        var device = new BolidDevice { BolidDeviceId = Guid.NewGuid(), Address = "127.0.0.1" };
+        device.People.Add(new BolidPersonLink { InnerId = "person1", OuterId = 1 });
+        device.People.Add(new BolidPersonLink { InnerId = "person2", OuterId = 2 });
+        context.BolidDevices.Add(device);
+        context.SaveChanges();
+        context.GetService<IMigrator>().Migrate("20251009154244_ReplaceLastEvent");
+        Assert.Equal(["person1", "person2"], context.Database
+            .SqlQueryRaw<string>("SELECT \"IntellectId\" AS \"Value\" FROM \"BolidPersonLinks\"").AsEnumerable().Order());
     }
 }
