@@ -77,7 +77,7 @@ internal class ExternalProcessing : IExternalProcessing
 			this.readStdOut(pProcess, processInfo.ProcessName, readSource.Token);
 
 			// Wait for process to stop
-			await pProcess.WaitForExitAsync();
+			await pProcess.WaitForExitAsync(token);
 		}
 		catch (Exception ex)
 		{
