@@ -96,7 +96,12 @@ internal record struct LocalizationResource(
 		init();
 		if (_root is null)
 			throw new IOException("Resource file cannot be found: " + Asm);
-		var den = _root.XPathSelectElements($"//data", _namespaceManager).Select(x => (
+		return getAllElems();
+	}
+
+	private IEnumerable<(string, string)> getAllElems()
+	{
+		var den = _root!.XPathSelectElements($"//data", _namespaceManager).Select(x => (
 			x.Attribute("name")?.Value,
 			x.Element("value")?.Value
 		));
