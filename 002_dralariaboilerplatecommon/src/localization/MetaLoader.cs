@@ -18,7 +18,7 @@ public static class MetaLoader
 			foreach (var obj in res.Objects)
 			{
 				var events = obj.Events?.Select(x => KeyValuePair.Create("EVENT_" + obj.ObjectName + "_" + x.EventName, new LocalizedString(x.EventName, x.EventDescription)));
-				var states = obj.States?.Select(x => KeyValuePair.Create("STATE_" + obj.ObjectName + "_" + x.StateName, new LocalizedString(x.StateName, x.StateDescription)));
+				var states = obj.States?.Select(x => KeyValuePair.Create("STATE_" + obj.ObjectName + "_" + x.StateName, new LocalizedString(x.StateName, x.StateDescription ?? x.StateName, x.StateDescription is null)));
 				meta = meta.Concat(events ?? new Dictionary<string, LocalizedString>())
 					.Concat(states ?? new Dictionary<string, LocalizedString>());
 			}
