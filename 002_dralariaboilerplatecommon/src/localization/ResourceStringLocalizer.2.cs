@@ -30,9 +30,9 @@ namespace dralaria.boilerplate.common.localization
 		public LocalizedString this[string name] => new LocalizedString(name, get(name));
 
 		/// <summary>
-		/// Format arguments are ignored, so the value comes back unformatted.
+		/// Format arguments are applied to the value using the localizer's culture.
 		/// </summary>
-		public LocalizedString this[string name, params object[] arguments] => new LocalizedString(name, get(name));
+		public LocalizedString this[string name, params object[] arguments] => new LocalizedString(name, string.Format(this.Culture, get(name), arguments));
 
 		public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures)
 		{
