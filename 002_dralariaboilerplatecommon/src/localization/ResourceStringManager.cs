@@ -18,11 +18,11 @@ public class ResourceStringManager : IStringLocalizer
 	}
 
 	/// <summary>
-	/// A missing key yields an empty value instead of throwing; arguments are not applied.
+	/// A missing key yields an empty value instead of throwing; arguments are applied with the culture.
 	/// </summary>
 	public LocalizedString this[string name] => this.Localization.Get(name) ?? new(name, "");
 
-	public LocalizedString this[string name, params object[] arguments] => this.Localization.Get(name) ?? new(name, "");
+	public LocalizedString this[string name, params object[] arguments] => this.Localization.Get(name) is { } s ? new(name, string.Format(this.Culture, s.Value, arguments), s.ResourceNotFound) : new(name, "");
 
 	public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => this.Localization.GetAll();
 }
@@ -50,7 +50,7 @@ public class ResourceStringManager<T> : IStringLocalizer<T>
 	/// </summary>
 	public LocalizedString this[string name] => this.Localization.Get(name) ?? new(name, "", true);
 
-	public LocalizedString this[string name, params object[] arguments] => this.Localization.Get(name) ?? new(name, "");
+	public LocalizedString this[string name, params object[] arguments] => this.Localization.Get(name) is { } s ? new(name, string.Format(s.Value, arguments), s.ResourceNotFound) : new(name, "");
 
 	public IEnumerable<LocalizedString> GetAllStrings(bool includeParentCultures) => this.Localization.GetAll();
 }
