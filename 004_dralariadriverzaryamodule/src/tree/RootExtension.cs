@@ -203,11 +203,10 @@ internal static class RootExtension
         var unknownState = childUnit is LampGroup ? LampGroup.CONNECTED_UST : UnitBase.UNKNOWN_UST;
         foreach (var chState in childUnit.ListCurrentStates.StatesCollection)
         {
-            // Every state other than the resting one is put back into the list as it was.
+            // Every state other than the resting one is put back into the list as inactive.
             if (chState.State != unknownState)
             {
-                childUnit.CreateState(chState.State, chState.FriendlyName, false);
-                childUnit.ListCurrentStates.Update(chState);
+                childUnit.ListCurrentStates.Update(childUnit.CreateState(chState.State, chState.FriendlyName, false));
             }
         }
 
