@@ -93,6 +93,13 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
     private Task<List<dralaria.primitives.dto.meta.Unit>> Download(string root = Root) =>
         _driver.DownloadConfiguration(root, default).Select(x => x.Item2).ToListAsync().AsTask();
 
+    private static int ClosedPort()
+    {
+        using var closed = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        return ((IPEndPoint)closed.LocalEndpoint).Port;
+    }
+
     private Task<IMessage> Act(string uid, string id) => _driver.PerformAction(new IxrarenAction(uid, id, Settings()), default);
 
     [Fact]
@@ -145,6 +152,10 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
         await Act(await Uid(15), "OFF");
         await Until(() => States(lamp1), "OFF");
         await Until(() => States(lamp2), "OFF");
+        // A lost connection resets the lamp to unknown and its light mode no longer stands.
+        await _driver.ApplySettings(Root, Settings(("port", ClosedPort())), default);
+        await Until(() => States(lamp1), "UNKNOWN");
+        Assert.DoesNotContain("OFF", await States(lamp1));
     }
 
     [Fact]
@@ -170,11 +181,7 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
     [Fact]
     public async Task Unreachable_device_leaves_its_root_disconnected_and_its_download_fails()
     {
-        using var closed = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
-        await Start("zarya-2", port);
+        await Start("zarya-2", ClosedPort());
         await Until(() => States("zarya-2"), "DISCONNECTED");
         await Assert.ThrowsAnyAsync<Exception>(() => Download("zarya-2"));
         Assert.Contains("CONNECTED", await States(Root));
