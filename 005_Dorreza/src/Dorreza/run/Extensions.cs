@@ -48,11 +48,11 @@ namespace Dorreza.run
         }
 
         /// <summary>
-        /// This falls back to "-" only when the member cannot be found. A member without a
-        /// DisplayAttribute passes null to GetDescription.
+        /// This falls back to "-" when the member cannot be found. A member without a
+        /// DisplayAttribute also yields "-".
         /// </summary>
         internal static string GetDescription(this Enum enumValue)
           => enumValue.GetType().GetMember(enumValue.ToString())
-              .FirstOrDefault()?.GetCustomAttribute<DisplayAttribute>().GetDescription() ?? "-";
+              .FirstOrDefault()?.GetCustomAttribute<DisplayAttribute>()?.GetDescription() ?? "-";
     }
 }
