@@ -87,9 +87,9 @@ namespace Dorreza.run
 
         protected bool Equals(MessageWrapper other)
         {
-            // Equality ignores Value, yet the hash includes it. Two equal wrappers with different
-            // sigma values can therefore hash differently.
-            return other != null && State.Equals(other.State) && AlarmLevel.Equals(other.AlarmLevel) && Isotope.Equals(other.Isotope);
+            // Equality and the hash both include Value, so wrappers with different sigma values
+            // are not equal.
+            return other != null && State.Equals(other.State) && AlarmLevel.Equals(other.AlarmLevel) && Value.Equals(other.Value) && Isotope.Equals(other.Isotope);
 
         }
 
