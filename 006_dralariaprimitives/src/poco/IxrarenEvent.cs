@@ -1,3 +1,4 @@
+using System.Diagnostics.CodeAnalysis;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 
@@ -33,6 +34,7 @@ readonly record struct IxrarenEvent : IEvent
 
     public required IEventFlags EventFlags { get; init; }
 
+    [SetsRequiredMembers]
     public IxrarenEvent(
         string uid,
         string internalType,
