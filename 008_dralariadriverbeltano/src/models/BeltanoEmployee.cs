@@ -46,15 +46,15 @@ public class BeltanoEmployee
 
         // Only Wiegand identifiers become cards; other identifier kinds are dropped.
         var keys = person.AccessData.Identifiers.OfType<Identifier<Wiegand>>().ToArray();
-        Identifier<Picture>? photoId = person.AccessData.Identifiers.OfType<Identifier<Picture>>().FirstOrDefault();
+        Identifier<Picture>? photoId = person.AccessData.Identifiers.OfType<Identifier<Picture>>().Select(p => (Identifier<Picture>?)p).FirstOrDefault();
         
         Keys = new BeltanoCard[keys.Length];
         for (int i = 0 ; i < Keys.Length ; i++)
             Keys[i] = new BeltanoCard(keys[i]);
 
-        // Requires the person to carry a picture identifier; with none, photoId is null and this
-        // line throws.
-        Photo = new BeltanoPhoto(photoId!.Value.Id.Resource.GetBinary().ToArray());
+        // Uses the person's picture identifier when present; with none, photoId is null and an
+        // empty photo is used.
+        Photo = new BeltanoPhoto(photoId != null ? photoId.Value.Id.Resource.GetBinary().ToArray() : new byte[0]);
     }
 
     public Person ToPerson()
