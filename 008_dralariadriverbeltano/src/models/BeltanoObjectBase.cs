@@ -66,6 +66,8 @@ namespace dralaria.driver.beltano.models
                     return new BeltanoObjectLanConvertersGroup();
                 case "AX_BELTANO_FACETERMINALS_GROUP":
                     return new BeltanoObjectFaceTerminalsGroup();
+                case "AX_BELTANO_KEYS_GROUP":
+                    return new BeltanoObjectKeysGroup();
                 case "AX_BELTANO_LAN_CONTROLLER":
                     return new BeltanoObjectLanController(unit);
                 case "AX_BELTANO_LAN_CONVERTER":
