@@ -191,7 +191,7 @@ public class BeltanoClient : IBeltanoClient, IDisposable
     private Metadata createMetadata(string login, string password)
     {
         var userAndPass = $"{login}:{password}";
-        var base64Credentials = Convert.ToBase64String(Encoding.ASCII.GetBytes(userAndPass));
+        var base64Credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(userAndPass));
         var metadata = new Metadata { { "authorization", $"Basic {base64Credentials}" } };
         return metadata;
     }
