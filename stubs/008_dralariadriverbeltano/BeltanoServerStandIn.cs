@@ -57,7 +57,7 @@ public class BeltanoServerStandIn
 
     public BeltanoServerStandIn(string login, string password)
     {
-        _credentials = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes($"{login}:{password}"));
+        _credentials = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes($"{login}:{password}"));
         _net = NewId();
         _server = NewId();
         var converter = Add("Converter 1", "VVIInvestment.BeltaNo.Driver.Acs.LanCanConverterDriver", null, ("MacAddress", "73588229205"),

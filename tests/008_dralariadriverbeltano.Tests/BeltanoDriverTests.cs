@@ -236,6 +236,24 @@ public sealed class BeltanoDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Login_and_password_outside_ascii_reach_the_server_as_typed()
+    {
+        var server = new BeltanoServerStandIn("оператор", "пароль");
+        var port = await server.StartAsync(0);
+        try
+        {
+            await _driver.ApplySettings(Root, Settings(("param_port", port), ("param_login", "????????"), ("param_password", "??????")), default);
+            await Until(() => States(Root), "STATE_DISCONNECTED");
+            await _driver.ApplySettings(Root, Settings(("param_login", "оператор"), ("param_password", "пароль")), default);
+            await Until(() => States(Root), "STATE_OK");
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    [Fact]
     public void Module_registers_nothing_without_its_settings_section()
     {
         var services = new ServiceCollection();
