@@ -67,6 +67,7 @@ public static class Utils
             "GATE"       => Bastion3Consts.ALL_LOCK_ST,
             "TURNSTILE"  => Bastion3Consts.ALL_LOCK_ST,
             "AREA"       => Bastion3Consts.ALL_PERIMETER_ST,
+            "PERIMETER"  => Bastion3Consts.ALL_PERIMETER_ST,
             "PARTITION"  => Bastion3Consts.ALL_PERIMETER_ST,
             "READER"     => Bastion3Consts.ALL_READER_ST,
             "SEGMENT"    => Bastion3Consts.ALL_SEGMENT_ST,
