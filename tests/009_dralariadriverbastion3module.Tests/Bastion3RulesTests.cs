@@ -69,6 +69,7 @@ public class Bastion3RulesTests
         Assert.True(door.UpdateAllStates(localizer, "BLOCKED").Changed);
         Assert.Empty(door.ListCurrentStates.StatesCollection.Where(s => s.IsActive));
         Assert.Equal(new IxrarenUnit("h", "AX_BASTION3_HOST", "Host", default).GetPossibleStates(), new IxrarenUnit("k", "AX_BASTION3_ZARYA_KLS", "KLS", default).GetPossibleStates());
+        Assert.Contains("DISARMED", new IxrarenUnit("p", "AX_BASTION3_PUNKTIR_A_PERIMETER", "Perimeter", default).GetPossibleStates());
     }
 
     private class Strings : IStringLocalizer
