@@ -108,6 +108,9 @@ internal partial class EmulatorApi : IDisposable
         // can sit for up to about 100 ms before it is yielded.
         while (!(canRead = _eventChannel.Reader.TryRead(out ev!)) && !token.IsCancellationRequested)
           await Task.Delay(100);
+        
+        if (!canRead)
+          break;
       }
       catch (OperationCanceledException e)
       {
