@@ -154,6 +154,13 @@ public class ObjectState
         if (_states == null)
             return 0;
 
-        return _states.GetHashCode();
+        lock (_states)
+        {
+            // Order-independent, so equal sets give equal hash codes.
+            int hash = 0;
+            foreach (string item in _states)
+                hash ^= item == null ? 0 : item.GetHashCode();
+            return hash;
+        }
     }
 }
