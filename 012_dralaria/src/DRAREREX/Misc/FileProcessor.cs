@@ -40,7 +40,7 @@ public static class FileProcessor
     /// <param name="replacement">The replacement string.</param>
     public static bool Replace(string fileName, string pattern, string replacement)
     {
-        // Code page 1251 is used only for writing, and on .NET 8 it requires a registered
+        // Code page 1251 is used for reading and writing, and on .NET 8 it requires a registered
         // code-pages encoding provider.
         return Replace(fileName, pattern, replacement, Encoding.GetEncoding(1251));
     }
@@ -54,9 +54,8 @@ public static class FileProcessor
         //try to read file text
         try
         {
-            // Reading uses the default encoding detection, which can differ from the encoding used
-            // for writing.
-            string text = File.ReadAllText(fileName);
+            // Reading uses the same encoding as writing, unless a byte order mark indicates otherwise.
+            string text = File.ReadAllText(fileName, encoding);
             Regex regex = new(pattern);
             MatchProcessor processor = new(replacement);
             // The replacement is returned literally, so "$1" and similar substitution tokens are
