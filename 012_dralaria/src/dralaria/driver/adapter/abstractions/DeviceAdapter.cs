@@ -70,8 +70,8 @@ public abstract class DeviceAdapter : IDeviceController
         Meta = services.MetaProviderFactory.Create(AsmName);
         
         adaptResources();
-        // Started without await so the read loop runs for the adapter's whole life; its task is
-        // not kept, so an exception thrown inside the loop is never observed here.
+        // Started without await so the read loop runs for the adapter's whole life; a handler's
+        // exception is logged inside the loop, so later events are still processed.
         onEvent(_source.Token);
     }
     
@@ -125,6 +125,7 @@ public abstract class DeviceAdapter : IDeviceController
             }
         }
 
+        Dispose(true);
         Bus?.Dispose();
         // Completing the writer ends the read loop after the remaining queued messages; later
         // writes to the channel fail.
@@ -142,6 +143,8 @@ public abstract class DeviceAdapter : IDeviceController
         // token is cancelled.
         await foreach (var msg in EventConsumer.Reader.ReadAllAsync(token))
         {
+            try
+            {
             switch (msg.Action)
             {
                 case "CREATE_OBJECT":
@@ -190,6 +193,11 @@ public abstract class DeviceAdapter : IDeviceController
                     await Send(msg);
                     break;
             }
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(ex, "Event {msg} handling failed", msg);
+            }
         }
     }
 
@@ -236,11 +244,11 @@ public abstract class DeviceAdapter : IDeviceController
         var grouping = states.StatesCollection.GroupBy(x => x.Uid);
         foreach (var group in grouping)
         {
-            // Both checks return from the whole method, so groups after a missing unit are skipped
-            // too, not only the current one.
+            // A missing bus returns from the whole method; a missing unit skips only its own
+            // group.
             if (Bus == null) return;
             var unit = container.Root.GetNode(group.Key);
-            if (unit is null) return;
+            if (unit is null) continue;
             
             // Active states held on the unit but missing from the incoming group are turned off
             // with level None, so the group replaces the unit's state set rather than merging into
