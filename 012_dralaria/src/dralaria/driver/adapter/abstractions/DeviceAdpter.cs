@@ -28,6 +28,7 @@ namespace dralaria.driver.adapter.abstractions
     {
         public Guid ServiceUid { get; } = Guid.NewGuid();
         private bool _isDesposed = false;
+        private Task? _eventLoop = null;
         protected Channel<DRAREREX.Misc.Msg> EventConsumer = Channel.CreateUnbounded<DRAREREX.Misc.Msg>();
         protected readonly IDictionary<string, DeviceContainer> Devices = new ConcurrentDictionary<string, DeviceContainer>();
         public CancellationTokenSource? CancelationSource = null;
@@ -70,6 +71,7 @@ namespace dralaria.driver.adapter.abstractions
                 return;
             }
             _isDesposed = true;
+            Dispose(true);
             GC.SuppressFinalize(this);
             var uids = Uids.Aggregate("", (x, y) => x + " " + y);
             if(uids.Length > 0)
@@ -107,6 +109,8 @@ namespace dralaria.driver.adapter.abstractions
             // back every later event.
             await foreach (var msg in EventConsumer.Reader.ReadAllAsync(token))
             {
+                try
+                {
                 switch (msg.Action)
                 {
                     case "CREATE_OBJECT":
@@ -139,6 +143,11 @@ namespace dralaria.driver.adapter.abstractions
                         Logger.LogTrace("Event from module: {msg}", msg);
                         await Send(msg);
                         break;
+                }
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError(ex, "Event {msg} is not handled", msg);
                 }
             }
         }
@@ -202,11 +211,10 @@ namespace dralaria.driver.adapter.abstractions
                     return;
                 }
                 var node = container.Root.GetNode(stateValue.Key);
-                // The same applies to an unknown unit uid: the remaining groups are left
-                // unapplied.
+                // An unknown unit uid skips only its own group.
                 if (node is null)
                 {
-                    return;
+                    continue;
                 }
                 // States the node holds that are missing from this batch are turned into inactive
                 // copies with level None, so a batch acts as the full current set for that unit
@@ -247,9 +255,8 @@ namespace dralaria.driver.adapter.abstractions
                 throw new CoreException("Device has already existed with this UID", CoreError.DeviceAlreadyExistWithThatDeviceContainer, default);
             }
 
-            // A new source is made on every activation and replaces the field, so Dispose cancels
-            // only the loop started by the latest Activate.
-            CancelationSource = new CancellationTokenSource();
+            // One source is shared by all activations, so Dispose cancels the single event loop.
+            CancelationSource ??= new CancellationTokenSource();
             if (Context.Culture is null)
             {
                 throw new Exception();
@@ -286,7 +293,7 @@ namespace dralaria.driver.adapter.abstractions
                 throw new CoreException("Error root type", CoreError.UnhandledError, default);
             }
             //Создаем таску обработки и передачи сообщений через диспатчер
-            onEvent(CancelationSource?.Token ?? CancellationToken.None);
+            _eventLoop ??= onEvent(CancelationSource?.Token ?? CancellationToken.None);
         }
 
         public async Task<IMessage> PerformAction(IAction action,
