@@ -249,6 +249,8 @@ public class Core : ICoreApi
     // A missing parent_type is asked from the factory, based on the object type.
     parentType = string.IsNullOrEmpty(parentType) ? await typeFactory.GetParentType(msg.GetParam("objtype")) : parentType;
     var parent = treeBaseRoot.CoreId == parentID && treeBaseRoot.CoreType == parentType ? treeBaseRoot: treeBaseRoot.FindFirstChild<TreeBase>(x=> x.CoreId == parentID && x.CoreType == parentType);
+    if (parent is null)
+      throw new CoreException("There is no parent", CoreError.NoAction);
     // An empty objid gets an id generated under the parent, but objId was captured before this, so
     // the Msg constructor below still receives the old value.
     if (msg.GetParam("objid") == string.Empty)
