@@ -47,6 +47,11 @@ public class AdapterTests
         await host.Download(TestHost.Root);
         var door = Node(host, TestHost.Door);
 
+        // A batch naming a unit the tree lacks fails in its handler; the next batch still applies.
+        var unknown = CoreMessageHelper.GetSetStateMessage("TEST_DOOR", door.CoreId);
+        unknown.Action = "SET_STATES";
+        unknown.SetParam("all_states", "TEST_DOOR:99+OPENED;");
+        await door.SendMessage(unknown);
         var both = CoreMessageHelper.GetSetStateMessage("TEST_DOOR", door.CoreId);
         both.Action = "SET_STATES";
         both.SetParam("all_states", $"TEST_DOOR:{door.CoreId}+OPENED|CLOSED;");
