@@ -135,7 +135,7 @@ public static class DriverExtensions
         ILogger logger, CancellationToken token)
     {
         // The action setting key is the lowercase form of VALUE, so the action must carry "value".
-        if (!int.TryParse(action.Settings.Get(Constants.VALUE.ToLower(), ""), out var parsedValue))
+        if (!short.TryParse(action.Settings.Get(Constants.VALUE.ToLower(), ""), out var parsedValue))
         {
             return unit.CreateErrorEvent(localizer, "The provided value is not a valid integer");
         }
