@@ -70,12 +70,20 @@ internal sealed class ModbusSlaveRepository: IModbusSlaveRepository, IDisposable
             // replaces the device holding it rather than adding a second device at that Address.
             ModbusSlaveDbDevice? existingDevice = await context.ModbusSlaveDevices
                 .Include(d => d.HoldingRegisters)
-                .FirstOrDefaultAsync(d => d.Id == device.Id || d.Address == device.Address, token);
+                .OrderByDescending(d => d.Id == device.Id)
+                .FirstOrDefaultAsync(d => d.Id == device.Id || (device.Address != null && d.Address == device.Address), token);
 
             if (existingDevice is not null)
             {
                 if (existingDevice.Id == device.Id)
                 {
+                    ModbusSlaveDbDevice? addressHolder = await context.ModbusSlaveDevices
+                        .Include(d => d.HoldingRegisters)
+                        .FirstOrDefaultAsync(d => d.Id != device.Id && device.Address != null && d.Address == device.Address, token);
+                    if (addressHolder is not null)
+                    {
+                        context.Remove(addressHolder);
+                    }
                     existingDevice.Address = device.Address;
                 }
                 else
