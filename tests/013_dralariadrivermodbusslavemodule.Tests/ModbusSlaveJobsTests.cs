@@ -139,6 +139,7 @@ public class ModbusSlaveJobsTests : IAsyncLifetime
         Assert.Equal(2, (await Assert.ThrowsAsync<SlaveException>(() => slave.ReadHoldingRegistersAsync(1, 2, 2))).SlaveExceptionCode);
         Assert.Equal(11, (await Assert.ThrowsAsync<SlaveException>(() => slave.WriteSingleRegisterAsync(4, 0, 1))).SlaveExceptionCode);
         Assert.Equal("ERROR", (await _driver.PerformAction(new IxrarenAction(register(0), "SET_VALUE", settings(("value", "x"))), _cts.Token)).Id);
+        Assert.Equal("ERROR", (await _driver.PerformAction(new IxrarenAction(register(0), "SET_VALUE", settings(("value", "40000"))), _cts.Token)).Id);
 
         // Settings: a new device address moves its registers; a new port moves the listener.
         marker = _messages.Count;
@@ -174,5 +175,13 @@ public class ModbusSlaveJobsTests : IAsyncLifetime
         await repository.UpdateDevice(new ModbusSlaveDbDevice { Id = "b", Address = 1 }, _cts.Token);
         Assert.Null(await repository.GetDevice("a", _cts.Token));
         Assert.Equal(0, await repository.GetHoldingRegisterValue(1, 6, _cts.Token));
+
+        // Devices without an address stay side by side; one taking a held address replaces its holder.
+        await repository.UpdateDevice(new ModbusSlaveDbDevice { Id = "c" }, _cts.Token);
+        await repository.UpdateDevice(new ModbusSlaveDbDevice { Id = "d" }, _cts.Token);
+        await repository.UpdateDevice(new ModbusSlaveDbDevice { Id = "d", Address = 1 }, _cts.Token);
+        Assert.NotNull(await repository.GetDevice("c", _cts.Token));
+        Assert.Null(await repository.GetDevice("b", _cts.Token));
+        Assert.Equal(1, (await repository.GetDevice("d", _cts.Token))!.Address);
     }
 }
