@@ -75,7 +75,7 @@ namespace dralaria.driver.ixdalin.module.services
             var login = root.Settings.Get("login", "admin");
             var password = root.Settings.Get("password", "admin");
             _events_receiver = root.Settings.Get("events_receiver", 0);
-            _monitoring_interval = root.Settings.Get("mon_int", 5);
+            var _monitoring_interval = root.Settings.Get("mon_int", 5);
             // The interval is clamped into 5..10 seconds, and the operator gets a system info
             // event when a configured value was raised or lowered, e.g. 2 becomes 5 and 30 becomes
             // 10.
@@ -109,8 +109,8 @@ namespace dralaria.driver.ixdalin.module.services
             var authFailShowed = false;
             // The device list asks for face or fingerprint terminals only when the tree already
             // has a unit of that kind.
-            _needGetFRDevices = root.GetChildren().OfType<FRDeviceUnit>().Any();
-            _needGetFPDevices = root.GetChildren().OfType<FingerprintDeviceUnit>().Any();
+            var _needGetFRDevices = root.GetChildren().OfType<FRDeviceUnit>().Any();
+            var _needGetFPDevices = root.GetChildren().OfType<FingerprintDeviceUnit>().Any();
             while (!token.IsCancellationRequested)
             {
                 try
@@ -144,7 +144,7 @@ namespace dralaria.driver.ixdalin.module.services
 
                         // Events are pulled here only when events_receiver is 1; with any other
                         // value this loop never calls GetEvents.
-                        if (_events_receiver == 1)
+                        if (root.Settings.Get("events_receiver", 0) == 1)
                         {
                             await foreach (var driverEvent in device.GetEvents(token)) 
                             {
@@ -253,13 +253,6 @@ namespace dralaria.driver.ixdalin.module.services
                     Logger.LogTrace(EventLogIds.PostInitialize,
                         "ProcessMessage() Started driverEvent events_receiver = {0}", _events_receiver);
 
-                    // Events are dropped unless events_receiver is 1, the same switch that gates
-                    // polling in PostInitialize.
-                    if (_events_receiver != 1)
-                    {
-                        break;
-                    }
-
                     if (driverEvent.ParentIP == null)
                     {
                         return;
@@ -283,6 +276,13 @@ namespace dralaria.driver.ixdalin.module.services
                         );
 
                         return;
+                    }
+
+                    // Events are dropped unless events_receiver is 1, the same switch that gates
+                    // polling in PostInitialize.
+                    if (root.Settings.Get("events_receiver", 0) != 1)
+                    {
+                        break;
                     }
 
                     var eventData = new Dictionary<string, object>();
@@ -439,7 +439,9 @@ namespace dralaria.driver.ixdalin.module.services
                     root.Uid);
                 // PostInitialize is started without being awaited, so this method returns while
                 // the new monitoring loop keeps running.
-                PostInitialize(root, root.Token);
+                _ = PostInitialize(root, root.Token).AsTask().ContinueWith(t =>
+                    Logger.LogError(EventLogIds.PostInitialize, "PostInitialize error:\r\n{0}", t.Exception),
+                    TaskContinuationOptions.OnlyOnFaulted);
             }
             Logger.LogTrace(EventLogIds.PostInitialize, "UpdateSettings() ended {0}", root.Uid);
         }
