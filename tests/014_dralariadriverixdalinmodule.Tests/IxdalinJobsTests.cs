@@ -190,6 +190,18 @@ public class IxdalinJobsTests : ModuleTests
     }
 
     [Fact]
+    public async Task A_second_root_without_events_leaves_the_first_receiving()
+    {
+        // The second root starts last and has no server; the first keeps its own events_receiver.
+        await Driver.Activate("ixdalin-2", Provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>(),
+            Settings(("address", "localhost"), ("port", 1), ("events_receiver", 0)), default);
+        _ = Driver.PostInitialize("ixdalin-2").AsTask();
+        await Until(() => States("ixdalin-2"), "DISCONNECTED");
+        Server.Present("FR-0001", "1");
+        await Until(() => Raised("ACCESS_DENIED", Root).Length > 0);
+    }
+
+    [Fact]
     public async Task A_wrong_password_raises_the_error_and_an_unreachable_server_disconnects()
     {
         await Driver.ApplySettings(Root, Settings(("password", "wrong")), default);
