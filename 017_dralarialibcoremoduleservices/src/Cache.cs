@@ -26,9 +26,10 @@ internal class Cache : ICache
     }
     
     public Tin Set<Tin>(string key, Tin data) {
-        // A pending AwaitResult for this key is completed before the value is stored; a second Set
+        // A pending AwaitResult for this key is completed after the value is stored; a second Set
         // on the same key while it is still pending throws, because the completion source accepts
         // only one result.
+        var result = _cache.Set(key, data, _option);
         if (_requestBuffer.ContainsKey(key)) {
             _requestBuffer[key].SetResult(data) ;
         }
@@ -36,7 +37,7 @@ internal class Cache : ICache
             var size = GetSize() ;
             _logger.LogTrace("Set cache {key} : Size {size}", key, size);
         }
-        return _cache.Set(key, data, _option);
+        return result;
     }
 
     public Tout Get<Tout>(string key) {
@@ -98,11 +99,11 @@ internal class Cache : ICache
             return data ;
         }
         // Only one awaiter per key is allowed.
-        if (_requestBuffer.ContainsKey(key)) {
+        var _task = new TaskCompletionSource<object>();
+        if (!((ConcurrentDictionary<string, TaskCompletionSource<object>>)_requestBuffer).TryAdd(key, _task)) {
             throw new InvalidOperationException("Object has already been being awaited");
         }
         
-        var _task = _requestBuffer[key] = new TaskCompletionSource<object>();
         try {
             // Cancellation, or any other failure, is rethrown as InvalidOperationException.
             var t = await _task.Task.WaitAsync(token) ;
