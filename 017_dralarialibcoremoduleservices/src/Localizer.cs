@@ -36,9 +36,9 @@ namespace dralaria.lib.core.module.services
 
         protected override LocalizedString Get(string name)
         {
-            // Keys are built per assembly and name only, so two cultures of one assembly share a
-            // cache entry.
-            var cacheKey = Path.Combine(this.Asm, "resource", name);
+            // Keys are built per assembly, culture and name, so each culture of one assembly has
+            // its own cache entry.
+            var cacheKey = Path.Combine(this.Asm, this.Culture.Name, "resource", name);
             // On a miss, every string is loaded and cached at once, so later names from the same
             // assembly are served without reloading.
             if (_cache.Get<LocalizedString>(cacheKey) == null)
@@ -46,7 +46,7 @@ namespace dralaria.lib.core.module.services
                 var all_strings = this.GetAllStrings(false);
                 foreach (var s in all_strings)
                 {
-                    var cKey = Path.Combine(this.Asm, "resource", s.Name);
+                    var cKey = Path.Combine(this.Asm, this.Culture.Name, "resource", s.Name);
                     _cache.Set(cKey, s);
                 }
             }
