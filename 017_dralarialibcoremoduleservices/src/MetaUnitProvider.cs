@@ -13,7 +13,7 @@ internal class MetaUnitProvider<T>(
     IStringLocalizer<T> stringLocalizer,
     ICache cache,
     IEnumerable<IUnitFactory> factories) : 
-    MetaUnitProvider(typeof(T).Name, logger, stringLocalizer, cache,factories),IMetaProvider<T>;
+    MetaUnitProvider(typeof(T).Assembly.GetName().Name!, logger, stringLocalizer, cache,factories),IMetaProvider<T>;
 
 /// <summary>
 /// Device trees are loaded through the matching unit factory and cached under
