@@ -1,3 +1,4 @@
+using dralaria.boilerplate.common.localization;
 using dralaria.primitives.dto.meta;
 using dralaria.primitives.server.exceptions;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,7 +18,7 @@ internal class MetaUnitProvider<T>(
 
 /// <summary>
 /// Device trees are loaded through the matching unit factory and cached under
-/// "&lt;AsmName&gt;/configuration".
+/// "&lt;AsmName&gt;/&lt;culture&gt;/configuration".
 /// </summary>
 internal class MetaUnitProvider : IMetaProvider
 {
@@ -120,7 +121,8 @@ internal class MetaUnitProvider : IMetaProvider
 
     private ValueTask<MetaDevice> getDevice(CancellationToken token)
     {
-        var key = Path.Combine(AsmName, "configuration");
+        // The tree holds strings localized for the current culture, so each culture has its own entry.
+        var key = Path.Combine(AsmName, (_localizer as ResourceStringLocalizer)?.Culture.Name ?? "", "configuration");
         // The cache decides on reuse, so later calls may return the same tree instance.
         return _cache.Get(key, load, token);
     }
