@@ -1,3 +1,4 @@
+using System.Globalization;
 using dralaria.lib.core.module.containers;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
@@ -29,6 +30,13 @@ public class CoreServicesTests
         Assert.Equal("Hello you", localizer["greeting", "you"].Value);
         Assert.True(localizer["empty"].ResourceNotFound);
         Assert.True(localizer["missing"].ResourceNotFound);
+
+        Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "de"));
+        File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "de", "CoreTestStrings.resx"),
+            """<root><data name="greeting"><value>Hallo {0}</value></data></root>""");
+        services.GetRequiredService<IDriverContext>().SetCulture(CultureInfo.GetCultureInfo("de"));
+        Assert.Equal("Hallo {0}", services.GetRequiredService<IStringLocalizerFactory>().Create("CoreTestStrings", "")["greeting"].Value);
+        File.Open(Path.Combine(AppContext.BaseDirectory, "iv", "CoreTestStrings.resx"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
     }
 
     [Fact]
@@ -45,5 +53,6 @@ public class CoreServicesTests
         await Assert.ThrowsAsync<InvalidOperationException>(async () => await cache.AwaitResult<string>("answer", CancellationToken.None));
         cache.Set("answer", "42");
         Assert.Equal("42", await awaited);
+        Assert.Null(cache.Get<string>("answer"));
     }
 }
