@@ -41,9 +41,10 @@ namespace dralaria.driver.perco.module.api
         ///<inheritdoc/> 
         public async IAsyncEnumerable<object> Start(ConnectionSettings connectionSettings, [EnumeratorCancellation] CancellationToken token)
         {
+            using var loopsCts = CancellationTokenSource.CreateLinkedTokenSource(token);
             var waitState = Api.Connect(connectionSettings, token);
 
-            await using (var enumerator = waitState.GetAsyncEnumerator(token))
+            await using (var enumerator = waitState.GetAsyncEnumerator(loopsCts.Token))
             {
                 // The first item from Connect marks the connection as established; if the sequence
                 // ends first, the session yields nothing and ends.
@@ -65,22 +66,36 @@ namespace dralaria.driver.perco.module.api
                 {
                     // All three loops write into the shared unbounded buffer, which is read only
                     // below.
-                    var eventsTask = processEvents(eventApi, token);
-                    var statesTask = processStates(stateApi, token);
-                    var disconnectTask = processDisconnect(enumerator, token);
+                    var eventsTask = processEvents(eventApi, loopsCts.Token);
+                    var statesTask = processStates(stateApi, loopsCts.Token);
+                    var disconnectTask = processDisconnect(enumerator, loopsCts.Token);
 
                     // Completes the buffer as soon as any loop finishes or fails, so the read loop
-                    // below ends; the other loops keep running until the token is cancelled.
+                    // below ends; the finally there then cancels the other loops.
                     var taskAggregate = TaskAggregate(eventsTask, statesTask, disconnectTask);
 
-                    await foreach (var item in _buffer.Reader.ReadAllAsync(token))
+                    try
                     {
-                        yield return item;
+                        await foreach (var item in _buffer.Reader.ReadAllAsync(token))
+                        {
+                            yield return item;
+                        }
                     }
+                    finally
+                    {
+                        loopsCts.Cancel();
 
-                    // Awaited after the buffer drains so the state and event APIs stay undisposed
-                    // until the aggregate has finished.
-                    await taskAggregate;
+                        // Awaited after the buffer drains so the state and event APIs stay undisposed
+                        // until the aggregate and all loops have finished.
+                        await taskAggregate;
+                        try
+                        {
+                            await Task.WhenAll(eventsTask, statesTask, disconnectTask);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
                 }
             }
         }
