@@ -35,7 +35,7 @@ public class ConfigApi : BaseService, IConfigApi
 
 	public async Task<ApiResult> SetTime(DateTime dt, CancellationToken token)
 	{
-		var rawResult = await PushMessage(getPacket(new TimeConfig()), token);
+		var rawResult = await PushMessage(getPacket(new TimeConfig(dt)), token);
 
 		return HandleResult(rawResult);
 	}

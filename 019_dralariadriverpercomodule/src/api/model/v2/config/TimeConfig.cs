@@ -8,11 +8,16 @@ namespace dralaria.driver.perco.module.api.model.v2.config
     {
         internal const ushort CMND = 0x0402;
 
+        // Unset, as with new TimeConfig(), the current time is sent.
+        private readonly DateTime? _time;
+
+        internal TimeConfig(DateTime time) => _time = time;
+
         public IEnumerable<byte> Serialize()
         {
             var result = new List<byte>();
 
-            var timeNow = DateTime.Now;
+            var timeNow = _time ?? DateTime.Now;
             var dw = (byte)((timeNow.DayOfWeek == DayOfWeek.Sunday) ? 6 : ((int)timeNow.DayOfWeek - 1));
             result.AddRange(
                 new byte[]{
