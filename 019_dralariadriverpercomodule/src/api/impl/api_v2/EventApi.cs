@@ -92,10 +92,13 @@ internal sealed class EventApi : IEventApi, IDataConverter<byte[]>
       var transponceEvents   = Channel.CreateUnbounded<Event>();
       
       // Two readers share one channel writer, so events from ports 18903 and 18906 arrive
-      // interleaved in arrival order. The returned task is discarded, so a failure in either
-      // reader is never observed here and only stops that port.
-      _ = getEvent(transponceEvents.Writer, new IPEndPoint(_address, 18903), token);
-      _ = getEvent(transponceEvents.Writer, new IPEndPoint(_address, 18906), token);
+      // interleaved in arrival order. A failure in one reader only stops that port; once both
+      // readers have ended, the channel is completed and any failure is passed on here.
+      var first  = getEvent(transponceEvents.Writer, new IPEndPoint(_address, 18903), token);
+      var second = getEvent(transponceEvents.Writer, new IPEndPoint(_address, 18906), token);
+      _ = Task.WhenAll(first, second).ContinueWith(
+        t => transponceEvents.Writer.TryComplete(t.Exception?.GetBaseException()),
+        TaskScheduler.Default);
 
       await foreach (var m in transponceEvents.Reader.ReadAllAsync(token))
       {
