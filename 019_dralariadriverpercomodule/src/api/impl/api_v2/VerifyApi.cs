@@ -63,9 +63,17 @@ public class VerifyApi : BaseService, IVerifyApi
         {
             using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
             // Each receive gets its own 90-second limit on top of the caller's token. When it
-            // expires, Receive is cancelled and the exception ends the loop.
+            // expires, Receive is cancelled and the loop starts the next receive.
             cts.CancelAfter(TimeSpan.FromSeconds(90));
-            var rawData = RawData.ParseOne(await this.Transport.Receive(cts.Token));
+            RawData? rawData;
+            try
+            {
+                rawData = RawData.ParseOne(await this.Transport.Receive(cts.Token));
+            }
+            catch (OperationCanceledException) when (!token.IsCancellationRequested)
+            {
+                continue;
+            }
             if (rawData == null || rawData.Command != 0x0207) continue;
             _evQueue.Enqueue(VerifyID.Parse(rawData, typeCode, format, type));
             this._slim.Release();
