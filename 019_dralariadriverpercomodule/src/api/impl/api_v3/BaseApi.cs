@@ -49,15 +49,24 @@ namespace dralaria.driver.perco.module.api.impl.api_v3
       // The semaphore is held until the reply arrives, so a second call waits here rather than
       // taking the first call's answer.
       await _slim.WaitAsync(token);
-      await _writer.WriteAsync(new DataContainer<object>(awaitedObj, obj, ChannelState.SingleUse, _channel), token);
-      var answ = await _channel.Reader.ReadAsync(token);
+      DataContainer answ;
+      try
+      {
+        await _writer.WriteAsync(new DataContainer<object>(awaitedObj, obj, ChannelState.SingleUse, _channel), token);
+        answ = await _channel.Reader.ReadAsync(token);
+      }
+      catch
+      {
+        _slim.Release();
+        throw;
+      }
 
       var str = answ.Data!;
       Logger.LogTrace(new EventId(108, "Perco S-30"), "Message: {0}", str);
       try
       {
         // Released before deserializing, so a bad reply still frees the next caller. If the write
-        // or read above throws, including on cancellation, the release never runs.
+        // or read above throws, including on cancellation, the catch there releases it.
         _slim.Release();
         return JsonSerializer.Deserialize<T>(str);
       }
@@ -76,25 +85,30 @@ namespace dralaria.driver.perco.module.api.impl.api_v3
     internal async IAsyncEnumerable<T?> Subscribe<T>(string awaitedObj, object obj, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
     {
       await _slim.WaitAsync(token);
-
-      await _writer.WriteAsync(new DataContainer<object>(awaitedObj, obj, ChannelState.Handle, _channel), token);
-
-      while (!token.IsCancellationRequested)
+      try
       {
-        // Polls every 250 ms instead of awaiting the read, so the loop notices cancellation even
-        // when no event comes.
-        if (_channel.Reader.Count > 0)
+        await _writer.WriteAsync(new DataContainer<object>(awaitedObj, obj, ChannelState.Handle, _channel), token);
+
+        while (!token.IsCancellationRequested)
         {
-          var answ = await _channel.Reader.ReadAsync();
-          Logger.LogTrace(new EventId(108, "Perco S-30"), "Message: {0}", answ.Data!);
-          yield return JsonSerializer.Deserialize<T>(answ.Data!);
-        }
-        else
-        {
-          await Task.Delay(250);
+          // Polls every 250 ms instead of awaiting the read, so the loop notices cancellation even
+          // when no event comes.
+          if (_channel.Reader.Count > 0)
+          {
+            var answ = await _channel.Reader.ReadAsync();
+            Logger.LogTrace(new EventId(108, "Perco S-30"), "Message: {0}", answ.Data!);
+            yield return JsonSerializer.Deserialize<T>(answ.Data!);
+          }
+          else
+          {
+            await Task.Delay(250);
+          }
         }
       }
-      _slim.Release();
+      finally
+      {
+        _slim.Release();
+      }
     }
 
     internal async Task Unsubscribe(string awaitedObj, CancellationToken token)
