@@ -109,24 +109,29 @@ public class PersonApi : BaseApi, IPersonApi
 		// The user database is locked before batches are written and unlocked after the loop, so
 		// every exit from the loop body must leave the device unlocked at the end.
 		var lockMsg = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateLockDbMessage(), token);
-		int progress = 0;
-		// Progress from WithProgressReporting is mapped onto the 10..90 range, so the stream runs
-		// from 0 through that band; the 10 steps argument sets how often the callback fires.
-		foreach (var userDb in users.WithProgressReporting(p => progress = p, 10, 10, 90))
+		try
 		{
-			var usdbRes = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUserDbMessage(userDb), token);
-			if (usdbRes?.Answer.UserDb == "ok")
+			int progress = 0;
+			// Progress from WithProgressReporting is mapped onto the 10..90 range, so the stream runs
+			// from 0 through that band; the 10 steps argument sets how often the callback fires.
+			foreach (var userDb in users.WithProgressReporting(p => progress = p, 10, 10, 90))
 			{
-				yield return new ApiResult<float>(true, "", 0, progress);
-				continue;
+				var usdbRes = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUserDbMessage(userDb), token);
+				if (usdbRes?.Answer.UserDb == "ok")
+				{
+					yield return new ApiResult<float>(true, "", 0, progress);
+					continue;
+				}
+				// A failed batch unlocks the database and reports failure with code -1, but the loop
+				// keeps going with the next batch.
+				var unLockMsg = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUnlockDbMessage(), token);
+				yield return new ApiResult<float>(false, "", -1, progress);
 			}
-			// A failed batch unlocks the database and reports failure with code -1, but the loop
-			// keeps going with the next batch.
-			var unLockMsg = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUnlockDbMessage(), token);
-			yield return new ApiResult<float>(false, "", -1, progress);
 		}
-
-		var final = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUnlockDbMessage(), token);
+		finally
+		{
+			var final = await base.PushMessage<DbResult>("user_db", AccessFactories.CreateUnlockDbMessage(), CancellationToken.None);
+		}
 	}
 
 	private async Task<ApiResult> writeTimeZones(IAsyncEnumerable<Timezone> timezonesStream, CancellationToken token)
@@ -157,12 +162,16 @@ public class PersonApi : BaseApi, IPersonApi
 			// Intervals are pushed before the week schedules that reference their numbers.
 			foreach (var interval in intervalsWithMessages)
             {
-				await PushMessage<TimezoneResult>(interval.Item2.Set, interval.Item2, token);
+				var tzRes = await PushMessage<TimezoneResult>(interval.Item2.Set, interval.Item2, token);
+				if (tzRes?.Answer.TimeZone != "ok")
+					return new ApiResult(false, "", -1);
             }
 
 			foreach (var timeCritery in timeCriteryMessages)
 			{
-				await PushMessage<TimeCriteryResult>(timeCritery.Set, timeCritery, token);
+				var tcRes = await PushMessage<TimeCriteryResult>(timeCritery.Set, timeCritery, token);
+				if (tcRes?.Answer.TimeCritery != "ok")
+					return new ApiResult(false, "", -1);
 			}
 
 			// weekIndex advances once per source time zone whether the mapping already exists or
