@@ -82,10 +82,10 @@ internal static class BitExt
         for (int i = lastPos; i >= startPos; i--)
         {
             int a1 = ar[i] >> shiftLenght;
-            int a2 = ((ar[i] & 7) << (8 - shiftLenght));
+            int a2 = ((ar[i] & ((1 << shiftLenght) - 1)) << (8 - shiftLenght));
 
             ar[i] = (byte)a1;
-            ar[i-1] = (byte)((ar[i-1] & 127) | a2);
+            ar[i-1] = (byte)((ar[i-1] & (0xFF >> shiftLenght)) | a2);
         }
     }
 }
