@@ -13,7 +13,7 @@ namespace dralaria.driver.perco.module.api.model.v2.config
         private string _pass;
         private string _key;
         private static Random _random;
-        private static ushort _sessionID;
+        private ushort _sessionID;
 
         public ushort RealSize { get { return 64; } }
         public ushort Command { get { return CMND; } }
@@ -83,7 +83,7 @@ namespace dralaria.driver.perco.module.api.model.v2.config
 
         internal static IEnumerable<byte> GetClearKey(string key, ushort sessionID)
         {
-            var result = new List<byte>();
+            var result = new List<byte>(new byte[key.Length == 0 ? 0 : key.Length + 1]);
 
             // сериализуем ключ сесии
             byte sessionMsb = (byte)(sessionID >> 8);
@@ -100,7 +100,7 @@ namespace dralaria.driver.perco.module.api.model.v2.config
                 newValue = (byte)(newValue << 5);
                 currentOld = (byte)(currentOld >> 3);
                 result[i] = (byte)((result[i] & 0x1f) | newValue);
-                result[i] = currentOld;
+                result[i + 1] = currentOld;
             }
 
             return result;
