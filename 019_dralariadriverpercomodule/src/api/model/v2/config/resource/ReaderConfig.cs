@@ -54,7 +54,7 @@ namespace dralaria.driver.perco.module.api.model.v2.config.resource
             result.Add(_reader.TimeActOutput); //12 байт
             result.Add(_reader.TimeNormOutput); //13 байт
             result.Add(_reader.TimeActOutputVisitor); //14 байт
-            result.Add(_reader.TimeCharActOutputUser); //15 байт
+            result.Add(_reader.TimeActOutputUser); //15 байт
             result.Add(_reader.RuleNum); //16 байт
 
             tempByte = 0x00; //17 байт
