@@ -8,7 +8,7 @@ namespace dralaria.driver.perco.module.api.model.v2.control
         private byte _address;
         private bool _arm;
 
-        public ushort RealSize { get { return 1; } }
+        public ushort RealSize { get { return 2; } }
 
         public ushort Command { get { return CMND; } }
 
