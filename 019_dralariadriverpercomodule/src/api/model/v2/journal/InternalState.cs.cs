@@ -27,9 +27,9 @@ namespace dralaria.driver.perco.module.api.model.v2.journal
             {
                 for (int i = 0; i < lng; i++)
                 {
-                    // Non-zone blocks skip addresses 5 to 8, so index 5 maps to address 9; zones
-                    // use the index as is.
-                    int addr = lng == 16 ? i : (i > 4 ? (i + 4) : i);
+                    // Non-zone blocks start at address 1 and skip addresses 5 to 8, so index 4 maps
+                    // to address 9; zones use the index as is.
+                    int addr = lng == 16 ? i : (i > 3 ? (i + 5) : (i + 1));
                     lst.Add(func(addr, data[pos + i]));
                 }
             }
