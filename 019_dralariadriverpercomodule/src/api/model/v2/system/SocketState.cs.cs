@@ -37,9 +37,8 @@ namespace dralaria.driver.perco.module.api.model.v2.system
                 LocalPort = data.ToIntX<ushort>(13, 2),
                 RemotePort = data.ToIntX<ushort>(15, 2)
             };
-            // Any count above zero adds exactly one more record from the next 16 bytes, so at most
-            // two states are ever returned.
-            if (count > 0) yield return Parse(data.Skip(16), 0).First();
+            // Each unit of count adds one more record from the following 16 bytes.
+            if (count > 0) foreach (var state in Parse(data.Skip(16), count - 1)) yield return state;
         }
     }
 }
