@@ -206,10 +206,9 @@ public static class AccessFactories
     private static bool isVerifyAlcobaryer(IReadOnlyDictionary<string, object> props) => getProp(props, "perco_verify_alcobaryer", defaultValue: 0) > 0;
     private static T getProp<T>(IReadOnlyDictionary<string, object> props, string key, T defaultValue = default)
     {
-        // The value is cast to string before conversion, so a stored non-string value such as a
-        // boxed int throws InvalidCastException instead of falling back to the default. Null and
+        // A stored non-string value such as a boxed int is converted directly. Null and
         // empty strings return the default.
-        if (!props.TryGetValue(key, out object val) || string.IsNullOrEmpty((string)val) || !tryConvertTo<T>(val, out T result))
+        if (!props.TryGetValue(key, out object val) || string.IsNullOrEmpty(Convert.ToString(val)) || !tryConvertTo<T>(val, out T result))
         {
             return defaultValue;
         }
