@@ -225,7 +225,7 @@ public class PercoDiscovery : IDiscovery
         using var tokenSource = CancellationTokenSource.CreateLinkedTokenSource(token);
         tokenSource.CancelAfter(TimeSpan.FromSeconds(15));
 
-        var tr = await _factoryV3.GetTransport<string>(address.ToString(), null, token);
+        var tr = await _factoryV3.GetTransport<string>(address.ToString(), null, tokenSource.Token);
 
         _logger.LogDebug(new EventId(108, "Perco S-30"), "Discovery API Perco v3: address {address}", address);
 
@@ -233,9 +233,9 @@ public class PercoDiscovery : IDiscovery
 
         var j = JsonSerializer.Serialize(get);
 
-        await tr.Send(j, token);
+        await tr.Send(j, tokenSource.Token);
 
-        var str = await tr.Receive(token);
+        var str = await tr.Receive(tokenSource.Token);
         var info = JsonSerializer.Deserialize<Sysinfo>(str);
 
         // type_device here is the upper-cased product name, while the UDP path stores the numeric
@@ -268,8 +268,9 @@ public class PercoDiscovery : IDiscovery
             }
             catch (Exception ex)
             {
-                // Receive errors are logged and the loop goes on. Only the loop condition ends it.
+                // Receive errors are logged and the loop goes on, unless the token is cancelled.
                 _logger.LogError(new EventId(108, "Perco S-30"), "Perco discovery UDP ex {ex}", ex);
+                if (token.IsCancellationRequested) break;
                 continue;
             }
 
