@@ -278,6 +278,8 @@ internal class PersonApi : BaseApi, IPersonApi
 
         var userResult = await PushMessage<UserResult>("user",
             AccessFactories.CreateUserMessage(person), token);
+        if (userResult.Answer.User?.ToLower() != "ok")
+            return new ApiResult(false, "", -1);
 
         await PushMessage<RightUserResult>("right_user",
             AccessFactories.CreateRightUserMessage(person, device.DeviceTimeZoneOffset), token);
