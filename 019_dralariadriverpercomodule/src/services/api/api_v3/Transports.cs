@@ -84,6 +84,7 @@ internal class UserDbBuilder
             return true;
         }
 
+        _temp = new UserDb(_options, _users.ToList(), _userRights.ToList(), _rightsExdev.ToList(), _uids.ToList());
         return false;
         
     }
