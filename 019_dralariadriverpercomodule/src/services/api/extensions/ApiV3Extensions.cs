@@ -72,7 +72,7 @@ internal static class ApiV3Extensions
 
     internal static DeviceOutput Create(this ReaderConfig reader) => new()
     {
-        Address = reader.Number,
+        Address = reader.Number + 1,
         DeviceType = "DRALARIA_PERCO_READER_OBJ",
         Settings = new Dictionary<string, object>
         {
