@@ -93,10 +93,9 @@ namespace dralaria.driver.perco.module.services.extensions
             var state_d = unit.CreateState("DISCONNECTED", localizer[("state_" + unit.InternalType + "_DISCONNECTED").ToLower()], !isConnected);
             var state_c = unit.CreateState("CONNECTED", localizer[("state_" + unit.InternalType + "_CONNECTED").ToLower()], isConnected);
 
-            // The || stops at the first update that reports a change, so the disconnected state is
-            // only updated when the connected update reported none; a non-null result means at
-            // least one of the two changed.
-            if (unit.ListCurrentStates.Update(state_c) || unit.ListCurrentStates.Update(state_d))
+            // The | evaluates both updates, so both states are always updated; a non-null result
+            // means at least one of the two changed.
+            if (unit.ListCurrentStates.Update(state_c) | unit.ListCurrentStates.Update(state_d))
             {
                 return unit.ListCurrentStates;
             }
