@@ -61,9 +61,9 @@ public class ApiFactoryV2
 
     public async ValueTask<VerifyApi> CreateVerifyApi(IPAddress address, ushort session, CancellationToken token)
     {
-        // Uses the CONFIG port, the same as the config service, and does no login.
-        var transport = await _transportFactory.ConnectTcpSocket(new(address, CONFIG), new DataConverter(), token);
-        return new(new(address, CONFIG), transport, session);
+        // Uses the VERIFY port and does no login.
+        var transport = await _transportFactory.ConnectTcpSocket(new(address, VERIFY), new DataConverter(), token);
+        return new(new(address, VERIFY), transport, session);
     }
 
     private class DataConverter : IDataConverter<byte[]>
