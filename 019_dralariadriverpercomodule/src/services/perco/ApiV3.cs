@@ -239,24 +239,34 @@ internal sealed class ApiV3 : IPercoApi<ApiFactoryV3>
         // memory until they are read.
         var buf = Channel.CreateUnbounded<object>();
 
+        using var processCts = CancellationTokenSource.CreateLinkedTokenSource(token);
+
         // NOTE: start processes
-        var eventProcess = processEvents(eventApi, buf, token);
-        var statProcess = processStates(stateApi, buf, token);
+        var eventProcess = processEvents(eventApi, buf, processCts.Token);
+        var statProcess = processStates(stateApi, buf, processCts.Token);
 
         var verifyApi = await GetVerifyApi(token);
 
-        var verifyProcess = processVerification(verifyApi, buf, token);
+        var verifyProcess = processVerification(verifyApi, buf, processCts.Token);
 
         // This loop ends when any producer completes the channel or the token is cancelled.
-        // Leaving it disposes the APIs and runs the deferred disconnect.
-        await foreach (var item in buf.Reader.ReadAllAsync(token))
+        // Leaving it stops and awaits the producers, then disposes the APIs and runs the deferred disconnect.
+        try
         {
-            // NOTE: push events and requests
-            if (item is PercoStateCollection array)
-                foreach (var state in array.States)
-                    yield return state;
-            else
-                yield return item;
+            await foreach (var item in buf.Reader.ReadAllAsync(token))
+            {
+                // NOTE: push events and requests
+                if (item is PercoStateCollection array)
+                    foreach (var state in array.States)
+                        yield return state;
+                else
+                    yield return item;
+            }
+        }
+        finally
+        {
+            processCts.Cancel();
+            await Task.WhenAll(eventProcess, statProcess, verifyProcess);
         }
     }
 
