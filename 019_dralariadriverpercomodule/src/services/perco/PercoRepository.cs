@@ -22,8 +22,7 @@ public class PercoRepository : IPercoRepository
     public PercoRepository(ILogger<PercoRepository> logger, PercoContext context)
     {
         (_logger, _context) = (logger, context);
-        // Semaphore count 1 gives mutual exclusion. Release is not in a finally block, so an
-        // exception between wait and release leaves it held.
+        // Semaphore count 1 gives mutual exclusion; each method releases it in a finally block.
         _slim = new(1, 1);
     }
 
@@ -31,8 +30,15 @@ public class PercoRepository : IPercoRepository
     {
         _logger.LogDebug(DriverConsts.LogId, "Perco repository getting device {id}", id);
         await _slim.WaitAsync(token);
-        var device = await _context.PercoDevices.FindAsync(new object[] { id }, token);
-        _slim.Release();
+        PercoDevice? device;
+        try
+        {
+            device = await _context.PercoDevices.FindAsync(new object[] { id }, token);
+        }
+        finally
+        {
+            _slim.Release();
+        }
         // Returns a shallow record copy, so edits by callers do not touch the tracked entity;
         // saving still goes through UpdateDevice.
         return device is not null ? device with { } : null;
@@ -41,8 +47,15 @@ public class PercoRepository : IPercoRepository
     public async ValueTask<PercoDevice?> GetDevice(Expression<Func<PercoDevice, bool>> predicate, CancellationToken token)
     {
         await _slim.WaitAsync(token);
-        var device = await _context.PercoDevices.FirstOrDefaultAsync(predicate, token);
-        _slim.Release();
+        PercoDevice? device;
+        try
+        {
+            device = await _context.PercoDevices.FirstOrDefaultAsync(predicate, token);
+        }
+        finally
+        {
+            _slim.Release();
+        }
         if (device is not null)
         {
             _logger.LogDebug(DriverConsts.LogId, "Perco repository getting device {0}", device);
@@ -54,8 +67,15 @@ public class PercoRepository : IPercoRepository
     public async ValueTask<PercoTimeZone> GetTimeZone(Guid id, CancellationToken token)
     {
         await _slim.WaitAsync(token);
-        var timeZone = await _context.PercoTimeZones.FindAsync(new object[] { id }, token);
-        _slim.Release();
+        PercoTimeZone? timeZone;
+        try
+        {
+            timeZone = await _context.PercoTimeZones.FindAsync(new object[] { id }, token);
+        }
+        finally
+        {
+            _slim.Release();
+        }
         // Declared non-nullable but returns null when the id is not found.
         return timeZone is not null ? timeZone with { } : null;
     }
@@ -63,8 +83,15 @@ public class PercoRepository : IPercoRepository
     public async ValueTask<PercoTimeZone?> GetTimeZone(Expression<Func<PercoTimeZone, bool>> predicate, CancellationToken token)
     {
         await _slim.WaitAsync(token);
-        var timeZone = await _context.PercoTimeZones.FirstOrDefaultAsync(predicate, token);
-        _slim.Release();
+        PercoTimeZone? timeZone;
+        try
+        {
+            timeZone = await _context.PercoTimeZones.FirstOrDefaultAsync(predicate, token);
+        }
+        finally
+        {
+            _slim.Release();
+        }
         return timeZone is not null ? timeZone with { } : null;
     }
 
@@ -72,62 +99,73 @@ public class PercoRepository : IPercoRepository
     {
         _logger.LogDebug(DriverConsts.LogId, "Perco repository update device {0}", percoDevice);
         await _slim.WaitAsync(token);
-        var device = await _context.PercoDevices.FindAsync(new object[] { percoDevice.PercoDeviceId }, token);
-        if (device is not null)
+        try
         {
-            device.LastId = percoDevice.LastId;
-            device.DeviceTimeZoneOffset = percoDevice.DeviceTimeZoneOffset;
-            // Replaces the tracked collection reference with the caller's list instead of merging
-            // it item by item.
-            device.TimeZones = percoDevice.TimeZones;
+            var device = await _context.PercoDevices.FindAsync(new object[] { percoDevice.PercoDeviceId }, token);
+            if (device is not null)
+            {
+                device.LastId = percoDevice.LastId;
+                device.DeviceTimeZoneOffset = percoDevice.DeviceTimeZoneOffset;
+                // Replaces the tracked collection reference with the caller's list instead of merging
+                // it item by item.
+                device.TimeZones = percoDevice.TimeZones;
+            }
+            else
+            {
+                // A copy is added so the caller's instance stays untracked.
+                await _context.AddAsync(percoDevice with { }, token);
+            }
+            await _context.SaveChangesAsync(token);
         }
-        else
+        finally
         {
-            // A copy is added so the caller's instance stays untracked.
-            await _context.AddAsync(percoDevice with { }, token);
+            _slim.Release();
         }
-        await _context.SaveChangesAsync(token);
-        _slim.Release();
     }
 
     public async ValueTask UpdateTimeZone(PercoTimeZone timeZone, CancellationToken token)
     {
         _logger.LogDebug(DriverConsts.LogId, "Perco repository update timezone {0}", timeZone);
         await _slim.WaitAsync(token);
-        // The time zone has to carry a device with an id; without one nothing is saved.
-        if (timeZone.Device is not { PercoDeviceId: var deviceId })
+        try
         {
-            // неизвестное устройство при обновлении временной зоны
-            _logger.LogError(DriverConsts.LogId, "Perco repository update timezone {0} is failed, device clone isn't pinned", timeZone);
+            // The time zone has to carry a device with an id; without one nothing is saved.
+            if (timeZone.Device is not { PercoDeviceId: var deviceId })
+            {
+                // неизвестное устройство при обновлении временной зоны
+                _logger.LogError(DriverConsts.LogId, "Perco repository update timezone {0} is failed, device clone isn't pinned", timeZone);
+                return;
+            }
+
+            var device = await _context.PercoDevices.FindAsync(new object[] { deviceId }, token);
+            if (device is null)
+            {
+                // устройство не создано
+                _logger.LogError(DriverConsts.LogId, "Perco repository update timezone {0} is failed, device isn't created", timeZone);
+                return;
+            }
+
+            // The zones are loaded first; a device still without a list gets an empty one.
+            await _context.Entry(device).Collection(x => x.TimeZones).LoadAsync(token);
+            device.TimeZones ??= new List<PercoTimeZone>();
+            var item = device.TimeZones.FirstOrDefault(x => x.PercoTimeZoneId == timeZone.PercoTimeZoneId);
+
+            if (item is not null)
+            {
+                item.OriginalTimeZone = timeZone.OriginalTimeZone;
+                item.DeviceTimeZone = timeZone.DeviceTimeZone;
+            }
+            else
+            {
+                // New zones are linked to the tracked device instead of the caller's copy, which keeps
+                // EF from trying to insert the device again.
+                await _context.PercoTimeZones.AddAsync(timeZone with { Device = device }, token);
+            }
+            await _context.SaveChangesAsync(token);
+        }
+        finally
+        {
             _slim.Release();
-            return;
         }
-
-        var device = await _context.PercoDevices.FindAsync(new object[] { deviceId }, token);
-        if (device is null)
-        {
-            // устройство не создано
-            _logger.LogError(DriverConsts.LogId, "Perco repository update timezone {0} is failed, device isn't created", timeZone);
-            _slim.Release();
-            return;
-        }
-
-        // Devices loaded without their zones are given an empty list so the lookup below works.
-        device.TimeZones ??= new List<PercoTimeZone>();
-        var item = device.TimeZones.FirstOrDefault(x => x.PercoTimeZoneId == timeZone.PercoTimeZoneId);
-
-        if (item is not null)
-        {
-            item.OriginalTimeZone = timeZone.OriginalTimeZone;
-            item.DeviceTimeZone = timeZone.DeviceTimeZone;
-        }
-        else
-        {
-            // New zones are linked to the tracked device instead of the caller's copy, which keeps
-            // EF from trying to insert the device again.
-            await _context.PercoTimeZones.AddAsync(timeZone with { Device = device }, token);
-        }
-        await _context.SaveChangesAsync(token);
-        _slim.Release();
     }
 }
