@@ -84,7 +84,7 @@ internal static class ApiExtension
         var disconnected = unit.CreateState("DISCONNECTED", (string)localizer[$"state_{unit.InternalType}_DISCONNECTED".ToLower()], !st.IsConnected);
         var connected = unit.CreateState("CONNECTED", (string)localizer[$"state_{unit.InternalType}_CONNECTED".ToLower()], st.IsConnected);
         // Returns null when neither state update reports a change, so callers send nothing.
-        return unit.ListCurrentStates.Update(connected) || unit.ListCurrentStates.Update(disconnected) ? unit.ListCurrentStates : null;
+        return unit.ListCurrentStates.Update(connected) | unit.ListCurrentStates.Update(disconnected) ? unit.ListCurrentStates : null;
     }
 
     public static IStates? GetState(this IUnit unit, IStringLocalizer localizer, PercoState st)
