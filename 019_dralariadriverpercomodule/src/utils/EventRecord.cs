@@ -10,7 +10,7 @@ internal record struct EventRecord(string UnitName, string Uid, string FriendlyN
     /// <summary>
     /// Copies any IEvent into this value record, taking its values field by field.
     /// </summary>
-    public EventRecord(IEvent e) : this(e.UnitName, e.Uid, e.FriendlyName, e.Description, e.WasCreated, e.Type, e.Id, e.WasCreated, e.Settings, e.ModelUID)
+    public EventRecord(IEvent e) : this(e.UnitName, e.Uid, e.FriendlyName, e.Description, e.WasOccurred, e.Type, e.Id, e.WasCreated, e.Settings, e.ModelUID)
     {
         InternalType = e.InternalType;
         EventFlags = e.EventFlags;
