@@ -120,28 +120,32 @@ internal class PersonApi : BaseApi, IPersonApi
         var lockResult = await PushMessage<DbResult>("user_db",
             AccessFactories.CreateLockDbMessage(), token);
 #pragma warning disable CS0612
-        // ReSharper disable once BadPreprocessorIndent
-        int progress = 0;
-        // progress is updated by the enumeration helper before each table is pushed, so each yield
-        // reports the current position.
-        foreach (var userDb in userDbs.WithProgressReporting(i => progress = i))
+        try
         {
-            var pushResult = await PushMessage<DbResult>("user_db",
-                AccessFactories.CreateUserDbMessage(userDb), token);
-            // A null result counts as failure and stops the stream after unlocking.
-            if (pushResult?.Answer.UserDb == "ok")
+            // ReSharper disable once BadPreprocessorIndent
+            int progress = 0;
+            // progress is updated by the enumeration helper before each table is pushed, so each yield
+            // reports the current position.
+            foreach (var userDb in userDbs.WithProgressReporting(i => progress = i))
             {
-                yield return new ApiResult<float>(true, "", 0, progress);
-                continue;
+                var pushResult = await PushMessage<DbResult>("user_db",
+                    AccessFactories.CreateUserDbMessage(userDb), token);
+                // A null result counts as failure and stops the stream; the finally below unlocks.
+                if (pushResult?.Answer.UserDb == "ok")
+                {
+                    yield return new ApiResult<float>(true, "", 0, progress);
+                    continue;
+                }
+                yield return new ApiResult<float>(false, "", -1, progress);
+                yield break;
             }
-            await PushMessage<DbResult>("user_db",
-                AccessFactories.CreateUnlockDbMessage(), token);
-            yield return new ApiResult<float>(false, "", -1, progress);
-            yield break;
         }
-        
-        var unlockResult = await PushMessage<DbResult>("user_db",
-            AccessFactories.CreateUnlockDbMessage(), token);
+        finally
+        {
+            // Sent on every exit, including a throw, a cancelled token or a consumer that stops early.
+            var unlockResult = await PushMessage<DbResult>("user_db",
+                AccessFactories.CreateUnlockDbMessage(), CancellationToken.None);
+        }
 #pragma warning restore CS0612
     }
 
@@ -177,7 +181,8 @@ internal class PersonApi : BaseApi, IPersonApi
             // sent after the sliding part.
             foreach (var weekInterval in weekIntervals)
             {
-                await PushMessage<TimezoneResult>(weekInterval.Item2.Set, weekInterval.Item2, token);
+                var tzRes = await PushMessage<TimezoneResult>(weekInterval.Item2.Set, weekInterval.Item2, token);
+                if (tzRes.Answer.TimeZone != "ok") return new ApiResult(false, "", -1);
             }
 
             // Set "Sliding" timezone
@@ -222,7 +227,8 @@ internal class PersonApi : BaseApi, IPersonApi
 
                         foreach (var slide in slidings)
                         {
-                            await PushMessage<TimezoneResult>(slide.Item2.Set, slide.Item2, token);
+                            var tzRes = await PushMessage<TimezoneResult>(slide.Item2.Set, slide.Item2, token);
+                            if (tzRes.Answer.TimeZone != "ok") return new ApiResult(false, "", -1);
                         }
                     }
                 }
@@ -230,7 +236,8 @@ internal class PersonApi : BaseApi, IPersonApi
 
             foreach (var task in shedules)
             {
-                await PushMessage<TimeCriteryResult>(task.Set, task, token);
+                var tcRes = await PushMessage<TimeCriteryResult>(task.Set, task, token);
+                if (tcRes.Answer.TimeCritery != "ok") return new ApiResult(false, "", -1);
             }
 
             // Stores which device slot this time zone was written to; tzIndex advances only here,
