@@ -158,18 +158,32 @@ namespace dralaria.driver.perco.module.services.perco
                         {
                             // Fork stream proccing
                             var buffer = Channel.CreateUnbounded<object>();
-                            // The producer tasks are started but not awaited. Their lifetime is
-                            // bounded only by the token and by the consumer leaving this loop.
-                            var evnTask = processEvents(eventApi, buffer, token);
-                            var stateTask = processStates(stateApi, buffer, token);
+                            // The producers run on a linked token, cancelled and awaited once the
+                            // consumer leaves this loop, before the APIs are disposed.
+                            using var processCts = CancellationTokenSource.CreateLinkedTokenSource(token);
+                            var evnTask = processEvents(eventApi, buffer, processCts.Token);
+                            var stateTask = processStates(stateApi, buffer, processCts.Token);
 
                             // Both producers complete the writer in their finally blocks, so the
                             // stream ends as soon as either producer stops. One failing or
-                            // finishing ends the read, and the other's exception stays unobserved
-                            // in its task.
-                            await foreach (object? item in buffer.Reader.ReadAllAsync(token))
+                            // finishing ends the read and stops the other.
+                            try
                             {
-                                yield return item;
+                                await foreach (object? item in buffer.Reader.ReadAllAsync(token))
+                                {
+                                    yield return item;
+                                }
+                            }
+                            finally
+                            {
+                                processCts.Cancel();
+                                try
+                                {
+                                    await Task.WhenAll(evnTask, stateTask);
+                                }
+                                catch (Exception)
+                                {
+                                }
                             }
                         }
                     }
