@@ -24,6 +24,7 @@ namespace dralaria.driver.sollavex.service
         private readonly ILogger<SollavexDriver> _logger;
         private readonly IGlobalRepository _context;
         DateTime dateTimeMsg;
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, DateTime> dateTimeMsgByRoot = new();
         public override string Brand => "Sollavex";
 
         public override string Model => "Obelisk";
@@ -153,8 +154,8 @@ namespace dralaria.driver.sollavex.service
         {
             _logger.LogDebug(121, "ParseEvent");
             var msg = EventHelper.ToMessage(ev);
-            // This time of the last received message drives the silence timeout in
-            // CheckStateAsync. It is one field for the whole driver, not one per hub.
+            // This time of the last received message is kept for the whole driver. The silence
+            // timeout in CheckStateAsync uses the per-hub time recorded below.
             dateTimeMsg = DateTime.Now;
 
             // The hub is matched by its sn_device setting against the serial in the message.
@@ -166,6 +167,7 @@ namespace dralaria.driver.sollavex.service
                 _logger.LogDebug(121, $"Root sn: {ev.Device} not found");
                 return;
             }
+            dateTimeMsgByRoot[root.Uid] = DateTime.Now;
 
             var rootConnectState = root.ListCurrentStates.StatesCollection.FirstOrDefault(x => x.State == "CONNECT" && x.IsActive);
             if (rootConnectState is null)
@@ -290,7 +292,7 @@ namespace dralaria.driver.sollavex.service
                     // With remote ping off, the hub is marked offline once no message has arrived
                     // for ping_time minutes (20 by default). The DISCONNECT check stops it being
                     // marked offline again on every loop.
-                    if (connectState is null && (DateTime.Now - dateTimeMsg) > new TimeSpan(0, root.Settings.Get("ping_time", 20), 0))
+                    if (connectState is null && (DateTime.Now - (dateTimeMsgByRoot.TryGetValue(root.Uid, out var lastMsg) ? lastMsg : default)) > new TimeSpan(0, root.Settings.Get("ping_time", 20), 0))
                     {
                         await changeMainStates(root, false);
                     }
@@ -320,7 +322,16 @@ namespace dralaria.driver.sollavex.service
             bool result = false;
             using (Ping p = new Ping())
             {
-                PingReply rep = await p.SendPingAsync(ip, 15000);
+                PingReply rep;
+                try
+                {
+                    rep = await p.SendPingAsync(ip, 15000);
+                }
+                catch (PingException e)
+                {
+                    _logger.LogDebug(121, $"Failed ping {ip} : {e.Message}");
+                    return false;
+                }
                 // Any status other than Success, a timeout included, counts as offline.
                 if (rep.Status == IPStatus.Success)
                 {
