@@ -133,6 +133,16 @@ public class SollavexJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task With_remote_ping_a_hub_whose_address_does_not_resolve_goes_offline_after_its_event()
+    {
+        // A failed name lookup is a failed ping: the watcher goes on and marks the hub offline again.
+        await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["param_remote_ping"] = true, ["client_ip"] = "hub.invalid" }), _cts.Token);
+        await post(new Hub(_port, "key7", "OBL7"), 0, "FIRE", Hub.DETECTED, m => m as IEvent is { Id: "FIRE" } e ? e : null);
+        for (var i = 0; i < 100 && !(await states(Root)).Contains("DISCONNECT"); i++) await Task.Delay(200);
+        Assert.Contains("DISCONNECT", await states(Root));
+    }
+
+    [Fact]
     public void Without_its_settings_section_the_module_registers_nothing()
     {
         var services = new ServiceCollection();
