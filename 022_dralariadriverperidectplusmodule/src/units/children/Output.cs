@@ -14,7 +14,7 @@ public class Output : BaseUnit,
 {
     internal const string INTERNAL_TYPE = "DRALARIA_PERIDECT_PLUS_OUTPUT";
     public Output(string uid, string unitType, string name, ISettings settings)
-        : base(uid, unitType, name, UnitType.INPUT, settings, createStatesContainer(uid, BindsState, Alarms)) { }
+        : base(uid, unitType, name, UnitType.OUTPUT, settings, createStatesContainer(uid, BindsState, Alarms)) { }
 
     private static string[][] BindsState => [[States.UNKNOWN, "ON", "OFF"]];
 
