@@ -28,9 +28,9 @@ internal static class HttpRequestMessageExtension
             .Append(path);
         if (request.Content != null)
         {
-            // Blocks on the body read; Append(byte[]) uses the object overload, so the array's
-            // type name is appended rather than its bytes.
-            content.Append(request.Content.ReadAsByteArrayAsync().Result);
+            // Blocks on the body read; the body bytes are mapped to chars through the same
+            // encoding so they are appended byte for byte.
+            content.Append(_encoder.GetString(request.Content.ReadAsByteArrayAsync().Result));
         }
         
         byte[] contentBinary = _encoder.GetBytes(content.ToString());
