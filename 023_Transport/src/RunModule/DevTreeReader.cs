@@ -384,7 +384,7 @@ internal sealed class DevTreeReader
 		private List<ModuleInfo> _modules;
 		private List<TreeUnit> _units;
 
-		internal IEnumerable<ModuleInfo> Modules => _modules;
+		internal IEnumerable<ModuleInfo> Modules { get { lock (_modules) return _modules.ToArray(); } }
 		internal IEnumerable<TreeUnit> Units => _units;
 
 		internal BoxInfo(Byte number)
@@ -397,8 +397,11 @@ internal sealed class DevTreeReader
 		internal void PushModule(Transport.Parse.BootStatus status)
 		{
 			// Modules are unique by address; repeated boot status replies are ignored.
-			if (!_modules.Any(m => m.Status.ModuleAddress == status.ModuleAddress))
-				_modules.Add(new ModuleInfo(status));
+			lock (_modules)
+			{
+				if (!_modules.Any(m => m.Status.ModuleAddress == status.ModuleAddress))
+					_modules.Add(new ModuleInfo(status));
+			}
 		}
 		internal Boolean PushUnit(TreeUnit unit)
 		{
