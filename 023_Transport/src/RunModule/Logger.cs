@@ -65,6 +65,8 @@ namespace RunModule
 			// Throws if the schema has no "records" message. Both indexes are reset so the next
 			// status packet re-seeds them instead of replaying old records.
 			_recordMessage = schemaObject.messages.First(m => m.name == "records");
+			_recordsRequestCts?.Cancel();
+			_readingInProgress = false;
 			_latestLoggerRecordIndex = null;
 			_lastRequestedIndex = null;
 		}
