@@ -240,9 +240,8 @@ namespace Transport.Parse
         internal static List<byte> BuildLengthDelimeted(ulong number, IEnumerable<byte> data)
         {
             List<byte> result = new(data);
-            // The length is written as one byte, so bodies must stay under 128 bytes to remain a
-            // valid varint.
-            result.Insert(0, (byte)result.Count);
+            // The length is written as a varint ahead of the body.
+            result.InsertRange(0, new VarInt((ulong)result.Count));
             result.InsertRange(0, new MsgHeader(MsgHeader.WireTypes.LengthDelimeted, number).Build());
             return result;
         }
