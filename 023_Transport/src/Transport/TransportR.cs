@@ -123,7 +123,7 @@ namespace Transport
                     }
                     IsReady = true;
                     raiseChannelLink(true);
-                    Stopwatch watchDog = new Stopwatch();
+                    Stopwatch watchDog = Stopwatch.StartNew();
                     while (!token.IsCancellationRequested)
                     {
                         // Each pass writes at most one queued packet, then polls for a read, so
