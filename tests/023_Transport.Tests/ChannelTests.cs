@@ -48,6 +48,14 @@ public class ChannelTests
 		Assert.Equal(["DISCONNECTED"], await host.StatesAsync(DriverHost.Uid, "DISCONNECTED"));
 		Assert.Single(await host.DownloadAsync());
 
+		var silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		var accepted = new List<TcpClient>();
+		_ = Task.Run(async () => { while (true) accepted.Add(await silent.AcceptTcpClientAsync()); });
+		await host.Controller.ApplySettings(DriverHost.Uid, new IxrarenSettings<object>(host.Settings(((IPEndPoint)silent.LocalEndpoint).Port)), default);
+		await DriverHost.Until(() => accepted.Count > 1);
+		silent.Stop();
+
 		await host.Controller.ApplySettings(DriverHost.Uid, new IxrarenSettings<object>(host.Settings()), default);
 		await DriverHost.Until(() => host.Connections > 0);
 		Assert.Equal(["NON_STATEFUL"], await host.StatesAsync(DriverHost.Uid, "NON_STATEFUL"));
