@@ -127,12 +127,13 @@ internal class DeferredAccessLevelApi
         var timeblockApi = await _apiFactory.GetDeferredTimeblockApi(_root, token);
         var isEverywhere = model.IsEverywhere();
         var readerUnits = device.GetReaders().ToList();
-        // Unlike Create, this list keeps duplicate timezones, so a timezone shared by several
-        // access points adds its reader pairs more than once.
+        // As in Create, each timezone is listed once, so a timezone shared by several
+        // access points adds its reader pairs only once.
         var d = isEverywhere
             ? new List<Timezone>(1) { Timezone.Always }
             : model.AccessPoints
                    .Join(readerUnits, x => x.Uid, x => x.Uid, (x, y) => x.Timezone)
+                   .DistinctBy(x => x.Uid)
                    .ToList();
 
         var addTimezones    = new List<ApiAddTimeZone>();
