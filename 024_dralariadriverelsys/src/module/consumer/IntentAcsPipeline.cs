@@ -111,15 +111,16 @@ namespace dralaria.driver.elsys.module.consumer
         {
             var id = item.Device.GetSdkId();
             
-            // The processor is started before it is registered in the dictionary, and the lookup
-            // and insert are not one atomic step.
+            // The processor is registered atomically first and started only by the caller whose
+            // instance was stored.
             if (!_deviceChangeItemsChannels.TryGetValue(id, out var process)) //  create new channel if needed
             {
-                process = new DeviceProcess(item.Device);
+                var newProcess = new DeviceProcess(item.Device);
+                process = _deviceChangeItemsChannels.GetOrAdd(id, newProcess);
                 // Not awaited: the processor runs in the background for the life of the device
                 // channel.
-                ProcessChannel(process , token);
-                _deviceChangeItemsChannels[id] = process;
+                if (ReferenceEquals(process, newProcess))
+                    ProcessChannel(process , token);
             }
 
             await process.Channel.Writer.WriteAsync(item, token);
@@ -172,8 +173,8 @@ namespace dralaria.driver.elsys.module.consumer
                                         "[{service}] Change type of item was unknown, immediate processing. Action: {action}",
                                         nameof(IntentAcsPipeline),
                                         nextItem.Action);
-                                    // An item of unknown type becomes a one-item batch, but
-                                    // changeType stays null, so the check before sending drops it.
+                                    // An item of unknown type becomes a one-item batch and is
+                                    // sent on its own.
                                     changeItems.Add(nextItem);
                                     process.Channel.Reader.TryRead(out _);
                                     break;
@@ -213,7 +214,7 @@ namespace dralaria.driver.elsys.module.consumer
                     if (cts.IsCancellationRequested)
                         timeout = true;
 
-                    if (changeItems.Count > 0 && changeType != null)
+                    if (changeItems.Count > 0)
                     {
                         _logger.LogTrace(DriverConstants.LOG_ID,
                             "[{service}{{{hash}}}] Device changes collected. DeviceId: {device}. Count: {count}. Timeout: {timeout}",
