@@ -167,8 +167,16 @@ internal class ElsysRepository : IElsysRepository
 
         // The transaction semaphore stays held from here until Commit or Rollback releases it, so
         // only one transaction is open at a time and a second caller waits. If this call throws,
-        // the semaphore is never released and every later BeginTransaction blocks.
-        _transaction = await _context.Database.BeginTransactionAsync();
+        // the semaphore is released before the exception is passed on.
+        try
+        {
+            _transaction = await _context.Database.BeginTransactionAsync();
+        }
+        catch
+        {
+            _transactionSemaphore.Release();
+            throw;
+        }
 
         _logger.LogTrace(DriverConstants.LOG_ID, "[{service}] Begin transaction. TransactionId: {transaction}", nameof(ElsysRepository), _transaction.TransactionId);
 
@@ -194,8 +202,15 @@ internal class ElsysRepository : IElsysRepository
         }
 
         _logger.LogTrace(DriverConstants.LOG_ID, "[{service}] Commit transaction. TransactionId: {transaction}", nameof(ElsysRepository), _transaction.TransactionId);
-        await _transaction.CommitAsync(token);
-        _transaction = null;
+        try
+        {
+            await _transaction.CommitAsync(token);
+        }
+        finally
+        {
+            await _transaction.DisposeAsync();
+            _transaction = null;
+        }
     }
 
     /// <summary>
@@ -216,10 +231,17 @@ internal class ElsysRepository : IElsysRepository
         }
 
         _logger.LogTrace(DriverConstants.LOG_ID, "[{service}] Rollback transaction. TransactionId: {transaction}", nameof(ElsysRepository), _transaction.TransactionId);
-        // The transaction is cleared only after the rollback succeeds. If rollback throws, the
-        // field keeps the old transaction even though the semaphore is released.
-        await _transaction.RollbackAsync(token);
-        _transaction = null;
+        // The transaction is disposed and cleared whether or not the rollback succeeds, before the
+        // semaphore is released.
+        try
+        {
+            await _transaction.RollbackAsync(token);
+        }
+        finally
+        {
+            await _transaction.DisposeAsync();
+            _transaction = null;
+        }
     }
     #endregion
 }
