@@ -348,15 +348,16 @@ internal abstract class LinkRepository<T>(
             )
             .Max(x => (int?)x.OuterId);
 
-        // Falls back to the database only when no tracked link matched this device; if tracked
-        // links exist, the database is not queried.
-        maxId ??= await context.Set<T>()
+        // Also queries the database, since saved links are not all tracked; the higher of the two
+        // maxima is used.
+        var dbMaxId = await context.Set<T>()
             .AsNoTracking()
             .Where(x =>
                 x.Device!.ControllerId == controllerId &&
                 x.Device.DeviceId == deviceId
             )
             .MaxAsync(x => (int?)x.OuterId);
+        maxId = new[] { maxId, dbMaxId }.Max();
 
         var nextId = (maxId ?? 0) + 1;
         
