@@ -39,14 +39,12 @@ internal class Elsys2DataConsumer : IDataConsumer
     private volatile int _total;
     private int _currentChunk;
     /// <summary>
-    /// This channel is created once per instance and completed at the end of an upload, so a second
-    /// upload on the same instance finds it already completed.
+    /// This channel is created anew at the start of each upload and completed at the end of it.
     /// </summary>
     private Channel<Progression> _channel = Channel.CreateBounded<Progression>(10);
 
     /// <summary>
-    /// Collected across both pipelines of a full upload and never cleared, so uids from earlier
-    /// uploads on this instance stay in the final count.
+    /// Collected across both pipelines of a full upload and cleared at the start of each upload.
     /// </summary>
     private HashSet<string> _peopleWithLevelConflicts = new();
 
@@ -97,6 +95,10 @@ internal class Elsys2DataConsumer : IDataConsumer
 
         // Progress starts at 10 so that the wipe and push phases fill the range from 10 to 90.
         _progress = 10;
+        _channel = Channel.CreateBounded<Progression>(10);
+        _peopleWithLevelConflicts.Clear();
+        _total = 0;
+        _currentChunk = 0;
         var pushProgressTask = Upload(node, token);
 
         // The caller reads from a bounded channel of 10 while the upload task writes to it, so a
@@ -202,7 +204,7 @@ internal class Elsys2DataConsumer : IDataConsumer
         var asyncEnumerable = _personProvider.FindAllPaged(exampleOfPerson, token);
         await foreach (var response in asyncEnumerable)
         {
-            // The total is taken from the first page only and is never reset within this instance.
+            // The total is taken from the first page of each upload.
             if (_total == 0)
             {
                 _total = response.PageToken.Size;
