@@ -198,11 +198,12 @@ internal class AccessLevelApi
 
         #region Link timezones
 
-        // Unlike Create, timezones are not made distinct here, so a timezone shared by several
-        // access points is looked up and its readers are listed once per access point.
+        // As in Create, each timezone is kept once, so a timezone shared by several access points
+        // is looked up and its readers are listed only once.
         var timezones = !isEverywhere
             ? model.AccessPoints
             .Join(readerUnits, x => x.Uid, y => y.Uid, (x,y) => x.Timezone)
+            .DistinctBy(x => x.Uid)
             .ToList()
             : new List<Timezone>(1) { Timezone.Always };
 
