@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
 using dralaria.driver.elsys.module.service;
+using dralaria.driver.elsys.module.service.db;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
 using dralaria.primitives.@extension;
@@ -11,6 +12,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.server.exceptions;
 using dralaria.primitives.service.interfaces;
 using dralaria.standin.elsys;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Network = dralaria.standin.elsys.ElsysNetworkStandIn;
@@ -118,7 +120,7 @@ public sealed class ElsysDriverTests : IAsyncLifetime
         Uid = uid,
         Bio = new Bio("Ann", uid, "B"),
         Properties = new Properties(blocked, false, false, null, null),
-        AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(new Wiegand(12, card, 3))])
+        AccessData = new AccessData([Level.Everywhere], [new Identifier<Wiegand>(uid, 0, "", new Wiegand(12, card, 3))])
     };
 
     [Fact]
@@ -175,6 +177,7 @@ public sealed class ElsysDriverTests : IAsyncLifetime
         var uids = await Download();
         _people.AddRange([Holder("p1", 345), Holder("p2", 346, blocked: true)]);
         var consumer = Consumer();
+        await consumer.Upload(Root, default).ToListAsync();
         var progress = await consumer.Upload(Root, default).ToListAsync();
         Assert.True(progress.Last().IsDone, string.Join("; ", progress));
         Assert.Equal(1, _network.CardCount);
@@ -185,6 +188,18 @@ public sealed class ElsysDriverTests : IAsyncLifetime
         await Seen(uids[Network.EntryReader], "EVENT0F");
         Assert.Equal(dralaria.boilerplate.data.enumeration.DataError.OK, await Consumer().Update<Person?>(_people[0], null, default));
         Assert.Equal(0, _network.CardCount);
+    }
+
+    [Fact]
+    public async Task A_card_slot_is_taken_above_those_saved_even_when_a_lower_one_is_loaded()
+    {
+        await Download();
+        _people.AddRange([Holder("p1", 345), Holder("p2", 346)]);
+        Assert.True((await Consumer().Upload(Root, default).ToListAsync()).Last().IsDone);
+        using var scope = _provider.CreateScope();
+        var first = scope.ServiceProvider.GetRequiredService<ElsysContext>().ElsysCardLinks.Include(x => x.Device).Single(x => x.OuterId == 1);
+        var slot = await scope.ServiceProvider.GetRequiredService<IElsysRepository>().CardLinkRepository.NextOuterId(first.Device!.ControllerId, first.Device.DeviceId, default);
+        Assert.Equal(3, slot);
     }
 
     [Fact]
