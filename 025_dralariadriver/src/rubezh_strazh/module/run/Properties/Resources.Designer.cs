@@ -239,7 +239,7 @@ namespace dralaria.driver.rubezh_strazh.module.run.Properties {
         
         internal static string ErrorNoConnection {
             get {
-                return ResourceManager.GetString("ErrorNoAlert", resourceCulture);
+                return ResourceManager.GetString("ErrorNoConnection", resourceCulture);
             }
         }
         
