@@ -208,7 +208,7 @@ namespace dralaria.driver.rubezh_strazh.module.run.Utils
                         // A shift day falls a whole number of periods after its start date. For
                         // example, with a start on 1 March and period 4, the days are 1, 5, 9
                         // March and so on.
-                        var isShift = shift.Any(i => date >= i.StartDate.Date && (date-i.StartDate).TotalDays % i.Period == 0);
+                        var isShift = shift.Any(i => date >= i.StartDate.Date && (date-i.StartDate.Date).TotalDays % i.Period == 0);
                         var dayType = "0";
                         // A holiday takes precedence over working and shift days. It is marked "2"
                         // and gets the ShortDay intervals.
