@@ -96,6 +96,12 @@ internal partial class Root : RubezhStrazhTreeBase<string>, IDataConsumer
     public override void Release()
     {
         Log.LogInformation(123, nameof(Release));
+        if (SPR != null)
+        {
+            SPR.OnUserDynamic -= onUserDynamic;
+            SPR.OnLevelDynamic -= onLevelDynamic;
+            SPR.OnTimeZoneDynamic -= onTimeZoneDynamic;
+        }
         _cts.Cancel();
         _cts.Dispose();
     }
