@@ -325,14 +325,14 @@ namespace dralaria.driver.rubezh_strazh_driver.module.api.transport
             tsInterval = (tsTo - tsFrom) / splits;
 
             // With the numbers above, the slices are 1..33, 34..66 and 67..99. Each From is one
-            // past the previous slice's start point, and the last To is clamped to tsTo - 1.
+            // past the previous slice's start point, and the last To is tsTo - 1.
             var intervals = Enumerable
                 .Range(0, splits)
                 .Select(i => tsFrom + (i * tsInterval))
-                .Select(f => new
+                .Select((f, i) => new
                 {
                     From = f + 1,                                                       // в реальные системы оперируют временем только до секунд, требуется отнимать одну секунду для соблюдения правила (включительно и не включительно)
-                    To = Math.Min(f + tsInterval, tsTo - 1)                             // основываясь на предыдущей логике, отнимаем в знаменателе 1 для соблюдения правила 
+                    To = i == splits - 1 ? tsTo - 1 : f + tsInterval                    // основываясь на предыдущей логике, отнимаем в знаменателе 1 для соблюдения правила 
                 });
 
             foreach (var interval in intervals)
