@@ -469,13 +469,13 @@ public static class RubezhMapper
     /// Maps an IXRAREN <see cref="Level"/> to the corresponding Rubezh access-profile UUID.
     /// Everywhere → f4ea1ca5-16b0-4c30-8a73-46b3111f8dd9 (full access)
     /// Nowhere    → 1a1116bf-3baf-4d77-8d8e-9f49b76b032d (no access)
-    /// Other levels use their UID as-is.
+    /// Other levels use their normalized UID, matching <see cref="ToAccessProfile"/>.
     /// </summary>
     private static string mapLevelToProfile(Level level)
     {
         if (level.Uid == Level.Everywhere.Uid) return "f4ea1ca5-16b0-4c30-8a73-46b3111f8dd9";
         if (level.Uid == Level.Nowhere.Uid)    return "1a1116bf-3baf-4d77-8d8e-9f49b76b032d";
-        return level.Uid;
+        return NormalizeUid(level.Uid);
     }
 
     // ─────────────────────────────────────────────────────────────────────
