@@ -269,7 +269,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 // Nowhere level.
                 case Level level:
                     {
-                        var accessProfileUuid = level.Uid;
+                        var accessProfileUuid = RubezhMapper.NormalizeUid(level.Uid);
 
                         var resultLevel = await api.DeleteAccessProfile(accessProfileUuid, token);
                         if (!resultLevel.Success)
