@@ -64,6 +64,9 @@ public class ProtocolTests
             "/api/v1/notification_events?from=51&to=99&page_size=2&cursor=c1"], replies.Asked);
         Assert.Equal([2L, 5, 9, 2, 5, 9], events.Select(e => e.Timestamp));
         Assert.Empty(await Client(replies).GetEvents<NotificationEvent>(10, 5, 2, default).ToListAsync());
+        // Four slices of a range 102 wide are 25 wide each; the last still ends at tsTo - 1.
+        await Client(replies).GetEvents<NotificationEvent>(0, 102, 1, default).ToListAsync();
+        Assert.Contains("/api/v1/notification_events?from=76&to=101&page_size=1", replies.Asked);
     }
 
     [Fact]

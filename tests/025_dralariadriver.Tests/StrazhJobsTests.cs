@@ -205,6 +205,15 @@ public class StrazhJobsTests : ModuleTests
         Assert.Equal(1, Server.Count("staff"));
         Server.Present(1, ((18 << 16) | 4660).ToString(), "a");
         await Until(() => Raised("FORBIDDEN_NO_CARD_USER", door).Length > 0);
+
+        // A level under a braced uid is posted, given to its holders and deleted under the plain uid.
+        var hall = new Level("{HALL}", 2, "Hall", [new AccessPoint(door, "", Timezone.Always, new Dictionary<string, object>())], new Dictionary<string, object>());
+        await consumer.Update<Level?>(null, hall, default);
+        await consumer.Update<Person?>(null, Holder("6b1a0000-0000-4000-8000-000000000003", new Identifier<Wiegand>(new Wiegand(18, 4661, 26)), hall), default);
+        Server.Present(1, ((18 << 16) | 4661).ToString(), "a");
+        await Until(() => Raised("EXECUTED_ACCESS_PROFILE", door).Length > 0);
+        Assert.Equal(boilerplate.data.enumeration.DataError.NONE, await consumer.Update<Level?>(hall, null, default));
+        Assert.Equal(3, Server.Count("access_profiles"));
     }
 
     [Fact]
