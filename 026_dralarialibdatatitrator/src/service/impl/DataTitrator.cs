@@ -6,8 +6,8 @@ using Microsoft.Extensions.Logging;
 namespace dralaria.lib.data_titrator.service.impl;
 
 /// <summary>
-/// Holds one TcpClient for its lifetime; the connection opens lazily on the first Send and is
-/// reused by later calls.
+/// Holds one connection at a time; it opens lazily on Send and is reused by later calls until it
+/// drops.
 /// </summary>
 public class DataTitrator : IDataTitrator
 {
@@ -51,7 +51,7 @@ public class DataTitrator : IDataTitrator
       }
       catch (Exception e)
       {
-         _logger.LogTrace("DataTitrator sending message error: {0}", e);
+         _logger.LogError("DataTitrator sending message error: {0}", e);
       }
    }
 
@@ -85,7 +85,7 @@ public class DataTitrator : IDataTitrator
       }
       catch (Exception e)
       {
-         _logger.LogTrace("DataTitrator sending messages error: {0}", e);
+         _logger.LogError("DataTitrator sending messages error: {0}", e);
       }
    }
 
@@ -93,8 +93,10 @@ public class DataTitrator : IDataTitrator
 
    private async ValueTask openConnection(string ip, int port, CancellationToken token)
    {
-      // A TcpClient whose connect attempt failed cannot connect again, so a later Send fails the
-      // same way.
+      // A TcpClient whose connect attempt failed cannot connect again, so each attempt uses a
+      // new one.
+      _client.Dispose();
+      _client = new TcpClient();
       await _client.ConnectAsync(ip, port, token);
 
       _logger.LogDebug("DataTitrator connected to {0}:{1}", ip, port);
