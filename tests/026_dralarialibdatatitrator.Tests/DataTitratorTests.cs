@@ -42,4 +42,25 @@ public class DataTitratorTests
         await Assert.ThrowsAsync<ObjectDisposedException>(async () =>
             await titrator.Send("127.0.0.1", 1, new Titer("u", "1", "n", DateTime.Now, new Dictionary<string, object>()), CancellationToken.None));
     }
+
+    [Fact]
+    public async Task Send_AfterThePeerDropped_ConnectsAgain()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        using var titrator = new DataTitrator(NullLogger<DataTitrator>.Instance);
+        var titer = new Titer("u", "1", "n", DateTime.Now, new Dictionary<string, object>());
+        await titrator.Send("127.0.0.1", port, titer, CancellationToken.None);
+        using (var dropped = await listener.AcceptTcpClientAsync())
+            dropped.Client.LingerState = new LingerOption(true, 0);
+
+        await Task.Delay(100);
+
+        var again = listener.AcceptTcpClientAsync();
+        await titrator.Send("127.0.0.1", port, titer, CancellationToken.None); // the write fails
+        await titrator.Send("127.0.0.1", port, titer, CancellationToken.None);
+        using var client = await again.WaitAsync(TimeSpan.FromSeconds(1));
+        listener.Stop();
+    }
 }
