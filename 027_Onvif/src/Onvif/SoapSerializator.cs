@@ -188,18 +188,21 @@ public static class SoapSerializator
     private static string DistinguishSoapFromRequest(string response)
     {
         string pref = GetEnvelopePrefix(response);
-        if (string.IsNullOrEmpty(pref))
+        int start = string.IsNullOrEmpty(pref)
+            ? response.IndexOf("<Envelope", StringComparison.Ordinal)
+            : response.IndexOf("<" + pref + ":Envelope", StringComparison.Ordinal);
+        if (start == -1)
         {
             return null;
         }
 
-        return response.Remove(0, response.IndexOf("<" + pref + ":Envelope", StringComparison.Ordinal));
+        return response.Remove(0, start);
     }
 
     /// <summary>
     /// Walks back from the first "Envelope" occurrence to the preceding '&lt;' and collects the
-    /// prefix between them. For "&lt;s:Envelope" it returns "s". It returns null when "Envelope" is
-    /// absent.
+    /// prefix between them. For "&lt;s:Envelope" it returns "s", for "&lt;Envelope" an empty prefix. It
+    /// returns null when "Envelope" is absent.
     /// </summary>
     private static string GetEnvelopePrefix(string response)
     {
@@ -207,6 +210,11 @@ public static class SoapSerializator
         if (envIdx == -1)
         {
             return null;
+        }
+
+        if (envIdx > 0 && response[envIdx - 1] == '<')
+        {
+            return "";
         }
 
         string prefix = "";
