@@ -46,9 +46,10 @@ namespace dralaria.lib.onvif.Implements
 		public void SetCredential(NetworkCredential credential)
 		{
 			_netWorkCredential = credential;
-			// Changes the live handler, so later requests from this instance use the new
-			// credentials.
-			_msgHandler.Credentials = _netWorkCredential;
+			// Drops the current client, so later requests from this instance build one with the
+			// new credentials.
+			_httpClient?.Dispose();
+			_httpClient = null;
 		}
 
 		public NetworkCredential Credential => _netWorkCredential;
@@ -62,8 +63,8 @@ namespace dralaria.lib.onvif.Implements
 		}
 
 		/// <summary>
-		/// Only called after Dispose nulled the client; it replaces the handler and its stored
-		/// credentials.
+		/// Only called after Dispose or SetCredential nulled the client; it replaces the handler
+		/// and its stored credentials.
 		/// </summary>
 		private HttpClient CreateHttpClient()
 		{
