@@ -95,6 +95,7 @@ public class NotifyListener
                 // We will wait here until we either receive a call, or
                 // are closed, which means the listener thread will block/wait.
                 var context = _listener.GetContext();
+                using var httpResponse = context.Response;
 
                 if (!_listener.IsListening)
                 {
