@@ -25,7 +25,7 @@ namespace dralaria.lib.onvif
 
         /// <summary>
         /// WS-Discovery Probe asking for NetworkVideoTransmitter devices. PrepareCommand returns it
-        /// unchanged when no method is given, so every probe carries the same MessageID.
+        /// with a fresh MessageID when no method is given.
         /// </summary>
         public const string FindCamerasEnvelope =
 @"<SOAP-ENV:Envelope xmlns:SOAP-ENV=""http://www.w3.org/2003/05/soap-envelope"" xmlns:a=""http://schemas.xmlsoap.org/ws/2004/08/addressing"">
@@ -55,18 +55,18 @@ namespace dralaria.lib.onvif
         {
             StringBuilder sb = new StringBuilder();
 
-            sb.AppendLine($@"POST {xAddr} HTTP/1.1");
-            sb.AppendLine($@"Host: {uri.Host}:{uri.Port}");
-            sb.AppendLine($@"Content-Type: application/soap+xml; charset=utf-8; action=""{action}""");
+            sb.Append($@"POST {xAddr} HTTP/1.1" + "\r\n");
+            sb.Append($@"Host: {uri.Host}:{uri.Port}" + "\r\n");
+            sb.Append($@"Content-Type: application/soap+xml; charset=utf-8; action=""{action}""" + "\r\n");
 
-            sb.AppendLine($@"Content-Length: {contentLength}");
+            sb.Append($@"Content-Length: {contentLength}" + "\r\n");
 
-            sb.AppendLine($@"Accept-Encoding: gzip, deflate");
+            sb.Append($@"Accept-Encoding: gzip, deflate" + "\r\n");
             // Asks the server to close after the response, so the reply is everything up to end of
             // stream.
-            sb.AppendLine($@"Connection: close");
+            sb.Append($@"Connection: close" + "\r\n");
             // The empty line ends the header block, and the body must follow directly.
-            sb.AppendLine();
+            sb.Append("\r\n");
 
             return sb.ToString();
         }
@@ -100,7 +100,7 @@ namespace dralaria.lib.onvif
         {
             if (onvifCommandMethod == null)
             {
-                return FindCamerasEnvelope;
+                return FindCamerasEnvelope.Replace("urn:uuid:8aff0153-2eb4-4a7e-b619-05940fff5760", "urn:uuid:" + Guid.NewGuid().ToString());
             }
 
             var operationAttr = GetAttribute<OperationContractAttribute>(onvifCommandMethod);
@@ -173,7 +173,7 @@ namespace dralaria.lib.onvif
         {
             if (onvifCommandMethod == null)
             {
-                return FindCamerasEnvelope;
+                return FindCamerasEnvelope.Replace("urn:uuid:8aff0153-2eb4-4a7e-b619-05940fff5760", "urn:uuid:" + Guid.NewGuid().ToString());
             }
 
             OperationContractAttribute operationAttr = GetAttribute<OperationContractAttribute>(onvifCommandMethod);
@@ -341,7 +341,7 @@ namespace dralaria.lib.onvif
             var nonce = Base64Encode(Guid.NewGuid().ToString());
             // 'T' and 'Z' are not format specifiers and appear literally. Milliseconds are kept to
             // three digits.
-            var created = cameraDateTime.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+            var created = cameraDateTime.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", System.Globalization.CultureInfo.InvariantCulture);
             var digest = CreateOnvifDigest(created, password, nonce);
 
             // nameSpace is the prefix used for mustUnderstand and has to match the prefix declared
