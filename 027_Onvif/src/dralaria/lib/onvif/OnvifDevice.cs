@@ -276,6 +276,7 @@ namespace dralaria.lib.onvif
         #region Events
         private Thread _evntThread;
         private CancellationTokenSource _evntsCts;
+        private ManualResetEventSlim _evntDone;
         private TimeSpan _ppSubscriptionTerminationTime = TimeSpan.FromSeconds(60);
         private NotifyListener _notifyListener;
 
@@ -301,8 +302,10 @@ namespace dralaria.lib.onvif
                     _evntsCts = CancellationTokenSource.CreateLinkedTokenSource(token);
                 }                
 
+                _evntDone = new ManualResetEventSlim(false);
                 _evntThread = new Thread(EventsRoutine);
                 _evntThread.Start(new PpThreadInfo { 
+                    Done = _evntDone,
                     Token = _evntsCts.Token, 
                     BlockPullPoint = blockPullPoint,
                     UseExternNotifyListener = _useExternNotifyListener
@@ -321,9 +324,13 @@ namespace dralaria.lib.onvif
                 _evntsCts = null;
                 var thr = _evntThread;
                 _evntThread = null;
+                var done = _evntDone;
+                _evntDone = null;
 
                 cts.Cancel();
                 thr.Join();
+                done.Wait();
+                done.Dispose();
 
                 StopNotifyListener();
 
@@ -426,6 +433,7 @@ namespace dralaria.lib.onvif
             public CancellationToken Token { get; set; }
             public bool BlockPullPoint { get; set; }
             public bool UseExternNotifyListener { get; set; }
+            public ManualResetEventSlim Done { get; set; }
         }
 
         /// <summary>
@@ -518,6 +526,10 @@ namespace dralaria.lib.onvif
             catch (Exception)
             {
 
+            }
+            finally
+            {
+                ((PpThreadInfo)obj).Done.Set();
             }
         }
 
