@@ -153,9 +153,9 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
         var ds1 = await GetDevices(false, token);
 
         foreach (var d in ds1) {
-            // Skips the entry with serial 0, the key used by the placeholder. A device whose
-            // Serial is null fails this test and reaches the Value access below.
-            if (d.Serial == 0) {
+            // Skips the entry with serial 0, the key used by the placeholder, and any device
+            // whose Serial is null.
+            if (d.Serial == null || d.Serial == 0) {
                 continue;
             }
             // A failed add only means the serial is already mapped. The device is still yielded.
@@ -279,9 +279,6 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.SetSettingsAsync(settings, token);
-                    // After re-login the retried call's status is not checked. Returning from here
-                    // only means that the retry did not throw.
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -326,7 +323,6 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.UpdateRelayActionsAsync(relayParams, token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
