@@ -29,9 +29,6 @@ public partial class SmarthubApi : ISmarthubApi {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.AddEmployeeAsync(employee, token);
-                    // The retried call's status is not checked, so a retry that does not throw is
-                    // reported as success.
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -79,10 +76,8 @@ public partial class SmarthubApi : ISmarthubApi {
                 var retryResult = await _client.LoginAsyncEx(token);
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
-                    // Same arguments as the first attempt. As with the other retries, its status
-                    // is not checked.
+                    // Same arguments as the first attempt.
                     result = await _client.RemoveEmployeeAsync(employeeId, string.Empty, string.Empty, string.Empty, string.Empty, default, default, string.Empty, new byte[0], default, token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -130,7 +125,6 @@ public partial class SmarthubApi : ISmarthubApi {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.BlockEmployeeAsync(employeeId, new Dev_grpcEmployee(), token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -175,7 +169,6 @@ public partial class SmarthubApi : ISmarthubApi {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.UnblockEmployeeAsync(employeeId, new Dev_grpcEmployee(), token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
