@@ -189,7 +189,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>
           else
           {
             var relayParam = unit.SelectRelayParams();
-            await api.UpdateRelayActions(relayParam, token);
+            await api.UpdateRelayActions(relayParam, tkn);
           }
         }
       }
@@ -324,6 +324,7 @@ public class BiosmartDriver : Driver<ISmarthubApi>
     {
       await root.DataBus.Write(root.CreateEvent("EVENT_ACTION_FAILED", _localizer["EVENT_ACTION_FAILED".ToLower()], _localizer["action_initialize"]), default);
       yield return new Progression(100, false, DataError.General, "");
+      yield break;
     }
 
     // Only non-null people with access through this root become employees. Requests are collected
