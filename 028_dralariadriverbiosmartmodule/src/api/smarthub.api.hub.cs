@@ -7,7 +7,7 @@ namespace dralaria.driver.biosmart.module.api;
 public partial class SmarthubApi : ISmarthubApi {
     /// <summary>
     /// Uploads one schedule. Error handling matches the employee calls, including the single 401
-    /// retry and the unchecked retry result.
+    /// retry.
     /// </summary>
     public async ValueTask<(bool ok, string error)> AddSchedule(Dev_grpcSchedule timeZone, CancellationToken token) {
         _logger.LogDebug(BiosmartConsts.LogId, "Addition of schedule ({0}) started", timeZone.Id);
@@ -28,7 +28,6 @@ public partial class SmarthubApi : ISmarthubApi {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.AddScheduleAsync(timeZone, token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -74,7 +73,6 @@ public partial class SmarthubApi : ISmarthubApi {
                 var (status, error) = retryResult;
                 if (status == System.Net.HttpStatusCode.OK) {
                     result = await _client.RemoveScheduleAsync(timeZoneId, default, default, default, default, default, default, default, default, token);
-                    return (true, string.Empty);
                 }
                 else {
                     throw new Exception(error);
@@ -258,9 +256,8 @@ public partial class SmarthubApi : ISmarthubApi {
     public async ValueTask AddDevice(Dev_grpcDeviceInfo deviceInfo, CancellationToken token) {
         _logger.LogDebug(BiosmartConsts.LogId, "Device({0}) addition started", deviceInfo.Serial);
 
-        // The cast throws if Serial is null. That exception is raised before the try block, so it
-        // reaches the caller.
-        if (_linkedDevices.ContainsKey((long)deviceInfo.Serial)) {
+        // A device whose serial is not set cannot be mapped, and is skipped like a known one.
+        if (deviceInfo.Serial == null || _linkedDevices.ContainsKey((long)deviceInfo.Serial)) {
             _logger.LogDebug(BiosmartConsts.LogId, "Device({0}) already added", deviceInfo.Serial);
             return;
         }
