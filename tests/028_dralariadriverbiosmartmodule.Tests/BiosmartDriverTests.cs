@@ -192,6 +192,18 @@ public sealed class BiosmartDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Upload_stops_when_the_hub_refuses_to_initialize()
+    {
+        await Download();
+        _people.Add(Holder("p1", 7));
+        await _driver.ApplySettings(Root, Settings(("param_sh_password", "wrong")), default);
+        await Until(() => Raised("EVENT_DISCONNECTED", Root));
+        var consumer = _context.GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == _driver.AsmName).CreateConsumer(Root);
+        Assert.False(Assert.Single(await consumer.Upload(Root, default).ToListAsync()).IsDone);
+    }
+
+    [Fact]
     public async Task Calls_refused_for_an_expired_token_log_in_again()
     {
         _hub.ExpireTokens();
