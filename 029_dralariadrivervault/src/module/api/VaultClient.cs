@@ -81,8 +81,10 @@ namespace dralaria.driver.vault.module.api
 
                 _bearerToken = tokenResponse.AccessToken;
                 _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _bearerToken);
-                // TryAddWithoutValidation does not replace an existing value, so a second login
-                // keeps adding values to these headers.
+                // TryAddWithoutValidation does not replace an existing value, so earlier values
+                // are removed first.
+                _httpClient.DefaultRequestHeaders.Remove("COGITO_CUSTOMER_ID");
+                _httpClient.DefaultRequestHeaders.Remove("COGITO_PARTITION_ID");
                 _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("COGITO_CUSTOMER_ID", _customerId);
                 _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("COGITO_PARTITION_ID", _partitionId);
 
