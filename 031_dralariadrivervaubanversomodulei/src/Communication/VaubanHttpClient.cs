@@ -84,8 +84,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication
                     if (request.Content != null)
                     {
                         // This overrides the application/json content type set just above, so the
-                        // server receives the body typed as "text".
-                        request.Content.Headers.ContentType = new MediaTypeHeaderValue("text");
+                        // server receives the body typed as "text/plain".
+                        request.Content.Headers.ContentType = new MediaTypeHeaderValue("text/plain") { CharSet = "utf-8" };
                     }
 
 
@@ -146,7 +146,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication
                         };
 
                         request.Headers.Add("RequestFormat", "JSON");
-                        request.Content.Headers.ContentType = new MediaTypeHeaderValue("text");
+                        request.Content.Headers.ContentType = new MediaTypeHeaderValue("text/plain") { CharSet = "utf-8" };
                     }
                     // Send the request
                     var response = await client.SendAsync(request);
