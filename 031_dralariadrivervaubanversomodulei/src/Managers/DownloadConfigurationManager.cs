@@ -145,11 +145,14 @@ internal class DownloadConfigurationManager : IDownloadConfigurationManager
                         {
                             result.Add((parentControllerUnit.Uid, doorUnit));
                             
-                            // Each entry in the group adds one reader under the same door unit.
+                            // Each entry in the group whose reader is built adds one reader under the same door unit.
                             foreach (var doorEntry in doorGroup)
                             {
                                 var createdReader = await CreateReaderUnitAsync(doorUnit, server, mediator, readerEntryList, doorEntry.ReaderIndex);
-                                result.Add(createdReader);
+                                if (createdReader.Item2 != null)
+                                {
+                                    result.Add(createdReader);
+                                }
                             }
                         }
                     }
