@@ -179,7 +179,7 @@ internal class EventPolling : IEventPolling
 
     /// <summary>
     /// Returns false once a line-check event (107 start sets connected, 108 end sets disconnected)
-    /// has been applied, telling the caller to stop checking controllers for the rest of the batch;
+    /// has been applied, telling the caller to stop checking that controller for the rest of the batch;
     /// a null controller returns true.
     /// </summary>
     private bool CheckControllerConnection(Controller? controller, int eventTypeNumber)
@@ -264,9 +264,9 @@ internal class EventPolling : IEventPolling
         if (!eventObjectMap.ContainsKey(senderType))
             return null;
         string senderTypeStr = eventObjectMap[senderType];
-        // Only the second character is used as the device index, so "V3x" and "V3" both resolve to
-        // device index "3"; a sender needs at least two characters.
-        string objectIndexString = sender.Substring(1,1);
+        // The digits following the first character form the device index, so "V3x" and "V3" both
+        // resolve to device index "3"; a sender needs at least two characters.
+        string objectIndexString = new string(sender.Skip(1).TakeWhile(c => char.IsDigit(c)).ToArray());
 
         var senderObject = _serverHelper.FindObject(server, senderTypeStr,
             (deviceBase) => deviceBase.DeviceIndex == objectIndexString);
@@ -277,8 +277,8 @@ internal class EventPolling : IEventPolling
     private async IAsyncEnumerable<(DeviceBase? EventSender, EventEntry?, string standaardEventTypeName)> ProcessEvents(Server? server, List<EventEntry>? response)
     {
         using var enumerator = response.GetEnumerator();
-        bool readerHasChanged = true;
-        bool controllerHasChanged = true;
+        var readersChecked = new HashSet<Reader>();
+        var controllersChecked = new HashSet<Controller>();
         
         while (enumerator.MoveNext())
         {
@@ -296,17 +296,19 @@ internal class EventPolling : IEventPolling
             if (string.IsNullOrEmpty(standaardEventTypeName))
                 continue;
 
-            // Only the first reader event in a batch can update reader state: a line-check event
-            // (96 or 97) returns false and stops further reader checks until the next batch, and
-            // any other code keeps checking on.
-            if (eventSender is Reader && readerHasChanged)
-                readerHasChanged = CheckReaderConnection( eventSender as Reader, receivedEvent.EventTypeNumber);
+            // Only the first line-check event (96 or 97) per reader in a batch can update that
+            // reader's state: it returns false and stops further checks of that reader until the
+            // next batch, and any other code keeps checking on.
+            if (eventSender is Reader senderReader && !readersChecked.Contains(senderReader)
+                && !CheckReaderConnection(senderReader, receivedEvent.EventTypeNumber))
+                readersChecked.Add(senderReader);
 
-            // Same rule for controllers with codes 107 and 108; the first line-check event in the
-            // batch sets the controller, its doors and their readers, and later ones in that batch
-            // are ignored.
-            if (eventSender is Controller && controllerHasChanged)
-                controllerHasChanged = CheckControllerConnection( eventSender as Controller, receivedEvent.EventTypeNumber);
+            // Same rule per controller with codes 107 and 108; its first line-check event in the
+            // batch sets the controller, its doors and their readers, and later ones for that
+            // controller in that batch are ignored.
+            if (eventSender is Controller senderController && !controllersChecked.Contains(senderController)
+                && !CheckControllerConnection(senderController, receivedEvent.EventTypeNumber))
+                controllersChecked.Add(senderController);
             
             // Connection state is updated before this check, so disabled devices still track line
             // checks but never have their events yielded.
