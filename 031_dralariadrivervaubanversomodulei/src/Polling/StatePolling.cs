@@ -177,6 +177,7 @@ internal class StatePolling : IStatePolling
                 continue;
             }
 
+            reader.IsDisabled = false;
             reader.Mode = readerResponse.State;
         }
     }
@@ -208,9 +209,9 @@ internal class StatePolling : IStatePolling
                         continue;
                     }
 
-                    CheckControllersAsync(server);
-                    CheckDoorsAsync(server);
-                    CheckReadersAsync(server);
+                    await CheckControllersAsync(server);
+                    await CheckDoorsAsync(server);
+                    await CheckReadersAsync(server);
                 }
                 catch (Exception e)
                 {
