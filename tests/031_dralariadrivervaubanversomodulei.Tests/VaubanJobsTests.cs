@@ -148,12 +148,19 @@ public class VaubanJobsTests : IAsyncLifetime
         _server.Raise("L1", 10, "Access", "Smith", "John", 4660);
         Assert.Equal("Access: John Smith - 4660", (await waitEvent("USER_ACCEPTED", MainIn)).Description);
         Assert.DoesNotContain(_messages.OfType<IEvent>(), e => e.Description.StartsWith("Event "));
+        // A two-digit index names its own device, and each reader takes its own line check in one batch.
+        _server.Raise("L13", 10, "Stray");
+        _server.Raise("L2", 97);
         _server.Raise("L3", 97);
         await waitStates(OfficeIn, s => s.SequenceEqual(["LINK_LOST"]));
+        await waitStates(MainOut, s => s.SequenceEqual(["LINK_LOST"]));
         _server.SetController(2, false);
         await waitStates(Controller2, s => s.SequenceEqual(["DISABLED"]));
+        Assert.DoesNotContain(_messages.OfType<IEvent>(), e => e.Description.StartsWith("Stray"));
         _server.SetReader(1, enabled: false);
         await waitStates(MainIn, s => s.SequenceEqual(["DISABLED"]));
+        _server.SetReader(1, enabled: true);
+        await waitStates(MainIn, s => s.SequenceEqual(["HELD_OPENED"]));
 
         // A stopped server loses the link of the root and of the units below it.
         await _server.Stop();
