@@ -237,10 +237,15 @@ namespace dralaria.driver.cortex.module.services
 
                 }
             }
-            catch (Exception)
+            catch (OperationCanceledException) when (token.IsCancellationRequested)
             {
                 // transports will shut down also when cancellation - this is intentional
                 Logger.LogInformation("Stopped listening to transport due to cancellation.");
+            }
+            catch (Exception ex)
+            {
+                Logger.LogError(Constants.LogID, "Listening to transport failed: " + ex.ToString());
+                await root.SetStates(root.DataBus, Localizer, "DISCONNECTED", token);
             }
         }
 
