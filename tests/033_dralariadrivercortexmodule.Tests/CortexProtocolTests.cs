@@ -108,6 +108,7 @@ public class CortexProtocolTests
         try
         {
             await host.StartAsync();
+            await host.WaitFor<IStates>(l => l.StatesCollection.Any(s => s.Uid == HostJoin.Root && s.State == "DISCONNECTED" && s.IsActive));
             await host.Download(HostJoin.Root);
             var result = (IEvent)await host.Controller.PerformAction(Action(Obj, "DISARM", "1"), default).WaitAsync(TimeSpan.FromSeconds(60));
             Assert.Equal(("ACTION_FAILED", "Disarm - No connection"), (result.Id, result.Description));
