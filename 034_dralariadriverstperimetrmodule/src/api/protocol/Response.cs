@@ -24,9 +24,11 @@ namespace dralaria.driver.st_perimetr.module.api.protocol
                         // Shifts the frame to offset 0 in place so subclass offsets are absolute.
                         // The caller's array is changed, and bytes after the frame remain.
                         Array.Copy(message, index, message, 0, Length);
-                        // The CRC check uses the full array length, so trailing bytes beyond
-                        // Length would shift the position where the CRC is read.
-                        return CheckCRC16(message);
+                        // The CRC check runs over a copy of the frame only, so trailing bytes
+                        // beyond Length do not affect where the CRC is read.
+                        var frame = new byte[Length];
+                        Array.Copy(message, 0, frame, 0, Length);
+                        return CheckCRC16(frame);
                     }
                 }
             }
