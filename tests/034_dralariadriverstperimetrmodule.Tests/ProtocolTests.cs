@@ -27,6 +27,8 @@ public class ProtocolTests
         var response = new CmdSetFullAccess(0xFF, true, "1").GetResponse(answer.ToArray());
         Assert.NotNull(response);
         Assert.True(response.State);
+        // Noise before the frame and bytes after it leave a valid frame accepted.
+        Assert.NotNull(new CmdSetFullAccess(0xFF, true, "1").GetResponse([0x00, .. answer, 0x00]));
         answer[6] ^= 0xFF;
         Assert.Null(new CmdSetFullAccess(0xFF, true, "1").GetResponse(answer));
         Assert.Null(new CmdGetStatus(0xFF).GetResponse([0x10, 0x01, 0x00]));
