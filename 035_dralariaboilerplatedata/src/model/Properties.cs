@@ -57,6 +57,14 @@ public record struct Properties
     public IReadOnlyDictionary<string, object> GetCurrentValues()
         => _values.ToImmutableDictionary();
 
+    public bool Equals(Properties other)
+        => _isBlocked == other._isBlocked && _isGuest == other._isGuest && _antipassback == other._antipassback
+           && _begin == other._begin && _expired == other._expired
+           && (_values is null ? other._values is null : other._values is not null && _values.Keys.ToHashSet().SetEquals(other._values.Keys));
+
+    public override int GetHashCode()
+        => HashCode.Combine(_isBlocked, _isGuest, _antipassback, _begin, _expired);
+
     public Properties()
     {
         _values = new Dictionary<string, object>();
