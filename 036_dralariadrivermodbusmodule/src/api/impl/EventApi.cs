@@ -184,8 +184,8 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 	private void delete(uint interval, string uid)
 	{
 		var register_ = _root.GetNode(uid) as IRegisterUnit;											//	Сама удалённая регистр уже нет в пространстве.
-		// When the register is no longer in the tree, its range cannot be computed, so range
-		// cleanup is skipped and only the polling handler is removed.
+		// When the register is no longer in the tree, its range cannot be computed, so the range
+		// holding its uid is looked up among the known ranges instead.
 		if (register_ is not null)
 		{
 			var (minr, registers) = register_.GetRegisterRange(_options.Value);
@@ -203,6 +203,16 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 			else
 			{
 				_logger.LogWarning(Driver.LogId, "Failed to remove register from the range. Uid: {0}. Range: {1}", uid, range);
+			}
+		}
+		else
+		{
+			foreach (var pair in _rangeRegisters)
+			{
+				if (pair.Value.TryRemove(uid, out _) && pair.Value.IsEmpty && _rangeRegisters.TryRemove(pair.Key, out _))
+				{
+					_logger.LogDebug(Driver.LogId, "Register range was removed. Range: {0}", pair.Key);
+				}
 			}
 		}	
 
