@@ -59,7 +59,7 @@ internal sealed class ModbusApi : IModbusApi
             var coilRegisters = _modbusMaster.ReadCoilsAsync(slaveAddress, startAddress, numberOfPoints);
             // WhenAny does not throw when the wait task is cancelled. It just returns that task,
             // so the comparison decides the outcome.
-            return await Task.WhenAny(coilRegisters, wait(token)) == coilRegisters
+            return await whenAny(coilRegisters, token) == coilRegisters
                    ? new ApiResult<bool[]>(true, await coilRegisters)
                    : new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read coils");
         }
@@ -81,7 +81,7 @@ internal sealed class ModbusApi : IModbusApi
         try
         {
             var inputRegisters = _modbusMaster.ReadInputRegistersAsync(slaveAddress, startAddress, numberOfPoints);
-            return await Task.WhenAny(inputRegisters, wait(token)) == inputRegisters
+            return await whenAny(inputRegisters, token) == inputRegisters
                    ? new ApiResult<ushort[]>(true, await inputRegisters)
                    : new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read inputs");
         }
@@ -102,7 +102,7 @@ internal sealed class ModbusApi : IModbusApi
         try
         {
             var discreteInputRegisters = _modbusMaster.ReadInputsAsync(slaveAddress, startAddress, numberOfPoints);
-            return await Task.WhenAny(discreteInputRegisters, wait(token)) == discreteInputRegisters
+            return await whenAny(discreteInputRegisters, token) == discreteInputRegisters
                    ? new ApiResult<bool[]>(true, await discreteInputRegisters)
                    : new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read discrete inputs");
         }
@@ -123,7 +123,7 @@ internal sealed class ModbusApi : IModbusApi
         try
         {
             var holdingRegisters = _modbusMaster.ReadHoldingRegistersAsync(slaveAddress, startAddress, numberOfPoints);
-            return await Task.WhenAny(holdingRegisters, wait(token)) == holdingRegisters
+            return await whenAny(holdingRegisters, token) == holdingRegisters
                    ? new ApiResult<ushort[]>(true, await holdingRegisters)
                    : new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read holdings");
         }
@@ -146,7 +146,7 @@ internal sealed class ModbusApi : IModbusApi
             // Writes catch no SlaveException, so any slave error from a write propagates to the
             // caller.
             var writeCoils = _modbusMaster.WriteMultipleCoilsAsync(slaveAddress, startAddress, data);
-            return await Task.WhenAny(writeCoils, wait(token)) == writeCoils
+            return await whenAny(writeCoils, token) == writeCoils
                    ? new ApiResult(true)
                    : new ApiResult(false, "Failed to write coil registers");
         }
@@ -169,7 +169,7 @@ internal sealed class ModbusApi : IModbusApi
         try
         {
             var writeHoldings = _modbusMaster.WriteMultipleRegistersAsync(slaveAddress, startAddress, data);
-            return await Task.WhenAny(writeHoldings, wait(token)) == writeHoldings
+            return await whenAny(writeHoldings, token) == writeHoldings
                    ? new ApiResult(true)
                    : new ApiResult(false, "Failed to write holding registers");
         }
@@ -191,6 +191,17 @@ internal sealed class ModbusApi : IModbusApi
     /// never for an uncancellable token.
     /// </summary>
     private static Task wait(CancellationToken token) => Task.Delay(-1, token);
+
+    /// <summary>
+    /// Waits for the request or the token. The inner wait is ended once either one completes.
+    /// </summary>
+    private static async Task<Task> whenAny(Task request, CancellationToken token)
+    {
+        using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
+        var winner = await Task.WhenAny(request, wait(cts.Token));
+        cts.Cancel();
+        return winner;
+    }
 
     public void Dispose()
     {
