@@ -65,12 +65,12 @@ internal static class RepositoryExtensions
 		var ethernetSettings = settings.EthernetSettings;
 		var comSettings = settings.ComSettings;
 
-		// COM devices are matched by port name only; other types need both IP address and port to
-		// match.
+		// COM devices are matched among stored COM devices by port name only; other types need
+		// both IP address and port to match among the stored non-COM devices.
 		var device = await repository.GetDevice(x =>
 			settings.ConnectionType == ConnectionType.Com
-				? x.ComPort == comSettings.ComPort
-				: x.IpAddress == ethernetSettings.IpAddress && x.Port == ethernetSettings.Port, token);
+				? x.ConnectionType == (int)ConnectionType.Com && x.ComPort == comSettings.ComPort
+				: x.ConnectionType != (int)ConnectionType.Com && x.IpAddress == ethernetSettings.IpAddress && x.Port == ethernetSettings.Port, token);
 
 		if (device is not null)
 		{
