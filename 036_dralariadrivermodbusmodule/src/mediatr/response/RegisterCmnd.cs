@@ -12,6 +12,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.server.exceptions;
 using MediatR;
+using System.Globalization;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
 using static dralaria.driver.modbus.module.consts.Reacts;
@@ -159,7 +160,7 @@ internal class RegisterCmnd(IStringLocalizer<RegisterCmnd> localizer, ILogger<Re
                       register.InterpretationType == InterpretationType.UInt2 ? ushort.Parse(registerValue).ToRawData(register) :
                       register.InterpretationType == InterpretationType.Int4 ? int.Parse(registerValue).ToRawData(register) :
                       register.InterpretationType == InterpretationType.UInt4 ? uint.Parse(registerValue).ToRawData(register) :
-                      register.InterpretationType == InterpretationType.Float ? float.Parse(registerValue.Replace('.', ',')).ToRawData(register) :
+                      register.InterpretationType == InterpretationType.Float ? float.Parse(registerValue.Replace(',', '.'), CultureInfo.InvariantCulture).ToRawData(register) :
                       throw new CoreException($"Unknown interpretation type. Type: {register.InterpretationType}", CoreError.DRIVER_CONTROLLER_EXCEPTION);
 
         var result = await modbusApi.WriteHoldingRegisters(device.Address, register.Address, rawData, token);
