@@ -166,6 +166,38 @@ public class ModbusProtocolTests
     }
 
     [Fact]
+    public async Task A_removed_coil_takes_no_more_states_from_a_coil_left_at_its_address()
+    {
+        using var cts = new CancellationTokenSource();
+        var slave = new ModbusDevice(0, 1, 2);
+        _ = slave.Run(cts.Token);
+        var root = new RootSettings(ConnectionType.Tcp, new ConfigurationSettings(1), new EthernetSettings("127.0.0.1", slave.Port), default);
+        using var api = new ModbusApi(root, new NModbus.ModbusFactory(), Options.Create(new ModbusOptions { ReadTimeout = 5000 }), NullLogger.Instance);
+        var device = new DeviceUnit("d", "", settings(("address", 1)));
+        CoilRegisterUnit kept = new("k", "", settings(("polling_interval", 50u))), removed = new("r", "", settings(("polling_interval", 50u)));
+        device.AddChild(kept);
+        device.AddChild(removed);
+        var localizer = new StringLocalizer<ModbusProtocolTests>(new ResourceManagerStringLocalizerFactory(
+            Options.Create(new LocalizationOptions()), NullLoggerFactory.Instance));
+        var events = new EventApi(device, api, Options.Create(new ModbusOptions()), new ConfigurationChangesObservable(), localizer, NullLogger.Instance, cts.Token);
+        _ = Task.Run(async () => { await foreach (var _ in events.Handle(cts.Token)) { } });
+        async Task until(CoilRegisterUnit coil, string state)
+        {
+            for (var i = 0; coil.ListCurrentStates.StatesCollection.SingleOrDefault(s => s.IsActive)?.State != state; i++, await Task.Delay(50))
+                Assert.True(i < 200, state);
+        }
+
+        await until(removed, "DISABLED");
+        device.RemoveChild(removed.Uid);
+        events.NodeIsRemoved(device, removed);
+        slave.Set(1, "coil", 0, 1);
+        await until(kept, "ENABLED");
+        await Task.Delay(200);
+        Assert.Equal("DISABLED", removed.ListCurrentStates.StatesCollection.Single(s => s.IsActive).State);
+        cts.Cancel();
+    }
+
+    [Fact]
     public void Observers_get_each_change_as_its_old_and_new_value()
     {
         var observable = new ConfigurationChangesObservable();
