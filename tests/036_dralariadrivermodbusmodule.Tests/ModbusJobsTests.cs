@@ -127,6 +127,10 @@ public class ModbusJobsTests : IAsyncLifetime
         await act(holding, "READ");
         await waitEvent(e => e.Uid == holding && e.Description == "Value: -5");
         Assert.Equal("ERROR", (await act(holding, "WRITE", settings(("register_value", "x")))).Id);
+        await _driver.ApplySettings(holding, settings(("interpretation_type", (int)consts.InterpretationType.Float)), _cts.Token);
+        Assert.Equal("SYS_INFO", (await act(holding, "WRITE", settings(("register_value", "1.5")))).Id);
+        await act(holding, "READ");
+        await waitEvent(e => e.Uid == holding && e.Description == "Value: 1.5");
         Assert.Equal("ERROR", (await act(discrete, "REGISTER_ENABLE")).Id);
 
         // Settings: a new address of the slave moves the connection there.
