@@ -53,8 +53,8 @@ public class HeartClient : IHeartClient
         ObjectDisposedException.ThrowIf(_disposed, this);
 
         // The timeoutSec argument is ignored; the timeout always comes from options, in
-        // milliseconds.
-        return SDK_HA6535A_GetModuleType(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalMilliseconds);
+        // seconds.
+        return SDK_HA6535A_GetModuleType(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalSeconds);
     }
 
     public int PingTerminal(byte terminalNo, int timeoutSec)
@@ -63,7 +63,7 @@ public class HeartClient : IHeartClient
 
         // The record count call serves as a reachability probe; its value is passed back
         // unchanged.
-        return SDK_HA6535A_GetRecordCount(_tcpSessionId, terminalNo, (int)_options.Timeout.TotalMilliseconds);
+        return SDK_HA6535A_GetRecordCount(_tcpSessionId, terminalNo, (int)_options.Timeout.TotalSeconds);
     }
 
     public double SynchronizeDateTime(byte terminalNo = 1, int timeoutSec = 5)
@@ -72,7 +72,7 @@ public class HeartClient : IHeartClient
 
         // Local time as a 12-digit string, e.g. 3 Feb 2025 14:05:09 gives "250203140509".
         var DateTime = System.DateTime.Now.ToString("yyMMddHHmmss");
-        return SDK_HA6535A_SynchronizeDateTime(_tcpSessionId, terminalNo, (int)_options.Timeout.TotalMilliseconds, DateTime);
+        return SDK_HA6535A_SynchronizeDateTime(_tcpSessionId, terminalNo, (int)_options.Timeout.TotalSeconds, DateTime);
     }
 
     public double ControllDoor(byte moduleNumber, int command)
@@ -80,7 +80,7 @@ public class HeartClient : IHeartClient
         ObjectDisposedException.ThrowIf(_disposed, this);
 
         // The command takes the DriverActions values 0, 1 or 2.
-        return SDK_HA6535A_SetDoorStatus(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalMilliseconds, command);
+        return SDK_HA6535A_SetDoorStatus(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalSeconds, command);
     }
 
     public double AddAccessCard(byte moduleNumber, structAccessCard card)
@@ -88,14 +88,14 @@ public class HeartClient : IHeartClient
         ObjectDisposedException.ThrowIf(_disposed, this);
 
         // The card is passed by ref, so native code works on this method's copy, not the caller's.
-        return SDK_HA6535A_AddAccessCard(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalMilliseconds, ref card);
+        return SDK_HA6535A_AddAccessCard(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalSeconds, ref card);
     }
 
     public double DeleteAccessCard(byte moduleNumber, string card)
     {
         ObjectDisposedException.ThrowIf(_disposed, this);
 
-        return SDK_HA6535A_DeleteAccessCard(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalMilliseconds, card);
+        return SDK_HA6535A_DeleteAccessCard(_tcpSessionId, moduleNumber, (int)_options.Timeout.TotalSeconds, card);
     }
 
     public bool CloseConnection()

@@ -26,9 +26,9 @@ typedef struct {
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 
 /* Sends one line and reads the answer line; 0 on success, -1 when the session fails. */
-static int request(long session, int timeout_ms, const char *line, char *answer, size_t size)
+static int request(long session, int timeout_sec, const char *line, char *answer, size_t size)
 {
-    struct timeval tv = { timeout_ms / 1000, (timeout_ms % 1000) * 1000 };
+    struct timeval tv = { timeout_sec, 0 };
     size_t n = 0;
     int result = -1;
     pthread_mutex_lock(&lock);
@@ -42,10 +42,10 @@ static int request(long session, int timeout_ms, const char *line, char *answer,
     return result;
 }
 
-static int number(long session, int timeout_ms, const char *line)
+static int number(long session, int timeout_sec, const char *line)
 {
     char answer[64];
-    return request(session, timeout_ms, line, answer, sizeof answer) == 0 ? atoi(answer) : -1;
+    return request(session, timeout_sec, line, answer, sizeof answer) == 0 ? atoi(answer) : -1;
 }
 
 long SDK_TcpOpen(const char *ip, unsigned short port)
