@@ -97,8 +97,7 @@ internal class HeartDataConsumer(
 
             // Polls every 200 ms until all terminal tasks finish and reads at most one queued
             // message per pass. Anything still in the channel when the last task completes is
-            // never yielded, and a faulted task is treated as completed and ends the wait without
-            // its exception surfacing here.
+            // never yielded. A faulted task ends the wait, and its exception is then rethrown here.
             while (tasks.All(x => x.IsCompleted) is false)
             {
                 await Task.Delay(200, token);
@@ -109,6 +108,7 @@ internal class HeartDataConsumer(
                     yield return p;
                 }
             }
+            await Task.WhenAll(tasks);
             yield return Progression.CreateDone(string.Empty);
         }
         else
