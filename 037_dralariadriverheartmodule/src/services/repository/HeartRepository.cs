@@ -43,7 +43,7 @@ namespace dralaria.driver.heart.module.services.repository
         {
             _logger.LogDebug(DriverConst.LOG_ID, "Heart repository remove terminal {number}", terminalNumber);
 
-            var context = getContext();
+            await using var context = getContext();
 
             var terminal = await getTerminal(terminalNumber, context, token);
 
@@ -63,7 +63,7 @@ namespace dralaria.driver.heart.module.services.repository
         {
             _logger.LogDebug(DriverConst.LOG_ID, "Heart repository update terminal {number}", terminal.TerminalNumber);
 
-            var context = getContext();
+            await using var context = getContext();
 
             var exist = await getTerminal(terminal.TerminalNumber, context, token);
 
@@ -84,7 +84,7 @@ namespace dralaria.driver.heart.module.services.repository
         {
             _logger.LogDebug(DriverConst.LOG_ID, "Heart repository update card {cardNo}", card.Card);
 
-            var context = getContext();
+            await using var context = getContext();
 
             var terminal = await getTerminal(terminalNumber, context, token);
 
@@ -119,7 +119,7 @@ namespace dralaria.driver.heart.module.services.repository
         {
             _logger.LogDebug(DriverConst.LOG_ID, "Heart repository delete card. Terminal = {terminalNum} card = {cardNo}", terminalNumber, cardNo);
 
-            var context = getContext();
+            await using var context = getContext();
 
             var card = await getCard(terminalNumber, cardNo, context, token);
 
@@ -136,7 +136,7 @@ namespace dralaria.driver.heart.module.services.repository
         /// </summary>
         public async IAsyncEnumerable<HeartCard> GetCardsByTerminal(int terminalNumber, [EnumeratorCancellation] CancellationToken token)
         {
-            var context = getContext();
+            await using var context = getContext();
             await foreach (var card in context.HeartCards.Where(c => c.TerminalNumber == terminalNumber).AsAsyncEnumerable().WithCancellation(token))
             {
                 yield return card;
