@@ -170,6 +170,21 @@ public class HeartJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_controller_that_does_not_answer_fails_the_download_within_its_timeout()
+    {
+        var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        silent.Start();
+        await start(((System.Net.IPEndPoint)silent.LocalEndpoint).Port);
+        await waitStates(Root, s => s.Contains("CONNECTED"));
+        var download = Task.Run(async () =>
+        {
+            await foreach (var _ in _driver.DownloadConfiguration(Root, _cts.Token)) { }
+        });
+        await Assert.ThrowsAsync<InvalidOperationException>(() => download.WaitAsync(TimeSpan.FromSeconds(60)));
+        silent.Stop();
+    }
+
+    [Fact]
     public void Terminal_numbers_and_cards_follow_the_settings_and_the_person()
     {
         var settings = new IxrarenSettings<object>(new Dictionary<string, object> { ["param_terminal_numbers"] = "1, x,0,1,3" });
