@@ -364,6 +364,8 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
     IUnit?     cd          = null;
     Exception? exception   = null;
     var        root        = GetRoot(uid);
+    using var  _           = await root.GetControl(2000,
+                                                   new CoreException("Configuration is changing", CoreError.Busy));
     IUnit      startNode   = getNode(uid);
     // The clone is a snapshot of the tree taken before any change. It supplies the units that are
     // restored when the download fails part-way.
@@ -444,8 +446,9 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
                           parentNode?.Uid ?? "NULL", 
                           string.Join(", ", treeUpdates.Keys));
 
-          throw new CoreException($"Unable to download configuration. Missing parent or node for owner: {parentUid}", 
-                                  CoreError.NotApplicable);
+          exception = new CoreException($"Unable to download configuration. Missing parent or node for owner: {parentUid}", 
+                                        CoreError.NotApplicable);
+          break;
         }
         
         exists = new TreeUpdate(true,
@@ -486,7 +489,8 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
                           upd.Uid, 
                           string.Join(", ", treeUpdates.Keys));
 
-          throw new CoreException($"Unit is not found. Uid: {owner}", CoreError.Unavailable);
+          exception = new CoreException($"Unit is not found. Uid: {owner}", CoreError.Unavailable);
+          break;
         }
 
         // A cached update reuses an existing unit, so that unit is taken off the set of units to
@@ -502,17 +506,26 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
           // A unit with the same unique settings is tolerated only if it is one of the
           // pre-existing units that is about to be removed. Any other match aborts the download.
           if (existingUnit is not null && !grandChildren.ContainsKey(existingUnit.Uid))
-            throw new CoreException($"The configuration already contains an unit with the same unique settings. New: {upd.Uid}. Existing: {existingUnit.Uid}", CoreError.Busy);
+          {
+            exception = new CoreException($"The configuration already contains an unit with the same unique settings. New: {upd.Uid}. Existing: {existingUnit.Uid}", CoreError.Busy);
+            break;
+          }
           
           add(root, managedParent, upd.Unit);
         }
 
         yield return (managedParent.Uid, upd.UnitDto);
       }
+
+      if (exception != null)
+        break;
     }
 
+    if (exception == null && token.IsCancellationRequested)
+      exception = new OperationCanceledException(token);
+
     // Restore path: the children of the start node are deleted, and the clone's children are
-    // re-added directly under root and reported against the clone's uid.
+    // re-added under the start node and reported against the clone's uid.
     if (exception != null)
     {
       foreach (IUnit un in startNode.GetChildren())
@@ -522,8 +535,8 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
 
       foreach (IUnit un in newRootNode.GetChildren())
       {
-        add(root, root, un);
-        Unit t = await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit>(un, AsmName, false), token);
+        add(root, startNode, un);
+        Unit t = await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit>(un, AsmName, false), CancellationToken.None);
 
         yield return (newRootNode.Uid, t);
       }
