@@ -201,9 +201,9 @@ public record StatesContainer : IStates
             b = true;
         }
 
-        // Because getBind includes the state itself, this holds whenever the state belongs to any
-        // group.
-        if (bind.Any(x => x == state.State))
+        // Because getBind includes the state itself, this holds whenever an active state belongs to
+        // any group.
+        if (state.IsActive && bind.Any(x => x == state.State))
         {
             // Binders
             foreach (var svc in _multipleStates.Values.Where(x => bind.Contains(x.State) && x.State != state.State && x.IsActive))
