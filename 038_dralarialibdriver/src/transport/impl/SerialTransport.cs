@@ -166,8 +166,9 @@ internal sealed class SerialTransport<T> : ITransport<T>, IBlockingTransport<T>,
 
     public ValueTask DisposeAsync()
     {
-        if (_isDisposed)
+        if (!_isDisposed)
         {
+            _semaphore.Dispose();
             _serialPort.Close();
             _serialPort.Dispose();
         }
