@@ -47,7 +47,7 @@ namespace dralaria.lib.driver.transport.impl;
             // on the semaphore.
             _isDisposed = true;
             _semaphore?.Dispose();
-            _client.Client.Close();
+            _client.Client?.Close();
         }
 
         /// <inheritdoc />
@@ -126,6 +126,9 @@ namespace dralaria.lib.driver.transport.impl;
         {
             // Waits with no time limit. Only the token ends the wait.
             await _semaphore.WaitAsync(token);
+            var released = false;
+            try
+            {
             
             //Sending data
             await _client.GetStream().WriteAsync(_dataConverter.Map(model), token);
@@ -165,6 +168,7 @@ namespace dralaria.lib.driver.transport.impl;
                 }
                 
                 // Released before conversion, so the converter runs outside the lock.
+                released = true;
                 _semaphore.Release();
 
                 return _dataConverter.Map(responseBuffer.ToArray());
@@ -179,10 +183,17 @@ namespace dralaria.lib.driver.transport.impl;
 
                 // Without a terminator, one read is the whole reply, up to SendBufferSize bytes.
                 // BUFFER_SIZE keeps this equal to ReceiveBufferSize.
+                released = true;
                 _semaphore.Release();
                 
                 return _dataConverter.Map(buf[..bytesRead]
                     .ToArray());
+            }
+            }
+            finally
+            {
+                if (!released)
+                    _semaphore.Release();
             }
         }
         
