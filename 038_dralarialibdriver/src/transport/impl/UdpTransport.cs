@@ -49,7 +49,7 @@ internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IC
 	{
 		_isDisposed = true;
 		_semaphore?.Dispose();
-		_client.Client.Close();
+		_client.Client?.Close();
 		_client.Dispose();
 		
 		return ValueTask.CompletedTask;
@@ -67,7 +67,9 @@ internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IC
 	{
 		await Task.Yield();
 		
-		_client.Close();
+		var family = _client.Client.AddressFamily;
+		_client.Client.Close();
+		_client.Client = new Socket(family, SocketType.Dgram, ProtocolType.Udp);
 	}
 
 	/// <inheritdoc />
@@ -79,6 +81,7 @@ internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IC
 	public async ValueTask<T> Push(T model, int ReceivePackageDelay, CancellationToken token)
 	{
 		await _semaphore.WaitAsync(token);
+		try {
 		
 		// Connects lazily on the first Push. A connected UDP socket sends to the endpoint by
 		// default and receives datagrams only from it.
@@ -97,9 +100,8 @@ internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IC
 			var timeTask = Task.Delay(-1, token);
 
 			await Task.WhenAny(receiveTask, timeTask);
-			// The semaphore is released here whether a datagram arrived or the token was
-			// cancelled.
-			_semaphore.Release();
+			// The semaphore is released by the enclosing finally whether a datagram arrived or
+			// the token was cancelled.
 
 			// A faulted receive also counts as completed, and Result then rethrows its exception
 			// wrapped in AggregateException.
@@ -112,6 +114,7 @@ internal sealed class UdpTransport<T> : ITransport<T>, IBlockingTransport<T>, IC
 
 		// One datagram is one reply. No terminator or length handling applies.
 		return _dataConverter.Map((await Send(model, token)).Buffer);
+		} finally { _semaphore.Release(); }
 	}
 
 	public async ValueTask<T> Push(T model, CancellationToken token) => await Push(model, 0, token);
