@@ -167,48 +167,35 @@ internal sealed class WebTransport<T> : ITransport<T>, IBlockingTransport<T>
         if (_wSocket == null) throw new CommunicationException(await IsAlive(token), "Socket has not been created");
 
         byte[] buffer = new byte[65536];
-        while (true)
+        try
         {
-            token.ThrowIfCancellationRequested();
-            // A fresh 30 s window for each message. On timeout, the bytes gathered so far are
-            // dropped and a new receive starts.
-            using var timeoutCts = new CancellationTokenSource(TimeSpan.FromSeconds(30));
-            using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token, timeoutCts.Token);
-
-            try
+            List<byte> data = new List<byte>();
+            WebSocketReceiveResult result;
+            do
             {
-                List<byte> data = new List<byte>();
-                WebSocketReceiveResult result;
-                do
+                token.ThrowIfCancellationRequested();
+                result = await _wSocket.ReceiveAsync(buffer, token);
+                if (result.CloseStatus.HasValue)
                 {
-                    linkedCts.Token.ThrowIfCancellationRequested();
-                    result = await _wSocket.ReceiveAsync(buffer, linkedCts.Token);
-                    if (result.CloseStatus.HasValue)
+                    // A close status of Empty is not an error, and its bytes are appended.
+                    if (result.CloseStatus != WebSocketCloseStatus.Empty)
                     {
-                        // A close status of Empty is not an error, and its bytes are appended.
-                        if (result.CloseStatus != WebSocketCloseStatus.Empty)
-                        {
-                            throw new CommunicationException(await IsAlive(token), "Connection closed by server");
-                        }
+                        throw new CommunicationException(await IsAlive(token), "Connection closed by server");
                     }
-                    data.AddRange(buffer[..result.Count]);
-                } while (!result.EndOfMessage);
-                return _converter.Map(data.ToArray());
-            }
-            catch (OperationCanceledException) when (timeoutCts.Token.IsCancellationRequested)
-            {
-                continue;
-            }
-            catch (OperationCanceledException)when(token.IsCancellationRequested)
-            {
-                throw; // unpredicted cancellation
-            }
-            catch (Exception ex)
-            {
-                // This also rewraps the close exception above, so its message gains the "Transport
-                // error:" prefix.
-                throw new CommunicationException(await IsAlive(token), $"Transport error: {ex.Message}");
-            }
+                }
+                data.AddRange(buffer[..result.Count]);
+            } while (!result.EndOfMessage);
+            return _converter.Map(data.ToArray());
+        }
+        catch (OperationCanceledException)when(token.IsCancellationRequested)
+        {
+            throw; // unpredicted cancellation
+        }
+        catch (Exception ex)
+        {
+            // This also rewraps the close exception above, so its message gains the "Transport
+            // error:" prefix.
+            throw new CommunicationException(await IsAlive(token), $"Transport error: {ex.Message}");
         }
     }
 
