@@ -68,6 +68,31 @@ public class TransportTests
     }
 
     [Fact]
+    public async Task Tcp_PushAfterACancelledPush_GetsItsReply()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var server = Task.Run(async () =>
+        {
+            using var peer = await listener.AcceptTcpClientAsync();
+            var buffer = new byte[64];
+            await peer.GetStream().ReadAsync(buffer);
+            var read = await peer.GetStream().ReadAsync(buffer);
+            await peer.GetStream().WriteAsync(buffer.AsMemory(0, read));
+        });
+
+        var transport = await factory().ConnectTcpSocket((IPEndPoint)listener.LocalEndpoint, new TextConverter(), CancellationToken.None);
+        var blocking = (IBlockingTransport<string>)transport;
+        using (var cancel = new CancellationTokenSource(200))
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(async () => await blocking.Push("unanswered", cancel.Token));
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
+        Assert.Equal("echo", await blocking.Push("echo", timeout.Token));
+        await server;
+        listener.Stop();
+        await transport.DisposeAsync();
+    }
+
+    [Fact]
     public async Task Tcp_ConnectToClosedPort_Throws()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -85,14 +110,20 @@ public class TransportTests
         using var peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
         var server = Task.Run(async () =>
         {
-            var request = await peer.ReceiveAsync();
-            await peer.SendAsync(Encoding.ASCII.GetBytes("re:" + Encoding.ASCII.GetString(request.Buffer)), request.RemoteEndPoint);
+            for (var i = 0; i < 2; i++)
+            {
+                var request = await peer.ReceiveAsync();
+                await peer.SendAsync(Encoding.ASCII.GetBytes("re:" + Encoding.ASCII.GetString(request.Buffer)), request.RemoteEndPoint);
+            }
         });
 
         var transport = await factory().ConnectUdpSocket((IPEndPoint)peer.Client.LocalEndPoint!, new TextConverter(), CancellationToken.None);
         var reply = await ((IBlockingTransport<string>)transport).Push("ping", CancellationToken.None);
 
         Assert.Equal("re:ping", reply);
+        // After Disconnect the next Push connects again.
+        await transport.Disconnect(CancellationToken.None);
+        Assert.Equal("re:pong", await ((IBlockingTransport<string>)transport).Push("pong", CancellationToken.None));
         await server;
         await transport.DisposeAsync();
     }
