@@ -442,6 +442,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
         byte[]              _header = Array.Empty<byte>();
         int                 _expectedLength;
         int                 _obtainedLength;
+        bool                _pending;
 
         public DataConverter(ILogger logger)
         {
@@ -497,7 +498,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
         bool isBufferEmptyOrInvalid()
         {
             // Both branches mean no partial frame is being collected.
-            return _buffer.Length == 0 || _buffer.All(x => x == 0xFF);
+            return (_buffer.Length == 0 && !_pending) || (_buffer.Length != 0 && _buffer.All(x => x == 0xFF));
         }
 
         bool hasLengthPrefix(ref byte[] data)
@@ -533,6 +534,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
                 _expectedLength = 0;
                 _obtainedLength = 0;
                 _buffer         = Array.Empty<byte>();
+                _pending        = false;
                 throw new InvalidDataException($"Invalid Punktir A message length: {type}");
             }
 
@@ -560,6 +562,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
             // _expectedLength minus this count.
             _obtainedLength = data.Length;
             _buffer      = data;
+            _pending     = true;
             data        = Array.Empty<byte>();
         }
 
@@ -582,6 +585,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
 
             // Clearing the buffer makes the next pass read a fresh length prefix.
             _buffer = Array.Empty<byte>();
+            _pending = false;
             data   = data[remainingLength..];
         }
 
@@ -658,12 +662,12 @@ public class PunktirAApi : IPunktirAApi, IDisposable
     }
 
     /// <summary>
-    /// Any "202" anywhere in the reply text counts as accepted. Every other reply, including other
+    /// A 202 code in the reply's status line counts as accepted. Every other reply, including other
     /// 2xx codes, is reported as BadRequest.
     /// </summary>
     static HttpStatusCode getStatusCode(string result)
     {
-        var match = Regex.Match(result, @"202");
+        var match = Regex.Match(result, @"^HTTP/\d(\.\d)? 202\b");
         return match.Success ? HttpStatusCode.Accepted : HttpStatusCode.BadRequest;
     }
 
