@@ -226,9 +226,9 @@ namespace dralaria.driver.punktir_a.module.models.extensions
                     if (unit is not UnitBase u) continue;
                     
                     // While the unit holds an alarm state, any change other than data 15 or
-                    // changed kind 1 ends processing of the whole batch, not just this change, so
-                    // later changes and segments in the list are not applied.
-                    if (u.ContainAlarmState().Item1 && change.Data != 15 && change.Changed != 1) return;
+                    // changed kind 1 is skipped for this unit only, so later changes and segments
+                    // in the list are still applied.
+                    if (u.ContainAlarmState().Item1 && change.Data != 15 && change.Changed != 1) continue;
                     
                     // Changed kind 10 carries a fault bitmap read per unit type; every other kind
                     // maps data to a state list and takes its first entry, so that list must never
