@@ -114,7 +114,7 @@ public static class StatesExtensions
 				// in place until it is cleared elsewhere. The non-short-circuit | runs SetState
 				// before isChange is OR-ed in, so one earlier change cannot stop later states from
 				// being applied.
-				isChange = !sensor.ContainAlarmState().isAlarm && sensor.SetState(localizer, state) | isChange;
+				isChange = (!sensor.ContainAlarmState().isAlarm && sensor.SetState(localizer, state)) | isChange;
 			}
 
 			if (isChange)
