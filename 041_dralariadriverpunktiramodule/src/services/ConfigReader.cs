@@ -33,8 +33,8 @@ internal static class ConfigReader
         {
             // Children are built in list order and added under the unit just constructed, so each
             // child's parent uid is that unit's uid.
-            var subUnit = CreateUnitFromInternalConfiguration(unit, subDevice, constructor);
-            unit.AddChild(subUnit.Result);
+            var subUnit = await CreateUnitFromInternalConfiguration(unit, subDevice, constructor);
+            unit.AddChild(subUnit);
         }
 
         return unit;
