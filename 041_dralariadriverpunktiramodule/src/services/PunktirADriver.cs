@@ -98,7 +98,7 @@ internal class PunktirADriver : Driver<IPunktirAApi>, IUnitConstructor
                     // reconnects, or returns when the caller's token was cancelled.
                     await result;
                 }
-                catch (OperationCanceledException ex)
+                catch (OperationCanceledException ex) when (token.IsCancellationRequested)
                 {
                     Logger.LogInformation(Constants.LogID, ex, "Operation cancelled exception");
                     root.DeviceLogic?.Dispose();
