@@ -22,10 +22,10 @@ public class EventFramingTests
         var converter = PunktirAApi.GetDataConverter(NullLogger.Instance);
         byte[] stream = [.. Frame(1), .. Frame(2), .. Frame(3)];
         var length = Frame(1).Length;
-        // The first frame whole with half of the second; the rest of the second with two header bytes of the third.
-        int[] cuts = [0, length + length / 2, 2 * length + 2, stream.Length];
+        // The first frame's length alone; the rest of it with half of the second; the rest of the second with two header bytes of the third.
+        int[] cuts = [0, 4, length + length / 2, 2 * length + 2, stream.Length];
         var segments = cuts.Zip(cuts.Skip(1)).Select(c => converter.Map(stream[c.First..c.Second]).Select(x => x.SegmentId).ToArray()).ToArray();
-        Assert.Equal([[1], [2], [3]], segments);
+        Assert.Equal([[], [1], [2], [3]], segments);
     }
 
     [Fact]
