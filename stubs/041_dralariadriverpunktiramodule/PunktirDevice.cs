@@ -29,6 +29,9 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
 
     public bool RemoteControl { get; private set; }
 
+    /// <summary>While set, HTTP requests get no answer, as from a hung controller.</summary>
+    public bool Stalled { get; set; }
+
     public static long Numeric(string ip)
     {
         var b = IPAddress.Parse(ip).GetAddressBytes();
@@ -126,6 +129,7 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
             data.AddRange(buffer[..n]);
         }
         var body = Encoding.Latin1.GetString(data.ToArray(), end + 4, length);
+        while (Stalled) await Task.Delay(100);
         var request = lines[0].Split(' ');
         var (status, content, type) = (request[0], request[1]) switch
         {
@@ -136,7 +140,7 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
         };
         var payload = Encoding.UTF8.GetBytes(content);
         await stream.WriteAsync(Encoding.Latin1.GetBytes(
-            $"HTTP/1.1 {status}\r\nContent-Type: {type}\r\nContent-Length: {payload.Length}\r\nConnection: close\r\n\r\n").Concat(payload).ToArray());
+            $"HTTP/1.1 {status}\r\nDate: {DateTime.UtcNow:R}\r\nContent-Type: {type}\r\nContent-Length: {payload.Length}\r\nConnection: close\r\n\r\n").Concat(payload).ToArray());
     }
 
     string Digest(string text)

@@ -246,4 +246,13 @@ public sealed class PunktirADriverTests : IAsyncLifetime
         await _driver.ApplySettings(Root, Settings(("param_port", _ports.Http)), default);
         await Until(Root, "STATE_CONNECTED");
     }
+
+    [Fact]
+    public async Task Unanswered_status_poll_disconnects_and_the_driver_reconnects()
+    {
+        _device.Stalled = true;
+        await Until(Root, "STATE_DISCONNECTED");
+        _device.Stalled = false;
+        await Until(Root, "STATE_CONNECTED");
+    }
 }
