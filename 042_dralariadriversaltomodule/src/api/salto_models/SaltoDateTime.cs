@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace dralaria.driver.salto.module.api.salto_models
 {
@@ -41,17 +42,17 @@ namespace dralaria.driver.salto.module.api.salto_models
         public override string ToString()
         {
             string strFormat = string.Format("{0}T{1}", DATE_FORMAT, TIME_FORMAT);
-            return _dt.ToString(strFormat);
+            return _dt.ToString(strFormat, CultureInfo.InvariantCulture);
         }
 
         public string ToStrDate()
         {
-            return _dt.ToString(DATE_FORMAT);
+            return _dt.ToString(DATE_FORMAT, CultureInfo.InvariantCulture);
         }
 
         public string ToStrTime()
         {
-            return _dt.ToString(TIME_FORMAT);
+            return _dt.ToString(TIME_FORMAT, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -104,8 +105,8 @@ namespace dralaria.driver.salto.module.api.salto_models
             {
                 tm = getTimeFromString(strDateTime.Substring(idx + 1));
                 // The single-letter month and day patterns take one or two digits, so "2024-3-5"
-                // parses. A null provider means the current culture.
-                dt = DateTime.ParseExact(strDateTime.Substring(0, idx), "yyyy-%M-%d", null);
+                // parses. The invariant culture keeps the Gregorian calendar.
+                dt = DateTime.ParseExact(strDateTime.Substring(0, idx), "yyyy-%M-%d", CultureInfo.InvariantCulture);
                 // Only the time of day is copied, so hour overflow carried into the day is lost:
                 // "T25:00:00" becomes 01:00:00.
                 dt = dt.AddHours(tm.Hour);
@@ -114,7 +115,7 @@ namespace dralaria.driver.salto.module.api.salto_models
             }
             else
             {
-                dt = DateTime.ParseExact(strDateTime, "yyyy-%M-%d", null);
+                dt = DateTime.ParseExact(strDateTime, "yyyy-%M-%d", CultureInfo.InvariantCulture);
             }
 
             return new SaltoDateTime(dt);
