@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Xml;
 
 namespace dralaria.driver.salto.module.api.salto_models;
@@ -33,7 +34,7 @@ public record SaltoException
         XmlNode retVal = xmlDoc.CreateElement(NODE_NAME);
         retVal.InnerXml = string.Format("<{0}>{1}</{0}><{2}>{3}</{2}>",
             TAG_CODE, this.Code,
-            TAG_MSG, this.Message);
+            TAG_MSG, SecurityElement.Escape(this.Message));
 
         return retVal;
     }
