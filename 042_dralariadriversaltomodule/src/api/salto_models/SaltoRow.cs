@@ -20,7 +20,7 @@ public class SaltoRow
         StringBuilder retVal = new StringBuilder();
         foreach (KeyValuePair<string, string> field in _dict)
         {
-            retVal.AppendFormat("<{0}>{1}</{0}>", field.Key, field.Value);
+            retVal.AppendFormat("<{0}>{1}</{0}>", field.Key, System.Security.SecurityElement.Escape(field.Value));
         }
         return retVal.ToString();
     }
