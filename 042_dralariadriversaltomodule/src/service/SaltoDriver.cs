@@ -98,7 +98,7 @@ internal class SaltoDriver(
 				lastEventInfo = new SaltoLastEvent()
 				{
 					SaltoServerId = $"{ipAddress}:{port}",
-					LastEventDateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss"),
+					LastEventDateTime = DateTime.Now.ToString("s"),
 					LastEventId = 0
 				};
 
