@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 using dralaria.driver.salto.module.api.salto_models;
 using Microsoft.Extensions.Localization;
@@ -53,5 +55,24 @@ public class ProtocolTests
 
         var error = await Assert.ThrowsAsync<TimeoutException>(() => transport.SendCommand(SHIP.CreateCommand("OnlineDoor", "GetOnlineStatusList", []), CancellationToken.None));
         Assert.Equal("error_timeout", error.Message);
+    }
+
+    [Fact]
+    public void Audit_events_keep_the_server_dates_under_a_culture_with_another_calendar()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+        try
+        {
+            var row = new XmlDocument();
+            row.LoadXml("<SaltoDBAuditTrailEvent><EventID>1</EventID><EventDateTime>2024-03-05T10:20:30</EventDateTime></SaltoDBAuditTrailEvent>");
+            var ev = new SaltoDBAuditTrail(row.DocumentElement!);
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), ev.EventDateTime);
+            Assert.Equal("2024-03-05T10:20:30", new SaltoDateTime(ev.EventDateTime).ToString());
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
