@@ -47,9 +47,9 @@ namespace dralaria.driver.apacs.module.utils
                         break;
                     case JsonValueKind.Number:
                         // A number becomes int when it fits, otherwise long; for example 5 gives
-                        // int and 3000000000 gives long. A fractional value such as 1.5 throws,
-                        // because GetInt64 does not accept it.
-                        value = property.Value.TryGetInt32(out int intValue) ? intValue : (object)property.Value.GetInt64();
+                        // int and 3000000000 gives long. A fractional value such as 1.5 gives
+                        // double.
+                        value = property.Value.TryGetInt32(out int intValue) ? intValue : property.Value.TryGetInt64(out long longValue) ? longValue : (object)property.Value.GetDouble();
                         break;
                     case JsonValueKind.True:
                     case JsonValueKind.False:
@@ -95,8 +95,8 @@ namespace dralaria.driver.apacs.module.utils
                         break;
                     case JsonValueKind.Number:
                         // As with properties, 5 becomes int, 3000000000 becomes long, and a
-                        // fractional number throws.
-                        list.Add(item.TryGetInt32(out int intValue) ? intValue : (object)item.GetInt64());
+                        // fractional number becomes double.
+                        list.Add(item.TryGetInt32(out int intValue) ? intValue : item.TryGetInt64(out long longValue) ? longValue : (object)item.GetDouble());
                         break;
                     case JsonValueKind.True:
                     case JsonValueKind.False:
