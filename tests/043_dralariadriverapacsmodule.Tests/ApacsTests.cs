@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using dralaria.boilerplate.data.model;
 using dralaria.driver.apacs.module.consts;
+using dralaria.driver.apacs.module.models;
 using dralaria.driver.apacs.module.service;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -161,5 +162,14 @@ public sealed class ApacsTests : IAsyncLifetime
         Assert.Equal(("STATE_NO_CONNECTION", "STATE_NORMAL_MODE", "STATE_UNKNOWN"),
             (ApacsStates.GetState("TApcAAMControllerAC", 0), ApacsStates.GetState("TApcAAMDoorAC", 0), ApacsStates.GetState("TApcAAMDoorAC", 255)));
         Assert.Throws<ArgumentException>(() => ApacsActions.GetApacsCommand("NO_SUCH_ACTION"));
+    }
+
+    [Fact]
+    public void Object_info_with_fractional_numbers_is_read()
+    {
+        var door = new ApacsObject("""{"strClassID":"TApcAAMDoorAC","strName":"Door 1","fDelay":2.5,"arr":[3000000000,0.5]}""", "AX_APACS_RT_SRV_U14_U17");
+        Assert.Equal("Door 1", door.Name);
+        Assert.Equal(2.5, door.Settings["fDelay"]);
+        Assert.Equal(new List<object?> { 3000000000L, 0.5 }, door.Settings["arr"]);
     }
 }
