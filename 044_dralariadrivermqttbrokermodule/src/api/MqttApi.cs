@@ -55,7 +55,7 @@ internal class MqttApi : IDisposable , IAsyncDisposable
         _actualMQTTserver.ClientConnectedAsync += ClientConnectedAsync;
         _actualMQTTserver.ClientSubscribedTopicAsync += ClientSubscribedTopicAsync;
         
-        _actualMQTTserver.StartAsync();
+        await _actualMQTTserver.StartAsync();
 
         var enumerator=_channel.Reader.ReadAllAsync(token).GetAsyncEnumerator();
 
