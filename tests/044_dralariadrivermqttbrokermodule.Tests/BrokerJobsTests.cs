@@ -120,6 +120,23 @@ public sealed class BrokerJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_taken_port_fails_the_start_instead_of_waiting_forever()
+    {
+        var taken = new TcpListener(IPAddress.Any, 0);
+        taken.Start();
+        try
+        {
+            var bus = _provider.GetRequiredService<IFactory>().CreateDataBus<IIxrarenModel>();
+            _ = Task.Run(async () => { await foreach (var m in bus.ReadAll(_cts.Token)) _messages.Enqueue(m); });
+            int port = ((IPEndPoint)taken.LocalEndpoint).Port;
+            await _driver.Activate(Root, bus, new Dictionary<string, object> { ["port"] = port }.CreateSettings(), _cts.Token);
+            // The bind error ends the start; it used to be lost while the broker waited for events forever.
+            await Assert.ThrowsAsync<SocketException>(() => _driver.PostInitialize(Root).AsTask().WaitAsync(TimeSpan.FromSeconds(30)));
+        }
+        finally { taken.Stop(); }
+    }
+
+    [Fact]
     public void Without_its_settings_section_the_module_registers_nothing()
     {
         var services = new ServiceCollection();
