@@ -80,7 +80,7 @@ public class AuroraRepository : IAuroraRepository, IDisposable
         // Releases the permit when the method exits, including on exceptions after the wait
         // succeeded. A cancelled wait throws before this line, so no release happens.
         using var defer = new Defer(() => _semaphore.Release());
-        var db = _context.CreateDbContext();
+        await using var db = _context.CreateDbContext();
 
         var auroraCache = await db.AuroraServices.FindAsync([auroraUid], token);
         // Returns a copy, so changes by the caller do not touch the tracked entity. Null means no
@@ -96,7 +96,7 @@ public class AuroraRepository : IAuroraRepository, IDisposable
 
         await _semaphore.WaitAsync(token);
         using var defer = new Defer(() => _semaphore.Release());
-        var db = _context.CreateDbContext();
+        await using var db = _context.CreateDbContext();
 
         // Upsert: updates the tracked row when the uid exists, otherwise inserts the given record.
         var aurora = await db.AuroraServices.FindAsync([auroraCache.AuroraUid], token);
