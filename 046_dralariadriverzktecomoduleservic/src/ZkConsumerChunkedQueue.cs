@@ -229,7 +229,7 @@ internal class ZkConsumerChunkedQueue
         {
             // The returned task is not awaited, so AddAsync returns as soon as the consumer has
             // been started and the loop keeps reading in the background.
-            ExecuteProceccesAsync(token);
+            ExecuteProceccesAsync(CancellationToken.None);
         }
     }
 
