@@ -302,7 +302,7 @@ internal static class ApiConverter
     internal static IEnumerable<IPushIndexedMessage> CreateUserMessages(this IServerService server, ZKtecoConfiguration configuration, string serial, ApiPerson person, string tzId)
     {
         // Privilege is sent only to devices that are neither Inbio nor C2. On those it goes as 0.
-        yield return person.ToProtocolUserModel(server.GetCommandId(serial), configuration.IsFormatsSupported, (!configuration.IsInbio && !configuration.IsC2), configuration.IsDateFmtFunOn);
+        yield return person.ToProtocolUserModel(server.GetCommandId(serial), configuration.IsSupportedMultiCards, (!configuration.IsInbio && !configuration.IsC2), configuration.IsDateFmtFunOn);
         yield return person.ToProtocolUserExtModel(server.GetCommandId(serial));
 
         // Multi-card mode is switched on before the card is sent, so the card command is taken as
