@@ -156,14 +156,14 @@ public class ZKTekoRepository : IZKTekoRepository {
     }
     
     /// <summary>
-    /// Biodata is keyed by Pin, Index, Type and Version together. The person is looked up with the
-    /// Pin as its key; when no person matches, nothing is added or changed and the save writes
+    /// Biodata is keyed by Pin, Index, Type and Version together. The person is looked up by the
+    /// Pin matching its Id; when no person matches, nothing is added or changed and the save writes
     /// nothing.
     /// </summary>
     public async ValueTask UpdateBioData(ZkBiodata zkBiodata, CancellationToken token) {
         _logger.LogDebug(Consts.LOG_ID, "ZKTeko repository update biodata {0}", zkBiodata.Pin);
         ZkContext context = _context;
-        ZkPerson? person = await context.ZkPeople.FindAsync(new object[] { zkBiodata.Pin }, token);
+        ZkPerson? person = await context.ZkPeople.FirstOrDefaultAsync(x => x.Id == zkBiodata.Pin, token);
         ZkBiodata? biodata = await context.ZkBiodata.FindAsync(new object[] { zkBiodata.Pin, zkBiodata.Index, zkBiodata.Type, zkBiodata.Version }, token);
         if (biodata is not null && person is not null) {
             biodata.BioData = zkBiodata.BioData;
