@@ -322,7 +322,7 @@ namespace dralaria.driver.zkteco.module.services.server
             _logger.LogTrace(Consts.LOG_ID, "Get reader options {lockId}", lockId);
 
             var device = getDevice(serial);
-            var message = new DoorOptionsModel(device.Id, 1);
+            var message = new DoorOptionsModel(device.Id, lockId);
 
             var options = await pushCommand<models.Options>(serial, message.Id, message, token);
             return options ?? throw new TimeoutException();
