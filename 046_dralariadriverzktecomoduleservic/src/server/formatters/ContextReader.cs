@@ -36,18 +36,19 @@ internal static class ContextReader
 
         bool hasMessages = false;
 
-        while (messages.TryRead(out IPushMessage message))
+        while (messages.TryPeek(out IPushMessage message))
         {
             string command = message.GetCommand();
             
-            // The count includes the command just read, before it is written. With two queued
+            // The count includes the next queued command, before it is read and written. With two queued
             // commands of 1,500,000 characters each, the second pushes the total to 3,000,000 and
             // the loop stops.
             length += command.Length;
 
-            if (length > 2_048_000) // OMG! that's too match!
+            if (length > 2_048_000 && hasMessages) // OMG! that's too match!
                 break;
 
+            messages.TryRead(out _);
             await c.Response.WriteAsync($"{command}\r\n\r\n", token);
             messages.TryPeek(out _);
             hasMessages = true;
@@ -146,7 +147,7 @@ internal static class ContextReader
     }
 
     /// <summary>
-    /// Lines are split on LF only, so any CR before it stays at the end of that line's text.
+    /// Lines are split on CR and LF, and blank lines are dropped.
     /// </summary>
     internal static async ValueTask<BiodataCompose> ReadBioData(this HttpContext context, CancellationToken token)
     {
@@ -155,7 +156,7 @@ internal static class ContextReader
         string sn = context.Request.Query["SN"].ToString();
 
         string text = await reader.ReadToEndAsync(token);
-        string[] lines = text.Split('\n', StringSplitOptions.RemoveEmptyEntries);
+        string[] lines = text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
         List<BiodataRequest> lst = new();
 
         foreach (string line in lines)
