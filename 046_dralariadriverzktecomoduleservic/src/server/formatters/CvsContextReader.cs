@@ -52,9 +52,9 @@ internal static class CvsContextReader
             return null;
         }
 
-        // Lines are lowercased here, so every key looked up below ("registry=ok", "pushprotver",
+        // Keys are lowercased below, so every key looked up below ("registry=ok", "pushprotver",
         // "sessiongid") must be lowercase.
-        string[] lines = response.Content.Split('\n').Select(s => s.ToLower()).ToArray();
+        string[] lines = response.Content.Split('\n').ToArray();
 
         // Split always yields at least one element, so this branch is never taken; empty content
         // is already rejected by TryGetCvsResponse.
@@ -86,7 +86,7 @@ internal static class CvsContextReader
             return new LegacyResponseModel(response.Content);
         }
 
-        if (lines.Length > 1 && lines[0] == "registry=ok")
+        if (lines.Length > 1 && lines[0].Equals("registry=ok", StringComparison.OrdinalIgnoreCase))
         {
             Dictionary<string, string> meta = new();
             foreach (string line in lines)
@@ -99,13 +99,13 @@ internal static class CvsContextReader
                 {
                     continue;
                 }
-                meta.TryAdd(keyValPair[0], keyValPair[1]);
+                meta.TryAdd(keyValPair[0].ToLower(), keyValPair[1]);
             }
 
             return new RegisteredModel(
                 meta.TryGetValue("pushprotver", out var pushprotver) ? pushprotver : string.Empty,
-                meta.TryGetValue("registrycode", out var registrycode) ? registrycode : string.Empty,
-                meta.TryGetValue("sessiongid", out var cloudsessionid) ? cloudsessionid : string.Empty);
+                meta.TryGetValue("sessiongid", out var cloudsessionid) ? cloudsessionid : string.Empty,
+                meta.TryGetValue("registrycode", out var registrycode) ? registrycode : string.Empty);
         }
 
         return new NotRegisteredModel();
