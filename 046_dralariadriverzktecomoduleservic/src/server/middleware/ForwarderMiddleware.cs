@@ -104,7 +104,8 @@ public class ForwarderMiddleware(RequestDelegate next, IHttpClientFactory? facto
             content.Headers.Add("Content-Type", request.ContentType);
 
         foreach (var h in request.Headers)
-            if (h.Key.StartsWith("Content-", StringComparison.OrdinalIgnoreCase))
+            if (h.Key.StartsWith("Content-", StringComparison.OrdinalIgnoreCase)
+                && !h.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase))
                 content.Headers.TryAddWithoutValidation(h.Key, h.Value.ToArray());
 
         // Rewind so later middleware reads the body from the start.
