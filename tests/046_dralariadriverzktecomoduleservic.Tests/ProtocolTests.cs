@@ -1,10 +1,13 @@
 using System.Text;
+using System.Threading.Channels;
 using dralaria.driver.zkteco.module.services.api.extensions;
 using dralaria.driver.zkteco.module.services.server.extensions;
 using dralaria.driver.zkteco.module.services.server.formatters;
+using dralaria.driver.zkteco.module.services.server.middleware;
 using dralaria.driver.zkteco.module.services.server.models;
 using dralaria.driver.zkteco.module.services.server.models.requests;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace dralaria.driver.zkteco.module.tests;
@@ -37,6 +40,33 @@ public class ProtocolTests
         var events = await request(line).ReadEvents(true, default);
         Assert.Equal(("26", 2, 1, "5"), (events[0].CardNumber, events[0].Address, events[0].Direction, events[0].UserId));
         Assert.Equal("", (await request(line).ReadEvents(false, default))[0].CardNumber);
+    }
+
+    [Fact]
+    public async Task Replies_keep_their_commands_templates_and_registration_codes()
+    {
+        // A command past the response limit waits for the next poll; alone it still goes out.
+        var channel = Channel.CreateUnbounded<IPushMessage>();
+        channel.Writer.TryWrite(new LegacyResponseModel(new string('a', 1_500_000)));
+        channel.Writer.TryWrite(new LegacyResponseModel(new string('b', 2_100_000)));
+        var polls = new[] { request(""), request("") };
+        foreach (var poll in polls)
+        {
+            poll.Response.Body = new MemoryStream();
+            Assert.True(await poll.WriteCommands(channel.Reader, default));
+        }
+        Assert.Equal([1_500_004L, 2_100_004L], polls.Select(p => p.Response.Body.Length));
+
+        // CRLF-terminated biodata lines give templates without the CR.
+        const string bio = "biodata pin=5\tno=0\tindex=0\tvalid=1\tduress=0\ttype=9\tmajorver=58\tminorver=12\tformat=0\ttmp=";
+        var templates = await request($"{bio}QUJD\r\n{bio}RUZH\r\n").ReadBioData(default);
+        Assert.Equal(["QUJD", "RUZH"], templates.Data.ToArray().Select(t => t.BioData));
+
+        // The upstream's registration codes keep their case and their places.
+        var reply = new DefaultHttpContext();
+        reply.Items[ForwarderMiddleware.c_RESPONSE_KEY] = new CVSResponse(200, "registry=ok\nRegistryCode=Ab12\nSessionGID=Cd34\nPushProtVer=3.1.2", true);
+        var registered = Assert.IsType<RegisteredModel>(reply.ParseInteractionResponse(NullLogger.Instance));
+        Assert.Equal(("3.1.2", "Cd34", "Ab12"), (registered.PushVersion, registered.SessionId, registered.RegistryCode));
     }
 
     [Fact]
