@@ -90,7 +90,7 @@ namespace dralaria.driver.diss.module.api
 			StringContent content = new StringContent(string.Empty);
 
 			string url = $"""
-			gettoken?db={_conSettings.DbName}&uid={_conSettings.AuthLogin}&pwd={_conSettings.AuthPassword}
+			gettoken?db={_conSettings.DbName}&uid={Uri.EscapeDataString(_conSettings.AuthLogin)}&pwd={Uri.EscapeDataString(_conSettings.AuthPassword)}
 			""";
 
 			HttpResponseMessage response = await tempClient.PostAsync(url, content);
