@@ -18,9 +18,9 @@ internal static class SettingsExtensions
         var host = root.Settings.Get("param_ip_address", "127.0.0.1");
         var port = root.Settings.Get("param_port", 5000);
         var username = root.Settings.Get("param_login", "admin");
-        // The "password" key is read first; "param_password" is used only when that value is blank
-        // and its own value is non-empty.
-        var password = root.Settings.Get("password", "<default-password>");
+        // The "password" key is read first; "param_password" is used when that key is missing, or
+        // when its value is blank and the "param_password" value is non-empty.
+        var password = root.Settings.Get("password", root.Settings.Get("param_password", "<default-password>"));
         
         if (string.IsNullOrWhiteSpace(password))
         {
