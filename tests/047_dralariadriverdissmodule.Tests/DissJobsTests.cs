@@ -146,10 +146,10 @@ public class DissJobsTests : IAsyncLifetime
     public async Task Settings_move_the_driver_to_another_server()
     {
         var unit = await Download();
-        var other = new DissServer("admin", "other", "db2", "Admin", "pass");
+        var other = new DissServer("admin", "other", "db2", "Admin", "p&ss#1");
         var port = await other.StartAsync(0);
         other.SetAlarm("Alarm 1", 2);
-        await _driver.ApplySettings(Root, Settings(("param_port", port), ("password", "other"), ("param_db_name", "db2")), default);
+        await _driver.ApplySettings(Root, Settings(("param_port", port), ("password", "other"), ("param_db_name", "db2"), ("param_auth_password", "p&ss#1")), default);
         await Until(() => States(unit("Alarm 1").Result), "OFFLINE");
     }
 
