@@ -1,5 +1,8 @@
+using dralaria.driver.diss.module.api.interfaces;
 using dralaria.driver.diss.module.extensions;
 using dralaria.driver.diss.module.models.repsonses;
+using dralaria.lib.driver.abstraction;
+using dralaria.primitives.@extension;
 
 namespace dralaria.driver.diss.tests;
 
@@ -37,5 +40,15 @@ public class DissRulesTests
         Assert.Equal("D", children.ElementAt(1).Properties["param_id"]);
         var error = Assert.Throws<InvalidOperationException>(() => new RootResponse(1, 3, "No database", []).ToInternalUnit());
         Assert.Equal("API error: No database", error.Message);
+    }
+
+    [Fact]
+    public void Param_password_stands_in_for_a_missing_or_blank_password()
+    {
+        string Password(params (string, string)[] values) =>
+            new RootNode<IDissApi>(null!, "r", "r", "AX_DISS_ROOT", values.CreateSettings(), default).GetConnectionSettings().Password;
+        Assert.Equal("old", Password(("param_password", "old")));
+        Assert.Equal("old", Password(("password", " "), ("param_password", "old")));
+        Assert.Equal("new", Password(("password", "new"), ("param_password", "old")));
     }
 }
