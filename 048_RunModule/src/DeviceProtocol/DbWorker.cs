@@ -201,8 +201,8 @@ namespace RunModule.DeviceProtocol
                 SphinxPacket answer = await transport.RequestAsync(packet);
 
                 // The controller's ID for the rule is read at offset 4, so a reply shorter than
-                // four bytes skips the follow-up packets and still counts as success.
-                if (mode != null && answer.UserData.Count >= 4)
+                // eight bytes skips the follow-up packets and still counts as success.
+                if (mode != null && answer.UserData.Count >= 8)
                 {
                     //Обработка тайм зон и точек доступа
                     mode.DataBaseID = answer.UserData.ToInt(4, true);
@@ -403,7 +403,7 @@ namespace RunModule.DeviceProtocol
 
                 // The employee record ID is taken from offset 4 of the insert reply. Rule and bind
                 // packets are sent only when that ID is present.
-                if (answer.UserData.Count >= 4)
+                if (answer.UserData.Count >= 8)
                 {
                     int castleID = answer.UserData.ToInt(4, true);
                     // GetOrAdd reuses an existing employee for this user, and the next line then
