@@ -33,10 +33,7 @@ namespace dralaria.driver.ixdalin.module.services
         private readonly IServiceProvider _serviceProvider;
 
         private readonly IIxdalinRepository _dbRepository;
-        private int _monitoring_interval = 5;
         private int _events_receiver = 0;
-        private bool _needGetFRDevices;
-        private bool _needGetFPDevices;
 
         public IxdalinDriver(ILoggerFactory loggerFactory, IMediator mediator, IMapper mapper, IStringLocalizer<IxdalinDriver> stringLocalizer, IIxdalinRepository dbRepository, IServiceProvider serviceProvider)
             : base(

@@ -23,7 +23,6 @@ namespace dralaria.driver.sollavex.service
         private readonly IUidGenerator<IUnit> _uidGenerator;
         private readonly ILogger<SollavexDriver> _logger;
         private readonly IGlobalRepository _context;
-        DateTime dateTimeMsg;
         private readonly System.Collections.Concurrent.ConcurrentDictionary<string, DateTime> dateTimeMsgByRoot = new();
         public override string Brand => "Sollavex";
 
@@ -154,10 +153,6 @@ namespace dralaria.driver.sollavex.service
         {
             _logger.LogDebug(121, "ParseEvent");
             var msg = EventHelper.ToMessage(ev);
-            // This time of the last received message is kept for the whole driver. The silence
-            // timeout in CheckStateAsync uses the per-hub time recorded below.
-            dateTimeMsg = DateTime.Now;
-
             // The hub is matched by its sn_device setting against the serial in the message.
             // Events from a serial with no configured hub are dropped.
             var root = Repository.GetAll().FirstOrDefault(x => x != null && x.Settings.Get<string>("sn_device", "") == msg.Serial);
@@ -167,6 +162,7 @@ namespace dralaria.driver.sollavex.service
                 _logger.LogDebug(121, $"Root sn: {ev.Device} not found");
                 return;
             }
+            // This hub's time of its last message drives the silence timeout in CheckStateAsync.
             dateTimeMsgByRoot[root.Uid] = DateTime.Now;
 
             var rootConnectState = root.ListCurrentStates.StatesCollection.FirstOrDefault(x => x.State == "CONNECT" && x.IsActive);
