@@ -443,7 +443,7 @@ namespace RunModule.DeviceProtocol
                         states.Add("POWER_ACCU");
                         return true;
                     }
-                    if (states.Contains("POWER_ACCU"))
+                    if (ExtCmnd != 1 && states.Contains("POWER_ACCU"))
                     {
                         states.Remove("POWER_ACCU");
                         return true;
