@@ -121,9 +121,9 @@ namespace RunModule.DeviceProtocol
             // Card bytes are the 8 bytes starting 11 from the end, and the card type is the byte
             // just before them, 12 from the end.
             Card = new VirtualCard(data.Skip(data.Count - 11).Take(8),(CardType)data.Skip(data.Count - 12).FirstOrDefault());
-            // Skips the first three word characters and takes the following digits as the
+            // Skips the leading non-digit characters and takes the following digits as the
             // staff-system id; "DRAREREX42|x" gives "42".
-            Match match = Regex.Match(Name, @"\w{3}(?<id>\d*)");
+            Match match = Regex.Match(Name, @"\D*(?<id>\d*)");
             if (SprParser.Get().IntellectUsers.TryGetValue(match.Groups[1].Value, out var user))
             {
                 IntellectLink = user;
@@ -185,7 +185,7 @@ namespace RunModule.DeviceProtocol
                         byte[] cardBuffer = new byte[8];
                         // Reads the first 8 bytes of the card column; a null column here throws.
                         reader.GetBytes(3, 0, cardBuffer, 0, 8);
-                        string intellectId = Regex.Match(reader.GetString(1), @"\w{3}(?<id>\d*)").Groups[1].Value;
+                        string intellectId = Regex.Match(reader.GetString(1), @"\D*(?<id>\d*)").Groups[1].Value;
                         // The card type is the digits after the leading non-digits of the display
                         // format; no digits make int.Parse throw.
                         string cardType = Regex.Match(reader.GetString(2), @"\D*(?<id>\d*)").Groups[1].Value;
@@ -231,7 +231,7 @@ namespace RunModule.DeviceProtocol
                             card = new VirtualCard(cardBuffer, (CardType)int.Parse(matchCard.Groups[1].Value));
                         }                        
                     }
-                    Match matchId = Regex.Match(reader.GetString(1), @"\w{3}(?<id>\d*)");
+                    Match matchId = Regex.Match(reader.GetString(1), @"\D*(?<id>\d*)");
                     // A name with no id pattern gives an empty id, which leaves the link null.
                     return new Employee(reader.GetString(1), matchId.Success && matchId.Groups[1].Success ? matchId.Groups[1].Value : string.Empty, reader.GetInt32(0), card);
                 }
@@ -272,7 +272,7 @@ namespace RunModule.DeviceProtocol
                             card = new VirtualCard(cardBuffer, (CardType)int.Parse(matchCard.Groups[1].Value));
                         }
                     }
-                    Match matchId = Regex.Match(reader.GetString(1), @"\w{3}(?<id>\d*)");
+                    Match matchId = Regex.Match(reader.GetString(1), @"\D*(?<id>\d*)");
                     return new Employee(reader.GetString(1), matchId.Success && matchId.Groups[1].Success ? matchId.Groups[1].Value : string.Empty, reader.GetInt32(0), card);
                 }
             }
@@ -335,9 +335,10 @@ namespace RunModule.DeviceProtocol
                     Name = reader.GetString(1);
                     byte[] cardBuffer = new byte[8];
                     reader.GetBytes(3, 0, cardBuffer, 0, 8);
-                    // The card type is always taken as w32 here, whatever the stored display
-                    // format says.
-                    var card = new VirtualCard(cardBuffer,CardType.w32);
+                    // The card type is taken from the stored display format, or w32 when it
+                    // holds no digits.
+                    Match matchCard = Regex.Match(reader.GetString(2), @"\D*(?<id>\d*)");
+                    var card = new VirtualCard(cardBuffer, int.TryParse(matchCard.Groups[1].Value, out var cardType) ? (CardType)cardType : CardType.w32);
                     // VirtualCard.Equals(object) is not overridden, so this compares references
                     // and the fresh card is always stored.
                     if (!card.Equals(Card))
