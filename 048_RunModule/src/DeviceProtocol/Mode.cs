@@ -183,8 +183,8 @@ namespace RunModule.DeviceProtocol
         }
 
         /// <summary>
-        /// Matches by Id but removes by reference, so an equal-Id point that is a different
-        /// instance is found yet not removed, while the change event still fires.
+        /// Matches by Id and removes the stored point with that Id, even when a different
+        /// instance is passed, then fires the change event.
         /// </summary>
         public static Mode operator -(Mode mode, CoreAccessPoint ap)
         {
@@ -194,7 +194,7 @@ namespace RunModule.DeviceProtocol
 
                 if (m != null)
                 {
-                    mode._aps.Remove(ap);
+                    mode._aps.Remove(m);
                     onChangeMode(mode, ChangesType.APRemoved, ap.Id);
                 }
             }
