@@ -562,9 +562,9 @@ namespace RunModule
             {
                 _incomingQueue.Enqueue(packet);
                 // The counter reserves a worker slot. With no slot free the increment is undone,
-                // and the queued packet is left for a running worker. Up to PROCESSOR_COUNT - 1
+                // and the queued packet is left for a running worker. Up to PROCESSOR_COUNT
                 // workers may run, so events can arrive out of order and at the same time.
-                if (Interlocked.Increment(ref _parallelCount) < PROCESSOR_COUNT)
+                if (Interlocked.Increment(ref _parallelCount) <= PROCESSOR_COUNT)
                 {
                     Task.Run(() =>
                     {
@@ -596,7 +596,17 @@ namespace RunModule
                                 }
                             }
                         }
-                    }).ContinueWith(t => Interlocked.Decrement(ref _parallelCount));
+                    }).ContinueWith(t =>
+                    {
+                        Interlocked.Decrement(ref _parallelCount);
+                        // A packet queued while this worker was finishing may have found no free
+                        // slot; it is handed on so that a worker picks it up.
+                        SphinxPacket pending;
+                        if (!token.IsCancellationRequested && _incomingQueue.TryDequeue(out pending))
+                        {
+                            processIncomingPacket(pending, token);
+                        }
+                    });
                 }
                 else
                 {
