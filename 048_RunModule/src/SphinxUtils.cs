@@ -133,7 +133,7 @@ namespace RunModule
 
         public static List<byte> DateTimeToSphinxTime(DateTime dt)
         {
-            return new List<byte>(BitConverter.GetBytes((UInt16)dt.Year).Reverse()) { (byte)dt.Year, (byte)dt.Month, (byte)dt.Day, (byte)dt.Hour, (byte)dt.Minute, (byte)dt.Second };
+            return new List<byte>(BitConverter.GetBytes((UInt16)dt.Year).Reverse()) { (byte)dt.Month, (byte)dt.Day, (byte)dt.Hour, (byte)dt.Minute, (byte)dt.Second };
         }
 
         /// <summary>
