@@ -105,4 +105,21 @@ public class ProtocolTests : IClassFixture<JoinedModule>
         Assert.Equal(["ACCESS_IN"], granted.CreateMsg(ap, false, AutoPass.In).Select(m => m.Action));
         Assert.Equal(["ALLOWED_ACCESS"], granted.CreateMsg(ap, false, AutoPass.Out).Select(m => m.Action));
     }
+
+    [Fact]
+    public void A_repeated_battery_status_keeps_the_battery_state_until_line_power_returns()
+    {
+        DevEventBase status(byte extCmnd)
+        {
+            var data = new byte[40];
+            (data[2], data[3], data[4], data[20], data[21], data[25]) = (1, 1, 1, 0xFE, 0x0F, extCmnd);
+            return DevEventBase.Parse(Db, packet(data));
+        }
+        var states = new List<string>();
+        Assert.True(status(1).SetState(ref states));
+        Assert.False(status(1).SetState(ref states));
+        Assert.Equal(["POWER_ACCU"], states);
+        Assert.True(status(0).SetState(ref states));
+        Assert.Empty(states);
+    }
 }
