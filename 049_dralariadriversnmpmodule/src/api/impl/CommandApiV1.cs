@@ -87,9 +87,11 @@ internal class CommandApiV1 : BaseCommandApi, ICommandApiV1
         var writer = Channel.CreateBounded<IApiResult<Variable>>(_options.Value.MaxRepititions);
         // The producer is started before reading begins. It fills the channel while this method
         // yields items from it.
-        var task = walk(writer, rootSettings, oid, mode, token);
+        using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
+        var task = walk(writer, rootSettings, oid, mode, cts.Token);
         var reader = writer.Reader.ReadAllAsync(token);
-        await foreach (var e in reader) yield return e;
+        try { await foreach (var e in reader) yield return e; }
+        finally { cts.Cancel(); }
         // Awaiting after the drain surfaces any exception the producer did not turn into a channel
         // item.
         await task;
@@ -127,7 +129,7 @@ internal class CommandApiV1 : BaseCommandApi, ICommandApiV1
                     var item = new ApiResult<Variable>(tuple.current);
                     // On a bounded channel this waits when the consumer lags, so the walk never
                     // runs more than the capacity ahead of the reader.
-                    await writer.WriteAsync(item);
+                    await writer.WriteAsync(item, token);
                     tuple = await HasNextAsync(version, endpoint, community, tuple.current, token).ConfigureAwait(false);
                 }
             } while (tuple.nextExist);
@@ -138,7 +140,7 @@ internal class CommandApiV1 : BaseCommandApi, ICommandApiV1
             // the last item of the stream.
             foreach (var e in exception.All()) _logger.LogError(Driver.LogId, e, "SNMPv1 walk error");
             var item = exception.Body.AsErrorApiResult<Variable>(_localizer);
-            await writer.WriteAsync(item);
+            await writer.WriteAsync(item, token);
         }
         finally { writer.TryComplete(); }
     }
