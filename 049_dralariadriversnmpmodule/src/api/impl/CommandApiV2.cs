@@ -58,11 +58,19 @@ namespace dralaria.driver.snmp.module.api.impl
 
             // Started before reading so results stream while later bulk requests are still in
             // flight.
-            var walkTask = this.walk(channel.Writer, rootSettings, oid, mode, token);
+            using var walkCts = CancellationTokenSource.CreateLinkedTokenSource(token);
+            var walkTask = this.walk(channel.Writer, rootSettings, oid, mode, walkCts.Token);
 
-            await foreach (var iresult in channel.Reader.ReadAllAsync(token))
+            try
             {
-                yield return iresult;
+                await foreach (var iresult in channel.Reader.ReadAllAsync(token))
+                {
+                    yield return iresult;
+                }
+            }
+            finally
+            {
+                walkCts.Cancel();
             }
 
             // Awaiting after the reader drains surfaces any exception the walk threw that was not
@@ -111,7 +119,7 @@ namespace dralaria.driver.snmp.module.api.impl
                         }
 
                         var apiresult = new ApiResult<Variable>(item);
-                        await writer.WriteAsync(apiresult);
+                        await writer.WriteAsync(apiresult, token);
                     }
 
                     (hasNext, next, message) = await BulkHasNextAsync(version, endpoint, octectCommunity, next[next.Count - 1], maxRepetitions, message, token).ConfigureAwait(false);
@@ -126,7 +134,7 @@ namespace dralaria.driver.snmp.module.api.impl
                 // A protocol error is delivered to the consumer as a result instead of ending the
                 // enumeration with an exception.
                 var apiResult = ex.Body.AsErrorApiResult<Variable>(this._localizer);
-                await writer.WriteAsync(apiResult);
+                await writer.WriteAsync(apiResult, token);
             }
             finally
             {
