@@ -105,9 +105,18 @@ internal class CommandApiV3(
         var channel = Channel.CreateBounded<IApiResult<Variable>>(_options.Value.MaxRepititions);
         // The producer starts before the reader loop so results stream as they arrive; awaiting
         // the task afterwards surfaces any exception that the catch block does not handle.
-        var task = walk(channel.Writer, rootSettings, oid, mode, token);
-        await foreach (var result in channel.Reader.ReadAllAsync(token))
-            yield return result;
+        using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
+        var task = walk(channel.Writer, rootSettings, oid, mode, cts.Token);
+        try
+        {
+            await foreach (var result in channel.Reader.ReadAllAsync(token))
+                yield return result;
+        }
+        finally
+        {
+            // Releases the producer if the consumer stops reading before the walk ends.
+            cts.Cancel();
+        }
         // Reached only after the writer is completed, which the finally block in walk always does,
         // so the read loop cannot hang on a normal or error exit.
         await task;
@@ -154,7 +163,7 @@ internal class CommandApiV3(
                     if (mode == WalkMode.WithinSubtree && !id.StartsWith(subTreeMask, StringComparison.Ordinal))
                         return;
                     var result = new ApiResult<Variable>(item);
-                    await writer.WriteAsync(result);
+                    await writer.WriteAsync(result, token);
                 }
                 // The last returned binding becomes the starting point of the next bulk request,
                 // so each round continues after what was already written.
@@ -167,7 +176,7 @@ internal class CommandApiV3(
             foreach (var ex in e.All())
                 _logger.LogError(Driver.LogId, ex, "SNMPv3 walk error");
             var apiResult = e.Body.AsErrorApiResult<Variable>(_localizer);
-            await writer.WriteAsync(apiResult);
+            await writer.WriteAsync(apiResult, token);
         }
         finally
         {
