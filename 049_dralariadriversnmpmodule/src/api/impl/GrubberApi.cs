@@ -102,7 +102,7 @@ internal sealed class GrubberApi : IGrubberApi
             // Ordering is by numeric OID parts, so "1.10" sorts after "1.9", as a plain string
             // order would not.
             var lastNode = nodes
-                .Where(x => x.OId.Contains(oid.ToString()))
+                .Where(x => x.OId == oid.ToString() || x.OId.StartsWith(oid.ToString() + ".", StringComparison.Ordinal))
                 .OrderBy(x => x.OId.Split('.').Select(e => int.TryParse(e, out var result) ? result : 0), new ComparerExtension<int>())
                 .LastOrDefault();
             if (lastNode == null)
