@@ -154,7 +154,9 @@ internal class SnmpDriver : Driver<ISession>
         if (node is RootNode<ISession> && changes.Any())
         {
             root.CancelTask();
-            _ = PostInitialize(root, root.TokenSource.Token);
+            _ = PostInitialize(root, root.TokenSource.Token).AsTask().ContinueWith(
+                t => _logger.LogError(Driver.LogId, t.Exception?.GetBaseException(), "Session restart error"),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
         // Observers are notified of every change, including child nodes that cause no restart.
         _changesObservable.NodeIsChanged(root, node, changes);
