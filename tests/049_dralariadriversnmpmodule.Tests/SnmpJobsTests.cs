@@ -175,6 +175,22 @@ public class SnmpJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_download_resumes_after_the_last_variable_under_the_seed()
+    {
+        _objects["1.3.6.1.2.1.1.10.0"] = new Integer32(1);
+        await start();
+        await download("1.3.6.1.2.1.1.1.0");
+        // 1.3.6.1.2.1.1.10.0 holds the seed's text but lies outside its subtree: the walk resumes after 1.3.6.1.2.1.1.1.0.
+        var seed = new IxrarenSettings<object>();
+        seed.Set("seed", "1.3.6.1.2.1.1.1");
+        var settings = new IxrarenSettings<object>();
+        settings.Set("download_config_settings", seed);
+        await _driver.ApplySettings(Root, settings, _cts.Token);
+        _objects["1.3.6.1.2.1.1.1.1"] = new OctetString("added");
+        await download("1.3.6.1.2.1.1.1.1");
+    }
+
+    [Fact]
     public async Task An_agent_error_gives_an_error_event()
     {
         await start();
