@@ -132,14 +132,14 @@ namespace dralaria.driver.trezor2.module.extensions
         }
 
         /// <summary>
-        /// NORMAL is set again only when no anomaly other than ALARM is active, or when TAMPER is
+        /// NORMAL is set again only when no anomaly other than ALARM is active and TAMPER is not
         /// active.
         /// </summary>
         internal static bool ClearAlarm(this IUnit unit, IStringLocalizer localizer)
         {
             var changed = unit.SetPortAlarm(false, localizer);
             // Skip(1) drops ALARM, which was just cleared above.
-            if (!ANOMALY_STATES.Skip(1).Any(s => unit.IsActiveState(s)) || unit.IsActiveState("TAMPER"))
+            if (!ANOMALY_STATES.Skip(1).Any(s => unit.IsActiveState(s)) && !unit.IsActiveState("TAMPER"))
                 changed |= unit.ListCurrentStates.Update(
                     unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
             return changed;
