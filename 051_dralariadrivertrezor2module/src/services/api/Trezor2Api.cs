@@ -60,7 +60,7 @@ namespace dralaria.driver.trezor2.module.services.api
         public Trezor2Api(HttpClient http, ILogger<Trezor2Api> logger)
         {
             _http = http;
-            _http.Timeout = TimeSpan.FromSeconds(HTTP_TIMEOUT_SEC);
+            _http.Timeout = TimeSpan.FromSeconds(MODE_CHANGE_TIMEOUT_SEC);
             _logger = logger;
         }
 
@@ -78,7 +78,8 @@ namespace dralaria.driver.trezor2.module.services.api
             _password = password;
 
             var request = new LoginRequest(username, password);
-            using var response = await _http.PostAsJsonAsync($"{_baseUrl}/v1/login", request, JSON_OPTS, token);
+            using var loginCts = CreateTimeoutSource(token);
+            using var response = await _http.PostAsJsonAsync($"{_baseUrl}/v1/login", request, JSON_OPTS, loginCts.Token);
             response.EnsureSuccessStatusCode();
 
             var login = await response.Content.ReadFromJsonAsync<LoginResponse>(JSON_OPTS, token)
@@ -122,9 +123,9 @@ namespace dralaria.driver.trezor2.module.services.api
         /// <inheritdoc />
         public async Task<EventsResponse> GetEventsAsync(DateTimeOffset begin, DateTimeOffset end, string lang, CancellationToken token)
         {
-            // Round-trip format keeps the offset and fractional seconds; the "+" of an offset is
-            // not escaped inside the query.
-            var path = $"/v1/events?begin={begin:o}&end={end:o}&lang={Uri.EscapeDataString(lang)}";
+            // Round-trip format keeps the offset and fractional seconds; the values are escaped so
+            // the "+" of an offset survives inside the query.
+            var path = $"/v1/events?begin={Uri.EscapeDataString(begin.ToString("o"))}&end={Uri.EscapeDataString(end.ToString("o"))}&lang={Uri.EscapeDataString(lang)}";
             return await AuthenticatedGetAsync<EventsResponse>(path, token);
         }
 
@@ -134,12 +135,13 @@ namespace dralaria.driver.trezor2.module.services.api
             try
             {
                 // No token is sent; the check only asks whether the server answers at all.
-                using var response = await _http.GetAsync($"{_baseUrl}/health", token);
+                using var healthCts = CreateTimeoutSource(token);
+                using var response = await _http.GetAsync($"{_baseUrl}/health", healthCts.Token);
 
                 // True when server is reachable and respond, even with error codes like 400/401/404
                 return response.StatusCode != (System.Net.HttpStatusCode)523;
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (token.IsCancellationRequested)
             {
                 // Cancellation is passed through instead of being reported as an unreachable
                 // server.
@@ -166,8 +168,8 @@ namespace dralaria.driver.trezor2.module.services.api
 
             using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
             // The linked source lets this call outlive the shorter client timeout while still
-            // honouring the caller's token. The 30 second HttpClient timeout still applies, so the
-            // longer limit only helps if that timeout is raised.
+            // honouring the caller's token. The HttpClient timeout is set to this same limit, and
+            // other calls apply the shorter default themselves.
             cts.CancelAfter(TimeSpan.FromSeconds(MODE_CHANGE_TIMEOUT_SEC));
 
             using var request = new HttpRequestMessage(HttpMethod.Get, $"{_baseUrl}{url}");
@@ -202,7 +204,8 @@ namespace dralaria.driver.trezor2.module.services.api
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
             if (createBody is not null) request.Content = createBody();
 
-            var response = await _http.SendAsync(request, token);
+            using var sendCts = CreateTimeoutSource(token);
+            var response = await _http.SendAsync(request, sendCts.Token);
 
             if (response.StatusCode is System.Net.HttpStatusCode.Unauthorized or System.Net.HttpStatusCode.Forbidden)
             {
@@ -216,7 +219,8 @@ namespace dralaria.driver.trezor2.module.services.api
                 using var retryRequest = new HttpRequestMessage(method, $"{_baseUrl}{path}");
                 retryRequest.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
                 if (createBody is not null) retryRequest.Content = createBody();
-                response = await _http.SendAsync(retryRequest, token);
+                using var retryCts = CreateTimeoutSource(token);
+                response = await _http.SendAsync(retryRequest, retryCts.Token);
             }
 
             // The using takes ownership of whichever response is final, first or retry.
@@ -237,6 +241,13 @@ namespace dralaria.driver.trezor2.module.services.api
 
         private Task ReLoginAsync(CancellationToken token)
             => LoginAsync(_baseUrl, _username, _password, token);
+
+        private static CancellationTokenSource CreateTimeoutSource(CancellationToken token)
+        {
+            var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
+            cts.CancelAfter(TimeSpan.FromSeconds(HTTP_TIMEOUT_SEC));
+            return cts;
+        }
 
         /// <summary>
         /// Truncates sub-second digits that exceed seven decimal places.
