@@ -88,7 +88,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
                 await pollEventsLoop(root, api, token);
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (token.IsCancellationRequested)
             {
                 // Cancellation is rethrown so shutdown is not treated as a connection error and
                 // retried.
