@@ -60,8 +60,7 @@ public class AlarmServer(string username, string password)
             _circles.TryGetValue((string)request.RouteValues["id"]!, out var circle) ? Json((string)request.RouteValues["id"]!, circle) : null);
         map(app, "/v1/events", request =>
         {
-            // An offset's "+" arrives unescaped, which a query reads as a space.
-            DateTimeOffset at(string key) => DateTimeOffset.Parse(request.Query[key].ToString().Replace(' ', '+'));
+            DateTimeOffset at(string key) => DateTimeOffset.Parse(request.Query[key].ToString());
             var (begin, end) = (at("begin"), at("end"));
             return new JsonObject
             {
