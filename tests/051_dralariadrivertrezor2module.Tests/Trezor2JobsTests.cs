@@ -130,6 +130,12 @@ public class Trezor2JobsTests : IAsyncLifetime
         Assert.Equal("EVENT_ACTION_COMPLETED", (await Perform(Device, "HANDLE_ALARM")).Id);
         Assert.DoesNotContain("ALARM", await States(Port));
         Assert.DoesNotContain("ALARM", await States(Circle));
+        // Handling the alarm leaves a unit with tamper and a fault still active out of NORMAL.
+        _server.Raise("tamper", "1", 2);
+        _server.Raise("fault", "1", 2, 1);
+        await Until(() => States(Circle + "/AX_TREZOR2_DEVICE.1"), "FAULT");
+        Assert.Equal("EVENT_ACTION_COMPLETED", (await Perform(Circle + "/AX_TREZOR2_DEVICE.1", "HANDLE_ALARM")).Id);
+        Assert.DoesNotContain("NORMAL", await States(Circle + "/AX_TREZOR2_DEVICE.1"));
 
         Assert.Equal("EVENT_ACTION_COMPLETED", (await Perform(Device, "DISABLE")).Id);
         Assert.Contains("OFF", await States(Device));
