@@ -95,6 +95,7 @@ internal static class Asn1
             // Character set 0: UTF-8.
             BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING => [0, .. Encoding.UTF8.GetBytes((string)value.Value)],
             BacnetApplicationTags.BACNET_APPLICATION_TAG_OBJECT_ID => BigEndian(ObjectId((BacnetObjectId)value.Value)),
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_BIT_STRING => ((BacnetBitString)value.Value).Encode(),
             _ => throw new NotSupportedException($"Cannot encode {value.Tag}"),
         };
         // A boolean carries its value in the tag's length field.
@@ -177,6 +178,8 @@ internal static class Asn1
             BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING when length >= 1 && buffer[offset] == 0
                 => Encoding.UTF8.GetString(buffer, offset + 1, (int)length - 1),
             BacnetApplicationTags.BACNET_APPLICATION_TAG_OBJECT_ID => DecodeObjectId(buffer, offset, length),
+            BacnetApplicationTags.BACNET_APPLICATION_TAG_BIT_STRING when length >= 1 && buffer[offset] < 8
+                => BacnetBitString.Decode(buffer, offset, length),
             _ => throw new InvalidDataException($"Cannot decode application tag {tag}"),
         };
         value = new BacnetValue(kind, content);

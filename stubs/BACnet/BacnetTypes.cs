@@ -105,6 +105,7 @@ public enum BacnetApplicationTags : byte
     BACNET_APPLICATION_TAG_REAL = 4,
     BACNET_APPLICATION_TAG_DOUBLE = 5,
     BACNET_APPLICATION_TAG_CHARACTER_STRING = 7,
+    BACNET_APPLICATION_TAG_BIT_STRING = 8,
     BACNET_APPLICATION_TAG_ENUMERATED = 9,
     BACNET_APPLICATION_TAG_OBJECT_ID = 12,
 }
@@ -143,6 +144,42 @@ public struct BacnetPropertyReference
     }
 }
 
+/// <summary>A bit string such as the supported object types and services, bit 0 first.</summary>
+public struct BacnetBitString
+{
+    private List<bool> _bits;
+
+    public void SetBit(byte bitNumber, bool value)
+    {
+        _bits ??= [];
+        while (_bits.Count <= bitNumber)
+            _bits.Add(false);
+        _bits[bitNumber] = value;
+    }
+
+    /// <summary>The number of unused bits in the last byte, then the bits, bit 0 the first byte's highest.</summary>
+    internal byte[] Encode()
+    {
+        var bits = _bits ?? [];
+        var bytes = new byte[1 + (bits.Count + 7) / 8];
+        bytes[0] = (byte)((8 - bits.Count % 8) % 8);
+        for (var i = 0; i < bits.Count; i++)
+            if (bits[i])
+                bytes[1 + i / 8] |= (byte)(0x80 >> (i % 8));
+        return bytes;
+    }
+
+    internal static BacnetBitString Decode(byte[] buffer, int offset, uint length)
+    {
+        var bitString = new BacnetBitString { _bits = [] };
+        for (var i = 0; i < (int)(length - 1) * 8 - buffer[offset]; i++)
+            bitString._bits.Add((buffer[offset + 1 + i / 8] & (0x80 >> (i % 8))) != 0);
+        return bitString;
+    }
+
+    public override string ToString() => string.Concat((_bits ?? []).Select(b => b ? '1' : '0'));
+}
+
 public struct BacnetValue
 {
     public BacnetApplicationTags Tag;
@@ -169,6 +206,7 @@ public struct BacnetValue
             string => BacnetApplicationTags.BACNET_APPLICATION_TAG_CHARACTER_STRING,
             Enum => BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED,
             BacnetObjectId => BacnetApplicationTags.BACNET_APPLICATION_TAG_OBJECT_ID,
+            BacnetBitString => BacnetApplicationTags.BACNET_APPLICATION_TAG_BIT_STRING,
             _ => throw new ArgumentException($"No application tag for {value.GetType()}"),
         };
     }

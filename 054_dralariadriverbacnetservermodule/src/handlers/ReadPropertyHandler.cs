@@ -65,19 +65,19 @@ namespace dralaria.driver.bacnet_server.module.handlers
 
                 // Protocol object types supported
                 case (int)BacnetPropertyIds.PROP_PROTOCOL_OBJECT_TYPES_SUPPORTED:
-                    uint types = 0;
-                    // Bitmask with one bit per supported object type, shifted by the enumeration
+                    var types = new BacnetBitString();
+                    // Bit string with one bit per supported object type, indexed by the enumeration
                     // value.
-                    types |= 1u << (int)BacnetObjectTypes.OBJECT_DEVICE;
-                    types |= 1u << (int)BacnetObjectTypes.OBJECT_BINARY_INPUT;
+                    types.SetBit((byte)BacnetObjectTypes.OBJECT_DEVICE, true);
+                    types.SetBit((byte)BacnetObjectTypes.OBJECT_BINARY_INPUT, true);
                     values.Add(new BacnetValue(types));
                     return true;
 
 // Protocol services supported
                 case (int)BacnetPropertyIds.PROP_PROTOCOL_SERVICES_SUPPORTED:
-                    uint services = 0;
-                    // Only read-property is advertised, so the mask has a single bit set.
-                    services |= 1u << (int)BacnetConfirmedServices.SERVICE_CONFIRMED_READ_PROPERTY;
+                    var services = new BacnetBitString();
+                    // Only read-property is advertised, so the bit string has a single bit set.
+                    services.SetBit((byte)BacnetConfirmedServices.SERVICE_CONFIRMED_READ_PROPERTY, true);
                     values.Add(new BacnetValue(services));
                     return true;
 
@@ -133,8 +133,8 @@ namespace dralaria.driver.bacnet_server.module.handlers
                     return true;
 
                 case (int)BacnetPropertyIds.PROP_PRESENT_VALUE:
-                    // The present value is sent as a text string, chosen from the online flag.
-                    values.Add(new BacnetValue(binaryInput.IsOnline ? "active" : "inactive"));
+                    // The present value is sent as enumerated active (1) / inactive (0), chosen from the online flag.
+                    values.Add(new BacnetValue(BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED, (uint)(binaryInput.IsOnline ? 1 : 0)));
                     return true;
 
                 default:
