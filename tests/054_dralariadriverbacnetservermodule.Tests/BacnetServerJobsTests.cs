@@ -102,8 +102,10 @@ public class BacnetServerJobsTests : IAsyncLifetime
     private IList<BacnetValue>? read(BacnetObjectTypes type, uint instance, BacnetPropertyIds property) =>
         _client.ReadPropertyRequest(_server, new BacnetObjectId(type, instance), property, out var values) ? values : null;
 
-    private Task<string> presentValue(uint instance, string expected) =>
-        until(() => read(BacnetObjectTypes.OBJECT_BINARY_INPUT, instance, BacnetPropertyIds.PROP_PRESENT_VALUE)?.Single().Value as string == expected ? expected : null);
+    // Active (1) and inactive (0) are the standard's enumerated values of a binary input.
+    private Task<string> presentValue(uint instance, uint expected) =>
+        until(() => read(BacnetObjectTypes.OBJECT_BINARY_INPUT, instance, BacnetPropertyIds.PROP_PRESENT_VALUE)?.Single() is
+            { Tag: BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED, Value: uint value } && value == expected ? "" : null);
 
     [Fact]
     public async Task Jobs_run_with_a_client_reading_the_served_device()
@@ -119,24 +121,26 @@ public class BacnetServerJobsTests : IAsyncLifetime
         var objects = read(BacnetObjectTypes.OBJECT_DEVICE, 7, BacnetPropertyIds.PROP_OBJECT_LIST)!.Select(v => v.Value.ToString());
         Assert.Equal(["OBJECT_DEVICE:7", "OBJECT_BINARY_INPUT:1", "OBJECT_BINARY_INPUT:2"], objects);
         Assert.Equal("Test server", read(BacnetObjectTypes.OBJECT_DEVICE, 7, BacnetPropertyIds.PROP_OBJECT_NAME)!.Single().Value);
+        // The supported object types are a bit string: bit 3 (binary input) and bit 8 (device).
+        Assert.Equal("000100001", read(BacnetObjectTypes.OBJECT_DEVICE, 7, BacnetPropertyIds.PROP_PROTOCOL_OBJECT_TYPES_SUPPORTED)!.Single().Value.ToString());
 
         // Actions: an input set online is served as active, with its state and event on the stream.
         var done = await _driver.PerformAction(new IxrarenAction(Input + "0", "SET_ONLINE", settings()), _cts.Token);
         Assert.Equal("SET_ONLINE", done.Id);
         await states(Input + "0", "ONLINE");
-        await presentValue(1, "active");
+        await presentValue(1, 1);
         await _driver.PerformAction(new IxrarenAction(Input + "1", "SET_ONLINE", settings()), _cts.Token);
         await _driver.PerformAction(new IxrarenAction(Input + "1", "SET_OFFLINE", settings()), _cts.Token);
         await states(Input + "1", "OFFLINE");
-        await presentValue(2, "inactive");
+        await presentValue(2, 0);
         Assert.Contains(_messages.OfType<IEvent>(), e => e.Id == "ONLINE" && e.Uid == Input + "0");
 
         // Settings: more inputs restart the server, which keeps the stored state of each input.
         await _driver.ApplySettings(Root, settings(("binary_input_count", 3)), _cts.Token);
         Assert.Equal(3, (await download()).Count(u => u.StartsWith(Input)));
         await until(() => read(BacnetObjectTypes.OBJECT_DEVICE, 7, BacnetPropertyIds.PROP_OBJECT_LIST)?.Count == 4 ? "" : null);
-        await presentValue(1, "active");
-        await presentValue(3, "inactive");
+        await presentValue(1, 1);
+        await presentValue(3, 0);
 
         // An object or a property the server does not hold is answered with an error.
         Assert.Null(read(BacnetObjectTypes.OBJECT_BINARY_INPUT, 9, BacnetPropertyIds.PROP_PRESENT_VALUE));
