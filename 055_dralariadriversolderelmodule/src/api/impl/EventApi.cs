@@ -53,6 +53,8 @@ public sealed class EventApi : BaseApi, IEventApi
 
           while (!token.IsCancellationRequested)
           {
+               var alarmsFetched = false;
+
                foreach (var branch in branches)
                {
                     // Branches not yet known to the repository get a new cache entry held in
@@ -70,9 +72,12 @@ public sealed class EventApi : BaseApi, IEventApi
                     // Attendance data comes through the monitoring API and is keyed by branch
                     // ApiId and CompanyId, unlike the category calls.
                     var attendanceEvents = await getAttendanceData(branch, lastId, token);
-                    // Alarms take only lastId, not the branch, yet they are fetched once per
-                    // branch and merged into that branch's stream.
-                    var alarmEvents = await getAlarms(lastId, token);
+                    // Alarms take only lastId, not the branch, so they are fetched once per pass
+                    // and merged into the stream of the first branch.
+                    var alarmEvents = alarmsFetched
+                                           ? Enumerable.Empty<SoldeRelEvent>()
+                                           : (await getAlarms(lastId, token)).Result;
+                    alarmsFetched = true;
 
                     // Each Result is read without checking Success; failed category calls return
                     // an empty array, so they add nothing.
@@ -80,7 +85,7 @@ public sealed class EventApi : BaseApi, IEventApi
                                                .Concat(controllerEvents.Result)
                                                .Concat(doorEvents.Result)
                                                .Concat(attendanceEvents.Result)
-                                               .Concat(alarmEvents.Result);
+                                               .Concat(alarmEvents);
 
                     foreach (var e in lastEvents)
                     {
