@@ -69,6 +69,7 @@ public sealed class Session : ISession
                 // task again rethrows its exception, so a failed loop reaches the catch blocks
                 // below.
                 await await Task.WhenAny(eventsTask, statesTask, deviceTask);
+                throw new InvalidOperationException("Connection stream ended");
             }
             catch (HttpRequestException ex)
             {
