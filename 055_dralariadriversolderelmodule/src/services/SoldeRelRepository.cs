@@ -34,8 +34,15 @@ public class SoldeRelRepository : IIDCubeRepository
         _logger.LogDebug(Driver.LogId, "SoldeRel repository getting device {0}", id);
 
         await _semaphore.WaitAsync(token);
-        var device = await _context.SoldeRelDevices.FindAsync(keyValues: [id], cancellationToken: token);
-        _semaphore.Release();
+        SoldeRelDevice? device;
+        try
+        {
+            device = await _context.SoldeRelDevices.FindAsync(keyValues: [id], cancellationToken: token);
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
 
         // The `with {}` copy is detached, so caller edits never reach the tracked entity and
         // persist only through the update methods.
@@ -46,8 +53,15 @@ public class SoldeRelRepository : IIDCubeRepository
         CancellationToken token)
     {
         await _semaphore.WaitAsync(token);
-        var device = await _context.SoldeRelDevices.FirstOrDefaultAsync(predicate: predicate, cancellationToken: token);
-        _semaphore.Release();
+        SoldeRelDevice? device;
+        try
+        {
+            device = await _context.SoldeRelDevices.FirstOrDefaultAsync(predicate: predicate, cancellationToken: token);
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
 
         if (device is not null)
         {
@@ -63,17 +77,27 @@ public class SoldeRelRepository : IIDCubeRepository
         _logger.LogDebug(Driver.LogId, "SoldeRel repository update device {0}", device);
 
         await _semaphore.WaitAsync(token);
-        var existing = await _context.SoldeRelDevices
-            .FindAsync(keyValues: [device.SoldeRelDeviceId], cancellationToken: token);
-        if (existing is null)
+        try
         {
-            // Only a missing device is added, and as a copy, so the caller's instance stays
-            // untracked.
-            await _context.AddAsync(entity: device with {}, cancellationToken: token);
-        }
+            var existing = await _context.SoldeRelDevices
+                .FindAsync(keyValues: [device.SoldeRelDeviceId], cancellationToken: token);
+            if (existing is null)
+            {
+                // Only a missing device is added, and as a copy, so the caller's instance stays
+                // untracked.
+                await _context.AddAsync(entity: device with {}, cancellationToken: token);
+            }
+            else
+            {
+                _context.Entry(existing).CurrentValues.SetValues(device);
+            }
 
-        await _context.SaveChangesAsync(cancellationToken: token);
-        _semaphore.Release();
+            await _context.SaveChangesAsync(cancellationToken: token);
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
     }
 
     public async ValueTask<SoldeRelBranch?> GetBranch(Guid id,
@@ -82,8 +106,15 @@ public class SoldeRelRepository : IIDCubeRepository
         _logger.LogDebug(Driver.LogId, "SoldeRel repository getting device {0}", id);
         
         await _semaphore.WaitAsync(token);
-        var branch = await _context.SoldeRelBranches.FindAsync(keyValues: [id], cancellationToken: token);
-        _semaphore.Release();
+        SoldeRelBranch? branch;
+        try
+        {
+            branch = await _context.SoldeRelBranches.FindAsync(keyValues: [id], cancellationToken: token);
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
 
         return branch is not null ? branch with {} : null;
     }
@@ -97,23 +128,36 @@ public class SoldeRelRepository : IIDCubeRepository
         // This query runs lazily inside the loop, so the lock must stay held while rows are read.
         var branches = _context.SoldeRelBranches
             .Where(x => x.SoldeRelDevice != null && x.SoldeRelDevice.SoldeRelDeviceId == device.SoldeRelDeviceId);
-        foreach (var branch in branches)
+        try
         {
-            yield return branch with {};
+            foreach (var branch in branches)
+            {
+                yield return branch with {};
+            }
         }
-        // Released only after the caller has enumerated every branch; until then every other
-        // repository call waits.
-        _semaphore.Release();
+        finally
+        {
+            // Released once enumeration ends, stops early or fails; until then every other
+            // repository call waits.
+            _semaphore.Release();
+        }
     }
 
     public async ValueTask<SoldeRelBranch?> GetBranch(Expression<Func<SoldeRelBranch, bool>> predicate,
         CancellationToken token)
     {
         await _semaphore.WaitAsync(token);
-        var branch =
-            await _context.SoldeRelBranches
-                .FirstOrDefaultAsync(predicate: predicate, cancellationToken: token);
-        _semaphore.Release();
+        SoldeRelBranch? branch;
+        try
+        {
+            branch =
+                await _context.SoldeRelBranches
+                    .FirstOrDefaultAsync(predicate: predicate, cancellationToken: token);
+        }
+        finally
+        {
+            _semaphore.Release();
+        }
 
         if (branch is not null)
         {
@@ -129,38 +173,41 @@ public class SoldeRelRepository : IIDCubeRepository
         _logger.LogDebug(Driver.LogId, "SoldeRel repository update device {0}", branch);
 
         await _semaphore.WaitAsync(token);
-        var updateDevice = branch.SoldeRelDevice;
-        if (updateDevice is null)
+        try
         {
-            _logger.LogError("SoldeRel repository update branch {0} is failed, device clone isn't pinned", branch);
-            // Each early return releases the lock itself before leaving.
-            _semaphore.Release();
-            return;
-        }
+            var updateDevice = branch.SoldeRelDevice;
+            if (updateDevice is null)
+            {
+                _logger.LogError("SoldeRel repository update branch {0} is failed, device clone isn't pinned", branch);
+                return;
+            }
 
-        var device = await _context.SoldeRelDevices.FindAsync(keyValues: [updateDevice.SoldeRelDeviceId], cancellationToken: token);
-        if (device is null)
-        {
-            _logger.LogError("SoldeRel repository update branch {0} is failed, device isn't created", branch);
-            _semaphore.Release();
-            return;
-        }
+            var device = await _context.SoldeRelDevices.FindAsync(keyValues: [updateDevice.SoldeRelDeviceId], cancellationToken: token);
+            if (device is null)
+            {
+                _logger.LogError("SoldeRel repository update branch {0} is failed, device isn't created", branch);
+                return;
+            }
 
-        // A null collection becomes empty so the lookup below can run.
-        device.SoldeRelBranches ??= [];
-        var dbBranch = device.SoldeRelBranches.FirstOrDefault(x => x.SoldeRelBranchId == branch.SoldeRelBranchId);
-        if (dbBranch is not null)
-        {
-            // Only the last processed position is copied onto the tracked branch.
-            dbBranch.LastId = branch.LastId;
+            // A null collection becomes empty so the lookup below can run.
+            device.SoldeRelBranches ??= [];
+            var dbBranch = device.SoldeRelBranches.FirstOrDefault(x => x.SoldeRelBranchId == branch.SoldeRelBranchId);
+            if (dbBranch is not null)
+            {
+                // Only the last processed position is copied onto the tracked branch.
+                dbBranch.LastId = branch.LastId;
+            }
+            else
+            {
+                // The copy is pinned to the tracked device so the new branch links to the stored
+                // device instead of a caller's clone being inserted.
+                await _context.SoldeRelBranches.AddAsync(branch with {SoldeRelDevice = device}, cancellationToken: token);
+            }
+            await _context.SaveChangesAsync(cancellationToken: token);
         }
-        else
+        finally
         {
-            // The copy is pinned to the tracked device so the new branch links to the stored
-            // device instead of a caller's clone being inserted.
-            await _context.SoldeRelBranches.AddAsync(branch with {SoldeRelDevice = device}, cancellationToken: token);
+            _semaphore.Release();
         }
-        await _context.SaveChangesAsync(cancellationToken: token);
-        _semaphore.Release();
     }
 }
