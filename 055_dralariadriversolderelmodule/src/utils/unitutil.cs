@@ -54,7 +54,7 @@ namespace dralaria.driver.solderel.module.utils
         Guid ModelUID
     ) : IEvent
     {
-        public EventEx(IEvent e) : this(e.UnitName, e.Uid, e.FriendlyName, e.Description, e.WasCreated, e.Type, e.Id, e.WasCreated, e.Settings, e.ModelUID)
+        public EventEx(IEvent e) : this(e.UnitName, e.Uid, e.FriendlyName, e.Description, e.WasOccurred, e.Type, e.Id, e.WasCreated, e.Settings, e.ModelUID)
         {   
         }
     }
