@@ -1,7 +1,11 @@
 using dralaria.driver.solderel.module.api;
+using dralaria.driver.solderel.module.api.models;
 using dralaria.driver.solderel.module.api.models.data_contracts;
 using dralaria.driver.solderel.module.api.models.data_contracts.security;
+using dralaria.driver.solderel.module.services;
 using dralaria.driver.solderel.module.utils;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
 
 namespace dralaria.driver.solderel.tests;
 
@@ -36,5 +40,19 @@ public class SoldeRelRulesTests
         Assert.Equal("DISCONNECTED", new ControllerDetails { ControllerStatus = "Offline" }.GetControllerNode().States[0]);
         Assert.Equal((0, 1), ((int)new ReaderHardware { ReaderType = "In" }.GetReaderNode().Settings["direction"],
             (int)new ReaderHardware { ReaderType = "in" }.GetReaderNode().Settings["direction"]));
+    }
+
+    [Fact]
+    public async Task The_repository_updates_a_stored_device_and_frees_its_lock_when_a_reader_stops_early()
+    {
+        var options = new DbContextOptionsBuilder<SoldeRelContext>().UseSqlite($"Data Source={Path.Combine(Directory.CreateTempSubdirectory().FullName, "s.db")}").Options;
+        var repository = new SoldeRelRepository(NullLogger<SoldeRelRepository>.Instance, new SoldeRelContext(options));
+        var device = new SoldeRelDevice { SoldeRelDeviceId = Guid.NewGuid(), Address = "10.0.0.1" };
+        await repository.UpdateDevice(device, default);
+        await repository.UpdateDevice(device with { Address = "10.0.0.2" }, default);
+        await repository.UpdateBranch(new SoldeRelBranch { SoldeRelDevice = device, ApiId = 1 }, default);
+        Assert.Equal(1, (await repository.GetDeviceBranches(device, default).FirstAsync()).ApiId);
+        var stored = await repository.GetDevice(device.SoldeRelDeviceId, default).AsTask().WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal("10.0.0.2", stored!.Address);
     }
 }
