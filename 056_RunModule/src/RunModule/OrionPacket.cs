@@ -54,7 +54,17 @@ internal class OrionPacket(
     int num = source.IndexOf(isEvent ? "<methodCall>" : "<methodResponse>");
     if (num == -1)
       return false;
-    XElement element = XElement.Parse(source.Substring(num, source.Count<char>() - num));
+    XElement element;
+    try
+    {
+      element = XElement.Parse(source.Substring(num, source.Count<char>() - num));
+    }
+    catch (System.Xml.XmlException)
+    {
+      return false;
+    }
+    if (!element.HasElements)
+      return false;
     string str1 = string.Empty;
     // For responses the method name is the first child's tag, such as fault or params.
     string str2 = element.Elements().First<XElement>().Name.LocalName;
@@ -72,7 +82,7 @@ internal class OrionPacket(
         str1 = "params/param/value";
         break;
       default:
-        throw new InvalidOperationException("bad start element");
+        return false;
     }
     RPCValue source1 = (RPCValue) null;
     // Only the first param value is read; further params are dropped.
