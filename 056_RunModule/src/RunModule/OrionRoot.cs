@@ -803,8 +803,8 @@ namespace RunModule
 
 				case "DeleteUKeysResult":
 					{
-						// Any EverythingIsComplete member counts as success, whatever its value.
-						if (e.Event.Navigate<RPCBool>(0, "EverythingIsComplete") != null)
+						// Only an EverythingIsComplete member set to true counts as success.
+						if (e.Event.Navigate<RPCBool>(0, "EverythingIsComplete")?.Value == true)
 						{
 							SendSysMessage("Неиспользуемые ключи успешно удалены");
 						}
