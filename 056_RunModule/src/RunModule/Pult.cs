@@ -24,9 +24,9 @@ namespace RunModule
 
         internal override int OrionID
         {
-            // Same bit layout as Port, so a console and its port share the high byte; readers add
-            // their own address in the low byte.
-            get { return (this.Address & 0xff) << 16; }
+            // Console address in bits 16 to 23 as in Port's layout, with the port address above it
+            // in bits 24 to 31; readers add their own address in the low byte.
+            get { return ((this.GetParent<Port>().Address & 0xff) << 24) | ((this.Address & 0xff) << 16); }
         }
 
         /// <summary>
