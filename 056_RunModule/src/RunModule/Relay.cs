@@ -98,9 +98,9 @@ namespace RunModule
                 return 0;
             }
 
-            // A dot is turned into a comma before parsing, so the text is read with a comma as
+            // A comma is turned into a dot before parsing, so the text is read with a dot as
             // decimal separator.
-            if (!double.TryParse(timeString.Replace('.', ','), System.Globalization.NumberStyles.Any, null, out var timeInSeconds))
+            if (!double.TryParse(timeString.Replace(',', '.'), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var timeInSeconds))
             {
                 return 0;
             }
