@@ -28,7 +28,14 @@ namespace RunModule
                     var coreId = orionTreeBase.CoreId;
                     var coreType = orionTreeBase.CoreType;
                     var msg = CoreMessageHelper.GetSetStateMessage(coreType, coreId, states);
-                    await _sender!(msg);
+                    try
+                    {
+                        await _sender!(msg);
+                    }
+                    catch (Exception ex) when (!token.IsCancellationRequested)
+                    {
+                        System.Diagnostics.Trace.TraceError(ex.ToString());
+                    }
                 }
 
             }
@@ -45,8 +52,8 @@ namespace RunModule
                 _cts.Cancel();
                 _cts.Dispose();
                 _cts = new CancellationTokenSource();
-                // The task is not awaited; a fault from the sender ends this loop and the
-                // exception goes unobserved.
+                // The task is not awaited; a fault from the sender is traced inside the loop,
+                // which then goes on with the next item.
                 cycle(_cts.Token);
             }
         }
