@@ -34,7 +34,7 @@ namespace RunModule
 
         private readonly ADCHelper _adcHelper;
         private readonly ILogger _logger;
-        private readonly Channel<OrionPacket> _channel;
+        private Channel<OrionPacket> _channel;
 
         internal Transport(ADCHelper adcHelper, ILogger logger)
         {
@@ -131,6 +131,7 @@ namespace RunModule
             // session exists. Recreating the queue drops commands left over from an earlier run.
             SessionID = "";
             _commandsQueue = new ConcurrentQueue<Func<WriteDelegate, Task<bool>>>();
+            _channel = Channel.CreateBounded<OrionPacket>(500);
 
             // Создаем сервис внешней синхронизации
             var app = AppExtensions.CreateApp(serverEndPoint, loggerProvider, _channel);
