@@ -94,10 +94,9 @@ namespace RunModule
                 if (intellectPort == null) continue;
                 foreach (var pult in port.Pults)
                 {
-                    // Pults and devices are searched recursively across the whole tree by address
-                    // and core type. The port found above only decides whether the panel port is
-                    // processed.
-                    var intellectPult = source.FindFirstChild<OrionTreeBase>(x => x.Address == pult.Address && x.CoreType == "SDK_ORION_PULT", true);
+                    // Pults are searched recursively under the port found above, and devices under
+                    // their pult, by address and core type.
+                    var intellectPult = intellectPort.FindFirstChild<OrionTreeBase>(x => x.Address == pult.Address && x.CoreType == "SDK_ORION_PULT", true);
                     if (intellectPult == null) continue;
                     // With useLongState the whole long-state list is reported; otherwise the list
                     // holds a single state.
@@ -105,7 +104,7 @@ namespace RunModule
                     else yield return (intellectPult, new List<string>(1) { Utils.GetStringState(pult.State) });
                     foreach (var device in pult.Devices)
                     {
-                        var intellectDevice = source.FindFirstChild<OrionTreeBase>(
+                        var intellectDevice = intellectPult.FindFirstChild<OrionTreeBase>(
                               x => x.Address == device.Address
                                 && x.CoreType == (device.IsAcsDevice ? "SDK_ORION_ACS" : "SDK_ORION_DEVICE"), true);
                         if (intellectDevice == null) continue;
