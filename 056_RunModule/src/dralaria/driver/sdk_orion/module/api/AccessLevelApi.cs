@@ -56,12 +56,15 @@ internal class AccessLevelApi
         link = await _repository.UpdateLink((x)=>x.OrionAccessLevelLinks, link, token);
 
         var createResponse = await create(link.OuterId, level, token);
-        // The old link is restored only when there was one. For a brand new uid, a failed send
-        // still returns success with the new id and the link stays saved.
-        if (!createResponse.Success && prevLink is not null)
+        // On a failed send the new link is removed, and the old link is restored only when there
+        // was one.
+        if (!createResponse.Success)
         {
             await _repository.DeleteLink(_root.DeviceId, (x) => x.OrionAccessLevelLinks, x => x.OuterId == link.OuterId, token);
-            await _repository.UpdateLink((x) => x.OrionAccessLevelLinks, prevLink, token);
+            if (prevLink is not null)
+            {
+                await _repository.UpdateLink((x) => x.OrionAccessLevelLinks, prevLink, token);
+            }
 
             return ApiResult<int>.CreateFrom(0, createResponse);
         }
@@ -493,10 +496,9 @@ internal class AccessLevelApi
                                 {
                                     if (HasSecondRawParam)
                                     {
-                                        // Both parts of this condition must hold to keep the base
-                                        // slot, so the second record here always ends up at
-                                        // tzNumber + 2.
-                                        int secondTzNumber = (ap.Timezone.IsAlways() && ap.Timezone.IsNever()) ? tzNumber : tzNumber + 2;
+                                        // Always and never schedules keep the base slot; other
+                                        // schedules put the second record at tzNumber + 2.
+                                        int secondTzNumber = (ap.Timezone.IsAlways() || ap.Timezone.IsNever()) ? tzNumber : tzNumber + 2;
 
                                         var secondRaw = GetGroupAccessPointInitialRaws(levelId, mode, accessObject, secondTzNumber, false);
                                         secondRaw.AddRange(alRule is null ? AccessLevelRule.GetDefaultAccessLevelParams() : alRule.GetAccessLevelExParams(false));
