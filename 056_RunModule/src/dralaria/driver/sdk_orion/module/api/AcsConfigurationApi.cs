@@ -82,11 +82,11 @@ internal class AcsConfigurationApi
 
         try
         {
-            await acs.ProcessReadConfigurationAsync(Transport.WriteCoreAsync);
-
-            // Subscribing happens only after the read request has been sent, so a progress packet
-            // that arrives in between is not seen by this subscription.
+            // Subscribing happens before the read request is sent, so a progress packet
+            // that arrives quickly is still seen by this subscription.
             subscription = Transport.Subscribe(x => x.MethodName == "ReadConfigurationResult");
+
+            await acs.ProcessReadConfigurationAsync(Transport.WriteCoreAsync);
 
             linkedCts = CancellationTokenSource.CreateLinkedTokenSource(token);
 
@@ -166,8 +166,8 @@ internal class AcsConfigurationApi
             using var subscription = Transport.Subscribe(x => x.MethodName == "DeleteKeysResult");
             await Transport.WriteCoreAsync(command, token);
 
-            // Success is returned only after the answer stream completes with no error Comment;
-            // the first failing packet returns at once.
+            // Success is returned on the first answer with no error Comment;
+            // a failing packet returns failure at once.
             await foreach (var packet in subscription.Reader.ReadAllAsync(token))
             {
                 if (packet.Values[0] is not RunModule.RPCStruct result)
@@ -189,6 +189,8 @@ internal class AcsConfigurationApi
                 var error = result.Navigate<RunModule.RPCString>("Comment");
                 if (!string.IsNullOrWhiteSpace(error?.Value))
                     return new ApiResult(false, error.Value);
+
+                return new ApiResult(true, "");
             }
 
             return new ApiResult(true, "");
