@@ -59,25 +59,30 @@ internal sealed class PersonApi
         // Kept so that, if the device write fails, the person's earlier mapping can be put back.
         OrionPersonLink? prevLink = link;
 
-        // An existing mapping for this Uid is dropped before the new one is stored, so one Uid
-        // maps to one link for this device.
+        // An existing mapping for this Uid and its device records are dropped before the new one
+        // is stored, so one Uid maps to one link for this device.
         if (link is not null)
-            await _repository.DeleteLink<OrionPersonLink>(_root.DeviceId, x => x.OrionPersonLinks,
-                x => x.OuterId == link.OuterId, token);
+        {
+            ApiResult deleteResponse = await delete(link.OuterId, token);
+
+            if (!deleteResponse.Success)
+                return ApiResult<int>.CreateFrom(default, deleteResponse);
+        }
 
         link = new OrionPersonLink { OrionDeviceId = _root.DeviceId, InnerId = person.Uid };
         link = await _repository.UpdateLink(x => x.OrionPersonLinks, link, token);
 
         ApiResult createResponse = await create(link.OuterId, person, levelNumber, token);
 
-        // Rollback runs only when there was an earlier link. It removes the new link and restores
-        // the old one, so the person keeps the previous device number.
-        if (!createResponse.Success && prevLink is not null)
+        // Rollback removes the new link and, when there was an earlier link, restores the old one,
+        // so the person keeps the previous device number.
+        if (!createResponse.Success)
         {
             await _repository.DeleteLink<OrionPersonLink>(_root.DeviceId, x => x.OrionPersonLinks,
                 x => x.OuterId == link.OuterId, token);
 
-            await _repository.UpdateLink<OrionPersonLink>(x => x.OrionPersonLinks, prevLink, token);
+            if (prevLink is not null)
+                await _repository.UpdateLink<OrionPersonLink>(x => x.OrionPersonLinks, prevLink, token);
 
             return ApiResult<int>.CreateFrom(default, createResponse);
         }
