@@ -13,8 +13,8 @@ namespace RunModule
 
         internal override int OrionID
         {
-            // Console ID with the reader address in the low byte, e.g. console 3 and reader 2 give
-            // 0x030002.
+            // Console ID with the reader address in the low byte, e.g. console 3 on port 1 and
+            // reader 2 give 0x01030002.
             get { return GetParent<Pult>().OrionID | (this.Address & 0xff); }
         }
 
