@@ -48,7 +48,8 @@ public class ProtocolTests
         var ev = Parse("<methodCall><methodName>ONRSEVENT</methodName><params><param>" + Value($"<array><data><value><struct>{Member("VALUE", "<int>7</int>")}</struct></value></data></array>") + "</param></params></methodCall>", true);
         Assert.Equal(("ONRSEVENT", 7), (ev.MethodName, ev.Navigate<RPCInt>(0, 0, "VALUE").Value));
         Assert.False(OrionPacket.TryParse("<methodCall/>", out _));
-        Assert.Throws<InvalidOperationException>(() => OrionPacket.TryParse("<methodResponse><x/></methodResponse>", out _));
+        Assert.False(OrionPacket.TryParse("<methodResponse><x/></methodResponse>", out _));
+        Assert.False(OrionPacket.TryParse("<methodResponse><params><param><value>", out _));
     }
 
     [Fact]
