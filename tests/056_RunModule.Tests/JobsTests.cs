@@ -172,6 +172,9 @@ public class JobsTests
         Assert.Equal(DataError.NONE, await Consumer(host).Update<Person?>(null, person, default));
         Assert.Single(host.Core.Tables["PERSONS"]);
         Assert.Equal([2], host.Core.Tables["PASSWORDS"].Values.Select(r => (int)r["CODETYPE"]));
+        // Created again, the person replaces the rows written before.
+        Assert.Equal(DataError.NONE, await Consumer(host).Update<Person?>(null, person, default));
+        Assert.Single(host.Core.Tables["PERSONS"]);
         Assert.Equal(DataError.NONE, await Consumer(host).Update<Person?>(person, null, default));
         Assert.Empty(host.Core.Tables["PERSONS"]);
     }
