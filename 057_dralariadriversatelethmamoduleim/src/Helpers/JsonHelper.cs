@@ -68,7 +68,9 @@ internal class JsonHelper
 
         if (inputAc != null && inputAc.IsPropertyModified("LockControl"))
         {
-            return "\"BAC\":" + inputAc.LockControl + ", ";
+            string command = "\"BAC\":" + inputAc.LockControl + ", ";
+            inputAc.ClearModifiedDictionary();
+            return command;
         }
 
         inputAc.ClearModifiedDictionary();
