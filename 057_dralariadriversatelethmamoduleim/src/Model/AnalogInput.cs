@@ -187,7 +187,8 @@ namespace dralaria.driver.satel_ethma.module.impl.Model
             }
             else
             {
-                if (_previousAnalogValue == newVal)
+                bool recovering = _previousAnalogState == IOStateEnum.LINK_LOST || _previousAnalogState == IOStateEnum.LOCKED;
+                if (_previousAnalogValue == newVal && !recovering)
                 {
                     return;
                 }
@@ -203,7 +204,7 @@ namespace dralaria.driver.satel_ethma.module.impl.Model
                 // The buffer is a hysteresis on how far the value moved since the last accepted
                 // reading. For example, with a buffer of 0.5, a move from 20.0 to 20.3 leaves the
                 // state unchanged.
-                double stateDifference = Math.Abs(_previousAnalogValue - newVal);
+                double stateDifference = recovering ? double.PositiveInfinity : Math.Abs(_previousAnalogValue - newVal);
                 if (stateDifference > BufferControl)
                 {
                     // Events and the map icon use different reverse flags, so each can invert
@@ -219,9 +220,9 @@ namespace dralaria.driver.satel_ethma.module.impl.Model
                     UpdateAnalogOnMap(input, analogState);
 
                     DisplayDynamicTextValue(input);
-                }
 
-                _previousAnalogValue = newVal;
+                    _previousAnalogValue = newVal;
+                }
             }
         }
 
