@@ -147,8 +147,12 @@ namespace dralaria.driver.satel_ethma.module.impl
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (ex is not OperationCanceledException)
+                {
+                    _logger.LogError(ex, "RunAsync error: {Message}", ex.Message);
+                }
                 _mainService.Dispose();
                 _messagePublisher.Unsubscribe(typeof(StateMessage), this);
                 _messagePublisher.Unsubscribe(typeof(EventMessage), this);
