@@ -122,10 +122,9 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
             var port = msg.ConnectionSetupMessage.ConnectionPortControl;
             _tcpService.ServiceId = msg.SourceId;
             _tcpService.PollingTime = msg.ConnectionSetupMessage.PollingTime;
-            // The listener is always stopped. It is restarted only when the IP or port differs
-            // from the current values, so sending the same endpoint again leaves it stopped.
+            // The listener is always stopped and then restarted on the given IP and port.
             _tcpService.StopConnection();
-            if (!string.IsNullOrEmpty(ip.ToString()) && !string.IsNullOrEmpty(port.ToString()) && (!ip.Address.Equals(_tcpService.Ip.Address) || port != _tcpService.Port))
+            if (!string.IsNullOrEmpty(ip.ToString()) && !string.IsNullOrEmpty(port.ToString()))
             {
                 _ = _tcpService.StartConnection(ip, port, 3, 5000);
             }
