@@ -156,6 +156,10 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
                     byte[] buffer = new byte[4096];
                     
                     int byteCount = await stream.ReadAsync(buffer, 0, buffer.Length);
+                    if (byteCount == 0)
+                    {
+                        throw new System.IO.IOException("Connection closed by remote host");
+                    }
                     if (byteCount > 0)
                     {
                         string receivedMessage = Encoding.UTF8.GetString(buffer, 0, byteCount).Trim();
@@ -191,13 +195,7 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
             catch (Exception ex)
             {
                 _logger.LogError($"HandleClientAsync lost connection error  | IP:{Ip}, PORT:{Port} | {ex.Message}");
-                // A read failure on one client marks every configured module as disconnected and
-                // publishes LINK_LOST for all of them, not only the one that was being read.
-                foreach (var eth in _modules)
-                {
-                    eth.IsConnected = false;
-                    HandleModuleConnectionMsg(eth, "LINK_LOST");
-                }
+                ethmaModel.IsConnected = false;
                 client?.Close();
                 HandleModuleConnectionMsg(ethmaModel, "LINK_LOST");
             }
