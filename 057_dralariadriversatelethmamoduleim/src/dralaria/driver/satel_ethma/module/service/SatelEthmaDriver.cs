@@ -128,8 +128,7 @@ public class SatelEthmaDriver : Driver<SatelEthmaApi>
         IUnit unit,
         CancellationToken token = new())
     {
-        // Throws until setup has attached device logic; because PostInitialize does not wait for
-        // setup, an early call can land here.
+        // Throws until setup has attached device logic.
         if (root.DeviceLogic == null)
         {
             throw new InvalidOperationException("Device is not set up properly");
@@ -188,9 +187,9 @@ public class SatelEthmaDriver : Driver<SatelEthmaApi>
         RootNode<SatelEthmaApi> root,
         CancellationToken token)
     {
-        // Setup is started and not awaited, so initialization returns at once and any setup
-        // exception is not seen here.
-        _ = setup(root, null, token);
+        // Setup is awaited, so initialization completes only after setup and any setup
+        // exception reaches the caller.
+        await setup(root, null, token);
     }
 
     /// <summary>
@@ -206,8 +205,14 @@ public class SatelEthmaDriver : Driver<SatelEthmaApi>
         IDictionary<string, (object oldVal, object newVal)> dictionary,
         CancellationToken token)
     {
-        // DeviceLogic is used without a null check, and the call is not awaited.
-        rootNode.DeviceLogic.UpdateSettings(node, settings, token);
+        // Settings need attached device logic; before setup finishes this throws instead of
+        // forwarding.
+        if (rootNode.DeviceLogic == null)
+        {
+            throw new InvalidOperationException("Device is not set up properly");
+        }
+
+        await rootNode.DeviceLogic.UpdateSettings(node, settings, token);
     }
 
     /// <summary>
