@@ -62,8 +62,8 @@ internal class SatelEthmaFactory : UnitFactory<SatelEthmaFactory>
         string name,
         ISettings settings)
     {
-        // Every internal type except SATEL_ETHMA builds a SatelEthmaPanel with UnitType.Input,
-        // including SATEL_ETHMA_OUTPUT.
+        // Every internal type except SATEL_ETHMA and SATEL_ETHMA_OUTPUT builds a SatelEthmaPanel
+        // with UnitType.Input; SATEL_ETHMA_OUTPUT uses UnitType.Output.
         Logger.LogDebug($"Create {uid} with type {internalType}");
 
         // SATEL_ETHMA is the storage node that holds child points. An unknown internal type throws
@@ -86,7 +86,7 @@ internal class SatelEthmaFactory : UnitFactory<SatelEthmaFactory>
             "SATEL_ETHMA_OUTPUT" => new SatelEthmaPanel(
                 uid,
                 internalType,
-                UnitType.Input,
+                UnitType.Output,
                 settings,
                 name),
             "SATEL_ETHMA_INPUT" => new SatelEthmaPanel(
