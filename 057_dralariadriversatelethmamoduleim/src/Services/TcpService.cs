@@ -280,6 +280,7 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
 
             Ip = ip;
             Port = port;
+            TcpListener listener = null;
             
             try
             {
@@ -295,7 +296,7 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
                     _listener.Stop();
                 }
 
-                _listener = new TcpListener(ip, port);
+                _listener = listener = new TcpListener(ip, port);
                 _listener.Start();
                 IsListening = true;
                 _logger.LogInformation($"TCP Service start IP: {ip}, PORT: {port}");
@@ -325,6 +326,10 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
                         HandleCommunicationWithModel(eth, tcpClient);
                     }
                 }
+            }
+            catch (Exception) when (listener != null && listener != _listener)
+            {
+                // A later StartConnection replaced this listener; stopping here would stop that one.
             }
             catch (TaskCanceledException taskCanceledEx)
             {
