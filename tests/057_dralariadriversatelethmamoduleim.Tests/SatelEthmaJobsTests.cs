@@ -127,6 +127,17 @@ public class SatelEthmaJobsTests : IAsyncLifetime
         await _driver.ApplySettings(moduleUid, new IxrarenSettings<object>(new Dictionary<string, object> { ["_events_count"] = 1 }), _cts.Token);
         await waitEvent("ETHMA_INFO", moduleUid);
         Assert.Contains(_messages.OfType<IEvent>(), e => e.Id == "ETHMA_INFO" && e.Description == "door opened");
+
+        // The same endpoint sent again restarts the listener, and the module dials in again.
+        _messages.Clear();
+        await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["_connection_ip"] = "127.0.0.1", ["_connection_port"] = port }), _cts.Token);
+        await waitEvent("LINK_SET", Root);
+        await waitEvent("LINK_SET", moduleUid);
+
+        // A module that closes its connection is shown as lost.
+        _messages.Clear();
+        _module.Dispose();
+        await waitEvent("LINK_LOST", moduleUid);
     }
 
     [Fact]
@@ -153,7 +164,8 @@ public class SatelEthmaJobsTests : IAsyncLifetime
         model.Outputs[0].LockControl = 1;
         model.Outputs[2].LogicControl = 2;
         model.Outputs[2].LockControl = 1;
-        Assert.Equal("{ \"BI2\":1, \"O1\":1, \"TO3\":1}", helper.ProcessControlData(model));
+        model.AcInputs[0].LockControl = 1;
+        Assert.Equal("{ \"BAC\":1, \"BI2\":1, \"O1\":1, \"TO3\":1}", helper.ProcessControlData(model));
         Assert.Equal("{ }", helper.ProcessControlData(model));
         model.Events.EventsCountControl = 1;
         Assert.Equal("{ {\"GEV\":{\"EV\":0, \"CNT\":1, \"DIR\":\"+\"}}}", helper.ProcessControlData(model));
