@@ -88,6 +88,7 @@ public struct ControllerState : IEquatable<ControllerState>
 		// Object.Equals treats two null addresses as equal and compares non-null ones by value.
 		return Object.Equals(this.Address, other.Address) &&
 			(this.IsConnected == other.IsConnected) &&
+			(this.RelayExpanderConnected == other.RelayExpanderConnected) &&
 			(this.Power == other.Power) &&
 			(this.Battery == other.Battery) &&
 			(this.EmergencyMode == other.EmergencyMode) &&
@@ -104,7 +105,7 @@ public struct ControllerState : IEquatable<ControllerState>
 
 	public override Int32 GetHashCode()
 	{
-		// Hashes exactly the members Equals compares, so equal states always share a hash.
+		// Hashes only members that Equals compares, so equal states always share a hash.
 		return (this.Address, this.IsConnected, this.Power, this.Battery, this.EmergencyMode, this.AbsoluteBlockMode, this.RelativeBlockMode, this.GuardMode, this.FastLoadMode).GetHashCodeStable();
 	}
 
