@@ -166,7 +166,7 @@ internal class PartStatusEvaluator : CommonStatusEvaluator {
 			// The exist flag is never kept as a state. Without it NOT_EXIST is added, and
 			// NOT_EXIST is in no group, so it only shows when no group matches.
 			if (!state.Remove("EXIST")) state.Add("NOT_EXIST");
-			if (!state.Contains("READY")) state.Add("NOT_READY");
+			else if (!state.Contains("READY")) state.Add("NOT_READY");
 
 			newState = 
 				_stateGroupsByPriority.Select(g => state.Intersect(g).ToList())
