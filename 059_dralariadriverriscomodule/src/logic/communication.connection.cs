@@ -89,8 +89,8 @@ internal class Connection: IDisposable {
         string packetText;
         // Data left from an earlier read may already hold a whole packet.
         if (!this.tryExtractPacket(out packetText)) {
-            // Unconsumed bytes from the current scan position are moved to the front so the buffer
-            // has room to read more.
+            // Unconsumed bytes from the start of a partial packet, or else from the current scan
+            // position, are moved to the front so the buffer has room to read more.
             this.reset();
             do {
                 try {
@@ -155,6 +155,8 @@ internal class Connection: IDisposable {
 
     private void reset() {
         int destIndex = 0;
+        if (this._packetStart != UNKNOWN)
+            this._position = this._packetStart;
         while (this._position < this._dataEnd) {
             this._buffer[destIndex++] = this._buffer[this._position++];
         }
