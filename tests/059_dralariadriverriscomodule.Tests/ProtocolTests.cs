@@ -79,9 +79,13 @@ public class ProtocolTests
     await stream.WriteAsync(bytes.ToArray().AsMemory(0, 9));
     var first = connection.ReadAsync();
     await Task.Delay(50);
-    await stream.WriteAsync(bytes.ToArray().AsMemory(9));
+    // The rest of the first packet comes with the start of the second, whose end comes later.
+    await stream.WriteAsync(bytes.ToArray().AsMemory(9, bytes.Count - 14));
     Assert.Equal("51 ZSTT2=A---", (await first).ToString());
-    Assert.Equal("52 PSTT1=ERA-", (await connection.ReadAsync()).ToString());
+    var second = connection.ReadAsync();
+    await Task.Delay(50);
+    await stream.WriteAsync(bytes.ToArray().AsMemory(bytes.Count - 5));
+    Assert.Equal("52 PSTT1=ERA-", (await second.WaitAsync(TimeSpan.FromSeconds(5))).ToString());
 
     server.Dispose();
     await Assert.ThrowsAsync<EndOfStreamException>(() => connection.ReadAsync());

@@ -29,6 +29,7 @@ public class StatusEvaluatorTests
     Assert.Equal("ALARM / ALARM", feed(part, "ERAa"));
     Assert.Equal("NOT_READY / N_READY,N_ARMED,N_ALARM", feed(part, "E---"));
     Assert.False(part.UpdateState("E---"));
+    Assert.StartsWith("NOT_EXIST /", feed(part, "----"));
   }
 
   [Fact]
