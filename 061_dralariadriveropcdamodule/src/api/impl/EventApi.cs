@@ -80,13 +80,16 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 
 		// The reconnect loop runs alongside the read loop and is awaited only after the read loop
 		// ends. Cancelling the token makes ReadAllAsync throw, so it is not awaited in that case.
-		var reconnectTask = processReconnect( root, token );
+		using var reconnectCts = CancellationTokenSource.CreateLinkedTokenSource( token );
+		var reconnectTask = processReconnect( root, reconnectCts.Token );
 
 #endregion
 
 
 #region ReadItemEvents
 
+		try
+		{
 		await foreach ( var e in _channel.Reader.ReadAllAsync( token ) )
 		{
 			// Events carry a predicate rather than a unit, so they are resolved against the tree
@@ -119,6 +122,12 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 #endregion
 
 		await reconnectTask;
+		}
+		finally
+		{
+			// Stops the reconnect loop when the enumeration ends early.
+			reconnectCts.Cancel();
+		}
 	}
 
 
@@ -247,6 +256,9 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 	/// <param name="server">Server unit.</param>
 	private IEnumerable<IIxrarenModel> connectionLost( IServer server )
 	{
+		// The lost connection is released so the reconnect loop retries the server.
+		unsubscribe( server );
+
 		var eventDesc = string.Format( _localizer.GetEventDescriptionLocalization( server, "DISCONNECTED" ),
 									   server.ServerName );
 		var state = server.CreateLocalizedState( "DISCONNECTED", _localizer );
@@ -668,7 +680,7 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 				continue;
 
 			_api.DisableGroup( group.GroupDa );
-			disposeGroup( group );
+			unsubscribe( group );
 
 			_channel.Writer.WriteAsync(
 									   new UnitEvent( x => x is IGroup grp && grp.GroupId == group.GroupId,
@@ -710,7 +722,7 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 			switch ( child )
 			{
 				case IGroup innerGroup:
-					disposeGroup( innerGroup );
+					unsubscribe( innerGroup );
 
 					break;
 
