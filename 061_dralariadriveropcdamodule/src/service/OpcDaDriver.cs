@@ -290,7 +290,11 @@ public class OpcDaDriver : Driver<ISession>
             if ( changes.Changed( "ip_address" ) )
             {
               root.CancelTask();
-              PostInitialize( root, root.TokenSource.Token );
+              session.Dispose();
+              _ = PostInitialize( root, root.TokenSource.Token ).AsTask().ContinueWith(
+                t => _logger.LogError( t.Exception, "Session restart failed" ),
+                TaskContinuationOptions.OnlyOnFaulted
+              );
             }
 
             break;
