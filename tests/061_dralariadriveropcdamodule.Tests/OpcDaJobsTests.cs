@@ -128,6 +128,13 @@ public class OpcDaJobsTests : IAsyncLifetime
         _host.Shutdown("maintenance");
         Assert.Equal("Server Plant disconnected", (await waitEvent("DISCONNECTED", Plant, e => e.Description != "")).Description);
         await waitStates(Plant, s => s.SequenceEqual(["DISCONNECTED"]));
+
+        // The server is connected again with its groups, nested ones included, and their items.
+        await waitStates(Plant, s => s.SequenceEqual(["CONNECTED"]));
+        _host.Set(server, "Line1.Running", "false");
+        await waitStates(running, s => s.SequenceEqual(["ALARM"]));
+        _host.Set(server, "Line1.Motor.Current", "7.5");
+        await waitEvent("VALUE_CHANGED", units.Single(u => u.DisplayName == "Current").Uid, e => e.Description.StartsWith("7.5"));
     }
 
     [Fact]
