@@ -231,11 +231,10 @@ public static class Program
                     if (!isValidIPv6PortFormat)
                     {
                         Console.WriteLine("WARNING: Invalid Portv6 address in settings.");
-                        // This return also skips the extension endpoints below. They are
-                        // configured only when a valid ipv6_port is given.
-                        return;
+                        // The IPv6 listener is skipped, but the extension endpoints below are
+                        // still configured.
                     }
-                    if(!isValidIPv6IpFormat)
+                    else if(!isValidIPv6IpFormat)
                     {
                         // No IPv6 IP address provided, so we skip IPv6 setup
                         Console.WriteLine("WARNING: 'ipv6_ip' is missing but 'ipv6_port' is present. IPv6 listener will not be configured.");
