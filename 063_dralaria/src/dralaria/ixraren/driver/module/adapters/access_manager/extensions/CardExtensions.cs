@@ -103,7 +103,7 @@ static class CardExtensions
             Identifier = new()
             {
                 Type = (int)itype,
-                Code = $"{identifier.Id.Facility:X}{identifier.Id.Card:X}",
+                Code = $"{identifier.Id.Facility:X}{identifier.Id.Card:X4}",
                 Size = identifier.Id.Size,
             },
             AccessLevels = { lvlDesc },
