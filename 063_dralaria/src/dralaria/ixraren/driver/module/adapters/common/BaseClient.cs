@@ -30,7 +30,7 @@ class BaseClient
         var creds = credential.Value;
         // Configured endpoint wins; the environment variable is only the fallback when the
         // configured value is null or empty.
-        var targetAddr = string.IsNullOrEmpty(credential.Value.Channel.ServerEndpoint) ? Environment.GetEnvironmentVariable("IXRAREN_AM_SERVER_ENDPOINT") : credential.Value.Channel.ServerEndpoint;
+        var targetAddr = string.IsNullOrEmpty(credential.Value.Channel?.ServerEndpoint) ? Environment.GetEnvironmentVariable("IXRAREN_AM_SERVER_ENDPOINT") : credential.Value.Channel.ServerEndpoint;
         _channel = null;
         
         // When this variable is set at all, it overrides the configured endpoint and forces plain
