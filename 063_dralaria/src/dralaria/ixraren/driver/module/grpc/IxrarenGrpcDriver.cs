@@ -1038,7 +1038,7 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             var key = item.ValueCase switch
             {
                 UnitsRequest.Types.Unit.ValueOneofCase.Uid => item.Uid.Contains('/') ? item.Uid.Substring(0, item.Uid.IndexOf('/')) : item.Uid,
-                UnitsRequest.Types.Unit.ValueOneofCase.UnitType => item.UnitType.InternalType,
+                UnitsRequest.Types.Unit.ValueOneofCase.UnitType => string.IsNullOrWhiteSpace(item.UnitType.InternalType) ? "" : $"{item.UnitType.Device.Vendor}|{item.UnitType.Device.Model}|{item.UnitType.InternalType}",
                 _ => ""
             };
 
@@ -1272,14 +1272,15 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             // The metric loop is started without awaiting so it runs alongside the bus read loop;
             // both stop on the same call token, and it is awaited only after the bus loop ends so
             // that its task is not left unobserved.
-            var periodicMetricCollector = startPeriodicMetricsCollector(responseStream, token);
+            var serializedStream = new SerializedStreamWriter(responseStream);
+            var periodicMetricCollector = startPeriodicMetricsCollector(serializedStream, token);
 
             // This loop keeps the stream open for the life of the call; messages pushed to the
             // router by other calls reach the peer through this bus.
             await foreach (var message in bus.ReadAll(token))
             {
                 if (message is not null)
-                    await responseStream.WriteAsync(message);
+                    await serializedStream.WriteAsync(message);
             }
 
             await periodicMetricCollector;
@@ -1420,6 +1421,34 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
             catch (Exception ex)
             {
                 _logger.LogError(ex, "Failed to collect metrics");
+            }
+        }
+    }
+
+    /// <summary>
+    /// Lets only one write at a time reach the wrapped module stream.
+    /// </summary>
+    private sealed class SerializedStreamWriter : IServerStreamWriter<ModuleMessage>
+    {
+        private readonly IServerStreamWriter<ModuleMessage> _inner;
+        private readonly SemaphoreSlim _lock = new(1, 1);
+
+        public SerializedStreamWriter(IServerStreamWriter<ModuleMessage> inner) => _inner = inner;
+
+        public WriteOptions? WriteOptions { get => _inner.WriteOptions; set => _inner.WriteOptions = value; }
+
+        public Task WriteAsync(ModuleMessage message) => WriteAsync(message, CancellationToken.None);
+
+        public async Task WriteAsync(ModuleMessage message, CancellationToken cancellationToken)
+        {
+            await _lock.WaitAsync(cancellationToken);
+            try
+            {
+                await _inner.WriteAsync(message, cancellationToken);
+            }
+            finally
+            {
+                _lock.Release();
             }
         }
     }
