@@ -71,10 +71,13 @@ internal class DynamicUpdateProcessor : BackgroundService {
 							_dataConsumers[uid] = consumer;
 						}
 
-						// Every device gets the same batch of updates in turn. An exception here
-						// stops delivery to the remaining devices for this batch; it is logged and
-						// polling carries on.
-						await processUpdates(consumer, response.Updates, token);
+						// Every device gets the same batch of updates in turn. An exception for one
+						// device is logged and delivery carries on with the remaining devices.
+						try {
+							await processUpdates(consumer, response.Updates, token);
+						} catch (Exception err) when (!token.IsCancellationRequested) {
+							_logger.LogError(err, "Dynamic update processing failed for {uid}", uid);
+						}
 					}
 				}
 			} catch (Exception err) {
@@ -145,34 +148,41 @@ internal class DynamicUpdateProcessor : BackgroundService {
 
 					break;
 				}
-				// Only the first update of the transaction is processed for these single-entity
-				// kinds. Any further items in the same group are not looked at.
+				// For these single-entity kinds, every update of the transaction that has the same
+				// kind as the first one is processed.
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.Identifier: {
-					await processIdentifierDynamic(consumer, upd.Identifier!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processIdentifierDynamic(consumer, u.Identifier!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.AccessPoint: {
-					await processAccessPointDynamic(consumer, upd.AccessPoint!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processAccessPointDynamic(consumer, u.AccessPoint!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.AccessLevel: {
-					await processAccessLevelDynamic(consumer, upd.AccessLevel!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processAccessLevelDynamic(consumer, u.AccessLevel!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.Timezone: {
-					await processTimezoneDynamic(consumer, upd.Timezone!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processTimezoneDynamic(consumer, u.Timezone!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.Photo: {
-					await processPhotoDynamic(consumer, upd.Photo!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processPhotoDynamic(consumer, u.Photo!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.ShiftInterval: {
-					await processShiftIntervalDynamic(consumer, upd.ShiftInterval!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processShiftIntervalDynamic(consumer, u.ShiftInterval!, token);
 					break;
 				}
 				case ListUpdatesResponse.Types.Update.ModelOneofCase.Interval: {
-					await processIntervalDynamic(consumer, upd.Interval!, token);
+					foreach (var u in updatesInTrans.Where(x => x.ModelCase == upd.ModelCase))
+						await processIntervalDynamic(consumer, u.Interval!, token);
 					break;
 				}
 			}
@@ -535,14 +545,14 @@ internal class DynamicUpdateProcessor : BackgroundService {
 		}
 
 		// The same rebuild as the link-only overload: current levels minus added links, plus
-		// levels whose links were removed. The person record itself is not sent separately as old
-		// and new.
+		// levels whose links were removed. The "before" person is taken from the server's old
+		// record, so field changes are seen too.
 		var newPersonAccessLevels = person.AccessData.Levels.Where(x => removedLevel.All(l => l.Uid != x.Uid))
 		                                  .Where(x => addedLevelDescriptors.All(l => l.AccessLevelId != x.Uid))
 		                                  .ToList();
 
 		newPersonAccessLevels.AddRange(removedLevel);
-		var people = person with { AccessData = person.AccessData with { Levels = newPersonAccessLevels } };
+		var people = _mapper.Map<Person>(update.OldOne) with { AccessData = person.AccessData with { Levels = newPersonAccessLevels } };
 		await consumer.Update(people, person, token);
 	}
 
