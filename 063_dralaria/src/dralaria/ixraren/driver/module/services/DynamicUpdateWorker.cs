@@ -172,13 +172,12 @@ internal class DynamicUpdateWorker : BackgroundService
                     ", ",
                     transaction.Select(x => x.ModelCase)));
 
-            // Only the first update picks the branch. In the single-entity branches below, only
-            // that first update is processed and the rest of the transaction is ignored. Only the
-            // Department and Person branches walk the whole transaction.
-            var update = transaction.FirstOrDefault();
-            if (update is null)
-                continue;
-
+            // Each update picks its own branch. The Department and Person branches walk the whole
+            // transaction once, on the first update that reaches them.
+            var departmentsDone = false;
+            var peopleDone = false;
+            foreach (var update in transaction)
+            {
             switch (update.ModelCase)
             {
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.None:
@@ -188,6 +187,9 @@ internal class DynamicUpdateWorker : BackgroundService
                     continue;
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.Department:
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.DepartmentLevel:
+                    if (departmentsDone)
+                        continue;
+                    departmentsDone = true;
                     // Groups the department and link updates of one transaction by department id,
                     // taken from the department record or else from the link. Each department then
                     // gets its own update together with its level links.
@@ -209,6 +211,9 @@ internal class DynamicUpdateWorker : BackgroundService
                     continue;
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.Person:
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.PersonLevel:
+                    if (peopleDone)
+                        continue;
+                    peopleDone = true;
                     // Same grouping as departments, keyed by person id, so a person's record
                     // change and level-link changes are handled together.
                     foreach (var gr2 in transaction.GroupBy(x => 
@@ -251,6 +256,7 @@ internal class DynamicUpdateWorker : BackgroundService
                 case Ixraren.Am.Dynamic.ListUpdatesResponse.Types.Update.ModelOneofCase.Interval:
                     await processIntervalDynamic(consumer, update.Interval, token);
                     continue;
+            }
             }
         }
     }
