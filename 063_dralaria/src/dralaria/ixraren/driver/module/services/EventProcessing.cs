@@ -108,8 +108,7 @@ internal class EventProcessing : IMessageProcessor
             }
 
             // Event alarm takes precedence; a zero alarm falls back to the matching state's type
-            // when that is positive. A missing state gives a null state here, so its Type access
-            // throws and lands in the catch.
+            // when that is positive. A missing state keeps the event alarm.
             var severityLevel = ev.Alarm switch
             {
                 > 0 => ev.Alarm,
