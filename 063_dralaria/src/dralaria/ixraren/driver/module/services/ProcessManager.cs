@@ -85,7 +85,9 @@ public class ProcessManager {
         // its token source, so the table only holds unfinished jobs.
         var task =
             dataFunction.ContinueWith(_ => {
-                if (_processes.TryRemove(uid, out var removed)) {
+                if (_processes.TryGetValue(uid, out var removed)
+                    && removed.TokenSource == cancellationTokenSource
+                    && _processes.TryRemove(new KeyValuePair<string, Container>(uid, removed))) {
                     removed.TokenSource.Dispose();
                 }
             });
