@@ -1,6 +1,7 @@
 using Ixraren.Am;
 using dralaria.boilerplate.data.model;
 using AutoMapper;
+using Google.Protobuf.Reflection;
 
 namespace dralaria.ixraren.driver.module.services.data_importers.extensions;
 
@@ -254,20 +255,10 @@ internal static class DataImportersExtensions
         };    
     
     /// <summary>
-    /// Copies each extended param field by field into new instances for the timezone update packet.
+    /// Copies each extended param into a new instance for the timezone update packet.
     /// </summary>
     private static IEnumerable<PropertyValueDescriptor> copyExtendedParams(IEnumerable<PropertyValueDescriptor> extendedParams) => 
-        extendedParams.Select(p => new PropertyValueDescriptor
-        {
-            Id               = p.Id,
-            PropertySchemaId = p.PropertySchemaId,
-            ValueString      = p.ValueString,
-            ValueInt32       = p.ValueInt32,
-            ValueInt64       = p.ValueInt64,
-            ValueUint64      = p.ValueUint64,
-            ValueDouble      = p.ValueDouble,
-            ValueBool        = p.ValueBool
-        }); 
+        extendedParams.Select(p => p.Clone()); 
 
     /// <summary>
     /// Converts value descriptors into the property form used by person updates. Each item's id is
@@ -280,15 +271,21 @@ internal static class DataImportersExtensions
             {
                 Id               = resolvePropertyId(p),
                 PropertySchemaId = p.PropertySchemaId,
-                ValueString      = p.ValueString,
-                ValueInt32       = p.ValueInt32,
-                ValueInt64       = p.ValueInt64,
-                ValueUint64      = p.ValueUint64,
-                ValueDouble      = p.ValueDouble,
-                ValueBool        = p.ValueBool,
             };
+            copySetValue(p, descriptor);
             return descriptor;
         });
+
+    private static void copySetValue(PropertyValueDescriptor source, PropertyDescriptor target)
+    {
+        foreach (var oneof in PropertyValueDescriptor.Descriptor.Oneofs)
+        {
+            var field = oneof.Accessor.GetCaseFieldDescriptor(source);
+            if (field is null)
+                continue;
+            PropertyDescriptor.Descriptor.FindFieldByName(field.Name)?.Accessor.SetValue(target, field.Accessor.GetValue(source));
+        }
+    }
 
     /// <summary>
     /// Falls back to the schema id when the value has no id of its own, and to an empty string when
