@@ -462,7 +462,7 @@ public class ParamConverter : ITypeConverter<Param, PropertyDescriptor>,
         switch (el.ValueKind)
         {
             default:
-                enConst.DefaultString = el.GetString();
+                enConst.DefaultString = el.GetString() ?? "";
                 break;
 
             // Numbers use the same narrowest-to-widest order as the parameter value: int32, int64,
@@ -493,7 +493,7 @@ public class ParamConverter : ITypeConverter<Param, PropertyDescriptor>,
         switch (el.ValueKind)
         {
             default:
-                enConst.ValueString = el.GetString();
+                enConst.ValueString = el.GetString() ?? "";
                 break;
 
             case JsonValueKind.Number:
