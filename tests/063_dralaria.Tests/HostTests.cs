@@ -13,6 +13,7 @@ using dralaria.primitives.service.interfaces;
 using Drivers.Ixraren.V2;
 using Grpc.Core;
 using Grpc.Net.Client;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
@@ -39,9 +40,15 @@ public class HostTests
         Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
         var port = freePort();
         var settings = (IReadOnlyDictionary<string, object>)parseArgs.Invoke(null, [new[] { "-ip=127.0.0.1", $"-port={port}" }])!;
+        // With no ipv6_port given, the extension endpoint is listened on too.
+        var extension = freePort();
         // Not disposed, as the access-manager tests' hosts are not: Quartz logs through the last host's logger factory.
-        var host = Program.CreateHostBuilder(new Credentials(), settings).Build();
+        var host = Program.CreateHostBuilder(new Credentials(), settings)
+            .ConfigureAppConfiguration(c => c.AddInMemoryCollection(new Dictionary<string, string?> { ["ServiceConfiguration:ExtensionEndPoints:0"] = $"127.0.0.1:{extension}" }))
+            .Build();
         await host.StartAsync();
+        using (var tcp = new TcpClient())
+            await tcp.ConnectAsync(IPAddress.Loopback, extension);
         AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
         using var channel = GrpcChannel.ForAddress($"http://127.0.0.1:{port}");
         var client = new IXRARENDriver.IXRARENDriverClient(channel);
