@@ -181,10 +181,14 @@ public class DataImportTests : IClassFixture<AccessManagerHost>
 
         // The same records again, one renamed: the access manager's are updated, none is added.
         _host.Processor.Data[typeof(Person)] = [person("p1", "Ann", office, level), person("p2", "Robert", new Department())];
+        // The device's timezone that the access manager holds is updated, its extended param keeping its value.
+        _host.Store.Timezones["import-tz"] = new TimezoneDescriptor { Id = "import-tz", Name = "Night", ExternalId = "t1", Source = "device-1" };
+        _host.Processor.Data[typeof(Timezone)] = [FactoryExtension.CreateTimezone("", 0, "Night", additionalParams: new Dictionary<string, object> { ["external_id"] = "t1", ["shift"] = "late" })];
         await processes.StartUploadProcess("device-1", "ImportData");
         await AccessManagerHost.Until(() => people()[1].Name == "Robert");
         Assert.Equal(2, people().Length);
         Assert.Equal("device-1/DOOR.0", Assert.Single(Assert.Single(_host.Store.Levels.Values).AccessPoints).UnitUid);
         Assert.Equal(2, _host.Store.Departments.Count);
+        Assert.Equal("late", Assert.Single(_host.Store.Timezones["import-tz"].ExtendedParams).ValueString);
     }
 }
