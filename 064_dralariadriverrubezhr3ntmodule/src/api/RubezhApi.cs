@@ -193,15 +193,23 @@ internal class RubezhApi : IRubezhNTApi
 
         // The channel holds up to 150 items; when it is full, both loops wait in WriteAsync until
         // this reader takes items.
-        await foreach (var item in _channel.Reader.ReadAllAsync(token))
-            yield return item;
+        try
+        {
+            await foreach (var item in _channel.Reader.ReadAllAsync(token))
+                yield return item;
 
-        // Awaiting both loops after the channel completes rethrows the exception that ended them.
-        await Task.WhenAll(eventTask, stateTask);
+            // Awaiting both loops after the channel completes rethrows the exception that ended them.
+            await Task.WhenAll(eventTask, stateTask);
+        }
+        finally
+        {
+            _processingTokenSource.Cancel();
+        }
     }
 
     public void Dispose()
     {
+        _processingTokenSource?.Dispose();
         _client.Dispose();
     }
 }
