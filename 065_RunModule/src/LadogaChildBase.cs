@@ -104,6 +104,7 @@ namespace RunModule
             if (responce == null)
             {
                 sendBindInfoMessage("Связь с ППК потеряна.");
+                _bindingFlag = false;
                 return false;
             }
             if (command == Protocol.LadogaBindCommands.START_BIND)
@@ -125,6 +126,8 @@ namespace RunModule
                             // After one second, the identical request is resent; this repeats for
                             // as long as the panel answers in-progress.
                             Task.Delay(1000).ContinueWith(t => {
+                                if (!_bindingFlag)
+                                    return;
                                 GetParent<RubiconPPK>().AddReact(this, react.Request.Command, react.Request.Data.ToArray());
                             });
                         }
@@ -159,6 +162,8 @@ namespace RunModule
                             sendBindInfoMessage("Попытка удаления. Ожидайте.");
                             new Task(() => {
                                 System.Threading.Thread.Sleep(1000);
+                                if (!_bindingFlag)
+                                    return;
                                 GetParent<RubiconPPK>().AddReact(this, react.Request.Command, react.Request.Data.ToArray());
                             }).Start();
                         }
@@ -174,6 +179,8 @@ namespace RunModule
                         break;
                 }
             }
+            if (command != Protocol.LadogaBindCommands.STOP_BIND)
+                _bindingFlag = false;
             return false;
         }
 
