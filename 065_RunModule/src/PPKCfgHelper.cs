@@ -212,7 +212,7 @@ namespace RunModule
                     {
                         return null;
                     }
-                    string nodeElementName = nodeElementNameLength == 0 ? string.Empty : Encoding.GetEncoding(1251).GetString(dataBytes, nodeOffset, nodeElementNameLength);
+                    string nodeElementName = nodeElementNameLength == 0 ? string.Empty : Encoding.GetEncoding(1251).GetString(dataBytes, nodeOffset + 1, nodeElementNameLength);
                     // The record is laid out as name, then a 9-byte block: one byte, a 4-byte
                     // serial at +1, a 2-byte net ID at +5, the use-case byte at +7, and one more
                     // byte. Parameters follow at +9.
