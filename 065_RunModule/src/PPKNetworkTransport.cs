@@ -100,8 +100,8 @@ namespace RunModule
                         continue;
                     }
 
-                    // The slot is cleared before sending, so a request posted while this one runs
-                    // is not lost, but a second post before pickup replaces the first.
+                    // The slot is cleared before sending, so the next request can be posted while
+                    // this one runs.
                     this._interceptTask = null;
                     var response = await tryDoRequest(stream,
                         tempInterceptTask.Task.AsyncState as PPKRequest,
@@ -166,7 +166,16 @@ namespace RunModule
                 return null;
 
             var task = new TaskCompletionSource<PPKNetworkResponse>(request);
-            _interceptTask = task;
+            while (Interlocked.CompareExchange(ref _interceptTask, task, null) != null)
+            {
+                if (!IsReady)
+                    return null;
+                await Task.Delay(50);
+            }
+
+            await Task.WhenAny(task.Task, WorkTask);
+            Interlocked.CompareExchange(ref _interceptTask, null, task);
+            task.TrySetResult(null);
             return await task.Task;
         }
 
