@@ -142,6 +142,7 @@ namespace RunModule
 
             try
             {
+                this.sendDefaultRequest();
                 while (!token.IsCancellationRequested)
                 {
                     var response = await directRead(token);
@@ -171,11 +172,13 @@ namespace RunModule
                     }
 
                     tempInterceptTask.SetResult(response);
+                    this.sendDefaultRequest();
                 }
             }
             finally
             {
                 tempInterceptTask?.TrySetResult(null);
+                this._interceptTask?.TrySetResult(null);
             }
         }
 
