@@ -71,11 +71,11 @@ namespace RunModule
 
 			foreach (RubiconTCOAreaLink link in startArea.FindAllChildren<RubiconTCOAreaLink>(tco => tco.TCSNID != null))
 			{
-				// A link to an area that is not in the list ends the walk with success, and the
-				// remaining links are not checked.
+				// A link to an area that is not in the list is skipped, and the remaining links
+				// are still checked.
 				RubiconArea nextArea = allAreas.FirstOrDefault(a => a.AreaSNID.NetID == link.TCSNID.NetID);
 				if (nextArea == null)
-					return true;
+					continue;
 
 				if (path.Contains(nextArea))
 					return false;
@@ -91,6 +91,8 @@ namespace RunModule
 					path.AddRange(newPath);
 					return false;
 				}
+
+				path.RemoveAt(path.Count - 1);
 			}
 
 			return true;
