@@ -69,14 +69,17 @@ namespace RunModule
                 throw new Exception("Transport is not ready");
             }
 
-            // GetConfig returns only after the poll loop sees _readCfgFlag and completes this
-            // source with the built messages.
-            var cfg = new TaskCompletionSource<IEnumerable<Msg>>(token);
+            // GetConfig returns once the poll loop sees _readCfgFlag and completes this
+            // source with the built messages, or once the token is cancelled.
+            var cfg = new TaskCompletionSource<IEnumerable<Msg>>();
             _cfg = cfg;
             _readCfgFlag = true;
             IsTreeReady = false;
 
-            return await _cfg.Task;
+            using (token.Register(() => cfg.TrySetCanceled()))
+            {
+                return await cfg.Task;
+            }
         }
 
         internal override NetDevTypes SUType => NetDevTypes.PPK;
@@ -179,9 +182,9 @@ namespace RunModule
             ethernetData.AddRange(Enumerable.Repeat((byte)0, 2));
             ethernetData.AddRange(BitConverter.GetBytes((uint)DrarerexParams.GetParamAsInt32(RubiconParams.CLIENT_TIMEOUT)));
             ethernetData.AddRange(BitConverter.GetBytes((uint)DrarerexParams.GetParamAsInt32(RubiconParams.CLIENT_INTERVAL)));
-            ethernetData.AddRange(Encoding.GetEncoding(1251).GetBytes(DrarerexParams.GetParam(RubiconParams.CLIENT_NAME)));
-            // The name is padded with zeros up to offset 92. This assumes the encoded name is no
-            // longer than 40 bytes.
+            ethernetData.AddRange(Encoding.GetEncoding(1251).GetBytes(DrarerexParams.GetParam(RubiconParams.CLIENT_NAME)).Take(40));
+            // The name is padded with zeros up to offset 92. A longer encoded name is cut to 40
+            // bytes.
             ethernetData.AddRange(Enumerable.Repeat((byte)0, 92 - ethernetData.Count));
             ethernetData.AddRange(packIPParam(RubiconParams.CLIENT_DNS1));
             ethernetData.AddRange(packIPParam(RubiconParams.CLIENT_DNS2));
@@ -477,6 +480,7 @@ namespace RunModule
 
             if (!isLink)
             {
+                TransportReady = false;
                 // Link loss is passed down to every descendant so their states follow the panel.
                 FindAllChildren<RubiconTreeBase>(c => true, true).ForEach(c => c.ProcessPPKLink(false));
             }
@@ -1080,7 +1084,10 @@ namespace RunModule
                     }
 
                     // удалить лишние объекты
-                    messages.AddRange(FindAllChildren<RubiconTCOBase>(tco => tcoUsecaseData.Item1 == tco.CoreType && !usefulTCOIdsList.Contains(tco.CoreId), false).Select(tco => CoreMessageHelper.GetDeleteObjectMessage(tco.CoreType, tco.CoreId)));
+                    if (existedArea != null)
+                    {
+                        messages.AddRange(existedArea.FindAllChildren<RubiconTCOBase>(tco => tcoUsecaseData.Item1 == tco.CoreType && !usefulTCOIdsList.Contains(tco.CoreId), false).Select(tco => CoreMessageHelper.GetDeleteObjectMessage(tco.CoreType, tco.CoreId)));
+                    }
                 }
             }
 
@@ -1326,10 +1333,13 @@ namespace RunModule
             if (_readCfgFlag)
             {
                 var cfg = await PPKCfgHelper.Read(Serial, transport, s => sendSystemMessage(s), _exactPPKType);
+                var pending = _cfg;
+                _cfg = null;
 
                 if (cfg == null)
                 {
                     sendSystemMessage("Ошибка чтения конфигурации");
+                    pending?.TrySetException(new Exception("Ошибка чтения конфигурации"));
                     _readCfgFlag = false;
                     return false;
                 }
@@ -1339,7 +1349,28 @@ namespace RunModule
                 IsTreeReady = true;
                 // The tree messages are built on the thread pool so the poll loop is not held up.
                 // The flag is cleared first, so a later READ_CFG can start again.
-                Task.Run<bool>(() => _cfg.TrySetResult(processReadedConfiguration(cfg)));
+                Task.Run(() =>
+                {
+                    try
+                    {
+                        var builtMessages = processReadedConfiguration(cfg);
+
+                        if (pending == null)
+                        {
+                            builtMessages.ForEach(m => SendMessage(m));
+                        }
+                        else
+                        {
+                            pending.TrySetResult(builtMessages);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        RubiconModule.RLogger.LogError(ex.Message);
+                        RubiconModule.RLogger.LogError(ex.StackTrace);
+                        pending?.TrySetException(ex);
+                    }
+                });
             }
 
             // The file list is enumerated from ID 0x4000; only the schedule and access level
