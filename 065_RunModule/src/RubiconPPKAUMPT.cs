@@ -37,7 +37,7 @@ namespace RunModule
         /// </summary>
         internal override List<byte> GetCfgData()
         {
-            uint tType = (uint)((DrarerexParams.GetParamAsInt32(RubiconParams.ISOLATOR) & 0x3) << 30);
+            uint tType = (uint)((DrarerexParams.GetParamAsInt32(RubiconParams.POWER_MODE) & 0x3) << 30);
             for (int i = 0; i < 10; i++)
             {
                 uint oType = (uint)(DrarerexParams.GetParamAsInt32(string.Format("out{0}_type", i + 1)) & 0x7);
@@ -50,8 +50,8 @@ namespace RunModule
         }
 
         /// <summary>
-        /// Needs at least four bytes. Bits 30-31 are read back as POWER_MODE, while GetCfgData
-        /// fills them from ISOLATOR.
+        /// Needs at least four bytes. Bits 30-31 are read back as POWER_MODE, which GetCfgData
+        /// fills them from.
         /// </summary>
         internal static Dictionary<string, object> CreateConfigParams(List<byte> cfgData)
         {
