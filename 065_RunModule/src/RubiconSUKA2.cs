@@ -81,7 +81,7 @@ namespace RunModule
             // This replaces the placeholder with the offset of the second train. For example, a
             // 12-byte header plus 512 table bytes plus N record bytes gives an offset of 524+N.
             list.RemoveRange(10, 2); // Удаляем 2 поля офсета от настоящего, поставим за вторым отправим.
-            list.InsertRange(10, BitConverter.GetBytes((ushort)list.Count)); // Вставка данных к офсету до первого состава для второго состава 
+            list.InsertRange(10, BitConverter.GetBytes((ushort)(list.Count + 2))); // Вставка данных к офсету до первого состава для второго состава 
             
             // Второй состав
             if (!appendTrainCfgData(list, false)) {
