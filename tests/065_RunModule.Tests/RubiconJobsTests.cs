@@ -173,6 +173,24 @@ public class RubiconJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Reading_the_configuration_on_request_brings_the_panels_changes()
+    {
+        await download();
+        var input = await uid("AXRBC_TCO_ALARM_INPUT");
+        // The panel's first element of Area 1 moves to the second element of its loop unit.
+        lock (_panel.Files)
+        {
+            var file = _panel.Files[0x4001];
+            file[10 + BitConverter.ToUInt16(file, 12 + BitConverter.ToUInt16(file, 10)) + 5] = 0x11;
+        }
+
+        await act(Root, "READ_CFG");
+        for (var i = 0; i < 600 && await _driver.GetElement(u => u.InternalType == "AXRBC_TCO_ALARM_INPUT" && u.Uid != input) is null; i++)
+            await Task.Delay(100);
+        Assert.NotNull(await _driver.GetElement(u => u.InternalType == "AXRBC_TCO_ALARM_INPUT" && u.Uid != input));
+    }
+
+    [Fact]
     public async Task Changed_settings_are_written_to_the_panel_with_its_configuration_and_access_data()
     {
         await download();
