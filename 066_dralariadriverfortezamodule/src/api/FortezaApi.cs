@@ -577,7 +577,10 @@ public sealed class FortezaApi  : IFortezaApi
                     new(firstPacket.Address, Proto.Commands.CMD_REQ_STATE),
                     token);
 
-                if (stateResult is null || stateResult.Command == Proto.Commands.ANSWER_TRANSPORT_TIMEOUT)
+                if (stateResult is null
+                    || stateResult.Command is Proto.Commands.ANSWER_TRANSPORT_TIMEOUT
+                        or Proto.Commands.ANSWER_GENERAL_ERROR
+                        or Proto.Commands.ANSWER_TRANSP_ERR)
                     continue;
 
                 if (stateResult is not null
