@@ -40,8 +40,8 @@ public class ExtendedState
             // The mask keeps bits 3 to 5 but the shift is 4, so bit 3 is dropped and bit 5 goes to
             // the result's bit 1; for example, 0x30 gives 3.
             Delay = (Delay)((state[2] & 0b111000) >> 4);
-            // Bit 6 moves to bit 7 and bit 7 moves to bit 0 of the flags value.
-            Alarms = (DoubleAlarms)(((state[2] & 0b1000000) << 1) | (state[2] & 0b10000000) >> 7);
+            // Bit 6 moves to bit 1 and bit 7 moves to bit 0 of the flags value.
+            Alarms = (DoubleAlarms)(((state[2] & 0b1000000) >> 5) | (state[2] & 0b10000000) >> 7);
         }
     }
     
