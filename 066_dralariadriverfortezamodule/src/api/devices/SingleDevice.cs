@@ -37,11 +37,11 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
         "AX_FORTEZA_SINGLE", name, UnitType.Sensor, @params, GetStatesContainer(uid))
     {
         _logger = logger;
-        // Stops at the first failed parse; later fields keep -1 and the failed one becomes 0.
+        // Every field is parsed; any field that fails to parse becomes 0.
         if (!int.TryParse(@params["child_address"]?.ToString(), out _address)
-            || !int.TryParse(@params["prod_code"]?.ToString(), out _productCode)
-            || !int.TryParse(@params["prod_type"]?.ToString(), out _productType)
-            || !int.TryParse(@params["ctrl_mode"]?.ToString(), out _controlMode)
+            | !int.TryParse(@params["prod_code"]?.ToString(), out _productCode)
+            | !int.TryParse(@params["prod_type"]?.ToString(), out _productType)
+            | !int.TryParse(@params["ctrl_mode"]?.ToString(), out _controlMode)
            )
             _logger.LogError(150, "Error create children node with Uid: {0}", uid);
         
@@ -117,7 +117,7 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
     public async ValueTask<ApiResult> SetAdjustMode(IFortezaApi api, CancellationToken token)
     {
         // The antivandalism bit is set only when Antimask is exactly "1"; any other value or null
-        // leaves it clear. An unparsed ControlMode of -1 sets every bit once cast to byte.
+        // leaves it clear.
         var control = ControlMode | (Antimask == "1" ? (byte)CtrlMask.Antivandalism : (byte)0);
         // Adds the adjust/threshold bit on top of the stored mode; SetWorkMode sends the same
         // frame without it, so the two commands differ only by this bit.
