@@ -282,9 +282,11 @@ public class FortezaDriver : Driver<IFortezaApi>
         var chToDev = System.Threading.Channels.Channel.CreateBounded<byte>(1);
         Logger.LogDebug(DriverEventId, "Driver connect {port} {speed}", comPort, speed);
         // Not awaited here; the poll loop runs alongside the reply loop and is awaited only after
-        // the reply stream ends, so it shares the same token and stops with it.
-        var requestProcess = pollApi(root, chToDev, token);
-        await foreach (var evState in api.Process(comPort, speed, chToDev.Reader.ReadAllAsync(token), token))
+        // the reply stream ends. Its token is linked to the pass token and is also cancelled when
+        // the reply stream ends or fails.
+        using var pollToken = CancellationTokenSource.CreateLinkedTokenSource(token);
+        var requestProcess = pollApi(root, chToDev, pollToken.Token);
+        await foreach (var evState in cancelWhenDone(api.Process(comPort, speed, chToDev.Reader.ReadAllAsync(token), token), pollToken))
         {
             if (evState == null) continue;
 
@@ -391,7 +393,26 @@ public class FortezaDriver : Driver<IFortezaApi>
                 await root.DataBus.Write(childUnit.ListCurrentStates, token);
         }
 
-        await requestProcess;
+        try
+        {
+            await requestProcess;
+        }
+        catch (OperationCanceledException) when (!token.IsCancellationRequested)
+        {
+        }
+    }
+
+    private static async IAsyncEnumerable<T> cancelWhenDone<T>(IAsyncEnumerable<T> source, CancellationTokenSource done)
+    {
+        try
+        {
+            await foreach (var item in source)
+                yield return item;
+        }
+        finally
+        {
+            done.Cancel();
+        }
     }
 
     private void processNewState(List<byte> stateData, List<string> newStates)
