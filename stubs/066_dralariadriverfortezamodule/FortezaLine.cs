@@ -28,6 +28,8 @@ public sealed class Device(byte type, ushort serial)
     public ConcurrentQueue<byte> ZoneAlarms { get; } = new();
     public int Brightness { get; set; }
     public bool Online { get; set; }
+    /// <summary>Frames the device still answers before it falls silent; -1 for no limit.</summary>
+    public int AnswersLeft { get; set; } = -1;
 
     public override string ToString() =>
         $"type {Type:X2} serial {Serial:X4} armed {Armed} alarm {Alarm} rc {RemoteAlarm} tamper {Tamper} low_power {LowPower} " +
@@ -113,6 +115,10 @@ public sealed partial class FortezaLine : IDisposable
             return null;
         lock (d)
         {
+            if (d.AnswersLeft == 0)
+                return null;
+            if (d.AnswersLeft > 0)
+                d.AnswersLeft--;
             switch (command)
             {
                 case 0x01:

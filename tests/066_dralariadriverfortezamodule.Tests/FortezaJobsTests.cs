@@ -135,6 +135,17 @@ public class FortezaJobsTests : IAsyncLifetime
         Assert.Equal(50, _line.Devices[4].Brightness);
         Assert.True(_line.Devices[4].Online);
         await Assert.ThrowsAsync<NotSupportedException>(() => act(led, "ARM"));
+
+        // A Liana zone alarm whose follow-up state polls go unanswered keeps the zone in alarm.
+        var zone1 = uid("AX_FORTEZA_LIANA_ZONE_1");
+        await waitStates(uid("AX_FORTEZA_LIANA_ZONE_3"), s => s.Contains("ARMED"));
+        lock (_line.Devices[3])
+        {
+            _line.Devices[3].ZoneAlarms.Enqueue(1);
+            _line.Devices[3].AnswersLeft = 2;
+        }
+        await waitStates(uid("AX_FORTEZA_LIANA"), s => s.Contains("DISCONNECTED"));
+        Assert.Contains("ALARM", await waitStates(zone1, _ => true));
     }
 
     [Fact]
