@@ -65,6 +65,8 @@ internal class VoronClient
         using var _stream = _client.GetStream();
         var now = DateTime.Now;
         var buffer = new byte[256];
+        var decoder = Encoding.UTF8.GetDecoder();
+        var pending = string.Empty;
         using var defer = Defer.Make(() =>
         {
             _client.Dispose();
@@ -75,11 +77,12 @@ internal class VoronClient
         {
             token.ThrowIfCancellationRequested();
             var read = await _stream.ReadAtLeastAsync(buffer, 1, false, token);
-            // One read may hold several lines or only part of one; a line split across two reads
-            // is matched as two fragments.
-            var allData = Encoding.UTF8.GetString(buffer, 0, read);
+            // One read may hold several lines or only part of one; an unfinished line is kept
+            // until the rest of it arrives.
+            var chars = new char[Encoding.UTF8.GetMaxCharCount(read)];
+            var allData = new string(chars, 0, decoder.GetChars(buffer, 0, read, chars, 0));
             // A zero-byte read means the peer closed the connection.
-            if (string.IsNullOrEmpty(allData))
+            if (read == 0)
             {
                 _client.Dispose();
                 foreach (var (_, value) in _channels)
@@ -87,11 +90,15 @@ internal class VoronClient
                 break;
             }
             _logger.LogInformation(allData);
+            var data = pending + allData;
+            var end = data.LastIndexOf("\r\n", StringComparison.Ordinal);
+            pending = end < 0 ? data : data[(end + 2)..];
+            var lines = end < 0 ? Array.Empty<string>() : data[..end].Split("\r\n", StringSplitOptions.RemoveEmptyEntries);
             // A line is written to every matching channel, so a line matching two patterns is
             // delivered twice.
             foreach (var (_, (pattern, channel)) in _channels)
             {
-                foreach (var message in allData.Split("\r\n", StringSplitOptions.RemoveEmptyEntries))
+                foreach (var message in lines)
                 {
                     var match = Regex.Match(message, pattern);
                     if (match.Success)
@@ -112,6 +119,9 @@ internal class VoronClient
         var channel = Channel.CreateUnbounded<string>();
         var guid = Guid.NewGuid();
         using var defer = Defer.Make(() => _channels.TryRemove(guid, out _));
+        // Events are subscribed before the snapshot, so events arriving during the snapshot
+        // are buffered and delivered after it.
+        _channels[guid] = (ResponseEvent.Pattern, channel);
         var responseBranchCount = await GetBranchCount(token);
         for (int branch = 1; branch <= responseBranchCount.Count; branch++)
         {
@@ -123,9 +133,6 @@ internal class VoronClient
                 yield return new VoronState(branch, zone, responseZoneConfig.States);
             }
         }
-        // Events are subscribed only after the snapshot, so events arriving during the snapshot
-        // are not delivered.
-        _channels[guid] = (ResponseEvent.Pattern, channel);
         await foreach(var message in channel.Reader.ReadAllAsync(token))
         {
             yield return ResponseEvent.Create(message);
