@@ -66,14 +66,37 @@ public class ProtocolTests
     [Fact]
     public async Task The_client_routes_each_line_to_the_request_whose_pattern_it_matches()
     {
-        using var script = new Script(new() { ["GET_B_COUNT"] = new(["01022024,134501,1,1,3\r\n2\r\n"]) });
+        // A name longer than the read buffer arrives in two reads and is still one line.
+        var name = string.Concat(Enumerable.Repeat("Рубеж ", 30));
+        using var script = new Script(new()
+        {
+            ["GET_B_COUNT"] = new(["01022024,134501,1,1,3\r\n2\r\n"]),
+            ["GET_F_CFG,1,1"] = new([$"0,{name}\r\n"]),
+        });
         var client = new VoronClient(NullLogger.Instance, "127.0.0.1", script.Port);
         var read = client.processingRead(CancellationToken.None).AsTask();
 
         Assert.Equal(2, (await client.GetBranchCount(CancellationToken.None)).Count);
+        Assert.Equal(name, (await client.GetZoneConfig(1, 1, CancellationToken.None)).Name);
         // An unknown request closes the connection, and the pending read fails instead of hanging.
         await Assert.ThrowsAsync<ChannelClosedException>(async () => await client.GetBranchConfig(1, CancellationToken.None));
         await read;
+    }
+
+    [Fact]
+    public async Task An_event_sent_during_the_snapshot_follows_it()
+    {
+        using var script = new Script(new()
+        {
+            ["GET_B_COUNT"] = new(["01022024,134501,1,1,3\r\n1\r\n"]),
+            ["GET_B_CFG,1"] = new(["0,Rubezh 1\r\n"]),
+        });
+        var client = new VoronClient(NullLogger.Instance, "127.0.0.1", script.Port);
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(10));
+        await using var events = client.StreamEvents(cts.Token).GetAsyncEnumerator();
+
+        Assert.True(await events.MoveNextAsync());
+        Assert.Equal(new ResponseEvent(new DateTime(2024, 2, 1, 13, 45, 1), 1, 1, 3), events.Current);
     }
 
     [Fact]
