@@ -373,15 +373,14 @@ internal static class RightHardwarePropertyExtensions
 
     #endregion
     
-    #region right_map_terminal_settings
+    #region right_map_exec_settings
 
     /// <summary>
-    /// This reads the same "right_map_terminal_settings" key as GetMapTerminalSettings. The
-    /// "right_ed_*" flags are therefore looked up in that nested object.
+    /// This group holds the two "right_ed_*" flags, read from "right_map_exec_settings".
     /// </summary>
     public static ISettings? GetMapExecSettings(this IRightUnit unit)
     {
-        return unit.Settings.Get<ISettings>("right_map_terminal_settings");
+        return unit.Settings.Get<ISettings>("right_map_exec_settings");
     }
     
     #region right_ed_on
