@@ -297,7 +297,7 @@ internal static class RootHardwarePropertyExtensions
   #region COMMON SETTINGS
 
   public static ISettings GetBcpCommonSettings<T>(this RootNode<T> unit) where T : IDisposable =>
-    ((IxrarenUnit)unit).Settings.Get<ISettings>("bcp_forcing_pin_code_settings");
+    ((IxrarenUnit)unit).Settings.Get<ISettings>("bcp_common_settings");
 
   /// <summary>
   /// Keys in this group carry no "bcp_" prefix, unlike the other groups.
