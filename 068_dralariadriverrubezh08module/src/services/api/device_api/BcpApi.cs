@@ -45,11 +45,11 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
 
             // The first three payload bytes are not part of the access settings and are skipped
             // before parsing. The same three-byte offset applies to every settings read in this
-            // class. A parse failure is reported with the original response status carried over.
+            // class. A parse failure is reported as a failed result.
             if (!RubezhBcpAccessData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse access data", "BcpApi");
-                return ApiResult<RubezhBcpAccessData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpAccessData>(false, default, "Failed to parse access data");
             }
             
             return new ApiResult<RubezhBcpAccessData>(true, data);
@@ -89,7 +89,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpPrinterData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse printer data", "BcpApi");
-                return ApiResult<RubezhBcpPrinterData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpPrinterData>(false, default, "Failed to parse printer data");
             }
             
             return new ApiResult<RubezhBcpPrinterData>(true, data);
@@ -125,7 +125,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpPcData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse PC data", "BcpApi");
-                return ApiResult<RubezhBcpPcData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpPcData>(false, default, "Failed to parse PC data");
             }
             
             return new ApiResult<RubezhBcpPcData>(true, data);
@@ -161,7 +161,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpRNetData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse SU data", "BcpApi");
-                return ApiResult<RubezhBcpRNetData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpRNetData>(false, default, "Failed to parse SU data");
             }
             
             return new ApiResult<RubezhBcpRNetData>(true, data);
@@ -197,7 +197,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpEthernetData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse ethernet data", "BcpApi");
-                return ApiResult<RubezhBcpEthernetData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpEthernetData>(false, default, "Failed to parse ethernet data");
             }
             
             return new ApiResult<RubezhBcpEthernetData>(true, data);
@@ -233,7 +233,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpUserIdRecordData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse user data", "BcpApi");
-                return ApiResult<RubezhBcpUserIdRecordData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpUserIdRecordData>(false, default, "Failed to parse user data");
             }
             
             return new ApiResult<RubezhBcpUserIdRecordData>(true, data);
@@ -269,7 +269,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpExtraData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse extra data", "BcpApi");
-                return ApiResult<RubezhBcpExtraData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpExtraData>(false, default, "Failed to parse extra data");
             }
             
             return new ApiResult<RubezhBcpExtraData>(true, data);
@@ -305,7 +305,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpForcingPinCodeData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse forcing pin code data", "BcpApi");
-                return ApiResult<RubezhBcpForcingPinCodeData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpForcingPinCodeData>(false, default, "Failed to parse forcing pin code data");
             }
             
             return new ApiResult<RubezhBcpForcingPinCodeData>(true, data);
@@ -341,7 +341,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpCommonData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse common data", "BcpApi");
-                return ApiResult<RubezhBcpCommonData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpCommonData>(false, default, "Failed to parse common data");
             }
             
             return new ApiResult<RubezhBcpCommonData>(true, data);
@@ -377,7 +377,7 @@ namespace dralaria.driver.rubezh_08.module.services.api.device_api
             if (!RubezhBcpNetworkData.TryParse(response.Result.Data[3..], out var data))
             {
                 _logger.LogError(Driver.LogId, "[{0}] Failed to parse network data", "BcpApi");
-                return ApiResult<RubezhBcpNetworkData>.CreateFrom(default, response);
+                return new ApiResult<RubezhBcpNetworkData>(false, default, "Failed to parse network data");
             }
             
             return new ApiResult<RubezhBcpNetworkData>(true, data);
