@@ -274,14 +274,14 @@ internal class PersonApi
                 // A cell whose last two bytes are 0xFFFF is skipped and adds no state.
                 if (idTest == 0xFFFF) continue;
                 
-                if (!RObjectNumber.TryParse(data.ToArray(), 5, out var robjnr))
+                if (!RObjectNumber.TryParse(cell.ToArray(), 3, out var robjnr))
                 {
                     _logger.LogError(Driver.LogId, "[{0}] Failed to parse RObjectNumber", nameof(PersonApi));
                     return new(false, default, "Failed to parse user state");
                 }
        
-                var index2 = RubezhBitConverter.ToUInt16(data, 2);
-                var status = data[9];
+                var index2 = RubezhBitConverter.ToUInt16(cell, 0);
+                var status = cell[7];
 
                 var state = new UserState(index2, robjnr, status);
                 states.Add(state);
@@ -317,6 +317,12 @@ internal class PersonApi
                 // The end-of-list code finishes the walk with every state collected so far.
                 _logger.LogDebug(Driver.LogId, "[{0}] Changed user states has been got", nameof(PersonApi));
                 break;
+            }
+
+            if (response.Result.ReturnCode != ReturnCodes.OK)
+            {
+                _logger.LogError(Driver.LogId, "[{0}] Failed to get changed user states. Code: {1}", nameof(PersonApi), response.Result.ReturnCode);
+                return new(false, default, "Failed to get changed user states");
             }
             
             var data = response.Result.Data;
