@@ -271,6 +271,12 @@ internal class SuApi
             return ApiResult<SuState>.CreateFrom(default!, response);
         }
         
+        if (response.Result.ReturnCode != 0)
+        {
+            _logger.LogError(Driver.LogId, "[{0}] Failed to get hardware state. Code: {1}", nameof(SuApi), response.Result.ReturnCode);
+            return new ApiResult<SuState>(false, default!, "Failed to get hardware state");
+        }
+
         var data = response.Result.Data;
 
         // The id is taken from the reply rather than from the argument, so the returned SuState
@@ -324,6 +330,12 @@ internal class SuApi
             {
                 _logger.LogDebug(Driver.LogId, "[{0}] Changed hardware states has been got", nameof(SuApi));
                 break;
+            }
+
+            if (response.Result.ReturnCode != 0)
+            {
+                _logger.LogError(Driver.LogId, "[{0}] Failed to get changed hardware states. Code: {1}", nameof(SuApi), response.Result.ReturnCode);
+                return new ApiResult<IReadOnlyCollection<SuState>>(false, null!, "Failed to get changed hardware states");
             }
 
             var data = response.Result.Data;
