@@ -300,15 +300,15 @@ internal class UserApi
                     continue;
                 }
 
-                if (!RObjectNumber.TryParse(data.ToArray(), 5, out var personId))
+                if (!RObjectNumber.TryParse(segment.ToArray(), 3, out var personId))
                 {
                     _logger.LogError(Driver.LogId, "[{0}] Failed to parse RObjectNumber", nameof(UserApi));
 
                     return new ApiResult<IReadOnlyCollection<UserState>>(false, null, "Failed to parse user state");
                 }
 
-                var userId = RubezhBitConverter.ToUInt16(data, 2);
-                var status = data[9];
+                var userId = RubezhBitConverter.ToUInt16(segment, 0);
+                var status = segment[7];
 
                 var model = new UserState(userId, personId!, status);
 
@@ -347,13 +347,18 @@ internal class UserApi
                 return ApiResult<IReadOnlyCollection<UserState>>.CreateFrom(null, result);
             }
 
-            // Only ENDOFOBJECTLIST ends the loop. Any other return code is parsed as a state
-            // record.
             if (result.Result!.ReturnCode == ReturnCodes.ENDOFOBJECTLIST)
             {
                 _logger.LogDebug(Driver.LogId, "[{0}] Changed user states has been got", nameof(UserApi));
 
                 break;
+            }
+
+            if (result.Result.ReturnCode != ReturnCodes.OK)
+            {
+                _logger.LogError(Driver.LogId, "[{0}] Failed to get changed user states. Code: {1}", nameof(UserApi), result.Result.ReturnCode);
+
+                return new ApiResult<IReadOnlyCollection<UserState>>(false, null, "Failed to get changed user states");
             }
 
             var data = result.Result!.Data;
