@@ -128,10 +128,7 @@ internal class FixedByteConfigProperty : ConfigProperty
     /// <inheritdoc/>
     public override byte[] Pack(string value)
     {
-        // An empty or null value packs as a zero byte, not the fixed value; any other text packs
-        // as the fixed value and its content is ignored.
-        if (string.IsNullOrEmpty(value))
-            return new byte[1];
+        // Any value, empty or null included, packs as the fixed value; its content is ignored.
         return [_fixedValue];
     }
 
