@@ -129,10 +129,10 @@ internal static class RubezhBitConverter
         Span<byte> buffer = stackalloc byte[8];
         // Throws when fewer than six bytes remain after startIndex.
         var span = new ReadOnlySpan<byte>(data, startIndex, 6);
-        // The six bytes go into buffer positions 2..7 and positions 0 and 1 stay zero, so on
-        // little-endian hardware the result has its low 16 bits clear; for example, bytes 01 00 00
-        // 00 00 00 give 0x10000.
-        span.CopyTo(buffer[2..]);
+        // The six bytes go into buffer positions 0..5 and positions 6 and 7 stay zero, so on
+        // little-endian hardware the result matches the value packed by GetSixBytes; for example,
+        // bytes 01 00 00 00 00 00 give 1.
+        span.CopyTo(buffer);
         // The byte order is that of the machine, as with the other BitConverter calls here.
         return BitConverter.ToUInt64(buffer);
     }
