@@ -20,7 +20,7 @@ public readonly record struct RubezhBcpForcingPinCodeData(uint PinCode)
 
         result = new RubezhBcpForcingPinCodeData
                  {
-                     PinCode = RubezhBitConverter.ToUInt32(data, 0)
+                     PinCode = RubezhBitConverter.ToUInt32(data, 1)
                  };
 
         return true;
