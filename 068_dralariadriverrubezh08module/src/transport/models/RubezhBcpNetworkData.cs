@@ -38,15 +38,14 @@ public readonly record struct RubezhBcpNetworkData(
             return false;
         }
 
-        // Each interval is taken from a single byte at offsets 2 to 6, so only values up to 255
-        // can come back from here.
+        // Each interval is taken from two bytes at offsets 2 to 11, as GetRaw writes them.
         result = new RubezhBcpNetworkData
                  {
-                     IntervalForSendPacket = data[2],
-                     IntervalForAckWaiting = data[3],
-                     IntervalForLossConnect = data[4],
-                     IntervalForConnectNotEstablish = data[5],
-                     IntervalForCheckConnect = data[6]
+                     IntervalForSendPacket = RubezhBitConverter.ToUInt16(data, 2),
+                     IntervalForAckWaiting = RubezhBitConverter.ToUInt16(data, 4),
+                     IntervalForLossConnect = RubezhBitConverter.ToUInt16(data, 6),
+                     IntervalForConnectNotEstablish = RubezhBitConverter.ToUInt16(data, 8),
+                     IntervalForCheckConnect = RubezhBitConverter.ToUInt16(data, 10)
                  };
 
         return true;
