@@ -51,7 +51,7 @@ namespace dralaria.driver.rubezh_08.module.transport.models
 
             result = new RubezhBcpPrinterData
             (
-                CodePage: data[0],
+                CodePage: (ushort)(data[0] >> 2),
                 Mode: data[1],
                 EolMode: data[2],
                 FilterAccessInfo: (filters & 0x01) == 0x01,
@@ -69,15 +69,15 @@ namespace dralaria.driver.rubezh_08.module.transport.models
 
         public IReadOnlyCollection<byte> GetRaw()
         {
-            // The written layout is Config, then Mode and EolMode as two bytes each, then Filter,
+            // The written layout is Config, then Mode and EolMode as one byte each, then Filter,
             // then the CRC.
             var result = new List<byte>(6)
             {
                 Config
             };
 
-            result.AddRange(RubezhBitConverter.GetBytes(Mode));
-            result.AddRange(RubezhBitConverter.GetBytes(EolMode));
+            result.Add((byte)Mode);
+            result.Add((byte)EolMode);
             
             result.Add(Filter);
 
