@@ -170,9 +170,9 @@ public record RubezhSuSkas01 : RubezhSu
     public struct RubezhSuSkas01Struct(byte config) : IEquatable<RubezhSuSkas01Struct>
     {
         /// <summary>
-        /// Type keeps all eight bits of the byte, not only the bits below Averaging.
+        /// Type keeps only the three bits below Averaging.
         /// </summary>
-        private readonly byte type = config;
+        private readonly byte type = (byte)(config & 0x07);
         private readonly byte averaging = (byte)(config >> 3);
 
         #region член {Type}
@@ -196,8 +196,8 @@ public record RubezhSuSkas01 : RubezhSu
         #endregion
 
         /// <summary>
-        /// For a parsed value this gives back the original byte. For example, 0x1A gives Type 26
-        /// and Averaging 3, and 26 | (3 &lt;&lt; 3) = 26 | 24 = 26. With values set through init,
+        /// For a parsed value this gives back the original byte. For example, 0x1A gives Type 2
+        /// and Averaging 3, and 2 | (3 &lt;&lt; 3) = 2 | 24 = 26. With values set through init,
         /// overlapping bits are combined by OR.
         /// </summary>
         internal byte Config => (byte)(Type | (Averaging << 3));
