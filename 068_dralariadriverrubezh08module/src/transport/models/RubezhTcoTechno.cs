@@ -42,7 +42,7 @@ public record RubezhTcoTechno : RubezhTco
     public static bool TryParse(byte[] data, out RubezhTcoTechno dto)
     {
         // The length check gates the direct reads below, which go up to data[35].
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null!;
             return false;
