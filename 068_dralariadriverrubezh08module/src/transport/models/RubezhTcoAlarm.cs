@@ -67,8 +67,8 @@ public record RubezhTcoAlarm : RubezhTco
     /// </summary>
     public static bool TryParse(byte[] data, out RubezhTcoAlarm dto)
     {
-        // At least 35 bytes are required; shorter input yields false and a null result.
-        if (data.Length < 35)
+        // At least 36 bytes are required; shorter input yields false and a null result.
+        if (data.Length < 36)
         {
             dto = null;
             return false;
