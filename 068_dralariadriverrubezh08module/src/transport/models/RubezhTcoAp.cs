@@ -93,9 +93,9 @@ public record RubezhTcoAp : RubezhTco
 
     public static bool TryParse(byte[] data, out RubezhTcoAp dto)
     {
-        // 35 bytes are required because the checksum in GetRaw covers bytes 0..34; shorter input
-        // yields false with a null result.
-        if (data.Length < 35)
+        // 36 bytes are required because AutoResetTime is read from byte 35; shorter input yields
+        // false with a null result.
+        if (data.Length < 36)
         {
             dto = null;
             return false;
