@@ -49,12 +49,12 @@ public record RubezhTcoAspt : RubezhTco
     protected RubezhTcoAspt(byte[] data) : base(data) { }
 
     /// <summary>
-    /// Returns false with a null record when the buffer is shorter than 35 bytes. Longer buffers
+    /// Returns false with a null record when the buffer is shorter than 36 bytes. Longer buffers
     /// are accepted, and bytes past the fields read here are ignored.
     /// </summary>
     public static bool TryParse(byte[] data, out RubezhTcoAspt? dto)
     {
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null;
             return false;
