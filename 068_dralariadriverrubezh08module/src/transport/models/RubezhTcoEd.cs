@@ -64,12 +64,12 @@ public record RubezhTcoEd : RubezhTco
     protected RubezhTcoEd(byte[] data) : base(data) { }
 
     /// <summary>
-    /// Uses the same 35-byte minimum as the other component types. Shorter input yields false and a
+    /// Uses the same 36-byte minimum as the other component types. Shorter input yields false and a
     /// null record.
     /// </summary>
     public static bool TryParse(byte[] data, out RubezhTcoEd? dto)
     {
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null;
             return false;
