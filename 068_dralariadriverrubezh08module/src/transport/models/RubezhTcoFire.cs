@@ -44,12 +44,12 @@ public record RubezhTcoFire : RubezhTco
     protected RubezhTcoFire(byte[] data) : base(data) { }
 
     /// <summary>
-    /// A buffer shorter than 35 bytes is rejected with a null record. Any extra length is not
+    /// A buffer shorter than 36 bytes is rejected with a null record. Any extra length is not
     /// checked.
     /// </summary>
     public static bool TryParse(byte[] data, out RubezhTcoFire? dto)
     {
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null;
             return false;
