@@ -29,11 +29,11 @@ public record RubezhTcoPanic : RubezhTco
     protected RubezhTcoPanic(byte[] data) : base(data) { }
 
     /// <summary>
-    /// Input shorter than 35 bytes returns false with a null record.
+    /// Input shorter than 36 bytes returns false with a null record.
     /// </summary>
     public static bool TryParse(byte[] data, out RubezhTcoPanic? dto)
     {
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null;
             return false;
