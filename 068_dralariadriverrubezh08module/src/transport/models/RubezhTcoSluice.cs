@@ -39,7 +39,7 @@ public record RubezhTcoSluice : RubezhTco
     {
         // The length check gates every read below; data[20]..data[32] are read directly, so any
         // shorter array is rejected rather than throwing.
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             // On failure the out value is null despite the non-nullable type, so callers must
             // check the return flag before using it.
