@@ -31,7 +31,7 @@ public record RubezhTcoTerminal : RubezhTco
     {
         // Only data[20] is read here, but the same minimum length as the other zone types is
         // required.
-        if (data.Length < 35)
+        if (data.Length < 36)
         {
             dto = null!;
             return false;
