@@ -58,6 +58,21 @@ public class ProtocolTests
     }
 
     [Fact]
+    public void Control_unit_blocks_read_back_what_they_write()
+    {
+        var printer = new RubezhBcpPrinterData(1, 2, 1, true, false, false, false, false, true, false, false);
+        Assert.True(RubezhBcpPrinterData.TryParse(printer.GetRaw().ToArray(), out var printerBack));
+        Assert.Equal(printer, printerBack);
+        var network = new RubezhBcpNetworkData(300, 1000, 5000, 20, 240);
+        Assert.True(RubezhBcpNetworkData.TryParse(network.GetRaw().ToArray(), out var networkBack));
+        Assert.Equal(network, networkBack);
+        Assert.True(RubezhBcpForcingPinCodeData.TryParse(new RubezhBcpForcingPinCodeData(1234).GetRaw().ToArray(), out var pin));
+        Assert.Equal(1234u, pin.PinCode);
+        var sixBytes = new SixBytesConfigProperty(0);
+        Assert.Equal(70000ul, sixBytes.Unpack(sixBytes.Pack("70000")));
+    }
+
+    [Fact]
     public void Actions_name_their_command_codes()
     {
         Assert.True("REMOTE_TEST".TryGetCommandCode(out var test));
