@@ -18,7 +18,7 @@ internal static class EventExtensions
             var parsed = DateTimeOffset.TryParse(src.Time, out var dt);
             if (!parsed) dt = DateTimeOffset.Now;
             yield return new Event($"EVENT_{src.EventCIDCode.ToUpper()}",
-                localizer[$"event_{src.EventCIDCode.ToLower()}"].Value, src.Addition, dt.DateTime.ToLocalTime(),
+                localizer[$"event_{src.EventCIDCode.ToLower()}"].Value, src.Addition, dt.LocalDateTime,
                 src.DevIndex);
         }
     }
