@@ -101,10 +101,12 @@ public class ProtocolTests
         receiver.Journal("113a", "door");
         var logged = read<EventSearchResponse>(receiver.AlarmSearch(null, 0, 50)).Result.EventList.Single();
         var localizer = new Localizer();
-        var ev = new[] { logged, logged with { Time = "never" } }.ToInternaEvents(localizer).ToArray();
+        // A time in another zone than this machine's is turned into this machine's clock time.
+        var ev = new[] { logged, logged with { Time = "never" }, logged with { Time = "2026-01-02T03:04:05+14:00" } }.ToInternaEvents(localizer).ToArray();
         Assert.Equal(("EVENT_113A", "event_113a", "door", "P1"), (ev[0].Id, ev[0].Name, ev[0].Description, ev[0].DevIndex));
         Assert.Equal(DateTimeOffset.Parse(logged.Time).LocalDateTime, ev[0].Time);
         Assert.InRange(ev[1].Time, DateTime.Now.AddMinutes(-1), DateTime.Now);
+        Assert.Equal(new DateTimeOffset(2026, 1, 1, 13, 4, 5, TimeSpan.Zero).LocalDateTime, ev[2].Time);
     }
 
     private sealed class Localizer : IStringLocalizer
