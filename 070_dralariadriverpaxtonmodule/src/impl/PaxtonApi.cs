@@ -121,11 +121,10 @@ public class PaxtonApi : BaseApi<PaxtonApi>
             } );
 
         // Run background tasks concurrently using the provided cancellation token.
-        Task.Run(() => _server.UpdateStatuses(token));
-        // Both loops are started without being awaited and receive the caller's token rather than
-        // RunCts, so they stop when that token is cancelled and any exceptions they throw are not
-        // seen here.
-        Task.Run(() => _server.UpdateEvents(token));
+        Task.Run(() => _server.UpdateStatuses(RunCts.Token));
+        // Both loops are started without being awaited and receive RunCts's token, so they stop
+        // when that token is cancelled and any exceptions they throw are not seen here.
+        Task.Run(() => _server.UpdateEvents(RunCts.Token));
 
         // Await until a cancellation is requested.
         await RunCts.Token.WaitForCancellationAsync();
