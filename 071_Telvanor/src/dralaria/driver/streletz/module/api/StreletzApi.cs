@@ -547,6 +547,10 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
                     // fallback next loop
                     // if not ready - will retry
                 }
+                catch (OperationCanceledException) when (!token.IsCancellationRequested)
+                {
+                    // ready state was reset while waiting - wait on the fresh source next loop
+                }
             }
 
             await Task.Delay(200, token);
