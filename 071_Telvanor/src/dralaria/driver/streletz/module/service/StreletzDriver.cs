@@ -147,6 +147,7 @@ internal class StreletzDriver : Driver<IStreletzGateway>
                         // CONNECTED and the added states are published only after a fresh or
                         // re-authenticated connection, not when an active one is reused.
                         await root.SetSingleState(root.DataBus, Localizer, "CONNECTED", token);
+                        error = null;
                         await root.SetAddedStates(root.DataBus, Localizer, token);
                     }
                     else
