@@ -137,9 +137,9 @@ internal class Device : IxrarenUnit, IStreletzUnit
         }
         if (descLower.Contains("offline") || descLower.Contains("disconnect") || descLower.Contains("отключ"))
         {
-            // Offline text gives DISCONNECTED at ARM level, unlike GetAlarmLevel, which rates
+            // Offline text gives DISCONNECTED at ALARM level, matching GetAlarmLevel, which rates
             // DISCONNECTED as ALARM.
-            return ("DISCONNECTED", AlarmLevel.ARM);
+            return ("DISCONNECTED", AlarmLevel.Alarm);
         }
         return ("NORMAL", AlarmLevel.NORMAL);
     }
