@@ -33,7 +33,8 @@ internal static class UnitExtension
 			var legacyId = x.Settings.Get(LEGACY_DEVICE_ID_PARAM, string.Empty);
 			// A unit matches on either key, so setting "strelezid" does not break units configured
 			// only with "id".
-			return strelezId == deviceGuid.ToString() || legacyId == deviceGuid.ToString();
+			return (Guid.TryParse(strelezId, out var strelezGuid) && strelezGuid == deviceGuid)
+				|| (Guid.TryParse(legacyId, out var legacyGuid) && legacyGuid == deviceGuid);
 		});
 	}
 	
