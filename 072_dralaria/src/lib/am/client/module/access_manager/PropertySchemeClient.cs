@@ -139,14 +139,12 @@ public class PropertySchemeClient
 
       properties.AddRange(propertyResponse.Properties);
 
-      // Token.Size is treated as the total count. Example: total 120 and page 50 gives min(70, 50)
-      // = 50, so the offset goes 0, 50, 100 and stops at 150. Total 30 gives min(20, 50) = 20, so
-      // the offset 20 is already below 30 and the loop fetches again.
-      var realPageSize = Math.Min(Math.Abs(propertyResponse.Token.Size - pageSize), pageSize);
+      // Token.Size is treated as the total count. Example: total 120 and page 50 moves the offset
+      // 0, 50, 100 and stops at 150. Total 30 stops after the first page at offset 50.
+      var realPageSize = pageSize;
 
-      // A step of zero would never move the offset, so when the total equals the page size the
-      // step falls back to a full page.
-      offset += realPageSize == 0 ? pageSize : realPageSize;
+      // Each pass advances the offset by one full page.
+      offset += realPageSize;
     } while (offset < propertyResponse.Token.Size);
 
     return properties;
