@@ -201,8 +201,8 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
             var span = identifier.Id.Resource.GetBinary();
             return new Ixraren.Am.PhotoDescriptor()
             {
-                Id = identifier.Uid,
-                Name = identifier.Name,
+                Id = identifier.Uid ?? string.Empty,
+                Name = identifier.Name ?? string.Empty,
                 Blob = ByteString.CopyFrom(span),
                 PersonId = personId
             };
