@@ -128,12 +128,12 @@ public partial class PeopleConverter : ITypeConverter<Person, PersonDescriptor>,
                 p => p.PropertySchemaId,
                 PropertyDescriptorHelper.GetExtentedParamValue
             ) ?? new Dictionary<string, object>();
-        // Dictionary.Add throws on a duplicate key, so an extended parameter whose id is "email",
-        // "phone_number", "external_id" or "personnel_number" makes this conversion fail.
-        extendedParams.Add(key: "email", source.Email);
-        extendedParams.Add(key: "phone_number", source.PhoneNumber);
-        extendedParams.Add(key: "external_id", source.ExternalId);
-        extendedParams.Add(key: "personnel_number", source.PersonnelNumber);
+        // The values for "email", "phone_number", "external_id" and "personnel_number" replace
+        // any extended parameter with the same id.
+        extendedParams["email"] = source.Email;
+        extendedParams["phone_number"] = source.PhoneNumber;
+        extendedParams["external_id"] = source.ExternalId;
+        extendedParams["personnel_number"] = source.PersonnelNumber;
 
         if (!string.IsNullOrEmpty(source.Source))
         {
