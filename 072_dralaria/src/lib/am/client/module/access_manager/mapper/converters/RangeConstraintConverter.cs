@@ -155,9 +155,9 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters
                     break;
 
                 // Both ends must fit the same width, so min 0 with max 5000000000 fails the Int32
-                // test and lands in the Int64 fields together. If neither element is a number,
-                // every Try call fails and nothing is set.
-                case (JsonElement minEl, JsonElement maxEl):
+                // test and lands in the Int64 fields together. If either element is not a number,
+                // the case does not match and nothing is set.
+                case (JsonElement minEl, JsonElement maxEl) when minEl.ValueKind == JsonValueKind.Number && maxEl.ValueKind == JsonValueKind.Number:
                     if (minEl.TryGetInt32(out var minInt) && maxEl.TryGetInt32(out var maxInt))
                     {
                         value.MinInt = minInt;
