@@ -135,6 +135,7 @@ namespace dralaria.lib.am.client.module.common
             DynamicClient = new DynamicClient(null);
             PassageClient = new PassageClient(null);
             HealthClient = new HealthClient(null);
+            PropertyCategoryClient = new PropertyCategoryClient(null, mapper);
             PropertySchemeClient = new PropertySchemeClient(null, null, localizerFactory, mapper);
         }
     }
