@@ -11,6 +11,8 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Microsoft.Extensions.Options;
+using System.Text.Json;
+using MetaRangeConstraint = dralaria.primitives.dto.meta.RangeConstraint;
 using Timezone = dralaria.boilerplate.data.model.Timezone;
 
 namespace dralaria.lib.am.client.Tests;
@@ -152,11 +154,24 @@ public class AmClientTests
         Assert.Equal("100FF", Assert.Single(descriptor.Identifiers).Identifier.Code);
         Assert.Equal("4321", Assert.Single(descriptor.PinCodes).Code);
 
+        descriptor.ExtendedParams.Add(new PropertyValueDescriptor { PropertySchemaId = "email", ValueString = "old@b.c" });
         var back = mapper.Map<Person>(descriptor);
 
         Assert.Equal((2, "a@b.c", "e-1"), (back.AdditionalParams["hikvision_user_type"], back.AdditionalParams["email"], back.AdditionalParams["external_id"]));
         Assert.Equal((person.Properties.Begin, true), (back.Properties.Begin, back.Properties.IsBlocked));
         Assert.Equal(2, back.AccessData.Identifiers.Count(x => x.Equals(card) || x.Equals(pin)));
+    }
+
+    [Fact]
+    public void RangeConstraint_JsonEndsShareTheNarrowestFieldAndNonNumbersLeaveThemUnset()
+    {
+        var json = JsonDocument.Parse("[0, 5000000000, null]").RootElement;
+
+        var wide = mapper.Map<RangeConstraint>(new MetaRangeConstraint(json[0], json[1], json[0]));
+        var unset = mapper.Map<RangeConstraint>(new MetaRangeConstraint(json[2], json[2], json[2]));
+
+        Assert.Equal((0L, 5000000000L), (wide.MinInt64, wide.MaxInt64));
+        Assert.Equal((RangeConstraint.MinOneofCase.None, RangeConstraint.MaxOneofCase.None), (unset.MinCase, unset.MaxCase));
     }
 
     [Fact]
