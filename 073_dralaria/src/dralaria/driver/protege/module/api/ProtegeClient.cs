@@ -233,6 +233,10 @@ public class ProtegeClient(ILogger<ProtegeClient> logger) : IProtegeClient, IDis
                             bEnd = true;
                         }
                     }
+                    else
+                    {
+                        bEnd = true;
+                    }
                     nStart += numberOfRows;  // Increment for the next page
                 }
                 else
@@ -261,7 +265,10 @@ public class ProtegeClient(ILogger<ProtegeClient> logger) : IProtegeClient, IDis
 	{
 		_logger.LogDebug(ProtegeConsts.LogId, "Attempting to login at URL={Url} with User={User}", url, login);
 
-		_client.Close(); // Old protection.
+		if (_client.State == CommunicationState.Faulted)
+			_client.Abort();
+		else
+			_client.Close(); // Old protection.
 		_client = new Service1Client(Service1Client.EndpointConfiguration.BasicHttpBinding_IService1, url);
 		_logon = new GXWCF2.Logon() { UserName = login, Password = pass, LogonType = 0 };
 		return true;
