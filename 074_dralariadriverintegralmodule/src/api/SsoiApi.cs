@@ -97,7 +97,7 @@ namespace dralaria.driver.integral.module.api
         public static string PingAndGetLocalIP(string address, int port, ILogger logger, CancellationToken token)
         {
             logger.LogTrace(103, "Create TcpClient with: Address {0} Port {1}", address, port);
-            var client = new TcpClient(address, port);
+            using var client = new TcpClient(address, port);
 
             var localEndpoint = client?.Client.LocalEndPoint;
             logger.LogTrace(103, "LocalEndpoint: {0}", ((System.Net.IPEndPoint)localEndpoint).Address.MapToIPv4().ToString());
