@@ -20,7 +20,7 @@ internal class EventEnvelopeConverter : ITypeConverter<EventEnvelope, Notificati
             
             Topic = source.Body.Notify.NotificationMessage.Topic.Text,
             ID = GetValue("id"),
-            Account = GetValue("message"),
+            Account = GetValue("account"),
             Comment = GetValue("comment"),
             
             IP = GetValue("ip"),
