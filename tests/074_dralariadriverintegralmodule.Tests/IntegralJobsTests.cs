@@ -180,13 +180,13 @@ public sealed class IntegralJobsTests : IAsyncLifetime
             <wsnt:Topic>tns1:Integral/GasAnalysis/EventConcentrationExceeded</wsnt:Topic>
             <wsnt:ProducerReference><wsnt:Address>http://10.0.0.5/extension</wsnt:Address></wsnt:ProducerReference>
             <wsnt:Message><tt:Message UtcTime="2026-01-02T03:04:05Z"><tt:Source><tt:SimpleItem Name="IP" Value="10.74.0.3"/></tt:Source>
-            <tt:Data><tt:SimpleItem Name="Mesures" Value="evacuate"/><tt:SimpleItem Name="priority" Value="4"/><tt:SimpleItem Name="ip" Value="ignored"/></tt:Data>
+            <tt:Data><tt:SimpleItem Name="Mesures" Value="evacuate"/><tt:SimpleItem Name="priority" Value="4"/><tt:SimpleItem Name="ip" Value="ignored"/><tt:SimpleItem Name="Account" Value="A-17"/></tt:Data>
             </tt:Message></wsnt:Message></wsnt:NotificationMessage></wsnt:Notify></env:Body></env:Envelope>
             """;
         var envelope = (EventEnvelope)new System.Xml.Serialization.XmlSerializer(typeof(EventEnvelope)).Deserialize(new StringReader(xml))!;
         var evt = mapper.Map<NotificationEvent>(envelope);
         // A data item wins over a source item of the same name; names are matched in lower case.
         Assert.Equal(("10.0.0.5", "ignored", "evacuate", 4, 3), (evt.IPAddress.ToString(), evt.IP, evt.Measures, evt.Priority, evt.Time.ToUniversalTime().Hour));
-        Assert.Equal("", evt.Zone);
+        Assert.Equal(("", "A-17"), (evt.Zone, evt.Account));
     }
 }
