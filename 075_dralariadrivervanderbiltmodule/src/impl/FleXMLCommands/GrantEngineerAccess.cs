@@ -18,5 +18,5 @@ internal class GrantEngineerAccessReply : BaseReply
     {
     }
 
-    protected override string startTag => "REPLY_GET_ZONE_STATUS";
+    protected override string startTag => "REPLY_GRANT_ENGINEER_ACCESS";
 }
