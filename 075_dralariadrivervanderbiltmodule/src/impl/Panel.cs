@@ -1159,11 +1159,13 @@ public class Panel
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            // Cancellation is rethrown; any other exception ends the loop without a rethrow, and
-            // the client is closed in finally either way.
+            // Cancellation is rethrown; any other exception is logged and rethrown, and the client
+            // is closed in finally either way.
             token.ThrowIfCancellationRequested();
+            _logger.LogError(ex, "Communication loop stopped. IP: {0}", _ip);
+            throw;
         }
         finally
         {
@@ -1679,7 +1681,7 @@ public class Panel
 
         _logger.LogDebug("FleXML command to write: {0}", req.Xml);
 
-        if (!writeToPanelMessage(req, _encryptionData.EncryptionKey))
+        if (!writeToPanelMessage(req, _encryptionData == null ? null : _encryptionData.EncryptionKey))
         {
             _logger.LogInformation("Failed to write DATA message. {0}", req.ToString());
             return false;
@@ -1703,7 +1705,7 @@ public class Panel
             }
 
             RawMessage rm;
-            if (!RawMessage.TryParse(_logger, encMessage, _encryptionData.EncryptionKey, out rm))
+            if (!RawMessage.TryParse(_logger, encMessage, _encryptionData == null ? null : _encryptionData.EncryptionKey, out rm))
             {
                 return false;
             }
@@ -1792,7 +1794,7 @@ public class Panel
                 return false;
             }
 
-            if (!RawMessage.TryParse(_logger, encMessage, _encryptionData.EncryptionKey, out var rm))
+            if (!RawMessage.TryParse(_logger, encMessage, _encryptionData == null ? null : _encryptionData.EncryptionKey, out var rm))
             {
                 return false;
             }
@@ -1850,7 +1852,7 @@ public class Panel
             rawMessage.RctIdentifier,
             ByteUtils.ConvertUInt32ToByteArray(cpySz));
 
-        if (!writeToPanelMessage(msg, _encryptionData.EncryptionKey))
+        if (!writeToPanelMessage(msg, _encryptionData == null ? null : _encryptionData.EncryptionKey))
         {
             return false;
         }
@@ -1879,7 +1881,7 @@ public class Panel
                 continue;
             }
 
-            if (!RawMessage.TryParse(_logger, enc, _encryptionData.EncryptionKey, out var rc))
+            if (!RawMessage.TryParse(_logger, enc, _encryptionData == null ? null : _encryptionData.EncryptionKey, out var rc))
             {
                 return false;
             }
@@ -1910,7 +1912,7 @@ public class Panel
                 rc.RctIdentifier,
                 ByteUtils.ConvertUInt32ToByteArray(cpySz));
 
-            if (!writeToPanelMessage(ack, _encryptionData.EncryptionKey))
+            if (!writeToPanelMessage(ack, _encryptionData == null ? null : _encryptionData.EncryptionKey))
             {
                 return false;
             }
