@@ -41,6 +41,7 @@ namespace dralaria.driver.vanderbilt.module.impl.items
                     refreshActualState();
                     res = true;
                 }
+                _linkState = newState;
             }
 
             foreach (var zone in GetChildren().OfType<ZoneItem>())
