@@ -116,9 +116,8 @@ public class VanderbiltDriver : Driver<VApi>
 
     protected override async ValueTask PostInitialize(RootNode<VApi> root, CancellationToken token)
     {
-        // Fire and forget: initialization returns without waiting for the connection, and faults
-        // in setup are not observed here.
-        _ = setup(root, null, token);
+        // Initialization waits for the connection, so faults in setup reach the caller.
+        await setup(root, null, token);
     }
 
     protected override async Task UpdateSettings(RootNode<VApi> rootNode, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> dictionary,
