@@ -99,5 +99,11 @@ public class ProtocolTests
         area.UpdateLinkState(LinkState.LINK_LOST);
         Assert.Equal(["UNKNOWN"], area.GetActualStates());
         Assert.Equal(["LINK_LOST"], zone.GetActualStates());
+
+        // A link restored and lost again clears the state set in between.
+        area.UpdateLinkState(LinkState.LINK_SET);
+        area.UpdateState(3, 0);
+        area.UpdateLinkState(LinkState.LINK_LOST);
+        Assert.Equal(["UNKNOWN"], area.GetActualStates());
     }
 }
