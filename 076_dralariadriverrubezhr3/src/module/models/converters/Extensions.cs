@@ -169,12 +169,12 @@ public static class Extensions
     }
 
     /// <summary>
-    /// Resolves the device's Drv index against the driver table to get its class id. First throws
-    /// InvalidOperationException when no entry has a matching Idx.
+    /// Resolves the device's Drv index against the driver table to get its class id. An empty
+    /// string is returned when no entry has a matching Idx.
     /// </summary>
     private static string getClassId(Dev dev, Config config)
     {
-        return config.Drv.First(x => x.Idx == dev.Drv)?.Id ?? string.Empty;
+        return config.Drv.FirstOrDefault(x => x.Idx == dev.Drv)?.Id ?? string.Empty;
     }
 
     private static InternalZone ToInternalZone(Zone zone)
