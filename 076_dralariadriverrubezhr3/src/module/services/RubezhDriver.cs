@@ -181,6 +181,17 @@ namespace dralaria.driver.rubezh_r3.module.services
 
                     if (updatedStates.StatesCollection.Any())
                     {
+                        foreach (var upd in updatedStates.StatesCollection)
+                        {
+                            var node = root.GetNode(upd.Uid);
+
+                            // Updates for uids not in the unit tree are skipped.
+                            if (node is null)
+                                continue;
+
+                            node.ListCurrentStates.Update(upd);
+                        }
+
                         await root.DataBus.Write(updatedStates, token);
                     }
 
