@@ -157,6 +157,21 @@ public sealed class RubezhR3Tests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task States_found_at_connect_are_raised_once()
+    {
+        await Download();
+        await _driver.ApplySettings(Root, Settings(("port", 1)), default);
+        await Until(() => States(Root), "DISCONNECTED");
+        _server.Set("dev", 4, "FIRE");
+        await _driver.ApplySettings(Root, Settings(("port", _port)), default);
+        await Until(() => States(Root), "CONNECTED");
+        // Only a poll sees this, and the same pass would raise the sensor's fire again.
+        _server.Set("zone", 2, "GUARD");
+        await Until(() => Events(Root + "/AX_RUBEZH_R3_AREA.5").Any(e => e.Id == "GUARD"));
+        Assert.Single(Events(Loop1 + "/AX_RUBEZH_R3_CHANNEL_CONTROLLER_LOOP_SENSOR.0"), e => e.Id == "FIRE");
+    }
+
+    [Fact]
     public async Task Client_reads_a_refused_command_and_an_empty_journal()
     {
         using var client = new RubezhClient(NullLogger<RubezhClient>.Instance, new HttpClient(), $"http://127.0.0.1:{_port}");
