@@ -191,7 +191,7 @@ public sealed class RubezhR3Tests : IAsyncLifetime
             Dev = new Dev
             {
                 Device = [new Dev { Drv = 1, Guid = "c", Device = [new Dev { Drv = 2, Guid = "p" }, new Dev { Drv = 1, Guid = "c2" }] },
-                    new Dev { Drv = 3, Guid = "x" }]
+                    new Dev { Drv = 3, Guid = "x" }, new Dev { Drv = 9, Guid = "y" }]
             },
             Zone = [new() { No = 7, Name = "Zone 7" }]
         };
