@@ -257,24 +257,24 @@ public enum CertificateType
     /// <summary>
     /// 警官证
     /// </summary>
-    [JsonPropertyName("officerID")]
+    [EnumMember(Value = "officerID")]
     OfficerID,
 
     /// <summary>
     /// 身份证
     /// </summary>
-    [JsonPropertyName("ID")]
+    [EnumMember(Value = "ID")]
     ID,
 
     /// <summary>
     /// 护照
     /// </summary>
-    [JsonPropertyName("passport")]
+    [EnumMember(Value = "passport")]
     Passport,
 
     /// <summary>
     /// 其他
     /// </summary>
-    [JsonPropertyName("other")]
+    [EnumMember(Value = "other")]
     Other,
 }
