@@ -914,8 +914,9 @@ namespace HikSDKWrapper
         internal DateTime ToDateTime()
         {
             // The fixed date 2000-01-01 only carries the time of day. A stored hour of 24, built
-            // by the minutes and isAlways constructors for end of day, is out of range for
-            // DateTime and throws here instead of mapping to midnight.
+            // by the minutes and isAlways constructors for end of day, maps to the last second of
+            // that day.
+            if (byHour == 24) return new DateTime(2000, 1, 1, 23, 59, 59);
             return new DateTime(2000, 1, 1, byHour, byMinute, bySecond);
         }
     }
