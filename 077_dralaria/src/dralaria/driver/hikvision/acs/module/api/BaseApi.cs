@@ -151,7 +151,16 @@ internal abstract class BaseApi
             return ApiResult<TOut>.Failure();
         }
 
-        var obj = JsonSerializer.Deserialize<TOut>(response.Data.ByteArrayToString());
+        TOut obj;
+        try
+        {
+            obj = JsonSerializer.Deserialize<TOut>(response.Data.ByteArrayToString());
+        }
+        catch (JsonException ex)
+        {
+            _logger.LogError(DriverConsts.LogId, ex, "[{0}] Failed to parse ISAPI response. Url: {url}", nameof(BaseApi), url);
+            return ApiResult<TOut>.Failure();
+        }
         if (obj == null)
         {
             return ApiResult<TOut>.Failure();
