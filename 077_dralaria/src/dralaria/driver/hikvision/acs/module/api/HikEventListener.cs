@@ -109,13 +109,20 @@ internal class HikEventListener : IHikEventListener
         {
             // First reads only the event type, then deserializes again into the matching concrete
             // type. Unknown types give null and are logged as parse failures.
-            ISAPIAlarmEvent? alarmEvent = JsonSerializer.Deserialize<ISAPIAlarmEvent>(xmlData);
-            return alarmEvent?.EventType switch
+            try
             {
-                "FaceTemperatureMeasurementEvent" => JsonSerializer.Deserialize<ISAPIFaceTemperatureMeasurementEvent>(xmlData),
-                "AccessControllerEvent" => JsonSerializer.Deserialize<ISAPIAccessControllerEvent>(xmlData),
-                _ => null
-            };
+                ISAPIAlarmEvent? alarmEvent = JsonSerializer.Deserialize<ISAPIAlarmEvent>(xmlData);
+                return alarmEvent?.EventType switch
+                {
+                    "FaceTemperatureMeasurementEvent" => JsonSerializer.Deserialize<ISAPIFaceTemperatureMeasurementEvent>(xmlData),
+                    "AccessControllerEvent" => JsonSerializer.Deserialize<ISAPIAccessControllerEvent>(xmlData),
+                    _ => null
+                };
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
     }
 }
