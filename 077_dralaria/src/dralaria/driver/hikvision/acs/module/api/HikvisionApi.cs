@@ -107,6 +107,11 @@ internal class HikvisionApi : BaseApi, IHikvisionApi, IDisposable
             return ApiResult.CreateFrom(deviceCfgResponse);
         }
         _connectionContext.DeviceSerial = deviceCfgResponse.Data.sSerialNumber.ByteArrayToString();
+        if (_connectionContext.AlarmChannelId != -1)
+        {
+            HikSDK.NET_DVR_CloseAlarmChan_V30(_connectionContext.AlarmChannelId);
+            _connectionContext.AlarmChannelId = -1;
+        }
         // The device type from the configuration decides the deploy mode, so the configuration has
         // to be read before the alarm channel is set up.
         ApiResult<int> setupAlarmChannelResponse = await SetupAlarmChannel(deviceCfgResponse.Data.wDevType, token);
