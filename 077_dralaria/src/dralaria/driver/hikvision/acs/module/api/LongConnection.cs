@@ -18,10 +18,9 @@ internal class LongConnection : ILongConnection, IDisposable
     private readonly uint _dwInBufferLen;
     private readonly HikSDK.fRemoteConfigCallback _callback;
     /// <summary>
-    /// Holds up to 30 pending replies. TryWrite drops any reply that arrives while the channel is
-    /// full.
+    /// Holds all pending replies until the readers consume them.
     /// </summary>
-    protected readonly Channel<SdkCallback> _callbackChannel = Channel.CreateBounded<SdkCallback>(30);
+    protected readonly Channel<SdkCallback> _callbackChannel = Channel.CreateUnbounded<SdkCallback>();
     protected int _operationHandle = -1;
 
     public LongConnection(int userId, uint dwCommand, IntPtr pInBuffer, uint dwInBufferLen)
