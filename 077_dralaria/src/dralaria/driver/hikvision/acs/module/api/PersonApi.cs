@@ -91,7 +91,7 @@ internal class PersonApi : BaseApi, IPersonApi
             };
 
             // Only the first DATA callback is evaluated; other callback types are skipped, and if
-            // no DATA arrives the method still reports success.
+            // no DATA arrives the method reports failure.
             await foreach (var response in connection.SendAndWaitCallback(request, token)) {
                 if (response.DwType == NetSDKCallbackTypesEnum.DATA) {
                     var buffer = new byte[(int)response.DwBufLen];
@@ -112,14 +112,17 @@ internal class PersonApi : BaseApi, IPersonApi
                         return ApiResult.Failure();
                     }
 
-                    break;
+                    return ApiResult.Success();
                 }
             }
+
+            _logger.LogError(DriverConsts.LogId, "[{0}] Person update failed. No response received. Uid: {uid}. Serial: {serial}",
+                nameof(PersonApi), person.Uid, _context.DeviceSerial);
         } finally {
             connection?.Dispose();
         }
 
-        return ApiResult.Success();
+        return ApiResult.Failure();
     }
 
     /// <summary> Deletes a people from the device database. </summary>
