@@ -36,7 +36,7 @@ internal class WiegandConverter : ICardConverter
     
     public IIdentifier? Convert( string? cardCode )
     {
-        if( string.IsNullOrEmpty( cardCode ) )
+        if( string.IsNullOrEmpty( cardCode ) || cardCode.Length < 5 )
             return null;
 
         // The last five characters are the card number and everything before them is the facility.
