@@ -51,6 +51,7 @@ public class ProtocolTests
         Assert.Equal((12u, 4660u), (id.Id.Facility, id.Id.Card));
         Assert.Equal("01204660", wiegand.Convert(id));
         Assert.Null(wiegand.Convert("25604660"));
+        Assert.Null(wiegand.Convert("4660"));
 
         Assert.Equal("0042", new MifareConverter(true).Convert(new MifareConverter(true).Convert("0042")!));
         Assert.Equal("42", new MifareConverter(false).Convert(new MifareConverter(false).Convert("0042")!));
