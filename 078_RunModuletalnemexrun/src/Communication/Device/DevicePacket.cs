@@ -104,7 +104,7 @@ namespace RunModule.talnemex_run.Communication.Device
                     break;
 
                 case DeviceAbstractAddress.Types.Group:
-                    devPack.Address = new DeviceGroupAddress(ds.GetByte(3, 7, 8), true);
+                    devPack.Address = new DeviceGroupAddress(ds.GetByte(3, 7, 8), ds.GetBool(4, 7));
                     devPack.Data.AddRange(ds.GetBytes(5, ds.Count - 5));
                     break;
 
