@@ -120,7 +120,7 @@ namespace RunModule.talnemex_run.Communication
             {
                 // Each event record is 16 bytes in external ROM, indexed by the 12-bit event
                 // number. Example: firstNumber 0x1005 masks to 5, giving addresses 80 and 96.
-                int address = ((firstNumber & 0xFFF) * 16) + (i * 16);
+                int address = ((firstNumber + i) & 0xFFF) * 16;
                 memoryInfoList.Add(new DeviceMemoryInfo(true, true, address, 16));
             }
 
