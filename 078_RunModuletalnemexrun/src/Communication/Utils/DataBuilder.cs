@@ -21,7 +21,7 @@ namespace RunModule.talnemex_run.Communication.Utils
         }
         internal long CountBits
         {
-            get { return _data.Count * 8 + _posInByte; }
+            get { return _data.Count == 0 ? 0 : (_data.Count - 1) * 8 + (7 - _posInByte); }
         }
 
         /// <summary>
