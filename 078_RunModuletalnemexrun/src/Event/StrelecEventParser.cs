@@ -251,8 +251,8 @@ namespace RunModule.talnemex_run.Event
             {
                 if (isPro)
                 {
-                    var lineNumber = dataExecuter.GetByte(5, 3, 12);
-                    var detectorAddress = (short)(dataExecuter.GetByte(5, 6, 3));
+                    var lineNumber = dataExecuter.GetByte(5, 6, 3);
+                    var detectorAddress = (short)(dataExecuter.GetShort(5, 3, 12));
                     return new StrelecEventPhysicalAddressPro(detectorAddress, lineNumber);
                 }
                 else
