@@ -119,6 +119,8 @@ public class StrelecProtocolTests
         Assert.Equal(0x123, restored.EventData.AsScheme1!.AddressDetector.AsLogicalAddress!.Address);
         var physical = StrelecEventParser.Parse(record(0x80, 8, 0b1_000_10_01, 0b0101_0011))!.EventData.AsScheme1!.AddressDetector.AsPhysicalAddress!;
         Assert.Equal((2, 3, 0b010101), (physical.PPAddress, physical.DetectorAddress, physical.LineAddress));
+        var pro = StrelecEventParser.Parse(record(0x40, 8, 0b1_011_0001, 0x23))!.EventData.AsScheme1!.AddressDetector.AsPhysicalAddressPro!;
+        Assert.Equal(((short)0x123, (byte)3), (pro.DetectorAddress, pro.LineAddress));
 
         Assert.Null(StrelecEventParser.Parse(Enumerable.Repeat((byte)0xFF, 16).ToList()));
         Assert.Null(StrelecEventParser.Parse([.. record(0x80, 0, 0, 0).Select((b, i) => i == 0 ? (byte)0x0F : b)]));
