@@ -196,7 +196,7 @@ namespace dralaria.driver.trezor.module.services
 
                 // Characters 1 and 2 are the first hex pair, which holds the reply code. Only
                 // replies with code 64 are treated as a sensor-type answer.
-                if(result.Substring(1,2) != "64")
+                if(result.Length < 3 || result.Substring(1,2) != "64")
                 {
                     _logger.LogWarning(DriverConstants.LogID, "Address has error {i}: {result}", address,  result ?? "null");
                     continue;
