@@ -255,7 +255,10 @@ namespace dralaria.driver.trezor.module.services
             // further ahead than the reader.
             var chan = Channel.CreateBounded<byte>(1);
 
-            var requestProcess = pollApi(root, port, chan, token);
+            using var pollCts = CancellationTokenSource.CreateLinkedTokenSource(token);
+            using var stopPoll = Defer.Make(() => pollCts.Cancel());
+
+            var requestProcess = pollApi(root, port, chan, pollCts.Token);
 
             await foreach (var evState in api.Process(chan.Reader.ReadAllAsync(token), token))
             {
