@@ -88,13 +88,12 @@ internal class IpTransport : Transport
     //------------------------------------------------------------------
     protected override async Task<SatelPacket> tryDoCommand(SatelPacket packet, CancellationToken token)
     {
-        // Starts at 2 so the log shows the number of the next attempt; with _MaxRepetition 3 there
-        // are two attempts, and a value below 2 means no attempt at all.
-        for (int i = 2; i <= _MaxRepetition; i++)
+        // Makes up to _MaxRepetition attempts; the log shows the number of the next attempt.
+        for (int i = 1; i <= _MaxRepetition; i++)
         {
             var result = await tryDoCommandLogic(packet, token);
             if (result != null) return result;
-            _logger.LogDebug("[TCP] Try do command again. Try {0}", i);
+            _logger.LogDebug("[TCP] Try do command again. Try {0}", i + 1);
         }
 
         return await Task.FromResult<SatelPacket>(null);
