@@ -51,18 +51,17 @@ internal class RsTransport : Transport
     }
 
     /// <summary>
-    /// The counter starts at 2, so this makes _MaxRepetition - 1 attempts. With the default of 3
-    /// that is two attempts. It returns null once all attempts are used up.
+    /// Makes up to _MaxRepetition attempts. It returns null once all attempts are used up.
     /// </summary>
     protected override async Task<SatelPacket?> tryDoCommand(SatelPacket packet, CancellationToken token)
     {
-        for (int c = 2; c <= _MaxRepetition; c++)
+        for (int c = 1; c <= _MaxRepetition; c++)
         {
             if (tryDoCommandLogic(packet, out var answer))
             {
                 return answer;
             }
-            _logger.LogDebug("[RS] Try do command again. Try {0}", c);
+            _logger.LogDebug("[RS] Try do command again. Try {0}", c + 1);
         }
         return await Task.FromResult<SatelPacket>(null);
     }
