@@ -94,9 +94,8 @@ namespace dralaria.driver.axis.module.api
                 return null;
             }
 
-            // Events[0] throws when the controller returns an empty list. A null Events list also
-            // throws.
-            AxisEvent? result = response.Events![0];
+            // An empty or null Events list gives null.
+            AxisEvent? result = response.Events?.FirstOrDefault();
 
             return result;
         }
@@ -716,11 +715,12 @@ namespace dralaria.driver.axis.module.api
                             case Identifier<SmartCard> smartCard:
                                 // card nr
                                 idDatas.Add(IdDatum.CreateCardNr(smartCard.Id.Card));
-                                // Convert.ToUInt32 parses the smart card string as a decimal
-                                // number. Non-numeric text throws FormatException, and a value
-                                // above uint.MaxValue throws OverflowException. Neither is caught
-                                // by the HttpRequestException handler in this method.
-                                idDatas.Add(IdDatum.CreateCard(Convert.ToUInt32(smartCard.Id.Card).ToString("X")));
+                                // The hex Card entry is added only when the smart card string
+                                // parses as a decimal 32-bit number.
+                                if (uint.TryParse(smartCard.Id.Card, out uint smartCardNr))
+                                {
+                                    idDatas.Add(IdDatum.CreateCard(smartCardNr.ToString("X")));
+                                }
                                 continue;
                         }
                     }
@@ -751,14 +751,12 @@ namespace dralaria.driver.axis.module.api
                             }
 
                             // The profile must match the level, the controller-side access point
-                            // token and this controller. If none is found, the ?? throw raises
-                            // KeyNotFoundException out of AddPersons, and the users already added
-                            // on the controller keep no credential.
+                            // token and this controller. If none is found, the access point is
+                            // skipped.
                             AxisDBAccessProfile? dbAccessProfile =
                                 await repository.GetAccessProfile(c => c.Uid.Contains(accessLevel.Uid) &&
                                                                    c.AccessPointUid == dbAccessPoint.Token && c.ControllerUid == device.Uid
-                                                                   , token)
-                                ?? throw new KeyNotFoundException($"Access profile {accessLevel.Uid} with access point {accessPoint.Uid} not found");
+                                                                   , token);
 
                             if (dbAccessProfile == null)
                             {
@@ -1506,7 +1504,10 @@ namespace dralaria.driver.axis.module.api
                     case Identifier<SmartCard> smartCard:
                         // card nr
                         idDatas.Add(IdDatum.CreateCardNr(smartCard.Id.Card));
-                        idDatas.Add(IdDatum.CreateCard(Convert.ToUInt32(smartCard.Id.Card).ToString("X")));
+                        if (uint.TryParse(smartCard.Id.Card, out uint smartCardNr))
+                        {
+                            idDatas.Add(IdDatum.CreateCard(smartCardNr.ToString("X")));
+                        }
 
                         continue;
                 }
@@ -1528,13 +1529,18 @@ namespace dralaria.driver.axis.module.api
                         continue;
                     }
 
-                    // Unlike AddPersons, this lookup matches only the level and the access point
-                    // token, without the controller Uid. A missing profile throws
-                    // KeyNotFoundException before anything is sent.
-                    AxisDBAccessProfile dbAccessProfile =
+                    // Access points of other controllers are skipped, as in AddPersons.
+                    if (!dbAccessPoint.Uid.Contains(device.Uid))
+                    {
+                        continue;
+                    }
+
+                    // As in AddPersons, this lookup matches the level, the access point token and
+                    // the controller Uid. If none is found, the access point is skipped.
+                    AxisDBAccessProfile? dbAccessProfile =
                         await repository.GetAccessProfile(c => c.Uid.Contains(accessLevel.Uid) &&
-                                                                c.AccessPointUid == dbAccessPoint.Token
-                                                                , token) ?? throw new KeyNotFoundException($"Access profile {accessLevel.Uid} with access point {accessPoint.Uid} not found");
+                                                                c.AccessPointUid == dbAccessPoint.Token && c.ControllerUid == device.Uid
+                                                                , token);
 
                     if (dbAccessProfile == null)
                     {
