@@ -25,10 +25,9 @@ public record Door
             {
                 return 0;
             }
-            // Only the "PT{n}S" form parses: stripping "PT" and "S" from "PT10S" gives 10. A text
-            // with minutes or a fraction, such as "PT1M" or "PT1.5S", makes int.Parse throw, and
-            // an empty text gives 0.
-            return int.Parse(AccessTimeStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            // The text is an ISO 8601 duration such as "PT10S", "PT1M" or "PT1.5S", given back as
+            // whole seconds; an empty text gives 0.
+            return ToWholeSeconds(AccessTimeStr);
         }
     }
 
@@ -43,7 +42,7 @@ public record Door
             {
                 return 0;
             }
-            return int.Parse(OpenTooLongTimeStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            return ToWholeSeconds(OpenTooLongTimeStr);
         }
     }
     [JsonPropertyName("PreAlarmTime")]
@@ -57,7 +56,7 @@ public record Door
             {
                 return 0;
             }
-            return int.Parse(PreAlarmTimeStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            return ToWholeSeconds(PreAlarmTimeStr);
         }
     }
     [JsonPropertyName("ExtendedAccessTime")]
@@ -73,7 +72,7 @@ public record Door
                 return 0;
             }
 
-            return int.Parse(ExtendedAccessTimeStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            return ToWholeSeconds(ExtendedAccessTimeStr);
         }
     }
 
@@ -90,7 +89,7 @@ public record Door
                 return 0;
             }
 
-            return int.Parse(ExtendedOpenTooLongTimeStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            return ToWholeSeconds(ExtendedOpenTooLongTimeStr);
         }
     }
     
@@ -106,10 +105,15 @@ public record Door
             {
                 return 0;
             }
-            return int.Parse(HeartbeatIntervalStr.Replace("PT", string.Empty).Replace("S", string.Empty));
+            return ToWholeSeconds(HeartbeatIntervalStr);
         }
     }
  
+    private static int ToWholeSeconds(string duration)
+    {
+        return (int)System.Xml.XmlConvert.ToTimeSpan(duration).TotalSeconds;
+    }
+
     public string PriorityConfiguration { get; set; } = string.Empty;
     public string DefaultPriority { get; set; } = string.Empty;
     
