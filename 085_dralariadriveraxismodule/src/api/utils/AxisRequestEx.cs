@@ -14,7 +14,7 @@ namespace dralaria.driver.axis.module.api.utils
         public static async Task<T?> SendRequestAsync<T>(
             this IAxisBaseRequest request, HttpClient httpClient, string address, int port, string login, string password, CancellationToken token)
         {
-            var url = $"http://{login}:{password}@{address}:{port}{request.Service}";
+            var url = $"http://{Uri.EscapeDataString(login)}:{Uri.EscapeDataString(password)}@{address}:{port}{request.Service}";
             // Runtime type is passed because Content is typed object; a null Content throws here
             // before anything is sent.
             JsonContent content=JsonContent.Create(request.Content, request.Content.GetType());
