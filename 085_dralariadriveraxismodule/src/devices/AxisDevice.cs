@@ -94,9 +94,10 @@ public class AxisDevice : IDisposable
         if(lastEvent == null)
             yield break;
         
-        // A zero cursor means no events have been taken yet. The backlog is skipped: the cursor
+        // A zero cursor means no events have been taken yet. A cursor above the device RowID means
+        // the device counter restarted. In both cases the backlog is skipped: the cursor
         // jumps to the newest RowID and only that one event is yielded.
-        if (dbEvent.EventId == 0)
+        if (dbEvent.EventId == 0 || lastEvent.RowID < dbEvent.EventId)
         {
             dbEvent.EventId = lastEvent.RowID;
             await _repository.UpdateEvent(dbEvent,  token);
@@ -322,7 +323,7 @@ public class AxisDevice : IDisposable
     }
 
     /// <summary>
-    /// Repeats list-then-delete until the device reports nothing left to remove, so entries a
+    /// Repeats list-then-delete until the device reports nothing left to remove or a delete fails, so entries a
     /// single list call did not return are picked up on later passes. The entry with this fixed
     /// token is never deleted. A list made of only that entry ends the loop.
     /// </summary>
@@ -368,7 +369,7 @@ public class AxisDevice : IDisposable
                     e.StackTrace);
                 return false;
             }
-        } while (userInfoList is { Count: > 0 });
+        } while (deleteResult && userInfoList is { Count: > 0 });
         
         // The local person table is cleared only if every device delete reported success. The
         // method still returns true when one did not.
@@ -422,7 +423,7 @@ public class AxisDevice : IDisposable
                 _logger.LogError(133, "Error RemoveCredentials: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
-        } while (credentialList is { Count: > 0 });
+        } while (deleteResult && credentialList is { Count: > 0 });
 
         if (deleteResult)
             await _repository.ClearCredentials(Uid, token);
@@ -604,7 +605,7 @@ public class AxisDevice : IDisposable
                 _logger.LogError(133, "Error RemoveSchedules: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
-        } while (scheduleList is { Count: > 0 });
+        } while (deleteResult && scheduleList is { Count: > 0 });
 
         if (deleteResult)
             await _repository.ClearTimeZones(Uid, token);
@@ -661,7 +662,7 @@ public class AxisDevice : IDisposable
                 _logger.LogError(133, "Error RemoveAccessProfiles: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
-        } while (accessProfileList is { Count: > 0 });
+        } while (deleteResult && accessProfileList is { Count: > 0 });
 
         if (deleteResult)
             await _repository.ClearAccessProfiles(Uid, token);
