@@ -163,6 +163,7 @@ public class AxisDriver : Driver<AxisDevice>,
       {
         await processDoorStates(pingResult, device, door, dataBus, token);
       }, token);
+      await doorTask;
 
       var accessPoints = door.GetChildren().OfType<AccessPointUnit>();
       List<dralaria.driver.axis.module.api.requests.AccessControlService.GetAccessPointListData.AccessPoint>? apList = null;
@@ -214,6 +215,7 @@ public class AxisDriver : Driver<AxisDevice>,
       {
         await processDoorStates(pingResult, device, door, dataBus, token);
       }, token);
+      await doorTask;
     }
   }
   /// <summary>
