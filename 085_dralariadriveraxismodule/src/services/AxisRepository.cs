@@ -100,10 +100,15 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
         var p = await context.AxisPeople.SingleOrDefaultAsync(c => c.Uid == axisPerson.Uid && c.ControllerUid == axisPerson.ControllerUid, token);
         if (p is not null)
         {
-            // Both assigned values equal the lookup keys, so an existing row keeps its other
-            // stored fields unchanged.
+            // Both assigned values equal the lookup keys. `UserId` is the row's key, so a changed
+            // `UserId` replaces the row.
             p.Uid = axisPerson.Uid;
             p.ControllerUid = axisPerson.ControllerUid;
+            if (p.UserId != axisPerson.UserId)
+            {
+                context.AxisPeople.Remove(p);
+                await context.AddAsync(axisPerson with { }, token);
+            }
         }
         else
         {
