@@ -36,9 +36,11 @@ public static class TimeIntervalExtension
         var sunday = ((int)interval.Days & 0x40) > 0 ? "SU," : string.Empty;
 
         var rrule = $"RRULE:FREQ=WEEKLY;BYDAY={monday}{tuesday}{wednesday}{tursday}{friday}{saturday}{sunday}";
-        // Removes the trailing comma. With no day bits set there is no comma, LastIndexOf returns
-        // -1, and Remove throws.
-        rrule = rrule.Remove(rrule.LastIndexOf(","));
+        // Removes the trailing comma. With no day bits set there is no comma and nothing is
+        // removed.
+        var lastComma = rrule.LastIndexOf(",");
+        if (lastComma >= 0)
+            rrule = rrule.Remove(lastComma);
         rrule += $"\r\nDTSTAMP:";
         // DTSTAMP uses the current local time, so the output for the same interval changes from
         // call to call.
