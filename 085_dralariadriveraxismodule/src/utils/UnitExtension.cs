@@ -65,8 +65,8 @@ static class UnitExtension
     /// </summary>
     public static async Task SetStates(this IUnit unit, List<string> states, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
     {
+        bool needToSend = unit.ListCurrentStates.StatesCollection.Any(c => c.IsActive && !states.Contains(c.State));
         await OffAllStates(unit, states, false, bus, localizer, token);
-        bool needToSend = false;
         foreach (string state in states)
         {
             // States are upper-cased for the state code and lower-cased for the key, so callers
