@@ -180,6 +180,10 @@ public class AxisJobsTests : ModuleTests
         Assert.Equal(DataError.OK, await consumer.Update<Person?>(null, Holder("p4", new Identifier<SmartCard>(new SmartCard(0, "99", "", "")), false, level), default));
         Assert.Equal(["p1", "p4"], Controller.Users);
         Assert.Equal(DataError.DataProcessingFault, await consumer.Update<Person?>(null, Holder("p5", null, false, level), default));
+        // A hex card number and a level with no profile on the controller still give access.
+        var never = new Level("never", 2, "Never", [new AccessPoint(exit, "", Timezone.Never, new Dictionary<string, object>())], new Dictionary<string, object>());
+        Assert.Equal(DataError.OK, await consumer.Update<Person?>(null, Holder("p6", new Identifier<SmartCard>(new SmartCard(0, "C0DE", "", "")), false, never, level), default));
+        Assert.Contains("AccessGranted", Controller.Present(1, "C0DE"));
     }
 
     [Fact]
