@@ -3,6 +3,7 @@ using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.driver.axis.module.devices;
 using dralaria.driver.axis.module.interfaces;
+using dralaria.driver.axis.module.models;
 using dralaria.driver.axis.module.services;
 using dralaria.driver.axis.module.utils;
 using Microsoft.Extensions.DependencyInjection;
@@ -30,6 +31,15 @@ public class ProtocolTests : ModuleTests
         Controller.Present(3, "3");
         Controller.Present(3, "4");
         Assert.Equal(["3", "4"], await cards());
+    }
+
+    [Fact]
+    public async Task A_person_added_again_is_stored_with_the_controller_user_it_got_last()
+    {
+        var repository = Provider.CreateScope().ServiceProvider.GetRequiredService<IAxisRepository>();
+        await repository.UpdatePerson(new AxisDBPerson { Uid = "p", UserId = "user-1", ControllerUid = "c" }, default);
+        await repository.UpdatePerson(new AxisDBPerson { Uid = "p", UserId = "user-2", ControllerUid = "c" }, default);
+        Assert.Equal("user-2", (await repository.GetPerson("p", "c", default)).UserId);
     }
 }
 
