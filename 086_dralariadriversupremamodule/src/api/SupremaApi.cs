@@ -103,11 +103,17 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             var auditTask = produceUserAuditAsync(channel.Writer, system, sourceCts.Token);
             // Ends only when a producer completes the writer with an error, or when the token is
             // cancelled. The producers on this path never complete it normally.
-            await foreach (var item in channel.Reader.ReadAllAsync(sourceCts.Token))
-                yield return item;
-            // Stops the remaining producers once reading ends. WhenAll then rethrows the fault of
-            // the producer that failed.
-            sourceCts.Cancel();
+            try
+            {
+                await foreach (var item in channel.Reader.ReadAllAsync(sourceCts.Token))
+                    yield return item;
+            }
+            finally
+            {
+                // Stops the remaining producers once reading ends. WhenAll then rethrows the fault of
+                // the producer that failed.
+                sourceCts.Cancel();
+            }
             await Task.WhenAll(eventTask, statusTask, auditTask);
         }
         finally
@@ -1609,26 +1615,24 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         if (from > to) throw new ArgumentException($"{nameof(from)} > {nameof(to)}");
 
         // Splits the range into chunks of 100 before the final query; "from += 100" moves the
-        // lower bound forward as each chunk is read. For example, 1..250 reads 1..101, then
-        // 101..201, and then queries 201..250 itself.
+        // lower bound forward as each chunk is read. For example, 1..250 reads 1..100, then
+        // 101..200, and then queries 201..250 itself.
         while (to - from > 100)
         {
-            // The chunk's upper bound equals the next chunk's lower bound. If the "3" operator
-            // includes both ends, a boundary index can arrive twice, and callers only advance
-            // their cursor when the index grows.
-            await foreach (var evt in readLogAsync(from, from += 100, token))
+            // The chunk ends just before the next chunk's lower bound, so no index arrives twice.
+            await foreach (var evt in readLogAsync(from, (from += 100) - 1, token))
             {
                 yield return evt;
             }
         }
 
-        // The limit is to - from, which is one less than the number of indexes in an inclusive
-        // range. For example, 1..101 requests 100 rows.
+        // The limit is to - from + 1, which is the number of indexes in an inclusive
+        // range. For example, 1..101 requests 101 rows.
         var response = await _client.SearchEventsAsync(new EventSearchRequest
         {
             Query = new EventSearchQuery
             {
-                Limit = $"{to - from}",
+                Limit = $"{to - from + 1}",
                 Conditions =
                 [
                     new EventSearchCondition
