@@ -37,7 +37,11 @@ public sealed class BioStarClient : IBioStarClient
     // Metode
 
     public async Task<models.LoginResponse> LoginAsync(string baseUrl, models.LoginRequest request, CancellationToken cancellationToken = default)
-        => await PostAsync<models.LoginResponse>("/api/login", request, cancellationToken);
+    {
+        if (!string.IsNullOrWhiteSpace(baseUrl) && new Uri(baseUrl) != _httpClient.BaseAddress)
+            BaseUrl = baseUrl;
+        return await PostAsync<models.LoginResponse>("/api/login", request, cancellationToken);
+    }
 
     public async Task LogoutAsync(CancellationToken cancellationToken = default)
         => await PostAsync<models.BioStarApiResponse>("/api/logout", null, cancellationToken);
