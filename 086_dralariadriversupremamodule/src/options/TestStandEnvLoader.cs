@@ -105,7 +105,7 @@ internal static class TestStandEnvLoader
 
       if (File.Exists(Path.Combine(dir.FullName, "dralaria.driver.suprema.csproj")))
       {
-        return candidate;
+        return null;
       }
 
       // Each level also checks a dralaria.drivers/suprema subfolder.
