@@ -41,8 +41,8 @@ public class SupremaContext : DbContext
     /// </summary>
     private void upgradeSchema()
     {
-        // Disposing here disposes the context's own connection.
-        using var connection = Database.GetDbConnection();
+        // The connection belongs to the context, so it is not disposed here.
+        var connection = Database.GetDbConnection();
         if (connection.State != System.Data.ConnectionState.Open)
         {
             connection.Open();
