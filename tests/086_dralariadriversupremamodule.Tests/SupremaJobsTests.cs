@@ -130,10 +130,12 @@ public class SupremaJobsTests : IAsyncLifetime
         _people.Add(person("p1", "777", LobbyDoor));
         var consumer = _provider.GetRequiredService<IFactoryDataProcessor>().CreateConsumer(Root)!;
         Assert.True((await consumer.Upload(default).ToListAsync()).Last().IsDone);
+        // Both are logged before one poll, which reads the newest as well, not only at a later poll.
         _server.Card("541530001", "777");
-        Assert.Equal("Lee Ann", (await waitEvent(Lobby, "ACCESS_IN")).Description.Trim());
         _server.Card("541530002", "777");
-        await waitEvent(Root + "/AX_SUPREMA_DEVICE.1", "ACCESS_DENIED_ACCESS_GROUP");
+        Assert.Equal("Lee Ann", (await waitEvent(Lobby, "ACCESS_IN")).Description.Trim());
+        await Task.Delay(1000);
+        Assert.Contains(_bus.OfType<IEvent>(), e => e.Uid == Root + "/AX_SUPREMA_DEVICE.1" && e.Id == "ACCESS_DENIED_ACCESS_GROUP");
 
         // The data providers read the server's users, user groups, access groups and schedules back.
         var processor = _provider.GetRequiredService<IFactoryDataProcessor>();
