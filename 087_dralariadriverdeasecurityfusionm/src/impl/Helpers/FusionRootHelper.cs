@@ -97,7 +97,7 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Helpers
 
         /// <summary>
         /// Rebuilds controllers with their inputs and lines from the unit tree under root. Children
-        /// of other internal types are skipped. Always returns true, even when the rebuild failed
+        /// of other internal types are skipped. Returns false when the rebuild failed
         /// part way and left a partial structure.
         /// </summary>
         public bool MapRootNodeToFusionRoot(FusionRoot fusionRoot, IUnit root)
@@ -147,6 +147,7 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Helpers
             catch (Exception ex)
             {
                 _logger.LogError($"RecreateExistingStructure error: {ex.Message} || {ex.InnerException}");
+                return false;
             }
 
             return true;
