@@ -240,8 +240,8 @@ namespace RunModule
 
                                     { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  сппанель.panelnumber+ "." + ПетляПанели.loopnumber, ПетляПанели.looplabel) },
                                 }));
-                                // This loop has no null check on loopdevices, unlike the other
-                                // optional sections.
+                                // A loop without a devices section creates no device objects.
+                                if (ПетляПанели.loopdevices != null)
                                 foreach (var УстройстваПетли in ПетляПанели.loopdevices.Items)
                                 {
                                     var измОтвета = (string)УстройстваПетли.GetType().GetField("devicenumberField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(УстройстваПетли);
