@@ -74,11 +74,12 @@ namespace RunModule
                     break;
                 case 6:
                     Data = new ushort[2]; // UShort[]
-                    // The whole buffer is reversed, so index 9 counts from its end; the result
-                    // depends on the full buffer length.
-                    data = data.Reverse().ToArray();
-                    // копируем данные 4 байта на 9 индекс который обозначает уже данные. 2 - id устройство и тип; 2 - id транзакции; 2 - длина данных; 2 - id device и тип команды
-                    System.Buffer.BlockCopy(data, 9, Data, 0, 4);
+                    // Bytes 8-11 (register address and value) are taken and reversed, then the
+                    // registers are put back in order, as for command 3.
+                    data = data.Skip(8).Take(4).Reverse().ToArray();
+                    // копируем 4 байта данных, взятых с 8 индекса пакета. 2 - id устройство и тип; 2 - id транзакции; 2 - длина данных; 2 - id device и тип команды
+                    System.Buffer.BlockCopy(data, 0, Data, 0, 4);
+                    Data = Data.Reverse().ToArray();
                     break;
             }
 
