@@ -122,6 +122,17 @@ public class JobTests
         await host.States(Hall, "DZONE_IS_DISABLED");
     }
 
+    [Fact]
+    public async Task A_loop_without_a_devices_section_is_built_without_devices()
+    {
+        var path = Path.Combine(Path.GetTempPath(), $"midedex-{Guid.NewGuid()}.xml");
+        File.WriteAllText(path, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(Config), "<loop-devices>.*</loop-devices>", "", System.Text.RegularExpressions.RegexOptions.Singleline));
+        await using var host = new MidedexHost();
+        var root = await host.StartAsync(path: path);
+        File.Delete(path);
+        Assert.Empty(Assert.Single(root.Units.Single().Units, u => u.InternalType == "MIDEDEX7000_LOOP").Units);
+    }
+
     [Theory]
     [InlineData("missing.xml", "Configuration error")]
     [InlineData("iv/dralaria.driver.midedex.axcnfg", "Configuration error: parse problem")]
