@@ -181,6 +181,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
             }
             var options = new System.Text.Json.JsonSerializerOptions
             {
+                PropertyNameCaseInsensitive = true,
                 Converters = { new System.Text.Json.Serialization.JsonStringEnumConverter() }
             };
 
