@@ -135,16 +135,17 @@ namespace dralaria.driver.selnora.module.utils
         {
  
             
-            // Only the matching state is activated; the opposite one is never cleared here.
+            // The matching state is activated and the opposite one is cleared.
             var result1 = await unit.SetState(isOnline ? "ONLINE" : "OFFLINE", true,localizer);
+            var result2 = await unit.SetState(isOnline ? "OFFLINE" : "ONLINE", false,localizer);
  
-            if (result1)
+            if (result1 | result2)
             {
                 await bus.Write(unit.ListCurrentStates, token);
             }
 
             
-            return result1;
+            return result1 | result2;
         }
         
    
