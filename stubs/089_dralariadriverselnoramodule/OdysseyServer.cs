@@ -207,7 +207,7 @@ public class OdysseyServer(string userName, string password, int panels)
     private void Change(Door door, string? timeZone = null, string? overrideState = null, string? lockState = null, string? position = null)
     {
         lockState ??= timeZone is null ? null : timeZone == "Unlock" ? "Unlocked" : "Locked";
-        var status = new JsonObject { ["StatusType"] = "Door", ["StatusId"] = $"door-{door.Id}", ["SourceId"] = door.Id };
+        var status = new JsonObject { ["statusType"] = "Door", ["statusId"] = $"door-{door.Id}", ["SourceId"] = door.Id };
         foreach (var (key, type, value, old) in new[]
                  {
                      ("TimeZoneMode", "DOOR_TZ_STATE", timeZone, door.TimeZone), ("OverrideState", "DOOR_OVERRIDE_STATE", overrideState, door.Override),
