@@ -172,6 +172,7 @@ public class OdysseyJobsTests : IAsyncLifetime
         Assert.Equal("SYS_INFO", (await Perform(Panel1, "DISCONNECT")).Id);
         await Until(async () => (await States(Panel1)).Contains("OFFLINE"));
         await Until(async () => (await States(Panel1)).Contains("ONLINE"));
+        Assert.DoesNotContain("OFFLINE", await States(Panel1));
     }
 
     [Fact]
