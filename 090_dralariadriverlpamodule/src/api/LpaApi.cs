@@ -374,6 +374,7 @@ public class LpaApi : ILpaApi, IDisposable
                 // are skipped, and a page that was only partly full is read again to pick up
                 // alarms added to it since.
                 var currentPageIndex = _alarmCursor.PageIndex;
+                var serverTimeDTO = await _client.GetServerTimeAsync(token);
                 
                 while (token.IsCancellationRequested is false)
                 {
@@ -403,9 +404,8 @@ public class LpaApi : ILpaApi, IDisposable
                     break;
                 }
                 
-                var serverTimeDTO = await _client.GetServerTimeAsync(token);
-
-                // The cursor keeps the server time, not local time, as the new watermark, together
+                // The cursor keeps the server time read before the pages, not local time, as the
+                // new watermark, so an alarm raised while they were read stays after it, together
                 // with the last page index read. Suppose pages 0 and 1 held 10 alarms each and
                 // page 2 held 4. Then the next pass starts again at page 2.
                 _alarmCursor.Update(serverTimeDTO.Time, currentPageIndex);
@@ -439,9 +439,9 @@ public class LpaApi : ILpaApi, IDisposable
                 // Each task gets up to 3 seconds, so Dispose can block for about 9 seconds.
                 // Waiting on a task that ended with a cancellation throws an AggregateException,
                 // and the filter swallows it.
-                _processAlarmsTask?.Wait(TimeSpan.FromSeconds(3));
-                _watchConnectionStateTask?.Wait(TimeSpan.FromSeconds(3));
-                _processUpdatedObjectsTask?.Wait(TimeSpan.FromSeconds(3));
+                waitTask(_processAlarmsTask);
+                waitTask(_watchConnectionStateTask);
+                waitTask(_processUpdatedObjectsTask);
             }
             catch (AggregateException ex) when (ex.InnerException is TaskCanceledException){}
             catch (OperationCanceledException){}
@@ -450,14 +450,24 @@ public class LpaApi : ILpaApi, IDisposable
                 _processServerStreamSourceToken?.Dispose();
                 _watchConnectionStateSourceToken?.Dispose();
                 
-                // Task.Dispose throws if a task has not finished, for example one still running
-                // after its 3-second wait.
-                _processAlarmsTask?.Dispose();
-                _watchConnectionStateTask?.Dispose();
-                _processUpdatedObjectsTask?.Dispose();
+                // Only finished tasks are disposed: Task.Dispose throws on one still running after
+                // its 3-second wait.
+                if (_processAlarmsTask?.IsCompleted is true) _processAlarmsTask.Dispose();
+                if (_watchConnectionStateTask?.IsCompleted is true) _watchConnectionStateTask.Dispose();
+                if (_processUpdatedObjectsTask?.IsCompleted is true) _processUpdatedObjectsTask.Dispose();
             }
         }
         _disposed = true;
+    }
+
+    private static void waitTask(Task? task)
+    {
+        try
+        {
+            task?.Wait(TimeSpan.FromSeconds(3));
+        }
+        catch (AggregateException ex) when (ex.InnerException is TaskCanceledException){}
+        catch (OperationCanceledException){}
     }
     #endregion
     
