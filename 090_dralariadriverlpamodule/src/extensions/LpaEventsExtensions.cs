@@ -271,12 +271,13 @@ public static class LpaEventsExtensions
         IStringLocalizer localizer,
         LpaAlarm alarm)
     {
-        // The localized alarm type is built here but never passed to the event, which carries only
-        // the localized title.
+        // The localized alarm type is built here and passed to the event as the second message,
+        // after the localized title.
         var message1 = $"{localizer["simple_text_alarm_type"]}: {localizer[alarm.GetState().ToLower()]}";
         var message = unit.CreateEvent(
             ALARM_EVENT_ID,
-            (string)localizer[ALARM_EVENT_ID.ToLower()]);
+            (string)localizer[ALARM_EVENT_ID.ToLower()],
+            message1);
         return message;
     }
 
