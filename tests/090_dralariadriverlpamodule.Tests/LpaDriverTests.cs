@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Text.Json;
+using dralaria.driver.lpa.module.api;
 using dralaria.driver.lpa.module.models;
 using dralaria.driver.lpa.module.services;
 using dralaria.lib.core.module.containers;
@@ -11,6 +12,8 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Microsoft.Extensions.Options;
 
 namespace dralaria.driver.lpa.tests;
 
@@ -59,8 +62,7 @@ public sealed class LpaDriverTests : IAsyncLifetime
 
     public async Task DisposeAsync()
     {
-        // on a loaded machine a stream task can outlast the api's 3 s wait, and Task.Dispose then throws
-        try { _driver.Dispose(); } catch (InvalidOperationException) { }
+        _driver.Dispose();
         await _provider.DisposeAsync();
     }
 
@@ -172,9 +174,52 @@ public sealed class LpaDriverTests : IAsyncLifetime
         await StartAndDownload();
         _server.RaiseAlarm(1, 2);
         await Until(() => States(Lobby), "STATE_ALARM_TAMPER");
-        await Until(() => Events(Lobby, "EVENT_007").Any());
+        await Until(() => Events(Lobby, "EVENT_007").Any(e => e.Description == "Alarm type: Alarm: tamper"));
         Assert.Equal("EVENT_001", (await Act(Lobby, "ACT_RESET_ALARMS")).Id);
         Assert.DoesNotContain("STATE_ALARM_TAMPER", await States(Lobby));
+    }
+
+    [Fact]
+    public async Task Alarm_raised_while_a_pass_reads_its_page_reaches_the_next_pass_and_dispose_outlives_a_hung_read()
+    {
+        var api = new LpaApi(NullLogger<LpaApi>.Instance, new AlarmServer(),
+            Options.Create(new LpaOptions { ReadAlarmsIntervalInSeconds = 1 }));
+        await api.LoginAsync(new ConnectionSettings("127.0.0.1", "80", "admin", "secret"), default);
+        await api.StartLpaServerStream(null!, default);
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
+        var alarm = await api.ReadLpaServerStream(timeout.Token).OfType<LpaAlarm>().FirstAsync(timeout.Token);
+        Assert.Equal(("TERMINAL_1", "STATE_ALARM_TAMPER"), (alarm.InitiatorLpaObjectId, alarm.GetState()));
+        api.Dispose();
+    }
+
+    /// <summary>
+    /// A server whose clock ticks a second at each read of it, whose first alarm comes in just after
+    /// the first page of alarms was read, and whose configuration never answers.
+    /// </summary>
+    private sealed class AlarmServer : ILpaClient
+    {
+        private DateTime _now = new(2024, 3, 5, 14, 0, 0);
+        private readonly List<LpaTerminalAlarmDTO> _alarms = [];
+        private DateTime tick() => _now = _now.AddSeconds(1);
+        public ValueTask<bool> LoginAsync(ConnectionSettings connection, CancellationToken token) => new(true);
+        public ValueTask<LpaServerTimeDTO> GetServerTimeAsync(CancellationToken token) => new(new LpaServerTimeDTO { Time = tick() });
+        public ValueTask<LpaServerDTO> GetServerAsync(CancellationToken token) => new(new TaskCompletionSource<LpaServerDTO>().Task);
+        public ValueTask<LpaAlarmsPageDTO> GetAlarmsPageAsync(int pageIndex, int pageCount, CancellationToken token)
+        {
+            var page = new LpaAlarmsPageDTO { Total = _alarms.Count, Alarms = [.. _alarms] };
+            if (_alarms.Count == 0) _alarms.Add(new LpaTerminalAlarmDTO { Id = 1, Port = "2_1", Time = tick() });
+            return new(page);
+        }
+        public ValueTask<LpaTerminalsPageDTO> GetTerminalsPageAsync(int pageIndex, int pageCount, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask<LpaZonesPageDTO> GetZonesPageAsync(int pageIndex, int pageCount, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask PlaySpeech(int[] terminalsId, string message, bool isLoop, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask PlayAudio(int[] terminalsId, string pathToAudioFile, bool isLoop, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask ModifyTerminalAsync(Dictionary<string, string> settings, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask<UploadAudioFileDTO> UploadFileAsync(string sourcePath, string destinationPath, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask<LpaAudioFilesPageDTO> GetMediaFilesAsync(int count, string path, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask DeleteDirectoryWithMediaAsync(string path, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask CreateDirectoryWithMediaAsync(string path, CancellationToken token) => throw new NotImplementedException();
+        public ValueTask StopBroadcastAsync(int targetTaskId, CancellationToken token) => throw new NotImplementedException();
     }
 
     [Fact]
