@@ -438,13 +438,11 @@ public class LpaApi : ILpaApi, IDisposable
             {
                 // Each task gets up to 3 seconds, so Dispose can block for about 9 seconds.
                 // Waiting on a task that ended with a cancellation throws an AggregateException,
-                // and the filter swallows it.
+                // and waitTask's filter swallows it, so the other waits still run.
                 waitTask(_processAlarmsTask);
                 waitTask(_watchConnectionStateTask);
                 waitTask(_processUpdatedObjectsTask);
             }
-            catch (AggregateException ex) when (ex.InnerException is TaskCanceledException){}
-            catch (OperationCanceledException){}
             finally
             {
                 _processServerStreamSourceToken?.Dispose();

@@ -139,12 +139,10 @@ public class PropertySchemeClient
 
       properties.AddRange(propertyResponse.Properties);
 
-      // Token.Size is treated as the total count. Example: total 120 and page 50 moves the offset
-      // 0, 50, 100 and stops at 150. Total 30 stops after the first page at offset 50.
-      var realPageSize = pageSize;
-
-      // Each pass advances the offset by one full page.
-      offset += realPageSize;
+      // Token.Size is treated as the total count, and each pass advances the offset by one full
+      // page. Example: total 120 and page 50 moves the offset 0, 50, 100 and stops at 150. Total
+      // 30 stops after the first page at offset 50.
+      offset += pageSize;
     } while (offset < propertyResponse.Token.Size);
 
     return properties;
