@@ -291,12 +291,11 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
                     HandleModuleConnectionMsg(eth, "LINK_LOST");
                 }
 
-                if (_listener != null)
-                {
-                    _listener.Stop();
-                }
-
+                // The new listener is set before the old one stops, so the old accept loop sees that
+                // it was replaced.
+                var previous = _listener;
                 _listener = listener = new TcpListener(ip, port);
+                previous?.Stop();
                 _listener.Start();
                 IsListening = true;
                 _logger.LogInformation($"TCP Service start IP: {ip}, PORT: {port}");
@@ -306,7 +305,7 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
 
                 while (IsListening)
                 {
-                    var tcpClient = await _listener.AcceptTcpClientAsync();
+                    var tcpClient = await listener.AcceptTcpClientAsync();
 
                     if (tcpClient != null)
                     {
@@ -399,7 +398,10 @@ namespace dralaria.driver.satel_ethma.module.impl.Services
 
             if (_listener != null)
             {
-                _listener.Stop();
+                // Cleared before it stops, so its accept loop sees that it was stopped on purpose.
+                var listener = _listener;
+                _listener = null;
+                listener.Stop();
                 // Cleared only when a listener exists; with none, IsListening keeps its value.
                 IsListening = false;
             }
