@@ -533,9 +533,9 @@ public class LpaRoot : BaseLpaObject
     public override bool Equals(BaseLpaObject? other)
     {
         if (other == null)
-            return true;
-        else
             return false;
+        else
+            return other is LpaRoot;
     }
 
     public override string[] GetStates()
