@@ -98,9 +98,12 @@ public class BACnetRoot : IDisposable
         addedDevices = new BacnetDeviceLine(_client);
         // The check keeps a second StartBACnet on the same client from throwing on a duplicate
         // key.
-        if (!m_devices.ContainsKey(_client))
+        lock (m_devices)
         {
-            m_devices.Add(_client, new BacnetDeviceLine(_client));
+            if (!m_devices.ContainsKey(_client))
+            {
+                m_devices.Add(_client, new BacnetDeviceLine(_client));
+            }
         }
         await SendWhoIs(token);
     }
@@ -145,12 +148,15 @@ public class BACnetRoot : IDisposable
         }
         if (addedDevices.Devices.Count == 0)
         {
-            foreach (var addedID in addedIDs)
+            lock (m_devices)
             {
-                var device = m_devices[_client].Devices.FirstOrDefault(c => c.DeviceID == addedID);
-                if (device != null)
+                foreach (var addedID in addedIDs)
                 {
-                    addedDevices.Devices.Add(device);
+                    var device = m_devices[_client].Devices.FirstOrDefault(c => c.DeviceID == addedID);
+                    if (device != null)
+                    {
+                        addedDevices.Devices.Add(device);
+                    }
                 }
             }
             yield break;
@@ -193,12 +199,15 @@ public class BACnetRoot : IDisposable
             throw new CoreException("BACnet client not initialized", CoreError.NOT_INITIALIZED);
         }
         await Task.Yield();
-        addedDevices.Devices.Clear();
-        foreach (var device in m_devices[_client].Devices)
+        lock (m_devices)
         {
-            if (rootUid == device.ParentUid)
+            addedDevices.Devices.Clear();
+            foreach (var device in m_devices[_client].Devices)
             {
-                addedDevices.Devices.Add(device);
+                if (rootUid == device.ParentUid)
+                {
+                    addedDevices.Devices.Add(device);
+                }
             }
         }
         await foreach (var item in AsyncEnumerableExtensions.ToAsyncEnumerable(addedDevices.Devices))
@@ -310,6 +319,7 @@ public class BACnetRoot : IDisposable
                         try
                         {
                             IList<BacnetValue>? tmp = null;
+                            List<BacnetValue> collected = new List<BacnetValue>();
                             for (int i = 1; i <= Index; i++)
                             {
                                 tmp = null;
@@ -318,8 +328,10 @@ public class BACnetRoot : IDisposable
                                     _logger.LogWarning(PARAMS.LoggerID, "Couldn't fetch object list index");
                                     return;
                                 }
+                                if (tmp != null)
+                                    collected.AddRange(tmp);
                             }
-                            return;
+                            propObjectIds = collected;
                         }
                         catch (Exception gex)
                         {
@@ -628,8 +640,11 @@ public class BACnetRoot : IDisposable
     {
         if (_client != null)
         {
-            addedDevices?.Devices?.Clear();
-            m_devices.Remove(_client);
+            lock (m_devices)
+            {
+                addedDevices?.Devices?.Clear();
+                m_devices.Remove(_client);
+            }
             _client.OnWhoIs -= OnWhoIs;
             _client.OnIam -= OnIam;
             _client.OnCOVNotification -= OnCOVNotification;
@@ -752,9 +767,8 @@ public class BACnetRoot : IDisposable
         return true;
     }
     /// <summary>
-    /// Every subscription of this root was created with _client, so all of them match the client
-    /// test. Keys are collected first because a Dictionary cannot be changed while it is
-    /// enumerated.
+    /// Only the subscriptions of the given device on this root's client are cancelled. Keys are
+    /// collected first because a Dictionary cannot be changed while it is enumerated.
     /// </summary>
     public void RemoveSubscriptions(BACnetDevice device, uint deviceId)
     {
@@ -762,16 +776,15 @@ public class BACnetRoot : IDisposable
         foreach (string key in m_subscription_list.Keys)
         {
             Subscription sub = m_subscription_list[key];
-            if ((sub.Address == device.BacnetAddress && sub.Device_id.instance == deviceId) ||
+            if ((Equals(sub.Address, device.BacnetAddress) && sub.Device_id.instance == deviceId) &&
                 sub.Client == _client)
             {
                 _client?.SubscribeCOVRequest(sub.Address, sub.Object_id, sub.Subscribe_id, true, device.PropertyIssueConfirmedNotifiers,
                     0,
                     (byte)0);
                 removeList.AddLast(sub.Sub_key);
-
+                sub.Dispose();
             }
-            sub.Dispose();
         }
         foreach (string key in removeList)
         {
