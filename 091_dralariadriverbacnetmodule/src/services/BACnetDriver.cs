@@ -173,8 +173,9 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
                 }
                 await Task.Delay(1000, token);
             }
-            catch
+            catch (Exception ex)
             {
+                Logger.LogError(PARAMS.LoggerID, ex, "Connection check failed {0}", root.Uid);
                 await root.SetConnectionState(root.DataBus, Localizer, StatusDefinition.DISCONNECTED);
                 foreach (var childUnit in root.GetChildren())
                 {
@@ -187,6 +188,7 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
                         }
                     }
                 }
+                await Task.WhenAny(Task.Delay(1000, token));
             }
         }
     }
@@ -293,7 +295,9 @@ public class BACnetDriver : Driver<BACnetRoot>, IMessageConsumer
         {
             root.CancelTask();
             Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() execute PostInitialize({0})", root.Uid);
-            _ = PostInitialize(root, root.Token);
+            _ = PostInitialize(root, root.Token).AsTask().ContinueWith(
+                t => Logger.LogError(PARAMS.LoggerID, t.Exception, "PostInitialize() failed {0}", root.Uid),
+                TaskContinuationOptions.OnlyOnFaulted);
         }
         Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() ended {0}", root.Uid);
     }
