@@ -1,11 +1,11 @@
-// Stand-in for a BACnet/IP device: its device object and three objects (analog input 1 "Temperature", read only;
-// analog value 1 "Setpoint" and binary value 1 "Fan", writable), kept in memory and served through the BACnet
+// Stand-in for a BACnet/IP device: its device object and three objects (analog input "Temperature", read only;
+// analog value "Setpoint" and binary value "Fan", writable; instance 1 unless another is given), kept in memory and served through the BACnet
 // stand-in (stubs/BACnet) on its own port on 127.0.0.1. Written from what the driver sends and parses: it hears the
 // Who-Is that the driver broadcasts on the network's port and answers I-Am from its own port; it answers
-// ReadProperty (the object list by index, 0 its length), ReadPropertyMultiple (PROP_ALL: every property an object
-// has), WriteProperty of a writable present value of the object's type, and SubscribeCOV; a changed present value is
-// sent to the subscribers of its object. An unknown object or property, a read-only or a mistyped value is answered
-// with the standard's error.
+// ReadProperty (the object list whole unless ListByIndexOnly is set, or by index, 0 its length), ReadPropertyMultiple
+// (PROP_ALL: every property an object has), WriteProperty of a writable present value of the object's type, and
+// SubscribeCOV; a changed present value is sent to the subscribers of its object. An unknown object or property, a
+// read-only or a mistyped value is answered with the standard's error.
 using System.IO.BACnet;
 
 public class BacnetDeviceServer : IDisposable
@@ -29,15 +29,15 @@ public class BacnetDeviceServer : IDisposable
     private readonly BacnetClient _network;
 
     /// <summary>The device listens for Who-Is on the network's port and serves from a port of its own.</summary>
-    public BacnetDeviceServer(int networkPort, uint deviceId, string name)
+    public BacnetDeviceServer(int networkPort, uint deviceId, string name, uint instance = 1)
     {
         _deviceId = deviceId;
         _name = name;
         _objects =
         [
-            new(new(BacnetObjectTypes.OBJECT_ANALOG_INPUT, 1), "Temperature", new BacnetValue(21.5f), false),
-            new(new(BacnetObjectTypes.OBJECT_ANALOG_VALUE, 1), "Setpoint", new BacnetValue(22f), true),
-            new(new(BacnetObjectTypes.OBJECT_BINARY_VALUE, 1), "Fan", new BacnetValue(BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED, 0u), true),
+            new(new(BacnetObjectTypes.OBJECT_ANALOG_INPUT, instance), "Temperature", new BacnetValue(21.5f), false),
+            new(new(BacnetObjectTypes.OBJECT_ANALOG_VALUE, instance), "Setpoint", new BacnetValue(22f), true),
+            new(new(BacnetObjectTypes.OBJECT_BINARY_VALUE, instance), "Fan", new BacnetValue(BacnetApplicationTags.BACNET_APPLICATION_TAG_ENUMERATED, 0u), true),
         ];
         _client = new BacnetClient(new BacnetIpUdpProtocolTransport(0, false, false, 1472, "127.0.0.1"));
         _client.OnReadPropertyRequest += onReadProperty;
@@ -51,6 +51,9 @@ public class BacnetDeviceServer : IDisposable
                 _client.Iam(_deviceId, BacnetSegmentations.SEGMENTATION_NONE, adr);
         };
     }
+
+    /// <summary>Refuses the object list whole, as a device whose list doesn't fit one reply does.</summary>
+    public bool ListByIndexOnly { get; set; }
 
     /// <summary>The port the device serves from.</summary>
     public int Port => ((BacnetIpUdpProtocolTransport)_client.Transport).LocalPort;
@@ -114,7 +117,7 @@ public class BacnetDeviceServer : IDisposable
             BacnetPropertyIds.PROP_VENDOR_IDENTIFIER when isDevice => [new(260u)],
             BacnetPropertyIds.PROP_OBJECT_LIST when isDevice => arrayIndex switch
             {
-                uint.MaxValue => objectList,
+                uint.MaxValue when !ListByIndexOnly => objectList,
                 0 => [new((uint)objectList.Count)],
                 _ when arrayIndex <= objectList.Count => [objectList[(int)arrayIndex - 1]],
                 _ => null,

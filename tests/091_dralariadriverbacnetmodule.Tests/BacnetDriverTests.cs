@@ -74,13 +74,19 @@ public sealed class BacnetDriverTests : IAsyncLifetime
     /// <summary>Downloads once the driver has asked for the devices, then starts again as the host does after a download.</summary>
     private async Task StartAndDownload()
     {
-        await Start();
-        await Until(() => States(Root), "CONNECTED");
-        var units = await _driver.DownloadConfiguration(Root, default).Select(x => x.Item2.Uid).ToListAsync();
-        Assert.Equal([Device, .. Enumerable.Range(0, 3).Select(i => $"{Device}/AX_BACNET_PROPERTY.{i}")], units.Where(u => u != Root).Distinct().Order());
+        await Download(1);
         (Temperature, Setpoint, Fan) = (await Point("Temperature"), await Point("Setpoint"), await Point("Fan"));
         _ = _driver.PostInitialize(Root).AsTask();
         await Until(() => States(Device), "CONNECTED");
+    }
+
+    private async Task Download(int devices)
+    {
+        await Start();
+        await Until(() => States(Root), "CONNECTED");
+        var units = await _driver.DownloadConfiguration(Root, default).Select(x => x.Item2.Uid).ToListAsync();
+        Assert.Equal(Enumerable.Range(0, devices).SelectMany(d => Enumerable.Range(-1, 4).Select(i => $"{Root}/AX_BACNET_DEVICE.{d}" + (i < 0 ? "" : $"/AX_BACNET_PROPERTY.{i}"))),
+            units.Where(u => u != Root).Distinct().Order());
     }
 
     private async Task<string> Point(string name) =>
@@ -148,6 +154,35 @@ public sealed class BacnetDriverTests : IAsyncLifetime
         await _driver.ApplySettings(Device, Settings(("bacnet_prop_sub_type", 0)), default);
         await Until(() => !_device.List().Contains("subscriber"));
     }
+
+    [Fact]
+    public async Task Device_that_gives_its_object_list_only_by_index_is_downloaded_whole()
+    {
+        _device.ListByIndexOnly = true;
+        await Download(1);
+    }
+
+    [Fact]
+    public async Task Ending_one_devices_subscriptions_leaves_those_of_another_device()
+    {
+        using var second = new BacnetDeviceServer(_port, 1201, "Air handler 2", instance: 2);
+        second.Start();
+        await Download(2);
+        _ = _driver.PostInitialize(Root).AsTask();
+        var (first, other) = (await DeviceOf(1200), await DeviceOf(1201));
+        foreach (var device in new[] { first, other })
+        {
+            await Until(() => States(device), "CONNECTED");
+            await _driver.ApplySettings(device, Settings(("bacnet_prop_sub_type", 1)), default);
+        }
+        await Until(() => _device.List().Contains("subscriber") && second.List().Contains("subscriber"));
+        await _driver.ApplySettings(first, Settings(("bacnet_prop_sub_type", 0)), default);
+        await Until(() => !_device.List().Contains("subscriber"));
+        Assert.Contains("subscriber", second.List());
+    }
+
+    private async Task<string> DeviceOf(long id) =>
+        (await _driver.GetElement(u => u.Settings.Get("bacnet_deviceid", 0L) == id))!.Uid;
 
     [Fact]
     public async Task Polled_objects_report_their_value_at_each_read()
