@@ -112,14 +112,16 @@ internal sealed class BioSmartApiSettingsApplier
         }
         // Removal happens only after every apply attempt, successful or not, so a failed push is
         // logged but not retried. A setting requeued for one of these keys while the pushes were
-        // running is also dropped here.
+        // running is kept for a later pass.
         lock (_stateLock)
         {
             // Clear after check; this avoids reapplying the same pending settings across repeated reconnects/initializations
             // when no new settings were enqueued in between.
-            _pendingSettings.Remove(controller);
+            if (settings is not null && _pendingSettings.TryGetValue(controller, out var current) && ReferenceEquals(current, settings))
+                _pendingSettings.Remove(controller);
             foreach (var child in children)
-                _pendingSettings.Remove(child);
+                if (childSettings.TryGetValue(child, out var applied) && _pendingSettings.TryGetValue(child, out var currentChild) && ReferenceEquals(applied, currentChild))
+                    _pendingSettings.Remove(child);
         }
     }
 
