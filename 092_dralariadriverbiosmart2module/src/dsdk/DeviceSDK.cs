@@ -814,6 +814,7 @@ namespace dralaria.driver.biosmart2.module.dsdk
                         DSDK_USER_TEMPLATE templ = new DSDK_USER_TEMPLATE();
                         templ.finger_id = temp.finger_id;
                         templ.quality = temp.quality;
+                        templ.format = temp.format;
                         templ.data = new byte[temp.size];
                         // Bytes are copied out of native memory here, because that memory is
                         // released further down.
@@ -866,6 +867,7 @@ namespace dralaria.driver.biosmart2.module.dsdk
                     DSDK_USER_TEMPLATE temp = new DSDK_USER_TEMPLATE();
                     temp.finger_id = _changes.templates[i].finger_id;
                     temp.quality = _changes.templates[i].quality;
+                    temp.format = _changes.templates[i].format;
                     temp.data = new byte[_changes.templates[i].size];
                     Marshal.Copy(_changes.templates[i].data, temp.data, 0, _changes.templates[i].size);
                     changes.templates.Add(temp);
@@ -910,6 +912,7 @@ namespace dralaria.driver.biosmart2.module.dsdk
                     DSDK_USER_TEMPLATE temp = new DSDK_USER_TEMPLATE();
                     temp.finger_id = _changes.templates[i].finger_id;
                     temp.quality = _changes.templates[i].quality;
+                    temp.format = _changes.templates[i].format;
                     temp.data = new byte[_changes.templates[i].size];
                     Marshal.Copy(_changes.templates[i].data, temp.data, 0, _changes.templates[i].size);
                     changes.templates.Add(temp);
