@@ -70,7 +70,18 @@ public class BioSmartDataConsumer : IDataConsumer
                 // in the list so it can be restarted after the upload.
                 await api.StopListenController(baseControllers);
                 controllers.Add(baseControllers);
-                await api.ResetControllerWithChildren(baseControllers, readers, token);
+                try
+                {
+                    await api.ResetControllerWithChildren(baseControllers, readers, token);
+                }
+                catch
+                {
+                    foreach (var stopped in controllers)
+                    {
+                        await api.StartListenController(stopped, _root.Token);
+                    }
+                    throw;
+                }
             }
         }
 
@@ -123,7 +134,7 @@ public class BioSmartDataConsumer : IDataConsumer
         // mirrors the stops done before the reset.
         foreach (var controller in controllers)
         {
-            await api.StartListenController(controller, token);
+            await api.StartListenController(controller, _root.Token);
         }
         // The completion marker is always sent last with 100 and the done flag, whatever the
         // intermediate progress was.
