@@ -85,7 +85,7 @@ public class BioSmartRepository : IBioSmartRepository
         {
             var personEntity = new BioSmartPersonEntity
             {
-                Id = (uint)deviceEntity.Persons.Count() + 1,
+                Id = (await context.Persons.MaxAsync(p => (uint?)p.Id) ?? 0) + 1,
                 Uid = person.Uid,
                 Info = new BioSmartPersonInfoEntity
                 {
@@ -213,8 +213,7 @@ public class BioSmartRepository : IBioSmartRepository
             .FirstOrDefaultAsync(tz => tz.DeviceSerial == deviceSerial);
 
         // The candidate Id is the total schedule count across all terminals plus one, e.g. 5
-        // stored gives 6. It is returned even when an existing schedule was used and has a
-        // different Id.
+        // stored gives 6. The Id of the schedule actually used is returned.
         var timezoneId = (uint)await context.TimeZones.CountAsync() + 1;
 
         if (timezoneEntity == null)
@@ -242,7 +241,7 @@ public class BioSmartRepository : IBioSmartRepository
 
         await context.SaveChangesAsync();
 
-        return (isNewTimezone, timezoneId);
+        return (isNewTimezone, timezoneEntity.Id);
     }
 
     /// <summary>
