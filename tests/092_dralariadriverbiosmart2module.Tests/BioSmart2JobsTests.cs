@@ -112,25 +112,37 @@ public class BioSmart2JobsTests : IAsyncLifetime
         var failed = await perform(terminal.Uid, "ACT_UNKNOWN");
         Assert.Equal("EVENT_ACTION_FAILED", failed.Id);
 
+        // An upload cancelled while the terminal is reset leaves it listening: its door's closing still comes.
+        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.biosmart2").CreateConsumer(Root)!;
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(async () => { await foreach (var _ in consumer.Upload(Root, new CancellationToken(true))) { } });
+        _terminals.Units[4001].Journal(0, Terminal.DoorClosed, 0);
+        await waitFor(() => events("EVENT_0011").Any(e => e.Uid == terminal.Uid));
+
         // Upload: the person whose level names the reader goes to the terminal with her card, the one whose level names
         // only another device's reader does not; her card at the reader lets her in.
-        Person person(string uid, string name, string unit, uint card) => new Person() with
+        Person person(string uid, string name, string unit, uint card, Timezone? hours = null) => new Person() with
         {
             Uid = uid,
             Bio = new Bio(name, uid, "Lee"),
             Properties = new Properties(false, false, false, null, null),
-            AccessData = new AccessData([new Level("lvl-" + uid, 2, "Doors", [new AccessPoint(unit, "Door", Timezone.Always, new Dictionary<string, object>())], new Dictionary<string, object>())],
+            AccessData = new AccessData([new Level("lvl-" + uid, 2, "Doors", [new AccessPoint(unit, "Door", hours ?? Timezone.Always, new Dictionary<string, object>())], new Dictionary<string, object>())],
                 [new Identifier<Wiegand>(new Wiegand(1, card, 26))])
         };
         _people.AddRange([person("p1", "Ann", reader, 7), person("p2", "Bob", "other/AX_BIOSMART_4_READER.1", 8)]);
-        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
-            .Single(f => f.AsmName == "dralaria.driver.biosmart2").CreateConsumer(Root)!;
         var progress = new List<Progression>();
         await foreach (var p in consumer.Upload(Root, _cts.Token)) progress.Add(p);
         Assert.True(progress.Last().IsDone);
         var user = Assert.Single(_terminals.Units[4001].Users.Values);
         Assert.Equal(("Ann", (ulong)(1 << 16 | 7)), (user.Name, user.Cards.Single()));
         Assert.Contains("Users: 1", ((IEvent)await perform(terminal.Uid, "ACT_GET_USER_COUNT")).Description);
+
+        // Two people whose levels give the reader the same hours are both written with the schedule the terminal holds.
+        var hours = FactoryExtension.CreateTimezone("tz1", 1, "Day", [FactoryExtension.CreateTimezoneInterval("i1", "Day",
+            dralaria.boilerplate.data.enumeration.ActiveDay.Monday, DateTime.Today.AddHours(8), DateTime.Today.AddHours(18))]);
+        _people.AddRange([person("p3", "Cid", reader, 9, hours), person("p4", "Dee", reader, 10, hours)]);
+        await foreach (var _ in consumer.Upload(Root, _cts.Token)) { }
+        Assert.Equal(2, _terminals.Units[4001].Users.Values.Count(u => _terminals.Units[4001].Schedules.ContainsKey(u.Schedule)));
 
         _terminals.Units[4001].Present(1 << 16 | 7, true);
         await waitFor(() => events("ACCESS_IN").Any(e => e.Uid == reader));
