@@ -143,6 +143,8 @@ public static class EventExtension
     public static bool IsAlarm(this Opc.Ua.DataValue dataValue, string minLimit, string maxLimit, IStringLocalizer localizer)
     {
         var dataValueValue = dataValue.WrappedValue.Value;
+        if (dataValueValue == null)
+            return false;
         var dataTypeValue = dataValue.WrappedValue.Value.GetType();
         var dataConverter = TypeDescriptor.GetConverter(dataValue.WrappedValue.Value.GetType());
         var isAlarm = false;
@@ -187,6 +189,8 @@ public static class EventExtension
     {
         var isEqualToValue = false;
         var dataValueValue = dataValue.WrappedValue.Value;
+        if (dataValueValue == null)
+            return isEqualToValue;
         var dataTypeValue = dataValue.WrappedValue.Value.GetType();
         var dataConverter = TypeDescriptor.GetConverter(dataValue.WrappedValue.Value.GetType());
         if (!(dataValueValue is IComparable comparableValue))
