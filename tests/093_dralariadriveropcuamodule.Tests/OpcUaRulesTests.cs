@@ -29,6 +29,7 @@ public class OpcUaRulesTests
         Assert.True(value(9.5).IsAlarm("10", "", localizer));
         Assert.True(value(20.5).IsAlarm(" ", "20", localizer));
         Assert.False(value(1000.0).IsAlarm("", "", localizer));
+        Assert.False(value(null!, StatusCodes.BadCommunicationError).IsAlarm("10", "20", localizer));
         var error = Assert.Throws<ArgumentException>(() => value(5).IsAlarm("1.5", "", localizer));
         Assert.StartsWith("msg_invalid_min_alarm_value", error.Message);
     }
@@ -40,6 +41,7 @@ public class OpcUaRulesTests
         Assert.True(value(true).IsEqualToValue("True", localizer));
         Assert.False(value(false).IsEqualToValue("True", localizer));
         Assert.False(value("auto").IsEqualToValue("", localizer));
+        Assert.False(value(null!, StatusCodes.BadCommunicationError).IsEqualToValue("True", localizer));
         Assert.Throws<ArgumentException>(() => value(3).IsEqualToValue("three", localizer));
     }
 
