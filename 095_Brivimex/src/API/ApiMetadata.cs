@@ -58,6 +58,7 @@ namespace Brivimex.API
             return FromAssembly(Assembly.GetEntryAssembly());
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<IApiEndpointMetadata> FromCurrentAssembly()
         {
             // Resolves the assembly that called this method, which is the caller of
