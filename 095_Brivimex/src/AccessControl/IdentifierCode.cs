@@ -136,7 +136,7 @@ namespace Brivimex.AccessControl
         /// </summary>
         public bool Equals(IdentifierCode other) => _data == other._data || Equals(other.Data);
 
-        public bool Equals(ReadOnlySpan<byte> other) => (IsEmpty && other.IsZeroMemory()) || Data.SequenceEqual(other);
+        public bool Equals(ReadOnlySpan<byte> other) => (IsEmpty && other.IsZeroMemory()) || Data.SequenceEqual(new IdentifierCode(other).Data);
 
         public bool Equals(byte[] other) => _data == other || other.IsNotNull() && Equals((ReadOnlySpan<byte>)other.AsSpan());
 
