@@ -42,7 +42,7 @@ namespace Brivimex.Authentication
                         Type = requiredType,
                         Action = requiredAction
                     }.ToJsonString();
-                throw new SecurityException($@"permission check failed by {@this.Name} with required {requirementJsonString}");
+                throw new SecurityException($@"permission check failed by {@this?.Name} with required {requirementJsonString}");
             }
         }
         
@@ -70,7 +70,7 @@ namespace Brivimex.Authentication
             if (@this.PermissionsCheck(requirements).IsFalse())
             {
                 var requirementsJsonString = requirements.Select(requirement => new { Type = requirement.type, Action = requirement.action}).ToJsonString();
-                throw new SecurityException($@"permission check failed by {@this.Name} with required {requirementsJsonString}");
+                throw new SecurityException($@"permission check failed by {@this?.Name} with required {requirementsJsonString}");
             }
         }
         
