@@ -144,7 +144,7 @@ namespace Brivimex
         public static DeviceSignature WithVersion(this DeviceSignature @this, string version) => new DeviceSignature(@this.Vendor, @this.Model, @this.Serial, version);
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static DeviceSignature WithVersion(this DeviceSignature @this, int version) => new DeviceSignature(@this.Vendor, @this.Model, @this.Serial, version.ToString());
+        public static DeviceSignature WithVersion(this DeviceSignature @this, int version) => new DeviceSignature(@this.Vendor, @this.Model, @this.Serial, $"{version}.0");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static DeviceSignature WithoutVersion(this DeviceSignature @this) => @this.Version.IsNotNull() ? new DeviceSignature(@this.Vendor, @this.Model, @this.Serial) : @this;
