@@ -20,6 +20,7 @@ namespace Brivimex
 		public bool Equals(EntityNameTitle other)
 		{
 			if (ReferenceEquals(this, other)) return true;
+			if (other is null) return false;
 			return this.Name == other.Name && this.Title == other.Title;
 		}
 		public override bool Equals(object obj)
