@@ -37,12 +37,13 @@ namespace Brivimex.Event.Verbalized
                 return true;
             }
 
-            // Items are compared with Equals on the lists themselves, so two distinct lists
-            // holding equal items differ unless the list type says otherwise.
+            // Items are compared element by element, so two distinct lists
+            // holding equal items in the same order are equal.
             return !other.IsNull() &&
                 Equals(Title, other.Title) &&
                 Equals(Description, other.Description) &&
-                Equals(Items, other.Items);
+                (ReferenceEquals(Items, other.Items) ||
+                 (Items != null && other.Items != null && Items.SequenceEqual(other.Items)));
         }
 
         public override bool Equals(object obj) => obj is EventData other && Equals(other);
@@ -51,7 +52,7 @@ namespace Brivimex.Event.Verbalized
             HashCodeStable.Builder
                 .With(Title)
                 .With(Description)
-                .With(Items);
+                .With(Items.GetHashCodeStable());
 
         /// <summary>
         /// Deep copy: each item is cloned, and null members stay null.
