@@ -110,10 +110,10 @@ namespace Brivimex.Schedule
         }
 
         /// <summary>
-        /// IntervalsGetAt never returns null, so this is true for every date, even one with no
-        /// intervals.
+        /// IntervalsGetAt never returns null, so this is true only for a date with at least one
+        /// interval.
         /// </summary>
-        public bool Contains(LocalDate value) => IntervalsGetAt(value).IsNotNull();
+        public bool Contains(LocalDate value) => IntervalsGetAt(value).Any();
 
         /// <summary>
         /// Only the date part picks the intervals; the time of day is then tested against each one.
@@ -164,10 +164,9 @@ namespace Brivimex.Schedule
                 else if (firstCaseCycle.IsNull() || secondCaseCycle.IsNull())
                 {
                     var cycle = new AccessScheduleCycle { Interval = range };
-                    // The days are copied as they stand, without shifting, so the day index stays
-                    // aligned to the range start only when the range begins at the source cycle's
-                    // start.
-                    cycle.Days.AddRange(firstCaseCycle?.Days ?? secondCaseCycle.Days);
+                    // The source cycle is first realigned to start at the range start, so the day
+                    // index stays aligned to the range start.
+                    cycle.Days.AddRange((firstCaseCycle ?? secondCaseCycle).Shift(range.StartResolved).Days);
                     result.Cycles.Add(cycle);
                 }
                 else
