@@ -106,11 +106,10 @@ namespace Brivimex.Schedule
             => Interval.Contains(value);
 
         /// <summary>
-        /// Any day's intervals are checked, not the day that falls on this date, so this can be
-        /// true on a date whose own cycle day denies access at that time.
+        /// Only the intervals of the cycle day that falls on this date are checked.
         /// </summary>
         public bool Contains(LocalDateTime value)
-            => Interval.Contains(value.Date) && Days.Exists(x => x.Contains(value.TimeOfDay));
+            => DayGetAt(value.Date)?.Contains(value.TimeOfDay) ?? false;
 
         public bool Contains(DateTime value)
             => Contains(LocalDateTime.FromDateTime(value));
