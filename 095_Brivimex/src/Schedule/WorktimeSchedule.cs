@@ -58,7 +58,7 @@ namespace Brivimex.Schedule
 					// A cycle ends where the next one starts, even when its own end is later, so
 					// cycles never overlap.
 					if (nextCycle != null) cycleEnd = LocalDate.Min(cycleEnd, nextCycle.Interval.StartResolved);
-					if (cycleEnd < interval.Start) break;
+					if (cycleEnd < interval.Start) continue;
 					if (interval.End < cycleEnd) cycleEnd = interval.End.Value;
 
 					// The end day itself is excluded: a cycle or interval ending on the 10th
@@ -97,9 +97,9 @@ namespace Brivimex.Schedule
 											var dayShifts = EnumerateDayShifts(new LocalDate(calendar.Year, day.Day.Month, day.Day.Day));
 
 											// A transferred work day takes the shifts of the date
-											// named by the calendar, moved to the current repeat
-											// day. The original shift is still added below.
-											foreach (var x in dayShifts) result.Add(x.Clone(TimeSpan.FromHours((iter - cycleStart).Days * 24)));
+											// named by the calendar, moved to the shift's own day.
+											// The original shift is still added below.
+											foreach (var x in dayShifts) result.Add(x.Clone(TimeSpan.FromHours((shiftStart.Date - start).Days * 24)));
 										}
 										else if (day.Type == ProductionCalendarDay.DayType.RestDay)
 										{
@@ -136,8 +136,8 @@ namespace Brivimex.Schedule
 							result.Add(sourceShift.Clone(iter - start));
 						}
 
-						// A cycle with no shifts has zero duration, and this loop would then never
-						// end.
+						// A cycle with no shifts has zero duration, so the loop stops here.
+						if (cycle.Duration <= TimeSpan.Zero) break;
 						iter += cycle.Duration;
 					}
 				}
@@ -172,7 +172,7 @@ namespace Brivimex.Schedule
 
 				LocalDate cycleEnd = (cycle.Interval.End == null) ? LocalDate.MaxIsoValue : cycle.Interval.End.Value;
 				if (nextCycle != null) cycleEnd = LocalDate.Min(cycleEnd, nextCycle.Interval.Start.Value);
-				if (cycleEnd < day) break;
+				if (cycleEnd < day) continue;
 				if (day < cycleEnd) cycleEnd = day;
 
 				DateTime end = cycleEnd.ToDateTimeUnspecified();
@@ -190,6 +190,7 @@ namespace Brivimex.Schedule
 						}
 					}
 
+					if (cycle.Duration <= TimeSpan.Zero) break;
 					iter += cycle.Duration;
 				}
 			}
