@@ -18,7 +18,7 @@ namespace Brivimex.Schedule
 		public TimeSpan StartShift => (ScheduleIntervals.IsNotNullOrEmpty() ? ScheduleIntervals.First().TimeShift : TimeSpan.Zero);
 
 		[JsonIgnore]
-		public TimeSpan EndShift => (ScheduleIntervals?.Max(x => x.TimeShift + x.Duration) ?? TimeSpan.Zero);
+		public TimeSpan EndShift => (ScheduleIntervals.IsNotNullOrEmpty() ? ScheduleIntervals.Max(x => x.TimeShift + x.Duration) : TimeSpan.Zero);
 
 		[JsonIgnore]
 		public TimeSpan Duration => (EndShift - StartShift);
