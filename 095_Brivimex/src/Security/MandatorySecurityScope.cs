@@ -205,10 +205,10 @@ public readonly struct MandatorySecurityScope : IEquatable<MandatorySecurityScop
     #region EQUATABILITY
 
     /// <summary>
-    /// Reference equality covers two null (Any) values; else bytes are compared, where null and
-    /// empty both read as empty.
+    /// Reference equality covers two null (Any) values; else both must be non-Any and their
+    /// bytes are compared.
     /// </summary>
-    public bool Equals(MandatorySecurityScope other) => (_data == other._data) || Data.SequenceCompareTo(other.Data) == 0;
+    public bool Equals(MandatorySecurityScope other) => (_data == other._data) || (AllowsAny == other.AllowsAny && Data.SequenceCompareTo(other.Data) == 0);
 
     public override bool Equals(object obj) => obj is MandatorySecurityScope other && Equals(other);
 
