@@ -44,7 +44,7 @@ public class UIControlCatalogAttribute : UIControlAttribute
             }));
         }
 
-        var type = property.PropertyType;
+        var type = property.PropertyType.IsArray ? property.PropertyType.GetElementType() : property.PropertyType;
 
         // A non-enum type is assumed generic with the enum as first argument, as for Nullable of
         // an enum; a non-generic non-enum type throws here.
