@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 using NodaTime;
 
@@ -52,9 +53,8 @@ namespace Brivimex.WellKnown
         var result
           = new System.Collections.Generic.List<string>();
 
-        // The title is read from the AccessSchedule type itself, so the list gets the class-level
-        // localized title.
-        result.Add(typeof(WellKnownIds.AccessSchedule).GetTitleLocalized(culture));
+        // The title is read from the Anytime field, so the list gets its localized title.
+        result.Add(typeof(WellKnownIds.AccessSchedule).GetField(nameof(Anytime)).GetCustomAttribute<TitleLocalizedAttribute>().ValueGet(nameof(Anytime), culture));
 
         return result;
       }
