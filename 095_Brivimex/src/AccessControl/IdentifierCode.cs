@@ -203,7 +203,7 @@ namespace Brivimex.AccessControl
             if (IsEmpty) return -1;
             if (otherIsEmpty) return 1;
 
-            return Data.SequenceCompareTo(other);
+            return Data.SequenceCompareTo(new IdentifierCode(other).Data);
         }
 
         public int CompareTo(byte[] other)
