@@ -74,7 +74,7 @@ namespace Brivimex.AccessPoint.States
       // membership.
       return Connected == other.Connected && Enabled == other.Enabled &&
         AbsoluteBlockMode == other.AbsoluteBlockMode && RelativeBlockMode == other.RelativeBlockMode && EmergencyMode == other.EmergencyMode &&
-        AvailableCommands.SequenceEqual(other.AvailableCommands);
+        Enumerator.SequenceEqual(AvailableCommands, other.AvailableCommands);
     }
 
     /// <inheritdoc />
