@@ -50,7 +50,7 @@ namespace Brivimex.AccessPoint.States
       // added here, or door states differing only in that member will compare equal.
       return Connected == other.Connected && Enabled == other.Enabled &&
         AbsoluteBlockMode == other.AbsoluteBlockMode && RelativeBlockMode == other.RelativeBlockMode && EmergencyMode == other.EmergencyMode &&
-        AvailableCommands.SequenceEqual(other.AvailableCommands) && 
+        Enumerator.SequenceEqual(AvailableCommands, other.AvailableCommands) && 
         State == other.State && LockState == other.LockState && GuardMode == other.GuardMode;
     }
 
