@@ -66,7 +66,7 @@ namespace Brivimex.AccessPoint.States
       // the base class must be added here too.
       return Connected == other.Connected && Enabled == other.Enabled &&
         AbsoluteBlockMode == other.AbsoluteBlockMode && RelativeBlockMode == other.RelativeBlockMode && EmergencyMode == other.EmergencyMode &&
-        AvailableCommands.SequenceEqual(other.AvailableCommands) && 
+        Enumerator.SequenceEqual(AvailableCommands, other.AvailableCommands) && 
         State == other.State &&
         StateDirection0 == other.StateDirection0 && LockStateDirection0 == other.LockStateDirection0 &&
         StateDirection1 == other.StateDirection1 && LockStateDirection1 == other.LockStateDirection1;
