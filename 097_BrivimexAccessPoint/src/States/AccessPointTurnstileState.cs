@@ -45,14 +45,13 @@ namespace Brivimex.AccessPoint.States
                 return true;
 
             // AvailableCommands is compared with SequenceEqual, so two sets holding the same
-            // commands in a different enumeration order count as unequal. A null set on either
-            // side is not guarded here.
+            // commands in a different enumeration order count as unequal.
             return Connected == other.Connected &&
                    Enabled == other.Enabled &&
                    AbsoluteBlockMode == other.AbsoluteBlockMode &&
                    RelativeBlockMode == other.RelativeBlockMode &&
                    EmergencyMode == other.EmergencyMode &&
-                   AvailableCommands.SequenceEqual(other.AvailableCommands) &&
+                   Enumerator.SequenceEqual(AvailableCommands, other.AvailableCommands) &&
                    State == other.State &&
                    LockStateDirection0 == other.LockStateDirection0 &&
                    LockStateDirection1 == other.LockStateDirection1;
