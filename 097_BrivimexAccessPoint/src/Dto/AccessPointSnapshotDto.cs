@@ -165,7 +165,7 @@ namespace Brivimex.AccessPoint.Dto
                 .With(Description)
                 .With(Categories)
                 .With(Enabled)
-                .With(Data)
+                .With(HashCodeStable.GetHashCode(Data))
                 .With(CorrelationData)
                 .With(Configuration)
                 .With(ConfigurationSchema);

@@ -93,7 +93,7 @@ namespace Brivimex.AccessPoint.States
       // will misplace equal states.
       return (int)HashCodeStable.Builder
         .With(Connected).With(Enabled).With(AbsoluteBlockMode).With(RelativeBlockMode).With(EmergencyMode)
-        .With(AvailableCommands);
+        .With(HashCodeStable.GetHashCode(AvailableCommands));
     }
 
     /// <summary>

@@ -66,7 +66,7 @@ namespace Brivimex.AccessPoint.States
       // same nine members.
       return (int)HashCodeStable.Builder
         .With(Connected).With(Enabled).With(AbsoluteBlockMode).With(RelativeBlockMode).With(EmergencyMode)
-        .With(AvailableCommands)
+        .With(HashCodeStable.GetHashCode(AvailableCommands))
         .With(State).With(LockState).With(GuardMode);
     }
 

@@ -85,7 +85,7 @@ namespace Brivimex.AccessPoint.States
       // equal gateway states keep producing equal hashes.
       return (int)HashCodeStable.Builder
         .With(Connected).With(Enabled).With(AbsoluteBlockMode).With(RelativeBlockMode).With(EmergencyMode)
-        .With(AvailableCommands)
+        .With(HashCodeStable.GetHashCode(AvailableCommands))
         .With(State).With(StateDirection0).With(LockStateDirection0).With(StateDirection1).With(LockStateDirection1);
     }
 

@@ -75,7 +75,7 @@ namespace Brivimex.AccessPoint.States
                 .With(AbsoluteBlockMode)
                 .With(RelativeBlockMode)
                 .With(EmergencyMode)
-                .With(AvailableCommands)
+                .With(HashCodeStable.GetHashCode(AvailableCommands))
                 .With(State)
                 .With(LockStateDirection0)
                 .With(LockStateDirection1);
