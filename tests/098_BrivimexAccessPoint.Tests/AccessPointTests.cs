@@ -5,6 +5,7 @@ using Brivimex.AccessPoint.PnP;
 using Brivimex.AccessPoint.States;
 using Brivimex.API.Events;
 using Brivimex.Bus.Mqtt;
+using Brivimex.Data;
 using Brivimex.LogicalDevice;
 using Brivimex.PnP.Events;
 using Brivimex.Service;
@@ -52,6 +53,24 @@ public class AccessPointTests : IAsyncLifetime
         await door.Initialize();
         await door.StateEmit(state);
         return door;
+    }
+
+    /// <summary>
+    /// A state without its optional commands compares instead of throwing, and a state or access
+    /// point and its clone, whose lists are copies, are one item in a set.
+    /// </summary>
+    [Fact]
+    public void EqualStatesAndAccessPointsAreOneInASet()
+    {
+        foreach (var state in new[] { new AccessPointBaseState(), new AccessPointDoorState(), new AccessPointGatewayState(), new AccessPointTurnstileState() })
+        {
+            Assert.Single(new HashSet<object> { state, state.Clone() });
+            state.AvailableCommands = new() { AccessPointCommandType.Open };
+            Assert.Single(new HashSet<object> { state, state.Clone() });
+        }
+        var digest = Digest("door1", AccessPointType.Door);
+        digest.Data = new() { new DataItem { Type = new TypeClass("card"), ValueRaw = "1234" } };
+        Assert.Single(new HashSet<object> { digest, digest.Clone() });
     }
 
     [Fact]
