@@ -511,12 +511,13 @@ public class MqttClient: AsyncDisposable, IMqttClient
                         .Select(topic => new MqttTopicFilter { Topic = topic, QualityOfServiceLevel = Configuration.DefaultQOS, RetainAsPublished = true })
                         .ToList(),
                 };
-                // These topics are not added back to _subscriptions. A later reconnect will only
-                // resubscribe topics that were subscribed again by a handler in the meantime.
+                // These topics are added back to _subscriptions below, so a later reconnect
+                // resubscribes them again.
                 await _client.SubscribeAsync(subscibeOptions);
                 _logger?.LogTrace("resubscribed {count} subscriptions", subscibeOptions.TopicFilters.Count);
             }
         }
+        foreach (var topic in subscriptionsToSynchronize) _subscriptions[topic] = null;
     }
     /// <summary>
     /// Marking the client disconnected releases MaintainConnectionAsync, which is waiting in
