@@ -91,11 +91,12 @@ namespace Brivimex.Bus.Mqtt
         }
 
         /// <summary>
-        /// Copies the cached data as is; DataTransform is not copied, so uncached data would call a
-        /// null transform.
+        /// Copies the cached data as is; DataTransform is copied, so uncached data is transformed on
+        /// first read.
         /// </summary>
         public MqttResult(MqttResult<TData> other) : base(other.Delivery, other.Request)
         {
+            DataTransform      = other.DataTransform;
             _isDataInitialized = other._isDataInitialized;
             _data              = other._data;
         }
