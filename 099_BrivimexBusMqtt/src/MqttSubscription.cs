@@ -68,15 +68,22 @@ namespace Brivimex.Bus.Mqtt
 
         private Boolean IsDisposed = false;
 
+        private readonly Object _addLock = new Object();
+
         public async Task AddHandler(Func<TSender, TData, Task> value)
         {
-            var initialCount    = _handlers.Count;
-            _handlers.TryAdd(value, true);
-            var count           = _handlers.Count;
+            Boolean isFirst;
+            lock (_addLock)
+            {
+                var initialCount    = _handlers.Count;
+                _handlers.TryAdd(value, true);
+                var count           = _handlers.Count;
+                isFirst             = initialCount == 0 && count == 1;
+            }
 
             // Subscribes only on the 0 to 1 change, so a duplicate add does not subscribe again.
-            // The count check and the add are not atomic together.
-            if (initialCount == 0 && count == 1)
+            // The count check and the add are done together under a lock.
+            if (isFirst)
                 await Client.Subscribe(Topic, new MqttDeliveryCallback(OnDeliveryReceived), Qos);
         }
 
