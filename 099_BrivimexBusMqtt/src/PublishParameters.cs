@@ -14,6 +14,7 @@ public class PublishParameters
     public PublishParameters(PublishParameters other)
     {
         (QOS, CancellationToken, Culture, TraceID) = (other.QOS, other.CancellationToken, other.Culture, other.TraceID);
+        (Priority, User) = (other.Priority, other.User);
     }
 
 	public /* optional */ MqttMessagePriorityType? Priority { get; set; }
