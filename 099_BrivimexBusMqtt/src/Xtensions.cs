@@ -55,9 +55,9 @@ namespace Brivimex.Bus.Mqtt
                     // or cancellation.
                     if (expectedCount == received.Count)
                     {
-                        // SetResult is used once; the count guard above keeps received.Count from
-                        // passing expectedCount, so a second match cannot occur.
-                        completionToken.SetResult(received);
+                        // Later retained messages can match again, or the task may already be
+                        // cancelled by the timeout, so only the first completion takes effect.
+                        completionToken.TrySetResult(received);
                     }
                 }
 
