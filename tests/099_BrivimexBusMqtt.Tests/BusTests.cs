@@ -58,6 +58,29 @@ public class BusTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task SubscriptionOutlivesRepeatedReconnects()
+    {
+        await using var listener = await Connected("svc/listener");
+        await using var talker = await Connected("svc/talker");
+        var (connects, received) = (0, 0);
+        _server.ClientConnectedAsync += arguments => { if (arguments.ClientId == "svc_listener") Interlocked.Increment(ref connects); return Task.CompletedTask; };
+        await listener.Subscribe("svc/news", (client, delivery) => { Interlocked.Increment(ref received); return Task.CompletedTask; });
+
+        for (var reconnect = 1; reconnect <= 2; reconnect++)
+        {
+            var before = (connects, received);
+            foreach (var client in (await _server.GetClientsAsync()).Where(x => x.Id == "svc_listener")) await client.DisconnectAsync(new MqttServerClientDisconnectOptions());
+            for (var i = 0; i < 600 && Volatile.Read(ref connects) == before.connects; i++) await Task.Delay(100);
+            for (var i = 0; i < 100 && Volatile.Read(ref received) == before.received; i++)
+            {
+                await talker.Publish(new Echo { Text = "news" }, "svc/news");
+                await Task.Delay(100);
+            }
+            Assert.True(received > before.received, $"no delivery after reconnect {reconnect}");
+        }
+    }
+
+    [Fact]
     public async Task RefusedConnectIsRetriedAfterTheDelay()
     {
         var attempts = new System.Collections.Concurrent.ConcurrentQueue<DateTime>();
