@@ -22,17 +22,22 @@ namespace Brivimex.Bus.Mqtt.Logging
         /// Event details are only attached when the event id is nonzero; otherwise code and name
         /// stay null.
         /// </summary>
-        public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) => _provider.WriteLog(new MqttLogMessage()
+        public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
         {
-            Timestamp = System.DateTimeOffset.Now.ToMillisecondsPersision(),
-            Logger = _category,
-            Level = logLevel,
-            Message = formatter(state, exception),
-            Exception = ExceptionRepresentation.FromException(exception),
-        }.ApplyIf(eventId != 0, x =>
-        {
-            x.Code = eventId.Id;
-            x.Name = eventId.Name;
-        }));
+            if (!IsEnabled(logLevel))
+                return;
+            _provider.WriteLog(new MqttLogMessage()
+            {
+                Timestamp = System.DateTimeOffset.Now.ToMillisecondsPersision(),
+                Logger = _category,
+                Level = logLevel,
+                Message = formatter(state, exception),
+                Exception = ExceptionRepresentation.FromException(exception),
+            }.ApplyIf(eventId != 0, x =>
+            {
+                x.Code = eventId.Id;
+                x.Name = eventId.Name;
+            }));
+        }
     }
 }
