@@ -52,6 +52,8 @@ namespace Brivimex.Client
 			handler = async (sender, arguments) =>
 			{
 				mqttClient.Connected -= handler;
+				try
+				{
 				var user = arguments.ConnectResult.UserProperties.Get("prs-user-principal").FirstOrDefault()?.Value.FromJson<Authentication.UserPrincipal>();
 				var node = arguments.ConnectResult.UserProperties.Get("prs-node-information").FirstOrDefault()?.Value.FromJson<Hive.NodeInfo>();
 
@@ -72,6 +74,11 @@ namespace Brivimex.Client
                 // TrySetResult tolerates a second call, which plain SetResult would reject with an
                 // exception.
                 completionSource.TrySetResult(null);
+				}
+				catch (Exception exception)
+				{
+					completionSource.TrySetException(exception);
+				}
 			};
 			mqttClient.Connected += handler;
 			mqttClient.StartMaintainingConnection();
