@@ -72,7 +72,7 @@ namespace Microsoft.Extensions.DependencyInjection
         #region Registration of TypesFromAssemblies
 
         /// <summary>
-        /// Registers every class in the assemblies assignable to T, including abstract ones, under
+        /// Registers every non-abstract class in the assemblies assignable to T under
         /// T; duplicates across calls are added again rather than skipped.
         /// </summary>
         public static IServiceCollection RegisterAllTypesFromAssemblies<T>(this IServiceCollection @this, IEnumerable<System.Reflection.Assembly> assemblies, ServiceLifetime lifetime = ServiceLifetime.Transient)
@@ -80,7 +80,7 @@ namespace Microsoft.Extensions.DependencyInjection
             assemblies
                 .SelectMany(
                     assembly => assembly.DefinedTypes
-                        .Where(typeInfo => typeInfo.IsClass && typeof(T).IsAssignableFrom(typeInfo))
+                        .Where(typeInfo => typeInfo.IsClass && !typeInfo.IsAbstract && typeof(T).IsAssignableFrom(typeInfo))
                 )
                 .Select(
                     type => new ServiceDescriptor(typeof(T), type, lifetime)
