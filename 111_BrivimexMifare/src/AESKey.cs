@@ -33,7 +33,7 @@ public class AESKey : FixedSizeImmutableByteArray<SizeConstraint.Exactly16>
         public static AESKey Generate()
         {
             using var aes = Aes.Create();
-            aes.KeySize = 256;
+            aes.KeySize = SizeInBytes * 8;
             aes.GenerateKey();
             return new AESKey(aes.Key);
         }
