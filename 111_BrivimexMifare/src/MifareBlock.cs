@@ -39,6 +39,7 @@ public class MifareBlock : FixedSizeImmutableByteArray<SizeConstraint.Exactly16>
         if (buffer.Length < Constants.MifareSectorSize)
         {
             var temp = System.Buffers.ArrayPool<byte>.Shared.Rent(Constants.MifareSectorSize);
+            Array.Clear(temp, 0, temp.Length);
             buffer.CopyTo(temp);
             var result = new List<MifareBlock>
                 {
