@@ -28,7 +28,9 @@ public class MifareBrivimexKeys : IEquatable<MifareBrivimexKeys>, ICloneable
         // equal.
         return
             Equals(MasterKey, other.MasterKey) &&
-            KeysToSectors0To15.SequenceEqual(other.KeysToSectors0To15);
+            (ReferenceEquals(KeysToSectors0To15, other.KeysToSectors0To15) ||
+             (KeysToSectors0To15 != null && other.KeysToSectors0To15 != null &&
+              KeysToSectors0To15.SequenceEqual(other.KeysToSectors0To15)));
     }
 
     public override bool Equals(object obj) => (obj is MifareBrivimexKeys item) && Equals(item);
@@ -36,7 +38,7 @@ public class MifareBrivimexKeys : IEquatable<MifareBrivimexKeys>, ICloneable
     public override int GetHashCode() =>
     (int) System.HashCodeStable.Builder
             .With(MasterKey)
-            .With(KeysToSectors0To15.Select(sectorKeyPair => (sectorKeyPair.KeyA, sectorKeyPair.KeyB)));
+            .With((KeysToSectors0To15 ?? new List<MifareKeyPair>()).Select(sectorKeyPair => (sectorKeyPair.KeyA, sectorKeyPair.KeyB)));
 
     public MifareBrivimexKeys Clone() =>
     new()
