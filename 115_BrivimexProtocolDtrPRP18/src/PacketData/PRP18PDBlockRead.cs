@@ -48,7 +48,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
             writer.Write(MacOnCommand);
             writer.WriteLowHigh(Block);
             // Block count goes out as a single byte to match the one-byte read above.
-            writer.Write(BlockCount);
+            writer.Write((byte)BlockCount);
         }
 
         public struct Native
