@@ -53,6 +53,7 @@ public class PacketDataTests
         var (_, empty) = RoundTrip(new ExchangeAPDUArguments { Data = [] });
         var (writeBytes, write) = RoundTrip(new MfpSl3BlockWriteArguments { Encrypted = true, Block = 0x4004, Blocks = blocks });
         var (sectorBytes, sector) = RoundTrip(new MfcSectorReadResponse { Blocks = blocks });
+        var (readBytes, read) = RoundTrip(new MfpSl3BlockReadArguments { ReadMaced = true, Block = 0x4004, BlockCount = 2 });
 
         Assert.Equal(new byte[] { 3, 0, 0x00, 0xA4, 0x04 }, apduBytes);
         Assert.Equal(new byte[] { 0x00, 0xA4, 0x04 }, apdu.Data);
@@ -63,6 +64,8 @@ public class PacketDataTests
         Assert.Equal(blocks, write.Blocks);
         Assert.Equal(32, sectorBytes.Length);
         Assert.Equal(blocks, sector.Blocks);
+        Assert.Equal(new byte[] { 0, 1, 0, 0x04, 0x40, 2 }, readBytes);
+        Assert.Equal(((ushort)0x4004, (ushort)2), (read.Block, read.BlockCount));
     }
 
     [Fact]
