@@ -39,7 +39,7 @@ namespace Brivimex.Segment.Service.Storage.AccessGroup.Filters
         /// <summary>
         /// The JSON key "territory_ids" must stay as it is for clients that send it.
         /// </summary>
-        [UIControlAccessSchedules]
+        [UIControlTerritories]
         [JsonProperty(PropertyName = "territory_ids")]
         [TitleLocalized(typeof(AccessGroupFilterTitle))]
         public HashSet<string> TerritoryIds { get; set; }
