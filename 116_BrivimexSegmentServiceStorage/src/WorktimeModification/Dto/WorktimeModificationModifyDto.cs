@@ -16,10 +16,9 @@ namespace Brivimex.Segment.Service.Storage.WorktimeModification.Dto
         public OptionalValue<string> Description { get; set; }
 
         /// <summary>
-        /// Marked Required.Always, so worktime_fix must appear in every modify request even though
-        /// its type allows it to be optional.
+        /// Optional, so worktime_fix may be omitted from a modify request.
         /// </summary>
-        [JsonProperty(PropertyName = "worktime_fix", Required = Required.Always)]
+        [JsonProperty(PropertyName = "worktime_fix")]
         public OptionalValue<WorktimeFix> WorktimeFix { get; set; }
     }
 }
