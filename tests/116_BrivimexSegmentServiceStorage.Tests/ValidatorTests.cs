@@ -6,8 +6,11 @@ using Brivimex.Segment.Service.Storage.Subject.Validation;
 using Brivimex.Segment.Service.Storage.Territory.Commands;
 using Brivimex.Segment.Service.Storage.Territory.Dto;
 using Brivimex.Segment.Service.Storage.Territory.Validation;
+using Brivimex.Segment.Service.Storage.WorktimeModification.Commands;
+using Brivimex.Segment.Service.Storage.WorktimeModification.Dto;
 using Brivimex.WellKnown;
 using FluentValidation;
+using System.Json.Serialization;
 
 namespace Brivimex.Segment.Service.Storage.Tests;
 
@@ -51,5 +54,16 @@ public class ValidatorTests
         Assert.False(modify.Validate(new TerritoryGroupsModifyArguments(new TerritoryGroupModifyDto { Id = "zone", Title = "" })).IsValid);
         Assert.False(modify.Validate(new TerritoryGroupsModifyArguments(new TerritoryGroupModifyDto { Id = WellKnownIds.OuterWorld, Title = "world" })).IsValid);
         Assert.False(new TerritoryGroupsAddArgumentsValidator().Validate(new TerritoryGroupsAddArguments(new TerritoryGroupAddDto())).IsValid);
+    }
+
+    [Fact]
+    public void WorktimeModificationModifyMayChangeOnlyTheDescription()
+    {
+        var sent = new WorktimeModificationsModifyArguments(new WorktimeModificationModifyDto { Id = "a", Description = "late bus" });
+
+        var received = sent.ToJsonString().FromJson<WorktimeModificationsModifyArguments>().Items.Single();
+
+        Assert.Equal("late bus", received.Description.Value);
+        Assert.False(received.WorktimeFix.HasValue);
     }
 }
