@@ -84,8 +84,9 @@ namespace Brivimex.Service
         public async Task<TConfiguration?> ConfigurationGet<TConfiguration>(TimeSpan? timeout = default, CancellationToken cancellationToken = default)
         {
             var configurationRaw = await ConfigurationGetRaw(timeout, cancellationToken);
-            // A null delivery from a connect timeout or missing retained message is passed
-            // straight to GetPayload.
+            // A null delivery from a connect timeout or missing retained message yields a null
+            // configuration.
+            if (configurationRaw == null) return default;
             return configurationRaw.GetPayload<TConfiguration>();
         }
 
