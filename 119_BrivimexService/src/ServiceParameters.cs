@@ -147,9 +147,9 @@ namespace Brivimex.Service
 
             foreach (var item in BRIVIMEX_NODE_CATEGORIES)
             {
-                // Only quoted items are parsed as JSON; anything else is added as a plain category
-                // name.
-                if (item.StartsWith("\"") && item.EndsWith("\""))
+                // Only quoted items and objects are parsed as JSON; anything else is added as a
+                // plain category name.
+                if ((item.StartsWith("\"") && item.EndsWith("\"")) || (item.StartsWith("{") && item.EndsWith("}")))
                 {
                     var token = item.FromJson();
                     switch (token.Type)
