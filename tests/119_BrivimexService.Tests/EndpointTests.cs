@@ -66,13 +66,25 @@ public class EndpointTests : IAsyncLifetime
         var service = await _bus.Service("greeter");
         var (_, remote) = await Pair(service, await _bus.Service("caller"));
         var received = new TaskCompletionSource<MqttLogMessage>();
+        var first = new TaskCompletionSource<MqttLogMessage>();
         await remote.LogsWarning.AddHandler((context, message) => Task.FromResult(received.TrySetResult(message!)));
+        await remote.Logs.AddHandler((context, message) => Task.FromResult(first.TrySetResult(message!)));
         using var provider = new MqttLoggerProvider(service.Client, new MqttLoggerOptions { LogLevel = LogLevel.Warning });
 
+        provider.CreateLogger("door").LogInformation("door {name} closed", "east");
         provider.CreateLogger("door").LogWarning("door {name} forced", "east");
 
         var message = await received.Task.WaitAsync(TimeSpan.FromSeconds(60));
         Assert.Equal(("door", "door east forced"), (message.Logger, message.Message));
+        Assert.Equal(LogLevel.Warning, (await first.Task.WaitAsync(TimeSpan.FromSeconds(60))).Level);
+    }
+
+    [Fact]
+    public async Task ServiceWithoutRetainedConfigurationGetsNone()
+    {
+        var service = await _bus.Service("greeter");
+
+        Assert.Null(await service.ConfigurationGet<Greeting>(TimeSpan.FromSeconds(1)));
     }
 
     [Fact]
