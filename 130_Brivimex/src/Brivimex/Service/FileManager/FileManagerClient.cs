@@ -130,12 +130,11 @@ namespace Brivimex.Service.FileManager
             {
                 using var file = File.OpenRead(downloadResult.Data.Path);
                 await file.CopyToAsync(outputStream);
-                return downloadResult;
             }
 
-            // Returns default, not the failed result, so callers cannot tell a missing file from a
+            // Returns the lookup result as is, so callers can tell a missing file from a
             // failed request by the returned value.
-            return default;
+            return downloadResult;
         }
 
         public async Task<MqttResult<FileDto>> FileReceive(string name, string destinationPath, RequestParameters parameters = null)
