@@ -104,7 +104,7 @@ namespace Brivimex.Service.FileManager
                 return await response.Content.ReadAsStreamAsync();
             }
             else
-                return Stream.Null;
+                throw new InvalidOperationException(response.StatusCode.ToString());
         }
 
         /// <summary>
