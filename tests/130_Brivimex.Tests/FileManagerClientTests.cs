@@ -106,7 +106,7 @@ public class FileManagerClientTests : IAsyncLifetime
         var unknown = await client.FileReceive("absent.txt", new MemoryStream());
 
         Assert.Equal(MqttResultState.Error, missing.ResultState);
-        Assert.Null(unknown);
+        Assert.Equal((MqttResultState.Ok, null), (unknown.ResultState, unknown.Data));
         await Assert.ThrowsAsync<InvalidOperationException>(() => remote.FileReceive("report.txt", new MemoryStream()));
     }
 
@@ -163,6 +163,6 @@ public class FileManagerClientTests : IAsyncLifetime
         var form = uploads["plan"].Form;
         Assert.Equal(("plan.txt", "maps,floors", "True", "True", "01:00:00"), (form.Files["File"]!.FileName, form["Categories"].ToString(), form["Traits.IsHidden"].ToString(), form["Traits.IsRequiredAuth"].ToString(), form["Ttl"].ToString()));
         Assert.Equal("floor plan", await downloaded.ReadToEndAsync());
-        Assert.Same(Stream.Null, await client.DownloadAsync("absent", token));
+        await Assert.ThrowsAsync<InvalidOperationException>(() => client.DownloadAsync("absent", token));
     }
 }
