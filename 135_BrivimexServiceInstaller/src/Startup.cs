@@ -33,7 +33,9 @@ namespace Brivimex.Service.Installer
             // unequal.
             return
                 this.Target == other.Target
-                && this.Arguments.SequenceEqual(other.Arguments)
+                && (Object.ReferenceEquals(this.Arguments, other.Arguments)
+                    || (this.Arguments.IsNotNull() && other.Arguments.IsNotNull()
+                        && this.Arguments.SequenceEqual(other.Arguments)))
                 && this.ExecuteInSandbox == other.ExecuteInSandbox;
         }
 
