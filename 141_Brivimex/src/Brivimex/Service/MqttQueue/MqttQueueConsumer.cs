@@ -63,6 +63,8 @@ namespace Brivimex.Service.MqttQueue
 		{
 			using (await _consumeHandlerSync.LockAsync())
 			{
+				_consumeSubscriptionToken?.Dispose();
+				_consumeSubscriptionToken = null;
 				_consumeHandler = handler;
 				// The handler is registered before asking the server to consume, so deliveries
 				// that arrive right after the server accepts are not missed.
