@@ -168,12 +168,15 @@ public class MqttQueueTests : IAsyncLifetime
         await queue.Declare(["doors/#"]).ThrowIfNotOk();
         var consumer = await queue.ConsumerCreate(_client.ServiceSignature);
         var delivered = new TaskCompletionSource<MqttQueueDeliverArguments>();
+        var replaced = 0;
 
+        await consumer.Consume((context, arguments) => { replaced++; return context.TryRespondOk(); }).ThrowIfNotOk();
         await consumer.Consume((context, arguments) => { delivered.TrySetResult(arguments!); return context.TryRespondOk(); }).ThrowIfNotOk();
         Assert.True(consumer.IsConsuming);
         await Publish("south");
 
         Assert.Equal("south", (await delivered.Task.WaitAsync(TimeSpan.FromSeconds(60))).Items.Single().Item.GetPayload<DoorEvent>().Door);
+        Assert.Equal(0, replaced);
         await consumer.ConsumeCancel().ThrowIfNotOk();
         Assert.False(consumer.IsConsuming);
     }
