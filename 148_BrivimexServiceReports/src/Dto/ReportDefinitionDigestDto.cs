@@ -45,7 +45,7 @@ namespace Brivimex.Service.Reports.Dto
         /// <summary>
         /// Report description.
         /// </summary>
-        [JsonProperty(PropertyName = "description"), JsonRequired]
+        [JsonProperty(PropertyName = "description", Required = Required.AllowNull)]
         public string Description { get; set; }
 
         /// <summary>
