@@ -7,7 +7,7 @@ namespace Brivimex.Service.Reports
     /// <summary>
     /// Endpoints for report interactions.
     /// </summary>
-    [ApiEndpoint(ReportsAPI.Name, SignatureBase)]
+    [ApiEndpoint(ReportsAPI.Name, ReportsAPI.SignatureBase)]
     [ReportsAPI.TitleAttribute]
     [ReportsAPI.DescriptionAttribute]
     public abstract class ReportsAPI
