@@ -14,9 +14,9 @@ namespace Brivimex.Service.Scm.Dto.Validation
         /// </summary>
         public MutationDtoValidator()
         {
-            // A mutation must change something: at least one of title, description or startup has
-            // to be given.
-            RuleFor(x => new object[] { x.Title, x.Description, x.Startup }).Must(propertyGroup => propertyGroup.Any(x => x.IsNotNull()));
+            // A mutation must change something: at least one of title, description, startup,
+            // configuration or correlation data has to be given.
+            RuleFor(x => new object[] { x.Title, x.Description, x.Startup, x.Configuration, x.CorrelationData }).Must(propertyGroup => propertyGroup.Any(x => x.IsNotNull()));
 
             // Null means "leave unchanged", but a given value must not be empty.
             RuleFor(x => x.Title).NotEmpty().When(x => x.Title.IsNotNull());
