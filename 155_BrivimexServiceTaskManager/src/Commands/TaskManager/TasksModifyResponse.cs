@@ -7,7 +7,7 @@ namespace Brivimex.Service.TaskManager.Commands.TaskManager
     /// <summary>
     /// This command is used as a response to a TasksModifyArguments.
     /// </summary>
-    [Name("tasks_add")]
+    [Name("tasks_modify")]
     public class TasksModifyResponse : EntityModifications<TaskDto>
     {
         /// <summary>
