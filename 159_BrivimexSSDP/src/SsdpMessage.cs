@@ -48,7 +48,7 @@ namespace Brivimex.SSDP
             set
             {
                 if (value is not null)
-                    Headers[SsdpHeaders.DATE] = value.Value.ToString("r");
+                    Headers[SsdpHeaders.DATE] = (value.Value.Kind == DateTimeKind.Local ? value.Value.ToUniversalTime() : value.Value).ToString("r");
                 else
                     Headers.Remove(SsdpHeaders.DATE);
             }
