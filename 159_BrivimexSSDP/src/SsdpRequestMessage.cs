@@ -48,9 +48,8 @@ namespace Brivimex.SSDP
                 var index = line.IndexOf(":", StringComparison.CurrentCultureIgnoreCase);
                 if (index is -1)
                     continue;
-                // Dictionary.Add throws on a repeated header name, case-insensitively; this is
-                // outside the try, so the exception reaches the caller.
-                request.Headers.Add(line.Substring(0, index), line.Substring(index + 1).Trim());
+                // A repeated header name, case-insensitively, keeps the last value seen.
+                request.Headers[line.Substring(0, index)] = line.Substring(index + 1).Trim();
             }
             return true;
         }
