@@ -61,8 +61,8 @@ namespace Brivimex.SSDP
                 var index = line.IndexOf(":", StringComparison.CurrentCultureIgnoreCase);
                 if (index is -1)
                     continue;
-                // A repeated header name throws outside the try.
-                response.Headers.Add(line.Substring(0, index), line.Substring(index + 1).Trim());
+                // A repeated header name keeps the last value.
+                response.Headers[line.Substring(0, index)] = line.Substring(index + 1).Trim();
             }
             // Everything after the blank line becomes Content.
             response.Content = reader.ReadToEnd();
