@@ -47,6 +47,8 @@ public class SsdpTests
         Assert.True(SsdpRequestMessage.TryParse(request.ToByteArray(), out var again));
         Assert.Equal(request.Headers, again.Headers);
         Assert.False(SsdpRequestMessage.TryParse("NOT A REQUEST\r\n\r\n"u8.ToArray(), out _));
+        Assert.True(SsdpRequestMessage.TryParse("M-SEARCH * HTTP/1.1\r\nST: ssdp:all\r\nst: upnp:rootdevice\r\n\r\n"u8.ToArray(), out var repeated));
+        Assert.Equal(SsdpSearchTarget.RootDevice, repeated.ST);
     }
 
     [Fact]
@@ -60,6 +62,8 @@ public class SsdpTests
         Assert.Equal((HttpStatusCode.OK, "OK", TimeSpan.FromSeconds(1800), "<root/>"), (read.StatusCode, read.StatusDescription, read.CACHE_CONTROL, read.Content.Trim()));
         Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), read.DATE!.Value.ToUniversalTime());
         Assert.False(SsdpResponseMessage.TryParse("HTTP/1.1 abc\r\n\r\n"u8.ToArray(), out _));
+        Assert.True(SsdpResponseMessage.TryParse("HTTP/1.1 200 OK\r\nLOCATION: http://a/1\r\nLocation: http://a/2\r\n\r\n"u8.ToArray(), out var repeated));
+        Assert.Equal("http://a/2", repeated.LOCATION);
     }
 
     [Fact]
