@@ -33,10 +33,13 @@ namespace System.Collections.Concurrent
         {
             ConcurrentQueue<TValue> queue;
             // Buckets are never removed once drained, so later TryDequeue calls skip empty queues.
-            lock (_queuesSync) queue = _queuesByPriority.GetOrAdd(priority, _ => new ConcurrentQueue<TValue>());
-            queue.Enqueue(value);
-            Interlocked.Increment(ref _count);
-            _hasItems.Value = true;
+            lock (_queuesSync)
+            {
+                queue = _queuesByPriority.GetOrAdd(priority, _ => new ConcurrentQueue<TValue>());
+                queue.Enqueue(value);
+                Interlocked.Increment(ref _count);
+                _hasItems.Value = true;
+            }
         }
 
         public void Enqueue((TValue value, TPriority priority) item) => Enqueue(item.value, item.priority);
