@@ -56,7 +56,7 @@ namespace System.Collections.Concurrent
             // updated stays false and false is returned. Counts never go below 0.
             var count = _inner.AddOrUpdate(item, 0, (_, referenceCount) =>
             {
-                updated = true;
+                updated = referenceCount > 0;
                 return Math.Max(0, --referenceCount);
             });
             if (count == 0 && updated)
