@@ -70,10 +70,11 @@ namespace System.Collections.Generic
         }
 
         /// <summary>
-        /// This is a reference hash, so dictionaries Equals calls equal get different hashes, and
-        /// hashing collections will not group them.
+        /// Combines the count and the default-comparer key hashes regardless of order, so
+        /// dictionaries Equals calls equal get the same hash.
         /// </summary>
-        public int GetHashCode(Dictionary<TKey, TValue> obj) => obj.GetHashCode();
+        public int GetHashCode(Dictionary<TKey, TValue> obj)
+            => obj is null ? 0 : obj.Keys.Aggregate(obj.Count, (hash, key) => unchecked(hash + EqualityComparer<TKey>.Default.GetHashCode(key)));
 
         private readonly IEqualityComparer<TValue> _valueComparer;
     }
