@@ -249,7 +249,10 @@ namespace System.Collections.Generic
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static bool IsEmpty<T>(this IEnumerable<T> @this)
-            => @this.GetEnumerator().MoveNext().IsFalse();
+        {
+            using var enumerator = @this.GetEnumerator();
+            return enumerator.MoveNext().IsFalse();
+        }
 
         /// <summary>
         /// Is not empty.
