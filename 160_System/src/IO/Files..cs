@@ -33,7 +33,7 @@ namespace System.IO
                 }
                 catch (DirectoryNotFoundException) { throw; }
                 catch (DriveNotFoundException) { throw; }
-                catch (IOException) { /* file already exists */ }
+                catch (IOException) when (File.Exists(newFilePath)) { /* file already exists */ }
 
                 newFilePath = Path.Combine(path, $"{desiredNameWithoutExtension} ({++count}){desiredNameExtension}");
 
