@@ -86,13 +86,26 @@ namespace System.IO
             return result;
         }
 
+        private Dictionary<string, DateTime> TryPopulateFilesWithLastWriteTime()
+        {
+            try
+            {
+                return PopulateFilesWithLastWriteTime();
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                _logger?.LogWarning(ex, "failed to scan file system at {directoryPath}", DirectoryPath);
+                return null;
+            }
+        }
+
         private async Task Worker(CancellationToken cancellationToken)
         {
             _logger?.LogDebug("started polling file system changes at {directoryPath} with {searchOption} every {interval}", DirectoryPath, SearchOption, PollInterval);
 
-            // The baseline is taken when polling begins, so files already present are never
+            // The baseline is taken from the first successful scan, so files already present are never
             // reported as Created.
-            var filesDetected = PopulateFilesWithLastWriteTime();
+            var filesDetected = TryPopulateFilesWithLastWriteTime();
             while (cancellationToken.IsCancellationRequested.IsFalse())
             {
                 if (await Delay.Wait(PollInterval, cancellationToken).IsFalse())
@@ -101,7 +114,8 @@ namespace System.IO
                 }
 
                 var filesDetectedOld = filesDetected;
-                filesDetected = PopulateFilesWithLastWriteTime();
+                filesDetected = TryPopulateFilesWithLastWriteTime() ?? filesDetectedOld;
+                if (filesDetectedOld == null) continue;
 
                 var changes = new List<FileSystemChangesEventArgs.FileSystemChange>();
                 foreach (var pair in filesDetectedOld)
