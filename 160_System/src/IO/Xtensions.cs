@@ -10,6 +10,7 @@ namespace System.IO
         public static T ReadStruct<T>(this BinaryReader @this) where T : struct
         {
             var rawData = @this.ReadBytes(Marshal.SizeOf<T>());
+            if (rawData.Length < Marshal.SizeOf<T>()) throw new EndOfStreamException();
             // Pinning keeps the array from moving while its address is read. The handle is freed
             // on dispose.
             using (var unsafeData = GCHandle.Alloc(rawData, GCHandleType.Pinned).AsDisposable(onDisposing: x => x.Free()))
