@@ -21,12 +21,12 @@ namespace System.Json.Serialization
                                      IEnumerable enumerable = null;
                                      switch (member.MemberType) {
                                        case MemberTypes.Property:
-                                         // The member is looked up by name on the runtime type of
-                                         // the instance, not on the declared type.
-                                         enumerable = instance.GetType().GetProperty(member.Name).GetValue(instance, null) as IEnumerable;
+                                         // The value is read through the member that the contract
+                                         // was created for.
+                                         enumerable = ((PropertyInfo)member).GetValue(instance, null) as IEnumerable;
                                          break;
                                        case MemberTypes.Field:
-                                         enumerable = instance.GetType().GetField(member.Name).GetValue(instance) as IEnumerable;
+                                         enumerable = ((FieldInfo)member).GetValue(instance) as IEnumerable;
                                          break;
                                      }
 
