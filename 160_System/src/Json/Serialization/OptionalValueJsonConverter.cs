@@ -38,6 +38,8 @@ namespace System.Json.Serialization
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             var containedValueType = objectType.GetGenericArguments().First();
+            if (reader.TokenType == JsonToken.Null)
+                return Activator.CreateInstance(objectType);
             // The payload is read as the contained type, so any converters registered for T apply
             // to it.
             var actualValue = serializer.Deserialize(reader, containedValueType);
