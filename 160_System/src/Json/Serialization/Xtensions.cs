@@ -44,8 +44,8 @@ namespace System.Json.Serialization
     public static JToken FromJson(this TextReader @this)
     {
       using var reader = new JsonTextReader(@this.CheckIsNotNull());
-      // Deserializing to object with no target type returns a JToken.
-      return Json.SerializerDefault.Deserialize(reader) as JToken;
+      // Deserializing to JToken keeps primitive roots as JValue.
+      return Json.SerializerDefault.Deserialize<JToken>(reader);
     }
 
     public static JToken FromJson(this string @this)
@@ -231,9 +231,9 @@ namespace System.Json.Serialization
       using var reader = new JsonTextReader(@this);
       while (reader.Read())
       {
-        // Stops at the first token whose path equals path exactly, e.g. "a.b[0]"; an empty path
+        // Stops at the first value token whose path equals path exactly, e.g. "a.b[0]"; an empty path
         // matches the root value.
-        if (reader.Path == path && reader.TokenType != JsonToken.Comment)
+        if (reader.Path == path && reader.TokenType != JsonToken.Comment && reader.TokenType != JsonToken.PropertyName)
         {
           return Json.SerializerDefault.Deserialize(reader, type);
         }
@@ -378,7 +378,7 @@ namespace System.Json.Serialization
 
     public static void ToJsonString<T>(this T @this, TextWriter writer, bool indented = false)
     {
-      using var reader = new JsonTextWriter(writer);
+      using var reader = new JsonTextWriter(writer) { CloseOutput = false };
       var settings = indented ? Json.SerializerIndented : Json.SerializerDefault;
       // Goes straight to the TextWriter; nothing ever writes to the JsonTextWriter above.
       settings.Serialize(writer, @this);
@@ -416,8 +416,8 @@ namespace System.Json.Serialization
       using var output = new MemoryStream();
       using var sw = new StreamWriter(output, new UTF8Encoding(false));
       @this.ToJsonString(sw, false);
-      // ToArray is read before the StreamWriter is disposed and is never flushed, so trailing
-      // buffered bytes may be missing.
+      // ToJsonString leaves the writer open, so its buffered bytes are flushed before ToArray.
+      sw.Flush();
       return output.ToArray();
     }
 
