@@ -179,7 +179,7 @@ namespace System
             }
         }
 
-        public bool HasValue(CultureInfo culture = null) => HasValue(culture?.TwoLetterISOLanguageName);
+        public bool HasValue(CultureInfo culture = null) => HasValue((culture ?? CultureInfo.CurrentUICulture).TwoLetterISOLanguageName);
 
         /// <summary>
         /// Formats each language's text with the same arguments and keeps the language keys
