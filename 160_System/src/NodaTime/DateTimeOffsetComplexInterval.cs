@@ -145,7 +145,7 @@ namespace NodaTime
 
     /// <summary>
     /// Relative text is an ISO period plus optional "/O&lt;offset&gt;" and "/Z&lt;zone&gt;" parts,
-    /// e.g. "P3D/O1/Z+02". A zero offset or zone is omitted.
+    /// e.g. "P3D/O1/Z+02". A zero offset is omitted; a zero zone is written as an empty "/Z" part.
     /// </summary>
     public override string ToString()
     {
@@ -167,8 +167,7 @@ namespace NodaTime
       var result = builder.Build().ToString();
       if (_offsetInUnits != 0)
         result += $"/O{_offsetInUnits}";
-      if (_zoneOffset != Offset.Zero)
-        result += $"/Z{_zoneOffset}";
+      result += _zoneOffset != Offset.Zero ? $"/Z{_zoneOffset}" : "/Z";
       return result;
     }
 
@@ -182,8 +181,7 @@ namespace NodaTime
       var unit = TimeUnitType.Undefined;
       var count = 0;
       var offset = 0;
-      // Without a "/Z" part the current local offset is used, so a zero zone written by ToString
-      // (which omits it) reads back as the local offset, not as zero.
+      // Without a "/Z" part the current local offset is used.
       var zone = SystemClock.Instance.GetCurrentZoneOffset();
 
       var attributes = value.Split("/", StringSplitOptions.None);
@@ -232,9 +230,8 @@ namespace NodaTime
         }
         else if(attr.StartsWith("O"))
         {
-          // NumberStyles.None rejects a sign, so a negative offset written by ToString does not
-          // parse back.
-          offset = attr.Substring(1).ToInt(NumberStyles.None);
+          // A leading sign is accepted, so a negative offset written by ToString parses back.
+          offset = int.Parse(attr.Substring(1), NumberStyles.AllowLeadingSign);
         }
         else if(attr.StartsWith("Z"))
         {
