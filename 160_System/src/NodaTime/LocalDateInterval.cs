@@ -178,7 +178,10 @@ namespace NodaTime
                 ? End.Value - Start.Value
                 : default;
 
-        public Duration? Duration => Period?.ToDuration();
+        public Duration? Duration =>
+            (HasStart && HasEnd)
+                ? Period.Between(Start.Value, End.Value, PeriodUnits.Days).ToDuration()
+                : default(Duration?);
 
         public void Deconstruct(out LocalDate? start, out LocalDate? end)
         {
