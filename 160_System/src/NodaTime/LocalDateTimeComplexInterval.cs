@@ -293,9 +293,9 @@ namespace NodaTime
                 }
                 else if (segment.StartsWith("O"))
                 {
-                    // NumberStyles.None rejects signs, so offsets parsed from text are never
-                    // negative.
-                    offsetInUnits = segment.Substring(1).ToInt(NumberStyles.None);
+                    // A leading sign is accepted, so offsets written by ToString, including
+                    // negative ones, are read back.
+                    offsetInUnits = int.Parse(segment.Substring(1), NumberStyles.AllowLeadingSign);
                 }
 
             return new LocalDateTimeComplexInterval(unit, count, offsetInUnits);
