@@ -168,8 +168,8 @@ namespace NodaTime
             // included.
             if (this.Contains(value)) return value;
             else if (value.Contains(this)) return this;
-            else if (value.Contains(this.StartResolved)) return new LocalDateTimeInterval(this.Start, value.End);
-            else if (value.Contains(this.EndResolved)) return new LocalDateTimeInterval(value.Start, this.End);
+            else if (value.Contains(this.StartResolved) && this.StartResolved < value.EndResolved) return new LocalDateTimeInterval(this.Start, value.End);
+            else if (value.Contains(this.EndResolved) && value.StartResolved < this.EndResolved) return new LocalDateTimeInterval(value.Start, this.End);
             else return null;
         }
 
@@ -187,10 +187,10 @@ namespace NodaTime
         public Period Period => this.HasStart && this.HasEnd ? this.End.Value - this.Start.Value : null;
 
         /// <summary>
-        /// Converts the <see cref="Period"/> to a <see cref="Duration"/> or <see langword="null"/> when there was no start or end.
+        /// Gets the <see cref="Duration"/> between start and end or <see langword="null"/> when there was no start or end.
         /// </summary>
         /// <returns>The <see cref="Duration"/> or <see langword="null"/> when duration cannot be calculated.</returns>
-        public Duration? Duration => this.Period?.ToDuration();
+        public Duration? Duration => this.HasStart && this.HasEnd ? NodaTime.Period.Between(this.Start.Value, this.End.Value, PeriodUnits.AllTimeUnits).ToDuration() : (NodaTime.Duration?)null;
 
         /// <summary>
         /// Deconstructs the tuple.
