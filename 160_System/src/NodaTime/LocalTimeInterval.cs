@@ -160,8 +160,8 @@ namespace NodaTime
             // When one interval encloses the other, the inner one is the intersection.
             if (this.Contains(value)) return value;
             else if (value.Contains(this)) return this;
-            else if (value.Contains(this.Start ?? LocalTime.MinValue)) return new LocalTimeInterval(this.Start, value.End);
-            else if (value.Contains(this.End ?? LocalTime.MaxValue)) return new LocalTimeInterval(value.Start, this.End);
+            else if (value.Contains(this.Start ?? LocalTime.MinValue) && CompareEnd(value.End, this.Start ?? LocalTime.MinValue) > 0) return new LocalTimeInterval(this.Start, value.End);
+            else if (value.Contains(this.End ?? LocalTime.MaxValue) && Nullable.Compare(value.Start, this.End ?? LocalTime.MaxValue) < 0) return new LocalTimeInterval(value.Start, this.End);
             else return null;
         }
 
