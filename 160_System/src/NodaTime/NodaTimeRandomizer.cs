@@ -116,8 +116,8 @@ namespace NodaTime
     public static LocalTimeInterval NextLocalTimeInterval(LocalTimeInterval? bounds = null, int openStartProbabilityPercentage = 10, int openEndProbabilityPercentage = 10)
     {
       var start = RandomizerNullable.StructMaybeNull(() => NextLocalTime(bounds), openStartProbabilityPercentage);
-      // An open start leaves the end bounded only by the outer end.
-      var endBounds = new LocalTimeInterval(start, bounds?.End);
+      // An open start falls back to the outer bound for the end.
+      var endBounds = new LocalTimeInterval(start ?? bounds?.Start, bounds?.End);
       var end = RandomizerNullable.StructMaybeNull(() => NextLocalTime(endBounds), openEndProbabilityPercentage);
       return new LocalTimeInterval(start, end);
     }
@@ -125,7 +125,7 @@ namespace NodaTime
     public static LocalDateTimeInterval NextLocalDateTimeInterval(LocalDateTimeInterval? bounds = null, int openStartProbabilityPercentage = 10, int openEndProbabilityPercentage = 10)
     {
       var start = RandomizerNullable.StructMaybeNull(() => NextLocalDateTime(bounds), openStartProbabilityPercentage);
-      var endBounds = new LocalDateTimeInterval(start, bounds?.End);
+      var endBounds = new LocalDateTimeInterval(start ?? bounds?.Start, bounds?.End);
       var end = RandomizerNullable.StructMaybeNull(() => NextLocalDateTime(endBounds), openEndProbabilityPercentage);
       return new LocalDateTimeInterval(start, end);
     }
