@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace System
 {
 	public class ObservableAction :
@@ -12,7 +14,7 @@ namespace System
 		/// </summary>
 		public void Invoke()
 		{
-			foreach (var subscriber in _invocationList)
+			foreach (var subscriber in _invocationList.ToArray())
 				subscriber.Invoke();
 		}
 
