@@ -62,10 +62,9 @@ namespace System
 
 		public override bool Equals(object obj) => obj is OptionalValue<T> optional && Equals(optional);
 		/// <summary>
-		/// Equality goes through comparison, so T must be comparable by the default comparer or
-		/// this throws for defined values.
+		/// Equality uses the default equality comparer for T; all undefined values are equal.
 		/// </summary>
-		public bool Equals(OptionalValue<T> other) => CompareTo(other) is 0;
+		public bool Equals(OptionalValue<T> other) => OptionalValue.Equals(this, other);
 
 		public int CompareTo(OptionalValue<T> other) => OptionalValue.Compare(this, other);
 		
