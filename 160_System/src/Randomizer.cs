@@ -97,6 +97,6 @@ namespace System
 		/// </summary>
 		public static bool AtProbability(int probabilityPercentage) => probabilityPercentage.CheckIsGreaterThenOrEqualTo(0).CheckIsLessThenOrEqualTo(100) > NextInt(0, 100);
 
-		public static readonly Random Instance = new Random();
+		public static readonly Random Instance = Random.Shared;
 	}
 }
