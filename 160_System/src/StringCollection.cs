@@ -47,9 +47,9 @@ namespace System
 
         public StringCollection(StringCollection other)
         {
-            // Copies the set so the new value is independent. Reading `other._inner` when `other`
-            // is default passes null to the HashSet constructor.
-            _inner = new HashSet<string>(other._inner);
+            // Copies the set so the new value is independent. A default `other` gives an empty
+            // set.
+            _inner = other._inner is not null ? new HashSet<string>(other._inner) : new HashSet<string>();
         }
 
         public StringCollection(string value)
