@@ -9,6 +9,8 @@ namespace System.System.Math
         /// </summary>
         public static int GreatestCommonDivisor(int a, int b)
         {
+            if (a < 0) a = -a;
+            if (b < 0) b = -b;
             while (true)
             {
                 if (a == 0) return b;
@@ -22,9 +24,9 @@ namespace System.System.Math
 
         public static int LeastCommonMultiple(int a, int b)
         {
-            // a * b is computed before the division, so it can overflow int, and two zeros divide
-            // by zero. lcm(4, 6) = 24 / 2 = 12.
-            return a * b / GreatestCommonDivisor(a, b);
+            // a is divided by the gcd before multiplying by b, so no larger intermediate product is
+            // formed, and two zeros divide by zero. lcm(4, 6) = 4 / 2 * 6 = 12.
+            return a / GreatestCommonDivisor(a, b) * b;
         }
     }
 }
