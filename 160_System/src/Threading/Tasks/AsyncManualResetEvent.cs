@@ -48,8 +48,8 @@ namespace System.Threading.Tasks
         }
 
         /// <summary>
-        /// Returns true when the event is set, and also when the timeout elapses, since WhenAny
-        /// does not throw. False comes only from a canceled wait with the event still unset.
+        /// Returns true when the event is set, and false when the timeout elapses or the wait
+        /// is canceled with the event still unset.
         /// </summary>
         public async Task<bool> TryWait(TimeSpan? timeout = default, CancellationToken cancellationToken = default)
         {
@@ -73,7 +73,7 @@ namespace System.Threading.Tasks
                 return task.IsCompleted;
             }
 
-            return true;
+            return task.IsCompleted;
         }
     }
 }
