@@ -6,12 +6,14 @@ namespace System.Threading.Tasks
         /// Each async flow that holds the lock sees a fresh semaphore, so nested WithLock calls
         /// from the same flow enter at once while other flows wait on the original.
         /// </summary>
-        private readonly AsyncLocal<SemaphoreSlim> _semaphore = new AsyncLocal<SemaphoreSlim> { Value = new SemaphoreSlim(1) };
+        private readonly AsyncLocal<SemaphoreSlim> _semaphore = new AsyncLocal<SemaphoreSlim>();
+
+        private readonly SemaphoreSlim _root = new SemaphoreSlim(1);
 
         /// <returns>whether acquired</returns>
         public async Task<bool> WithLock(Func<Task> block, TimeSpan? timeout = default, CancellationToken cancellationToken = default)
         {
-            var current = _semaphore.Value!;
+            var current = _semaphore.Value ?? _root;
 
             bool acquired = await current.WaitAsync(timeout ?? Timeout.InfiniteTimeSpan, cancellationToken).ConfigureAwait(false);
 
