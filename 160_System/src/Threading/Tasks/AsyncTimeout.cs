@@ -15,7 +15,7 @@ namespace System.Threading.Tasks
         {
             Interval = interval;
 
-            Task.Run(() => Countdown(cancellationToken), cancellationToken);
+            Task.Run(() => Countdown(cancellationToken));
         }
 
         public static AsyncTimeout StartNew(TimeSpan interval, CancellationToken cancellationToken = default)
@@ -61,6 +61,8 @@ namespace System.Threading.Tasks
                     interval = Interval - stopwatch.Elapsed;
                 }
             }
+
+            _timeoutTaskCompletionSource.TrySetCanceled(linkedCancellationTokenSource.Token);
         }
     }
 }
