@@ -588,11 +588,17 @@ namespace System
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static DateTimeOffset ToUnixEpochMinIfDefault(this DateTimeOffset @this)
-      => @this == default ? new DateTimeOffset(0L, TimeZoneInfo.Local.BaseUtcOffset) : @this;
+      => @this == default ? LocalUnixEpochMin() : @this;
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static DateTimeOffset ToUnixEpochMinIfDefault(this DateTimeOffset? @this)
-      => @this.IsNull() || @this.Value == default ? new DateTimeOffset(0L, TimeZoneInfo.Local.BaseUtcOffset) : @this.Value;
+      => @this.IsNull() || @this.Value == default ? LocalUnixEpochMin() : @this.Value;
+
+    private static DateTimeOffset LocalUnixEpochMin()
+    {
+      var offset = TimeZoneInfo.Local.BaseUtcOffset;
+      return offset > TimeSpan.Zero ? DateTimeOffset.MinValue.ToOffset(offset) : new DateTimeOffset(0L, offset);
+    }
 
     /// <summary>
     /// The exact formats are tried first, with the invariant culture. Strings without an offset are
@@ -876,7 +882,7 @@ namespace System
     /// <summary>
     /// The long is reinterpreted as ulong, so the check is on the raw 64-bit pattern.
     /// </summary>
-    public static bool IsPowerOfTwo(this long @this) => @this.ToULong().IsPowerOfTwo();
+    public static bool IsPowerOfTwo(this long @this) => unchecked((ulong) @this).IsPowerOfTwo();
     public static bool IsPowerOfTwo(this ulong @this) => @this != 0 && ((@this & (@this - 1)) == 0);
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -965,10 +971,9 @@ namespace System
     {
       if (@this.IsEmpty) return @this;
 
-      // A zeroed stack buffer of the same length is copied over the span. The same span is
-      // returned so calls can be chained. An empty span returns at once.
-      Span<byte> zeroArray = stackalloc byte[@this.Length];
-      zeroArray.CopyTo(@this);
+      // The span is cleared in place. The same span is returned so calls can be chained. An
+      // empty span returns at once.
+      @this.Clear();
 
       return @this;
     }
@@ -1058,13 +1063,13 @@ namespace System
         return false;
       }
       
-      // A masked value of 128..255 is passed on to the byte-to-sbyte conversion below.
-      result = (longVal & 0xFF).ToSByte();
+      // A masked value of 128..255 wraps to a negative sbyte.
+      result = unchecked((sbyte) (longVal & 0xFF));
       return true;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static sbyte ToSByte(this string @this, NumberStyles style = NumberStyles.None) => ((@this.ToULong(style)) & 0xFF).ToSByte();
+    public static sbyte ToSByte(this string @this, NumberStyles style = NumberStyles.None) => unchecked((sbyte) ((@this.ToULong(style)) & 0xFF));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static bool TryToByte(this string @this, out byte result, NumberStyles style = NumberStyles.None)
@@ -1091,12 +1096,12 @@ namespace System
         return false;
       }
       
-      result = (longVal & 0xFFFF).ToShort();
+      result = unchecked((short) (longVal & 0xFFFF));
       return true;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static short ToShort(this string @this, NumberStyles style = NumberStyles.None) => ((@this.ToULong(style)) & 0xFFFF).ToShort();
+    public static short ToShort(this string @this, NumberStyles style = NumberStyles.None) => unchecked((short) ((@this.ToULong(style)) & 0xFFFF));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static bool TryToUShort(this string @this, out ushort result, NumberStyles style = NumberStyles.None)
@@ -1124,12 +1129,12 @@ namespace System
       }
 
       // This is a bit reinterpretation of the low 32 bits. "4294967295" gives -1.
-      result = (longVal & 0xFFFFFFFF).ToInt();
+      result = unchecked((int) (longVal & 0xFFFFFFFF));
       return true;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static int ToInt(this string @this, NumberStyles style = NumberStyles.None) => ((@this.ToULong(style)) & 0xFFFFFFFF).ToInt();
+    public static int ToInt(this string @this, NumberStyles style = NumberStyles.None) => unchecked((int) ((@this.ToULong(style)) & 0xFFFFFFFF));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static bool TryToUInt(this string @this, out uint result, NumberStyles style = NumberStyles.None)
@@ -1289,8 +1294,8 @@ namespace System
     {
       if (@this.IsNullOrWhitespace()) return @this;
       
-      var index = @this.IndexOf(value);
-      return index != -1 ? @this.Substring(startIndex, index) : @this;
+      var index = @this.IndexOf(value, startIndex);
+      return index != -1 ? @this.Substring(startIndex, index - startIndex) : @this;
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
