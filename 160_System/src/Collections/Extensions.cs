@@ -15,11 +15,10 @@ namespace System.Collections
         //
         public static bool IsEmpty(this IEnumerable @this)
         {
-            // Only the first element is requested, but the enumerator is never disposed, and a
-            // lazy source runs up to its first item.
-            return @this.GetEnumerator()
-                        .MoveNext()
-                       .IsFalse();
+            // Only the first element is requested, so a lazy source runs up to its first item.
+            var enumerator = @this.GetEnumerator();
+            using (enumerator as IDisposable)
+                return enumerator.MoveNext().IsFalse();
         }
         
         public static bool IsNotEmpty(this IEnumerable @this)
