@@ -13,7 +13,7 @@ namespace System
 		/// </summary>
 		public void Invoke(TArg0 arg0, TArg1 arg1, TArg2 arg2, TArg3 arg3)
 		{
-			foreach (var subscriber in _invocationList)
+			foreach (var subscriber in _invocationList.ToArray())
 				subscriber.Invoke(arg0, arg1, arg2, arg3);
 		}
 
