@@ -37,6 +37,24 @@ public class JsonConverterTests
     [Fact]
     public void NullDateReadsIntoNullable()
         => Assert.Null("{\"Day\":null}".FromJson<Stamped>().Day);
+
+    [Fact]
+    public void EmptyOptionalWritesNullAndReadsBackEmpty()
+    {
+        var values = new List<OptionalValue<int>> { 5, OptionalValue<int>.Undefined };
+
+        var json = values.ToJsonString();
+
+        Assert.Equal("[5,null]", json);
+        Assert.Equal(values, json.FromJson<List<OptionalValue<int>>>());
+    }
+
+    [Fact]
+    public void PrimitiveRootsAndPropertyPathsRead()
+    {
+        Assert.Equal("text", (string)"\"text\"".FromJson());
+        Assert.Equal(5, "{\"a\":{\"b\":5}}".FromJson<int>("a.b"));
+    }
 }
 
 public class HexTests
