@@ -28,9 +28,7 @@ public class MifareBrivimexKeys : IEquatable<MifareBrivimexKeys>, ICloneable
         // equal.
         return
             Equals(MasterKey, other.MasterKey) &&
-            (ReferenceEquals(KeysToSectors0To15, other.KeysToSectors0To15) ||
-             (KeysToSectors0To15 != null && other.KeysToSectors0To15 != null &&
-              KeysToSectors0To15.SequenceEqual(other.KeysToSectors0To15)));
+            Enumerator.SequenceEqual(KeysToSectors0To15, other.KeysToSectors0To15);
     }
 
     public override bool Equals(object obj) => (obj is MifareBrivimexKeys item) && Equals(item);

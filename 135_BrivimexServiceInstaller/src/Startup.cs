@@ -33,9 +33,7 @@ namespace Brivimex.Service.Installer
             // unequal.
             return
                 this.Target == other.Target
-                && (Object.ReferenceEquals(this.Arguments, other.Arguments)
-                    || (this.Arguments.IsNotNull() && other.Arguments.IsNotNull()
-                        && this.Arguments.SequenceEqual(other.Arguments)))
+                && Enumerator.SequenceEqual(this.Arguments, other.Arguments)
                 && this.ExecuteInSandbox == other.ExecuteInSandbox;
         }
 

@@ -1,5 +1,3 @@
-using System.Linq;
-
 namespace System
 {
 	public class ObservableAction :

@@ -42,8 +42,7 @@ namespace Brivimex.Event.Verbalized
             return !other.IsNull() &&
                 Equals(Title, other.Title) &&
                 Equals(Description, other.Description) &&
-                (ReferenceEquals(Items, other.Items) ||
-                 (Items != null && other.Items != null && Items.SequenceEqual(other.Items)));
+                Enumerator.SequenceEqual(Items, other.Items);
         }
 
         public override bool Equals(object obj) => obj is EventData other && Equals(other);
