@@ -12,42 +12,6 @@ using Brivimex.Segment.Service.Storage.SubjectType.Events;
 
 namespace Brivimex.Segment.Service.Storage
 {
-    internal class StorageSubjectServiceClientFactory : global::System.IFactory<IStorageSubjectServiceClient>,
-        IEndpointFactory
-        <IStorageSubjectServiceClient>
-    {
-        private readonly IServiceProvider _serviceProvider;
-        private readonly IServiceContext _context;
-
-        public StorageSubjectServiceClientFactory(IServiceProvider serviceProvider, IServiceContext context)
-        {
-            _serviceProvider = serviceProvider;
-            _context = context;
-        }
-
-        public async Task<IStorageSubjectServiceClient> Create(string node, string name, string details)
-        {
-            // Only node is forwarded to the client; name and details are accepted for the
-            // IEndpointFactory signature but are not used.
-            var result =
-                new StorageSubjectServiceClient(_context, node,
-                    _serviceProvider.GetService<ILogger<StorageSubjectServiceClient>>());
-            // Initialize is awaited before the client is returned, so callers never receive an
-            // endpoint that has not been initialized.
-            await ((Endpoint) result).Initialize();
-            return result;
-        }
-
-        public IStorageSubjectServiceClient Create()
-        {
-            // The parameterless Create targets the node of the current service's own signature.
-            var client = new StorageSubjectServiceClient(_context, _context.ServiceSignature.Node,
-                _serviceProvider.GetService<ILogger<StorageSubjectServiceClient>>());
-            ((Endpoint) client).Initialize().GetAwaiter().GetResult();
-            return client;
-        }
-    }
-
     /// <summary>
     /// Remote client for the "subject_type_manager" endpoint. Each operation is sent as a command
     /// over the bus and the reply payload is converted into an MqttResult.
@@ -238,38 +202,6 @@ namespace Brivimex.Segment.Service.Storage
             var args = new SubjectTypesOrderSetArguments(subjectTypesIds);
             return await base.Command(args, parameters)
                 .AsMqttResult(delivery => delivery.GetPayload<SubjectTypesOrderSetResponse>().Items.EmptyIfNull());
-        }
-    }
-
-    internal class StorageSubjectTypeServiceClientFactory : global::System.IFactory<IStorageSubjectTypeServiceClient>,
-        IEndpointFactory<IStorageSubjectTypeServiceClient>
-    {
-        private readonly IServiceProvider _serviceProvider;
-        private readonly IServiceContext _context;
-
-        public StorageSubjectTypeServiceClientFactory(IServiceProvider serviceProvider, IServiceContext context)
-        {
-            _serviceProvider = serviceProvider;
-            _context = context;
-        }
-
-        public async Task<IStorageSubjectTypeServiceClient> Create(string node, string name, string details)
-        {
-            // Same contract as the other factory: only node is used, and Initialize completes
-            // before the client is returned.
-            var result =
-                new StorageSubjectTypeServiceClient(_context, node,
-                    _serviceProvider.GetService<ILogger<StorageSubjectTypeServiceClient>>());
-            await ((Endpoint) result).Initialize();
-            return result;
-        }
-
-        public IStorageSubjectTypeServiceClient Create()
-        {
-            var client = new StorageSubjectTypeServiceClient(_context, _context.ServiceSignature.Node,
-                _serviceProvider.GetService<ILogger<StorageSubjectTypeServiceClient>>());
-            ((Endpoint) client).Initialize().GetAwaiter().GetResult();
-            return client;
         }
     }
 }
