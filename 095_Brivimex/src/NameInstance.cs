@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Json.Serialization;
 
 using Newtonsoft.Json;
@@ -71,7 +70,7 @@ namespace Brivimex
     {
       // Blank input yields the default value, whose Name is null.
       if(value.IsNullOrWhitespace()) return default;
-      ((IList<string>)value.Split(Separator)).Deconstruct(out var name, out var instanceID, out _);
+      value.Split(Separator).Deconstruct(out var name, out var instanceID, out _);
       // Only the first two parts are used: "door:12:x" gives name "door" and instance "12". Empty
       // parts become null, so "door:" has no instance.
       return new NameInstance(name.NullIfEmpty(),

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Json.Serialization;
 
 using Newtonsoft.Json;
@@ -87,7 +86,7 @@ namespace Brivimex
     {
       // Blank input yields the default value, whose Type is null, the only way a null Type arises.
       if(value.IsNullOrWhitespace()) return default;
-      ((IList<string>)value.Split(Separator)).Deconstruct(out var name, out var instanceID, out _);
+      value.Split(Separator).Deconstruct(out var name, out var instanceID, out _);
       // Only the first two parts are used: "a:b:c" gives type "a" and class "b". An empty type
       // part is passed as null and so rejected by the constructor; a leading ":" fails.
       return new TypeClass(name.NullIfEmpty(), instanceID.NullIfEmpty());

@@ -48,7 +48,7 @@ namespace Brivimex.AccessControl
         }
 
         public IdentifierCode(byte[] value)
-            : this(value.IsNotNull() ? (ReadOnlySpan<byte>)value.AsSpan() : ReadOnlySpan<byte>.Empty)
+            : this(value.IsNotNull() ? value.AsSpan() : ReadOnlySpan<byte>.Empty)
         {
         }
 
@@ -138,7 +138,7 @@ namespace Brivimex.AccessControl
 
         public bool Equals(ReadOnlySpan<byte> other) => (IsEmpty && other.IsZeroMemory()) || Data.SequenceEqual(new IdentifierCode(other).Data);
 
-        public bool Equals(byte[] other) => _data == other || other.IsNotNull() && Equals((ReadOnlySpan<byte>)other.AsSpan());
+        public bool Equals(byte[] other) => _data == other || other.IsNotNull() && Equals(other.AsSpan());
 
         /// <summary>
         /// Null or whitespace text equals an empty code.
@@ -212,7 +212,7 @@ namespace Brivimex.AccessControl
             if (_data.IsNull()) return -1;
             if (other.IsNull()) return 1;
 
-            return CompareTo((ReadOnlySpan<byte>)other.AsSpan());
+            return CompareTo(other.AsSpan());
         }
 
         public int CompareTo(string other) => CompareTo(other != null ? other.HexToByteArray() : null);

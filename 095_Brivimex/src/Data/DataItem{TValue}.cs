@@ -31,11 +31,11 @@ namespace Brivimex.Data
             // Deserializes lazily on first read and caches the result.
             get => _value.HasValue
                 ? _value
-                : _value = (OptionalValue<TValue>)ValueRaw.FromJson<TValue>();
+                : _value = ValueRaw.FromJson<TValue>();
             set
             {
-                _value = (OptionalValue<TValue>)value;
-                var json = (_value = (OptionalValue<TValue>)value).ToJson();
+                _value = value;
+                var json = (_value = value).ToJson();
                 // A value that serializes to JSON null is stored as a null ValueRaw; this
                 // assignment runs the override, which clears the cache just set, so the next read
                 // deserializes again.
