@@ -86,20 +86,19 @@ namespace Brivimex
     {
       // Blank input yields the default value, whose Type is null, the only way a null Type arises.
       if(value.IsNullOrWhitespace()) return default;
-      value.Split(Separator).Deconstruct(out var name, out var instanceID, out _);
+      value.Split(Separator).Deconstruct(out var type, out var @class, out _);
       // Only the first two parts are used: "a:b:c" gives type "a" and class "b". An empty type
       // part is passed as null and so rejected by the constructor; a leading ":" fails.
-      return new TypeClass(name.NullIfEmpty(), instanceID.NullIfEmpty());
+      return new TypeClass(type.NullIfEmpty(), @class.NullIfEmpty());
     }
 
     /// <summary>Deconstructor.</summary>
-    /// <param name="schema">Category type value.</param>
-    /// <param name="name">Category class value.</param>
-    public void Deconstruct(out string? schema, out string? name)
+    /// <param name="type">Category type value.</param>
+    /// <param name="class">Category class value.</param>
+    public void Deconstruct(out string? type, out string? @class)
     {
-      // The out names are schema and name, but they carry Type and Class.
-      schema = Type;
-      name = Class;
+      type = Type;
+      @class = Class;
     }
 
     /// <inheritdoc/>
