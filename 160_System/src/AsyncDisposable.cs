@@ -28,7 +28,7 @@ namespace System
             {
                 // Cancelled before the callbacks run, so work tied to this token stops before
                 // cleanup starts.
-                _disposingСancellationTokenSource.Cancel();
+                _disposingCancellationTokenSource.Cancel();
 
                 await OnDisposeAsync.InvokeAsync(false);
                 await DisposeAsyncCore();

@@ -10,7 +10,7 @@ namespace System
     public struct DateTimeOffsetInterval
         : IEquatable<DateTimeOffsetInterval>, IComparable<DateTimeOffsetInterval>, IComparable
     {
-        #region Сonvert
+        #region Convert
 
         /// <summary>
         /// Conversion from text goes through Parse, so a malformed string throws

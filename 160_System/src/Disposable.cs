@@ -10,13 +10,13 @@ namespace System
         /// The token is taken from the source once, at construction, so it stays readable after the
         /// source itself has been disposed.
         /// </summary>
-        protected Disposable() : base() { DisposingCancellationToken = _disposingСancellationTokenSource.Token; }
+        protected Disposable() : base() { DisposingCancellationToken = _disposingCancellationTokenSource.Token; }
 
         private readonly Object _disposeSync = new Object();
 
         protected bool _isDisposing;
 
-        protected readonly CancellationTokenSource _disposingСancellationTokenSource = new CancellationTokenSource();
+        protected readonly CancellationTokenSource _disposingCancellationTokenSource = new CancellationTokenSource();
         public CancellationToken DisposingCancellationToken { get; }
 
         public bool IsDisposed { get; private set; }
@@ -37,7 +37,7 @@ namespace System
                 {
                     // The token is cancelled before the cleanup runs, so work observing
                     // DisposingCancellationToken can stop before resources are released.
-                    _disposingСancellationTokenSource.Cancel();
+                    _disposingCancellationTokenSource.Cancel();
 
                     OnDispose?.Invoke();
 
@@ -46,7 +46,7 @@ namespace System
                     // anything.
                     Dispose(true);
 
-                    _disposingСancellationTokenSource.Dispose();
+                    _disposingCancellationTokenSource.Dispose();
 
                     IsDisposed = true;
                 }
