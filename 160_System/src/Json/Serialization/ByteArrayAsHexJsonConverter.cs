@@ -11,7 +11,7 @@ namespace System.Json.Serialization
     /// The token value must be a string holding hex digits.
     /// </summary>
     public override byte[] ReadJson(JsonReader reader, Type objectType, byte[] existingValue, bool hasExistingValue, JsonSerializer serializer) =>
-      ((object)reader.Value).As<String>().HexToByteArray();
+      reader.Value.As<String>().HexToByteArray();
 
     public override void WriteJson(JsonWriter writer, byte[] value, JsonSerializer serializer)
     {

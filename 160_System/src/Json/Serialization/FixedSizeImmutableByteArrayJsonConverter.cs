@@ -32,7 +32,7 @@ namespace System.Json.Serialization
     }
 
     public override Object ReadJson(JsonReader reader, Type objectType, Object existingValue, JsonSerializer serializer) =>
-      _reflectionCache.GetOrAdd(objectType, _ => new TypeInformation(objectType)).CreateInstance(((Object)reader.Value).As<String>());
+      _reflectionCache.GetOrAdd(objectType, _ => new TypeInformation(objectType)).CreateInstance(reader.Value.As<String>());
 
     /// <summary>
     /// The output depends on ToString of the value returning the same hex text the string
