@@ -1,10 +1,12 @@
-using System.Json.Serialization;
-using Newtonsoft.Json;
+using System.Threading.Tasks;
 
 namespace Brivimex.Bus.Mqtt
 {
     /// <summary>
-    /// Handler invoked with the receiving client and the parsed delivery.
+    /// Callback for MQTT delivery
     /// </summary>
-    public delegate System.Threading.Tasks.Task MqttDeliveryCallback(MQTTnet.IMqttClient client, MqttDelivery delivery);
+    /// <param name="sender"></param>
+    /// <param name="delivery"></param>
+    /// <returns></returns>
+    public delegate Task MqttDeliveryCallback(IMqttClient sender, MqttDelivery delivery);
 }
