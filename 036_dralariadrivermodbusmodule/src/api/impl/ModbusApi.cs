@@ -1,163 +1,213 @@
-using System;
-using System.Threading;
-using System.Threading.Tasks;
-using System.Linq;
-using System.Collections.Concurrent;
-using System.IO.Ports;
-using Microsoft.Extensions.Logging;
 using NModbus;
-using dralaria.driver.modbus.module.interfaces.units;
-using dralaria.driver.modbus.module.interfaces;
+using dralaria.driver.modbus.module.api.interfaces;
+using dralaria.driver.modbus.module.api.models;
 using dralaria.driver.modbus.module.consts;
 using dralaria.driver.modbus.module.extensions;
-using dralaria.driver.modbus.module.api.models;
+using dralaria.lib.driver.utility;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
+using System.IO;
 
 namespace dralaria.driver.modbus.module.api.impl;
 
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadCoilHandler : IAsyncHandler<ApiResult<bool>>
+/// <summary>
+/// Wraps one NModbus master for a single device link. Callers take GetControl around a request
+/// sequence so that only one sequence uses the link at a time. Reads turn illegal-data-address
+/// slave errors and IO errors into failed results. Writes turn only IO errors into failed results.
+/// </summary>
+internal sealed class ModbusApi : IModbusApi
 {
-    private api.interfaces.IModbusApi _modbusApi;
-    private IDeviceUnit _device;
-    private ushort _address;
-
-    public ReadCoilHandler(api.interfaces.IModbusApi modbusApi, IDeviceUnit device, ushort address)
-    {
-        _modbusApi = modbusApi;
-        _device = device;
-        _address = address;
-    }
-
-    public async Task<ApiResult<bool>> Handle(CancellationToken token)
-    {
-        // Reads exactly one coil; only the first element of the returned data is used.
-        var result = await _modbusApi
-            .ReadCoilRegisters(_device.Address, _address, 1, token);
-        // A failed read or an empty data set both yield Success false with value false, so callers
-        // must check Success before trusting the value.
-        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, (ushort)0) : new(false, false, "Reading result has no any coils", (ushort)0);        
-    }
-}
-
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadCoilsHandler : IAsyncHandler<ApiResult<bool[]>>
-{
-    private api.interfaces.IModbusApi _modbusApi;
-    private byte _deviceAddress;
-    private ushort _address;
-    private ushort _count;
-
+    private readonly ILogger _logger;
+    private readonly IModbusMaster _modbusMaster;
     /// <summary>
-    /// The device is given as a raw address here rather than a device unit, unlike the single-value
-    /// handlers.
+    /// One slot, so only one holder of GetControl uses the link at a time.
     /// </summary>
-    public ReadCoilsHandler(api.interfaces.IModbusApi modbusApi, byte deviceAddress, ushort address, ushort count)
+    private SemaphoreSlim _semaphoreSlim = new(1, 1);
+
+    public ModbusApi(RootSettings rootSettings, ModbusFactory modbusFactory, IOptions<ModbusOptions> options, ILogger logger)
     {
-        _modbusApi = modbusApi;
-        _deviceAddress = deviceAddress;
-        _address = address;
-        _count = count;
+        _logger = logger;
+        _modbusMaster = modbusFactory.CreateMaster(rootSettings);
+        // Transport settings are applied once, right after the master is created, and before any
+        // request can use it.
+        _modbusMaster.Transport.RetryOnOldResponseThreshold = options.Value.RetryOnOldResponseThreshold;
+        _modbusMaster.Transport.ReadTimeout = options.Value.ReadTimeout;
+        _modbusMaster.Transport.WriteTimeout = options.Value.WriteTimeout;
+        _modbusMaster.Transport.Retries = options.Value.RequestRetries;
+        _modbusMaster.Transport.WaitToRetryMilliseconds = options.Value.WaitToRetryMilliseconds;
     }
 
     /// <summary>
-    /// Passes the result through unchanged, so an empty or short array is not turned into a failure
-    /// here.
+    /// Non-priority callers yield once before queuing on the semaphore. A priority caller running
+    /// meanwhile can get in first, but no strict order is guaranteed. Disposing the returned object
+    /// runs the release, so dispose it exactly once per call. If the token is cancelled while
+    /// waiting, WaitAsync throws and no slot is taken.
     /// </summary>
-    public Task<ApiResult<bool[]>> Handle(CancellationToken token) => _modbusApi.ReadCoilRegisters(_deviceAddress, _address, _count, token);
-}
-
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadDiscreteHandler : IAsyncHandler<ApiResult<bool>>
-{
-    private api.interfaces.IModbusApi _modbusApi;
-    private IDeviceUnit _device;
-    private ushort _address;
-
-    public ReadDiscreteHandler(api.interfaces.IModbusApi modbusApi, IDeviceUnit device, ushort address)
+    public async ValueTask<IDisposable> GetControl(bool priority = false, CancellationToken token = default)
     {
-        _modbusApi = modbusApi;
-        _device = device;
-        _address = address;
+        if (!priority) await Task.Yield();
+        await _semaphoreSlim.WaitAsync(token);
+        return Defer.Make(() => _semaphoreSlim.Release());
     }
 
-    public async Task<ApiResult<bool>> Handle(CancellationToken token)
+    public async Task<ApiResult<bool[]>> ReadCoilRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints, CancellationToken token)
     {
-        // Reads exactly one discrete input; only the first element of the returned data is used.
-        var result = await _modbusApi
-            .ReadDiscreteInputRegisters(_device.Address, _address, 1, token);
-        // A failed read or an empty data set both yield Success false with value false, so callers
-        // must check Success before trusting the value.
-        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, (ushort)0) : new(false, false, "Reading result has no any discrete inputs", (ushort)0);
+        try
+        {
+            // The token ends only the wait, not the request. On cancellation a failed result with
+            // an empty array is returned.
+            var coilRegisters = _modbusMaster.ReadCoilsAsync(slaveAddress, startAddress, numberOfPoints);
+            // WhenAny does not throw when the wait task is cancelled. It just returns that task,
+            // so the comparison decides the outcome.
+            return await whenAny(coilRegisters, token) == coilRegisters
+                   ? new ApiResult<bool[]>(true, await coilRegisters)
+                   : new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read coils");
+        }
+        catch (SlaveException e) when (e.SlaveExceptionCode == 2) // ILLEGAL_DATA_ADDRESS
+        {
+            // Only slave exception code 2 becomes a failed result. Other slave exception codes and
+            // non-IO exceptions propagate to the caller.
+            _logger.LogWarning(Driver.LogId, e, "Failed to read coils. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read coils");
+        }
+        catch (IOException e)
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read coils. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read coils");
+        }
     }
-}
-
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadDiscretesHandler : IAsyncHandler<ApiResult<bool[]>>
-{
-    private api.interfaces.IModbusApi _modbusApi;
-    private byte _deviceAddress;
-    private ushort _address;
-    private ushort _count;
-
-    public ReadDiscretesHandler(api.interfaces.IModbusApi modbusApi, byte deviceAddress, ushort address, ushort count)
+    public async Task<ApiResult<ushort[]>> ReadInputRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints, CancellationToken token)
     {
-        _modbusApi = modbusApi;
-        _deviceAddress = deviceAddress;
-        _address = address;
-        _count = count;
+        try
+        {
+            var inputRegisters = _modbusMaster.ReadInputRegistersAsync(slaveAddress, startAddress, numberOfPoints);
+            return await whenAny(inputRegisters, token) == inputRegisters
+                   ? new ApiResult<ushort[]>(true, await inputRegisters)
+                   : new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read inputs");
+        }
+        catch (SlaveException e) when (e.SlaveExceptionCode == 2) // ILLEGAL_DATA_ADDRESS
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read inputs. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read inputs");
+        }
+        catch (IOException e)
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read inputs. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read inputs");
+        }
+    }
+
+    public async Task<ApiResult<bool[]>> ReadDiscreteInputRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints, CancellationToken token)
+    {
+        try
+        {
+            var discreteInputRegisters = _modbusMaster.ReadInputsAsync(slaveAddress, startAddress, numberOfPoints);
+            return await whenAny(discreteInputRegisters, token) == discreteInputRegisters
+                   ? new ApiResult<bool[]>(true, await discreteInputRegisters)
+                   : new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read discrete inputs");
+        }
+        catch (SlaveException e) when (e.SlaveExceptionCode == 2) // ILLEGAL_DATA_ADDRESS
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read discrete inputs. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read discrete inputs");
+        }
+        catch (IOException e)
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read discrete inputs. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<bool[]>(false, Array.Empty<bool>(), "Failed to read discrete inputs");
+        }
+    }
+
+    public async Task<ApiResult<ushort[]>> ReadHoldingRegisters(byte slaveAddress, ushort startAddress, ushort numberOfPoints, CancellationToken token)
+    {
+        try
+        {
+            var holdingRegisters = _modbusMaster.ReadHoldingRegistersAsync(slaveAddress, startAddress, numberOfPoints);
+            return await whenAny(holdingRegisters, token) == holdingRegisters
+                   ? new ApiResult<ushort[]>(true, await holdingRegisters)
+                   : new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read holdings");
+        }
+        catch (SlaveException e) when (e.SlaveExceptionCode == 2) // ILLEGAL_DATA_ADDRESS
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read holdings. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read holdings");
+        }
+        catch (IOException e)
+        {
+            _logger.LogWarning(Driver.LogId, e, "Failed to read holdings. DeviceId: {0}. Address: {1}. Count: {2}", slaveAddress, startAddress, numberOfPoints);
+            return new ApiResult<ushort[]>(false, Array.Empty<ushort>(), "Failed to read holdings");
+        }
+    }
+
+    public async Task<ApiResult> WriteCoilRegisters(byte slaveAddress, ushort startAddress, bool[] data, CancellationToken token)
+    {
+        try
+        {
+            // Writes catch no SlaveException, so any slave error from a write propagates to the
+            // caller.
+            var writeCoils = _modbusMaster.WriteMultipleCoilsAsync(slaveAddress, startAddress, data);
+            return await whenAny(writeCoils, token) == writeCoils
+                   ? new ApiResult(true)
+                   : new ApiResult(false, "Failed to write coil registers");
+        }
+        catch (IOException e)
+        {
+            // Skips building the data string when warnings are not logged.
+            if (_logger.IsEnabled(LogLevel.Warning))
+            {
+                // Example: data {true, false} is logged as "True,False".
+                var dataString = string.Join(',', data.Select(x => x.ToString()));
+                _logger.LogWarning(Driver.LogId, e, "Failed to write coil registers. DeviceId: {0}. Address: {1}. Data: [{2}]",
+                                   slaveAddress, startAddress, dataString);
+            }
+            return new ApiResult(false, "Failed to write coil registers");
+        }
+    }
+
+    public async Task<ApiResult> WriteHoldingRegisters(byte slaveAddress, ushort startAddress, ushort[] data, CancellationToken token)
+    {
+        try
+        {
+            var writeHoldings = _modbusMaster.WriteMultipleRegistersAsync(slaveAddress, startAddress, data);
+            return await whenAny(writeHoldings, token) == writeHoldings
+                   ? new ApiResult(true)
+                   : new ApiResult(false, "Failed to write holding registers");
+        }
+        catch (IOException e)
+        {
+            if (_logger.IsEnabled(LogLevel.Warning))
+            {
+                // Example: data {1, 300} is logged as "1,300".
+                var dataString = string.Join(',', data.Select(x => x.ToString()));
+                _logger.LogWarning(Driver.LogId, e, "Failed to write holding registers. DeviceId: {0}. Address: {1}. Data: [{2}]",
+                                   slaveAddress, startAddress, dataString);
+            }
+            return new ApiResult(false, "Failed to write holding registers");
+        }
     }
 
     /// <summary>
-    /// Passes the result through unchanged, so an empty or short array is not turned into a failure
-    /// here.
+    /// A delay of -1 never ends on its own. It completes only when the token is cancelled, and
+    /// never for an uncancellable token.
     /// </summary>
-    public Task<ApiResult<bool[]>> Handle(CancellationToken token) => _modbusApi.ReadDiscreteInputRegisters(_deviceAddress, _address, _count, token);
-}
-
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadInputHandler : IAsyncHandler<ApiResult<ushort[]>>
-{
-    private api.interfaces.IModbusApi _modbusApi;
-    private IDeviceUnit _device;
-    private IInputUnit _register;
-
-    public ReadInputHandler(api.interfaces.IModbusApi modbusApi, IDeviceUnit device, IInputUnit register)
-    {
-        _modbusApi = modbusApi;
-        _device = device;
-        _register = register;
-    }
+    private static Task wait(CancellationToken token) => Task.Delay(-1, token);
 
     /// <summary>
-    /// The word count comes from the register's interpretation size, so a multi-word value is read
-    /// in one request starting at the register address.
+    /// Waits for the request or the token. The inner wait is ended once either one completes.
     /// </summary>
-    public Task<ApiResult<ushort[]>> Handle(CancellationToken token) => _modbusApi.ReadInputRegisters(_device.Address, _register.Address, _register.GetInterpretationSize(), token);
-}
-
-/// <summary>Performs the communication with the physical modbus device.</summary>
-
-internal sealed class ReadHoldingHandler : IAsyncHandler<ApiResult<ushort[]>>
-{
-    private api.interfaces.IModbusApi _modbusApi;
-    private IDeviceUnit _device;
-    private IHoldingUnit _register;
-
-    public ReadHoldingHandler(api.interfaces.IModbusApi modbusApi, IDeviceUnit device, IHoldingUnit register)
+    private static async Task<Task> whenAny(Task request, CancellationToken token)
     {
-        _modbusApi = modbusApi;
-        _device = device;
-        _register = register;
+        using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
+        var winner = await Task.WhenAny(request, wait(cts.Token));
+        cts.Cancel();
+        return winner;
     }
 
-    /// <summary>
-    /// The word count comes from the register's interpretation size, so a multi-word value is read
-    /// in one request starting at the register address.
-    /// </summary>
-    public Task<ApiResult<ushort[]>> Handle(CancellationToken token) => _modbusApi.ReadHoldingRegisters(_device.Address, _register.Address, _register.GetInterpretationSize(), token);
+    public void Dispose()
+    {
+        // Disposing the semaphore makes a later Release from an outstanding control handle throw
+        // ObjectDisposedException. Release all handles before disposing.
+        _semaphoreSlim.Dispose();
+        _modbusMaster.Dispose();
+    }
 }
