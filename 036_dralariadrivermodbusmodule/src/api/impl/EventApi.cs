@@ -129,30 +129,30 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 
 	private void add(IDeviceUnit device, IRegisterUnit register)
 	{
-		var (minr, registers) = register.GetRegisterRange(_options.Value);
+		var (start, length) = register.GetRegisterRange(_options.Value);
 		var space = (ushort)register.GetRegisterSpace();
 		// The range key includes the polling interval, so registers at the same addresses polled
 		// at different intervals get separate register sets.
-		var range = new RegisterRange(space + minr, registers, register.PollingInterval);
+		var range = new RegisterRange(space + start, length, register.PollingInterval);
 		// Registers with an equal range share one dictionary, so a bit handler created earlier
 		// sees registers added to that range later.
-		if (_rangeRegisters.TryGetValue(range, out var registers_) is false)
+		if (_rangeRegisters.TryGetValue(range, out var registers) is false)
 		{
-			registers_ = new ConcurrentDictionary<string, IRegisterUnit>()
+			registers = new ConcurrentDictionary<string, IRegisterUnit>()
 			{
 				[register.Uid] = register,
 			};
-			_rangeRegisters[range] = registers_;
+			_rangeRegisters[range] = registers;
 		}
 		else
 		{
-			registers_[register.Uid] = register;
+			registers[register.Uid] = register;
 		}
 		
 		IStreamHandler<IIxrarenModel> handler = register switch
 		{
-			ICoilUnit coil => new BitRegistersHandler (new ReadCoilHandler (_modbusApi, device, minr), registers_, _localizer, _logger),
-			IDiscreteInputUnit discrete => new BitRegistersHandler (new ReadDiscreteHandler (_modbusApi, device, minr), registers_, _localizer, _logger),
+			ICoilUnit coil => new BitRegistersHandler (new ReadCoilHandler (_modbusApi, device, start), registers, _localizer, _logger),
+			IDiscreteInputUnit discrete => new BitRegistersHandler (new ReadDiscreteHandler (_modbusApi, device, start), registers, _localizer, _logger),
 			IInputUnit input => new WordRegisterHandler(new ReadInputHandler (_modbusApi, device, input), input, _localizer, _logger),
 			IHoldingUnit holding => new WordRegisterHandler (new ReadHoldingHandler (_modbusApi, device, holding), holding, _localizer, _logger),
 			_ => null
@@ -183,19 +183,19 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 	}
 	private void delete(uint interval, string uid)
 	{
-		var register_ = _root.GetNode(uid) as IRegisterUnit;											//	Сама удалённая регистр уже нет в пространстве.
+		var register = _root.GetNode(uid) as IRegisterUnit;											//	Сама удалённая регистр уже нет в пространстве.
 		// When the register is no longer in the tree, its range cannot be computed, so the range
 		// holding its uid is looked up among the known ranges instead.
-		if (register_ is not null)
+		if (register is not null)
 		{
-			var (minr, registers) = register_.GetRegisterRange(_options.Value);
-			var space = (ushort)register_.GetRegisterSpace();
-			var range = new RegisterRange(space + minr, registers, interval);
-			if (_rangeRegisters.TryGetValue(range, out var registers__) is true)
+			var (start, length) = register.GetRegisterRange(_options.Value);
+			var space = (ushort)register.GetRegisterSpace();
+			var range = new RegisterRange(space + start, length, interval);
+			if (_rangeRegisters.TryGetValue(range, out var registers) is true)
 			{
-				registers__.Remove(uid, out _);
+				registers.Remove(uid, out _);
 				// A range is dropped only once its last register is gone.
-				if (registers__.IsEmpty is true && _rangeRegisters.Remove(range, out _))
+				if (registers.IsEmpty is true && _rangeRegisters.Remove(range, out _))
 				{
 					_logger.LogDebug(Driver.LogId, "Register range was removed. Range: {0}", range);
 				}
