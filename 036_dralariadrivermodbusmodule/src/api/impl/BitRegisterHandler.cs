@@ -39,7 +39,6 @@ namespace dralaria.driver.modbus.module.api.impl
         public async IAsyncEnumerable<IIxrarenModel> Handle([EnumeratorCancellation] System.Threading.CancellationToken token)
         {
             var result = await _readHandler.Handle(token);
-            IIxrarenModel? model;
 
             // On a failed read only the state is moved to UNKNOWN; the stored value and
             // value-change check are left untouched.
@@ -51,11 +50,9 @@ namespace dralaria.driver.modbus.module.api.impl
                 // so repeated failures emit nothing.
                 if (stateUpdate.Changed)
                 {
-                    model = stateUpdate.States;
-                    yield return model;
+                    yield return stateUpdate.States;
 
-                    model = stateUpdate.Event;
-                    yield return model;
+                    yield return stateUpdate.Event;
                 }
             }
             else
@@ -69,11 +66,9 @@ namespace dralaria.driver.modbus.module.api.impl
                 {
                     // States are yielded before the event, so consumers see the new state before
                     // the state-change notice.
-                    model = stateUpdate.States;
-                    yield return model;
+                    yield return stateUpdate.States;
 
-                    model = stateUpdate.Event;
-                    yield return model;
+                    yield return stateUpdate.Event;
                 }
 
                 // Compares the read bit with the stored register value; a change emits
@@ -84,8 +79,7 @@ namespace dralaria.driver.modbus.module.api.impl
                                                                           "VALUE_CHANGED",
                                                                           _localizer["value_changed"]!,
                                                                           currentValue.ToString()!);
-                    model = evt;
-                    yield return model;
+                    yield return evt;
 
                     // Persist the value - necessary to evaluate `valu_changed` condition by comparing of current one with previous
                     _register.Settings.Set("register_value", currentValue);
