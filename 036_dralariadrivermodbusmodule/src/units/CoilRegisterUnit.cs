@@ -48,7 +48,7 @@ internal sealed class CoilRegisterUnit : IxrarenUnit, ICoilUnit, IUniqueUnit
     /// Falls back to 1000 ms when the setting is absent.
     /// </summary>
     [Display(Order = 400, Name = "Polling interval", Description = "Interval in milliseconds")]
-    public uint PollingInterval => Settings.Get<uint>("polling_interval", (uint)1000);
+    public uint PollingInterval => Settings.Get<uint>("polling_interval", 1000);
 
     /// <summary>
     /// One bind row of three state names, passed to StatesContainer.

@@ -49,7 +49,7 @@ internal sealed class DiscreteInputRegisterUnit : IxrarenUnit, IDiscreteInputUni
     /// Defaults to 1000 ms if the setting is not set.
     /// </summary>
     [Display(Order = 400, Name = "Polling interval", Description = "Interval in milliseconds")]
-    public uint PollingInterval => Settings.Get<uint>("polling_interval", (uint)1000);
+    public uint PollingInterval => Settings.Get<uint>("polling_interval", 1000);
 
     /// <summary>
     /// Same three states as a coil register.

@@ -62,7 +62,7 @@ internal sealed class HoldingRegisterUnit : IxrarenUnit, IHoldingUnit, IUniqueUn
     public double MaxValue => _numberSettings.Get<double>("max_value", 0.0);
 
     [Display(Order = 700, Name = "Polling interval", Description = "Interval in milliseconds")]
-    public uint PollingInterval => Settings.Get<uint>("polling_interval", (uint)1000);
+    public uint PollingInterval => Settings.Get<uint>("polling_interval", 1000);
 
     /// <summary>
     /// The int is cast to the enum unchecked, so undefined numbers pass through as they are.

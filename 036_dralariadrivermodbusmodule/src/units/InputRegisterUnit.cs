@@ -59,7 +59,7 @@ internal sealed class InputRegisterUnit : IxrarenUnit, IInputUnit, IUniqueUnit
     public double MaxValue => _numberSettings.Get<double>("max_value", 0.0);
 
     [Display(Order = 700, Name = "Polling interval", Description = "Interval in milliseconds")]
-    public uint PollingInterval => Settings.Get<uint>("polling_interval", (uint)1000);
+    public uint PollingInterval => Settings.Get<uint>("polling_interval", 1000);
 
     /// <summary>
     /// An unchecked int-to-enum cast; 0 is used when the key is absent.

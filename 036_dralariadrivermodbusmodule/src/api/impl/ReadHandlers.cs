@@ -36,7 +36,7 @@ internal sealed class ReadCoilHandler : IAsyncHandler<ApiResult<bool>>
             .ReadCoilRegisters(_device.Address, _address, 1, token);
         // A failed read or an empty data set both yield Success false with value false, so callers
         // must check Success before trusting the value.
-        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, (ushort)0) : new(false, false, "Reading result has no any coils", (ushort)0);        
+        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, 0) : new(false, false, "Reading result has no any coils", 0);        
     }
 }
 
@@ -90,7 +90,7 @@ internal sealed class ReadDiscreteHandler : IAsyncHandler<ApiResult<bool>>
             .ReadDiscreteInputRegisters(_device.Address, _address, 1, token);
         // A failed read or an empty data set both yield Success false with value false, so callers
         // must check Success before trusting the value.
-        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, (ushort)0) : new(false, false, "Reading result has no any discrete inputs", (ushort)0);
+        return result.Success && result.Data.Any() ? new(true, result.Data.First(), string.Empty, 0) : new(false, false, "Reading result has no any discrete inputs", 0);
     }
 }
 
