@@ -20,7 +20,6 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.server.exceptions;
 using MediatR;
 
@@ -86,7 +85,7 @@ public class BeltanoDriver : Driver<IBeltanoApi>
             
                 if (parentUnit is not null)
                 {
-                    parentNodeId = ((INode)parentUnit).Uid;
+                    parentNodeId = parentUnit.Uid;
                 }
                 else
                 {
