@@ -411,8 +411,8 @@ public class BeltanoApi : IBeltanoApi, IDisposable
                 await _client.RemoveAcsEmployeeGroup(group.Id, token);
             }
 
-            var tmpGroup = await _client.AddAcsEmployeeGroup(_groupName, token);
-            _employeeGroupId = tmpGroup.Id;
+            var employeeGroup = await _client.AddAcsEmployeeGroup(_groupName, token);
+            _employeeGroupId = employeeGroup.Id;
             await _repository.PersonsRepository.DeleteAll(token);
         }
 

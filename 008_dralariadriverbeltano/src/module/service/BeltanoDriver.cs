@@ -71,17 +71,17 @@ public class BeltanoDriver : Driver<IBeltanoApi>
         // A parent is found only if it has already been yielded, so objects must arrive parent
         // before child. An object whose parent has not been seen is logged and dropped, and so are
         // all of its children.
-        await foreach ((BeltanoId? rgId, BeltanoObjectBase rgObj) in api.GetBeltanoObjects(token))
+        await foreach ((BeltanoId? parentId, BeltanoObjectBase beltanoObject) in api.GetBeltanoObjects(token))
         {
             var parentNodeId = string.Empty;
 
-            if (rgId is null)
+            if (parentId is null)
             {
                 parentNodeId = root.Uid;
             }
             else
             {
-                var parentUnit = root.GetUnitById(rgId);
+                var parentUnit = root.GetUnitById(parentId);
             
                 if (parentUnit is not null)
                 {
@@ -89,11 +89,11 @@ public class BeltanoDriver : Driver<IBeltanoApi>
                 }
                 else
                 {
-                    Logger.LogWarning(BeltanoConsts.LogId, $"BeltanoObject with Id = {rgObj.Id} must have parent unit. Skipped");
+                    Logger.LogWarning(BeltanoConsts.LogId, $"BeltanoObject with Id = {beltanoObject.Id} must have parent unit. Skipped");
                     continue;
                 }
             }
-            var child = await ConstructUnit(parentNodeId, rgObj.InternalType, rgObj.GetName(Localizer), rgObj.ToSettings(), root);
+            var child = await ConstructUnit(parentNodeId, beltanoObject.InternalType, beltanoObject.GetName(Localizer), beltanoObject.ToSettings(), root);
             yield return (parentNodeId, child);
         }
     }
@@ -233,8 +233,8 @@ public class BeltanoDriver : Driver<IBeltanoApi>
                 if (root.ListCurrentStates.StatesCollection.First(st =>
                         st.IsActive).State != "STATE_DISCONNECTED")
                 {
-                    var rgServerState = BeltanoState.Create(root, "STATE_DISCONNECTED");
-                    var setState = root.SetState(rgServerState, Localizer);
+                    var disconnectedState = BeltanoState.Create(root, "STATE_DISCONNECTED");
+                    var setState = root.SetState(disconnectedState, Localizer);
                     await root.DataBus.Write(setState, CancellationToken.None);
 
                     var connectionErrorEvent = root.CreateConnectionErrorEvent(Localizer);
