@@ -1,49 +1,79 @@
-using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
+using Brivimex.API;
+using Brivimex.Bus.Mqtt;
+using Brivimex.Event;
+using Brivimex.Service.Archive.Filters;
 
-namespace Brivimex.Service.Archive.Commands;
-
-/// <summary>
-/// Query arguments used for query API command.
-/// </summary>
-[Name(ArchiveAPI.Commands.Query)]
-public class QueryArguments
+namespace Brivimex.Service.Archive.Commands
 {
-  /// <summary>
-  /// Predicate to filter results.
-  /// </summary>
-  [JsonProperty(PropertyName = "predicate")]
-  [JsonRequired]
-  public JObject Predicate { get; set; }
+    /// <summary>
+    /// Shares the "query" name with QueryResponse, which carries the result page for this request.
+    /// </summary>
+    [Name("query")]
+    public class QueryArguments
+    {
+        [JsonProperty(PropertyName = "pagination")]
+        public Pagination Pagination { get; set; }
 
-  /// <summary>
-  /// Direction of returned results.
-  /// </summary>
-  /// <remarks>
-  /// By default results are sorted in descending order (newest
-  /// entries are returned first).
-  /// </remarks>
-  [JsonProperty(PropertyName = "direction")]
-  public ResultDirectionType Direction { get; set; } = ResultDirectionType.Descending;
-  
-  /// <summary>
-  /// Limit parameters.
-  /// </summary>
-  [JsonProperty(PropertyName = "limits", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-  public QueryLimitParameters Limits { get; set; }
-  
-  /// <summary>
-  /// Schemas to exclude from results. It is omitted from the JSON when null, so null and an absent
-  /// key read the same.
-  /// </summary>
-  [JsonProperty(PropertyName = "schemas_blacklist", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-  public List<string> SchemasBlacklist { get; set; }
-  
-  /// <summary>
-  /// Schemas to include. Null is handled the same way as the blacklist: nothing is sent.
-  /// </summary>
-  [JsonProperty(PropertyName = "schemas_whitelist", NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-  public List<string> SchemasWhitelist { get; set; }
+        /// <summary>
+        /// When "order" is missing from the JSON, Newtonsoft fills in Descending on read. When the
+        /// value equals Descending, it is left out on write, so a caller that omits it gets
+        /// newest-first.
+        /// </summary>
+        [DefaultValue(OrderType.Desc)]
+        [JsonProperty(PropertyName = "order", DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate)]
+        public OrderType Order { get; set; }
+
+        [JsonProperty(PropertyName = "timestamp_interval")]
+        public DateTimeOffsetInterval TimestampInterval { get; set; }
+
+        #region From event
+
+        /// <summary>
+        /// Each filter is a HashSet, so duplicate values in the incoming JSON array collapse into
+        /// one entry.
+        /// </summary>
+        [JsonProperty(PropertyName = "event_categories")]
+        public HashSet<EventCategoryType> EventCategories { get; set; }
+
+        [JsonProperty(PropertyName = "event_names")]
+        public HashSet<ApiQualifiedName> EventNames { get; set; }
+
+        [JsonProperty(PropertyName = "operator_ids")]
+        public HashSet<string> OperatorIDs { get; set; }
+
+        [JsonProperty(PropertyName = "operator_names")]
+        public HashSet<string> OperatorNames { get; set; }
+
+        [JsonProperty(PropertyName = "node_ids")]
+        public HashSet<string> NodeIDs { get; set; }
+
+        [JsonProperty(PropertyName = "device_ids")]
+        public HashSet<string> DeviceIDs { get; set; }
+
+        [JsonProperty(PropertyName = "territory_ids")]
+        public HashSet<string> TerritoryIDs { get; set; }
+
+        [JsonProperty(PropertyName = "territory_group_ids")]
+        public HashSet<string> TerritoryGroupIDs { get; set; }
+
+        [JsonProperty(PropertyName = "access_point_ids")]
+        public HashSet<string> AccessPointIDs { get; set; }
+
+        [JsonProperty(PropertyName = "department_ids")]
+        public HashSet<string> DepartmentIDs { get; set; }
+
+        [JsonProperty(PropertyName = "subject_type_ids")]
+        public HashSet<string> SubjectTypeIDs { get; set; }
+
+        [JsonProperty(PropertyName = "subject_ids")]
+        public HashSet<string> SubjectIDs { get; set; }
+
+        [JsonProperty(PropertyName = "reasons")]
+        public HashSet<string> Reasons { get; set; }
+
+        #endregion
+    }
 }

@@ -1,26 +1,13 @@
-using System.Collections.Generic;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Brivimex.API;
+using Brivimex.Bus.Mqtt;
 
-namespace Brivimex.Service.Archive.Commands;
-
-/// <summary>
-/// Shared by both query commands, so any field change here affects query and query_with_filter
-/// alike. Entries may carry payloads as objects or as strings.
-/// </summary>
-[Name(ArchiveAPI.Commands.Query)]
-[Name(ArchiveAPI.Commands.QueryWithFilter)]
-public class QueryResponse
+namespace Brivimex.Service.Archive.Commands
 {
-  /// <summary>
-  /// Returned results.
-  /// </summary>
-  /// <remarks>
-  /// Payloads themselves might be JSON objects or strings which can be
-  /// deserialized to JSON objects, this depends on provided predicate.
-  /// </remarks>
-  [JsonProperty(PropertyName = "entries")]
-  [JsonRequired]
-  public List<JObject> Entries { get; set; }
+    /// <summary>
+    /// Adds no members. A page of delivered bus messages shaped by EntityPageItems.
+    /// </summary>
+    [Name("query")]
+    public class QueryResponse : EntityPageItems<MqttDelivery>
+    {
+
+    }
 }
