@@ -57,16 +57,16 @@ internal class FingerPrintApi : BaseApi, IFingerPrintApi
             MarshalUtils.SetStructSize(ref hikFP);
             var hikFingerPtr = MarshalUtils.GetStructurePtr(ref hikFP);
             // Each template's unmanaged copy is freed at the end of its own iteration.
-            using var dd = Defer.Make(() => Marshal.FreeHGlobal(hikFingerPtr));
+            using var freeHikFinger = Defer.Make(() => Marshal.FreeHGlobal(hikFingerPtr));
 
             await foreach (var callback in connection.SendAndWaitCallback(hikFingerPtr, hikFP.dwSize, LongCfgSendDataTypesEnum.ACS_SEND_DATA, token))
             {
                 if (callback.DwType == NetSDKCallbackTypesEnum.DATA)
                 {
-                    var stuff = MarshalUtils.GetStructure<NET_DVR_FINGER_PRINT_STATUS_V50>(callback.LpBuffer);
-                    if (stuff.byTotalStatus.ToBool() == false)
+                    var fingerPrintStatus = MarshalUtils.GetStructure<NET_DVR_FINGER_PRINT_STATUS_V50>(callback.LpBuffer);
+                    if (fingerPrintStatus.byTotalStatus.ToBool() == false)
                     {
-                        var error = stuff.byErrorMsg.ByteArrayToString();
+                        var error = fingerPrintStatus.byErrorMsg.ByteArrayToString();
                         _logger.LogError(DriverConsts.LogId, "[{0}] Failed to create finger print. Uid: {uid}. Serial: {serial}. Error: {error}", nameof(FingerPrintApi), id.Uid, _context.DeviceSerial, error);
                         return ApiResult.Failure();
                     }

@@ -224,7 +224,7 @@ namespace dralaria.driver.hikvision.acs.module.api
 
         private NET_DVR_WEEK_PLAN_CFG createHikWeekPlan(Timezone timezone)
         {
-            var weekPlane = new NET_DVR_WEEK_PLAN_CFG
+            var weekPlan = new NET_DVR_WEEK_PLAN_CFG
             {
                 byEnable = ByteToBoolEnum.YES,
                 struPlanCfg = new NET_DVR_SINGLE_PLAN_SEGMENT[Constants.MaxDaysPerWeek * Constants.MaxSegmentCount],
@@ -240,7 +240,7 @@ namespace dralaria.driver.hikvision.acs.module.api
                     // An always-on timezone fills only the first segment of each day; the index
                     // uses a fixed 8 per day, which agrees with the other branch only while
                     // MaxSegmentCount is 8.
-                    weekPlane.struPlanCfg[day * 8] = new NET_DVR_SINGLE_PLAN_SEGMENT(true);
+                    weekPlan.struPlanCfg[day * 8] = new NET_DVR_SINGLE_PLAN_SEGMENT(true);
                 }
                 else
                 {
@@ -254,14 +254,14 @@ namespace dralaria.driver.hikvision.acs.module.api
                         // Segments are laid out day by day: with 8 per day, interval 3 of day 2
                         // lands at index 19. Inactive intervals still take their slot as a
                         // disabled segment.
-                        weekPlane.struPlanCfg[day * Constants.MaxSegmentCount + interval] = isDayActive
+                        weekPlan.struPlanCfg[day * Constants.MaxSegmentCount + interval] = isDayActive
                             ? new NET_DVR_SINGLE_PLAN_SEGMENT(segment.Begin, segment.End)
                             : new NET_DVR_SINGLE_PLAN_SEGMENT(false);
                     }
                 }
             }
 
-            return weekPlane;
+            return weekPlan;
         }
     }
 }

@@ -583,9 +583,9 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
             }
         }
 
-        var result2 = await _personApi.Create(person, employeeNo, _accessPoints, token);
+        var personResult = await _personApi.Create(person, employeeNo, _accessPoints, token);
 
-        if (!result2.IsSuccess)
+        if (!personResult.IsSuccess)
         {
             errors.People++;
             // Linked data is never attempted for a person the device rejected.

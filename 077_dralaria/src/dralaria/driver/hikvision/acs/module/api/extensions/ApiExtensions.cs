@@ -124,20 +124,20 @@ internal static class ApiExtensions
     /// </summary>
     public static string GetTempEventDescription(this IStringLocalizer localizer, string tempUnit, float temp, string mask)
     {
-        string tmp = tempUnit switch
+        string temperatureText = tempUnit switch
                      {
                          "celsius"    => localizer["temperature_celsius_fmt", temp],
                          "fahrenheit" => localizer["temperature_fahrenheit_fmt", temp],
                          "kelvin"     => localizer["temperature_kelvin_fmt", temp],
                          _            => string.Empty
                      };
-        string tmp1 = mask switch
+        string maskText = mask switch
                       {
                           "yes" => localizer["mask_yes"],
                           "no"  => localizer["mask_no"],
                           _     => string.Empty
                       };
-        return tmp + " " + tmp1;
+        return temperatureText + " " + maskText;
     }
 
     public static bool IsSuccess(this StatusCodes code)
