@@ -335,12 +335,12 @@ internal class ConfigurationApi : BaseApi, IConfigurationApi
         var cfg = new NET_DVR_WEEK_PLAN_CFG
         {
             byEnable = ByteToBoolEnum.YES,
-            struPlanCfg = new NET_DVR_SINGLE_PLAN_SEGMENT[56]
+            struPlanCfg = new NET_DVR_SINGLE_PLAN_SEGMENT[Constants.MaxDaysPerWeek * Constants.MaxSegmentCount]
         };
 
-        for (var i = 0; i < 7; i++)
+        for (var i = 0; i < Constants.MaxDaysPerWeek; i++)
         {
-            cfg.struPlanCfg[8 * i] = new NET_DVR_SINGLE_PLAN_SEGMENT(true, method, DoorStatusModes.REMAIN_OPEN);
+            cfg.struPlanCfg[Constants.MaxSegmentCount * i] = new NET_DVR_SINGLE_PLAN_SEGMENT(true, method, DoorStatusModes.REMAIN_OPEN);
         }
 
         MarshalUtils.SetStructSize(ref cfg);

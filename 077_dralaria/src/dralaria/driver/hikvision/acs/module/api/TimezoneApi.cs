@@ -237,10 +237,8 @@ namespace dralaria.driver.hikvision.acs.module.api
                 var weekday = (ActiveDay)(byte)(1 << day);
                 if (timezone.IsAlways())
                 {
-                    // An always-on timezone fills only the first segment of each day; the index
-                    // uses a fixed 8 per day, which agrees with the other branch only while
-                    // MaxSegmentCount is 8.
-                    weekPlan.struPlanCfg[day * 8] = new NET_DVR_SINGLE_PLAN_SEGMENT(true);
+                    // An always-on timezone fills only the first segment of each day.
+                    weekPlan.struPlanCfg[day * Constants.MaxSegmentCount] = new NET_DVR_SINGLE_PLAN_SEGMENT(true);
                 }
                 else
                 {
