@@ -1109,7 +1109,7 @@ namespace HikSDKWrapper
             // Shifting by one second can roll over into the next minute, day or year. For example,
             // 23:59:59 on Dec 31 becomes 00:00:00 on Jan 1, and every field is read from the
             // shifted value.
-            DateTime usedDateTime = (DateTime)(shiftSecond ? dateTime.AddSeconds(1D) : dateTime);
+            DateTime usedDateTime = shiftSecond ? dateTime.AddSeconds(1D) : dateTime;
             dwYear = (uint)usedDateTime.Year;
             dwMonth = (uint)usedDateTime.Month;
             dwDay = (uint)usedDateTime.Day;

@@ -666,9 +666,7 @@ internal class HikvisionAcsDataConsumer(RootNode<IHikvisionApi> root, IDataProvi
                 continue;
             }
 
-            var person = result.Data;
-
-            errors += await uploadPersonLinkedData(person, faceLibrary, token);
+            errors += await uploadPersonLinkedData(result.Data, faceLibrary, token);
         }
 
         return errors;
