@@ -20,7 +20,7 @@ internal partial class GrubberApi : IGrubberApi
 	/// <summary>
 	/// A record that fails conversion yields default(Config) instead of an exception.
 	/// </summary>
-	private Config ToConfigOrDefault(RubezhTco x) => tryConvertToConfig(in x, out var y) ? y : default(Config);
+	private Config ToConfigOrDefault(RubezhTco tco) => tryConvertToConfig(in tco, out var config) ? config : default(Config);
 
 	/// <summary>
 	/// Streams the panel configuration strictly in order: words, groups, hardware, zones, scripts,

@@ -623,7 +623,7 @@ internal partial class RubezhApi: IRubezhApi
     /// Uniq id for transaction
     /// </summary>
     /// <returns></returns>
-    private static string hash()
+    private static string NewRequestId()
     {
         return Guid.NewGuid().ToString("N")[..11];
     }

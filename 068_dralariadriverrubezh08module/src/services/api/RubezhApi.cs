@@ -319,7 +319,7 @@ internal partial class RubezhApi
         // The frame is built once, before the retry loop. Every attempt resends the same bytes,
         // and the framing follows whichever transport was last connected.
         var data = request.GetRawData(_isEthernet).ToArray();
-        var requestId = hash();
+        var requestId = NewRequestId();
         if (_logger.IsEnabled(LogLevel.Trace))
         {
             _logger.LogTrace(
