@@ -194,15 +194,9 @@ namespace dralaria.driver.rubezh_08.module.services.api
                 _ => null
             };
 
-            // Every switch arm is typed only by its own ToDto, so the result is checked against
-            // RubezhSu here. A unit type with no arm falls to null, and a ToDto whose result is
-            // not a RubezhSu is treated the same way. Both end up as the parse failure below, not
-            // as an exception.
-            var suSettingsDto = suSettings as RubezhSu;
-
-            // An unsupported or unconvertible unit never reaches the device, so nothing is written
-            // for it.
-            if (suSettingsDto is null)
+            // A unit type with no arm falls to null and is reported as a parse failure, not as an
+            // exception. An unsupported unit never reaches the device, so nothing is written for it.
+            if (suSettings is null)
             {
                 // This path logs at warning level, while a device rejection logs at error level,
                 // so the two failures can be told apart in the logs.
@@ -212,7 +206,7 @@ namespace dralaria.driver.rubezh_08.module.services.api
                 return new SetupConfigResult(suUnit, parseError);
             }
 
-            var setResult = await _rubezhApi.ChangeSuConfig(suSettingsDto, token);
+            var setResult = await _rubezhApi.ChangeSuConfig(suSettings, token);
 
             if (!setResult.Success)
             {
