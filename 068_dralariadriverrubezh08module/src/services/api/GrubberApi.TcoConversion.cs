@@ -181,11 +181,10 @@ internal partial class GrubberApi : IGrubberApi
             case RubezhTcoAspt tcoAspt:
             {
 
-                // The raw HidType is matched against a numeric literal here instead of the enum,
-                // so only the value 24 gets a compatibility entry.
-                var val = rubezhTco.HidType switch
+                // Only SKUP01 gets a compatibility entry.
+                var val = (Protocol.RubegHardwareTypes)rubezhTco.HidType switch
                 {
-                    24 => "aspt_ehw_skup01_out",
+                    Protocol.RubegHardwareTypes.SKUP01 => "aspt_ehw_skup01_out",
                     _ => "",
                 };
                 if (!string.IsNullOrWhiteSpace(val))
@@ -320,11 +319,10 @@ internal partial class GrubberApi : IGrubberApi
             }
             case RubezhTcoSluice tcoSluice:
             {
-                // The raw HidType is matched against a numeric literal here as well; only 3 adds a
-                // sluice compatibility entry.
-                var val = rubezhTco.HidType switch
+                // Only SK01 adds a sluice compatibility entry.
+                var val = (Protocol.RubegHardwareTypes)rubezhTco.HidType switch
                 {
-                    3 => "sluice_ehw_sk01_crd",
+                    Protocol.RubegHardwareTypes.SK01 => "sluice_ehw_sk01_crd",
                     _ => "",
                 };
                 if (!string.IsNullOrWhiteSpace(val))
