@@ -77,8 +77,7 @@ namespace Brivimex.Service
             // _foreignHandlerTargets.
             if (handler.Target is IEndpoint targetEndpoint && targetEndpoint != Endpoint && _foreignHandlerTargets.TryAdd(targetEndpoint, default))
             {
-                var lifetime = targetEndpoint.Lifetime;
-                lifetime.OnFinalizing += async () =>
+                targetEndpoint.Lifetime.OnFinalizing += async () =>
                 {
                     // TryRemove makes the cleanup run at most once per hook registration.
                     if (_foreignHandlerTargets.TryRemove(targetEndpoint, out _))
