@@ -4,52 +4,45 @@ using System.Text.Json.Serialization;
 namespace Telvanor.StreletzIntegral.Api.Types;
 
 [Serializable]
-public class ObjectToken : IObjectToken
-{
-    [JsonPropertyName("objectGuid")]
-    public required Guid ObjectGuid { get; set; }
-}
-
-/// <summary>
-/// Every member is required, so a JSON object missing any of them fails to deserialize.
-/// </summary>
-[Serializable]
-public class Info : ObjectToken
-{
-    [JsonPropertyName("number")]
-    public required int Number { get; set; }
-    [JsonPropertyName("name")]
-    public required string Name { get; set; }
-    [JsonPropertyName("description")]
-    public required string Description { get; set; }
-    [JsonPropertyName("type")]
-    public required int Type { get; set; }
-    [JsonPropertyName("subtype")]
-    public required int Subtype { get; set; }
-    [JsonPropertyName("icon")]
-    public required string Icon { get; set; }
-}
-
-public static class InfoExtensions
+public class BaseStateInfo
 {
     /// <summary>
-    /// Extension methods run on a null receiver, so a missing Info prints a placeholder instead of
-    /// throwing. Labels are padded to one width so the colons line up.
+    /// Both parts may be null; the Info and State dumps return placeholders for that case.
     /// </summary>
-    public static string ToPrettyString(this Info info)
+    [JsonPropertyName("info")]
+    public Info? Info { get; set; }
+    [JsonPropertyName("state")]
+    public State? State { get; set; }
+}
+
+public static class StateExtensions
+{
+    public static string ToPrettyString(this State state)
     {
-        if (info == null)
-            return "<no info>";
+        if (state == null)
+            return "<no state>";
 
         var sb = new System.Text.StringBuilder();
 
-        sb.AppendLine($"Name       : {info.Name}");
-        sb.AppendLine($"Description: {info.Description}");
-        sb.AppendLine($"Number     : {info.Number}");
-        sb.AppendLine($"Type       : {info.Type}");
-        sb.AppendLine($"Subtype    : {info.Subtype}");
-        sb.AppendLine($"Icon       : {info.Icon}");
-        sb.AppendLine($"ObjectGuid : {info.ObjectGuid}");
+        sb.AppendLine($"State      : {state.ObjectState}");
+        sb.AppendLine($"StateCode  : {state.ObjectStateCode}");
+        sb.AppendLine($"CssColor   : {state.ObjectStateCssColor}");
+        sb.AppendLine($"ObjectGuid : {state.ObjectGuid}");
+
+        if (state.Flags != null)
+        {
+            var f = state.Flags;
+            sb.AppendLine("Flags:");
+            // Labels differ from the property names: a log line "Armed" comes from DelaysGuardOn,
+            // "Tamper" from Break.
+            sb.AppendLine($"  Armed    : {f.DelaysGuardOn}");
+            sb.AppendLine($"  Alarm    : {f.WarningGuard}");
+            sb.AppendLine($"  Panic    : {f.WarningPanic}");
+            sb.AppendLine($"  Fire     : {f.WarningFire}");
+            sb.AppendLine($"  Fault    : {f.DisrepairsDisrepair}");
+            sb.AppendLine($"  Tamper   : {f.Break}");
+            sb.AppendLine($"  Blocked  : {f.Block}");
+        }
 
         return sb.ToString();
     }
