@@ -409,7 +409,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
     /// </summary>
     async ValueTask invokeHub(string hubName, string method, CancellationToken token, params object[] args)
     {
-        const int maxAttempts = 5;
+        const int maxAttempts = DriverConst.HUB_INVOKE_RETRY_COUNT;
         // At most 5 attempts are made. Only transient errors on attempts 1 to 4 are retried, and
         // any other error, or the error from the fifth attempt, propagates unchanged.
         for (var attempt = 1; attempt <= maxAttempts; attempt++)
@@ -440,7 +440,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
         CancellationToken token,
         params object[] args)
     {
-        const int maxAttempts = 5;
+        const int maxAttempts = DriverConst.HUB_INVOKE_RETRY_COUNT;
         for (var attempt = 1; attempt <= maxAttempts; attempt++)
         {
             try
@@ -521,13 +521,13 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
     async Task waitForReconnectRecoveryAsync(string method, CancellationToken token)
     {
         // Give SignalR a short window to finish reconnect and re-authentication.
-        await Task.Delay(1000, token);
+        await Task.Delay(DriverConst.HUB_INVOKE_RETRY_DELAY_MS, token);
         // Authentication calls must not wait on _authReady, because it is signalled only after
         // authentication has finished and would never complete for them.
         if (method == AuthenticateMethod)
             return;
 
-        var deadline = DateTimeOffset.UtcNow.AddMilliseconds(60000);
+        var deadline = DateTimeOffset.UtcNow.AddMilliseconds(DriverConst.RECONNECT_AUTH_TIMEOUT_MS);
         while (DateTimeOffset.UtcNow < deadline)
         {
             token.ThrowIfCancellationRequested();
@@ -539,7 +539,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
                     // The _authReady field is read on each pass, so a reset between passes makes
                     // the next pass wait on the fresh source. A TimeoutException only sends
                     // control back to the loop.
-                    await _authReady.Task.WaitAsync(TimeSpan.FromMilliseconds(60000), token);
+                    await _authReady.Task.WaitAsync(TimeSpan.FromMilliseconds(DriverConst.RECONNECT_AUTH_TIMEOUT_MS), token);
                     break;
                 }
                 catch (TimeoutException)
@@ -553,7 +553,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
                 }
             }
 
-            await Task.Delay(200, token);
+            await Task.Delay(DriverConst.RECONNECT_STABLE_POLL_MS, token);
         }
     }
 
@@ -692,7 +692,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
             // This waits up to 60 s for a running StartAndAuthenticate or
             // EnsureAuthenticatedAsync. On timeout it gives up, leaving the ready state unset so
             // invoke retries keep waiting.
-            if (!await _authSemaphore.WaitAsync(60000))
+            if (!await _authSemaphore.WaitAsync(DriverConst.RECONNECT_AUTH_TIMEOUT_MS))
             {
                 _logger.LogWarning(DriverConst.LogId, "Skipped re-authentication after reconnect: auth lock timeout");
                 return;
@@ -702,7 +702,7 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
             {
                 // The reconnect authentication gets its own 60 s limit because no caller token is
                 // available in an event handler.
-                using var cts = new CancellationTokenSource(60000);
+                using var cts = new CancellationTokenSource(DriverConst.RECONNECT_AUTH_TIMEOUT_MS);
                 await authenticateOnAllHubsAsync(cts.Token);
 
                 _isAuthenticated = true;

@@ -211,7 +211,7 @@ internal class StreletzDriver : Driver<IStreletzGateway>
 
                     // Fixed 5 second pause between reconnect attempts; a cancellation during the
                     // delay leaves the loop through the exception and the finally block.
-                    await Task.Delay(5000, token); // Пауза перед переподключением
+                    await Task.Delay(DriverConst.POST_INITIALIZE_RECONNECT_DELAY_MS, token); // Пауза перед переподключением
                 }
             }
         }
