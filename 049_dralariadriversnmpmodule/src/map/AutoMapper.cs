@@ -79,16 +79,16 @@ namespace dralaria.driver.snmp.module.map
         /// </summary>
         private IEnumerable<ConfigOut> createNodes(IUnit parent, ConfigNode config)
         {
-            var grandParent = createUnit(parent, config);
+            var unit = createUnit(parent, config);
             foreach (var child in config.Children)
             {
-                foreach (var grandchild in createNodes(grandParent, child))
+                foreach (var grandchild in createNodes(unit, child))
                 {
                     yield return grandchild;
                 }
             }
 
-            yield return new ConfigOut(parent, grandParent);
+            yield return new ConfigOut(parent, unit);
         }
         
         private ConfigOut createNode(IUnit parent, ConfigNode config)

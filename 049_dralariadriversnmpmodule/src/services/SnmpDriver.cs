@@ -166,8 +166,8 @@ internal class SnmpDriver : Driver<ISession>
         CancellationToken token)
     {
         // Only SNMP units get initial states; other units are only reported as added.
-        if (unit is ISnmpUnit cdbUnit) 
-            await cdbUnit.SetInitStates(root.DataBus, Localizer, token);
+        if (unit is ISnmpUnit snmpUnit) 
+            await snmpUnit.SetInitStates(root.DataBus, Localizer, token);
         _changesObservable.NodeIsAdded(root, parent, unit);
     }
     

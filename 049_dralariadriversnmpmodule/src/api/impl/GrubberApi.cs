@@ -297,12 +297,12 @@ internal sealed class GrubberApi : IGrubberApi
 
         var oIds = new List<string>(symbols.Keys);
 
-        var temp = oIds.FirstOrDefault(x => oidContains(xOid, x));
-        if (temp != null)
+        var firstMatch = oIds.FirstOrDefault(x => oidContains(xOid, x));
+        if (firstMatch != null)
         {
             // Picks the longest matching symbol key, so the most specific MIB symbol names the
             // variable. The first match only seeds the search.
-            var oId = oIds.Aggregate(temp, (acc, x) => oidContains(xOid, x) && x.Length > acc.Length ? x : acc);
+            var oId = oIds.Aggregate(firstMatch, (acc, x) => oidContains(xOid, x) && x.Length > acc.Length ? x : acc);
             if (symbols[oId].Value is ObjectIdentifierValue objId)
             {
                 // Appends the instance suffix to the symbol's detailed form. For a symbol

@@ -3,13 +3,13 @@ using System.Threading.Channels;
 using dralaria.boilerplate.common.@extension;
 using dralaria.driver.snmp.module.api.interfaces;
 using dralaria.driver.snmp.module.api.models;
+using dralaria.driver.snmp.module.consts;
 using dralaria.driver.snmp.module.interfaces;
 using dralaria.driver.snmp.module.utils;
 using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.extension;
 using Lextm.SharpSnmpLib;
 using Microsoft.Extensions.Logging;
-using Class = dralaria.driver.snmp.module.consts.Driver;
                     
 namespace dralaria.driver.snmp.module.api.impl;
 
@@ -59,14 +59,14 @@ internal class ReadVariablesContainer :
             chunkNumber++;
             
             if (_options.ExtendedLog)
-                _logger.LogTrace(Class.LogId, 
+                _logger.LogTrace(Driver.LogId, 
                     "Periodic handler: read chunk. ChunkSize: {0}. ChunkNumber: {1}. Connection: {2}", 
                     chunk.Length, chunkNumber, rootSettings.ConnectionSettings);
             
             var result = await _commandApi.Get(rootSettings, chunk.ToList(), token);
             if (!result.Success)
             {
-                _logger.LogWarning(Class.LogId, "SNMP Get error: {0}", result.Error);
+                _logger.LogWarning(Driver.LogId, "SNMP Get error: {0}", result.Error);
                 // A failed chunk is skipped, so its stored values stay unchanged and the remaining
                 // chunks are still read.
                 continue;
@@ -87,7 +87,7 @@ internal class ReadVariablesContainer :
                 {
                     // if data is null, its value must be initialized
                     if (_options.ExtendedLog)
-                        _logger.LogTrace(Class.LogId, 
+                        _logger.LogTrace(Driver.LogId, 
                             "Periodic handler: initialized value. Oid: {0}. Value: {1}. Connection: {2}", 
                             oid, variable.Data, rootSettings.ConnectionSettings);
                     
@@ -103,7 +103,7 @@ internal class ReadVariablesContainer :
                     // do nothing, in my case we expect previous value, though agent returns 0x80xxx
                     // which are handled by API now
                     if (_options.ExtendedLog)
-                        _logger.LogTrace(Class.LogId, 
+                        _logger.LogTrace(Driver.LogId, 
                             "Periodic handler: bad value. Oid: {0}. Value: {1}. Connection: {2}", 
                             oid, variable.Data, rootSettings.ConnectionSettings);
                     

@@ -9,5 +9,5 @@ public interface IGrubberApi {
     /// <summary>
     /// Streams configuration nodes one by one, each with its own success or error.
     /// </summary>
-    IAsyncEnumerable<IApiResult<ConfigNode>> DownloadConfiguration(IUnit unit, RootSettings connectionSettings, CancellationToken token);
+    IAsyncEnumerable<IApiResult<ConfigNode>> DownloadConfiguration(IUnit unit, RootSettings rootSettings, CancellationToken token);
 }
