@@ -60,7 +60,7 @@ internal sealed class Session : ISession, IDisposable, IObserver<ISnmpMessage>
         // Version code 255 means the version must be detected: first a v1/v2 probe with the read
         // community, then a v3 probe with the username, each with a 2000 ms timeout. If both fail,
         // V2 is used.
-        if ((int)root.GetVersion() == 255)
+        if ((VersionCode)root.GetVersion() == VersionCode.Auto)
         {
             var address = System.Net.IPAddress.Parse(root.GetIpAddress());
             var port = root.GetPort();
