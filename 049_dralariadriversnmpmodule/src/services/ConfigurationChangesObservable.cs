@@ -27,7 +27,7 @@ internal sealed class ConfigurationChangesObservable : IConfigurationChangesObse
     {
         // Param values are reduced to plain values so observers receive the same shape whatever
         // was stored; other values pass through unchanged.
-        changes = changes.ToDictionary(x => x.Key, x => ((object) (x.Value.OldValue is Param oldParam ? oldParam.ToValue() : x.Value.OldValue), (object) (x.Value.NewValue is Param newParam ? newParam.ToValue() : x.Value.NewValue)));
+        changes = changes.ToDictionary(x => x.Key, x => (x.Value.OldValue is Param oldParam ? oldParam.ToValue() : x.Value.OldValue, x.Value.NewValue is Param newParam ? newParam.ToValue() : x.Value.NewValue));
 
         foreach (var o in _observers)
             o.NodeIsChanged(root, unit, changes);

@@ -51,9 +51,7 @@ internal static class SnmpMessageExtension
 
     if (error == OidError.Unknown) return null;
     // Security errors carry code -1 since they have no PDU error status.
-    IApiResult res = new ApiResult(false, localizer.GetOidErrorLocalization(error), -1);
-
-    return res;
+    return new ApiResult(false, localizer.GetOidErrorLocalization(error), -1);
   }
 
   internal static IApiResult? GetError(this ISnmpMessage message, IStringLocalizer localizer)
@@ -62,8 +60,6 @@ internal static class SnmpMessageExtension
     // becomes both the localization key and the result code.
     var err = message?.Pdu().ErrorStatus.ToInt32() ?? 0;
     if(err <= 0) return null;
-    IApiResult res = new ApiResult(false, localizer.GetPduErrorLocalization((ErrorCode)err), err);
-
-    return res;
+    return new ApiResult(false, localizer.GetPduErrorLocalization((ErrorCode)err), err);
   }
 }

@@ -87,8 +87,7 @@ internal sealed class GrubberApi : IGrubberApi
         }
 
         var connectionSettings = rootSettings.ConnectionSettings;
-        var snmpApiResult = connectionSettings.Version;
-        var api = _api.GetCommandApi(snmpApiResult);
+        var api = _api.GetCommandApi(connectionSettings.Version);
         var oid = new ObjectIdentifier(downloadConfigSettings.Seed);
 
         // A given variable unit takes priority over the seed and over resuming.
