@@ -46,7 +46,7 @@ namespace RunModule
             RPCArray body = address.Navigate<RPCArray>(RS_CMND_ASW, CLCT_DATA);
             // Only telemetry (ADC) answers with a parseable ADDRESS are handled; anything else is
             // ignored.
-            if (header == null || body == null || header.Value != (string)ADC_DATA || !OrionAddress.TryParse(address.Navigate<RPCStruct>("ADDRESS"), out OrionAddress da))
+            if (header == null || body == null || header.Value != ADC_DATA || !OrionAddress.TryParse(address.Navigate<RPCStruct>("ADDRESS"), out OrionAddress da))
             {
                 return;
             }
@@ -61,7 +61,7 @@ namespace RunModule
             {
                 // The match needs port, device and input address all equal, because input numbers
                 // repeat across devices.
-                item = _items.FirstOrDefault(i => i.Port.Address == da.Port && i.Device.Address == da.Device && i.Input.Address == (int)inputAddr.Value);
+                item = _items.FirstOrDefault(i => i.Port.Address == da.Port && i.Device.Address == da.Device && i.Input.Address == inputAddr.Value);
             }
             if (item != null)
             {
@@ -70,7 +70,7 @@ namespace RunModule
                 {
                     { "delete_previous", 1 },
                     { "ANALOG.count", 1 },
-                    { "ANALOG.value.0", (int)value.Value }
+                    { "ANALOG.value.0", value.Value }
                 };
                 switch (item.Input.ShleifType)
                 {

@@ -19,12 +19,12 @@ internal class OrionPacket(
   /// <summary>
   /// Empty response with an empty params element, used to acknowledge an incoming call.
   /// </summary>
-  internal static string GetConfirmation() => new XElement((XName) "methodResponse", (object) new XElement((XName) "params", (object) "")).ToString();
+  internal static string GetConfirmation() => new XElement("methodResponse", new XElement("params", "")).ToString();
 
   internal string GetRequest()
   {
     XElement content1 = new XElement("methodCall");
-    content1.Add((object) new XElement("methodName", (object) this.MethodName));
+    content1.Add(new XElement("methodName", this.MethodName));
     // A call with no values gets no params element at all.
     if (this.Values.Count > 0)
     {
@@ -32,16 +32,16 @@ internal class OrionPacket(
       foreach (RPCValue rpcValue in this.Values)
       {
         XElement content3 = new XElement("param");
-        content3.Add((object) rpcValue.GetRawData());
-        content2.Add((object) content3);
+        content3.Add(rpcValue.GetRawData());
+        content2.Add(content3);
       }
-      content1.Add((object) content2);
+      content1.Add(content2);
     }
     using (Win1251Writer win1251Writer = new Win1251Writer())
     {
       // Formatting is off so the request goes out as a single line.
-      content1.Save((TextWriter) win1251Writer, SaveOptions.DisableFormatting);
-      return ((object) win1251Writer).ToString();
+      content1.Save(win1251Writer, SaveOptions.DisableFormatting);
+      return win1251Writer.ToString();
     }
   }
 
@@ -49,7 +49,7 @@ internal class OrionPacket(
 
   internal static bool TryParse(string source, out OrionPacket packet, bool isEvent = false)
   {
-    packet = (OrionPacket) null;
+    packet = null;
     // Text before the root tag is skipped, so leading headers or noise do not break parsing.
     int num = source.IndexOf(isEvent ? "<methodCall>" : "<methodResponse>");
     if (num == -1)
@@ -84,7 +84,7 @@ internal class OrionPacket(
       default:
         return false;
     }
-    RPCValue source1 = (RPCValue) null;
+    RPCValue source1 = null;
     // Only the first param value is read; further params are dropped.
     PacketUtils.ParseValue(ref source1, element.XPathSelectElement(str1));
     packet = new OrionPacket(str2, source1);

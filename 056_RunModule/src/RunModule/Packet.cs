@@ -221,7 +221,7 @@ namespace RunModule
             var valueElement = memberElement.Element("value");
             RPCValue value = null;
             PacketUtils.ParseValue(ref value, valueElement);
-            return new RPCMember(memberElement.Element("name").Value, (RPCValue)value);
+            return new RPCMember(memberElement.Element("name").Value, value);
         }
 
         internal string Name { get; private set; }

@@ -46,8 +46,8 @@ internal class RPCArray : RPCValue
   {
     XElement content1 = new XElement("array");
     XElement content2 = new XElement("data");
-    this.Values.ForEach((Action<RPCValue>) (x => content2.Add((object) x.GetRawData())));
-    content1.Add((object) content2);
-    element.Add((object) content1);
+    this.Values.ForEach(x => content2.Add(x.GetRawData()));
+    content1.Add(content2);
+    element.Add(content1);
   }
 }
