@@ -23,24 +23,24 @@ internal class OrionPacket(
 
   internal string GetRequest()
   {
-    XElement content1 = new XElement("methodCall");
-    content1.Add(new XElement("methodName", this.MethodName));
+    XElement methodCall = new XElement("methodCall");
+    methodCall.Add(new XElement("methodName", this.MethodName));
     // A call with no values gets no params element at all.
     if (this.Values.Count > 0)
     {
-      XElement content2 = new XElement("params");
+      XElement parameters = new XElement("params");
       foreach (RPCValue rpcValue in this.Values)
       {
-        XElement content3 = new XElement("param");
-        content3.Add(rpcValue.GetRawData());
-        content2.Add(content3);
+        XElement parameter = new XElement("param");
+        parameter.Add(rpcValue.GetRawData());
+        parameters.Add(parameter);
       }
-      content1.Add(content2);
+      methodCall.Add(parameters);
     }
     using (Win1251Writer win1251Writer = new Win1251Writer())
     {
       // Formatting is off so the request goes out as a single line.
-      content1.Save(win1251Writer, SaveOptions.DisableFormatting);
+      methodCall.Save(win1251Writer, SaveOptions.DisableFormatting);
       return win1251Writer.ToString();
     }
   }
@@ -51,13 +51,13 @@ internal class OrionPacket(
   {
     packet = null;
     // Text before the root tag is skipped, so leading headers or noise do not break parsing.
-    int num = source.IndexOf(isEvent ? "<methodCall>" : "<methodResponse>");
-    if (num == -1)
+    int rootStart = source.IndexOf(isEvent ? "<methodCall>" : "<methodResponse>");
+    if (rootStart == -1)
       return false;
     XElement element;
     try
     {
-      element = XElement.Parse(source.Substring(num, source.Count<char>() - num));
+      element = XElement.Parse(source.Substring(rootStart, source.Count<char>() - rootStart));
     }
     catch (System.Xml.XmlException)
     {
@@ -65,29 +65,29 @@ internal class OrionPacket(
     }
     if (!element.HasElements)
       return false;
-    string str1 = string.Empty;
+    string valuePath = string.Empty;
     // For responses the method name is the first child's tag, such as fault or params.
-    string str2 = element.Elements().First<XElement>().Name.LocalName;
+    string method = element.Elements().First<XElement>().Name.LocalName;
     switch (element.Elements().First<XElement>().Name.LocalName)
     {
       case "fault":
-        str1 = "fault/value";
+        valuePath = "fault/value";
         break;
       case "methodName":
         // Incoming events carry a real method name, which replaces the tag name.
-        str2 = element.Elements().First<XElement>().Value;
-        str1 = "params/param/value";
+        method = element.Elements().First<XElement>().Value;
+        valuePath = "params/param/value";
         break;
       case "params":
-        str1 = "params/param/value";
+        valuePath = "params/param/value";
         break;
       default:
         return false;
     }
-    RPCValue source1 = null;
+    RPCValue value = null;
     // Only the first param value is read; further params are dropped.
-    PacketUtils.ParseValue(ref source1, element.XPathSelectElement(str1));
-    packet = new OrionPacket(str2, source1);
+    PacketUtils.ParseValue(ref value, element.XPathSelectElement(valuePath));
+    packet = new OrionPacket(method, value);
     return true;
   }
 }

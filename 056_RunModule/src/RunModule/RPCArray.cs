@@ -32,11 +32,11 @@ internal class RPCArray : RPCValue
   internal static RPCArray Parse(XElement element)
   {
     RPCArray values = new();
-    foreach (XElement element1 in element.Element("data").Elements())
+    foreach (XElement valueElement in element.Element("data").Elements())
     {
       RPCValue source = null;
       // Each child under data is parsed in turn, so element order matches the XML.
-      PacketUtils.ParseValue(ref source, element1);
+      PacketUtils.ParseValue(ref source, valueElement);
       values.Values.Add(source);
     }
     return values;
@@ -44,10 +44,10 @@ internal class RPCArray : RPCValue
 
   protected override void injectRawData(XElement element)
   {
-    XElement content1 = new XElement("array");
-    XElement content2 = new XElement("data");
-    this.Values.ForEach(x => content2.Add(x.GetRawData()));
-    content1.Add(content2);
-    element.Add(content1);
+    XElement array = new XElement("array");
+    XElement data = new XElement("data");
+    this.Values.ForEach(x => data.Add(x.GetRawData()));
+    array.Add(data);
+    element.Add(array);
   }
 }
