@@ -23,10 +23,9 @@ internal class RPCArray : RPCValue
     // The first path step must be a boxed int; any other type or an empty path yields default.
     if (path == null || path.Length < 1 || !(path.First() is int index))
       return default;
-    int num = index;
     // Out-of-range or null elements yield default; the rest of the path goes to the chosen
     // element.
-    return num >= 0 && num < this.Values.Count && this.Values[num] != null ? this.Values[num].Navigate<T>(path.Skip(1).ToArray()) : default;
+    return index >= 0 && index < this.Values.Count && this.Values[index] != null ? this.Values[index].Navigate<T>(path.Skip(1).ToArray()) : default;
   }
 
   internal static RPCArray Parse(XElement element)
