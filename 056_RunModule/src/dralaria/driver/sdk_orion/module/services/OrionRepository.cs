@@ -121,10 +121,10 @@ namespace dralaria.driver.sdk_orion.module.services
             // Releases the same semaphore as the lambda form used by the other methods.
             using var defer = Defer.Make(ReleaseSemaphore<T>);
             using var context = _contextFactory.CreateDbContext();
-            var cameraFileSet = selectLinkSet(context);
+            var links = selectLinkSet(context);
             // Found by OuterId alone, so an existing link with that OuterId is moved to
             // link.OrionDeviceId rather than duplicated per device.
-            var result = await cameraFileSet.FindAsync([link.OuterId], token);
+            var result = await links.FindAsync([link.OuterId], token);
             if (result is not null)
             {
                 result.InnerId = link.InnerId;
