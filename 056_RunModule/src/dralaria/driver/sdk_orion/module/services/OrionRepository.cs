@@ -104,12 +104,10 @@ namespace dralaria.driver.sdk_orion.module.services
             var pred = PredicateBuilder.New<T>(x => x.OrionDeviceId == deviceId).And(predicate);
             // Untracked, because the result outlives the context that is disposed at the end of
             // this method.
-            var files = links.AsNoTracking().FirstOrDefaultAsync(pred, cancellationToken: token);
-            var result = await files;
+            var result = await links.AsNoTracking().FirstOrDefaultAsync(pred, cancellationToken: token);
             if (result != null)
             {
-                var link = result;
-                return link;
+                return result;
             }
             _logger.LogDebug(sdk_orion_run.Notices.Driver.LogId, "Link not found");
             return null;
