@@ -177,7 +177,7 @@ namespace RunModule
         internal RPCStruct GetAddressStruct(bool cutomFields = false)
         {
             return new RPCStruct(
-                new RPCMember(cutomFields ? "COMPORT" : "ADDRPORT", new RPCInt(GetParent<Port>().Address)), new RPCMember(cutomFields ? "PKUADDRESS" : "ADDRPULT", new RPCInt(GetParent<Pult>().Address)), new RPCMember(cutomFields ? "DEVICEADDRESS" : "ADDRDEVICE", new RPCInt(OrionDeviceType == 0 ? 0 : Address)));
+                new RPCMember(cutomFields ? "COMPORT" : "ADDRPORT", new RPCInt(GetParent<Port>().Address)), new RPCMember(cutomFields ? "PKUADDRESS" : "ADDRPULT", new RPCInt(GetParent<Pult>().Address)), new RPCMember(cutomFields ? "DEVICEADDRESS" : "ADDRDEVICE", new RPCInt(OrionDeviceType == DeviceListParser.DeviceType.None ? 0 : Address)));
         }
         internal override int OrionID
         {
