@@ -23,20 +23,19 @@ internal class RPCArray : RPCValue
     // The first path step must be a boxed int; any other type or an empty path yields default.
     if (path == null || path.Length < 1 || !(path.First() is int index))
       return default;
-    int num = index;
     // Out-of-range or null elements yield default; the rest of the path goes to the chosen
     // element.
-    return num >= 0 && num < this.Values.Count && this.Values[num] != null ? this.Values[num].Navigate<T>(path.Skip(1).ToArray()) : default;
+    return index >= 0 && index < this.Values.Count && this.Values[index] != null ? this.Values[index].Navigate<T>(path.Skip(1).ToArray()) : default;
   }
 
   internal static RPCArray Parse(XElement element)
   {
     RPCArray values = new();
-    foreach (XElement element1 in element.Element("data").Elements())
+    foreach (XElement valueElement in element.Element("data").Elements())
     {
       RPCValue source = null;
       // Each child under data is parsed in turn, so element order matches the XML.
-      PacketUtils.ParseValue(ref source, element1);
+      PacketUtils.ParseValue(ref source, valueElement);
       values.Values.Add(source);
     }
     return values;
@@ -44,10 +43,10 @@ internal class RPCArray : RPCValue
 
   protected override void injectRawData(XElement element)
   {
-    XElement content1 = new XElement("array");
-    XElement content2 = new XElement("data");
-    this.Values.ForEach((Action<RPCValue>) (x => content2.Add((object) x.GetRawData())));
-    content1.Add((object) content2);
-    element.Add((object) content1);
+    XElement array = new XElement("array");
+    XElement data = new XElement("data");
+    this.Values.ForEach(x => data.Add(x.GetRawData()));
+    array.Add(data);
+    element.Add(array);
   }
 }

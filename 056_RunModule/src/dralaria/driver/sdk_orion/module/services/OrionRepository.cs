@@ -104,12 +104,10 @@ namespace dralaria.driver.sdk_orion.module.services
             var pred = PredicateBuilder.New<T>(x => x.OrionDeviceId == deviceId).And(predicate);
             // Untracked, because the result outlives the context that is disposed at the end of
             // this method.
-            var files = links.AsNoTracking().FirstOrDefaultAsync(pred, cancellationToken: token);
-            var result = await files;
+            var result = await links.AsNoTracking().FirstOrDefaultAsync(pred, cancellationToken: token);
             if (result != null)
             {
-                var link = result;
-                return link;
+                return result;
             }
             _logger.LogDebug(sdk_orion_run.Notices.Driver.LogId, "Link not found");
             return null;
@@ -121,10 +119,10 @@ namespace dralaria.driver.sdk_orion.module.services
             // Releases the same semaphore as the lambda form used by the other methods.
             using var defer = Defer.Make(ReleaseSemaphore<T>);
             using var context = _contextFactory.CreateDbContext();
-            var cameraFileSet = selectLinkSet(context);
+            var links = selectLinkSet(context);
             // Found by OuterId alone, so an existing link with that OuterId is moved to
             // link.OrionDeviceId rather than duplicated per device.
-            var result = await cameraFileSet.FindAsync([link.OuterId], token);
+            var result = await links.FindAsync([link.OuterId], token);
             if (result is not null)
             {
                 result.InnerId = link.InnerId;
