@@ -24,9 +24,6 @@ public sealed class Elsys2Factory : UnitFactory<Elsys2Factory>
     /// </summary>
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
     {
-        string uid1 = uid;
-        string internalType1 = internalType;
-        string name1 = name;
         UnitType unitType;
         switch (internalType)
         {
@@ -93,6 +90,6 @@ public sealed class Elsys2Factory : UnitFactory<Elsys2Factory>
                 throw new InvalidOperationException("Bad tree structure");
         }
 
-        return new IxrarenUnit(uid1, internalType1, name1, unitType, settings);
+        return new IxrarenUnit(uid, internalType, name, unitType, settings);
     }
 }

@@ -70,8 +70,7 @@ internal class ElsysDriver(
                 }, root);
             // Each controller's whole subtree is built before the controller is yielded, so a
             // consumer receives complete branches, never partial ones.
-            var kcc2 = await fillUnit(kcc, elsysKsk.Children);
-            yield return (root.Uid, kcc2);
+            yield return (root.Uid, await fillUnit(kcc, elsysKsk.Children));
         }
     }
 
@@ -95,8 +94,7 @@ internal class ElsysDriver(
             var unitChild = await ConstructUnit(
                 unit.Uid, elsysChild.InternalType, elsysChild.Name, idmap, unit);
             // Recursion depth follows the depth of the controller tree; an empty Children ends it.
-            var unit2 = await fillUnit(unitChild, elsysChild.Children);
-            unit.AddChild(unit2);
+            unit.AddChild(await fillUnit(unitChild, elsysChild.Children));
         }
 
         return unit;

@@ -109,7 +109,7 @@ namespace dralaria.driver.elsys.module.service
                     {
                         string[] except = device.ListCurrentStates.StatesCollection.Where(x => x.State != state.State).Select(x => x.State).ToArray();
                         device.ListCurrentStates.DisableStates(except);
-                        statesCollection = statesCollection.Append((IIxrarenModel)device.ListCurrentStates);
+                        statesCollection = statesCollection.Append(device.ListCurrentStates);
                     }
                 }
             }

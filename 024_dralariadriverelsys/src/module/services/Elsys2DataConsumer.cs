@@ -135,8 +135,7 @@ internal class Elsys2DataConsumer : IDataConsumer
                 await acsPipeline.DeleteAllTimeBlocks(device, token);
                 await acsPipeline.DeleteAllAccessLevels(device, token);
                 await acsPipeline.DeleteAllHolidays(device, token);
-                var step1 = new Progression(_progress, false, DataError.NoError, "");
-                await _channel.Writer.WriteAsync(step1, token);
+                await _channel.Writer.WriteAsync(new Progression(_progress, false, DataError.NoError, ""), token);
             }
 
             // Completing the writer lets GetResults end so that PushProgress can return. The
