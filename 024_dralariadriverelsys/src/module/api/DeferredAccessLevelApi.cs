@@ -55,7 +55,7 @@ internal class DeferredAccessLevelApi
         var readerUnits = device.GetReaders().ToList();
         // Unless the level is everywhere, only timezones of access points that match a reader on
         // this device count, each timezone once. An everywhere level uses only Timezone.Always.
-        var d = isEverywhere
+        var timezones = isEverywhere
             ? new List<Timezone>(1) { Timezone.Always }
             : model.AccessPoints
                    .Join(readerUnits, x => x.Uid, x => x.Uid, (x, y) => x.Timezone)
@@ -65,16 +65,16 @@ internal class DeferredAccessLevelApi
         var addTimezones  = new List<ApiAddTimeZone>();
         var apiLevelReaders = new List<ApiLevelReader>();
 
-        foreach (var timezone in d)
+        foreach (var timezone in timezones)
         {
             // A missing link means the controller lacks this schedule. A link is stored now so it
             // has an outer id, and the schedule goes into the commands.
-            var tbl = await _repository.TimeblockLinkRepository.GetLink(Api.ControllerId, deviceId, timezone.Uid, token);
-            if (tbl is null)
+            var timeblockLink = await _repository.TimeblockLinkRepository.GetLink(Api.ControllerId, deviceId, timezone.Uid, token);
+            if (timeblockLink is null)
             {
-                tbl = await timeblockApi.UpdateLink(deviceId, timezone, token);
-                var x = timezone.ToApiTimezone(tbl.OuterId);
-                addTimezones.Add(x);
+                timeblockLink = await timeblockApi.UpdateLink(deviceId, timezone, token);
+                var apiTimeZone = timezone.ToApiTimezone(timeblockLink.OuterId);
+                addTimezones.Add(apiTimeZone);
             }
 
             // Every reader on the device is paired with each timezone, so 2 timezones and 3
@@ -82,8 +82,8 @@ internal class DeferredAccessLevelApi
             foreach (var unit in readerUnits)
             {
                 var readerId = unit.GetSdkId();
-                var x = new ApiLevelReader(tbl.OuterId, readerId);
-                apiLevelReaders.Add(x);
+                var apiReader = new ApiLevelReader(timeblockLink.OuterId, readerId);
+                apiLevelReaders.Add(apiReader);
             }
         }
 
@@ -97,8 +97,8 @@ internal class DeferredAccessLevelApi
 
         foreach (var apiAddTimeZone in addTimezones)
         {
-            var c = timeblockApi.Create(deviceId, apiAddTimeZone, token);
-            changeItems.Add(c);
+            var timeblockChange = timeblockApi.Create(deviceId, apiAddTimeZone, token);
+            changeItems.Add(timeblockChange);
         }
         return new AccessLevelLinkChanges(link, changeItems);
     }
@@ -129,7 +129,7 @@ internal class DeferredAccessLevelApi
         var readerUnits = device.GetReaders().ToList();
         // As in Create, each timezone is listed once, so a timezone shared by several
         // access points adds its reader pairs only once.
-        var d = isEverywhere
+        var timezones = isEverywhere
             ? new List<Timezone>(1) { Timezone.Always }
             : model.AccessPoints
                    .Join(readerUnits, x => x.Uid, x => x.Uid, (x, y) => x.Timezone)
@@ -139,21 +139,21 @@ internal class DeferredAccessLevelApi
         var addTimezones    = new List<ApiAddTimeZone>();
         var apiLevelReaders = new List<ApiLevelReader>();
 
-        foreach (var timezone in d)
+        foreach (var timezone in timezones)
         {
             var timeblockLink = await _repository.TimeblockLinkRepository.GetLink(Api.ControllerId, deviceId, timezone.Uid, token);
             if (timeblockLink is null)
             {
                 timeblockLink = await timeblockApi.UpdateLink(deviceId, timezone, token);
-                var x = timezone.ToApiTimezone(timeblockLink.OuterId);
-                addTimezones.Add(x);
+                var apiTimeZone = timezone.ToApiTimezone(timeblockLink.OuterId);
+                addTimezones.Add(apiTimeZone);
             }
 
             foreach (var unit in readerUnits)
             {
                 var readerId = unit.GetSdkId();
-                var x = new ApiLevelReader(timeblockLink.OuterId, readerId);
-                apiLevelReaders.Add(x);
+                var apiReader = new ApiLevelReader(timeblockLink.OuterId, readerId);
+                apiLevelReaders.Add(apiReader);
             }
         }
 

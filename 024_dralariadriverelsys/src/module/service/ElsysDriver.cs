@@ -110,8 +110,8 @@ internal class ElsysDriver(
             throw new CoreException("Elsys. Service is not initialized", CoreError.UnhandledErrorNumber);
 
         Logger.LogDebug(DriverConstants.LOG_ID, "Elsys. PerformAction: {Uid}: {Id}", unit.Uid, action.Id);
-        var res = action.CreateCommand(Logger, unit);
-        return await root.DeviceLogic.DoCommand(res, token)
+        var command = action.CreateCommand(Logger, unit);
+        return await root.DeviceLogic.DoCommand(command, token)
             ? unit.CreateEvent("SYSTEM_MESSAGE", Localizer["cmnd_is_sent"])
             : unit.CreateEvent("SYSTEM_MESSAGE", Localizer["cmnd_is_failed"]);
     }

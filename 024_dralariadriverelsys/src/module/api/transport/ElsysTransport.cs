@@ -45,18 +45,18 @@ internal class ElsysTransport : IDisposable
         // The digest covers session ID, raw nonce bytes, creation time, method, path and body in
         // this order; the controller must rebuild the same byte sequence, so reordering breaks
         // authentication.
-        var t = _sessionID.AppendToByteArray(Convert.FromBase64String(aNonce));
-        t = t.AppendToByteArray(Encoding.ASCII.GetBytes(aCreationTime));
-        t = t.AppendToByteArray(Encoding.ASCII.GetBytes("POST"));
-        t = t.AppendToByteArray(Encoding.ASCII.GetBytes(URL));
-        t = t.AppendToByteArray(aContent);
+        var signed = _sessionID.AppendToByteArray(Convert.FromBase64String(aNonce));
+        signed = signed.AppendToByteArray(Encoding.ASCII.GetBytes(aCreationTime));
+        signed = signed.AppendToByteArray(Encoding.ASCII.GetBytes("POST"));
+        signed = signed.AppendToByteArray(Encoding.ASCII.GetBytes(URL));
+        signed = signed.AppendToByteArray(aContent);
 
-        using var m = new HMACSHA1
+        using var hmac = new HMACSHA1
         {
             Key = Encoding.ASCII.GetBytes(_password),
         };
 
-        return Convert.ToBase64String(m.ComputeHash(t));
+        return Convert.ToBase64String(hmac.ComputeHash(signed));
     }
 
     /// <summary>

@@ -325,7 +325,7 @@ internal abstract class LinkRepository<T>(
 
         await _semaphore.WaitAsync(token);
 
-        using var d = Defer.Make(() =>
+        using var _ = Defer.Make(() =>
         {
             _semaphore.Release();
         });
