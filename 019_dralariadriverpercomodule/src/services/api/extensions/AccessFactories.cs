@@ -45,17 +45,17 @@ public static class AccessFactories
     public static ExAlcobaryerMessage CreateExAlcobaryerMessage(IAlcobaryer alc, IReader rdr, string[][] verifies)
 	{
 		// Wait time is multiplied by 1000 before sending; for example 5 becomes 5000.
-		return new ExAlcobaryerMessage("exdev_dir", new ExAlcobaryer((byte)rdr.Direction, (byte)(rdr.Address - 1), alc.IpAddress.ToString(), alc.AlcobaryerName, alc.Protocol, alc.WaitVerifyTime * 1000, alc.VerifyRandom, b2s(alc.IsVerifyPassVisitor), b2s(alc.IsVerifyPassStaff), alc.VerifyVisitorStart, alc.VerifyNoResponse, verifies));
+		return new ExAlcobaryerMessage("exdev_dir", new ExAlcobaryer(rdr.Direction, (byte)(rdr.Address - 1), alc.IpAddress.ToString(), alc.AlcobaryerName, alc.Protocol, alc.WaitVerifyTime * 1000, alc.VerifyRandom, b2s(alc.IsVerifyPassVisitor), b2s(alc.IsVerifyPassStaff), alc.VerifyVisitorStart, alc.VerifyNoResponse, verifies));
 	}
 
 	public static ExDeviceMessage CreateExternalDeviceMessage(IExternalDevice exdev, IReader rdr, string[][] verifies)
 	{
-		return new ExDeviceMessage("exdev_dir", new ExDevice((byte)rdr.Direction, (byte)(rdr.Address - 1), exdev.WaitVerifyTime * 1000, exdev.VerifyRandom, b2s(exdev.IsVerifyTimeViolationVisitor), b2s(exdev.IsVerifyPlaceViolationVisitor), b2s(exdev.IsVerifyTimeViolationStaff), b2s(exdev.IsVerifyPlaceViolationStaff), b2s(exdev.IsVerifyPassVisitor), b2s(exdev.IsVerifyPassStaff), exdev.VerifyVisitorStart, exdev.VerifyNoResponse, verifies));
+		return new ExDeviceMessage("exdev_dir", new ExDevice(rdr.Direction, (byte)(rdr.Address - 1), exdev.WaitVerifyTime * 1000, exdev.VerifyRandom, b2s(exdev.IsVerifyTimeViolationVisitor), b2s(exdev.IsVerifyPlaceViolationVisitor), b2s(exdev.IsVerifyTimeViolationStaff), b2s(exdev.IsVerifyPlaceViolationStaff), b2s(exdev.IsVerifyPassVisitor), b2s(exdev.IsVerifyPassStaff), exdev.VerifyVisitorStart, exdev.VerifyNoResponse, verifies));
 	}
 
 	public static ExRemoteControllerMessage CreateRemoteControllerMessage(IRemoteController rc, IReader rdr, string[][] verifies)
 	{
-		return new ExRemoteControllerMessage("exdev_dir", new ExRemoteController((byte)rdr.Direction, (byte)(rdr.Address - 1), rc.WaitVerifyTime * 1000, rc.VerifyRandom, b2s(rc.IsVerifyTimeViolationVisitor), b2s(rc.IsVerifyPlaceViolationVisitor), b2s(rc.IsVerifyTimeViolationStaff), b2s(rc.IsVerifyPlaceViolationStaff), b2s(rc.IsVerifyPassVisitor), b2s(rc.IsVerifyPassStaff), rc.VerifyVisitorStart, verifies));
+		return new ExRemoteControllerMessage("exdev_dir", new ExRemoteController(rdr.Direction, (byte)(rdr.Address - 1), rc.WaitVerifyTime * 1000, rc.VerifyRandom, b2s(rc.IsVerifyTimeViolationVisitor), b2s(rc.IsVerifyPlaceViolationVisitor), b2s(rc.IsVerifyTimeViolationStaff), b2s(rc.IsVerifyPlaceViolationStaff), b2s(rc.IsVerifyPassVisitor), b2s(rc.IsVerifyPassStaff), rc.VerifyVisitorStart, verifies));
 	}
 
 	public static ReaderControlMessage CreateReaderControlMessage(IExecutor executor, IReader rdr, string[][] verifies)
@@ -63,7 +63,7 @@ public static class AccessFactories
 		// Uses the number of the executor's reader bind whose direction differs from this
 		// reader's. This requires such a bind to exist, since FirstOrDefault gives null and
 		// .Number is then read from it.
-		return new ReaderControlMessage("exdev_dir", new ReaderControl((byte)rdr.Direction, (byte)(executor.Address - 1), rdr.Address, (executor.GetReaderBinds().Where((ReaderBinds x) => x.Direction != rdr.Direction).FirstOrDefault()).Number, rdr.PlaceControlVisitorInControlMode, rdr.TimeControlVisitorInControlMode, rdr.PlaceControlStaffInControlMode, rdr.TimeControlStaffInControlMode, rdr.PlaceControlStaffInGuardMode, rdr.TimeControlStaffInGuardMode, rdr.PlaceControlStaffInOpenMode, rdr.TimeControlStaffInOpenMode, rdr.VerifyTimeout, verifies));
+		return new ReaderControlMessage("exdev_dir", new ReaderControl(rdr.Direction, (byte)(executor.Address - 1), rdr.Address, (executor.GetReaderBinds().Where((ReaderBinds x) => x.Direction != rdr.Direction).FirstOrDefault()).Number, rdr.PlaceControlVisitorInControlMode, rdr.TimeControlVisitorInControlMode, rdr.PlaceControlStaffInControlMode, rdr.TimeControlStaffInControlMode, rdr.PlaceControlStaffInGuardMode, rdr.TimeControlStaffInGuardMode, rdr.PlaceControlStaffInOpenMode, rdr.TimeControlStaffInOpenMode, rdr.VerifyTimeout, verifies));
 	}
 
 	public static ReaderGeneralAccessMessage CreateReaderGeneralAccessMessage(IExecutor executor)

@@ -34,13 +34,13 @@ namespace dralaria.driver.perco.module.api.model.v2.config.resource
             result.Add(0x00); //3 байт
 
             tempByte = 0x00; //4 байт
-            tempByte |= (byte)_reader.ApbProtection;
+            tempByte |= _reader.ApbProtection;
             tempByte |= (byte)(_reader.ApbControl << 0x02);
             tempByte |= (byte)(_reader.ApbOpen << 0x06);
             result.Add(tempByte);
 
             tempByte = 0x00; //5 байт (режим контроля времени считывателя)
-            tempByte |= (byte)_reader.TimeControlProtectrion;
+            tempByte |= _reader.TimeControlProtectrion;
             tempByte |= (byte)(_reader.TimeControlControl << 0x02);
             tempByte |= (byte)(_reader.TimeControlOpen << 0x06);
             result.Add(tempByte);
