@@ -104,8 +104,7 @@ public class PercoDataConsumer : IDataConsumer
             if (one is Person person)
             {
                 ApiResult apiResult = await api.CreateUser(person, accessPoints, token);
-                ApiResult apiResult2 = apiResult;
-                if (apiResult2.IsOK)
+                if (apiResult.IsOK)
                 {
                     _logger.LogDebug(DriverConsts.LogId, "User {0} (SerialId {1}) added {2} {3} at {4}", person.Uid, person.SerialId, Brand, Model, root.Settings.Get("address"));
                     return DataError.None;
@@ -137,8 +136,7 @@ public class PercoDataConsumer : IDataConsumer
             if (oldOne is Person person)
             {
                 ApiResult apiResult = await api.DeleteUser(person, token);
-                ApiResult apiResult2 = apiResult;
-                if (!apiResult2.IsOK)
+                if (!apiResult.IsOK)
                 {
                     return DataError.Exception;
                 }
@@ -146,9 +144,8 @@ public class PercoDataConsumer : IDataConsumer
             Person person2 = newOne as Person;
             if (person2 != null)
             {
-                ApiResult apiResult3 = await api.CreateUser(person2, aps, token);
-                ApiResult apiResult4 = apiResult3;
-                if (apiResult4.IsOK)
+                ApiResult apiResult = await api.CreateUser(person2, aps, token);
+                if (apiResult.IsOK)
                 {
                     _logger.LogDebug(DriverConsts.LogId, "User {0} (SerialId {1}) updated {2} {3} at {4}", person2.Uid, person2.SerialId, Brand, Model, root.Settings.Get("address"));
                     return DataError.None;
@@ -177,8 +174,7 @@ public class PercoDataConsumer : IDataConsumer
             if (one is Person person)
             {
                 ApiResult apiResult = await api.DeleteUser(person, token);
-                ApiResult apiResult2 = apiResult;
-                if (apiResult2.IsOK)
+                if (apiResult.IsOK)
                 {
                     return DataError.None;
                 }

@@ -19,8 +19,7 @@ internal static class BitExt
             : data.Skip(offset).Take(length);
         foreach (byte x in blist)
         {
-            ulong tmp = (ulong)x;
-            result |= tmp << 8*bitPos++;
+            result |= (ulong)x << 8*bitPos++;
         }
 
         // ChangeType throws OverflowException when the result exceeds T.
