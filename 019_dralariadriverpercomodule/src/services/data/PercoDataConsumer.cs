@@ -141,13 +141,13 @@ public class PercoDataConsumer : IDataConsumer
                     return DataError.Exception;
                 }
             }
-            Person person2 = newOne as Person;
-            if (person2 != null)
+            Person newPerson = newOne as Person;
+            if (newPerson != null)
             {
-                ApiResult apiResult = await api.CreateUser(person2, aps, token);
+                ApiResult apiResult = await api.CreateUser(newPerson, aps, token);
                 if (apiResult.IsOK)
                 {
-                    _logger.LogDebug(DriverConsts.LogId, "User {0} (SerialId {1}) updated {2} {3} at {4}", person2.Uid, person2.SerialId, Brand, Model, root.Settings.Get("address"));
+                    _logger.LogDebug(DriverConsts.LogId, "User {0} (SerialId {1}) updated {2} {3} at {4}", newPerson.Uid, newPerson.SerialId, Brand, Model, root.Settings.Get("address"));
                     return DataError.None;
                 }
                 return DataError.Exception;

@@ -193,15 +193,15 @@ namespace dralaria.driver.perco.module.services.extensions
         public static async ValueTask<IEvent?> ProceedVerificationRequest(this IUnit root, IVerifyApi api, IVerificationLogic logic, VerifyOutput verify, CancellationToken token)
         {
             // Контроллер в поле номера верификации присылает значение на 1 меньше, чем адрес исполнительного устройства!
-            var ex = root.GetNode<IUnit>(x => x.InternalType == "DRALARIA_PERCO_EXEC" && x.Settings.Get<int>("address", -1) == verify.Number + 1);
-            if (ex is null)
+            var executor = root.GetNode<IUnit>(x => x.InternalType == "DRALARIA_PERCO_EXEC" && x.Settings.Get<int>("address", -1) == verify.Number + 1);
+            if (executor is null)
             {
                 return null;
             }
 
             // A node found by direction that does not implement IReader counts as not found,
             // because VerifyTimeout and Uid are taken from the reader interface.
-            var reader = ex.GetNode<IUnit>(x => x.Settings.Get<int>("direction", -1) == verify.Dir) switch
+            var reader = executor.GetNode<IUnit>(x => x.Settings.Get<int>("direction", -1) == verify.Dir) switch
             {
                 IReader reader_interface => reader_interface,
                 _ => null

@@ -80,11 +80,11 @@ internal static class BitExt
         // must be at least 1.
         for (int i = lastPos; i >= startPos; i--)
         {
-            int a1 = ar[i] >> shiftLenght;
-            int a2 = ((ar[i] & ((1 << shiftLenght) - 1)) << (8 - shiftLenght));
+            int shifted = ar[i] >> shiftLenght;
+            int carried = ((ar[i] & ((1 << shiftLenght) - 1)) << (8 - shiftLenght));
 
-            ar[i] = (byte)a1;
-            ar[i-1] = (byte)((ar[i-1] & (0xFF >> shiftLenght)) | a2);
+            ar[i] = (byte)shifted;
+            ar[i-1] = (byte)((ar[i-1] & (0xFF >> shiftLenght)) | carried);
         }
     }
 }

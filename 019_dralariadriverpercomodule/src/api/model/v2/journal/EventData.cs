@@ -24,18 +24,18 @@ namespace dralaria.driver.perco.module.api.model.v2.journal
             int pos = 0;
             do
             {
-                var tt = rawData.ToIntX<ushort>(pos, 2, true);
-                var size = (tt & 0xC000) >> 14;
-                var dd = rawData.ToIntX<ulong>(pos + 2, 5, true);
+                var eventType = rawData.ToIntX<ushort>(pos, 2, true);
+                var size = (eventType & 0xC000) >> 14;
+                var packedTime = rawData.ToIntX<ulong>(pos + 2, 5, true);
                 // Packed time fields: year offset from 2000 in bits 7 to 13, month 14 to 17, day
                 // 18 to 22, hour 23 to 27, minute 28 to 33, second 34 to 39. An out-of-range field
                 // makes DateTime throw.
-                var time = new DateTime((int)(2000 + ((dd >> 7) & 0x7F)),
-                    (int)((dd >> 14) & 0x0F),
-                    (int)((dd >> 18) & 0x1F),
-                    (int)((dd >> 23) & 0x1F),
-                    (int)((dd >> 28) & 0x3F),
-                    (int)((dd >> 34) & 0x3F));
+                var time = new DateTime((int)(2000 + ((packedTime >> 7) & 0x7F)),
+                    (int)((packedTime >> 14) & 0x0F),
+                    (int)((packedTime >> 18) & 0x1F),
+                    (int)((packedTime >> 23) & 0x1F),
+                    (int)((packedTime >> 28) & 0x3F),
+                    (int)((packedTime >> 34) & 0x3F));
                 var descr = new List<ulong>();
                 for (int i = 0; i < size; i++)
                 {
@@ -44,7 +44,7 @@ namespace dralaria.driver.perco.module.api.model.v2.journal
                 // In byte 7 of the record, bit 0x40 marks an alarm and the low nibble is the
                 // resource number.
                 res.Add(new Event((rawData.Skip(7 + pos).First() & 0x40) != 0, 
-                    tt,
+                    eventType,
                     time, 
                     rawData.Skip(7 + pos).First() & 0x0F,
                     descr,
