@@ -19,8 +19,7 @@ internal static class BitExt
             : data.Skip(offset).Take(length);
         foreach (byte x in blist)
         {
-            ulong tmp = (ulong)x;
-            result |= tmp << 8*bitPos++;
+            result |= (ulong)x << 8*bitPos++;
         }
 
         // ChangeType throws OverflowException when the result exceeds T.
@@ -81,11 +80,11 @@ internal static class BitExt
         // must be at least 1.
         for (int i = lastPos; i >= startPos; i--)
         {
-            int a1 = ar[i] >> shiftLenght;
-            int a2 = ((ar[i] & ((1 << shiftLenght) - 1)) << (8 - shiftLenght));
+            int shifted = ar[i] >> shiftLenght;
+            int carried = ((ar[i] & ((1 << shiftLenght) - 1)) << (8 - shiftLenght));
 
-            ar[i] = (byte)a1;
-            ar[i-1] = (byte)((ar[i-1] & (0xFF >> shiftLenght)) | a2);
+            ar[i] = (byte)shifted;
+            ar[i-1] = (byte)((ar[i-1] & (0xFF >> shiftLenght)) | carried);
         }
     }
 }
