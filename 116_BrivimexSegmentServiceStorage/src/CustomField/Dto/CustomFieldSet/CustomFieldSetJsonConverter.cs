@@ -17,9 +17,9 @@ namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet
         {
             // Missing required keys (id, title, groups) make deserialization throw before the DTO
             // is built.
-            var x = serializer.Deserialize<StorageDto>(reader)!;
+            var storageDto = serializer.Deserialize<StorageDto>(reader)!;
             // Title is not a constructor argument, so it is set afterwards through its setter.
-            return new CustomFieldSetSchemaDto(x.Id, x.Groups, x.FieldSetSchema) {Title = x.Title};
+            return new CustomFieldSetSchemaDto(storageDto.Id, storageDto.Groups, storageDto.FieldSetSchema) {Title = storageDto.Title};
         }
 
         public override void WriteJson(JsonWriter writer, CustomFieldSetSchemaDto? value,
@@ -27,14 +27,14 @@ namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet
         {
             // Groups is copied into a new list so the serialized shape does not share the DTO's
             // list.
-            var x = new StorageDto
+            var storageDto = new StorageDto
             {
                 Id = value.Id,
                 Title = value.Title,
                 Groups = value.Groups.ToList(),
                 FieldSetSchema = value.FieldSetSchema
             };
-            serializer.Serialize(writer, x);
+            serializer.Serialize(writer, storageDto);
         }
 
         /// <summary>

@@ -14,22 +14,22 @@ namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet.Resolv
             CustomFieldSetResolvedDto? existingValue, bool hasExistingValue,
             JsonSerializer serializer)
         {
-            var x = serializer.Deserialize<StorageDto>(reader)!;
+            var storageDto = serializer.Deserialize<StorageDto>(reader)!;
             // The resulting Title stays null despite its required attribute, because the storage
             // shape carries no title.
-            return new CustomFieldSetResolvedDto(x.Id, x.Groups);
+            return new CustomFieldSetResolvedDto(storageDto.Id, storageDto.Groups);
         }
 
         public override void WriteJson(JsonWriter writer, CustomFieldSetResolvedDto? value,
             JsonSerializer serializer)
         {
             // Any Title on the value is dropped here, so a round trip loses it.
-            var x = new StorageDto
+            var storageDto = new StorageDto
             {
                 Id = value.Id,
                 Groups = value.Groups.ToList()
             };
-            serializer.Serialize(writer, x);
+            serializer.Serialize(writer, storageDto);
         }
 
         public class StorageDto
