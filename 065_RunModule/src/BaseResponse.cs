@@ -194,7 +194,7 @@ namespace RunModule
 							line = (value == PACKET_START_STOP_EX || value == PACKET_START_STOP_EX_2) ? ParseState.EndFF : ParseState.Initial;
 						break;
 					case ParseState.TrNumberFirst:
-						tra = (ushort?)((ushort?)tra | (ushort)(value << 8));
+						tra = (ushort?)(tra | (ushort)(value << 8));
 						// If this is the last buffered byte, the frame ends without waiting for a
 						// trailer.
 						line = extraSSBytesExpected && data.Count > 1 ? ParseState.TrNumberSecond : ParseState.EndFF;

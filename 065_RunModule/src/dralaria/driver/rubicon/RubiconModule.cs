@@ -101,7 +101,7 @@ namespace dralaria.driver.rubicon
 					if (msg.GetParam("objtype") == "AXRBC_PPK")
 					{
 						// root
-						foreach (var name in ((IxrarenSettings<object>)msg).Names)
+						foreach (var name in msg.Names)
 						{
 							root.DrarerexParams.SetParam(name, msg.GetParam(name));									
 						}
