@@ -644,8 +644,7 @@ namespace RunModule
 
             if (parentSU != null)
             {
-                var freeTrainIdss = getFreeObjectIds<T>(parentSU);
-                freeTrainIds = freeTrainIdss;
+                freeTrainIds = getFreeObjectIds<T>(parentSU);
             }
             else
             {
