@@ -58,7 +58,7 @@ namespace RunModule
 
             do
             {
-                PPKResponse ppkResponse = await transport.DoCommandSync(GetReadFileRequest(ppkSerial, fileID, 240, offset), false);
+                PPKResponse ppkResponse = await transport.DoCommandSync(GetReadFileRequest(ppkSerial, fileID, FILE_CHUNK, offset), false);
                 if (ppkResponse == null)
                 {
                     return new ReadFileResults(FileReadStatus.Failed);
@@ -90,7 +90,7 @@ namespace RunModule
                 
                 // The offset goes up by the requested chunk size, not by the bytes actually
                 // received, so each chunk is assumed to be a full 240 bytes.
-                offset += 240;
+                offset += FILE_CHUNK;
             }
             while (!eof);
 

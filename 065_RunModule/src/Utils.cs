@@ -27,7 +27,7 @@ namespace RunModule
         /// <summary>
         /// The data bytes one file request carries after its 8-byte header.
         /// </summary>
-        const int FILE_CHUNK = 240;
+        internal const int FILE_CHUNK = 240;
 
         /// <summary>
         /// CRC-16 (polynomial 0xA001, reflected, start 0xFFFF) over the frame bytes.
