@@ -21,7 +21,6 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.server.exceptions;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
@@ -89,7 +88,7 @@ public class BolidDriver : Driver<IContextOrionApi>
                 // The error event is written before the throw so the platform sees the reason. The
                 // throw ends the enumeration, so units that come after the failed result are never
                 // yielded.
-                var errorEvent = ((IUnit)root).CreateErrorEvent(Localizer, error);
+                var errorEvent = root.CreateErrorEvent(Localizer, error);
                 await root.DataBus.Write(errorEvent, default);
 
                 throw new CoreException("Failed to download configuration", CoreError.INV_ARGUMENT);
@@ -120,8 +119,8 @@ public class BolidDriver : Driver<IContextOrionApi>
         Logger.LogDebug(Driver.LogId, "Done: Perform action {0} {1} at {2}", Brand, Model, settings.IpAddress);
 
         return apiResult.Success 
-            ? ((IUnit)unit).CreateSysInfoEvent(Localizer, $"{Localizer["cmnd_executed"]}") 
-            : ((IUnit)unit).CreateErrorEvent(Localizer, apiResult.Error);
+            ? unit.CreateSysInfoEvent(Localizer, $"{Localizer["cmnd_executed"]}") 
+            : unit.CreateErrorEvent(Localizer, apiResult.Error);
     }
 
     protected override async ValueTask PostInitialize(RootNode<IContextOrionApi> root, CancellationToken token)
@@ -152,8 +151,8 @@ public class BolidDriver : Driver<IContextOrionApi>
             {
                 // Reset to DISCONNECTED first, so the root does not keep showing CONNECTED from an
                 // earlier pass while this attempt is still in progress.
-                await ((IUnit)root)
-                    .SetState(root.DataBus, ((IUnit)root).CreateLocalizedState("DISCONNECTED", Localizer), Localizer, token);
+                await root
+                    .SetState(root.DataBus, root.CreateLocalizedState("DISCONNECTED", Localizer), Localizer, token);
 
                 await root.SetInitStates(root.DataBus, Localizer, token);
 
@@ -166,8 +165,8 @@ public class BolidDriver : Driver<IContextOrionApi>
                 if (!replResult.Success)
                     throw new CoreException("Connection failed", CoreError.CONNECTION_FAILED);
 
-                await ((IUnit)root)
-                    .SetState(root.DataBus, ((IUnit)root).CreateLocalizedState("CONNECTED", Localizer), Localizer, token);
+                await root
+                    .SetState(root.DataBus, root.CreateLocalizedState("CONNECTED", Localizer), Localizer, token);
 
                 var eventApi = await _apiFactory.GetEventApi(apiFactory, token);
 
@@ -214,7 +213,7 @@ public class BolidDriver : Driver<IContextOrionApi>
                         }
                         case TEvent evt:
                         {
-                            var personLink = await ((IBolidLink)_repository).GetLink<BolidPersonLink>(
+                            var personLink = await _repository.GetLink<BolidPersonLink>(
                                 apiFactory.Context.DeviceId,
                                 x => x.BolidPersonLinks,
                                 x => x.OuterId == evt.PersonId,
@@ -251,7 +250,7 @@ public class BolidDriver : Driver<IContextOrionApi>
 
                     if (!string.IsNullOrEmpty(message))
                     {
-                        var errorEvent = ((IUnit)root).CreateErrorEvent(Localizer, message);
+                        var errorEvent = root.CreateErrorEvent(Localizer, message);
                         await root.DataBus.Write(errorEvent, token);
                     }
                 }
@@ -259,8 +258,8 @@ public class BolidDriver : Driver<IContextOrionApi>
                 lastException = e;
             }
 
-            await ((IUnit)root)
-                .SetState(root.DataBus, ((IUnit)root).CreateLocalizedState("DISCONNECTED", Localizer), Localizer, token);
+            await root
+                .SetState(root.DataBus, root.CreateLocalizedState("DISCONNECTED", Localizer), Localizer, token);
 
             await root.SetInitStates(root.DataBus, Localizer, token);
             await Task.Delay(3000, token);
@@ -306,7 +305,7 @@ public class BolidDriver : Driver<IContextOrionApi>
     private static IUnit? FindBolidUnit(IUnit root, string bolidType, int bolidId)
     {
         // Both type and id must match, since ids alone may repeat across Bolid types.
-        return ((INode<IUnit>)root).GetNode(x => x is IBolidUnit unit && unit.BolidType == bolidType && unit.BolidId == bolidId);
+        return root.GetNode(x => x is IBolidUnit unit && unit.BolidType == bolidType && unit.BolidId == bolidId);
     }
 
     internal async ValueTask EnsureUseSingleIpAddress(RootNode<IContextOrionApi> currentRoot, CancellationToken token)
@@ -327,7 +326,7 @@ public class BolidDriver : Driver<IContextOrionApi>
                 // caught and logged below, so the check moves on to the next root.
                 if (Equals(ipAddress, ipAddress2))
                 {
-                    var message = ((IUnit)currentRoot).CreateSysInfoEvent(Localizer, $"{Localizer["ip_address_already_in_use"]}");
+                    var message = currentRoot.CreateSysInfoEvent(Localizer, $"{Localizer["ip_address_already_in_use"]}");
                     await currentRoot.DataBus.Write(message, token);
 
                     throw new CoreException("IP address already in use", CoreError.INV_ARGUMENT);
