@@ -25,8 +25,8 @@ public class ItemCmnd(
     public async Task<IApiResult> Handle(Generic<(IContextOrionApi ctx, IUnit root, IBolidUnit unit, IAction action), IApiResult> request,
                                           CancellationToken token)
     {
-        var (id, root, unit, action) = request.Data;
-        var cs = await md.GetCommandApi(id, token);
+        var (ctx, root, unit, action) = request.Data;
+        var commandApi = await _apiFactory.GetCommandApi(ctx, token);
         // The action id must be CONTROL_CMD_ followed by 1 to 4 digits; anything else is rejected.
         var match = _cmdRegex.Match(action.Id);
         if(!match.Success) throw new CoreException("Wrong command", CoreError.IncorrectData);
@@ -34,14 +34,14 @@ public class ItemCmnd(
         // A reader is not commanded directly: it is swapped for the access point that holds it, if
         // that point is a Bolid unit, otherwise the unit itself is used.
         IBolidUnit? bolidItem = (unit is { InternalType: "AX_BOLID_PKU_READER" or "AX_BOLID_READER" } &&                 
-                unit is IReader arr &&                 
-                root.GetNode(x => x is IAccessPoint ap && ap.HasReader(arr)) is IBolidUnit res) ? res : unit;
+                unit is IReader reader &&                 
+                root.GetNode(x => x is IAccessPoint ap && ap.HasReader(reader)) is IBolidUnit accessPoint) ? accessPoint : unit;
         // The semaphore is released even if ControlItems throws.
         await _semaphore.WaitAsync(token);
         try
         {
             var item = bolidItem.ToTItem();
-            var result = await cs.ControlItems([item], command, token);
+            var result = await commandApi.ControlItems([item], command, token);
             return result;
         }
         finally
@@ -55,7 +55,7 @@ public class ItemCmnd(
     #region Private
 
     private static readonly Regex _cmdRegex = new ("^CONTROL_CMD_(?<command>\\d{1,4})$");
-    private IBolidApiFactory md = apiFactory;
+    private IBolidApiFactory _apiFactory = apiFactory;
     private readonly SemaphoreSlim _semaphore = new (1, 1);
 
     #endregion
