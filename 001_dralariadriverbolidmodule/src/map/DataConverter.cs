@@ -83,7 +83,7 @@ public class DataConverter : ITypeConverter<TPersonData, Person>,
         if(source.Id == 2) return Level.Everywhere;
 
         if (!context.Items.TryGetValue("root", out var rootObj) || rootObj is not IUnit root) throw new CoreException("Root is required", CoreError.IncorrectData);
-        if (!context.Items.TryGetValue("entrypoints", out var ecObj) || ecObj is not IEnumerable<TEntryPoint> entryPoints) throw new CoreException("Entry points are required", CoreError.IncorrectData);
+        if (!context.Items.TryGetValue("entrypoints", out var entryPointsObj) || entryPointsObj is not IEnumerable<TEntryPoint> entryPoints) throw new CoreException("Entry points are required", CoreError.IncorrectData);
         if (!context.Items.TryGetValue("timezones", out var timeObj) || timeObj is not IEnumerable<TTimeWindow> timeWindows) throw new CoreException("Time zones are required", CoreError.IncorrectData);
 
         var doors = root.GetChildren().OfType<IAccessPoint>();

@@ -320,11 +320,11 @@ public class BolidDriver : Driver<IContextOrionApi>
             {
                 var root = GetRoot(uid);
                 var ipAddress = currentRoot.GetConnectionSettings().IpAddress;
-                var ipAddress2 = root.GetConnectionSettings().IpAddress;
+                var otherIpAddress = root.GetConnectionSettings().IpAddress;
 
                 // A clash writes an info event to this root's bus, then throws. The exception is
                 // caught and logged below, so the check moves on to the next root.
-                if (Equals(ipAddress, ipAddress2))
+                if (Equals(ipAddress, otherIpAddress))
                 {
                     var message = currentRoot.CreateSysInfoEvent(Localizer, $"{Localizer["ip_address_already_in_use"]}");
                     await currentRoot.DataBus.Write(message, token);

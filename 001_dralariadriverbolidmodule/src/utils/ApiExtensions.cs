@@ -37,15 +37,15 @@ internal static class ApiExtensions
   {
     // A state without a friendly name is logged and reported as a failed update rather than
     // applied to the unit.
-    var st = StateExtension.CreateLocalizedState(unit, state.State, localizer, null, "", state.Timestamp);
-    if (string.IsNullOrEmpty(st.FriendlyName))
+    var localizedState = StateExtension.CreateLocalizedState(unit, state.State, localizer, null, "", state.Timestamp);
+    if (string.IsNullOrEmpty(localizedState.FriendlyName))
     {
-      logger.LogError(consts.Driver.LogId, "Friendly name of state is empty. InternalType: {0}. State: {1}", unit.InternalType, st.State);
+      logger.LogError(consts.Driver.LogId, "Friendly name of state is empty. InternalType: {0}. State: {1}", unit.InternalType, localizedState.State);
 
       return new StateUpdate(false);
     }
 
-    return unit.UpdateState(st, localizer);
+    return unit.UpdateState(localizedState, localizer);
   }
 
   public static IEvent ToEvent(this TEvent @event, IUnit unit, string personUid, CardFormat cardFormat, IStringLocalizer localizer, ILogger logger, CancellationToken token)
@@ -98,8 +98,8 @@ internal static class ApiExtensions
     {
       // Any exception while building or setting the identifier becomes a failed result instead of
       // propagating.
-      var u = new Identifier<TouchMemory>(new TouchMemory(card));
-      settings.SetIdentifier(u, cardFormat);
+      var identifier = new Identifier<TouchMemory>(new TouchMemory(card));
+      settings.SetIdentifier(identifier, cardFormat);
       return new ApiResult();
     }
     catch

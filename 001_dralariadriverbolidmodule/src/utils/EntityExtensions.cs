@@ -325,8 +325,8 @@ namespace dralaria.driver.bolid.module.utils
             DateTime? wasOccurred = null,
             bool isActive = true)
         {
-            var state1 = GetStringState(state);
-            return unit.CreateLocalizedState(state1, localizer, level, description, wasOccurred, isActive);
+            var stateName = GetStringState(state);
+            return unit.CreateLocalizedState(stateName, localizer, level, description, wasOccurred, isActive);
         }
 
         internal static IEvent CreateLocalizedEvent(this IUnit unit,
@@ -454,8 +454,8 @@ namespace dralaria.driver.bolid.module.utils
             string state,
             IStringLocalizer localizer)
         {
-            var state1 = unit.CreateLocalizedState(state, localizer);
-            return unit.UpdateState(state1, localizer);
+            var localizedState = unit.CreateLocalizedState(state, localizer);
+            return unit.UpdateState(localizedState, localizer);
         }
 
         internal static StateUpdate UpdateState(this IUnit unit,

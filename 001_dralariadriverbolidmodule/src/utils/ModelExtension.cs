@@ -60,14 +60,14 @@ internal static class ModelExtension
       var point = accessPoints.FirstOrDefault(x => x.Readers.Contains(item.Id));
       // Direction is 1 when the point has an entry zone, else 2 when it has an exit zone, else 0;
       // an entry zone wins when both are set.
-      var dr = point?.EnterAccessZoneId > 0
+      var direction = point?.EnterAccessZoneId > 0
                  ? 1
                  : point?.ExitAccessZoneId > 0
                    ? 2
                    : 0;
 
       settings.Add("access_point_id", point != null ? point.Id : string.Empty);
-      settings.Add("direction", dr);
+      settings.Add("direction", direction);
     }
 
 

@@ -232,12 +232,12 @@ internal sealed class EventApi(
     {
         // Requests are split into at most UnitsPerProcess items; a failed chunk is skipped and
         // later chunks are still read.
-        foreach (var innerArr in items.Chunk(_options.Value.UnitsPerProcess))
+        foreach (var chunk in items.Chunk(_options.Value.UnitsPerProcess))
         {
             token.ThrowIfCancellationRequested();
             var itemStatesResult = await _orionApi.GetItemsStatesAsync(new GetItemsStatesRequest
             {
-                Items = innerArr
+                Items = chunk
             }, token);
 
             if (itemStatesResult.Success)

@@ -150,29 +150,29 @@ namespace dralaria.driver.bolid.module.api.impl
             // list of identifiers to convert to keys
             foreach (int codeType in Enum.GetValues(typeof(CodeType)).Cast<int>())
             {
-                await foreach (var tkdR in GetKeysByType(bolidPersonId, codeType, token))
-                    yield return tkdR;
+                await foreach (var keysResult in GetKeysByType(bolidPersonId, codeType, token))
+                    yield return keysResult;
             }
         }
 
         private async ValueTask<KeyCodeData> convertWiegand(Wiegand w, CancellationToken token)
         {
             // The request takes the code in decimal, as for a smart card; GetCode gives it in hex.
-            var karr = await _orionApi.ConvertCardToTouchMemoryAsync(new() { Code = Convert.ToInt64(w.GetCode(), 16).ToString(), Size = w.Size}, token);
+            var conversionResult = await _orionApi.ConvertCardToTouchMemoryAsync(new() { Code = Convert.ToInt64(w.GetCode(), 16).ToString(), Size = w.Size}, token);
             // The conversion result is used without checking its success flag, so a failed call
             // still yields a proxy-card code built from whatever Result holds.
-            return new KeyCodeData(CodeType.ProxyCard, karr.Result);
+            return new KeyCodeData(CodeType.ProxyCard, conversionResult.Result);
         }
 
         private async ValueTask<KeyCodeData> convertSmartCard(SmartCard s, CancellationToken token)
         {
-            var karr = await _orionApi.ConvertCardToTouchMemoryAsync(new()
+            var conversionResult = await _orionApi.ConvertCardToTouchMemoryAsync(new()
             {
                 // Write the DECIMAL representation of the card code as part of a request 
                 Code = s.Card, 
                 Size = 8 // Code length: for cards of 26 bits and less - 3; for cards of more - 8.
             }, token);
-            return new KeyCodeData(CodeType.ProxyCard, karr.Result);
+            return new KeyCodeData(CodeType.ProxyCard, conversionResult.Result);
         }
 
         private async Task<IApiResult<KeyCodeData>> getCodeData(IIdentifier? identifier, CancellationToken token)
