@@ -218,7 +218,7 @@ public class OrionServer
                         foreach (var interval in x.TimeIntervals)
                             (interval.Id, interval.TimeWindowId) = (++_nextId, id);
                     })),
-                    "DeleteTimeWindow" => TimeWindows.TryRemove(get<TTimeWindow>("TimeWindow").Id, out var window1) ? ok(window1) : refused("Time window not found"),
+                    "DeleteTimeWindow" => TimeWindows.TryRemove(get<TTimeWindow>("TimeWindow").Id, out var timeWindow) ? ok(timeWindow) : refused("Time window not found"),
                     "DeleteTimeInterval" => TimeWindows.Values.FirstOrDefault(w => w.TimeIntervals.Any(i => i.Id == get<TTimeInterval>("TimeInterval").Id)) is { } owner
                         ? done(owner.TimeIntervals = owner.TimeIntervals.Where(i => i.Id != get<TTimeInterval>("TimeInterval").Id).ToArray())
                         : refused("Time interval not found"),
