@@ -1,4 +1,5 @@
 using dralaria.driver.bolid.module.api.models;
+using dralaria.driver.bolid.module.consts;
 using dralaria.driver.bolid.module.interfaces;
 using dralaria.primitives.extension;
 
@@ -61,10 +62,10 @@ internal static class ModelExtension
       // Direction is 1 when the point has an entry zone, else 2 when it has an exit zone, else 0;
       // an entry zone wins when both are set.
       var direction = point?.EnterAccessZoneId > 0
-                 ? 1
+                 ? Direction.Enter
                  : point?.ExitAccessZoneId > 0
-                   ? 2
-                   : 0;
+                   ? Direction.Exit
+                   : Direction.Inside;
 
       settings.Add("access_point_id", point != null ? point.Id : string.Empty);
       settings.Add("direction", direction);
