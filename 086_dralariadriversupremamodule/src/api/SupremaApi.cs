@@ -28,6 +28,7 @@ using dralaria.driver.suprema.module.service.repository;
 using dralaria.boilerplate.data.model;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Localization;
+using dralaria.driver.suprema.module.consts;
 
 namespace dralaria.driver.suprema.module.api;
 
@@ -91,7 +92,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             // The bounded channel with Wait makes producers stall while the consumer is slow, so
             // polling never buffers more than 100 items. SingleWriter is false because three
             // producers write to it.
-            var channel = Channel.CreateBounded<object?>(new BoundedChannelOptions(capacity: 100)
+            var channel = Channel.CreateBounded<object?>(new BoundedChannelOptions(capacity: ApiConsts.STREAM_CHANNEL_CAPACITY)
             {
                 FullMode = BoundedChannelFullMode.Wait,
                 SingleReader = true,
@@ -190,7 +191,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             result = await _client.LoginAsync(ConnectionSettings.Host, createLoginRequest(), cancellationToken);
         }
 
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new UnauthorizedAccessException(
                 $"{_localizer["err_auth_failed"]}: {result.Response?.Message}");
@@ -295,7 +296,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             if (string.IsNullOrWhiteSpace(userId))
             {
                 var nextIdResp = await _client.GetNextUserIdAsync(cancellationToken);
-                if (nextIdResp.Response?.Code != "0")
+                if (nextIdResp.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
                     return new SupremaApiResult(false, nextIdResp.Response?.Message);
 
                 userId = nextIdResp.User?.User_id;
@@ -314,7 +315,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             var input = person.ToBioStarUserInput(userId, doors, uploadMaps);
             ensureExistingUserGroupOnInput(input, existingGroupIds, userId);
             // An id that is not found on the server is created with that same id, not a new one.
-            if (getResp.Response?.Code == "0" && getResp.User != null)
+            if (getResp.Response?.Code == ApiConsts.BIOSTAR_CODE_SUCCESS && getResp.User != null)
             {
                 var updateResp = await _client.UpdateUserAsync(
                     userId,
@@ -378,7 +379,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                 var createScheduleResp = await _client.CreateScheduleAsync(
                     new CreateScheduleRequest { Schedule = timezone.ToCreateScheduleInput(key) },
                     cancellationToken);
-                if (createScheduleResp.Response?.Code != "0" ||
+                if (createScheduleResp.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS ||
                     string.IsNullOrWhiteSpace(createScheduleResp.Schedule?.Id))
                 {
                     _logger.LogWarning(LOG_ID,
@@ -430,7 +431,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                 var createAccessLevelResp = await _client.CreateAccessLevelAsync(
                     new CreateAccessLevelRequest { AccessLevel = createAccessLevelInput },
                     cancellationToken);
-                if (createAccessLevelResp.Response?.Code != "0" ||
+                if (createAccessLevelResp.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS ||
                     string.IsNullOrWhiteSpace(createAccessLevelResp.AccessLevel?.Id) ||
                     !int.TryParse(createAccessLevelResp.AccessLevel.Id, out var accessLevelId))
                 {
@@ -447,7 +448,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                     {
                         AccessGroup = new CreateAccessGroupInput
                         {
-                            Name = level.Name.CreateBioStarObjectName(key, 48),
+                            Name = level.Name.CreateBioStarObjectName(key, ApiConsts.BIOSTAR_NAME_MAX_LENGTH),
                             Description = "",
                             Access_levels =
                             [
@@ -456,7 +457,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                         }
                     },
                     cancellationToken);
-                if (createAccessGroupResp.Response?.Code != "0" ||
+                if (createAccessGroupResp.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS ||
                     string.IsNullOrWhiteSpace(createAccessGroupResp.AccessGroup?.Id))
                 {
                     _logger.LogWarning(LOG_ID,
@@ -506,12 +507,12 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                             {
                                 Id = 1
                             },
-                            Depth = 1,
-                            Name = department.Name.CreateBioStarObjectName(key, 48)
+                            Depth = ApiConsts.ACS_USER_GROUP_CREATE_DEPTH,
+                            Name = department.Name.CreateBioStarObjectName(key, ApiConsts.BIOSTAR_NAME_MAX_LENGTH)
                         }
                     },
                     cancellationToken);
-                if (createUserGroupResp.Response?.Code != "0" ||
+                if (createUserGroupResp.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS ||
                     string.IsNullOrWhiteSpace(createUserGroupResp.UserGroup?.Id))
                 {
                     _logger.LogWarning(LOG_ID,
@@ -600,7 +601,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         var userId = person.GetBioStarUserId();
         // A blank id or id "1" reports success without calling the server, so user 1 is never
         // deleted.
-        if (string.IsNullOrWhiteSpace(userId) || userId == "1")
+        if (string.IsNullOrWhiteSpace(userId) || userId == ApiConsts.PROTECTED_USER_ID)
             return new SupremaApiResult(true);
 
         try
@@ -673,7 +674,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         var residualOffset = 0;
         // The iteration cap of 10000 stops the loop if the server keeps returning undeletable
         // rows.
-        for (var iteration = 0; iteration < 10000 && !cancellationToken.IsCancellationRequested; iteration++)
+        for (var iteration = 0; iteration < ApiConsts.ACS_CLEAR_MAX_ITERATIONS && !cancellationToken.IsCancellationRequested; iteration++)
         {
             UserSearchPage page;
             try
@@ -681,7 +682,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                 // Deleted rows leave the result set, so the offset only grows past rows that stay:
                 // user 1 and failed deletes. With 10 rows where user 1 stays and one delete fails,
                 // the next page starts at offset 2.
-                page = await SearchUsersInGroup(rootGroup.Id, limit: 10, offset: residualOffset, cancellationToken);
+                page = await SearchUsersInGroup(rootGroup.Id, limit: ApiConsts.USER_DELETE_BATCH_SIZE, offset: residualOffset, cancellationToken);
             }
             catch (OperationCanceledException)
             {
@@ -706,7 +707,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             foreach (var userId in userIds)
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                if (userId == "1")
+                if (userId == ApiConsts.PROTECTED_USER_ID)
                 {
                     residualOffset++;
                     continue;
@@ -747,8 +748,8 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         string what,
         CancellationToken cancellationToken)
     {
-        const int maxRetries = 3;
-        var delay = TimeSpan.FromMilliseconds(5000);
+        const int maxRetries = ApiConsts.ACS_CLEAR_MAX_RETRIES;
+        var delay = TimeSpan.FromMilliseconds(ApiConsts.ACS_CLEAR_RETRY_DELAY_MS);
 
         // attempt counts the calls made, so maxRetries 3 means 3 calls with 2 waits of 5 s, about
         // 10 s, before giving up.
@@ -875,7 +876,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             ICollection<BioStarScheduleListItem> schedules;
             try
             {
-                schedules = await GetSchedules(limit: 50, offset: residualOffset, cancellationToken);
+                schedules = await GetSchedules(limit: ApiConsts.SCHEDULE_SEARCH_PAGE_SIZE, offset: residualOffset, cancellationToken);
             }
             catch (OperationCanceledException)
             {
@@ -895,7 +896,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             {
                 // Schedule "1" and blank ids are kept and stepped over through the offset, the
                 // same way users are.
-                if (string.IsNullOrWhiteSpace(schedule.Id) || schedule.Id == "1")
+                if (string.IsNullOrWhiteSpace(schedule.Id) || schedule.Id == ApiConsts.PROTECTED_SCHEDULE_ID)
                 {
                     residualOffset++;
                     continue;
@@ -945,7 +946,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             if (string.IsNullOrWhiteSpace(group.Id) || !int.TryParse(group.Id, out var groupId))
                 continue;
             // Group 1 is kept, since uploads and fallbacks assign users to it.
-            if (groupId == 1)
+            if (groupId == ApiConsts.PROTECTED_USER_GROUP_ID)
                 continue;
 
             var deleted = await deleteWithRetryAsync(
@@ -962,7 +963,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<BioStarUser> GetUser(string userId, CancellationToken cancellationToken)
     {
         var result = await _client.GetUserAsync(userId, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception("Failed to get users: " + result.Response?.Message);
         }
@@ -983,13 +984,13 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         {
             Limit = limit,
             Offset = offset,
-            Order_by = "user_id:false",
-            User_operator_level_id = 0,
+            Order_by = ApiConsts.USER_ORDER_BY_ID_ASC,
+            User_operator_level_id = ApiConsts.USER_OPERATOR_LEVEL_ALL,
             User_group_ids = [groupIdInt]
         };
 
         var result = await _client.SearchUsersAdvanceAsync(request, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception("Failed to get users: " + result.Response?.Message);
         }
@@ -1030,7 +1031,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                 _logger.LogDebug(LOG_ID,
                     "BioSTAR: SearchAllUsers calling SearchUsersInGroup groupId={GroupId}, offset={Offset}",
                     group.Id, groupOffset);
-                var page = await SearchUsersInGroup(group.Id!, limit: 50, groupOffset, cancellationToken);
+                var page = await SearchUsersInGroup(group.Id!, limit: ApiConsts.USER_SEARCH_PAGE_SIZE, groupOffset, cancellationToken);
                 _logger.LogDebug(LOG_ID,
                     "BioSTAR: SearchAllUsers.SearchUsersInGroup completed groupId={GroupId}, rows={Rows}, total={Total}",
                     group.Id, page.Rows.Count, page.Total);
@@ -1064,7 +1065,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<ICollection<UserGroup>> GetUserGroups(CancellationToken cancellationToken)
     {
         var result = await _client.ListUserGroupsAsync(cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception("Failed to get user groups: " + result.Response?.Code);
         }
@@ -1087,7 +1088,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<ICollection<BioStarAccessGroupListItem>> GetAccessGroups(CancellationToken cancellationToken)
     {
         var result = await _client.SearchAccessGroupsAsync(new AccessGroupSearchRequest(), cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception("Failed to get access groups: " + result.Response?.Code);
         }
@@ -1098,7 +1099,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<BioStarAccessGroup?> GetAccessGroup(string accessGroupId, CancellationToken cancellationToken)
     {
         var result = await _client.GetAccessGroupAsync(accessGroupId, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception($"Failed to get access group {accessGroupId}: " + result.Response?.Code);
         }
@@ -1109,7 +1110,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<BioStarAccessLevelDetail?> GetAccessLevel(string accessLevelId, CancellationToken cancellationToken)
     {
         var result = await _client.GetAccessLevelAsync(accessLevelId, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception($"Failed to get access level {accessLevelId}: " + result.Response?.Code);
         }
@@ -1120,7 +1121,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<ICollection<BioStarScheduleListItem>> GetSchedules(int limit, int offset, CancellationToken cancellationToken)
     {
         var result = await _client.GetSchedulesAsync(limit, offset, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception("Failed to get schedules: " + result.Response?.Code);
         }
@@ -1131,7 +1132,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     public async ValueTask<BioStarScheduleDetail?> GetSchedule(string scheduleId, CancellationToken cancellationToken)
     {
         var result = await _client.GetScheduleAsync(scheduleId, cancellationToken);
-        if (result.Response?.Code != "0")
+        if (result.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
         {
             throw new Exception($"Failed to get schedule {scheduleId}: " + result.Response?.Code);
         }
@@ -1148,7 +1149,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     private async IAsyncEnumerable<object?> produceLiveEventsOnlyAsync(
         [EnumeratorCancellation] CancellationToken token)
     {
-        var channel = Channel.CreateBounded<object?>(new BoundedChannelOptions(capacity: 100)
+        var channel = Channel.CreateBounded<object?>(new BoundedChannelOptions(capacity: ApiConsts.STREAM_CHANNEL_CAPACITY)
         {
             FullMode = BoundedChannelFullMode.Wait,
             SingleReader = true,
@@ -1192,7 +1193,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                     }
                 }
 
-                await Task.Delay(3000, token);
+                await Task.Delay(ApiConsts.EVENT_POLL_INTERVAL_MS, token);
             }
         }
         catch (OperationCanceledException) when (token.IsCancellationRequested)
@@ -1236,7 +1237,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
                     }
                 }
 
-                await Task.Delay(3000, token);
+                await Task.Delay(ApiConsts.EVENT_POLL_INTERVAL_MS, token);
             }
         }
         catch (OperationCanceledException) when (token.IsCancellationRequested)
@@ -1355,7 +1356,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         CancellationToken token)
     {
         DateTime? maxDate = null;
-        await foreach (var row in searchAuditAsync(since, until, "user", token))
+        await foreach (var row in searchAuditAsync(since, until, ApiConsts.AUDIT_MENU_USER, token))
         {
             var dedupKey = row.BuildDedupKey();
             if (!processedKeys.Add(dedupKey))
@@ -1401,7 +1402,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         CancellationToken token)
     {
         DateTime? maxDate = null;
-        await foreach (var row in searchAuditAsync(since, until, "user_group", token))
+        await foreach (var row in searchAuditAsync(since, until, ApiConsts.AUDIT_MENU_USER_GROUP, token))
         {
             var dedupKey = row.BuildDedupKey();
             if (!processedKeys.Add(dedupKey))
@@ -1481,14 +1482,14 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
             var deviceRes = await deviceTask;
             var doorRes = await doorTask;
 
-            if (deviceRes.Response?.Code != "0")
+            if (deviceRes.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
             {
                 _logger.LogWarning(LOG_ID, "Device status v2 poll returned code {Code}",
                     deviceRes.Response?.Code);
                 return await getStatusLegacyAsync(token);
             }
 
-            if (doorRes.Response?.Code != "0")
+            if (doorRes.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
             {
                 _logger.LogWarning(LOG_ID, "Door status v2 poll returned code {Code}",
                     doorRes.Response?.Code);
@@ -1543,21 +1544,21 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     {
         var allDevices = new List<DeviceRow>();
         var firstResponse = await _client.SearchDevicesAsync(
-            new DeviceSearchRequest { Limit = 350, Offset = 0 }, token);
+            new DeviceSearchRequest { Limit = ApiConsts.DEVICE_SEARCH_PAGE_SIZE, Offset = 0 }, token);
         var totalDevices = firstResponse.DeviceCollection?.Total ?? 0;
         allDevices.AddRange(firstResponse.DeviceCollection?.Rows ?? new List<DeviceRow>());
 
         // The first page of 350 is always read in sequence. Any further pages are fetched in
         // parallel, at most 4 at once.
-        if (totalDevices > 350)
+        if (totalDevices > ApiConsts.DEVICE_SEARCH_PAGE_SIZE)
         {
             var offsets = new List<(int Offset, int Limit)>();
-            var iterationSource = new ListRequest(350, totalDevices, 350);
+            var iterationSource = new ListRequest(ApiConsts.DEVICE_SEARCH_PAGE_SIZE, totalDevices, ApiConsts.DEVICE_SEARCH_PAGE_SIZE);
             while (iterationSource.NextOffset(out var offset, out var limit))
             {
                 offsets.Add((offset, limit));
             }
-            using var semaphore = new SemaphoreSlim(4);
+            using var semaphore = new SemaphoreSlim(ApiConsts.DEVICE_SEARCH_MAX_CONCURRENCY);
             var tasks = offsets.Select(async o =>
             {
                 await semaphore.WaitAsync(token);
@@ -1617,10 +1618,10 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         // Splits the range into chunks of 100 before the final query; "from += 100" moves the
         // lower bound forward as each chunk is read. For example, 1..250 reads 1..100, then
         // 101..200, and then queries 201..250 itself.
-        while (to - from > 100)
+        while (to - from > ApiConsts.EVENT_LOG_CHUNK_SIZE)
         {
             // The chunk ends just before the next chunk's lower bound, so no index arrives twice.
-            await foreach (var evt in readLogAsync(from, (from += 100) - 1, token))
+            await foreach (var evt in readLogAsync(from, (from += ApiConsts.EVENT_LOG_CHUNK_SIZE) - 1, token))
             {
                 yield return evt;
             }
@@ -1672,13 +1673,13 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
         [EnumeratorCancellation] CancellationToken token)
     {
         var offset = 0;
-        const int limit = 50;
+        const int limit = ApiConsts.AUDIT_SEARCH_PAGE_SIZE;
         AuditRecord[] records;
 
         while (true)
         {
             var response = await _client.SearchAuditAsync(buildAuditSearchBody(since, until, offset, limit, menu), token);
-            if (response.Response?.Code != "0")
+            if (response.Response?.Code != ApiConsts.BIOSTAR_CODE_SUCCESS)
             {
                 throw new Exception($"Audit search failed: {response.Response?.Message}");
             }
@@ -1796,7 +1797,7 @@ internal sealed class SupremaApi : ISupremaApi, IDisposable
     {
         // Only code "0" counts as success, and a null response is turned into an error result
         // instead of throwing.
-        if (response?.Response?.Code == "0")
+        if (response?.Response?.Code == ApiConsts.BIOSTAR_CODE_SUCCESS)
             return new SupremaApiResult(true);
 
         return new SupremaApiResult(false, response?.Response?.Message ?? "Unknown error");

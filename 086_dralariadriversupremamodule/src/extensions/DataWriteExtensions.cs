@@ -5,6 +5,7 @@ using dralaria.boilerplate.data.model;
 using dralaria.driver.suprema.module.api.models.access;
 using dralaria.driver.suprema.module.api.models.schedules;
 using dralaria.driver.suprema.module.models;
+using dralaria.driver.suprema.module.consts;
 
 namespace dralaria.driver.suprema.module.extensions;
 
@@ -30,7 +31,7 @@ static class DataWriteExtensions
     /// name character, so the result can exceed the limit.
     /// </summary>
     internal static string
-        CreateBioStarObjectName(this string? baseName, string mapKey, int maxLength = 48)
+        CreateBioStarObjectName(this string? baseName, string mapKey, int maxLength = ApiConsts.BIOSTAR_NAME_MAX_LENGTH)
     {
         var name = string.IsNullOrWhiteSpace(baseName) ? mapKey : baseName.Trim();
         var suffix = $"_{mapKey}";

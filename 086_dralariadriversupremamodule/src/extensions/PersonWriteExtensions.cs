@@ -1,6 +1,7 @@
 using dralaria.boilerplate.data.model;
 using dralaria.driver.suprema.module.api.models.users;
 using dralaria.driver.suprema.module.models;
+using dralaria.driver.suprema.module.consts;
 
 namespace dralaria.driver.suprema.module.extensions;
 
@@ -19,8 +20,8 @@ public static class PersonWriteExtensions
         var name = person.Bio.ToString().Trim();
         
         // Names longer than 48 characters are cut to the first 48, after trimming.
-        if (name.Length > 48)
-            name = name[..48];
+        if (name.Length > ApiConsts.BIOSTAR_NAME_MAX_LENGTH)
+            name = name[..ApiConsts.BIOSTAR_NAME_MAX_LENGTH];
 
         // Empty lists are sent as null rather than as empty arrays, so the payload omits those
         // fields.
@@ -38,10 +39,10 @@ public static class PersonWriteExtensions
             Disabled = person.Properties.IsBlocked,
             Start_datetime = (person.Properties.Begin ?? DateTime.UtcNow)
                 .ToString("yyyy-MM-ddTHH:mm:ss.00Z"),
-            Expiry_datetime = (person.Properties.Expired ?? DateTime.Parse("2030-12-31T23:59:00.00Z"))
+            Expiry_datetime = (person.Properties.Expired ?? DateTime.Parse(ApiConsts.DEFAULT_USER_EXPIRY_DATETIME))
                 .ToString("yyyy-MM-ddTHH:mm:ss.00Z"),
             User_group_id = new UserGroupIdRef { Id = resolveUserGroupId(person, uploadMaps) },
-            Permission = new PermissionRef { Id = "255" },
+            Permission = new PermissionRef { Id = ApiConsts.DEFAULT_USER_PERMISSION_ID },
             Access_groups = accessGroups.Count > 0 ? accessGroups : null,
             Pin = person.GetPinCode(),
             Cards = cards.Count > 0 ? cards : null,

@@ -4,6 +4,7 @@ using dralaria.driver.suprema.module.api.models.doors;
 using dralaria.driver.suprema.module.api.models.status;
 using dralaria.driver.suprema.module.models;
 using dralaria.driver.suprema.module.service;
+using dralaria.driver.suprema.module.consts;
 
 namespace dralaria.driver.suprema.module.extensions;
 
@@ -76,10 +77,10 @@ public static class StatusExtensions
         return new SupremaDoorStatus
         {
             Id = row.Door_id,
-            Alarm = (DoorAlarms)(flags & 0x07),
-            Status = (DoorStatus)(flags & 0xFF00),
-            Opened = (flags & 0x10) != 0,
-            Unlocked = (flags & 0x20) != 0
+            Alarm = (DoorAlarms)(flags & ApiConsts.DOOR_STATUS_ALARM_MASK),
+            Status = (DoorStatus)(flags & ApiConsts.DOOR_STATUS_MODE_MASK),
+            Opened = (flags & ApiConsts.DOOR_STATUS_BIT_OPENED) != 0,
+            Unlocked = (flags & ApiConsts.DOOR_STATUS_BIT_UNLOCKED) != 0
         };
     }
 }

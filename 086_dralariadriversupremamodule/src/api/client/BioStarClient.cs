@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using dralaria.driver.suprema.module.api.models;
+using dralaria.driver.suprema.module.consts;
 
 namespace dralaria.driver.suprema.module.api.client;
 
@@ -48,7 +49,7 @@ public sealed class BioStarClient : IBioStarClient
 
     public async Task<models.BioStarVersionInfo> GetVersionInfoAsync(
         CancellationToken cancellationToken = default)
-        => await GetAsync<models.BioStarVersionInfo>("/js/info.json", cancellationToken);
+        => await GetAsync<models.BioStarVersionInfo>(ApiConsts.VERSION_INFO_PATH, cancellationToken);
 
     public async Task<models.DeviceSearchResponse> SearchDevicesAsync(
         models.DeviceSearchRequest request,
@@ -67,11 +68,11 @@ public sealed class BioStarClient : IBioStarClient
 
     public async Task<models.status.DoorStatusV2Response> GetDoorStatusV2Async(
         CancellationToken cancellationToken = default) =>
-        await GetAsync<models.status.DoorStatusV2Response>("/api/v2/doors/status", cancellationToken);
+        await GetAsync<models.status.DoorStatusV2Response>(ApiConsts.DOOR_STATUS_V2_PATH, cancellationToken);
 
     public async Task<models.status.DeviceStatusV2Response> GetDeviceStatusV2Async(
         CancellationToken cancellationToken = default) =>
-        await GetAsync<models.status.DeviceStatusV2Response>("/api/v2/devices/status", cancellationToken);
+        await GetAsync<models.status.DeviceStatusV2Response>(ApiConsts.DEVICE_STATUS_V2_PATH, cancellationToken);
 
     public async Task<models.BioStarApiResponse> LockDoorAsync(
         models.DoorCommandRequest request,
