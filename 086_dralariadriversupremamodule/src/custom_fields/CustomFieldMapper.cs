@@ -5,6 +5,7 @@ using Microsoft.Extensions.Options;
 using dralaria.driver.suprema.module.api.models.users;
 using dralaria.driver.suprema.module.options;
 using dralaria.boilerplate.data.model;
+using dralaria.driver.suprema.module.service;
 
 namespace dralaria.driver.suprema.module.custom_fields;
 
@@ -54,13 +55,13 @@ internal sealed class CustomFieldMapper
 
             if (!fieldsById.TryGetValue(mapping.ExternalFieldId, out var field))
             {
-                _logger.LogDebug(new EventId(113), "Custom field {FieldId} not found on user {UserId}", mapping.ExternalFieldId, user.User_id);
+                _logger.LogDebug(new EventId(SupremaConstants.LOG_ID), "Custom field {FieldId} not found on user {UserId}", mapping.ExternalFieldId, user.User_id);
                 continue;
             }
 
             if (!_options.TryGetValue(mapping.Transform, out var option))
             {
-                _logger.LogWarning(new EventId(113), "Unknown custom field transform {Transform} for field {FieldId}", mapping.Transform, mapping.ExternalFieldId);
+                _logger.LogWarning(new EventId(SupremaConstants.LOG_ID), "Unknown custom field transform {Transform} for field {FieldId}", mapping.Transform, mapping.ExternalFieldId);
                 continue;
             }
 

@@ -6,6 +6,7 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
+using dralaria.driver.suprema.module.service;
 
 namespace dralaria.driver.suprema.module.extensions;
 
@@ -30,7 +31,7 @@ internal static class SettingsExtensions
             if (!string.IsNullOrEmpty(legacy))
             {
                 password = legacy;
-                logger?.LogInformation(113, "Using legacy api_user_password configuration");
+                logger?.LogInformation(SupremaConstants.LOG_ID, "Using legacy api_user_password configuration");
             }
         }
 
@@ -57,7 +58,7 @@ internal static class SettingsExtensions
             !uri.Host.Equals("localhost", StringComparison.OrdinalIgnoreCase) && uri.Host != "127.0.0.1")
         {
             logger.LogWarning(
-                113,
+                SupremaConstants.LOG_ID,
                 "BioStar api_host uses port {Port}; typical BioStar HTTPS port is 441 ({Host})",
                 uri.Port,
                 rawHost);

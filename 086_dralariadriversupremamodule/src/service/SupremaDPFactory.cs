@@ -40,7 +40,7 @@ internal class SupremaDPFactory : IFactoryDataProcessor
     {
         if (_driverContext.GetDeviceController(uid) is not SupremaDriver driver)
         {
-            _logger.LogError(113, "[{service}] Failed to get device. Uid: {uid}", nameof(SupremaDPFactory), uid);
+            _logger.LogError(SupremaConstants.LOG_ID, "[{service}] Failed to get device. Uid: {uid}", nameof(SupremaDPFactory), uid);
             return null;
         }
 
@@ -53,13 +53,13 @@ internal class SupremaDPFactory : IFactoryDataProcessor
     {
         if (_driverContext.GetDeviceController(uid) is not SupremaDriver driver)
         {
-            _logger.LogError(113, "[{service}] Failed to get device. Uid: {uid}", nameof(SupremaDPFactory), uid);
+            _logger.LogError(SupremaConstants.LOG_ID, "[{service}] Failed to get device. Uid: {uid}", nameof(SupremaDPFactory), uid);
             return null;
         }
 
         var type = typeof(TData);
 
-        _logger.LogDebug(113, "[{Service}] CreateDataProvider {DataType} for uid {Uid}", nameof(SupremaDPFactory), type.Name, uid);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "[{Service}] CreateDataProvider {DataType} for uid {Uid}", nameof(SupremaDPFactory), type.Name, uid);
 
         if (type == typeof(Person)) return (IDataProvider<TData>)createPersonProvider(driver.GetRoot(uid));
         if (type == typeof(Department)) return (IDataProvider<TData>)createDepartmentProvider(driver.GetRoot(uid));

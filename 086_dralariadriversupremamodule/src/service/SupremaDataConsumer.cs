@@ -39,7 +39,7 @@ internal class SupremaDataConsumer(
         var settings = _root.Settings;
         var host = settings.Get<string>("api_host");
         
-        _logger.LogDebug(113, "[{0}] Start: Upload people {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "[{0}] Start: Upload people {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
         
         var api = getApi();
         var doorAccess = _root.ToDoorAccess();
@@ -53,7 +53,7 @@ internal class SupremaDataConsumer(
         }
         catch (Exception e)
         {
-            _logger.LogError(113, e, "[{0}] Failed to authorize {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
+            _logger.LogError(SupremaConstants.LOG_ID, e, "[{0}] Failed to authorize {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
             authorized = false;
         }
 
@@ -68,7 +68,7 @@ internal class SupremaDataConsumer(
         var clearResult = await api.ClearAcsDatabaseAsync(token);
         if (!clearResult.Success)
         {
-            _logger.LogError(113, "[{0}] ACS clear failed, aborting upload {1} {2} at {3}. Reason: {4}", "SupremaDataConsumer", "Suprema", "BioStar 2", host, clearResult.Error);
+            _logger.LogError(SupremaConstants.LOG_ID, "[{0}] ACS clear failed, aborting upload {1} {2} at {3}. Reason: {4}", "SupremaDataConsumer", "Suprema", "BioStar 2", host, clearResult.Error);
             var message = string.IsNullOrEmpty(clearResult.Error)
                 ? _localizer["clear_acs_completed_with_errors"].Value
                 : string.Join(". ",
@@ -84,7 +84,7 @@ internal class SupremaDataConsumer(
         // still finishes as a transfer error.
         if (clearResult.SkippedCount > 0)
         {
-            _logger.LogWarning(113, "[{0}] ACS clear completed with {1} skipped object(s) {2} {3} at {4}, continuing upload", "SupremaDataConsumer", clearResult.SkippedCount, "Suprema", "BioStar 2", host);
+            _logger.LogWarning(SupremaConstants.LOG_ID, "[{0}] ACS clear completed with {1} skipped object(s) {2} {3} at {4}, continuing upload", "SupremaDataConsumer", clearResult.SkippedCount, "Suprema", "BioStar 2", host);
         }
 
         yield return new Progression(15, false, DataError.None, "");
@@ -141,7 +141,7 @@ internal class SupremaDataConsumer(
                 var peopleResult = await api.UpsertPersonAsync(person, doorAccess, acsUploadMaps, token);
                 if (!peopleResult.Success)
                 {
-                    _logger.LogError(113, "[{0}] Failed to create person {1} {2} {3} at {4}. Reason: {5}", "SupremaDataConsumer", person.Uid, "Suprema", "BioStar 2", host, peopleResult.Error);
+                    _logger.LogError(SupremaConstants.LOG_ID, "[{0}] Failed to create person {1} {2} {3} at {4}. Reason: {5}", "SupremaDataConsumer", person.Uid, "Suprema", "BioStar 2", host, peopleResult.Error);
                     failuresCount++;
                 }
             }
@@ -151,7 +151,7 @@ internal class SupremaDataConsumer(
             // 0.25 * 75 = 33.75. A zero total divides by 1, so an empty list never reaches this
             // line anyway.
             progress = float.Lerp(15, 90, current / (total == 0 ? 1f : total));
-            _logger.LogTrace(113, "[{0}] Upload data progress {1} {2} at {3}. Progress: {4}%", "SupremaDataConsumer", "Suprema", "BioStar 2", host, progress);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "[{0}] Upload data progress {1} {2} at {3}. Progress: {4}%", "SupremaDataConsumer", "Suprema", "BioStar 2", host, progress);
             yield return new Progression(progress, false, DataError.None, "");
         }
 
@@ -179,7 +179,7 @@ internal class SupremaDataConsumer(
             await _root.DataBus.Write(completedEvent, token);
         }
         
-        _logger.LogDebug(113, "[{0}] Done: Upload people {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "[{0}] Done: Upload people {1} {2} at {3}", "SupremaDataConsumer", "Suprema", "BioStar 2", host);
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ public class SupremaFactory : UnitFactory<SupremaFactory>
     /// </summary>
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
     {
-        _logger.LogDebug(113, "Create " + uid + " with internalType " + internalType);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "Create " + uid + " with internalType " + internalType);
         SupremaUnit ixrarenUnit = internalType switch
         {
             "AX_SUPREMA_DEVICE" => new SupremaUnit(uid, internalType, name, UnitType.Controller, settings),

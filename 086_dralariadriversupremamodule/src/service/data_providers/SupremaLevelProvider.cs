@@ -80,7 +80,7 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         CancellationToken token)
     {
         _logger.LogDebug(
-            113,
+            SupremaConstants.LOG_ID,
             "BioSTAR: LevelProvider.Get started, uid={Uid}",
             uid);
 
@@ -93,7 +93,7 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         try
         {
             _logger.LogDebug(
-                113,
+                SupremaConstants.LOG_ID,
                 "BioSTAR: LevelProvider calling GetAccessGroup uid={Uid}",
                 uid);
 
@@ -111,7 +111,7 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         catch (Exception exception)
         {
             _logger.LogWarning(
-                113,
+                SupremaConstants.LOG_ID,
                 exception,
                 "BioSTAR: Get level {LevelId} failed",
                 uid);
@@ -137,7 +137,7 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         CancellationToken token)
     {
         _logger.LogDebug(
-                113,
+                SupremaConstants.LOG_ID,
                 "BioSTAR: LevelProvider.GetAllPaged started");
 
         List<Level> levels;
@@ -151,20 +151,20 @@ internal class SupremaLevelProvider : IDataProvider<Level>
         try
         {
             _logger.LogDebug(
-                    113,
+                    SupremaConstants.LOG_ID,
                     "BioSTAR: LevelProvider calling GetAccessGroups");
 
             accessGroupList = await _supremaApi.GetAccessGroups(token);
 
             _logger.LogDebug(
-                   113,
+                   SupremaConstants.LOG_ID,
                    "BioSTAR: LevelProvider.GetAccessGroups completed, count={Count}",
                    accessGroupList.Count);
         }
         catch (Exception exception)
         {
             _logger.LogWarning(
-                113,
+                SupremaConstants.LOG_ID,
                 exception,
                 "BioSTAR: Get access groups failed");
             yield break;
@@ -209,7 +209,7 @@ internal class SupremaLevelProvider : IDataProvider<Level>
             catch (Exception exception)
             {
                 _logger.LogWarning(
-                    113,
+                    SupremaConstants.LOG_ID,
                     exception,
                     "BioSTAR: Get access group {AccessGroupId} failed",
                     accessGroupUid);

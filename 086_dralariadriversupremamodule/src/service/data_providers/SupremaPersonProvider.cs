@@ -55,20 +55,20 @@ internal class SupremaPersonProvider(ISupremaApi supremaApi, CustomFieldMapper c
 
     public async ValueTask<Person?> Get(string uid, CancellationToken token)
     {
-        _logger.LogDebug(113, "BioSTAR: PersonProvider.Get started, uid={Uid}", uid);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider.Get started, uid={Uid}", uid);
         // Null, empty or whitespace identifiers return null without calling the server.
         if (string.IsNullOrWhiteSpace(uid)) return null;
         try
         {
-            _logger.LogDebug(113, "BioSTAR: PersonProvider calling GetUser uid={Uid}", uid);
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider calling GetUser uid={Uid}", uid);
             var user = await _supremaApi.GetUser(uid, token);
-            _logger.LogDebug(113, "BioSTAR: PersonProvider.GetUser completed uid={Uid}", uid);
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider.GetUser completed uid={Uid}", uid);
             // A user without a group is mapped with an empty group id.
             return user is not null ? user.ToPerson(user.User_group_id?.Id ?? "", _customFieldMapper) : null;
         }
         catch (Exception ex)
         {
-            _logger.LogWarning(113, ex, "BioSTAR: Get user {UserId} failed", uid);
+            _logger.LogWarning(SupremaConstants.LOG_ID, ex, "BioSTAR: Get user {UserId} failed", uid);
             return null;
         }
     }
@@ -91,25 +91,25 @@ internal class SupremaPersonProvider(ISupremaApi supremaApi, CustomFieldMapper c
     /// </summary>
     public async IAsyncEnumerable<PagedResponse<Person>> GetAllPaged([EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogDebug(113, "BioSTAR: PersonProvider.GetAllPaged started");
+        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider.GetAllPaged started");
         UserSearchPage page;
         try
         {
-            _logger.LogDebug(113, "BioSTAR: PersonProvider calling SearchAllUsers");
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider calling SearchAllUsers");
             // The whole identifier list is requested in one call with int.MaxValue as the page
             // size, and only the detailed lookups below are batched.
             page = await _supremaApi.SearchAllUsers(pageSize: int.MaxValue, offset: 0, token);
-            _logger.LogDebug(113, "BioSTAR: PersonProvider.SearchAllUsers completed, total={Total}, rows={Rows}", page.Total, page.Rows.Count);
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider.SearchAllUsers completed, total={Total}, rows={Rows}", page.Total, page.Rows.Count);
         }
         catch (Exception e) when (isCorruptedJsonError(e))
         {
             /* bypass problem on dataset bug, return empty generator, otherwise will stuck at this point*/
-            _logger.LogWarning(113, e, "BioSTAR: return wrong json");
+            _logger.LogWarning(SupremaConstants.LOG_ID, e, "BioSTAR: return wrong json");
             yield break;
         }
         catch (Exception e)
         {
-            _logger.LogWarning(113, e, "BioSTAR: Get user identifiers failed");
+            _logger.LogWarning(SupremaConstants.LOG_ID, e, "BioSTAR: Get user identifiers failed");
             yield break;
         }
 
@@ -126,7 +126,7 @@ internal class SupremaPersonProvider(ISupremaApi supremaApi, CustomFieldMapper c
         while (offset < page.Total)
         {
             var batch = page.Rows.Skip(offset).Take(batchSize).ToList();
-            _logger.LogDebug(113, "BioSTAR: PersonProvider fetching users page offset={Offset}, count={Count}", offset, batch.Count);
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider fetching users page offset={Offset}, count={Count}", offset, batch.Count);
 
             var fetched = new List<BioStarUser>(batch.Count);
             foreach (var row in batch)
@@ -138,9 +138,9 @@ internal class SupremaPersonProvider(ISupremaApi supremaApi, CustomFieldMapper c
                 {
                     try
                     {
-                        _logger.LogDebug(113, "BioSTAR: PersonProvider calling GetUser uid={UserId}", row.User_id);
+                        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider calling GetUser uid={UserId}", row.User_id);
                         user = await _supremaApi.GetUser(row.User_id, token);
-                        _logger.LogDebug(113, "BioSTAR: PersonProvider.GetUser completed uid={UserId}", row.User_id);
+                        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: PersonProvider.GetUser completed uid={UserId}", row.User_id);
                         if (user is not null)
                             fetched.Add(user);
                         break;
@@ -150,7 +150,7 @@ internal class SupremaPersonProvider(ISupremaApi supremaApi, CustomFieldMapper c
                         // The retry counter is declared outside both loops and is never reset, so
                         // the limit of 50 counts failures across every user in the listing, not
                         // per user.
-                        _logger.LogWarning(113, e, "BioSTAR: Get user failed try: {Retry}", retry);
+                        _logger.LogWarning(SupremaConstants.LOG_ID, e, "BioSTAR: Get user failed try: {Retry}", retry);
                         retry++;
                         // Task.Delay throws OperationCanceledException when the token is
                         // cancelled, so cancellation ends the enumeration during the five-second

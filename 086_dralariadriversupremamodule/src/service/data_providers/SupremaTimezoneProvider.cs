@@ -60,20 +60,20 @@ internal class SupremaTimezoneProvider(ISupremaApi supremaApi, ILogger logger) :
     /// </summary>
     public async ValueTask<Timezone?> Get(string uid, CancellationToken token)
     {
-        _logger.LogDebug(113, "BioSTAR: TimezoneProvider.Get started, uid={Uid}", uid);
+        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: TimezoneProvider.Get started, uid={Uid}", uid);
         if (string.IsNullOrWhiteSpace(uid))
         {
             return null;
         }
         try
         {
-            _logger.LogDebug(113, "BioSTAR: TimezoneProvider calling GetSchedule uid={Uid}", uid);
+            _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: TimezoneProvider calling GetSchedule uid={Uid}", uid);
             var schedule = await _supremaApi.GetSchedule(uid, token);
             return schedule?.ToTimezone() ?? null;
         }
         catch (Exception ex)
         {
-            _logger.LogWarning(113, ex, "BioSTAR: Get schedule {ScheduleId} failed", uid);
+            _logger.LogWarning(SupremaConstants.LOG_ID, ex, "BioSTAR: Get schedule {ScheduleId} failed", uid);
             return null;
         }
     }
@@ -95,20 +95,20 @@ internal class SupremaTimezoneProvider(ISupremaApi supremaApi, ILogger logger) :
     /// </summary>
     public async IAsyncEnumerable<PagedResponse<Timezone>> GetAllPaged([EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogDebug(113, "BioSTAR: TimezoneProvider.GetAllPaged started");
+        _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: TimezoneProvider.GetAllPaged started");
         var offset = 0;
         while (!token.IsCancellationRequested)
         {
             ICollection<BioStarScheduleListItem> schedules;
             try
             {
-                _logger.LogDebug(113, "BioSTAR: TimezoneProvider calling GetSchedules offset={Offset}, batchSize={BatchSize}", offset, BATCH_SIZE);
+                _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: TimezoneProvider calling GetSchedules offset={Offset}, batchSize={BatchSize}", offset, BATCH_SIZE);
                 schedules = await _supremaApi.GetSchedules(BATCH_SIZE, offset, token);
-                _logger.LogDebug(113, "BioSTAR: TimezoneProvider.GetSchedules completed offset={Offset}, count={Count}", offset, schedules.Count);
+                _logger.LogDebug(SupremaConstants.LOG_ID, "BioSTAR: TimezoneProvider.GetSchedules completed offset={Offset}, count={Count}", offset, schedules.Count);
             }
             catch (Exception ex)
             {
-                _logger.LogWarning(113, ex, "BioSTAR: Get schedules failed at offset {Offset}", offset);
+                _logger.LogWarning(SupremaConstants.LOG_ID, ex, "BioSTAR: Get schedules failed at offset {Offset}", offset);
                 break;
             }
 
@@ -134,7 +134,7 @@ internal class SupremaTimezoneProvider(ISupremaApi supremaApi, ILogger logger) :
                 }
                 catch (Exception ex)
                 {
-                    _logger.LogWarning(113, ex, "BioSTAR: Get schedule {ScheduleId} failed", schedule.Id);
+                    _logger.LogWarning(SupremaConstants.LOG_ID, ex, "BioSTAR: Get schedule {ScheduleId} failed", schedule.Id);
                     timezoneList.Add(schedule.ToTimezoneStub());
                 }
             }

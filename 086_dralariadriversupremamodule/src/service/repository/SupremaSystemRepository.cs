@@ -38,11 +38,11 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
         
         if (data is null)
         {
-            _logger.LogTrace(113, "Suprema repository did not find system");
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository did not find system");
             return null;
         }
 
-        _logger.LogTrace(113, "Suprema repository found system {0}", data);
+        _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository found system {0}", data);
         return data;
     }
 
@@ -63,14 +63,14 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
             entity.Guid = data.Guid;
             entity.LastEventIndex = data.LastEventIndex;
             entity.LastUserAuditDate = data.LastUserAuditDate;
-            _logger.LogTrace(113, "Suprema repository updated system {0}", data);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository updated system {0}", data);
         }
         else
         {
             // The with expression adds a copy of the record, so the caller's instance is never
             // tracked by this context.
             await context.AddAsync(data with { }, token);
-            _logger.LogTrace(113, "Suprema repository added system {0}", data);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository added system {0}", data);
         } 
         
         // The update or insert is saved only here. If the token is cancelled before this point,
@@ -88,7 +88,7 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
         
         if (state is not EntityState.Deleted)
         {
-            _logger.LogTrace(113, "Suprema repository removed system {0}", data);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository removed system {0}", data);
         }
         
         await context.SaveChangesAsync(token);
@@ -104,7 +104,7 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
         
         foreach (var e in data)
         {
-            _logger.LogTrace(113, "Suprema repository removed system {0}", e);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository removed system {0}", e);
         }
         
         await context.SaveChangesAsync(token);
@@ -121,7 +121,7 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
         
         foreach (var e in subset)
         {
-            _logger.LogTrace(113, "Suprema repository removed system {0}", e);
+            _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository removed system {0}", e);
         }
         
         await context.SaveChangesAsync(token);
@@ -136,7 +136,7 @@ internal class SupremaSystemRepository : ISupremaSystemRepository
         // Clear loads every row into the context before marking it deleted, so its cost grows with
         // the size of the table.
         context.SupremaSystem.RemoveRange(context.SupremaSystem);
-        _logger.LogTrace(113, "Suprema repository cleared systems");
+        _logger.LogTrace(SupremaConstants.LOG_ID, "Suprema repository cleared systems");
 
         await context.SaveChangesAsync(token);
     }
