@@ -37,21 +37,20 @@ public static class Utils
         List<IEvent> retEvents = new List<IEvent>(activeStates.Length);
         string[] allStates = GetPossibleStates(unit);
         bool changed = false;
-        string[] array = allStates;
-        foreach (string e in array)
+        foreach (string state in allStates)
         {
-            var stateCode = e.ToLower();
+            var stateCode = state.ToLower();
             var stateName = localizer["st_" + stateCode];
             var eventName = localizer["evnt_" + stateCode];
-            AlarmLevel level = (activeStates.Contains(e) ? unit.GetAlarmLevelByUnitState(e) : AlarmLevel.NONE);
-            IState currentState = unit.CreateState(e, stateName, activeStates.Contains(e), level);
+            AlarmLevel level = (activeStates.Contains(state) ? unit.GetAlarmLevelByUnitState(state) : AlarmLevel.NONE);
+            IState currentState = unit.CreateState(state, stateName, activeStates.Contains(state), level);
             // OR-accumulates, so one changed state marks the whole update as changed.
             changed |= unit.ListCurrentStates.Update(currentState);
             // An event is raised for every active state on each call, whether it changed or not,
             // unless its localized event name is empty.
             if (currentState.IsActive && !string.IsNullOrEmpty(eventName))
             {
-                IEvent @event = unit.CreateEvent(e, eventName);
+                IEvent @event = unit.CreateEvent(state, eventName);
                 retEvents.Add(@event);
             }
         }
