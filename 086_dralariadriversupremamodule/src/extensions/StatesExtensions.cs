@@ -59,14 +59,14 @@ internal static class StatesExtensions
                 var doorId     = door.Settings.GetSupremaId();
                 var doorStatus = status.Doors.Find(d => d.Id == doorId);
 
-                var upd2 = door.UpdateAllStates(
+                var doorUpd = door.UpdateAllStates(
                     localizer,
                     (doorStatus?.GetStates() ?? ["UNKNOWN"]).ToArray());
 
-                if (upd2.Changed)
+                if (doorUpd.Changed)
                 {
-                    result.Add(upd2.States);
-                    result.Add(factory.CreateEvents(upd2.Events));
+                    result.Add(doorUpd.States);
+                    result.Add(factory.CreateEvents(doorUpd.Events));
                 }
             }
         }
