@@ -72,19 +72,19 @@ namespace dralaria.driver.ixdalin.module.services
             var login = root.Settings.Get("login", "admin");
             var password = root.Settings.Get("password", "admin");
             _events_receiver = root.Settings.Get("events_receiver", 0);
-            var _monitoring_interval = root.Settings.Get("mon_int", 5);
+            var monitoringInterval = root.Settings.Get("mon_int", 5);
             // The interval is clamped into 5..10 seconds, and the operator gets a system info
             // event when a configured value was raised or lowered, e.g. 2 becomes 5 and 30 becomes
             // 10.
-            if (_monitoring_interval < 5)
+            if (monitoringInterval < 5)
             {
-                _monitoring_interval = 5;
+                monitoringInterval = 5;
                 await root.SendSysInfoEvent(root.DataBus, Localizer, Localizer["mon_int_lowest"], DateTime.Now, token);
             }
 
-            if (_monitoring_interval > 10)
+            if (monitoringInterval > 10)
             {
-                _monitoring_interval = 10;
+                monitoringInterval = 10;
                 await root.SendSysInfoEvent(root.DataBus, Localizer, Localizer["mon_int_uppest"], DateTime.Now, token);
             }
             
@@ -106,8 +106,8 @@ namespace dralaria.driver.ixdalin.module.services
             var authFailShowed = false;
             // The device list asks for face or fingerprint terminals only when the tree already
             // has a unit of that kind.
-            var _needGetFRDevices = root.GetChildren().OfType<FRDeviceUnit>().Any();
-            var _needGetFPDevices = root.GetChildren().OfType<FingerprintDeviceUnit>().Any();
+            var needGetFRDevices = root.GetChildren().OfType<FRDeviceUnit>().Any();
+            var needGetFPDevices = root.GetChildren().OfType<FingerprintDeviceUnit>().Any();
             while (!token.IsCancellationRequested)
             {
                 try
@@ -119,7 +119,7 @@ namespace dralaria.driver.ixdalin.module.services
                     {
                         authFailShowed = false;
                         await root.SetConnection(isConnected, root.DataBus, Localizer, token);
-                        var config = await device.GetDeviceList(_needGetFRDevices, _needGetFPDevices, token);
+                        var config = await device.GetDeviceList(needGetFRDevices, needGetFPDevices, token);
                         // A null device list skips the status update and the delay alike, so the
                         // next poll starts at once instead of waiting the monitoring interval.
                         if (config == null) continue;
@@ -151,7 +151,7 @@ namespace dralaria.driver.ixdalin.module.services
 
                         // The interval is held between 5 and 10 seconds by PostInitialize, so each
                         // poll waits 5000 to 10000 ms.
-                        await Task.Delay(_monitoring_interval * 1000, token);
+                        await Task.Delay(monitoringInterval * 1000, token);
                         continue;
                     }
 
@@ -169,7 +169,7 @@ namespace dralaria.driver.ixdalin.module.services
                         authFailShowed = true;
                     }
 
-                    await Task.Delay(_monitoring_interval * 1000, token);
+                    await Task.Delay(monitoringInterval * 1000, token);
                 }
                 catch (HttpRequestException httpRequestException)
                 {
@@ -180,13 +180,13 @@ namespace dralaria.driver.ixdalin.module.services
                     }
                     Logger.LogError(EventLogIds.PostInitialize, "PostInitialize connection error:\r\n{0}{1}\n\r{2}", httpRequestException.GetType(),
                         httpRequestException.Message, httpRequestException.StackTrace);
-                    await Task.Delay(_monitoring_interval * 1000, token);
+                    await Task.Delay(monitoringInterval * 1000, token);
                 }
                 catch (Exception exception)
                 {
                     Logger.LogError(EventLogIds.PostInitialize, "PostInitialize monitoring error:\r\n{0}{1}\n\r{2}", exception.GetType(),
                         exception.Message, exception.StackTrace);
-                    await Task.Delay(_monitoring_interval * 1000, token);
+                    await Task.Delay(monitoringInterval * 1000, token);
                 }
             }
         }
