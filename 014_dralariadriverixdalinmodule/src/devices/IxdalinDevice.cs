@@ -596,12 +596,12 @@ public class IxdalinDevice : IDisposable
             }
         }
 
-        var id0 = -1;
+        var levelId = -1;
         // A level with no matching readers is never sent to the controller and the call reports
         // false.
         if (accessLevel.Devices.Count > 0)
         {
-            id0 = await api.AddAccessLevel(accessLevel, GetHttpClientFromPull(), token);
+            levelId = await api.AddAccessLevel(accessLevel, GetHttpClientFromPull(), token);
         }
         else
         {
@@ -610,7 +610,7 @@ public class IxdalinDevice : IDisposable
                 accessLevel.Devices.Count);
         }
 
-        if (id0 == -1)
+        if (levelId == -1)
         {
             return false;
         }
@@ -618,7 +618,7 @@ public class IxdalinDevice : IDisposable
         await repository.UpdateAccessLevel(new IxdalinDBAccessLevel()
         {
             Uid = level.Uid,
-            Id = id0,
+            Id = levelId,
             Device = Uid
         }, token);
         return true;
@@ -699,16 +699,16 @@ public class IxdalinDevice : IDisposable
                 }
             }
 
-            var id0 = -1;
+            var levelId = -1;
 
             // If no readers match, the existing controller level is left as it was and false is
             // returned.
             if (accessLevel.Devices.Count > 0)
             {
-                id0 = await api.UpdateAccessLevel(dbAccessLevel.Id, accessLevel, GetHttpClientFromPull(), token);
+                levelId = await api.UpdateAccessLevel(dbAccessLevel.Id, accessLevel, GetHttpClientFromPull(), token);
             }
 
-            if (id0 == -1)
+            if (levelId == -1)
             {
                 return false;
             }
@@ -716,7 +716,7 @@ public class IxdalinDevice : IDisposable
             await repository.UpdateAccessLevel(new IxdalinDBAccessLevel()
             {
                 Uid = newLevel.Uid,
-                Id = id0,
+                Id = levelId,
                 Device = Uid
             }, token);
             return true;

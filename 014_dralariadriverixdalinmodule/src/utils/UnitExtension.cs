@@ -85,9 +85,9 @@ namespace dralaria.driver.ixdalin.module.utils
             await Task.Yield();
             // An inactive state always gets Normal. Only an active state takes its level from
             // getAlarmLevel.
-            var state1 = unit.CreateState(state, localizer[$"state_ixdalin_faceid_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : AlarmLevel.Normal);
+            var newState = unit.CreateState(state, localizer[$"state_ixdalin_faceid_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : AlarmLevel.Normal);
 
-            var result = unit.ListCurrentStates.Update(state1);
+            var result = unit.ListCurrentStates.Update(newState);
             return result;
         }
 
@@ -97,11 +97,11 @@ namespace dralaria.driver.ixdalin.module.utils
             // Clears the UNKNOWN state left by SetInitialStates before the real connection state
             // is recorded.
             await unit.SetState("UNKNOWN", false, localizer);
-            var result1 = await unit.SetState("CONNECTED", isConnected, localizer);
-            var result2 = await unit.SetState("DISCONNECTED", !isConnected, localizer);
+            var connectedChanged = await unit.SetState("CONNECTED", isConnected, localizer);
+            var disconnectedChanged = await unit.SetState("DISCONNECTED", !isConnected, localizer);
             // Both flags are always written, so CONNECTED and DISCONNECTED stay mutually
             // exclusive. Publishing happens when either one changes.
-            var result = result1 || result2;
+            var result = connectedChanged || disconnectedChanged;
 
             // Skipping the write and the event when nothing changed means repeated calls with the
             // same value stay silent.
@@ -119,9 +119,9 @@ namespace dralaria.driver.ixdalin.module.utils
             await unit.SetState("UNKNOWN", false, localizer);
             // ONLINE and OFFLINE are kept mutually exclusive, following the same pattern as
             // SetConnection.
-            var result1 = await unit.SetState("ONLINE", isOnline, localizer);
-            var result2 = await unit.SetState("OFFLINE", !isOnline, localizer);
-            var result = result1 || result2;
+            var onlineChanged = await unit.SetState("ONLINE", isOnline, localizer);
+            var offlineChanged = await unit.SetState("OFFLINE", !isOnline, localizer);
+            var result = onlineChanged || offlineChanged;
             if (result)
             {
                 await bus.Write(unit.ListCurrentStates, token);
