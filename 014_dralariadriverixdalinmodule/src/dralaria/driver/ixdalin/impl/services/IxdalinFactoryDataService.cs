@@ -1,5 +1,6 @@
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
+using dralaria.driver.ixdalin.module.consts;
 using dralaria.driver.ixdalin.module.interfaces;
 using dralaria.driver.ixdalin.module.services;
 using dralaria.lib.driver;
@@ -44,7 +45,7 @@ internal class IxdalinFactoryDataService : IFactoryDataProcessor
         // Any other controller type, or null, falls into the error branch rather than throwing.
         if (dev is not IxdalinDriver drv)
         {
-            _logger.LogError(127, "[{service}] Failed to get device. Uid: {uid}",
+            _logger.LogError(PARAMS.LoggerID, "[{service}] Failed to get device. Uid: {uid}",
                 "IxdalinFactoryDataService", uid);
             return null;
         }
