@@ -133,29 +133,29 @@ namespace dralaria.driver.ixdalin.module.api.requests.facial_recognition_device
                 builder.Append(", ");
             }
             builder.Append("DeviceName = ");
-            builder.Append((object)this.DeviceName);
+            builder.Append(this.DeviceName);
             builder.Append(", DeviceSN = ");
-            builder.Append((object)this.DeviceSN);
+            builder.Append(this.DeviceSN);
             builder.Append(", Location = ");
             // A null Location or Description appends nothing, so "Location = " is followed
             // directly by the next comma.
-            builder.Append((object)this.Location);
+            builder.Append(this.Location);
             builder.Append(", Description = ");
-            builder.Append((object)this.Description);
+            builder.Append(this.Description);
             builder.Append(", DeviceParams = ");
-            builder.Append((object)this.DeviceParams);
+            builder.Append(this.DeviceParams);
             builder.Append(", StrangerParams = ");
-            builder.Append((object)this.StrangerParams);
+            builder.Append(this.StrangerParams);
             builder.Append(", DeviceAdminParams = ");
-            builder.Append((object)this.DeviceAdminParams);
+            builder.Append(this.DeviceAdminParams);
             builder.Append(", DeviceEventParams = ");
-            builder.Append((object)this.DeviceEventParams);
+            builder.Append(this.DeviceEventParams);
             builder.Append(", DeviceDisplayParams = ");
-            builder.Append((object)this.DeviceDisplayParams);
+            builder.Append(this.DeviceDisplayParams);
             builder.Append(", TemperatureParams = ");
-            builder.Append((object)this.TemperatureParams);
+            builder.Append(this.TemperatureParams);
             builder.Append(", DeviceReaderParams = ");
-            builder.Append((object)this.DeviceReaderParams);
+            builder.Append(this.DeviceReaderParams);
             return true;
         }
 
