@@ -17,10 +17,8 @@ public sealed class EmployeeApi : BaseApi, IEmployeeApi
     public EmployeeApi(IWebServiceApi api, IKeyApi keyApi, IAccessLevelApi accessLevelApi, ILogger logger)
         : base(api, logger)
     {
-        var keyApi1 = keyApi;
-        var accessLevelApi1 = accessLevelApi;
-        _keyApi = keyApi1;
-        _accessLevelApi = accessLevelApi1;
+        _keyApi = keyApi;
+        _accessLevelApi = accessLevelApi;
     }
 
     public async Task<IApiResult> CreateUser(Person person, IEnumerable<IBranch> branches, CancellationToken token)
