@@ -81,11 +81,11 @@ public class SoldeRelDriver : Driver<ISession>
         {
             // Readers are renamed on every download as the localized reader name plus direction,
             // for example "Reader (in)". Any name from the mapping is overwritten.
-            if (parent is ReaderUnit rr)
+            if (parent is ReaderUnit reader)
             {
                 var name = Localizer!.GetUnitLocalization("DRALARIA_SOLDEREL_READER");
-                var dir = rr.Direction == Direction.In ? Localizer!["in"] : Localizer!["out"];
-                rr.Name = $"{name} ({dir})";
+                var dir = reader.Direction == Direction.In ? Localizer!["in"] : Localizer!["out"];
+                reader.Name = $"{name} ({dir})";
             }
 
             yield return (item.Uid, parent);

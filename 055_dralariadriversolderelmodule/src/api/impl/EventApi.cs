@@ -95,15 +95,15 @@ public sealed class EventApi : BaseApi, IEventApi
                     // Deferred Concat chain: Any and Max enumerate the five results again, so each
                     // Select projection runs again. With no events the stored id is kept; events
                     // 41, 57 and 50 give 57.
-                    var lastId1 = lastEvents.Any() ? lastEvents.Max(e => e.EventId) : lastId;
+                    var newLastId = lastEvents.Any() ? lastEvents.Max(e => e.EventId) : lastId;
 
                     // The repository is written only when the highest id moved, so an empty poll
                     // costs no write.
-                    if (lastId != lastId1)
+                    if (lastId != newLastId)
                     {
                          // LastId is set only after every event of this pass has been yielded, so
                          // events are handed out before their position is stored.
-                         cachedBranch.LastId = lastId1;
+                         cachedBranch.LastId = newLastId;
 
                          await _repository.UpdateBranch(cachedBranch, token);
                     }

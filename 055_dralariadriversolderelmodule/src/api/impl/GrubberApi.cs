@@ -37,16 +37,16 @@ namespace dralaria.driver.solderel.module.api.impl
         public async Task<IApiResult<ReadConfigResponse>> DownloadConfiguration(CancellationToken token)
         {
             Logger.LogDebug(Driver.LogId, "Grubber API SoldeRel: Download configuration");
-            var semple = await Api.GetBranchAndCompanyIDAsync(token);
+            var branchesApiResult = await Api.GetBranchAndCompanyIDAsync(token);
 
-            if (!semple.Success)
+            if (!branchesApiResult.Success)
             {
-                return new ApiResult<ReadConfigResponse>(null, semple);
+                return new ApiResult<ReadConfigResponse>(null, branchesApiResult);
             }
 
-            var branchNodes = new List<INode>(semple.Result.Length);
+            var branchNodes = new List<INode>(branchesApiResult.Result.Length);
 
-            foreach (var branch in semple.Result)
+            foreach (var branch in branchesApiResult.Result)
             {
                 // The status calls take the branch ID wrapped in an ID element, while the reader
                 // call takes the bare ID.
