@@ -70,7 +70,7 @@ public class SoldeRelDriver : Driver<ISession>
         // under that unit.
         var readConfigResponse = r.Result! with { BaseUid = unit.Uid };
 
-        yield return ("", (root as IUnit)!);
+        yield return ("", root);
 
         if (token.IsCancellationRequested)
         {

@@ -18,7 +18,7 @@ public class BranchUnit : BaseUnit, IBranch
 	public string CompanyName => Settings.Get<string>(COMPANY_NAME, string.Empty);
 
 	public IEnumerable<IAccessPoint> GetAccessPoints =>
-		((IUnit)this).GetChildren().Where(x => x is IAccessPoint).Cast<IAccessPoint>();
+		GetChildren().Where(x => x is IAccessPoint).Cast<IAccessPoint>();
 
 	public BranchUnit(string uid, string unitType, string name, ISettings settings) :
 		base(uid, unitType, name, UnitType.DEFAULT, settings, createStatesContainer(uid, BindsState, Alarms))

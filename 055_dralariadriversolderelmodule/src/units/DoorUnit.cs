@@ -43,7 +43,7 @@ public class DoorUnit : BaseUnit, IBranchUnit, IAccessPoint
 	/// </summary>
 	public bool HasReader(string uid) => GetNode(uid) is not null;
 
-	public IEnumerable<IReader> GetReaders() => ((IUnit)this).GetChildren().Where(x => x is IReader).Cast<IReader>();
+	public IEnumerable<IReader> GetReaders() => GetChildren().Where(x => x is IReader).Cast<IReader>();
 
 	/// <summary>
 	/// UNKNOWN is the default and is also an alarm, so a door with no reported status raises an
