@@ -1628,13 +1628,13 @@ public class Panel
 
         switch (rm.MessageId)
         {
-            case 32:
+            case MessageID.POLL:
                 handlePollMessage(rm);
                 break;
-            case 96:
+            case MessageID.EVENT:
                 handleEventMessage(rm);
                 break;
-            case 64:
+            case MessageID.UPDATE_ENC_KEY:
                 handleUpdateEncKeyMessage(rm);
                 break;
             default:
@@ -1724,7 +1724,7 @@ public class Panel
 
             if (rm.RctSeqNo == req.RctSeqNo && rm.SptSeqNo == req.SptSeqNo)
             {
-                if (rm.MessageId != 129)
+                if (rm.MessageId != MessageID.DATA_ACK)
                 {
                     _logger.LogInformation("Failed to execute DATA message. Wrong MessageID received. Rec: {0}",
                         rm.MessageId);
@@ -1814,7 +1814,7 @@ public class Panel
                 return false;
             }
 
-            if (rm.MessageId != 128)
+            if (rm.MessageId != MessageID.DATA)
             {
                 if (!handleRequest(rm))
                     return false;
@@ -1886,7 +1886,7 @@ public class Panel
                 return false;
             }
 
-            if (rc.MessageId != 128)
+            if (rc.MessageId != MessageID.DATA)
             {
                 if (!handleRequest(rc))
                     return false;
@@ -1997,9 +1997,9 @@ public class Panel
     {
         switch (rm.MessageId)
         {
-            case 32:
+            case MessageID.POLL:
                 return handlePollMessage(rm);
-            case 96:
+            case MessageID.EVENT:
                 return handleEventMessage(rm).Result;
             default:
                 _logger.LogInformation("Unexpected MessageID: {0}", rm.MessageId);
@@ -2242,10 +2242,10 @@ public class Panel
             return false;
         }
 
-        if (rm.MessageId != 0)
+        if (rm.MessageId != MessageID.CONNECTION_ESTABLISH)
         {
             _logger.LogInformation("Wrong messageId. Received: {0} Expected: {1}", MessageID.ToString(rm.MessageId),
-                MessageID.ToString(0));
+                MessageID.ToString(MessageID.CONNECTION_ESTABLISH));
             return false;
         }
 
@@ -2411,10 +2411,10 @@ public class Panel
             return false;
         }
 
-        if (message.MessageId != 0)
+        if (message.MessageId != MessageID.CONNECTION_ESTABLISH)
         {
             _logger.LogInformation("Wrong messageId. Received: {0} Expected: {1}", MessageID.ToString(message.MessageId),
-                MessageID.ToString(0));
+                MessageID.ToString(MessageID.CONNECTION_ESTABLISH));
             return false;
         }
 

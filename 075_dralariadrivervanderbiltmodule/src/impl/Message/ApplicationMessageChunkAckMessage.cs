@@ -5,7 +5,7 @@ namespace dralaria.driver.vanderbilt.module.impl.Message
     internal class ApplicationMessageChunkAckMessage : BaseAckMessage
     {
         internal ApplicationMessageChunkAckMessage(ILogger logger, uint sessionId, uint sptSeq, uint rctSeq, uint sptAccountCode, uint rctId, byte[] data)
-            : base(logger, 129, sessionId, sptSeq, rctSeq, sptAccountCode, rctId, data)
+            : base(logger, MessageID.DATA_ACK, sessionId, sptSeq, rctSeq, sptAccountCode, rctId, data)
         {
         }
     }

@@ -5,7 +5,7 @@ namespace dralaria.driver.vanderbilt.module.impl.Message
     internal class ReconnectAckMessage : BaseAckMessage
     {
         internal ReconnectAckMessage(ILogger logger, uint sessionId, uint sptSeq, uint rctSeq, uint sptAccountCode, uint rctId, byte[] rndData)
-            : base(logger, 3, sessionId, sptSeq, rctSeq, sptAccountCode, rctId, rndData)
+            : base(logger, MessageID.CONNECTION_RECONNECT_ACK, sessionId, sptSeq, rctSeq, sptAccountCode, rctId, rndData)
         {
         }
     }
