@@ -2316,28 +2316,28 @@ public class Panel
         {
             _logger.LogWarning("Bad data in request header!");
             // Надо отправить NACK с ошибкой, что формат сообщения неверен.
-            sendNackMessage(encMessage, 160u);
+            sendNackMessage(encMessage, ErrorCode.BAD_DATA_IN_REQUEST_HEADER);
             return false;
         }
 
         if (_panelData == null)
         {
             _logger.LogWarning("Reconnect message was received. No panelData!");
-            sendNackMessage(rm, 164u);
+            sendNackMessage(rm, ErrorCode.INVALID_SESSION_ID);
             return false;
         }
 
         if (_panelData.SessionId != rm.ConnectionID)
         {
             _logger.LogWarning("Wrong SessionId. Rec: {0} Exp: {1}", rm.ConnectionID, _panelData.SessionId);
-            sendNackMessage(rm, 164u);
+            sendNackMessage(rm, ErrorCode.INVALID_SESSION_ID);
             return false;
         }
 
         if (_panelData.RctId != rm.RctIdentifier)
         {
             _logger.LogWarning("Wrong rctId was received. Rec: {0} Exp: {1}", rm.RctIdentifier, _panelData.RctId);
-            sendNackMessage(rm, 160u);
+            sendNackMessage(rm, ErrorCode.BAD_DATA_IN_REQUEST_HEADER);
             return false;
         }
 
@@ -2345,14 +2345,14 @@ public class Panel
         {
             _logger.LogWarning("Wrong SptAccountCode was received. Rec: {0} Exp: {1}", rm.SptAccountCode,
                 _panelData.SptAccountCode);
-            sendNackMessage(rm, 163u);
+            sendNackMessage(rm, ErrorCode.INVALID_SPT_ACCOUNT_CODE);
             return false;
         }
 
         if (_panelData.RctSeqNo != rm.RctSeqNo)
         {
             _logger.LogWarning("Wrong RctSeqNo was received. Rec: {0} Exp: {1}", rm.RctSeqNo, _panelData.RctSeqNo);
-            sendNackMessage(rm, 166u);
+            sendNackMessage(rm, ErrorCode.INVALID_RCT_SEQ_NO);
             return false;
         }
 
@@ -2360,7 +2360,7 @@ public class Panel
         if (_panelData.SptSeqNo + 1 != rm.SptSeqNo)
         {
             _logger.LogWarning("Wrong SptSeqNo was received. Rec: {0} Exp: {1}", rm.SptSeqNo, _panelData.SptSeqNo + 1);
-            sendNackMessage(rm, 165u);
+            sendNackMessage(rm, ErrorCode.INVALID_SPT_SEQ_NO);
             return false;
         }
 
