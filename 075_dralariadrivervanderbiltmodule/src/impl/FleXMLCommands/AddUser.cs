@@ -59,7 +59,7 @@ namespace dralaria.driver.vanderbilt.module.impl.FleXMLCommands
                 var userProfileTag = $"USER_PROFILE_{i + 1}";
                 xml.Add(new XAttribute(userProfileTag, _userProfiles[i]));
             }
-            for (var i = _userProfiles.Count; i < 5; i++)
+            for (var i = _userProfiles.Count; i < MAX_USER_PROFILES_COUNT; i++)
             {
                 var userProfileTag = $"USER_PROFILE_{i + 1}";
                 xml.Add(new XAttribute(userProfileTag, 0));
