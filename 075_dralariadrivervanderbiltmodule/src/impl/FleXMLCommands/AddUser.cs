@@ -80,7 +80,7 @@ namespace dralaria.driver.vanderbilt.module.impl.FleXMLCommands
                 return 0;
             }
 
-            return (int)(dateTime.Value - BEGIN_DATE_FROM).Days + 1;
+            return (dateTime.Value - BEGIN_DATE_FROM).Days + 1;
         }
     }
 }
