@@ -9,7 +9,7 @@ namespace dralaria.driver.vanderbilt.module.impl.Message
     /// </summary>
     internal class EncryptedMessage
     {
-        private const int MAX_AES_BLOCKS = 640;
+        internal const int MAX_AES_BLOCKS = 640;
 
         internal EncryptedMessage(byte[] nonencryptedHeader, byte[] encrypted, ILogger logger)
         {

@@ -45,7 +45,7 @@ namespace dralaria.driver.vanderbilt.module.impl.Message
                 aesBlockCount = ((DATA.Length - 1) / 16) + 1;
             }
 
-            if (aesBlockCount > 640)
+            if (aesBlockCount > EncryptedMessage.MAX_AES_BLOCKS)
             {
                 _logger.LogInformation("DATA too big. AesBlockCount: {0}", aesBlockCount);
                 return null;
