@@ -1628,13 +1628,13 @@ public class Panel
 
         switch (rm.MessageId)
         {
-            case 32:
+            case MessageID.POLL:
                 handlePollMessage(rm);
                 break;
-            case 96:
+            case MessageID.EVENT:
                 handleEventMessage(rm);
                 break;
-            case 64:
+            case MessageID.UPDATE_ENC_KEY:
                 handleUpdateEncKeyMessage(rm);
                 break;
             default:
@@ -1724,7 +1724,7 @@ public class Panel
 
             if (rm.RctSeqNo == req.RctSeqNo && rm.SptSeqNo == req.SptSeqNo)
             {
-                if (rm.MessageId != 129)
+                if (rm.MessageId != MessageID.DATA_ACK)
                 {
                     _logger.LogInformation("Failed to execute DATA message. Wrong MessageID received. Rec: {0}",
                         rm.MessageId);
@@ -1814,7 +1814,7 @@ public class Panel
                 return false;
             }
 
-            if (rm.MessageId != 128)
+            if (rm.MessageId != MessageID.DATA)
             {
                 if (!handleRequest(rm))
                     return false;
@@ -1886,7 +1886,7 @@ public class Panel
                 return false;
             }
 
-            if (rc.MessageId != 128)
+            if (rc.MessageId != MessageID.DATA)
             {
                 if (!handleRequest(rc))
                     return false;
@@ -1997,9 +1997,9 @@ public class Panel
     {
         switch (rm.MessageId)
         {
-            case 32:
+            case MessageID.POLL:
                 return handlePollMessage(rm);
-            case 96:
+            case MessageID.EVENT:
                 return handleEventMessage(rm).Result;
             default:
                 _logger.LogInformation("Unexpected MessageID: {0}", rm.MessageId);
@@ -2242,10 +2242,10 @@ public class Panel
             return false;
         }
 
-        if (rm.MessageId != 0)
+        if (rm.MessageId != MessageID.CONNECTION_ESTABLISH)
         {
             _logger.LogInformation("Wrong messageId. Received: {0} Expected: {1}", MessageID.ToString(rm.MessageId),
-                MessageID.ToString(0));
+                MessageID.ToString(MessageID.CONNECTION_ESTABLISH));
             return false;
         }
 
@@ -2316,28 +2316,28 @@ public class Panel
         {
             _logger.LogWarning("Bad data in request header!");
             // Надо отправить NACK с ошибкой, что формат сообщения неверен.
-            sendNackMessage(encMessage, 160u);
+            sendNackMessage(encMessage, ErrorCode.BAD_DATA_IN_REQUEST_HEADER);
             return false;
         }
 
         if (_panelData == null)
         {
             _logger.LogWarning("Reconnect message was received. No panelData!");
-            sendNackMessage(rm, 164u);
+            sendNackMessage(rm, ErrorCode.INVALID_SESSION_ID);
             return false;
         }
 
         if (_panelData.SessionId != rm.ConnectionID)
         {
             _logger.LogWarning("Wrong SessionId. Rec: {0} Exp: {1}", rm.ConnectionID, _panelData.SessionId);
-            sendNackMessage(rm, 164u);
+            sendNackMessage(rm, ErrorCode.INVALID_SESSION_ID);
             return false;
         }
 
         if (_panelData.RctId != rm.RctIdentifier)
         {
             _logger.LogWarning("Wrong rctId was received. Rec: {0} Exp: {1}", rm.RctIdentifier, _panelData.RctId);
-            sendNackMessage(rm, 160u);
+            sendNackMessage(rm, ErrorCode.BAD_DATA_IN_REQUEST_HEADER);
             return false;
         }
 
@@ -2345,14 +2345,14 @@ public class Panel
         {
             _logger.LogWarning("Wrong SptAccountCode was received. Rec: {0} Exp: {1}", rm.SptAccountCode,
                 _panelData.SptAccountCode);
-            sendNackMessage(rm, 163u);
+            sendNackMessage(rm, ErrorCode.INVALID_SPT_ACCOUNT_CODE);
             return false;
         }
 
         if (_panelData.RctSeqNo != rm.RctSeqNo)
         {
             _logger.LogWarning("Wrong RctSeqNo was received. Rec: {0} Exp: {1}", rm.RctSeqNo, _panelData.RctSeqNo);
-            sendNackMessage(rm, 166u);
+            sendNackMessage(rm, ErrorCode.INVALID_RCT_SEQ_NO);
             return false;
         }
 
@@ -2360,7 +2360,7 @@ public class Panel
         if (_panelData.SptSeqNo + 1 != rm.SptSeqNo)
         {
             _logger.LogWarning("Wrong SptSeqNo was received. Rec: {0} Exp: {1}", rm.SptSeqNo, _panelData.SptSeqNo + 1);
-            sendNackMessage(rm, 165u);
+            sendNackMessage(rm, ErrorCode.INVALID_SPT_SEQ_NO);
             return false;
         }
 
@@ -2411,10 +2411,10 @@ public class Panel
             return false;
         }
 
-        if (message.MessageId != 0)
+        if (message.MessageId != MessageID.CONNECTION_ESTABLISH)
         {
             _logger.LogInformation("Wrong messageId. Received: {0} Expected: {1}", MessageID.ToString(message.MessageId),
-                MessageID.ToString(0));
+                MessageID.ToString(MessageID.CONNECTION_ESTABLISH));
             return false;
         }
 
