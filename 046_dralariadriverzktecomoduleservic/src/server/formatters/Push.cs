@@ -61,13 +61,11 @@ public readonly ref struct Push
         for (int i = 0; i < span.Length; i++)
         {
             var row = span[i];
-            var keyvalue = row.key;
-            var valuevalue = row.value;
-            if (keyvalue.Equals(key, StringComparison.OrdinalIgnoreCase))
+            if (row.key.Equals(key, StringComparison.OrdinalIgnoreCase))
             {
-                if (!string.IsNullOrWhiteSpace(valuevalue))
+                if (!string.IsNullOrWhiteSpace(row.value))
                 {
-                    return valuevalue;
+                    return row.value;
                 }
 
                 return defualt;
@@ -86,13 +84,11 @@ public readonly ref struct Push
         for (int i = 0; i < span.Length; i++)
         {
             var row = span[i];
-            var keyvalue = row.key;
-            var valuevalue = row.value;
-            if (keyvalue.Equals(key, StringComparison.OrdinalIgnoreCase))
+            if (row.key.Equals(key, StringComparison.OrdinalIgnoreCase))
             {
-                if (!string.IsNullOrWhiteSpace(valuevalue))
+                if (!string.IsNullOrWhiteSpace(row.value))
                 {
-                    if (!int.TryParse(valuevalue, out int val))
+                    if (!int.TryParse(row.value, out int val))
                     {
                         return @default;
                     }
@@ -116,21 +112,19 @@ public readonly ref struct Push
         for (int i = 0; i < span.Length; i++)
         {
             var row = span[i];
-            var keyvalue = row.key;
-            var valuevalue = row.value;
-            if (keyvalue.Equals(key, StringComparison.OrdinalIgnoreCase))
+            if (row.key.Equals(key, StringComparison.OrdinalIgnoreCase))
             {
-                if (!string.IsNullOrWhiteSpace(valuevalue))
+                if (!string.IsNullOrWhiteSpace(row.value))
                 {
-                    if (!int.TryParse(valuevalue, out int val))
+                    if (!int.TryParse(row.value, out int val))
                     {
-                        throw new ArgumentNullException($"Can't parse parameter {key}. A given string:{valuevalue}");
+                        throw new ArgumentNullException($"Can't parse parameter {key}. A given string:{row.value}");
                     }
 
                     return val;
                 }
 
-                throw new ArgumentNullException($"A parameter {key} was null or empty. A given string:{valuevalue}");
+                throw new ArgumentNullException($"A parameter {key} was null or empty. A given string:{row.value}");
             }
         }
 
