@@ -125,11 +125,11 @@ internal class ZkConsumerChunkedQueue
 
             if(operation.isCreate)
             {
-                var biodata = await logic.UpdatePerson(operation.Serial, person, token);
-                var bts = await logic.UpdateBiodataPerson(operation.Serial, person, token);
+                var personTasks = await logic.UpdatePerson(operation.Serial, person, token);
+                var bioTasks = await logic.UpdateBiodataPerson(operation.Serial, person, token);
 
-                var allTasks = biodata
-                    .Concat(bts)
+                var allTasks = personTasks
+                    .Concat(bioTasks)
                     .ToArray();
                 
                 return await Task.WhenAll(allTasks).WaitAsync(timeCancellationToken.Token);
@@ -196,7 +196,7 @@ internal class ZkConsumerChunkedQueue
         }
 
 
-        var obj = one switch
+        var operation = one switch
         {
             Person person => (IOperation)new DynamicOperation<Person>(serial, isCreate, person, results, isTemporary),
             Timezone timezone => new DynamicOperation<Timezone>(serial, isCreate, timezone, results, isTemporary),
@@ -207,7 +207,7 @@ internal class ZkConsumerChunkedQueue
         // is queued but not yet counted.
         Interlocked.Increment(ref _operationsCounter);
 
-        await _operaions.Writer.WriteAsync(obj, token);
+        await _operaions.Writer.WriteAsync(operation, token);
         tryRunExecuter(token);
     }
 

@@ -226,11 +226,11 @@ internal class ZkTecoDataConsumer : IDataConsumer
         // are written.
         await _chunkedQueue.WaitAsync(token);
 
-        foreach (var unitD in unit.GetChildren())
+        foreach (var door in unit.GetChildren())
         {
             // The configuration stream is drained only to run it to the end. Its items are not
             // used.
-            await foreach (var config in api.WriteConfiguration(unit.GetSerial(), unitD.GetDoorConfiguration(), token)) { }
+            await foreach (var config in api.WriteConfiguration(unit.GetSerial(), door.GetDoorConfiguration(), token)) { }
         }
         
         //last progress
@@ -263,8 +263,8 @@ internal class ZkTecoDataConsumer : IDataConsumer
 		if(zkApi == null) throw new CoreException("Api cannot be null", CoreError.ServiceProviderNotSet);
 
         var serial = unit.GetSerial();
-		var serverConfigModel = zkApi.GetControllerConfiguration(serial);
-		var maxUserCount =serverConfigModel.GetMaxUserCount();
+		var controllerConfiguration = zkApi.GetControllerConfiguration(serial);
+		var maxUserCount =controllerConfiguration.GetMaxUserCount();
 
 		// The warning is raised only when the count is strictly greater than the device's maximum.
 		if (registeredUserCount > maxUserCount)
@@ -286,10 +286,10 @@ internal class ZkTecoDataConsumer : IDataConsumer
         if (zkApi == null) throw new CoreException("Api cannot be null", CoreError.ServiceProviderNotSet);
 
         var serial = unit.GetSerial();
-        var serverConfigModel = zkApi.GetControllerConfiguration(serial);
+        var controllerConfiguration = zkApi.GetControllerConfiguration(serial);
         // A missing limit counts as 0, so any registered face or finger then raises a warning.
-        var maxFaceCount = serverConfigModel.TryGetMaxFaceCount(out var value) ? value : 0;
-        var maxFingerCount = serverConfigModel.TryGetMaxFingerCount(out var valueF) ? valueF : 0;
+        var maxFaceCount = controllerConfiguration.TryGetMaxFaceCount(out var value) ? value : 0;
+        var maxFingerCount = controllerConfiguration.TryGetMaxFingerCount(out var valueF) ? valueF : 0;
 
         if (faceCount > maxFaceCount)
         {

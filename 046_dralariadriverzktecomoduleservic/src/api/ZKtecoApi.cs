@@ -185,8 +185,8 @@ internal sealed class ZKtecoApi : IZkApi
 
         var commandId = _serverService.GetCommandId(serial);
         
-        var cancelAlarmCommand = new CloseDoorModel(commandId, address);
-        var result = await await _serverService.PushCommand(serial, cancelAlarmCommand, token);
+        var closeDoorCommand = new CloseDoorModel(commandId, address);
+        var result = await await _serverService.PushCommand(serial, closeDoorCommand, token);
         return new(result.ResultCode, result.Command);
     }
     
@@ -942,9 +942,9 @@ internal sealed class ZKtecoApi : IZkApi
     {
         // The stack is created the first time a serial is seen. Reassigning the entry afterwards
         // refreshes its time, which restarts the ten-minute expiry for the whole batch.
-        var robots = _timeoutPersons.GetOrAdd(serial,
+        var timeoutEntry = _timeoutPersons.GetOrAdd(serial,
             new ValueTuple<ConcurrentStack<(ApiPerson person, bool isCreate)>, DateTime>(new(), DateTime.Now));
-        robots.persons.Push((apiPerson, isCraete));
-        _timeoutPersons[serial] = (robots.persons, DateTime.Now);
+        timeoutEntry.persons.Push((apiPerson, isCraete));
+        _timeoutPersons[serial] = (timeoutEntry.persons, DateTime.Now);
     }
 }

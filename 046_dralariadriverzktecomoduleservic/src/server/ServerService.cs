@@ -235,8 +235,8 @@ namespace dralaria.driver.zkteco.module.services.server
                     return (Array.Empty<T>(), resultCmnd);
                 }
 
-                var resTemsResult = await _cache.AwaitResult<T[]>(queryResId, token);
-                return (resTemsResult ?? Array.Empty<T>(), resultCmnd);
+                var queryResults = await _cache.AwaitResult<T[]>(queryResId, token);
+                return (queryResults ?? Array.Empty<T>(), resultCmnd);
             }, token);
         }
 
@@ -412,8 +412,8 @@ namespace dralaria.driver.zkteco.module.services.server
                     _cache.Set(_cacheDevices, requestedDevices);
                 }
 
-                var registryMessage2 = new NotRegisteredModel();
-                await c.Response.WriteAsync(registryMessage2.GetCommand(), token);
+                var notRegisteredMessage = new NotRegisteredModel();
+                await c.Response.WriteAsync(notRegisteredMessage.GetCommand(), token);
                 return;
             }
             _devices[sn] = _devices[sn] with { Configuration = configuration };
@@ -428,8 +428,8 @@ namespace dralaria.driver.zkteco.module.services.server
 
             if (!_devices.ContainsKey(sn))
             {
-                var message1 = new NotRegisteredModel();
-                await c.Response.WriteAsync(message1.GetCommand(), token);
+                var notRegisteredMessage = new NotRegisteredModel();
+                await c.Response.WriteAsync(notRegisteredMessage.GetCommand(), token);
                 return;
             }
 

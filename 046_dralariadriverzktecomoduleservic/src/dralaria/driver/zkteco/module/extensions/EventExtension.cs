@@ -174,16 +174,16 @@ namespace dralaria.driver.zkteco.module.extensions
 			var children = unit.GetChildren();
 			foreach (var item in configChange)
 			{
-				var st = children.FirstOrDefault(x => UnitEventExtension.GetAddress(x) - 1 == item.Key);
-				if (st is not null)
-					states = states.Concat(st.ListCurrentStates.StatesCollection);
+				var door = children.FirstOrDefault(x => UnitEventExtension.GetAddress(x) - 1 == item.Key);
+				if (door is not null)
+					states = states.Concat(door.ListCurrentStates.StatesCollection);
 			}
 
-			var o = StateExtension.Concat(Array.Empty<IState>(), states.ToArray());
+			var changedStates = StateExtension.Concat(Array.Empty<IState>(), states.ToArray());
 			// Null means nothing changed, so no state message is sent.
-			if (o.StatesCollection.Count == 0)
+			if (changedStates.StatesCollection.Count == 0)
 				return null;
-			return o;
+			return changedStates;
 		}
 
 		internal static IStates CreateStates(this RootNode<IZkApi> root, IStringLocalizer localizer, ApiConnectionState ev)
