@@ -146,12 +146,12 @@ internal class ZkConsumerChunkedQueue
             // negative code that the error path returns.
             logic.PushTimeoutPerson(operation.Serial, person, operation.isCreate);
 
-            return new[] { new ResultCommand { SerialNumber = operation.Serial, ResultCode = -999997 } };
+            return new[] { new ResultCommand { SerialNumber = operation.Serial, ResultCode = (int)CommandErrors.TimeoutNetworkError } };
         }
         catch (Exception ex)
         {
             _logger.LogError(Consts.LOG_ID, ex.Message);
-            return new[] { new ResultCommand { SerialNumber = operation.Serial, ResultCode = -999997 } };
+            return new[] { new ResultCommand { SerialNumber = operation.Serial, ResultCode = (int)CommandErrors.TimeoutNetworkError } };
         }
     }
 

@@ -370,7 +370,7 @@ internal class ZkTecoDataConsumer : IDataConsumer
             var apiPerson = await person.ToApiPerson(unit, _converter!, _logger, token);
             logic.PushTimeoutPerson(serial, apiPerson, isCreate);
 
-            var eventResult = _resultsHelper.CreateEventResult(new ResultCommand[] { new ResultCommand { SerialNumber = serial, ResultCode = -999999 } }, isCreate, "");
+            var eventResult = _resultsHelper.CreateEventResult(new ResultCommand[] { new ResultCommand { SerialNumber = serial, ResultCode = (int)CommandErrors.NetWorkError } }, isCreate, "");
             var driverEvent = unit.CreateEvent(eventResult.eventId, eventResult.friendly, eventResult.desc);
             await _root.DataBus.Write(driverEvent, default);
         }

@@ -320,7 +320,7 @@ internal sealed class ZKtecoApi : IZkApi
         {
             // -999997 marks a timeout here as well, the same code the person retry logic treats as
             // retryable.
-            return new ApiResult(-999997, "");
+            return new ApiResult((int)CommandErrors.TimeoutNetworkError, "");
         }
     }
 
@@ -606,14 +606,14 @@ internal sealed class ZKtecoApi : IZkApi
         if (personModel == null)
         {
             _logger.LogError(Consts.LOG_ID, "{0} : Remove {1} is failed, user not found", serial, personUid);
-            return [Task.FromResult(new ResultCommand { ResultCode = -999998, SerialNumber = serial })];
+            return [Task.FromResult(new ResultCommand { ResultCode = (int)CommandErrors.DesyncError, SerialNumber = serial })];
         }
 
         if (_serverService.GetConnectionState(serial) is false)
         {
             _logger.LogError(Consts.LOG_ID, "{0} : Remove user {1} is failed, connection is not established",
                 serial, personModel.Id);
-            return [Task.FromResult(new ResultCommand { ResultCode = -999999, SerialNumber = serial })];
+            return [Task.FromResult(new ResultCommand { ResultCode = (int)CommandErrors.NetWorkError, SerialNumber = serial })];
         }
 
         List<Task<ResultCommand>> tasks = [];
@@ -648,7 +648,7 @@ internal sealed class ZKtecoApi : IZkApi
         {
             _logger.LogError(Consts.LOG_ID, "{0} : Update timezone {1} is failed, connection is not established", 
                 serial, timeZone.Id);
-            return [Task.FromResult(new ResultCommand { ResultCode = -999999, SerialNumber = serial })];
+            return [Task.FromResult(new ResultCommand { ResultCode = (int)CommandErrors.NetWorkError, SerialNumber = serial })];
         }
         
         var commandId = _serverService.GetCommandId(serial);
@@ -896,15 +896,15 @@ internal sealed class ZKtecoApi : IZkApi
                 {
                     // -999997 is the timeout result. It is the only code that puts the person back
                     // in the queue; any other failure is reported and dropped.
-                    resultCommands = [new ResultCommand { SerialNumber = serial, ResultCode = -999997 }];
+                    resultCommands = [new ResultCommand { SerialNumber = serial, ResultCode = (int)CommandErrors.TimeoutNetworkError }];
                 }
                 catch (Exception e)
                 {
-                    resultCommands = [new ResultCommand { SerialNumber = serial, ResultCode = -999999 }];
+                    resultCommands = [new ResultCommand { SerialNumber = serial, ResultCode = (int)CommandErrors.NetWorkError }];
                     _logger.LogError(Consts.LOG_ID, e.Message);
                 }
 
-                if (resultCommands.Any(cmd => cmd.ResultCode == -999997))
+                if (resultCommands.Any(cmd => cmd.ResultCode == (int)CommandErrors.TimeoutNetworkError))
                 {
                     retryPersons.Add((apiPerson, isCreate));
                     isCompleted = false;

@@ -60,7 +60,7 @@ internal class ConsumeResults
 
 		// This is checked before the output flag, so a -999997 result still raises an error and
 		// marks the controller offline even when no event is wanted.
-		if (commands.Any(c => c.ResultCode == -999997))
+		if (commands.Any(c => c.ResultCode == (int)CommandErrors.TimeoutNetworkError))
 		{
 			await handlePersonTimeoutResults(_root, commands, token);
 
@@ -78,7 +78,7 @@ internal class ConsumeResults
 
 	private async Task handlePersonTimeoutResults(RootNode<IZkApi> root, ResultCommand[] commands, CancellationToken token)
 	{
-		var tCmds = commands.Where(c => c.ResultCode == -999997);
+		var tCmds = commands.Where(c => c.ResultCode == (int)CommandErrors.TimeoutNetworkError);
 		// The caller only gets here when at least one command has -999997, so this is never the
 		// default value.
 		var cmd = tCmds.FirstOrDefault();
@@ -115,7 +115,7 @@ internal class ConsumeResults
 
 		var serialNumber = commands[0].SerialNumber;
 
-		if (commands.Any(c => c.ResultCode == -999997))
+		if (commands.Any(c => c.ResultCode == (int)CommandErrors.TimeoutNetworkError))
 		{
 			// Only the timeout event carries the user id.
 			return new ApiEvent
@@ -171,7 +171,7 @@ internal class ConsumeResults
 				false when !isCreate => ("USER_DELETED", _localizer["user_deleted"], bio),
 				_ => ("ERROR", _localizer["error"], _localizer["txt_command_failed"])
 			},
-			-999999 => ("ERROR", _localizer["error"], $"{_localizer["txt_command_failed"]}:{_localizer["timeout"]}"),
+			(int)CommandErrors.NetWorkError => ("ERROR", _localizer["error"], $"{_localizer["txt_command_failed"]}:{_localizer["timeout"]}"),
 			_ => ("ERROR", _localizer["error"], $"{_localizer["txt_command_failed"]}")
 		};
 
