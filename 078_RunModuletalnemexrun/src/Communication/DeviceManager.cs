@@ -147,7 +147,7 @@ namespace RunModule.talnemex_run.Communication
         {
             // Rows are partitions and columns are bytes until rotateMatrix turns them into per-bit
             // rows.
-            var temp = new List<List<byte>>();
+            var partitionRows = new List<List<byte>>();
 
             //Read states of all partitions, 14 partitions x 64 bytes
             for (int i = 0; i < 14; i++)
@@ -166,11 +166,11 @@ namespace RunModule.talnemex_run.Communication
                     // This costs 28 round trips; any failure throws and drops the partial matrix.
                     partitionState.AddRange(parseReadMemory(response, memoryInfoList)[0]);
                 }
-                temp.Add(partitionState);
+                partitionRows.Add(partitionState);
             }
 
             //Rotating the matrix
-            return rotateMatrix(temp);
+            return rotateMatrix(partitionRows);
         }
 
         /// <summary>
@@ -526,16 +526,16 @@ namespace RunModule.talnemex_run.Communication
             {
                 for (int m = 0; m < 8; m++)
                 {
-                    var temp = new List<byte>();
+                    var outputRow = new List<byte>();
                     int mask = 1 << m;
-                    int tempRes = 0;
+                    int packedByte = 0;
                     int row = 0;
                     int pos = 0;
                     do
                     {
                         if ((data[row][col] & mask) == mask)
                         {
-                            tempRes |= (1 << pos);
+                            packedByte |= (1 << pos);
                         }
                         row++;
                         pos++;
@@ -543,14 +543,14 @@ namespace RunModule.talnemex_run.Communication
                         // bytes per output row.
                         if (pos >= 8 || row >= data.Count)
                         {
-                            temp.Add((byte)tempRes);
-                            tempRes = 0;
+                            outputRow.Add((byte)packedByte);
+                            packedByte = 0;
                             pos = 0;
                         }
                     }
                     while (row < data.Count);
 
-                    resultData.Add(temp);
+                    resultData.Add(outputRow);
                 }
             }
             return resultData;

@@ -247,11 +247,11 @@ namespace RunModule.talnemex_run.Manager
 			var msg = new Msg(obj.CoreType, obj.CoreId, $"EVENT_{action}");
 			msg.SetParamAsDateTime(time, "date", "time");
 
-			var p = param0.Where(x => !string.IsNullOrEmpty(x)).ToArray();
+			var values = param0.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 			// The parameter is set whenever any values were passed, even if all of them were
 			// empty, so the message can carry an empty param0.
 			if (param0.Length > 0)
-				msg.SetParam("param0", string.Join("; ", p));
+				msg.SetParam("param0", string.Join("; ", values));
 
 			return msg;
 		}

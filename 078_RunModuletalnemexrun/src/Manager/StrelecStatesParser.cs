@@ -166,10 +166,10 @@ namespace RunModule.talnemex_run.Manager
         /// </summary>
         private static bool getFlag(List<byte> data, int index)
         {
-            int index1 = index / 8;
-            int index2 = index % 8;
-            int b = 1 << index2;
-            return (data[index1] & b) == b;
+            int byteIndex = index / 8;
+            int bitIndex = index % 8;
+            int mask = 1 << bitIndex;
+            return (data[byteIndex] & mask) == mask;
         }
     }
 }

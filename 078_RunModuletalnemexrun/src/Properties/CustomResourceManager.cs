@@ -31,8 +31,8 @@ internal class CustomResourceManager : ResourceManager
     public override string GetString(string name, CultureInfo? culture)
     {
         var twoLetterISOLanguageName = (culture ?? CultureInfo.InvariantCulture).TwoLetterISOLanguageName;
-        var s                        = Assembly.GetAssembly(GetType())!.GetName().Name + ".resx";
-        var path                     = Path.Combine(twoLetterISOLanguageName, s);
+        var fileName                 = Assembly.GetAssembly(GetType())!.GetName().Name + ".resx";
+        var path                     = Path.Combine(twoLetterISOLanguageName, fileName);
         using var xmlReader = XmlReader.Create(Path.Combine(_path, path));
         var document = XElement.Load(xmlReader);
         // A missing key throws instead of returning null. The name is placed straight into the

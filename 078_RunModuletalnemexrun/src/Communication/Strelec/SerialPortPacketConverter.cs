@@ -16,10 +16,10 @@ namespace RunModule.talnemex_run.Communication.Strelec
             var buf = new List<byte>();
 
             buf.Add(0xD9);
-            var tmp = packet.Data.GetRange(0, System.Math.Min(64 + 2, packet.Data.Count));
-            buf.Add((byte)tmp.Count);
+            var data = packet.Data.GetRange(0, System.Math.Min(64 + 2, packet.Data.Count));
+            buf.Add((byte)data.Count);
             buf.Add(packet.Command);
-            buf.AddRange(tmp);
+            buf.AddRange(data);
             buf.Add(crcCalculate(buf, 0, buf.Count - 1));
 
             return buf;

@@ -62,14 +62,14 @@ namespace RunModule.talnemex_run.Communication.Strelec
 					throw new StrelecConnectionException(StrelecConnectionException.Errors.NotSupportedEncription);
                 }
 
-                var tmp = res.Data.GetRange(1, 4).ToArray();
-                var hash = createHash("key", tmp, random_bytes, _password);
-                var IV = createHash("iv", tmp, random_bytes, _password);
+                var server_bytes = res.Data.GetRange(1, 4).ToArray();
+                var hash = createHash("key", server_bytes, random_bytes, _password);
+                var IV = createHash("iv", server_bytes, random_bytes, _password);
                 _tcpPacketConverter.BeginEncryption(hash, IV);
 
                 packet = new Packet();
                 packet.Command = 0x07;
-                packet.Data.AddRange(createHash(string.Empty, tmp, random_bytes, _password));
+                packet.Data.AddRange(createHash(string.Empty, server_bytes, random_bytes, _password));
                 SendAndRecive(packet);
             }
 			CSharpRunUtils.Logging.Info("{0} : {1} : {2} : {3}", nameof(StrelecConnection), _connection.Name, "Connect", "Success");
@@ -120,18 +120,18 @@ namespace RunModule.talnemex_run.Communication.Strelec
         {
 
             var md5 = new MD5CryptoServiceProvider();
-            var tmp1 = Encoding.ASCII.GetBytes(str);
-            var tmp2 = md5.ComputeHash(Encoding.ASCII.GetBytes(password));
-            var hash = new byte[tmp1.Length + server.Length + client.Length + tmp2.Length];
+            var strBytes = Encoding.ASCII.GetBytes(str);
+            var passwordHash = md5.ComputeHash(Encoding.ASCII.GetBytes(password));
+            var hash = new byte[strBytes.Length + server.Length + client.Length + passwordHash.Length];
             var index = 0;
-            Array.Copy(tmp1, 0, hash, index, str.Length);
+            Array.Copy(strBytes, 0, hash, index, str.Length);
             index += str.Length;
             Array.Copy(server, 0, hash, index, server.Length);
             index += server.Length;
             Array.Copy(client, 0, hash, index, client.Length);
             index += client.Length;
-            Array.Copy(tmp2, 0, hash, index, tmp2.Length);
-            index += tmp2.Length;
+            Array.Copy(passwordHash, 0, hash, index, passwordHash.Length);
+            index += passwordHash.Length;
             return md5.ComputeHash(hash);
         }
     }
