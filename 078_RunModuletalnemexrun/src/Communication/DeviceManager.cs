@@ -322,10 +322,9 @@ namespace RunModule.talnemex_run.Communication
             var memoryInfoList = new List<DeviceMemoryInfo>();
             foreach (ushort addr in addresses)
             {
-                int tempAddr = addr;
                 // Each unit state record is 5 bytes in external RAM, and only its first 2 bytes
                 // are read. Example: address 10 reads offset 50.
-                memoryInfoList.Add(new DeviceMemoryInfo(false, true, tempAddr * 5, 2));
+                memoryInfoList.Add(new DeviceMemoryInfo(false, true, addr * 5, 2));
             }
 
             var request = buildReadMemory(_deviceConnection.DeviceAddress, memoryInfoList);
