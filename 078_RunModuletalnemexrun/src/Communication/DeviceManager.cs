@@ -451,7 +451,7 @@ namespace RunModule.talnemex_run.Communication
         private static DevicePacket buildReadMemory(DeviceNodeAddress address, List<DeviceMemoryInfo> memoryInfoList)
         {
             var result = new DevicePacket();
-            result.Command = 9;
+            result.Command = Protocol.KSGCommand.READ_MEMORY;
             result.Address = address;
 
             var data = new DataBuilder();
@@ -567,7 +567,7 @@ namespace RunModule.talnemex_run.Communication
                 throw new ArgumentException("password");
             }
             var result = new DevicePacket();
-            result.Command = 32;
+            result.Command = Protocol.KSGCommand.MANAGEMENT_PARTITION;
             result.Address = new DeviceGroupAddress(subnode, true);
 
             var data = new DataBuilder();
@@ -653,7 +653,7 @@ namespace RunModule.talnemex_run.Communication
         {
             var result = new DevicePacket()
             {
-                Command = 33,
+                Command = Protocol.KSGCommand.MANAGEMENT_ADDR_DEVICES,
                 Address = address
             };
 
@@ -681,7 +681,7 @@ namespace RunModule.talnemex_run.Communication
             }
 
             var result = new DevicePacket();
-            result.Command = 35;
+            result.Command = Protocol.KSGCommand.MANAGEMENT_GROUP_OUTPUTS;
             result.Address = new DeviceGroupAddress(subnode, true);
 
             var data = new DataBuilder();
@@ -714,7 +714,7 @@ namespace RunModule.talnemex_run.Communication
             // The wink packet has no data, only the command and target address.
             var result = new DevicePacket()
             {
-                Command = 13,
+                Command = Protocol.KSGCommand.WINK,
                 Address = address
             };
             return result;
@@ -729,7 +729,7 @@ namespace RunModule.talnemex_run.Communication
         {
             var result = new DevicePacket()
             {
-                Command = 14,
+                Command = Protocol.KSGCommand.SET_TIME,
                 Address = deviceNodeAddress,
                 Data = { (byte)(time.Year % 100), (byte)(time.Month - 1), (byte)(time.Day - 1), (byte)time.Hour,
                          (byte)time.Minute, (byte)time.Second }

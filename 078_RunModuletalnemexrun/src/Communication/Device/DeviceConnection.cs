@@ -30,7 +30,7 @@ namespace RunModule.talnemex_run.Communication.Device
             _time = Environment.TickCount;
 
             var req = new DevicePacket();
-            req.Command = 0x03;
+            req.Command = Protocol.KSGCommand.FIND_CONTROLLER;
             req.Address = new DeviceGroupAddress(subnode, false);
             var res = SendAndRecive(req);
             if (res.Address.Type != DeviceAbstractAddress.Types.Node)
@@ -92,7 +92,7 @@ namespace RunModule.talnemex_run.Communication.Device
             }
 
             req = new Packet();
-            req.Command = 0x05;
+            req.Command = Protocol.Command.GET_PACKET_SPI;
 
             res = null;
             err_count = 0;

@@ -37,10 +37,10 @@ namespace RunModule.talnemex_run.Communication.Device
         public Packet ToPacket()
         {
             var packet = new Packet();
-            packet.Command = 0x04;
+            packet.Command = Protocol.Command.SEND_PACKET_SPI;
 
             var ds = new DataBuilder();
-            ds.AddByte(0x03, 8);
+            ds.AddByte(Protocol.SubCommand.SEND_PACKET, 8);
             ds.AddByte(this.Command, 8);
             ds.AddBool(this.UseTableDomiain);
             ds.AddByte((byte)this.ServiceType, 2);

@@ -15,8 +15,8 @@ namespace RunModule.talnemex_run.Communication.Strelec
         {
             var buf = new List<byte>();
 
-            buf.Add(0xD9);
-            var data = packet.Data.GetRange(0, System.Math.Min(64 + 2, packet.Data.Count));
+            buf.Add(Protocol.Packet.REQUEST_HEAD);
+            var data = packet.Data.GetRange(0, System.Math.Min(Protocol.Packet.MAX_LENGTH_DATA, packet.Data.Count));
             buf.Add((byte)data.Count);
             buf.Add(packet.Command);
             buf.AddRange(data);
@@ -29,19 +29,19 @@ namespace RunModule.talnemex_run.Communication.Strelec
         {
             for (var i = 0; i < data.Count; i++)
             {
-                if (data[i] != 0x9D)
+                if (data[i] != Protocol.Packet.ANSWER_HEAD)
                 {
                     continue;
                 }
 
-                if (data.Count - i < 4)
+                if (data.Count - i < Protocol.Packet.MIN_SIZE_PACKET)
                 {
                     data = data.GetRange(i, data.Count - i);
                     return null;
                 }
 
                 var len = data[i + 1];
-                if (len > 64 + 2)
+                if (len > Protocol.Packet.MAX_LENGTH_DATA)
                 {
                     continue;
                 }

@@ -46,7 +46,7 @@ namespace RunModule.talnemex_run.Communication.Strelec
                 var random_bytes = new byte[4];
                 _random.GetBytes(random_bytes);
                 var packet = new Packet();
-                packet.Command = 0x06;
+                packet.Command = Protocol.Command.AUTHORIZATION_1;
                 packet.Data.Add(0x01);
                 packet.Data.AddRange(random_bytes);
                 var res = SendAndRecive(packet);
@@ -68,7 +68,7 @@ namespace RunModule.talnemex_run.Communication.Strelec
                 _tcpPacketConverter.BeginEncryption(hash, IV);
 
                 packet = new Packet();
-                packet.Command = 0x07;
+                packet.Command = Protocol.Command.AUTHORIZATION_2;
                 packet.Data.AddRange(createHash(string.Empty, server_bytes, random_bytes, _password));
                 SendAndRecive(packet);
             }

@@ -42,8 +42,8 @@ namespace RunModule.talnemex_run.Communication.Strelec
         {
             var buf = new List<byte>();
 
-            buf.Add(0xD9);
-            var data = packet.Data.GetRange(0, System.Math.Min(64 + 2, packet.Data.Count));
+            buf.Add(Protocol.Packet.REQUEST_HEAD);
+            var data = packet.Data.GetRange(0, System.Math.Min(Protocol.Packet.MAX_LENGTH_DATA, packet.Data.Count));
             buf.Add((byte)data.Count);
             buf.Add(packet.Command);
             buf.AddRange(data);
@@ -79,14 +79,14 @@ namespace RunModule.talnemex_run.Communication.Strelec
                 dec = data;
             }
 
-            if (dec.Count < 4 || dec[0] != 0x9D)
+            if (dec.Count < Protocol.Packet.MIN_SIZE_PACKET || dec[0] != Protocol.Packet.ANSWER_HEAD)
             {
                 data.Clear();
                 return null;
             }
 
             var len = dec[1];
-            if (len > 64 + 2 || len != dec.Count - 4)
+            if (len > Protocol.Packet.MAX_LENGTH_DATA || len != dec.Count - 4)
             {
                 data.Clear();
                 return null;
