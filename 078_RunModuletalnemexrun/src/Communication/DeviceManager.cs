@@ -147,7 +147,7 @@ namespace RunModule.talnemex_run.Communication
         {
             // Rows are partitions and columns are bytes until rotateMatrix turns them into per-bit
             // rows.
-            var temp = new List<List<byte>>();
+            var partitionRows = new List<List<byte>>();
 
             //Read states of all partitions, 14 partitions x 64 bytes
             for (int i = 0; i < 14; i++)
@@ -166,11 +166,11 @@ namespace RunModule.talnemex_run.Communication
                     // This costs 28 round trips; any failure throws and drops the partial matrix.
                     partitionState.AddRange(parseReadMemory(response, memoryInfoList)[0]);
                 }
-                temp.Add(partitionState);
+                partitionRows.Add(partitionState);
             }
 
             //Rotating the matrix
-            return rotateMatrix(temp);
+            return rotateMatrix(partitionRows);
         }
 
         /// <summary>
@@ -322,10 +322,9 @@ namespace RunModule.talnemex_run.Communication
             var memoryInfoList = new List<DeviceMemoryInfo>();
             foreach (ushort addr in addresses)
             {
-                int tempAddr = addr;
                 // Each unit state record is 5 bytes in external RAM, and only its first 2 bytes
                 // are read. Example: address 10 reads offset 50.
-                memoryInfoList.Add(new DeviceMemoryInfo(false, true, tempAddr * 5, 2));
+                memoryInfoList.Add(new DeviceMemoryInfo(false, true, addr * 5, 2));
             }
 
             var request = buildReadMemory(_deviceConnection.DeviceAddress, memoryInfoList);
@@ -452,7 +451,7 @@ namespace RunModule.talnemex_run.Communication
         private static DevicePacket buildReadMemory(DeviceNodeAddress address, List<DeviceMemoryInfo> memoryInfoList)
         {
             var result = new DevicePacket();
-            result.Command = 9;
+            result.Command = Protocol.KSGCommand.READ_MEMORY;
             result.Address = address;
 
             var data = new DataBuilder();
@@ -526,16 +525,16 @@ namespace RunModule.talnemex_run.Communication
             {
                 for (int m = 0; m < 8; m++)
                 {
-                    var temp = new List<byte>();
+                    var outputRow = new List<byte>();
                     int mask = 1 << m;
-                    int tempRes = 0;
+                    int packedByte = 0;
                     int row = 0;
                     int pos = 0;
                     do
                     {
                         if ((data[row][col] & mask) == mask)
                         {
-                            tempRes |= (1 << pos);
+                            packedByte |= (1 << pos);
                         }
                         row++;
                         pos++;
@@ -543,14 +542,14 @@ namespace RunModule.talnemex_run.Communication
                         // bytes per output row.
                         if (pos >= 8 || row >= data.Count)
                         {
-                            temp.Add((byte)tempRes);
-                            tempRes = 0;
+                            outputRow.Add((byte)packedByte);
+                            packedByte = 0;
                             pos = 0;
                         }
                     }
                     while (row < data.Count);
 
-                    resultData.Add(temp);
+                    resultData.Add(outputRow);
                 }
             }
             return resultData;
@@ -568,7 +567,7 @@ namespace RunModule.talnemex_run.Communication
                 throw new ArgumentException("password");
             }
             var result = new DevicePacket();
-            result.Command = 32;
+            result.Command = Protocol.KSGCommand.MANAGEMENT_PARTITION;
             result.Address = new DeviceGroupAddress(subnode, true);
 
             var data = new DataBuilder();
@@ -654,7 +653,7 @@ namespace RunModule.talnemex_run.Communication
         {
             var result = new DevicePacket()
             {
-                Command = 33,
+                Command = Protocol.KSGCommand.MANAGEMENT_ADDR_DEVICES,
                 Address = address
             };
 
@@ -682,7 +681,7 @@ namespace RunModule.talnemex_run.Communication
             }
 
             var result = new DevicePacket();
-            result.Command = 35;
+            result.Command = Protocol.KSGCommand.MANAGEMENT_GROUP_OUTPUTS;
             result.Address = new DeviceGroupAddress(subnode, true);
 
             var data = new DataBuilder();
@@ -715,7 +714,7 @@ namespace RunModule.talnemex_run.Communication
             // The wink packet has no data, only the command and target address.
             var result = new DevicePacket()
             {
-                Command = 13,
+                Command = Protocol.KSGCommand.WINK,
                 Address = address
             };
             return result;
@@ -730,7 +729,7 @@ namespace RunModule.talnemex_run.Communication
         {
             var result = new DevicePacket()
             {
-                Command = 14,
+                Command = Protocol.KSGCommand.SET_TIME,
                 Address = deviceNodeAddress,
                 Data = { (byte)(time.Year % 100), (byte)(time.Month - 1), (byte)(time.Day - 1), (byte)time.Hour,
                          (byte)time.Minute, (byte)time.Second }
