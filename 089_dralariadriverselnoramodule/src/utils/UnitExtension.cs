@@ -67,22 +67,22 @@ namespace dralaria.driver.selnora.module.utils
             await Task.Yield();
             
             
-            var state2 = state;
+            var labelState = state;
             // Strips the prefix for the label key only, so "POSITION_HELD_OPEN" looks up
             // "state_held_open" while the stored state keeps its full name.
-            if (state2.ToLower().Contains("position"))
+            if (labelState.ToLower().Contains("position"))
             {
-                state2 = state2.Replace("POSITION_","");
+                labelState = labelState.Replace("POSITION_","");
             }
             
             // The check is case-insensitive but the replace only matches upper-case "LOCK_".
-            if (state2.ToLower().Contains("lock"))
+            if (labelState.ToLower().Contains("lock"))
             {
-                state2 = state2.Replace("LOCK_","");
+                labelState = labelState.Replace("LOCK_","");
             }
             
             // An inactive state always gets AlarmLevel.NONE, whatever its name.
-            var newState = unit.CreateState(state, localizer["state_"+state2.ToLower()]!, isActive, isActive ? getAlarmLevel(state) : AlarmLevel.NONE);
+            var newState = unit.CreateState(state, localizer["state_"+labelState.ToLower()]!, isActive, isActive ? getAlarmLevel(state) : AlarmLevel.NONE);
             var result = unit.ListCurrentStates.Update(newState);
             
             return result;
@@ -94,9 +94,9 @@ namespace dralaria.driver.selnora.module.utils
             var result = false;
             // Every existing state is deactivated before UNKNOWN is set, so only UNKNOWN stays
             // active.
-            foreach (var a in unit.ListCurrentStates.StatesCollection)
+            foreach (var currentState in unit.ListCurrentStates.StatesCollection)
             {
-                result |= unit.ListCurrentStates.Update(a.CopyState(false));
+                result |= unit.ListCurrentStates.Update(currentState.CopyState(false));
             }
 
             result |= await unit.SetState("UNKNOWN",true,localizer);
@@ -114,12 +114,12 @@ namespace dralaria.driver.selnora.module.utils
             // Clearing UNKNOWN is not counted in the result, so it alone never triggers a publish.
             await unit.SetState("UNKNOWN", false,localizer);
             
-            var result1 = await unit.SetState("CONNECTED", isConnected,localizer);
-            var result2 = await unit.SetState("DISCONNECTED", !isConnected,localizer);
+            var connectedChanged = await unit.SetState("CONNECTED", isConnected,localizer);
+            var disconnectedChanged = await unit.SetState("DISCONNECTED", !isConnected,localizer);
 
             // Non-short-circuit "|" is used on the already computed results; the list and the
             // event are published only when either state changed.
-            if (result1 | result2)
+            if (connectedChanged | disconnectedChanged)
             {
                 await bus.Write(unit.ListCurrentStates, token);
                 
@@ -127,7 +127,7 @@ namespace dralaria.driver.selnora.module.utils
             }
 
             
-            return result1|result2;
+            return connectedChanged|disconnectedChanged;
 
         }
 
@@ -136,16 +136,16 @@ namespace dralaria.driver.selnora.module.utils
  
             
             // The matching state is activated and the opposite one is cleared.
-            var result1 = await unit.SetState(isOnline ? "ONLINE" : "OFFLINE", true,localizer);
-            var result2 = await unit.SetState(isOnline ? "OFFLINE" : "ONLINE", false,localizer);
+            var activatedChanged = await unit.SetState(isOnline ? "ONLINE" : "OFFLINE", true,localizer);
+            var clearedChanged = await unit.SetState(isOnline ? "OFFLINE" : "ONLINE", false,localizer);
  
-            if (result1 | result2)
+            if (activatedChanged | clearedChanged)
             {
                 await bus.Write(unit.ListCurrentStates, token);
             }
 
             
-            return result1 | result2;
+            return activatedChanged | clearedChanged;
         }
         
    
