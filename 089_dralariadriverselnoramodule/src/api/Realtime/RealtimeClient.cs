@@ -129,22 +129,22 @@ namespace dralaria.driver.selnora.module.api.Realtime
 
             NewHub = new HubConnectionBuilder()
                                 .WithUrl(client.Address + address,
-                                           e =>
+                                           options =>
                                            {
                                                // The login session cookies are shared with both the
                                                // HTTP negotiation and the WebSocket. Without them
                                                // the hub connection would not carry the signed-in
                                                // session.
-                                               e.Cookies = client.CookieContainer;
+                                               options.Cookies = client.CookieContainer;
                                                // WebSocket requests are configured separately from
                                                // the HTTP options, so the cookies are set here as
                                                // well.
-                                               e.WebSocketConfiguration = f =>
+                                               options.WebSocketConfiguration = webSocketOptions =>
                                                {
-                                                   f.Cookies = client.CookieContainer;
+                                                   webSocketOptions.Cookies = client.CookieContainer;
                                                };
                                            })
-                                .ConfigureLogging(e =>
+                                .ConfigureLogging(logging =>
                                 {
                                 })
                                 .Build();
@@ -188,8 +188,8 @@ namespace dralaria.driver.selnora.module.api.Realtime
             // The first pass reads only the status type to pick the concrete type. The payload is
             // then parsed a second time into that type. Enum values arrive as names, which is why
             // the string enum converter is used in both passes.
-            var temp = System.Text.Json.JsonSerializer.Deserialize<BaseStatus>(jsonString, options);
-            switch (temp?.StatusType)
+            var baseStatus = System.Text.Json.JsonSerializer.Deserialize<BaseStatus>(jsonString, options);
+            switch (baseStatus?.StatusType)
             {
                 // Unknown status types, and payloads whose type is missing, are dropped without
                 // any event or log.
