@@ -24,6 +24,7 @@ using dralaria.driver.selnora.module.api.rest.api.Readers;
 using dralaria.driver.selnora.module.api.rest.api.user;
 using dralaria.driver.selnora.module.api.rest.api.User;
 using dralaria.driver.selnora.module.api.rest.enums;
+using dralaria.driver.selnora.module.consts;
 using dralaria.driver.selnora.module.devices.units;
 using dralaria.driver.selnora.module.interfaces;
 using dralaria.driver.selnora.module.utils;
@@ -82,7 +83,7 @@ public class OdysseyDevice : IDisposable
             // Login must finish before the realtime client starts, because Start is given the
             // signed-in REST client.
             await _restClient.Login(Login, Password, token);
-            _logger.LogTrace(146, "Client login to server {0}", Url);
+            _logger.LogTrace(PARAMS.LoggerID, "Client login to server {0}", Url);
             
             // Handlers are attached before the realtime client starts, so events raised on connect
             // are not missed. Calling Start twice would attach them twice and duplicate every
@@ -95,13 +96,13 @@ public class OdysseyDevice : IDisposable
             _realtimeClient.OutputStatus += _realtimeClient_OutputStatus;
             
             await _realtimeClient.Start(_restClient, token);
-            _logger.LogTrace(146, "Realtime client started");
+            _logger.LogTrace(PARAMS.LoggerID, "Realtime client started");
             
             return true;
         }
         catch (InvalidOperationException ex)
         {
-            _logger.LogError(146, "Invalid UserName or Password, server {0}", Url);
+            _logger.LogError(PARAMS.LoggerID, "Invalid UserName or Password, server {0}", Url);
             await _consumer.ProcessMessage(new ErrorMessage<UnauthorizedAccessException>
             {
                 ExceptionMessage = new UnauthorizedAccessException(ex.Message)
@@ -249,7 +250,7 @@ public class OdysseyDevice : IDisposable
     private void _realtimeClient_Notification(object sender, NotificationEventArgs e)
     {
         // Logged in local time, matching the EventTime forwarded for access events.
-        _logger.LogTrace(146, string.Format("Notification {0} {1} {2}", e.Date.ToLocalTime().ToShortTimeString(), e.NotificationType, e.Message));
+        _logger.LogTrace(PARAMS.LoggerID, string.Format("Notification {0} {1} {2}", e.Date.ToLocalTime().ToShortTimeString(), e.NotificationType, e.Message));
         NotificationType notificationType = NotificationType.UNKNOWN;
         // Notification types are matched case-insensitively. Anything unrecognised becomes UNKNOWN
         // and falls through to the default branch, where it is ignored.
@@ -328,7 +329,7 @@ public class OdysseyDevice : IDisposable
                 // sent for it, only a debug log.
                 if (accessMessageReason == AccessGrantedDeniedTypes.UNKNOWN)
                 {
-                    _logger.LogDebug(146, "Unknown access message reason: {0}", e.StateValues);
+                    _logger.LogDebug(PARAMS.LoggerID, "Unknown access message reason: {0}", e.StateValues);
                     return;
                 }
                 driverMessage.Reason = accessMessageReason;
@@ -342,7 +343,7 @@ public class OdysseyDevice : IDisposable
                 }
                 else if (accessMessageStateValues.Length != 1)
                 {
-                    _logger.LogDebug(146, "StateValues Length = {0}, StateValues string: {1}", accessMessageStateValues.Length, e.StateValues);
+                    _logger.LogDebug(PARAMS.LoggerID, "StateValues Length = {0}, StateValues string: {1}", accessMessageStateValues.Length, e.StateValues);
                 }
                 _ = Task.Run(async () => { await _consumer.ProcessMessage(driverMessage, RootUid, _token);});
                 break;
@@ -570,7 +571,7 @@ public class OdysseyDevice : IDisposable
         {
             // Exceptions are logged with the unit uid and returned as an error event, so the
             // caller always gets an event rather than a throw.
-            _logger.LogWarning(146, e, "Error has been happened unit {0}", unit.Uid);
+            _logger.LogWarning(PARAMS.LoggerID, e, "Error has been happened unit {0}", unit.Uid);
             return unit.CreateErrorEvent(localizer, "Command Pulse fail:  " + e.Message);
         }
         
@@ -613,7 +614,7 @@ public class OdysseyDevice : IDisposable
         }
         catch (Exception e)
         {
-            _logger.LogWarning(146, e, "Error has been happened unit {0}", unit.Uid);
+            _logger.LogWarning(PARAMS.LoggerID, e, "Error has been happened unit {0}", unit.Uid);
             return unit.CreateErrorEvent(localizer, "Command Pulse fail:  " + e.Message);
         }
     }

@@ -1,5 +1,6 @@
 using dralaria.driver.selnora.module.api.Realtime.Events;
 using dralaria.driver.selnora.module.api.Realtime.Enums;
+using dralaria.driver.selnora.module.consts;
 using Microsoft.AspNetCore.SignalR.Client;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
@@ -103,7 +104,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
             // The server replies with a Guid, which is only logged.
             Guid result = await NewHub.InvokeAsync<Guid>("renewStatus", id);
 
-            rlogger.LogTrace(146, "RenewStatus id: {0} result: {1}", id, result);
+            rlogger.LogTrace(PARAMS.LoggerID, "RenewStatus id: {0} result: {1}", id, result);
         }
 
         /// <summary>
@@ -200,7 +201,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
                     DoorStatusEventArgs doorStatusEventArgs = System.Text.Json.JsonSerializer.Deserialize<DoorStatusEventArgs>(jsonString, options);
                     if (doorStatusEventArgs == null)
                     {
-                        rlogger.LogDebug(146, $"doorStatusEventArgs is null");
+                        rlogger.LogDebug(PARAMS.LoggerID, $"doorStatusEventArgs is null");
                         break;
                     }
                     DoorStatus?.Invoke(this, doorStatusEventArgs);
@@ -209,7 +210,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
                     InputStatusEventArgs inputStatusEventArgs = System.Text.Json.JsonSerializer.Deserialize<InputStatusEventArgs>(jsonString, options);
                     if (inputStatusEventArgs == null)
                     {
-                        rlogger.LogDebug(146, $"inputStatusEventArgs is null");
+                        rlogger.LogDebug(PARAMS.LoggerID, $"inputStatusEventArgs is null");
                         break;
                     }
                     InputStatus?.Invoke(this, inputStatusEventArgs);
@@ -218,7 +219,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
                     OutputStatusEventArgs outputStatusEventArgs = System.Text.Json.JsonSerializer.Deserialize<OutputStatusEventArgs>(jsonString, options);
                     if (outputStatusEventArgs == null)
                     {
-                        rlogger.LogDebug(146, $"outputStatusEventArgs is null");
+                        rlogger.LogDebug(PARAMS.LoggerID, $"outputStatusEventArgs is null");
                         break;
                     }
                     OutputStatus?.Invoke(this, outputStatusEventArgs);
@@ -227,7 +228,7 @@ namespace dralaria.driver.selnora.module.api.Realtime
                     FloorStatusEventArgs floorStatusEventArgs = System.Text.Json.JsonSerializer.Deserialize<FloorStatusEventArgs>(jsonString, options);
                     if (floorStatusEventArgs == null)
                     {
-                        rlogger.LogDebug(146, $"floorStatusEventArgs is null");
+                        rlogger.LogDebug(PARAMS.LoggerID, $"floorStatusEventArgs is null");
                         break;
                     }
                     FloorStatus?.Invoke(this, floorStatusEventArgs);
