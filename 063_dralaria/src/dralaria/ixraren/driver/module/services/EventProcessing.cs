@@ -137,10 +137,9 @@ internal class EventProcessing : IMessageProcessor
     private string BuildCacheKey(string uid, string eventId)
     {
         // Removes every dot followed by digits so uids that differ only in those segments share
-        // one cache entry, e.g. "dev.12.in" becomes "devin"... wait, ".12" is removed leaving
-        // "dev.in" only if ".in" stays; "dev.12.in" becomes "dev.in".
-        var dc = System.Text.RegularExpressions.Regex.Replace(uid, @"\.[0-9]+", "");
-        return Path.Combine(nameof(EventProcessing), dc, eventId);
+        // one cache entry, e.g. "dev.12.in" becomes "dev.in".
+        var uidWithoutNumbers = System.Text.RegularExpressions.Regex.Replace(uid, @"\.[0-9]+", "");
+        return Path.Combine(nameof(EventProcessing), uidWithoutNumbers, eventId);
     }
 
 }
