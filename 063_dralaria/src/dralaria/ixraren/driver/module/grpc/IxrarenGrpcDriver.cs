@@ -1119,20 +1119,20 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
     {
         // The generated image id has the form "?g_0_" plus the color, so DownloadData later
         // recognises it by the leading '?' and draws it instead of reading a file.
-        var o = new Visualization()
+        var visualization = new Visualization()
         {
             Id = "generated_0",
             Name = "Icons",
             Icons = new IconGroup(),
         };
 
-        o.Icons.Items.AddRange(lines.Select(x => new Icon()
+        visualization.Icons.Items.AddRange(lines.Select(x => new Icon()
         {
             Id = x.Id,
             Image = "?g_0_" + x.Color
         }));
 
-        return o;
+        return visualization;
     }
 
     /// <summary>
@@ -1147,20 +1147,20 @@ public class IxrarenGrpcDriver : IXRARENDriver.IXRARENDriverBase
     /// </remarks>
     private static Visualization createGeneratedIcons(AreaState[] areas)
     {
-        var o = new Visualization()
+        var visualization = new Visualization()
         {
             Id = "generated_0",
             Name = "Icons",
             Icons = new IconGroup(),
         };
 
-        o.Icons.Items.AddRange(areas.Select(x => new Icon()
+        visualization.Icons.Items.AddRange(areas.Select(x => new Icon()
         {
             Id = x.Id,
             Image = "?g_0_" + x.Color
         }));
 
-        return o;
+        return visualization;
     }
 
     private Visualization getIcons(Visual visual)

@@ -58,10 +58,10 @@ internal class DynamicChannels : IDisposable
     {
         _logger.LogDebug("[DynamicChannels][{uid}] pulling", uid);
         // Throws KeyNotFoundException if nothing has been pushed for this uid yet.
-        var bch = _channelMap[uid];
+        var channel = _channelMap[uid];
         // Drains only what is buffered now and ends when the channel is empty; it never waits for
         // new batches and ignores the token.
-        while (bch.Reader.TryRead(out var updates))
+        while (channel.Reader.TryRead(out var updates))
         {
             yield return updates;
         }
