@@ -16,9 +16,9 @@ internal static class ConvertExtension
     /// </summary>
     public static byte[] StringEncode(this string text, int length)
     {
-        var temp = text.StringEncode();
+        var encoded = text.StringEncode();
         var buffer = new byte[length];
-        Buffer.BlockCopy(temp, 0, buffer, 0, temp.Length);
+        Buffer.BlockCopy(encoded, 0, buffer, 0, encoded.Length);
         return buffer;
     }
     

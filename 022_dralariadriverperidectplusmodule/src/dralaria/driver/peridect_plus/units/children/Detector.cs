@@ -39,9 +39,9 @@ public class Detector : module.unit.BaseUnit
     {
         // An ALARM that is already active is kept on reset, so resetting defaults does not clear a
         // standing alarm.
-        var tmp = this.IsActiveStates(new[] { "ALARM" });
+        var alarmActive = this.IsActiveStates(new[] { "ALARM" });
         // The second group always starts as NOT_VALID.
-        var defaultStates = new string[] { tmp ? "ALARM" : "NORM", "NOT_VALID" };
+        var defaultStates = new string[] { alarmActive ? "ALARM" : "NORM", "NOT_VALID" };
         return defaultStates;
     }
 
