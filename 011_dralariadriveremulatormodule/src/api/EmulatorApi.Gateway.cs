@@ -8,14 +8,14 @@ namespace dralaria.driver.emulator.module.api;
 /// </summary>
 internal partial class EmulatorApi : IDisposable
 {
-    private sealed partial class Gateway(EmulatorApi _isp)
+    private sealed partial class Gateway(EmulatorApi api)
     {
         public async Task<VirtualUnit> GetTree(CancellationToken token) =>
-            await _isp.GetTree(token);
+            await api.GetTree(token);
 
 
         public async Task<ApiResult> Verify(int address, string personUid, CancellationToken token) =>
-            await _isp.Verify(address, personUid, token);
+            await api.Verify(address, personUid, token);
 
         /// <summary>
         /// Adding a user is sent as a pass on the turnstile reader type, carrying the user id, card
@@ -23,7 +23,7 @@ internal partial class EmulatorApi : IDisposable
         /// </summary>
         public async Task<ApiResult> AddUser(
             int address, string userId, string card, string name, CancellationToken token) =>
-            await _isp.Pass(address, "EMULATOR_TERN_READER", userId, card, name, token, 0);
+            await api.Pass(address, "EMULATOR_TERN_READER", userId, card, name, token, 0);
 
 
         /// <summary>
@@ -32,30 +32,30 @@ internal partial class EmulatorApi : IDisposable
         /// kind of device.
         /// </summary>
         public async Task<ApiResult> Close(int address, CancellationToken token) =>
-            await _isp.forwardAction("CLOSE", address, "EMULATOR_TERN_READER", token, 0);
+            await api.forwardAction("CLOSE", address, "EMULATOR_TERN_READER", token, 0);
 
         public async Task<ApiResult> Block(int address, CancellationToken token) =>
-            await _isp.forwardAction("BLOCK", address, "EMULATOR_TERN_READER", token, 0);
+            await api.forwardAction("BLOCK", address, "EMULATOR_TERN_READER", token, 0);
 
         public async Task<ApiResult> Unblock(int address, CancellationToken token) =>
-            await _isp.forwardAction("UNBLOCK", address, "EMULATOR_TERN_READER", token, 0);
+            await api.forwardAction("UNBLOCK", address, "EMULATOR_TERN_READER", token, 0);
 
         public async Task<ApiResult> HandleReaderAlarm(int address, CancellationToken token) =>
-            await _isp.forwardAction("HANDLE_ALARM", address, "EMULATOR_TERN_READER", token, 0);
+            await api.forwardAction("HANDLE_ALARM", address, "EMULATOR_TERN_READER", token, 0);
 
 
         public async Task<ApiResult> Arm(int address, CancellationToken token) =>
-            await _isp.forwardAction("ARM", address, "EMULATOR_ZONE", token, 0);
+            await api.forwardAction("ARM", address, "EMULATOR_ZONE", token, 0);
 
         public async Task<ApiResult> Disarm(int address, CancellationToken token) =>
-            await _isp.forwardAction("DISARM", address, "EMULATOR_ZONE", token, 0);
+            await api.forwardAction("DISARM", address, "EMULATOR_ZONE", token, 0);
 
         /// <summary>
         /// Unlike the other zone-group calls, this overload raises an event from the given
         /// description and time rather than forwarding an action, and returns no ApiResult.
         /// </summary>
         public async Task HandleAlarm(int address, VirtualEvent @event, CancellationToken token) =>
-            await _isp.GenerateEvent(address, "EMULATOR_ZONE_GROUP", @event.Description, @event.DateTime, token);
+            await api.GenerateEvent(address, "EMULATOR_ZONE_GROUP", @event.Description, @event.DateTime, token);
 
 
         /// <summary>
@@ -63,19 +63,19 @@ internal partial class EmulatorApi : IDisposable
         /// type selects group behaviour.
         /// </summary>
         public async Task<ApiResult> ArmGroup(int address, CancellationToken token) =>
-            await _isp.forwardAction("ARM", address, "EMULATOR_ZONE_GROUP", token, 0);
+            await api.forwardAction("ARM", address, "EMULATOR_ZONE_GROUP", token, 0);
 
         public async Task<ApiResult> DisarmGroup(int address, CancellationToken token) =>
-            await _isp.forwardAction("DISARM", address, "EMULATOR_ZONE_GROUP", token, 0);
+            await api.forwardAction("DISARM", address, "EMULATOR_ZONE_GROUP", token, 0);
 
         public async Task<ApiResult> Alarm(int address, CancellationToken token) =>
-            await _isp.forwardAction("ALARM", address, "EMULATOR_ZONE_GROUP", token, 0);
+            await api.forwardAction("ALARM", address, "EMULATOR_ZONE_GROUP", token, 0);
 
         /// <summary>
         /// Null priority is sent as 0, the same value every other action in this gateway passes, so
         /// an omitted priority and an explicit 0 reach the simulator alike.
         /// </summary>
         public async Task<ApiResult> HandleAlarm(int address, CancellationToken token, int? priority = null) =>
-            await _isp.forwardAction("HANDLE_ALARM", address, "EMULATOR_ZONE_GROUP", token, priority ?? default);
+            await api.forwardAction("HANDLE_ALARM", address, "EMULATOR_ZONE_GROUP", token, priority ?? default);
     }
 }

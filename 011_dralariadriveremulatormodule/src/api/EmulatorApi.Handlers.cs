@@ -7,7 +7,7 @@ namespace dralaria.driver.emulator.module.api;
 
 internal partial class EmulatorApi : IDisposable
 {
-    private sealed partial class Handlers(EmulatorApi _driver)
+    private sealed partial class Handlers(EmulatorApi api)
     {
         /// <summary>
         /// Each handler forwards to the driver with a fixed device-kind string ("EMULATOR_LOOP",
@@ -18,14 +18,14 @@ internal partial class EmulatorApi : IDisposable
         {
             // The null-forgiving operator only silences the compiler; if forwardAction returned
             // null, awaiting it would throw NullReferenceException.
-            return await _driver.forwardAction("ALARM", address, "EMULATOR_LOOP", token)!;
+            return await api.forwardAction("ALARM", address, "EMULATOR_LOOP", token)!;
         }
 
         public async Task<ApiResult> HandleAlarmLoopAsync(int address, CancellationToken token, int? priority = null)
         {
             // A missing priority is sent as 0, so callers cannot tell "no priority" apart from an
             // explicit 0 once it reaches the driver.
-            return await _driver.forwardAction("HANDLE_ALARM", address, "EMULATOR_LOOP", token, priority ?? 0)!;
+            return await api.forwardAction("HANDLE_ALARM", address, "EMULATOR_LOOP", token, priority ?? 0)!;
         }
 
         /// <summary>
@@ -34,42 +34,42 @@ internal partial class EmulatorApi : IDisposable
         /// </summary>
         public async Task GenerateAlarmLoopAsync(int address, VirtualEvent @event, CancellationToken token)
         {
-            await _driver.GenerateEvent(address, "EMULATOR_LOOP", @event.Description, @event.DateTime, token);
+            await api.GenerateEvent(address, "EMULATOR_LOOP", @event.Description, @event.DateTime, token);
         }
 
         public async Task<ApiResult> ArmAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("ARM", address, "EMULATOR_INPUT", token)!;
+            return await api.forwardAction("ARM", address, "EMULATOR_INPUT", token)!;
         }
 
         public async Task<ApiResult> DisarmAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("DISARM", address, "EMULATOR_INPUT", token)!;
+            return await api.forwardAction("DISARM", address, "EMULATOR_INPUT", token)!;
         }
 
         public async Task<ApiResult> AlarmAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("ALARM", address, "EMULATOR_INPUT", token)!;
+            return await api.forwardAction("ALARM", address, "EMULATOR_INPUT", token)!;
         }
 
         public async Task<ApiResult> HandleAlarmAsync(int address, CancellationToken token, int? priority = null)
         {
-            return await _driver.forwardAction("HANDLE_ALARM", address, "EMULATOR_INPUT", token, priority ?? 0)!;
+            return await api.forwardAction("HANDLE_ALARM", address, "EMULATOR_INPUT", token, priority ?? 0)!;
         }
 
         public async Task GenerateAlarmAsync(int address, VirtualEvent @event, CancellationToken token)
         {
-            await _driver.GenerateEvent(address, "EMULATOR_INPUT", @event.Description, @event.DateTime, token);
+            await api.GenerateEvent(address, "EMULATOR_INPUT", @event.Description, @event.DateTime, token);
         }
 
         public async Task<ApiResult> OnAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("ON", address, "EMULATOR_OUTPUT", token)!;
+            return await api.forwardAction("ON", address, "EMULATOR_OUTPUT", token)!;
         }
 
         public async Task<ApiResult> OffAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("OFF", address, "EMULATOR_OUTPUT", token)!;
+            return await api.forwardAction("OFF", address, "EMULATOR_OUTPUT", token)!;
         }
 
         /// <summary>
@@ -78,22 +78,22 @@ internal partial class EmulatorApi : IDisposable
         /// </summary>
         public async Task GenerateOnAsync(int address, VirtualEvent @event, CancellationToken token)
         {
-            await _driver.GenerateEvent(address, "EMULATOR_OUTPUT", @event.Description, @event.DateTime, token);
+            await api.GenerateEvent(address, "EMULATOR_OUTPUT", @event.Description, @event.DateTime, token);
         }
 
         public async Task<ApiResult> AlarmPadAsync(int address, CancellationToken token)
         {
-            return await _driver.forwardAction("ALARM", address, "EMULATOR_PAD", token)!;
+            return await api.forwardAction("ALARM", address, "EMULATOR_PAD", token)!;
         }
 
         public async Task<ApiResult> HandleAlarmPadAsync(int address, CancellationToken token, int? priority = null)
         {
-            return await _driver.forwardAction("HANDLE_ALARM", address, "EMULATOR_PAD", token, priority ?? 0)!;
+            return await api.forwardAction("HANDLE_ALARM", address, "EMULATOR_PAD", token, priority ?? 0)!;
         }
 
         public async Task GenerateAlarmPadAsync(int address, VirtualEvent @event, CancellationToken token)
         {
-            await _driver.GenerateEvent(address, "EMULATOR_PAD", @event.Description, @event.DateTime, token);
+            await api.GenerateEvent(address, "EMULATOR_PAD", @event.Description, @event.DateTime, token);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ internal partial class EmulatorApi : IDisposable
         /// </summary>
         public async Task<ApiResult> GenerateCustomAsync(CustomEventRequest req, CancellationToken token)
         {
-            return await _driver.GenerateCustomEvent(req, token);
+            return await api.GenerateCustomEvent(req, token);
         }
     }
 }
