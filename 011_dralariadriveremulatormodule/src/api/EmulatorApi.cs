@@ -201,13 +201,13 @@ internal partial class EmulatorApi : IDisposable
     token.ThrowIfCancellationRequested();
     // The whole tree is rebuilt from the root unit on every call, so it reflects the current
     // states.
-    return Task.FromResult(get(_unit));
+    return Task.FromResult(ToVirtualUnit(_unit));
   }
 
   /// <summary>
   /// Generates VirtualUnit tree
   /// </summary>
-  private VirtualUnit get(IUnit unit)
+  private VirtualUnit ToVirtualUnit(IUnit unit)
   {
     // Builds the tree depth-first, calling this method once for each child. The children keep the
     // order GetChildren returns.
@@ -215,7 +215,7 @@ internal partial class EmulatorApi : IDisposable
     
     foreach (var child in unit.GetChildren())
     {
-      children = children.Append(get(child));
+      children = children.Append(ToVirtualUnit(child));
     }
 
     return new VirtualUnit
