@@ -145,17 +145,13 @@ internal partial class EmulatorApi : IDisposable
     token.ThrowIfCancellationRequested();
     // Construction is synchronous; Task.FromResult only fits the asynchronous signature the
     // callers expect.
-    var unit = new Lock(uid, $"Lock {address}", settings);
-
-    return Task.FromResult(unit);
+    return Task.FromResult(new Lock(uid, $"Lock {address}", settings));
   }
 
   public Task<TernLock> GetTernACS(string uid, int address, ISettings settings, CancellationToken token)
   {
     token.ThrowIfCancellationRequested();
-    var unit = new TernLock(uid, $"TernLock {address}", settings);
-
-    return Task.FromResult(unit);
+    return Task.FromResult(new TernLock(uid, $"TernLock {address}", settings));
   }
   /// <summary>
   /// Intializes a new Reader instance
@@ -163,17 +159,13 @@ internal partial class EmulatorApi : IDisposable
   public Task<Reader> GetReader(string uid, int address, ISettings settings, CancellationToken token)
   {
     token.ThrowIfCancellationRequested();
-    var unit = new Reader(uid, $"Reader {address}", settings);
-
-    return Task.FromResult(unit);
+    return Task.FromResult(new Reader(uid, $"Reader {address}", settings));
   }
 
   public Task<TernReader> GetTernReader(string uid, int address, ISettings settings, CancellationToken token)
   {
     token.ThrowIfCancellationRequested();
-    var unit = new TernReader(uid, $"TernReader {address}", settings);
-
-    return Task.FromResult(unit);
+    return Task.FromResult(new TernReader(uid, $"TernReader {address}", settings));
   }
 
   /// <summary>
@@ -542,9 +534,7 @@ internal partial class EmulatorApi : IDisposable
     var result     = _localizer[isAllowed ? "access_granted" : "access_denied"];
     // The localizer indexer with an argument formats "command_success" with the localized action
     // name. The grant or deny text is then appended after a colon.
-    var returned   = string.Format("{0}: {1}", _localizer["command_success", _localizer["verify_person"]],  result);
-    
-    return new ApiResult(true, returned);
+    return new ApiResult(true, string.Format("{0}: {1}", _localizer["command_success", _localizer["verify_person"]],  result));
   }
 
   public void Dispose()
