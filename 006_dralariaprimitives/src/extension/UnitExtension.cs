@@ -16,7 +16,7 @@ namespace dralaria.primitives.@extension
         public static Unit? GetNode(this Unit unit, string internalType)
         {
             if (unit.InternalType == internalType)
-                return unit as Unit;
+                return unit;
             foreach (var nested in unit.Units)
             {
                 var res = nested.GetNode(internalType);
@@ -34,7 +34,7 @@ namespace dralaria.primitives.@extension
         public static Unit? GetNode(this Unit unit, Predicate<Unit> predicate)
         {
             if (predicate(unit))
-                return unit as Unit;
+                return unit;
             foreach (var nested in unit.Units)
             {
                 var res = nested.GetNode(predicate);
