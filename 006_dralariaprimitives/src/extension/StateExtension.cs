@@ -151,8 +151,8 @@ namespace dralaria.primitives.@extension
                         res = true;
                         // The stored state is not changed here. A copy with IsActive false and a
                         // new ModelUID goes to Update.
-                        IState fState = internalState.CopyState(false);
-                        state.Update(fState);
+                        IState disabledState = internalState.CopyState(false);
+                        state.Update(disabledState);
                     }
                 }
             }
@@ -169,8 +169,8 @@ namespace dralaria.primitives.@extension
                     if (internalState.IsActive)
                     {
                         res = true;
-                        IState fState = internalState.CopyState(false);
-                        state.Update(fState);
+                        IState disabledState = internalState.CopyState(false);
+                        state.Update(disabledState);
                     }
                 }
             }

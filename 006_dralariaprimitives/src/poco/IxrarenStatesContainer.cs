@@ -100,12 +100,12 @@ namespace dralaria.primitives.poco
         /// </summary>
         public bool Update(IState state)
         {
-            var g = _states.FirstOrDefault(x => x.Value.State == state.State && x.Value.Uid == state.Uid && state.IsActive != x.Value.IsActive);
+            var match = _states.FirstOrDefault(x => x.Value.State == state.State && x.Value.Uid == state.Uid && state.IsActive != x.Value.IsActive);
 
             // When nothing matches, FirstOrDefault yields a default pair whose key is Guid.Empty.
-            if(g.Key != Guid.Empty)
+            if(match.Key != Guid.Empty)
             {
-                _states.Remove(g.Key, out _);
+                _states.Remove(match.Key, out _);
 
                 _states[Guid.NewGuid()] = state;
                 return true;
