@@ -22,16 +22,16 @@ namespace dralaria.primitives.server.exceptions
         }
 
         /// <summary>
-        /// On any failure this returns false, leaves error at its default, and hands back raw
-        /// unchanged as coreMessage.
-        /// </summary>
-        /// <summary>
         /// A message with no error name of its own takes the first one, as TryParse does.
         /// </summary>
         public CoreException(string message, Exception? ex = null) : this(message, CoreError.Lynx, ex)
         {
         }
 
+        /// <summary>
+        /// On any failure this returns false, leaves error at its default, and hands back raw
+        /// unchanged as coreMessage.
+        /// </summary>
         public static bool TryParse(string raw, out CoreError error, out string prefix, out string coreMessage)
         {
             error = CoreError.Lynx;
