@@ -21,8 +21,8 @@ public static class DataChangeExtension
     public static IDataChange<T> CreateDataChange<T>(this IUnit unit, string id, string friendlyName, string desc, T oldElement, T newElement, DateTime wasOccured, ISettings settings)
     {
         // This writes into the settings object passed in and overwrites any earlier
-        // "internal_type" entry, so the caller's ISettings is changed too.
-        settings.Set("internal_type", unit.InternalType);
+        // INTERNAL_TYPE entry, so the caller's ISettings is changed too.
+        settings.Set(EventExtension.INTERNAL_TYPE, unit.InternalType);
         // wasOccured is kept as given, while the second time is local DateTime.Now at creation.
         // Every change gets a new Guid and is always Momentary.
         return new IxrarenDataChange<T>(unit.Uid, unit.InternalType, unit.Name, id, friendlyName, desc, wasOccured, DateTime.Now, settings, Guid.NewGuid(), oldElement, newElement, EventType.Momentary);
