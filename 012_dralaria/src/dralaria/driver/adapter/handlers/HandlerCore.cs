@@ -121,10 +121,10 @@ public class HandlerCore :
                     // Existing parameters that the incoming message does not carry are copied into
                     // it. The message then replaces the node's parameters, so new values win and
                     // nothing is lost.
-                    var msg0 = tb.DrarerexParams;
-                    foreach (var s in msg0)
+                    var existingParams = tb.DrarerexParams;
+                    foreach (var s in existingParams)
                         if (!msg.ContainsParam(s.Key))
-                        msg.SetParam(s.Key, msg0.Get(s.Key));
+                        msg.SetParam(s.Key, existingParams.Get(s.Key));
 
                     tb.DrarerexParams = msg;
                 }

@@ -88,8 +88,8 @@ internal static class TimeZoneParser {
 			}
 		}
 
-		foreach ( var ( _, value1 ) in parserConfiguration.ExtendedParamPosition ) {
-			extendedParamsDict[ value1.Id ] = sprMessage.GetParam( value1.Id );
+		foreach ( var ( _, param ) in parserConfiguration.ExtendedParamPosition ) {
+			extendedParamsDict[ param.Id ] = sprMessage.GetParam( param.Id );
 		}
 
 		// A missing or non-numeric time_zone id is fatal, unlike departments and levels, which
