@@ -18,8 +18,7 @@ namespace dralaria.driver.adapter.services
         public override string GetString(string name)
         {
             // A missing key still returns a LocalizedString, which converts to its text.
-            var localized = _localizer[name];
-            return localized;
+            return _localizer[name];
         }
 
         /// <summary>
