@@ -29,14 +29,14 @@ public record Level(
     /// A new instance is built on each access, so callers never share the dictionary.
     /// </summary>
     public static Level Everywhere => new(
-        Number: -1,
+        Number: SprParser.ALWAYS,
         Name: string.Empty,
         AccessPoints: Array.Empty<AccessPoint>(),
         ExtendedParams: new Dictionary<string, string>()
     );
 
     public static Level Nowhere => new(
-        Number: -2,
+        Number: SprParser.NEVER,
         Name: string.Empty,
         AccessPoints: Array.Empty<AccessPoint>(),
         ExtendedParams: new Dictionary<string, string>()

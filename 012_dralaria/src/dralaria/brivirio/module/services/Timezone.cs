@@ -21,10 +21,10 @@ namespace dralaria.brivirio.module.services
         /// reference, so two results are never Equal; compare Number (-1 or -2) instead.
         /// </summary>
         public static Timezone Always
-            => new(-1,string.Empty, Array.Empty<Interval>(),Array.Empty<ShiftworkInterval>(), new Dictionary<string, string>());
+            => new(SprParser.ALWAYS,string.Empty, Array.Empty<Interval>(),Array.Empty<ShiftworkInterval>(), new Dictionary<string, string>());
 
         public static Timezone Never
-            => new(-2,string.Empty, Array.Empty<Interval>(), Array.Empty<ShiftworkInterval>(), new Dictionary<string, string>());
+            => new(SprParser.NEVER,string.Empty, Array.Empty<Interval>(), Array.Empty<ShiftworkInterval>(), new Dictionary<string, string>());
         /// <summary>
         /// Возвращает значение активность временной зоны
         /// </summary>

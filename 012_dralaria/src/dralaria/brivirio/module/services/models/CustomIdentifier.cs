@@ -70,7 +70,7 @@ public class CustomIdentifier {
             return null;
         }
 
-        if ( settings.Take( 3 ).Any( s => string.IsNullOrWhiteSpace( s ) ) ) {
+        if ( settings.Take( DEFAULT_PARAMS_COUNT ).Any( s => string.IsNullOrWhiteSpace( s ) ) ) {
             return null;
         }
 

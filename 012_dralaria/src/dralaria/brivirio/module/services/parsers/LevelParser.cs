@@ -38,12 +38,12 @@ internal static class LevelParser {
 		// Each reader group is laid out as type, reader id, time zone, arm, disarm, no-download.
 		// With two extended params, the groups start at 3, 9, 15, and so on. A trailing partial
 		// group throws IndexOutOfRangeException.
-		for ( var i = parserConfigExP.Count + 1; i < parts.Length; i += 6 ) {
+		for ( var i = parserConfigExP.Count + DEFAULT_PARAMS_COUNT; i < parts.Length; i += 6 ) {
 			var timeZone = getTimeZone( parts[ i + 2 ] );
 
 			// A time zone of 0 means empty or unparsable, and that reader is dropped. "*" becomes
 			// -1 and "-" becomes -2, and both of those readers are kept.
-			if ( timeZone != 0 ) {
+			if ( timeZone != UNDEFINED ) {
 				aps = aps.Append( new AccessPoint( parts[ i + 1 ], parts[ i ], timeZone, parts[ i + 3 ] == "1", parts[ i + 4 ] == "1", parts[ i + 5 ] == "1" ) );
 			}
 		}
@@ -70,8 +70,8 @@ internal static class LevelParser {
 			// Unlike the text form, an empty time zone here gives -2 and the reader is kept. In
 			// the text form an empty time zone drops the reader.
 			var timeZone = timeZoneStr switch {
-				               "" or "-" => -2,
-				               "*" => -1,
+				               "" or "-" => NEVER,
+				               "*" => ALWAYS,
 				               _ => sprMessage.GetParamAsInt32( $"READER.time_zone.{i}" )
 			               };
 
@@ -102,18 +102,18 @@ internal static class LevelParser {
 	/// </summary>
 	private static int getTimeZone( string timeZoneStr ) {
 		if ( string.IsNullOrEmpty( timeZoneStr ) ) {
-			return 0;
+			return UNDEFINED;
 		}
 
 		if ( timeZoneStr == "-" ) {
-			return -2;
+			return NEVER;
 		}
 
 		if ( timeZoneStr == "*" ) {
-			return -1;
+			return ALWAYS;
 		}
 
-		return int.TryParse( timeZoneStr, out var timezone ) ? timezone : 0;
+		return int.TryParse( timeZoneStr, out var timezone ) ? timezone : UNDEFINED;
 	}
 
 }

@@ -38,7 +38,7 @@ internal static class UserParser {
             }
 
             if (l == "*") {
-                result = result.Append(-1);
+                result = result.Append(ALWAYS);
                 continue;
             }
 
@@ -100,8 +100,8 @@ internal static class UserParser {
 
         // Department levels come first and are flagged true. If "*" (-1) is present, it replaces
         // all other department levels.
-        if (departmentLevels.Contains(-1)) {
-            tempLevels = tempLevels.Append(new LevelLink(-1, true));
+        if (departmentLevels.Contains(ALWAYS)) {
+            tempLevels = tempLevels.Append(new LevelLink(ALWAYS, true));
         } else {
             tempLevels = tempLevels.Concat(departmentLevels.Select(x => new LevelLink(x, true)));
         }
@@ -122,7 +122,7 @@ internal static class UserParser {
         if (!tempLevels.Any()) {
             // With no department or user levels, the result is a single link to -2, so it is never
             // empty.
-            return new LevelLink[] { new LevelLink(-2, false) };
+            return new LevelLink[] { new LevelLink(NEVER, false) };
         }
 
         return tempLevels.ToArray();
