@@ -24,7 +24,7 @@ using State = dralaria.primitives.dto.meta.State;
 
 namespace dralaria.driver.adapter.abstractions
 {
-    public abstract class DeviceAdpter : IDeviceController
+    public abstract class DeviceAdapter : IDeviceController
     {
         public Guid ServiceUid { get; } = Guid.NewGuid();
         private bool _isDesposed = false;
@@ -48,10 +48,10 @@ namespace dralaria.driver.adapter.abstractions
 
         public string Version => "1.0.0";
 
-        protected DeviceAdpter(ILogger logger,
-                               IMediator mediatr,
-                               IStringLocalizer stringLocalizer,
-                               IDriverContext context)
+        protected DeviceAdapter(ILogger logger,
+                                IMediator mediatr,
+                                IStringLocalizer stringLocalizer,
+                                IDriverContext context)
         {
             Logger = logger;
             Mediatr = mediatr;
