@@ -717,9 +717,8 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   
   public virtual async ValueTask<Unit?> GetElement(string uid, CancellationToken token = default)
   {
-    var xx = await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit?>(getNode(uid), AsmName,
-                                                                                false), token);
-    return xx;
+    return await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit?>(getNode(uid), AsmName,
+                                                                              false), token);
   }
 
   public async ValueTask<Unit?> GetElement(Predicate<IUnit> predicate, CancellationToken token = default)

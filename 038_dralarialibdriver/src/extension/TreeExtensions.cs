@@ -111,9 +111,8 @@ internal static class TreeExtensions
             // free uid is requested from the mediator instead.
             if (root.GetNode(unit.Uid) is not null)
             {
-                var correctedUnit = await root.AssignNewOwner(parentUpdate.IsCached ? parentUpdate.OldUnit.Uid : parentUpdate.Unit.Uid, unit, device.ServiceOwner, mediator, token);
+                unit = await root.AssignNewOwner(parentUpdate.IsCached ? parentUpdate.OldUnit.Uid : parentUpdate.Unit.Uid, unit, device.ServiceOwner, mediator, token);
 
-                unit = correctedUnit;
                 // The DTO is fetched again because the unit was rebuilt with a new uid and its
                 // properties must describe that instance.
                 unitDto = await mediator.Send(new GenericRequest<IUnit, string, bool, UnitDto>(unit, device.AsmName, false), token);

@@ -124,8 +124,7 @@ public sealed class AddressDiscovery : IAddressDiscovery, IService
             // yielded.
             for (byte i = 1; i < 255; i++)
             {
-                var  iP = new IPAddress(new[] {ip[0], ip[1], ip[2], i});
-                yield return iP;
+                yield return new IPAddress(new[] {ip[0], ip[1], ip[2], i});
             }
         }
     }
