@@ -361,7 +361,7 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
                                                                                [EnumeratorCancellation]
                                                                                CancellationToken token)
   {
-    IUnit?     cd          = null;
+    IUnit?     rootUnit    = null;
     Exception? exception   = null;
     var        root        = GetRoot(uid);
     using var  _           = await root.GetControl(2000,
@@ -415,12 +415,12 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
       // the root, and it is recorded under root.Uid so later items can find it as their owner.
       if (string.IsNullOrEmpty(parentUid))
       {
-        cd = parent;
+        rootUnit = parent;
         foreach (string name in parent.Settings.Names)
           root.Settings.Set<object>(name, parent.Settings.Get(name));
 
         Unit unitDto = (await GetElement(root.Uid, token))!;
-        treeUpdates[root.Uid] = new TreeUpdate(unitDto.Properties.CompareUniques(cd.Settings),
+        treeUpdates[root.Uid] = new TreeUpdate(unitDto.Properties.CompareUniques(rootUnit.Settings),
                                                root.Uid, "", root, root, unitDto);
 
         continue; // Root node
@@ -536,12 +536,12 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
       foreach (IUnit un in newRootNode.GetChildren())
       {
         add(root, startNode, un);
-        Unit t = await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit>(un, AsmName, false), CancellationToken.None);
+        Unit unitDto = await Mediator.Send(new GenericRequest<IUnit, string, bool, Unit>(un, AsmName, false), CancellationToken.None);
 
-        yield return (newRootNode.Uid, t);
+        yield return (newRootNode.Uid, unitDto);
       }
 
-      cd = root;
+      rootUnit = root;
     }
     else
     {
@@ -594,11 +594,11 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
       }
     }
 
-    // After a failure cd is root. If no root item arrived, it also falls back to root. The summary
-    // carries the per-type counts of the tree as it is now.
-    cd ??= root;
-    var drv = await Mediator.Send(new GenericRequest<IUnit, string, IDictionary<UnitType, int>, Unit>(cd, AsmName, countTypes(root)), token);
-    yield return (string.Empty, drv!);
+    // After a failure rootUnit is root. If no root item arrived, it also falls back to root. The
+    // summary carries the per-type counts of the tree as it is now.
+    rootUnit ??= root;
+    var summary = await Mediator.Send(new GenericRequest<IUnit, string, IDictionary<UnitType, int>, Unit>(rootUnit, AsmName, countTypes(root)), token);
+    yield return (string.Empty, summary!);
 
     // The exception is rethrown last so that the consumer still receives the restored tree and the
     // summary before it sees the failure.
@@ -724,12 +724,12 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   public async ValueTask<Unit?> GetElement(Predicate<IUnit> predicate, CancellationToken token = default)
   {
     // Roots are searched in repository order, and the first unit that matches the predicate wins.
-    foreach (var xn in Repository.GetAll())
+    foreach (var root in Repository.GetAll())
     {
-      if (xn is null)
+      if (root is null)
         continue;
 
-      var node = xn.GetNode(predicate);
+      var node = root.GetNode(predicate);
       if (node is null)
         continue;
       
@@ -759,20 +759,20 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   {
     var     dict = new Dictionary<UnitType, int>();
 
-    foreach (IUnit child1 in unit.GetNodes())
+    foreach (IUnit node in unit.GetNodes())
     {
       // Root units are not counted. For example, a tree with a root, two doors and one reader
       // gives {Door: 2, Reader: 1}.
-      if (child1.Type == UnitType.Root)
+      if (node.Type == UnitType.Root)
         continue;
 
-      if (dict.ContainsKey(child1.Type))
+      if (dict.ContainsKey(node.Type))
       {
-        dict[child1.Type] = dict[child1.Type] + 1;
+        dict[node.Type] = dict[node.Type] + 1;
       }
       else
       {
-        dict[child1.Type] = 1;
+        dict[node.Type] = 1;
       }
     }
     return dict;
@@ -895,9 +895,9 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
   {
     // Parents are activated before their children, top-down.
     await setupStatus(dataBus, child, true, token);
-    foreach (IUnit child1 in child.GetChildren())
+    foreach (IUnit grandChild in child.GetChildren())
     {
-      await setNodeActive(dataBus, child1, token);
+      await setNodeActive(dataBus, grandChild, token);
     }
   }
 
@@ -906,9 +906,9 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
                                                  CancellationToken    token)
   {
     // Children are deactivated before their parent, bottom-up, the reverse of activation.
-    foreach (IUnit child1 in child.GetChildren())
+    foreach (IUnit grandChild in child.GetChildren())
     {
-      await setNodeInactive(dataBus, child1, token);
+      await setNodeInactive(dataBus, grandChild, token);
     }
 
     await setupStatus(dataBus, child, false, token);
@@ -926,9 +926,9 @@ public abstract class Driver<T> : IDeviceController where T : IDisposable
 
     // The whole state list is written for every unit, even when no state changed.
     await dataBus.Write(child.ListCurrentStates, token);
-    foreach (IUnit child1 in child.GetChildren())
+    foreach (IUnit grandChild in child.GetChildren())
     {
-      await cleanStates(dataBus, child1, token);
+      await cleanStates(dataBus, grandChild, token);
     }
   }
 

@@ -24,7 +24,7 @@ public record StatesContainer : IStates
     /// <summary>
     /// USed to guarantee uniqueness
     /// </summary>
-    private readonly Guid em = Guid.NewGuid();
+    private readonly Guid _modelUid = Guid.NewGuid();
 
     /// <summary>
     /// for multiple binder states such as start-stop
@@ -46,7 +46,7 @@ public record StatesContainer : IStates
     /// <summary>
     /// Identification of the states container
     /// </summary>
-    public Guid ModelUID => this.em;
+    public Guid ModelUID => this._modelUid;
 
     /// <summary>
     /// States as Collection
@@ -76,7 +76,7 @@ public record StatesContainer : IStates
     /// <param name="state"></param>
     public bool EnableState(string state)
     {
-        var bv = false;
+        var changed = false;
         // Union of every group that names the state, the state included; with binds
         // [["start","stop"]], enabling "start" yields start and stop.
         var bind = getBind(state); 
@@ -89,13 +89,13 @@ public record StatesContainer : IStates
             v.IsActive = true;
             v.WasOccurred = DateTime.Now;
             _multipleStates[state] = v;
-            bv = true;
+            changed = true;
         }
 
         // The return value reports only whether this state changed, not whether partners were
         // switched off.
         if (bind.Any() is false)
-            return bv;
+            return changed;
 
         // Binders
         foreach (var svc in _multipleStates.Values.Where(x => bind.Contains(x.State) && x.State != state))
@@ -106,7 +106,7 @@ public record StatesContainer : IStates
             _multipleStates[svc.State] = sv;
         }
 
-        return bv;
+        return changed;
     }
 
 
@@ -139,7 +139,7 @@ public record StatesContainer : IStates
     /// </summary>
     public bool ClearAlarms()
     {
-        var b = false;
+        var changed = false;
         // Alarm names with no stored state are ignored; true if at least one alarm was active.
         foreach (var svc in _multipleStates.Values.Where(x => _alarms.Contains(x.State)))
         {
@@ -149,11 +149,11 @@ public record StatesContainer : IStates
                 sv.IsActive = false;
                 sv.WasOccurred = DateTime.Now;
                 _multipleStates[svc.State] = sv;
-                b = true;
+                changed = true;
             }
         }
 
-        return b;
+        return changed;
     }
 
 
@@ -168,7 +168,7 @@ public record StatesContainer : IStates
     /// <param name="state"></param>
     public bool Update(IState state)
     {
-        var b = false;
+        var changed = false;
         var bind = getBind(state.State); // then we off the others
         // A new entry gets its own ModelUID and the current time, not the incoming values.
         if (_multipleStates.ContainsKey(state.State) is false)
@@ -186,7 +186,7 @@ public record StatesContainer : IStates
                 UnitName = state.UnitName,
                 Level = state.Level
             };
-            b = true;
+            changed = true;
 
         }
 
@@ -198,7 +198,7 @@ public record StatesContainer : IStates
             cur.WasOccurred = DateTime.Now;
             cur.Level = state.Level;
             _multipleStates[state.State] = cur;
-            b = true;
+            changed = true;
         }
 
         // Because getBind includes the state itself, this holds whenever an active state belongs to
@@ -208,7 +208,7 @@ public record StatesContainer : IStates
             // Binders
             foreach (var svc in _multipleStates.Values.Where(x => bind.Contains(x.State) && x.State != state.State && x.IsActive))
             {
-                b = true;
+                changed = true;
                 var sv = svc;
                 sv.IsActive = false;
                 sv.WasOccurred = DateTime.Now;
@@ -216,7 +216,7 @@ public record StatesContainer : IStates
             }
         }
 
-        return b;
+        return changed;
     }
 
 }
