@@ -212,12 +212,12 @@ namespace dralaria.lib.driver.transport.impl;
                 switch (param)
                 {
                     case "BUFFER_SIZE":
-                        if (!Int32.TryParse(config["BUFFER_SIZE"].ToString(), out var bf))
+                        if (!Int32.TryParse(config["BUFFER_SIZE"].ToString(), out var bufferSize))
                             throw new ArgumentException("Parameter should be Int32", "BUFFER_SIZE");
                         
                         // Sets both sizes to the same value. GetConfiguration reports only the
                         // receive size.
-                        _client.ReceiveBufferSize = _client.SendBufferSize = bf;
+                        _client.ReceiveBufferSize = _client.SendBufferSize = bufferSize;
                         break;
                     case "TERMINATOR":
                         // Convert.ToByte throws OverflowException for values outside 0..255.

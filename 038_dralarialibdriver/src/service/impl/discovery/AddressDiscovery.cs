@@ -86,9 +86,9 @@ public sealed class AddressDiscovery : IAddressDiscovery, IService
         if (IPAddress.IsLoopback(addr)) yield break; 
         // Reversing the bytes makes the first octet the most significant on a little-endian
         // machine.
-        uint bnt     = BitConverter.ToUInt32(addr.GetAddressBytes().Reverse().ToArray());
+        uint intIp   = BitConverter.ToUInt32(addr.GetAddressBytes().Reverse().ToArray());
         uint intMask = BitConverter.ToUInt32(mask.GetAddressBytes().Reverse().ToArray());
-        uint baseIntIp = bnt & intMask;
+        uint baseIntIp = intIp & intMask;
         for (uint i = baseIntIp; i < baseIntIp + (uint.MaxValue - intMask); i++)
         { 
             var ip = BitConverter.GetBytes(i);

@@ -60,19 +60,19 @@ namespace dralaria.lib.driver.service.impl.factory
 
         public async ValueTask<T> ConnectUdpSocket<TData>(IPEndPoint endPoint, IDataConverter<TData> dataConverter, CancellationToken token)
         {
-            UdpTransport<TData> tcp = new(_factory.CreateLogger<UdpTransport<TData>>(), endPoint, dataConverter);
+            UdpTransport<TData> udp = new(_factory.CreateLogger<UdpTransport<TData>>(), endPoint, dataConverter);
             // Disposes and rethrows like connectAsync, but leaves the failure unlogged.
             try
             {
-                await tcp.Connect(token);
+                await udp.Connect(token);
             }
             catch
             {
-                await tcp.DisposeAsync();
+                await udp.DisposeAsync();
                 throw;
             }
 
-            return (T)(IBaseTransport)tcp;
+            return (T)(IBaseTransport)udp;
         }
 
         public async ValueTask<T> ConnectBinaryWebSocket<TData>(string url, IDataConverter<TData> dataConverter, CancellationToken token)
