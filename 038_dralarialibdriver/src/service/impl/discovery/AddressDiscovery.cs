@@ -86,9 +86,9 @@ public sealed class AddressDiscovery : IAddressDiscovery, IService
         if (IPAddress.IsLoopback(addr)) yield break; 
         // Reversing the bytes makes the first octet the most significant on a little-endian
         // machine.
-        uint bnt     = BitConverter.ToUInt32(addr.GetAddressBytes().Reverse().ToArray());
+        uint intIp   = BitConverter.ToUInt32(addr.GetAddressBytes().Reverse().ToArray());
         uint intMask = BitConverter.ToUInt32(mask.GetAddressBytes().Reverse().ToArray());
-        uint baseIntIp = bnt & intMask;
+        uint baseIntIp = intIp & intMask;
         for (uint i = baseIntIp; i < baseIntIp + (uint.MaxValue - intMask); i++)
         { 
             var ip = BitConverter.GetBytes(i);
@@ -124,8 +124,7 @@ public sealed class AddressDiscovery : IAddressDiscovery, IService
             // yielded.
             for (byte i = 1; i < 255; i++)
             {
-                var  iP = new IPAddress(new[] {ip[0], ip[1], ip[2], i});
-                yield return iP;
+                yield return new IPAddress(new[] {ip[0], ip[1], ip[2], i});
             }
         }
     }
