@@ -99,16 +99,16 @@ internal class Cache : ICache
             return data ;
         }
         // Only one awaiter per key is allowed.
-        var _task = new TaskCompletionSource<object>();
-        if (!((ConcurrentDictionary<string, TaskCompletionSource<object>>)_requestBuffer).TryAdd(key, _task)) {
+        var waiter = new TaskCompletionSource<object>();
+        if (!((ConcurrentDictionary<string, TaskCompletionSource<object>>)_requestBuffer).TryAdd(key, waiter)) {
             throw new InvalidOperationException("Object has already been being awaited");
         }
         
         try {
             // Cancellation, or any other failure, is rethrown as InvalidOperationException.
-            var t = await _task.Task.WaitAsync(token) ;
+            var result = await waiter.Task.WaitAsync(token) ;
             // A result of a different type yields default instead of throwing.
-            if (t is Tout val) return val ;
+            if (result is Tout val) return val ;
         }
         catch (Exception e) {
             throw new InvalidOperationException("", e) ;

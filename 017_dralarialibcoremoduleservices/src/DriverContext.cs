@@ -91,9 +91,9 @@ public class DriverContext : IDriverContext
             _logger.LogInformation("Context is started {uid}", uid);
             ContextUID = uid;
             _scope = _provider.CreateScope();
-            var _factories = _scope.ServiceProvider.GetService<IEnumerable<IUnitFactory>>() ?? Array.Empty<IUnitFactory>() ;
-            foreach (var _factory in _factories) {
-                var key = new DeviceControllerInfo(_factory.AsmName, _factory.ServiceOwner, _factory.Brand, _factory.Model) ;
+            var factories = _scope.ServiceProvider.GetService<IEnumerable<IUnitFactory>>() ?? Array.Empty<IUnitFactory>() ;
+            foreach (var factory in factories) {
+                var key = new DeviceControllerInfo(factory.AsmName, factory.ServiceOwner, factory.Brand, factory.Model) ;
                 // Each factory registers a null placeholder that is filled on first lookup; two
                 // factories with the same identity fail here.
                 if (!_deviceControllers.TryAdd(key, null))
@@ -127,9 +127,9 @@ public class DriverContext : IDriverContext
         if (ContextUID != null) {
             // The self node name is read from the NGP_NODE_NAME environment variable; outside a
             // context, or when the variable is unset, this throws.
-            var basic = Environment.GetEnvironmentVariable("NGP_NODE_NAME");
-            if (basic != null)
-                return basic; 
+            var nodeName = Environment.GetEnvironmentVariable("NGP_NODE_NAME");
+            if (nodeName != null)
+                return nodeName; 
         }
         throw new CoreException("Node already setup", CoreError.ServiceAlreadySetup) ;   
     }

@@ -37,10 +37,10 @@ public sealed class FileLogger : ILogger
             SingleWriter = true,
         });
 
-        var tmp = Environment.GetEnvironmentVariable("IXRAREN_LOG_PATH");
-        if (tmp != null)
+        var logPath = Environment.GetEnvironmentVariable("IXRAREN_LOG_PATH");
+        if (logPath != null)
         {
-            _path = tmp;
+            _path = logPath;
             if (!Directory.Exists(_path)) Directory.CreateDirectory(_path);
         }
 

@@ -17,9 +17,9 @@ public class FileLoggerProvider : ILoggerProvider
     public FileLoggerProvider(IConfiguration? configuration = null)
     {
         _configuration = configuration;
-        var configuration1 = new FileLoggerConfiguration(getName(), getLogLevel(), getSize(), getMaxParts(),
+        var loggerConfiguration = new FileLoggerConfiguration(getName(), getLogLevel(), getSize(), getMaxParts(),
             getWaitMode());
-        _logger = new FileLogger(configuration1); // creates FileLogger here
+        _logger = new FileLogger(loggerConfiguration); // creates FileLogger here
     }
 
     public ILogger CreateLogger(string categoryName) => _logger;

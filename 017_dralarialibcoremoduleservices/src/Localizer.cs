@@ -15,8 +15,8 @@ namespace dralaria.lib.core.module.services
     /// </summary>
     internal class Localizer<T> : Localizer, IStringLocalizer<T>
     {
-        public Localizer(IDriverContext context, IOptions<IxrarenLocalizationOptions> options, ICache cache, ILogger<StringLocalizerFactory> _logger) :
-            base(typeof(T).Assembly.GetName().Name ?? "", context.Culture ?? throw new CoreException("Culture is empty", CoreError.SystemError), CultureInfo.GetCultureInfo(options.Value.DefaultCulture), cache, _logger)
+        public Localizer(IDriverContext context, IOptions<IxrarenLocalizationOptions> options, ICache cache, ILogger<StringLocalizerFactory> logger) :
+            base(typeof(T).Assembly.GetName().Name ?? "", context.Culture ?? throw new CoreException("Culture is empty", CoreError.SystemError), CultureInfo.GetCultureInfo(options.Value.DefaultCulture), cache, logger)
         {
         }
     }

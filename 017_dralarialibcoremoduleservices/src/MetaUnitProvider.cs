@@ -109,8 +109,8 @@ internal class MetaUnitProvider : IMetaProvider
         _logger.LogDebug("Get factories {AsmName}", AsmName);
         var dev = await getDevice(token) ?? throw new CoreException("Device isn't created");
 
-        var tree = Get(internalType, dev.Root ?? throw new Exception("Something is going wrong"))?.Units;
-        return tree ?? Array.Empty<Unit>();
+        var children = Get(internalType, dev.Root ?? throw new Exception("Something is going wrong"))?.Units;
+        return children ?? Array.Empty<Unit>();
     }
 
     public async ValueTask<MetaDevice> GetTree(CancellationToken token)
@@ -138,8 +138,8 @@ internal class MetaUnitProvider : IMetaProvider
 
         foreach (var unit in obj.Units)
         {
-            var tmp = Get(internalType, unit);
-            if (tmp != null) return tmp;
+            var found = Get(internalType, unit);
+            if (found != null) return found;
         }
 
         return null;
@@ -150,8 +150,8 @@ internal class MetaUnitProvider : IMetaProvider
 
         foreach (var unit in obj.Units)
         {
-            var tmp = Get(predicate, unit);
-            if (tmp != null) return tmp;
+            var found = Get(predicate, unit);
+            if (found != null) return found;
         }
 
         return null;
