@@ -29,8 +29,7 @@ internal class JsonLocalizer : JsonConverter<string>
         // A lone "$" is kept as literal text.
         if (val.Length > 1 && val[0] == '$')
         {
-            var t = val;
-            return _localizer[t[1..t.Length]];
+            return _localizer[val[1..val.Length]];
         }
 
         return val;
