@@ -54,8 +54,7 @@ internal static class UnitsExtensions
     /// </summary>
     private static bool isChildOfController(IUnit unit)
     {
-        var flag = isInput(unit) || isOutput(unit) || isRelay(unit) || isReader(unit);
-        return flag;
+        return isInput(unit) || isOutput(unit) || isRelay(unit) || isReader(unit);
     }
 
     private static bool isReader(IUnit unit)
@@ -66,8 +65,7 @@ internal static class UnitsExtensions
             "AX_BIOSMART_UNIPASS2_PVWM"
         };
 
-        var flag = typeNames.Contains(unit.InternalType);
-        return flag;
+        return typeNames.Contains(unit.InternalType);
     }
 
     private static bool isOutput(IUnit unit)
@@ -77,8 +75,7 @@ internal static class UnitsExtensions
             "AX_BIOSMART_PROXE_IO_OUTPUT"
         };
 
-        var flag = typeNames.Contains(unit.InternalType);
-        return flag;
+        return typeNames.Contains(unit.InternalType);
     }
 
     private static bool isInput(IUnit unit)
@@ -87,8 +84,7 @@ internal static class UnitsExtensions
             "AX_BIOSMART_PROXE_INPUT"
         };
 
-        var flag = typeNames.Contains(unit.InternalType);
-        return flag;
+        return typeNames.Contains(unit.InternalType);
     }
 
     private static bool isRelay(IUnit unit)
@@ -97,8 +93,7 @@ internal static class UnitsExtensions
             "AX_BIOSMART_PROXE_RELAY"
         };
 
-        var flag = typeNames.Contains(unit.InternalType);
-        return flag;
+        return typeNames.Contains(unit.InternalType);
     }
 
     /// <summary>
