@@ -1,5 +1,6 @@
 using dralaria.driver.biosmart2.module.api.models;
 using dralaria.driver.biosmart2.module.api.models.base_models;
+using dralaria.driver.biosmart2.module.consts;
 using dralaria.driver.biosmart2.module.exceptions;
 using dralaria.driver.biosmart2.module.sdk;
 using dralaria.driver.biosmart2.module.service.db_models;
@@ -83,7 +84,7 @@ internal sealed class BioSmartApiCommandExecutor
 
             default:
                 // Unknown action identifiers raise error code 9999 instead of being ignored.
-                throw new BioSmartException(device.Address, device.Port, 9999, device.SerialNumber);
+                throw new BioSmartException(device.Address, device.Port, DriverConsts.UNKNOWN_ACTION_ERROR_CODE, device.SerialNumber);
         }
 
         return null;
