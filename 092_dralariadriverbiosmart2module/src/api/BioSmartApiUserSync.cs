@@ -196,8 +196,8 @@ internal sealed class BioSmartApiUserSync
 
         // Templates are gathered only when the target device reports the ScanBiometric feature;
         // otherwise the user is sent with cards and names but an empty template list.
-        var client2 = await client.HasFeatureAsync(sdkSerial.Value, Features.ScanBiometric, token);
-        if (client2)
+        var supportsScanBiometric = await client.HasFeatureAsync(sdkSerial.Value, Features.ScanBiometric, token);
+        if (supportsScanBiometric)
         {
             foreach (var biometricCode in person.AccessData.Identifiers)
             {
@@ -206,9 +206,9 @@ internal sealed class BioSmartApiUserSync
                 // skipped.
                 var (code, bytes) = biometricCode switch
                 {
-                    Identifier<Finger> tmp => ((int) 0, tmp.Id.Resource),
-                    Identifier<Palm> tmp => (tmp.Id.Index == 1 ? 100 : 101, tmp.Id.Resource),
-                    Identifier<Face> tmp => (200, tmp.Id.Resource),
+                    Identifier<Finger> finger => ((int) 0, finger.Id.Resource),
+                    Identifier<Palm> palm => (palm.Id.Index == 1 ? 100 : 101, palm.Id.Resource),
+                    Identifier<Face> face => (200, face.Id.Resource),
                     _ => (-1, null)
                 };
 
@@ -228,7 +228,7 @@ internal sealed class BioSmartApiUserSync
             }
         }
 
-        var datauid = new DSDK_USER_DATA
+        var userData = new DSDK_USER_DATA
         {
             uid = deviceUid,
             cards = identifier,
@@ -238,7 +238,7 @@ internal sealed class BioSmartApiUserSync
             schedule = scheduleAdded
         };
 
-        var (addSuccess, addError, addedSend) = await client.AddUserAsync(sdkSerial.Value, datauid, biometricStructList, token);
+        var (addSuccess, addError, addedSend) = await client.AddUserAsync(sdkSerial.Value, userData, biometricStructList, token);
         if (addSuccess)
         {
             _logger.LogInformation(DriverConsts.LogId, "({Method}). User was added to reader with serial = {Serial} and internalType = {InternalType}",
