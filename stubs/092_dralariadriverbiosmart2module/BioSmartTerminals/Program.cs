@@ -9,14 +9,14 @@ var run = terminals.Run(CancellationToken.None);
 Console.WriteLine($"BioSmart terminals stand-in on 127.0.0.1:{terminals.Port}");
 while (Console.ReadLine() is { } line)
 {
-    var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    if (w is [var way and ("card" or "exit"), var s, var c] && terminals.Units.TryGetValue(uint.Parse(s), out var unit))
-        Console.WriteLine(unit.Present(ulong.Parse(c), way == "card"));
-    else if (w is ["scan", var card])
-        terminals.ScannedCard = ulong.Parse(card);
-    else if (w is ["event", var s2, var code] && terminals.Units.TryGetValue(uint.Parse(s2), out var unit2))
-        unit2.Journal(0, ushort.Parse(code), 0);
-    else if (w is ["list"])
+    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (words is [var way and ("card" or "exit"), var serial, var card] && terminals.Units.TryGetValue(uint.Parse(serial), out var unit))
+        Console.WriteLine(unit.Present(ulong.Parse(card), way == "card"));
+    else if (words is ["scan", var scannedCard])
+        terminals.ScannedCard = ulong.Parse(scannedCard);
+    else if (words is ["event", var eventSerial, var code] && terminals.Units.TryGetValue(uint.Parse(eventSerial), out var eventUnit))
+        eventUnit.Journal(0, ushort.Parse(code), 0);
+    else if (words is ["list"])
         foreach (var u in terminals.Units.Values)
             Console.WriteLine(u);
 }
