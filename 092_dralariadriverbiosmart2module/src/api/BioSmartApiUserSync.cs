@@ -206,7 +206,7 @@ internal sealed class BioSmartApiUserSync
                 // skipped.
                 var (code, bytes) = biometricCode switch
                 {
-                    Identifier<Finger> finger => ((int) 0, finger.Id.Resource),
+                    Identifier<Finger> finger => (0, finger.Id.Resource),
                     Identifier<Palm> palm => (palm.Id.Index == 1 ? 100 : 101, palm.Id.Resource),
                     Identifier<Face> face => (200, face.Id.Resource),
                     _ => (-1, null)
