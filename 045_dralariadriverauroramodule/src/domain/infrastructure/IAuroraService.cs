@@ -14,7 +14,6 @@ namespace dralaria.driver.aurora.module.domain.infrastructure
     public interface IAuroraService : System.IDisposable
     {              
         /// <summary>
-        /// STEP 03
         /// After all aurora nodes are initialized and loaded into cache, this method is called to make connection to the accoress control unit.
         /// </summary>
         ValueTask Initialize(CancellationToken token);
@@ -25,7 +24,6 @@ namespace dralaria.driver.aurora.module.domain.infrastructure
         ValueTask RunAsync(CancellationToken token);
       
         /// <summary>
-        /// STEP 02
         /// GetTopologyAsync is async fundamental method that returns top level structure of all communicated devices and its hierarchy. This method is called between loading devices from persistent 
         /// repository and persisting devices into persistent repository.
         /// </summary>
