@@ -175,27 +175,27 @@ namespace dralaria.driver.aurora.module.domain.models
         {
             if (eventData == null) { throw new ArgumentNullException(nameof(eventData)); }
             string input = System.Text.Encoding.UTF8.GetString(eventData);
-            string[] strings = input.Split(',');
+            string[] fields = input.Split(',');
             // Commas cannot appear inside a field, since a value holding one changes the count and
             // throws. The message holds the whole decoded text.
-            if (strings.Length != 10) { throw new FormatException(input); }
+            if (fields.Length != 10) { throw new FormatException(input); }
             //"10,105,dd0_0100_rdr0,lb0_0100,LogicBox0,2024-06-30 11:15:15:473,,,,"
-            DateTime ds = DateTime.ParseExact(strings[5], "yyyy-MM-dd HH:mm:ss:fff", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime utcDate = DateTime.ParseExact(fields[5], "yyyy-MM-dd HH:mm:ss:fff", System.Globalization.CultureInfo.InvariantCulture);
             // The field is read as UTC and shown in the server's local zone; remoteTimeZone is not
             // used. An hour of 11 in UTC is 13 in a UTC+2 local zone.
-            DateTime d = TimeZoneInfo.ConvertTime(ds, TimeZoneInfo.Utc, TimeZoneInfo.Local);
+            DateTime localDate = TimeZoneInfo.ConvertTime(utcDate, TimeZoneInfo.Utc, TimeZoneInfo.Local);
             return new UdpEvent
             {
-                TypeCode = int.Parse(strings[0]),
-                DeviceNumber = strings[1],
-                Device = strings[2],
-                AccessControlUnit = strings[3],
-                Site = strings[4],
-                Date = d,
-                CredentialNumber = strings[6],
-                GivenName = strings[7],
-                Surname = strings[8],
-                Email = strings[9],
+                TypeCode = int.Parse(fields[0]),
+                DeviceNumber = fields[1],
+                Device = fields[2],
+                AccessControlUnit = fields[3],
+                Site = fields[4],
+                Date = localDate,
+                CredentialNumber = fields[6],
+                GivenName = fields[7],
+                Surname = fields[8],
+                Email = fields[9],
             };
         }
     }
