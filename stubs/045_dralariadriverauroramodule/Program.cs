@@ -21,8 +21,8 @@ while (Console.ReadLine() is { } line && line != "quit")
         switch (words)
         {
             case ["card", var reader, var card, ..]:
-                var t = server.Card(reader, card, words.Length > 3 && words[3] == "deny");
-                Console.WriteLine($"[server] {t.Type} {t.Device} {t.Person}");
+                var transaction = server.Card(reader, card, words.Length > 3 && words[3] == "deny");
+                Console.WriteLine($"[server] {transaction.Type} {transaction.Device} {transaction.Person}");
                 break;
             case ["alarm", var door, var status]:
                 server.SetAlarm(door, Enum.Parse<DoorAlarmStatus>(status, true));
