@@ -267,15 +267,15 @@ internal sealed class DevTreeReader
 		#region send packets
 		echo("Инициализация...");
 
-		pushBoot(transport, UnitAddressChain.CreateBroadcastBoxBoot(), new Status(), 0x40);
+		pushBoot(transport, UnitAddressChain.CreateBroadcastBoxBoot(), new Status(), Box.BOX_COOCKIE);
 
 		// Unsubscribe is repeated three times, 500 ms apart, and sent before the packet handler is
 		// attached, so replies to it are not processed.
 		for (int t = 0; t < MAGIC_REPEAT_COUNT; t++)
 		{
-			push(transport, UnitAddressChain.CreateBroadcastModule(1, 2), new ModuleSubscribe(Modes.Unsubscribe), 0x5A);
-			push(transport, UnitAddressChain.CreateBroadcastModule(2, 3), new ModuleSubscribe(Modes.Unsubscribe), 0x5A);
-			push(transport, UnitAddressChain.CreateBroadcastModule(3, 4), new ModuleSubscribe(Modes.Unsubscribe), 0x5A);
+			push(transport, UnitAddressChain.CreateBroadcastModule(1, 2), new ModuleSubscribe(Modes.Unsubscribe), SUBSCRIBE_COOCKIE);
+			push(transport, UnitAddressChain.CreateBroadcastModule(2, 3), new ModuleSubscribe(Modes.Unsubscribe), SUBSCRIBE_COOCKIE);
+			push(transport, UnitAddressChain.CreateBroadcastModule(3, 4), new ModuleSubscribe(Modes.Unsubscribe), SUBSCRIBE_COOCKIE);
 			await Task.Delay(500, token);
 		}
 
@@ -288,7 +288,7 @@ internal sealed class DevTreeReader
 				PacketR.CreateForBoot(
 					UnitAddressChain.CreateBroadcastAllBoot(), 
 					ProtoFabric.Build(new Transport.Parse.Status()), 
-					0x42) });
+					BOX_COOCKIE_EX) });
 
 			await Task.Delay(1000, token);
 		}
@@ -339,7 +339,7 @@ internal sealed class DevTreeReader
 					// byte, e.g. module 2 gives (box, 2, 3), matching the unsubscribe broadcasts.
 					var address = UnitAddressChain.CreateModule(boxModule.Box.Number, boxModule.Module.Number, (Byte)(boxModule.Module.Number + 1));
 
-					push(transport, address, new ModuleSubscribe(Modes.FastConfigAndStop), 0x5A);
+					push(transport, address, new ModuleSubscribe(Modes.FastConfigAndStop), SUBSCRIBE_COOCKIE);
 
 					// Five seconds for the first unit; each unit then extends it to 20 seconds in
 					// onPacketsReceived.

@@ -58,14 +58,14 @@ namespace RunModule
     private bool tryGetTranslationValue(EventR ev, ProtoMessage message, int? code, out TranslationValue resultValue)
     {
       resultValue = null;
-      if (!code.HasValue) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] not bad, but code is missed!", ev.MessageNumber, CoreType, CoreId); return false; }
+      if (!code.HasValue) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] not bad, but code is missed!", ev.MessageNumber, CoreType, CoreId); return false; }
       var f = message.fields.FirstOrDefault(f => f.name == "code");
-      if (f == null) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because code field is absent!", ev.MessageNumber, CoreType, CoreId); return false; }
+      if (f == null) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because code field is absent!", ev.MessageNumber, CoreType, CoreId); return false; }
       var l = f.Languages.FirstOrDefault(l => l.lang == "RU");
-      if (l == null) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' missed!", ev.MessageNumber, CoreType, CoreId, f.number, f.name); return false; }
-      if (l.values == null) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' has no values!", ev.MessageNumber, CoreType, CoreId, f.number, f.name); return false; }
+      if (l == null) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' missed!", ev.MessageNumber, CoreType, CoreId, f.number, f.name); return false; }
+      if (l.values == null) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' has no values!", ev.MessageNumber, CoreType, CoreId, f.number, f.name); return false; }
       var v = l.values.FirstOrDefault(v => v.value == code);
-      if (v == null) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' has no value {code}!", ev.MessageNumber, CoreType, CoreId, f.number, f.name, code.Value); return false; }
+      if (v == null) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because RU translation for code '{fieldnumber}:{fieldname}' has no value {code}!", ev.MessageNumber, CoreType, CoreId, f.number, f.name, code.Value); return false; }
       resultValue = v;
       return true;
     }
@@ -86,7 +86,7 @@ namespace RunModule
         if (eventsMessage != null && ev.MessageNumber == eventsMessage.number)
         {
           var loggerEvent = ProtoFabric.Extract<LoggerEvent>(ev.Data.ToList());
-          if (loggerEvent == null || !loggerEvent.Code.HasValue) { Log.LogDebug(120, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because not an LoggerEvent or code 'null'!", ev.MessageNumber, CoreType, CoreId); return; }
+          if (loggerEvent == null || !loggerEvent.Code.HasValue) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event` {eventnumber} of {corename}[{coreid}] bad, because not an LoggerEvent or code 'null'!", ev.MessageNumber, CoreType, CoreId); return; }
           if (tryGetTranslationValue(ev, eventsMessage, loggerEvent.Code, out var v))
           {
             eventmsg.Action = $"EVENT{v.value:D3}";
@@ -101,7 +101,7 @@ namespace RunModule
         else if (commandMessage != null && ev.MessageNumber == commandMessage.number)
         {
           var command = ProtoFabric.Extract<Command>(ev.Data.ToList());
-          if (command == null || !command.Code.HasValue) { Log.LogDebug(120, "I`m `event-command` {eventnumber} of {corename}[{coreid}] bad, because not an Command or code 'null'!", ev.MessageNumber, CoreType, CoreId); return; }
+          if (command == null || !command.Code.HasValue) { Log.LogDebug((int)CookieRange.RBCR, "I`m `event-command` {eventnumber} of {corename}[{coreid}] bad, because not an Command or code 'null'!", ev.MessageNumber, CoreType, CoreId); return; }
           if (tryGetTranslationValue(ev, commandMessage, command.Code, out var v2))
           {
             eventmsg.Action = "COMMAND_EXECUTED";
@@ -115,7 +115,7 @@ namespace RunModule
           int offset = 0; ulong num; Dictionary<ulong, Object> obj;
           // A parse failure is only logged; the block below still runs and any resulting exception
           // is caught and logged.
-          if (!ProtocolBufferHelper.TryParseEmbeddedMessage(ev.Data.ToList(), ref offset, out num, out obj)) Log.LogDebug(120, "I`m `event-status` {eventnumber} of {corename}[{coreid}] bad, because not a Status!", ev.MessageNumber, CoreType, CoreId);
+          if (!ProtocolBufferHelper.TryParseEmbeddedMessage(ev.Data.ToList(), ref offset, out num, out obj)) Log.LogDebug((int)CookieRange.RBCR, "I`m `event-status` {eventnumber} of {corename}[{coreid}] bad, because not a Status!", ev.MessageNumber, CoreType, CoreId);
           {
             try
             {
@@ -133,13 +133,13 @@ namespace RunModule
               }
               SendMessage(eventmsg);
             }
-            catch (Exception ex) { Log.LogDebug(120, "I`m `{problem}` {eventnumber} of {corename}[{coreid}]! Problem with unified state: {problem}", ex.Message, ev.MessageNumber, CoreType, CoreId, ex.Message); }
+            catch (Exception ex) { Log.LogDebug((int)CookieRange.RBCR, "I`m `{problem}` {eventnumber} of {corename}[{coreid}]! Problem with unified state: {problem}", ex.Message, ev.MessageNumber, CoreType, CoreId, ex.Message); }
           }
         }
         else
         {
           var pm = schemaObject.messages.FirstOrDefault(m => m.number == ev.MessageNumber);
-          Log.LogDebug(120, "I`m `{messagename}` {eventnumber} of {corename}[{coreid}]!", pm == null ? "*do not know*" : pm.name, ev.MessageNumber, CoreType, CoreId);
+          Log.LogDebug((int)CookieRange.RBCR, "I`m `{messagename}` {eventnumber} of {corename}[{coreid}]!", pm == null ? "*do not know*" : pm.name, ev.MessageNumber, CoreType, CoreId);
         }
       }
     }
@@ -169,7 +169,7 @@ namespace RunModule
         var status = packet.GetProtoStruct<Status>();
         // Packets without a unified state are dropped silently.
         if (status == null || status.UnifiedState == null) return;
-        Log.LogDebug(120, $"rbcr. Subscription (cookie {packet.HeaderTo.Cookie:X2}) event of {CoreType}[{CoreId}] : {packet}");
+        Log.LogDebug((int)CookieRange.RBCR, $"rbcr. Subscription (cookie {packet.HeaderTo.Cookie:X2}) event of {CoreType}[{CoreId}] : {packet}");
 
         // Three-digit padding, e.g. UnifiedState 7 gives STATE007, matching the form used by
         // ProcessUnifiedStatus.
