@@ -257,8 +257,7 @@ namespace RunModule
             {
                 var path = _path.ToList();
                 path.Add(nextType);
-                var typePath = new TypePath(path.ToArray());
-                return typePath;
+                return new TypePath(path.ToArray());
             }
 
             public override bool Equals(object obj)
