@@ -165,20 +165,20 @@ public class ProtegeDriver : Driver<IProtegeApi>
             try
             {
                 var ip = root.Settings.Get<string>("ip_server", "http://10.0.0.0:8030/ProtegeGXSOAPService/service.svc");
-                var l = root.Settings.Get<string>("login_protege", "admin");
-                string p = root.Settings.Get<string>("password", "<password>");
+                var login = root.Settings.Get<string>("login_protege", "admin");
+                string password = root.Settings.Get<string>("password", "<password>");
                 // A blank "password" setting falls back to "password_protege". The fallback
                 // applies only when that value is non-empty.
-                if (string.IsNullOrWhiteSpace(p))
+                if (string.IsNullOrWhiteSpace(password))
                 {
-                    var p1 = root.Settings.Get<string>("password_protege", "");
-                    if (!string.IsNullOrEmpty(p1))
+                    var passwordProtege = root.Settings.Get<string>("password_protege", "");
+                    if (!string.IsNullOrEmpty(passwordProtege))
                     {
-                        p = p1;
+                        password = passwordProtege;
                     }
                 }
 
-                await api.Login(ip, l, p, token);
+                await api.Login(ip, login, password, token);
 
                 // CONNECT is announced only when SetConnected returns true, and the full current
                 // state list is resent at that point.
@@ -209,8 +209,8 @@ public class ProtegeDriver : Driver<IProtegeApi>
                                 var node = root.GetNode(ev.Uid);
                                 if (node != null)
                                 {
-                                    var tt = node.CreateEvent(ev.State, Localizer[ev.State.ToLower()]!);
-                                    await root.DataBus.Write(tt, token);
+                                    var stateEvent = node.CreateEvent(ev.State, Localizer[ev.State.ToLower()]!);
+                                    await root.DataBus.Write(stateEvent, token);
                                 }
                             }
                         }
