@@ -189,7 +189,7 @@ public class ProtegeApi : IProtegeApi, IDisposable
                 // client calls below read it as an int. Both must refer to the same setting for
                 // the stored position to match the controller being polled.
                 var protegeEventId = await _repository.GetProtegeEventId(controller.Settings.Get<string>("id_device", "-1"), token);
-                var protegeEvents = await _client.GetEvents(controller.Settings.Get<int>("id_device", -1), (long)protegeEventId, token);
+                var protegeEvents = await _client.GetEvents(controller.Settings.Get<int>("id_device", -1), protegeEventId, token);
                 // When no events come back, the stored position stays unchanged and nothing is
                 // yielded for this controller.
                 if (protegeEvents.EventReportData.Count > 0)

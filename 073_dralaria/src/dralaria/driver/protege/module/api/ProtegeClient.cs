@@ -91,8 +91,7 @@ public class ProtegeClient(ILogger<ProtegeClient> logger) : IProtegeClient, IDis
 		long controlType,
 		long deviceId, CancellationToken token
 	) {
-		var response = new GetDeviceStatusResponse();
-		response = await _client.GetDeviceStatusAsync(new()
+		var response = await _client.GetDeviceStatusAsync(new()
 		{
 			LD = _logon,
 			nControllerID = controllerId,
@@ -106,7 +105,7 @@ public class ProtegeClient(ILogger<ProtegeClient> logger) : IProtegeClient, IDis
 		});
 		if (response.GetDeviceStatusResult)
 		{
-			DeviceStatus ret = new DeviceStatus
+			return new DeviceStatus
 			{
 				Status1 = response.nStatus1,
 				Status2 = response.nStatus2,
@@ -118,7 +117,6 @@ public class ProtegeClient(ILogger<ProtegeClient> logger) : IProtegeClient, IDis
 				DeviceId = deviceId,
 				DeviceType = controlType
 			};
-			return ret;
 		}
 		else
         {

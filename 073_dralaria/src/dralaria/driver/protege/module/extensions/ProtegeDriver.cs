@@ -202,9 +202,8 @@ public static class ProtegeDriver
                 .FirstOrDefault(s => s.IsActive && s.State.StartsWith(statePrefix));
         // A name with an empty localizer entry is treated as unknown and ignored, so every valid
         // state needs a localized text.
-        var stateStr = newStates.FirstOrDefault(s => !string.IsNullOrEmpty(localizer[s.ToLower()]));
+        var state = newStates.FirstOrDefault(s => !string.IsNullOrEmpty(localizer[s.ToLower()]));
 
-        var state = stateStr;
         if (string.IsNullOrEmpty(state)) return false;
 
         if (currentState?.State != state)
