@@ -49,7 +49,7 @@ namespace RunModule
 			this._data = getBindData(firstId, secondId);
 		}
 		internal PktDbInsert(int sphinxId, byte day, List<Interval> intervals = null, bool bidirection = false)
-			: base(10)
+			: base(RULE_MODIFY)
 		{
 			this._data = getRuleModifyData(sphinxId, day, intervals, bidirection);
 		}

@@ -132,11 +132,11 @@ namespace RunModule.DeviceProtocol
         }
 
         /// <summary>
-        /// One insert of kind 13 per mode, pairing this employee with each schedule record.
+        /// One BIND_U_R insert per mode, pairing this employee with each schedule record.
         /// </summary>
         internal List<PktDb> GetRuleBinds(IEnumerable<Mode> mods)
         {
-            return mods.Select(x => (PktDb)new PktDbInsert(13, DataBaseID, x.DataBaseID)).ToList();
+            return mods.Select(x => (PktDb)new PktDbInsert(PktDbInsert.BIND_U_R, DataBaseID, x.DataBaseID)).ToList();
         }
 
         /// <summary>
@@ -157,8 +157,8 @@ namespace RunModule.DeviceProtocol
                     .Select((dralaria.brivirio.module.services.AccessPoint ap) => all.FirstOrDefault((SphinxAp o) => o.CoreId == ap.Id && o.CoreType == ap.Type))
                     .Where((SphinxAp ap) => ap != null);
             }
-            // Kind 15 inserts pair the device point id with this employee's database id.
-            return aps.Select((SphinxAp ap) => (PktDb)new PktDbInsert(15, (int)ap.ApId, DataBaseID)).ToList();
+            // BIND_U_D inserts pair the device point id with this employee's database id.
+            return aps.Select((SphinxAp ap) => (PktDb)new PktDbInsert(PktDbInsert.BIND_U_D, (int)ap.ApId, DataBaseID)).ToList();
         }
 
         internal static async Task<IEnumerable<KeyValuePair<string, Employee>>> GetUsers(DbConnection dbConnection, string command, CancellationToken token)

@@ -272,7 +272,7 @@ namespace RunModule.DeviceProtocol
             // Time zone 0 is the full-access mode and gets a null rule name instead of the
             // |ITVTZn| tag.
             string format = string.Format("|ITVTZ{0}|", _timeZoneID);
-            return new PktDbInsert(7, TimezoneID.ToString(), _timeZoneID == 0 ? null : format, DRA);
+            return new PktDbInsert(PktDbInsert.RULE, TimezoneID.ToString(), _timeZoneID == 0 ? null : format, DRA);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace RunModule.DeviceProtocol
                 SphinxAp s = sphinxAps.FirstOrDefault(x => x.CoreId == ap.Id);
                 if (s != null)
                 {
-                    res.Add(new PktDbInsert(11, s.ApId, DataBaseID));
+                    res.Add(new PktDbInsert(PktDbInsert.BIND_D_R, s.ApId, DataBaseID));
                 }
             }
 
