@@ -120,7 +120,6 @@ namespace RunModule
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		private static string decodePass(byte[] passRaw, string pass, int length)
 		{
-			var h1 = BitConverter.ToString(passRaw);
 			var tmpp = Encoding.ASCII.GetBytes(string.Format("ACS{0}SPHINX", pass));
 			var hashed = MD5.Create().ComputeHash(tmpp, 0, tmpp.Length);
 

@@ -375,15 +375,14 @@ namespace RunModule.DeviceProtocol
                 // failed removal keeps the old mapping.
                 if (removePackets.Count > 0 && checkOnError(await transport.RequestManyAsync(removePackets)))
                 {
-                    var tmp = e.ObjOld ?? e.ObjNew;
                     _mainServer.SendMessage("SYSTEM_MESSAGE",
                                             new Dictionary<string, object>()
                                             {
                                                 ["param0"] = Properties.Resources.UserDelDynamic,
-                                                ["param1"] = tmp.Id
+                                                ["param1"] = user.Id
                                             });
 
-                    _userBinding.TryRemove(tmp.Id, out emp);
+                    _userBinding.TryRemove(user.Id, out emp);
                 }
             }
 
