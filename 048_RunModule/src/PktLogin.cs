@@ -120,8 +120,8 @@ namespace RunModule
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		private static string decodePass(byte[] passRaw, string pass, int length)
 		{
-			var tmpp = Encoding.ASCII.GetBytes(string.Format("ACS{0}SPHINX", pass));
-			var hashed = MD5.Create().ComputeHash(tmpp, 0, tmpp.Length);
+			var saltedPass = Encoding.ASCII.GetBytes(string.Format("ACS{0}SPHINX", pass));
+			var hashed = MD5.Create().ComputeHash(saltedPass, 0, saltedPass.Length);
 
 			var res = new byte[length];
 			int i = 0;

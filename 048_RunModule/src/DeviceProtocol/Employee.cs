@@ -247,14 +247,14 @@ namespace RunModule.DeviceProtocol
             using (var cmd = dbConnection.CreateCommand())
             {
                 cmd.CommandText = FIND_BY_SIDEPARAM;
-                DbParameter param = cmd.CreateParameter();
-                param.ParameterName = "@pname";
-                param.Value = sideParamName;
-                cmd.Parameters.Add(param);
-                DbParameter param1 = cmd.CreateParameter();
-                param1.ParameterName = "@pval";
-                param1.Value = sideParamValue;
-                cmd.Parameters.Add(param1);
+                DbParameter nameParam = cmd.CreateParameter();
+                nameParam.ParameterName = "@pname";
+                nameParam.Value = sideParamName;
+                cmd.Parameters.Add(nameParam);
+                DbParameter valueParam = cmd.CreateParameter();
+                valueParam.ParameterName = "@pval";
+                valueParam.Value = sideParamValue;
+                cmd.Parameters.Add(valueParam);
                 using (DbDataReader reader = await cmd.ExecuteReaderAsync(token))
                 {
                     if (!await reader.ReadAsync(token))
@@ -311,11 +311,11 @@ namespace RunModule.DeviceProtocol
             // Collects every matching id before throwing so the caller can report all duplicates.
             if (count > 1)
             {
-                var cmd1 = dbConnection.CreateCommand();
-                cmd1.CommandText = GET_ALL_USERS + DRAREREX_USER_FILTER;
-                AddUserFilter(cmd1);
+                var duplicatesCmd = dbConnection.CreateCommand();
+                duplicatesCmd.CommandText = GET_ALL_USERS + DRAREREX_USER_FILTER;
+                AddUserFilter(duplicatesCmd);
                 List<int> problemsIDS = new List<int>(count);
-                using (DbDataReader reader = await cmd1.ExecuteReaderAsync(token))
+                using (DbDataReader reader = await duplicatesCmd.ExecuteReaderAsync(token))
                 {
                     while (await reader.ReadAsync(token))
                     {
@@ -325,10 +325,10 @@ namespace RunModule.DeviceProtocol
                 throw new EmpException(DBError.Duplicate, problemsIDS, "Duplicates was found in DB");
             }
             
-            var cmd2 = dbConnection.CreateCommand();
-            cmd2.CommandText = GET_ALL_USERS + DRAREREX_USER_FILTER;
-            AddUserFilter(cmd2);
-            using (DbDataReader reader = await cmd2.ExecuteReaderAsync(token))
+            var userCmd = dbConnection.CreateCommand();
+            userCmd.CommandText = GET_ALL_USERS + DRAREREX_USER_FILTER;
+            AddUserFilter(userCmd);
+            using (DbDataReader reader = await userCmd.ExecuteReaderAsync(token))
             {
                 if (await reader.ReadAsync(token))
                 {
