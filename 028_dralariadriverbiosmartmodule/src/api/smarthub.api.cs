@@ -70,9 +70,9 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
         _linkedDevices.TryAdd(0, new Dev_grpcDeviceInfo());
         // Only lists devices already known to the hub, without a search. A failed lookup comes
         // back as an empty list, so every requested serial is then reported as not linked.
-        var ds = await GetDevices(false, token);
+        var devices = await GetDevices(false, token);
 
-        foreach (var d in ds) {
+        foreach (var d in devices) {
             if (d.Serial != null) {
                 // Devices without a serial are skipped. A duplicate serial keeps the first entry,
                 // and so does a device reporting serial 0, which collides with the placeholder.
@@ -142,17 +142,17 @@ public partial class SmarthubApi : ISmarthubApi, IDisposable {
         if (needSearch) {
             // A search lookup with the longer timeout. Each device found is added, and gets a
             // relay controller, before the plain listing below.
-            var ds = await GetDevices(true, token);
+            var foundDevices = await GetDevices(true, token);
 
-            foreach (var d in ds) {
+            foreach (var d in foundDevices) {
                 await AddDevice(d, token);
                 await AddRelayController(d, token);
             }
         }
 
-        var ds1 = await GetDevices(false, token);
+        var devices = await GetDevices(false, token);
 
-        foreach (var d in ds1) {
+        foreach (var d in devices) {
             // Skips the entry with serial 0, the key used by the placeholder, and any device
             // whose Serial is null.
             if (d.Serial == null || d.Serial == 0) {

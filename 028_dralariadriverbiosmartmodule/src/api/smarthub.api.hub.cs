@@ -354,10 +354,10 @@ public partial class SmarthubApi : ISmarthubApi {
         }
 
         // DateTime.Now is read once, so any delay in the request is not corrected.
-        var t = BiosmartUtils.ConvertFromDatetime(DateTime.Now);
+        var now = BiosmartUtils.ConvertFromDatetime(DateTime.Now);
 
         try {
-            var result = await _client.SetTimeAsync(t, token);
+            var result = await _client.SetTimeAsync(now, token);
             if (result.Status == Dev_grpcResponseStatus.Success) {
                 return (true, string.Empty);
             }

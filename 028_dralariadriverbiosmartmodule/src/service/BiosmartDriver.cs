@@ -319,8 +319,8 @@ public class BiosmartDriver : Driver<ISmarthubApi>
     }
 
     // The hub is sent INITIALIZE with serial 0 before any employee is added.
-    var pi = await api.PerformAction("INITIALIZE", 0, token);
-    if (!pi.Item1)
+    var initializeResult = await api.PerformAction("INITIALIZE", 0, token);
+    if (!initializeResult.Item1)
     {
       await root.DataBus.Write(root.CreateEvent("EVENT_ACTION_FAILED", _localizer["EVENT_ACTION_FAILED".ToLower()], _localizer["action_initialize"]), default);
       yield return new Progression(100, false, DataError.General, "");
