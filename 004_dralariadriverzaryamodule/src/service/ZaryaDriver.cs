@@ -115,9 +115,9 @@ namespace dralaria.driver.zarya.module.service
                         var states = await api.GetStates(root.Token);
                         if (root.SetConnected(Localizer) | root.ValidateConfigUid(states.ConfigGuid, Localizer))
                         {
-                            await root.DataBus.Write(((IxrarenUnit)root).ListCurrentStates, token);
+                            await root.DataBus.Write(root.ListCurrentStates, token);
 
-                            IEvent e = ((IUnit)root).CreateEvent("CONNECTED", Localizer["CONNECTED".ToLower()]);
+                            IEvent e = root.CreateEvent("CONNECTED", Localizer["CONNECTED".ToLower()]);
                             await root.DataBus.Write(e, token);
                         }
 
@@ -155,9 +155,8 @@ namespace dralaria.driver.zarya.module.service
         {
             await foreach (var (action, unit, root, dt) in api.GetAction(token))
             {
-                var uid = ((IUnit)unit).Uid;
+                var uid = unit.Uid;
 
-                var actionId = action;
                 var codeResult = HttpStatusCode.Continue;
 
                 if (root.Settings.Get("await_cmnd", false))
@@ -213,7 +212,7 @@ namespace dralaria.driver.zarya.module.service
 
                 if (codeResult != HttpStatusCode.OK && codeResult != HttpStatusCode.Accepted)
                 {
-                    Logger.LogError(112, "Zarya action is failed: {uid} {actionId} {codeResult}", uid, actionId, codeResult);
+                    Logger.LogError(112, "Zarya action is failed: {uid} {actionId} {codeResult}", uid, action, codeResult);
                 }
             }
         }
