@@ -28,12 +28,12 @@ public static class ApiExtension
     /// <summary>
     /// Same mapping for a whole lamp group, addressed by the group's Id instead of a single lamp's.
     /// </summary>
-    internal static ValueTask<HttpStatusCode> DoLampAction(this IZaryaApi api, LampGroup lamp, string actionId
+    internal static ValueTask<HttpStatusCode> DoLampAction(this IZaryaApi api, LampGroup group, string actionId
         , IBlockingTransport<string> blockingTransport, CancellationToken token) => actionId switch
         {
-            "OFF" => api.LanternGroupOff(lamp.Id, blockingTransport, token),
-            "REGULAR_MODE" => api.LanternGroupDuty(lamp.Id, blockingTransport, token),
-            "ALARM_MODE" => api.LanternGroupAlarm(lamp.Id, blockingTransport, token),
+            "OFF" => api.LanternGroupOff(group.Id, blockingTransport, token),
+            "REGULAR_MODE" => api.LanternGroupDuty(group.Id, blockingTransport, token),
+            "ALARM_MODE" => api.LanternGroupAlarm(group.Id, blockingTransport, token),
             _ => ValueTask.FromResult(HttpStatusCode.Ambiguous)
         };
 }

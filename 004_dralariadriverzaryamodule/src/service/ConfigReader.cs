@@ -23,31 +23,31 @@ namespace dralaria.driver.zarya.module.service
         {
             foreach(Line line in config.Lines.Line)
             {
-                IUnit u = await constructor.Construct(root.Uid, "ZARYA_LINE", line.Name, new Dictionary<string, object>(){
+                IUnit lineUnit = await constructor.Construct(root.Uid, "ZARYA_LINE", line.Name, new Dictionary<string, object>(){
                     {"address", line.Addr},
                     {"zarya_id", line.ID},
                     {"zarya_line_type", localizer["rs_line"].Value},
                 }, root);
                 // The line is yielded before its controllers are built, so the tree is always
                 // handed out parents-first.
-                yield return (root.Uid, u);
+                yield return (root.Uid, lineUnit);
 
-                await foreach((string, IUnit) unit in createController(line, u, constructor))
+                await foreach((string, IUnit) unit in createController(line, lineUnit, constructor))
                     yield return unit;
             }
 
             // Network groups are built only after all serial lines. They use the same unit type
             // and are told apart only by the localized line type.
-            foreach(NetGroup line in config.NetGroups.NetGroup)
+            foreach(NetGroup netGroup in config.NetGroups.NetGroup)
             {
-                IUnit u = await constructor.Construct(root.Uid, "ZARYA_LINE", line.Name, new Dictionary<string, object>(){
-                    {"address", line.Addr},
-                    {"zarya_id", line.ID},
+                IUnit lineUnit = await constructor.Construct(root.Uid, "ZARYA_LINE", netGroup.Name, new Dictionary<string, object>(){
+                    {"address", netGroup.Addr},
+                    {"zarya_id", netGroup.ID},
                     {"zarya_line_type", localizer["net_line"].Value},
                 }, root);
-                yield return (root.Uid, u);
+                yield return (root.Uid, lineUnit);
 
-                await foreach((string, IUnit) unit in createController(line, u, constructor))
+                await foreach((string, IUnit) unit in createController(netGroup, lineUnit, constructor))
                     yield return unit;
             }
         }
@@ -61,34 +61,34 @@ namespace dralaria.driver.zarya.module.service
         {
             foreach(Controller cntr in line.Controllers.Controller)
             {
-                IUnit u = await constructor.Construct(parent.Uid, "ZARYA_KLS", cntr.Name, new Dictionary<string, object>(){
+                IUnit controllerUnit = await constructor.Construct(parent.Uid, "ZARYA_KLS", cntr.Name, new Dictionary<string, object>(){
                     {"address", cntr.Addr},
                     {"zarya_id", cntr.ID},
                 }, parent);
 
-                yield return (parent.Uid, u);
+                yield return (parent.Uid, controllerUnit);
 
                 // The children come back as bare units, and they are paired here with the
                 // controller's Uid.
-                await foreach(IUnit unit in ConfigReader.constructChildren(cntr, u, constructor))
-                    yield return (u.Uid, unit);
+                await foreach(IUnit unit in ConfigReader.constructChildren(cntr, controllerUnit, constructor))
+                    yield return (controllerUnit.Uid, unit);
             }
         }
 
 
-        private static async IAsyncEnumerable<(string, IUnit)> createController(NetGroup line, IUnit parent, IUnitConstructor constructor)
+        private static async IAsyncEnumerable<(string, IUnit)> createController(NetGroup netGroup, IUnit parent, IUnitConstructor constructor)
         {
-            foreach(Controller cntr in line.Controllers.Controller)
+            foreach(Controller cntr in netGroup.Controllers.Controller)
             {
-                IUnit u = await constructor.Construct(parent.Uid, "ZARYA_KLS", cntr.Name, new Dictionary<string, object>(){
+                IUnit controllerUnit = await constructor.Construct(parent.Uid, "ZARYA_KLS", cntr.Name, new Dictionary<string, object>(){
                     {"address", cntr.Addr},
                     {"zarya_id", cntr.ID},
                 }, parent);
 
-                yield return (parent.Uid, u);
+                yield return (parent.Uid, controllerUnit);
 
-                await foreach(IUnit unit in ConfigReader.constructChildren(cntr, u, constructor))
-                    yield return (u.Uid, unit);
+                await foreach(IUnit unit in ConfigReader.constructChildren(cntr, controllerUnit, constructor))
+                    yield return (controllerUnit.Uid, unit);
             }
         }
 
@@ -99,35 +99,35 @@ namespace dralaria.driver.zarya.module.service
         /// </summary>
         private static async IAsyncEnumerable<IUnit> constructChildren(Controller cntr, IUnit parent, IUnitConstructor constructor)
         {
-            foreach(Input v in cntr.Inputs.Input)
+            foreach(Input input in cntr.Inputs.Input)
             {
-                 yield return await constructor.Construct(parent.Uid, "ZARYA_SENSOR", v.Name, new Dictionary<string, object>(){
-                    {"address", v.Addr},
-                    {"zarya_id", v.ID}
+                 yield return await constructor.Construct(parent.Uid, "ZARYA_SENSOR", input.Name, new Dictionary<string, object>(){
+                    {"address", input.Addr},
+                    {"zarya_id", input.ID}
                 }, parent);
             }
 
-            foreach(Output v in cntr.Outputs.Output)
+            foreach(Output output in cntr.Outputs.Output)
             {
-                yield return await constructor.Construct(parent.Uid, "ZARYA_RELAY", v.Name, new Dictionary<string, object>(){
-                    {"address", v.Addr},
-                    {"zarya_id", v.ID}
+                yield return await constructor.Construct(parent.Uid, "ZARYA_RELAY", output.Name, new Dictionary<string, object>(){
+                    {"address", output.Addr},
+                    {"zarya_id", output.ID}
                 }, parent);
             }
 
-            foreach(Lantern v in cntr.Lanterns.Lantern)
+            foreach(Lantern lantern in cntr.Lanterns.Lantern)
             {
-                yield return await constructor.Construct(parent.Uid, "ZARYA_LAMP", v.Name, new Dictionary<string, object>(){
-                    {"address", v.Addr},
-                    {"zarya_id", v.ID}
+                yield return await constructor.Construct(parent.Uid, "ZARYA_LAMP", lantern.Name, new Dictionary<string, object>(){
+                    {"address", lantern.Addr},
+                    {"zarya_id", lantern.ID}
                 }, parent);
             }
 
-            foreach(LanternGroup v in cntr.LanternGroups.LanternGroup)
+            foreach(LanternGroup lanternGroup in cntr.LanternGroups.LanternGroup)
             {
-                yield return await constructor.Construct(parent.Uid, "ZARYA_GROUP", v.Name, new Dictionary<string, object>(){
-                    {"address", v.Addr},
-                    {"zarya_id", v.ID}
+                yield return await constructor.Construct(parent.Uid, "ZARYA_GROUP", lanternGroup.Name, new Dictionary<string, object>(){
+                    {"address", lanternGroup.Addr},
+                    {"zarya_id", lanternGroup.ID}
                 }, parent);
             }
         }

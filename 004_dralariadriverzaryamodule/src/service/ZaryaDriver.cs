@@ -54,14 +54,14 @@ namespace dralaria.driver.zarya.module.service
             IUnit unit,
             [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
-            var c = await (root.DeviceLogic?.GetConfiguration(token) ?? throw new Exception());
-            root.Settings.Set("config_guid", c.ConfigGUID);
-            root.Settings.Set("version", c.Version);
+            var config = await (root.DeviceLogic?.GetConfiguration(token) ?? throw new Exception());
+            root.Settings.Set("config_guid", config.ConfigGUID);
+            root.Settings.Set("version", config.Version);
 
             yield return ("", root);
-            await foreach (var q in ConfigReader.ConstructUnits(c, Localizer, root, this))
+            await foreach (var parentAndUnit in ConfigReader.ConstructUnits(config, Localizer, root, this))
             {
-                yield return q;
+                yield return parentAndUnit;
             }
         }
 
@@ -125,15 +125,15 @@ namespace dralaria.driver.zarya.module.service
 
                         var actions = actionProcess(root.GetBaseAddress(), api, root.Token);
 
-                        await foreach (var ps in api.GetEvents(cmnd, root.Token))
+                        await foreach (var systemChanged in api.GetEvents(cmnd, root.Token))
                         {
-                            if (ps == default)
+                            if (systemChanged == default)
                             {
                                 Logger.LogWarning(112, "Corrupted event is catched");
                             }
                             else
                             {
-                                await RootExtension.SetupStates(root, Localizer, ps);
+                                await RootExtension.SetupStates(root, Localizer, systemChanged);
                             }
                         }
 
@@ -153,23 +153,23 @@ namespace dralaria.driver.zarya.module.service
         }
         private async ValueTask actionProcess(IPEndPoint address, IZaryaApi api, CancellationToken token)
         {
-            await foreach (var (action, unit, root, dt) in api.GetAction(token))
+            await foreach (var (action, unit, kls, dt) in api.GetAction(token))
             {
                 var uid = unit.Uid;
 
                 var codeResult = HttpStatusCode.Continue;
 
-                if (root.Settings.Get("await_cmnd", false))
+                if (kls.Settings.Get("await_cmnd", false))
                 {
-                    if (!root.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED" && x.IsActive))
+                    if (!kls.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED" && x.IsActive))
                     {
-                        if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(root.Settings.Get("await_time", 60)))
+                        if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(kls.Settings.Get("await_time", 60)))
                         {
                             Logger.LogError(112, "KLS isn't online, action is dropped, {action} {dt}", action, dt);
                             continue;
                         }
                         await Task.Delay(250, token);
-                        await api.AddAction(new(action, unit, root, dt));
+                        await api.AddAction(new(action, unit, kls, dt));
                         continue;
                     }
                 }
@@ -225,13 +225,13 @@ namespace dralaria.driver.zarya.module.service
 
             var kls = root.GetNode(x => x.GetChildren().Any(c => c.Settings["zarya_id"] == unit.Settings["zarya_id"]));
 
-            var t = new ZaryaAction(action.Id, unit, kls, DateTimeOffset.Now);
+            var zaryaAction = new ZaryaAction(action.Id, unit, kls, DateTimeOffset.Now);
 
             var uid = unit.Uid;
 
             Logger.LogTrace(112, "~~~Process action~~~ Action {actionId} is processing: {uid}", action.Id, uid);
 
-            await root.DeviceLogic.AddAction(t);
+            await root.DeviceLogic.AddAction(zaryaAction);
 
             Logger.LogTrace(112, "~~~Process action~~~ Action {actionId} is added: {uid}", action.Id, uid);
             return unit.CreateSysInfoEvent(Localizer, Localizer["cmnd_added"]);

@@ -64,9 +64,9 @@ internal static class RootExtension
                 x is KLS kls && kls.GetAddress() == controller.Addr && kls.GetId() == controller.Id) as KLS;
             if (kls is not null)
             {
-                var states1 = kls.SetupStates(controller.NetStatus);
+                var klsStates = kls.SetupStates(controller.NetStatus);
                 // KLS maps one code to one name, so only the first result is used.
-                if (kls.SetState(localizer, states1.First()))
+                if (kls.SetState(localizer, klsStates.First()))
                 {
                     await root.DataBus.Write(kls.ListCurrentStates, CancellationToken.None);
                 }
@@ -160,13 +160,13 @@ internal static class RootExtension
             if (unit is UnitBase ub)
             {
                 var isChanged = false;
-                foreach (var variable in ub.SetupStates(change.Item2.ToArray()))
+                foreach (var unitState in ub.SetupStates(change.Item2.ToArray()))
                 {
-                    isChanged = ub.SetState(localizer, variable) || isChanged;
+                    isChanged = ub.SetState(localizer, unitState) || isChanged;
                     // An event is written for every reported state, changed or not; the full
                     // states list is written only on a change.
                     await root.DataBus.Write(
-                        ub.CreateEvent(variable, localizer[variable.ToLower()]),
+                        ub.CreateEvent(unitState, localizer[unitState.ToLower()]),
                         CancellationToken.None);
                 }
                 if (isChanged)
@@ -216,9 +216,9 @@ internal static class RootExtension
         await dataBus.Write(childUnit.ListCurrentStates, CancellationToken.None);
                 
             
-        foreach (var chu in childUnit.GetChildren())
+        foreach (var child in childUnit.GetChildren())
         {
-            await SetUnitDefaultState(chu, dataBus, localizer, token);
+            await SetUnitDefaultState(child, dataBus, localizer, token);
         }
     }
 }
