@@ -7,6 +7,7 @@ using System.Threading.Channels;
 using System.Xml.Serialization;
 
 using dralaria.driver.zarya.module.api.model;
+using dralaria.driver.zarya.module.tree;
 using dralaria.lib.driver.transport;
 
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
@@ -118,37 +119,37 @@ public sealed class ZaryaApi : IZaryaApi
     {
 		// The trailing arguments select the target kind and the state. Lamps, groups, relays and
 		// sensors differ only in these numbers.
-		var cmnd = new CommandEx("action", id, 3, 5, 10);
+		var cmnd = new CommandEx("action", id, 3, 5, Lamp.LAMP_OFF);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
     public async ValueTask<HttpStatusCode> LanternDuty(int id, IBlockingTransport<string> cmndStream, CancellationToken token)
     {
-		var cmnd = new CommandEx("action", id, 3, 5, 11);
+		var cmnd = new CommandEx("action", id, 3, 5, Lamp.LAMP_REGULAR);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
     public async ValueTask<HttpStatusCode> LanternAlarm(int id, IBlockingTransport<string> cmndStream, CancellationToken token)
     {
-		var cmnd = new CommandEx("action", id, 3, 5, 12);
+		var cmnd = new CommandEx("action", id, 3, 5, Lamp.LAMP_ALARMED);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
     public async ValueTask<HttpStatusCode> LanternGroupOff(int id, IBlockingTransport<string> cmndStream, CancellationToken token)
     {
-		var cmnd = new CommandEx("action", id, 4, 5, 10);
+		var cmnd = new CommandEx("action", id, 4, 5, Lamp.LAMP_OFF);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
     public async ValueTask<HttpStatusCode> LanternGroupDuty(int id, IBlockingTransport<string> cmndStream, CancellationToken token)
     {
-		var cmnd = new CommandEx("action", id, 4, 5, 11);
+		var cmnd = new CommandEx("action", id, 4, 5, Lamp.LAMP_REGULAR);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
     public async ValueTask<HttpStatusCode> LanternGroupAlarm(int id, IBlockingTransport<string> cmndStream, CancellationToken token)
     {
-		var cmnd = new CommandEx("action", id, 4, 5, 12);
+		var cmnd = new CommandEx("action", id, 4, 5, Lamp.LAMP_ALARMED);
 		return getStatusCode(await cmndStream.Push(getContent(cmnd), token));
     }
 
