@@ -55,8 +55,8 @@ namespace dralaria.driver.zarya.module.service
             [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
         {
             var config = await (root.DeviceLogic?.GetConfiguration(token) ?? throw new Exception());
-            root.Settings.Set("config_guid", config.ConfigGUID);
-            root.Settings.Set("version", config.Version);
+            root.Settings.Set(Root.CONFIG_GUID_PRM, config.ConfigGUID);
+            root.Settings.Set(Root.VERSION_PRM, config.Version);
 
             yield return ("", root);
             await foreach (var parentAndUnit in ConfigReader.ConstructUnits(config, Localizer, root, this))
@@ -159,11 +159,11 @@ namespace dralaria.driver.zarya.module.service
 
                 var codeResult = HttpStatusCode.Continue;
 
-                if (kls.Settings.Get("await_cmnd", false))
+                if (kls.Settings.Get(KLS.AWAIT_CMND, false))
                 {
                     if (!kls.ListCurrentStates.StatesCollection.Any(x => x.State == "CONNECTED" && x.IsActive))
                     {
-                        if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(kls.Settings.Get("await_time", 60)))
+                        if (DateTimeOffset.Now - dt > TimeSpan.FromSeconds(kls.Settings.Get(KLS.AWAIT_TIME, 60)))
                         {
                             Logger.LogError(112, "KLS isn't online, action is dropped, {action} {dt}", action, dt);
                             continue;

@@ -25,11 +25,11 @@ internal static class RootExtension
 
     internal static string GetCode<T>(this RootNode<T> root) where T : IDisposable => root.Settings.Get<string>("code");
 
-    internal static string GetUrl<T>(this RootNode<T> root) where T : IDisposable => $"http://{root.Settings["address"]}:{root.Settings["port"]}";
+    internal static string GetUrl<T>(this RootNode<T> root) where T : IDisposable => $"http://{root.Settings[Root.ADDRESS_PRM]}:{root.Settings["port"]}";
 
-    internal static IPEndPoint GetBaseAddress<T>(this RootNode<T> root) where T : IDisposable => new (root.Settings.Get<IPAddress>("address"), root.Settings.Get<int>("port"));
+    internal static IPEndPoint GetBaseAddress<T>(this RootNode<T> root) where T : IDisposable => new (root.Settings.Get<IPAddress>(Root.ADDRESS_PRM), root.Settings.Get<int>("port"));
 
-    internal static IPEndPoint GetEventEndPoint<T>(this RootNode<T> root) where T : IDisposable => new (root.Settings.Get<IPAddress>("address"), root.Settings.Get<int>("event_port"));
+    internal static IPEndPoint GetEventEndPoint<T>(this RootNode<T> root) where T : IDisposable => new (root.Settings.Get<IPAddress>(Root.ADDRESS_PRM), root.Settings.Get<int>(Root.EVENT_PORT_PRM));
 
     internal static async ValueTask SetupStates<T>(this RootNode<T> root, IStringLocalizer localizer, ZaryaStates states) where T: IDisposable
     {
