@@ -1,3 +1,4 @@
+using dralaria.driver.bastion3.module.consts;
 using TelnoLio.Taurus.Roles.BWebApi.Grpc.Drivers.Services;
 using Grpc.Core;
 using Microsoft.Extensions.Logging;
@@ -82,14 +83,14 @@ public class BastionConfigClient(IBastionConnectionManager connectionManager, IL
                 config.Hosts.Add(hostConfig);
             }
 
-            _logger.LogInformation(168, "Configuration loaded successfully. Hosts: {HostCount}, Instances: {InstanceCount}, Total Devices: {DeviceCount}", 
+            _logger.LogInformation(Bastion3Consts.LOG_ID, "Configuration loaded successfully. Hosts: {HostCount}, Instances: {InstanceCount}, Total Devices: {DeviceCount}", 
            hosts.Count, allInstances.Count, allDevices.Count);
 
             return config;
         }
         catch (Exception ex)
         {
-            _logger.LogError(168, ex, "Failed to load configuration.");
+            _logger.LogError(Bastion3Consts.LOG_ID, ex, "Failed to load configuration.");
             throw;
         }
     }

@@ -1,3 +1,4 @@
+using dralaria.driver.bastion3.module.consts;
 using Grpc.Core;
 using Grpc.Net.Client;
 using TelnoLio.Taurus.Roles.BWebApi.Grpc.Services;
@@ -97,14 +98,14 @@ public class BastionConnectionManager(ILogger<BastionConnectionManager> logger)
                 _accessToken = resp.AccessToken;
                 _tokenExpiresAt = resp.AccessTokenExpireTime.ToDateTime();
 
-                _logger.LogInformation(168, "Logged in successfully. Token expires at {TokenExpiresAt}", _tokenExpiresAt.ToLocalTime());
+                _logger.LogInformation(Bastion3Consts.LOG_ID, "Logged in successfully. Token expires at {TokenExpiresAt}", _tokenExpiresAt.ToLocalTime());
             }
             else
             {
                 var resp = await _authClient!.RefreshTokenAsync(new Empty(), cancellationToken: token);
                 _accessToken = resp.AccessToken;
                 _tokenExpiresAt = resp.AccessTokenExpireTime.ToDateTime();
-                _logger.LogDebug(168, "Token refreshed successfully. New expiration: {TokenExpiresAt}", _tokenExpiresAt.ToLocalTime());
+                _logger.LogDebug(Bastion3Consts.LOG_ID, "Token refreshed successfully. New expiration: {TokenExpiresAt}", _tokenExpiresAt.ToLocalTime());
             }
         }
         finally
@@ -137,7 +138,7 @@ public class BastionConnectionManager(ILogger<BastionConnectionManager> logger)
         {
             _accessToken = null;
             _tokenExpiresAt = DateTime.MinValue;
-            _logger.LogWarning(168, "Local token forcefully invalidated (server rejected authorization).");
+            _logger.LogWarning(Bastion3Consts.LOG_ID, "Local token forcefully invalidated (server rejected authorization).");
         }
         finally
         {
