@@ -428,7 +428,7 @@ namespace dralaria.driver.bastion3.module.api
 
             var settings = _factory.CreateSettings(dictSettings);
 
-            if (dictSettings.TryGetValue("CardNumber", out object? b) && b is long cardNum)
+            if (dictSettings.TryGetValue("CardNumber", out object? objCard) && objCard is long cardNum)
             {
                 settings.SetIdentifier(
                     new Identifier<SmartCard>(new SmartCard { Card = cardNum.ToString() }),
@@ -483,8 +483,8 @@ namespace dralaria.driver.bastion3.module.api
                 _logger.LogWarning("Unhandled event {EventId} (Code: {MessageCode}) for SDN {Sdn}. Node not found in tree.",
                     evt.GlobalId, evt.MessageCode, evt.Sdn);
 
-                var oe = Utils.CreateEvent(_root, _localizer, "UNHANDLED_EVENT", settings, evt.Timestamp);
-                await _root.DataBus.Write(oe, token);
+                var unhandledEvent = Utils.CreateEvent(_root, _localizer, "UNHANDLED_EVENT", settings, evt.Timestamp);
+                await _root.DataBus.Write(unhandledEvent, token);
             }
         }
 

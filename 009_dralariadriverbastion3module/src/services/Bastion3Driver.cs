@@ -310,8 +310,8 @@ public class Bastion3Driver : Driver<IBastion3Api>
                 unit.Uid, sdn);
             
             // Action ids are lowercased to build the key, so "Arm" and "ARM" both look up act_arm.
-            var actionId = Localizer[$"act_{action.Id.ToLower()}"];
-            var successMsg = string.Format(Localizer["fmt_cmd_success"], actionId);
+            var actionName = Localizer[$"act_{action.Id.ToLower()}"];
+            var successMsg = string.Format(Localizer["fmt_cmd_success"], actionName);
             return unit.CreateSysInfoEvent(Localizer, successMsg, DateTime.UtcNow);
         }
         catch (RpcException ex)
