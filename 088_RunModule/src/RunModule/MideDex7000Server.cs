@@ -42,13 +42,13 @@ namespace RunModule
         /// </summary>
         internal void Start()
         {
-            foreach (var панель in FindAllChildren<MideDex7000Panel>(false))
+            foreach (var panel in FindAllChildren<MideDex7000Panel>(false))
             {
-                панель.Start();
+                panel.Start();
             }
-            foreach (var устройства in FindAllChildren<MideDex7000DeviceChild>(true))
+            foreach (var device in FindAllChildren<MideDex7000DeviceChild>(true))
             {
-                устройства.Start();
+                device.Start();
             }
         }
 
@@ -85,32 +85,32 @@ namespace RunModule
             var deviceChilds = FindAllChildren<MideDex7000Panel>(false);
 
             var result = new List<Msg>();
-            foreach (var сппанель in systemConfig.systempanel)
+            foreach (var systemPanel in systemConfig.systempanel)
             {
                 // Panel numbers in the file are 1-based, and the panel address is zero-based. For
                 // example, panel 3 gets address 2.
-                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PANEL", DrarerexParams.SourceId + "." + сппанель.panelnumber, DrarerexParams.SourceId, new Dictionary<string, object>
+                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PANEL", DrarerexParams.SourceId + "." + systemPanel.panelnumber, DrarerexParams.SourceId, new Dictionary<string, object>
                 {
-                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber, сппанель.panellabel) },
-                    { "address", Convert.ToInt32(сппанель.panelnumber)-1},
+                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, systemPanel.panellabel) },
+                    { "address", Convert.ToInt32(systemPanel.panelnumber)-1},
                     { "ip", "127.0.0.1"},
                     { "port", "502"},
                     { "time_reconnect", "40"},
                     { "ping", "20"}
                 }));
                 // PSU addresses start at 144 with one per panel, so panel 3 gets 146.
-                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PSU", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PSU", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                 {
-                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber, "PSU") },
-                    { "address", 144+Convert.ToInt32(сппанель.panelnumber)-1}
+                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "PSU") },
+                    { "address", 144+Convert.ToInt32(systemPanel.panelnumber)-1}
                 }));
-                if (Convert.ToBoolean(сппанель.panelprinter))
+                if (Convert.ToBoolean(systemPanel.panelprinter))
                 {
                     // Printer addresses start at 128 with one per panel, so panel 3 gets 130.
-                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PRINTER", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PRINTER", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                     {
-                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber, "PRINTER") },
-                        { "address", 128+Convert.ToInt32(сппанель.panelnumber)-1}
+                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "PRINTER") },
+                        { "address", 128+Convert.ToInt32(systemPanel.panelnumber)-1}
                     }));
                 }
                 // The CAN object is created for every panel only when the system-wide cluster flag
@@ -118,142 +118,142 @@ namespace RunModule
                 if (Convert.ToBoolean(systemConfig.systemcluster))
                 {
 
-                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_CAN", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_CAN", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                     {
-                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber, "CAN") },
-                        { "address", 80+(Convert.ToInt32(сппанель.panelnumber)-1)*3}
+                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "CAN") },
+                        { "address", 80+(Convert.ToInt32(systemPanel.panelnumber)-1)*3}
                     }));
                 }
-                if (сппанель.detectionzones != null)
+                if (systemPanel.detectionzones != null)
                 {
-                    foreach (var DзonaПД in сппанель.detectionzones.detectionzone)
+                    foreach (var detectionZone in systemPanel.detectionzones.detectionzone)
                     {
                         // Detection zone addresses start at 2432 and are numbered across the whole
                         // system, not per panel. For example, zone 5 gets 2436.
-                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_DZONES", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_DZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
-                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ сппанель.panelnumber+ "." + DзonaПД.zonenumber, DзonaПД.zonelabel) },
-                            { "address", 2432 + Convert.ToInt32(DзonaПД.zonenumber)-1}
+                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ systemPanel.panelnumber+ "." + detectionZone.zonenumber, detectionZone.zonelabel) },
+                            { "address", 2432 + Convert.ToInt32(detectionZone.zonenumber)-1}
                         }));
                     }
                 }
                 
-                if (сппанель.alarmzones != null)
+                if (systemPanel.alarmzones != null)
                 {
-                    foreach (var AзонаПД in сппанель.alarmzones.alarmzone)
+                    foreach (var alarmZone in systemPanel.alarmzones.alarmzone)
                     {
                         // Alarm zone addresses start at 3456 and are numbered across the whole
                         // system. For example, zone 1 gets 3456.
-                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_AZONES", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_AZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
-                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  сппанель.panelnumber+ "." +AзонаПД.zonenumber, AзонаПД.zonelabel) },
-                            { "address", 3456 +Convert.ToInt32(AзонаПД.zonenumber)-1}
+                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  systemPanel.panelnumber+ "." +alarmZone.zonenumber, alarmZone.zonelabel) },
+                            { "address", 3456 +Convert.ToInt32(alarmZone.zonenumber)-1}
                         }));
                     }
                 }
                 
-                if (сппанель.protectionzones != null)
+                if (systemPanel.protectionzones != null)
                 {
-                    foreach (var PзонаПД in сппанель.protectionzones.protectionzone)
+                    foreach (var protectionZone in systemPanel.protectionzones.protectionzone)
                     {
                         // Protection zone addresses start at 4480 and are numbered across the
                         // whole system.
-                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PZONES", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
-                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber+"."+PзонаПД.zonenumber, PзонаПД.zonelabel) },
-                            { "address", 4480 + Convert.ToInt32(PзонаПД.zonenumber)-1}  
+                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+"."+protectionZone.zonenumber, protectionZone.zonelabel) },
+                            { "address", 4480 + Convert.ToInt32(protectionZone.zonenumber)-1}  
                         }));
                     }
                 }
                 
-                if (сппанель.panelbuis != null)
+                if (systemPanel.panelbuis != null)
                 {
-                    foreach (var ППБУИ in сппанель.panelbuis.panelbui)
+                    foreach (var panelBui in systemPanel.panelbuis.panelbui)
                     {
                         // Each panel has a block of 16 starting at 320. The module number is added
                         // without subtracting 1, so panel 2, module 1 gives 337.
-                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BUI_MODULES", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BUI_MODULES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
-                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber+ "." + ППБУИ.buinumber, ППБУИ.builabel) },
-                            { "address", 320 + (Convert.ToInt32(сппанель.panelnumber)-1)*16 + Convert.ToInt32(ППБУИ.buinumber)}
+                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+ "." + panelBui.buinumber, panelBui.builabel) },
+                            { "address", 320 + (Convert.ToInt32(systemPanel.panelnumber)-1)*16 + Convert.ToInt32(panelBui.buinumber)}
                         }));
-                        if (ППБУИ.builedboards != null)
+                        if (panelBui.builedboards != null)
                         {
-                            foreach (var лЭДплаты in ППБУИ.builedboards.ledboards.ledboard)
+                            foreach (var ledboard in panelBui.builedboards.ledboards.ledboard)
                             {
                                 // Each panel has a block of 32 starting at 576. The computed
                                 // address is also used as the name suffix, so panel 1, board 1
                                 // gives 576.
-                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LEDBOARD", DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LEDBOARD", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                                 {
-                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+сппанель.panelnumber+ "." + (576 + (Convert.ToInt32(сппанель.panelnumber)-1)*32 + Convert.ToInt32(лЭДплаты.ledboardnumber)-1), "LEDBOARD") },
-                                    { "address", 576 + (Convert.ToInt32(сппанель.panelnumber)-1)*32 + Convert.ToInt32(лЭДплаты.ledboardnumber)-1}
+                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+systemPanel.panelnumber+ "." + (576 + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1), "LEDBOARD") },
+                                    { "address", 576 + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1}
                                 }));
                             }
                         }
                     }
                 }
-                if (сппанель.panelmodules != null)
+                if (systemPanel.panelmodules != null)
                 {
-                    foreach (var Пмодуль in сппанель.panelmodules.panelmodule)
+                    foreach (var panelModule in systemPanel.panelmodules.panelmodule)
                     {
                         // Each panel has a block of 10 starting at 160. Panel 2, module 3 gives
                         // 172. Modules use their own id, so loops and devices can be attached
                         // below them.
-                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_MODULES", DrarerexParams.SourceId + "." + сппанель.panelnumber + "." + Пмодуль.modulenumber, DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                        result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_MODULES", DrarerexParams.SourceId + "." + systemPanel.panelnumber + "." + panelModule.modulenumber, DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
-                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + сппанель.panelnumber+ "." + Пмодуль.modulenumber, Пмодуль.modulelabel) },
-                            { "address", 160 + (Convert.ToInt32(сппанель.panelnumber)-1)*10 + Convert.ToInt32(Пмодуль.modulenumber)-1}
+                            { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+ "." + panelModule.modulenumber, panelModule.modulelabel) },
+                            { "address", 160 + (Convert.ToInt32(systemPanel.panelnumber)-1)*10 + Convert.ToInt32(panelModule.modulenumber)-1}
                         }));
-                        if (Пмодуль.Item != null)
+                        if (panelModule.Item != null)
                         {
-                            foreach (var БИОустройства in Пмодуль.Item.Items)
+                            foreach (var bioDevice in panelModule.Item.Items)
                             {
                                 // The device number and label are read through private fields by
                                 // name, because the item types vary. Renaming these fields in the
                                 // generated config classes breaks this at run time.
-                                var измОтвета = (string)БИОустройства.GetType().GetField("devicenumberField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(БИОустройства);
-                                var названИ=(string)БИОустройства.GetType().GetField("devicelabelField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(БИОустройства);
+                                var deviceNumber = (string)bioDevice.GetType().GetField("devicenumberField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bioDevice);
+                                var deviceLabel=(string)bioDevice.GetType().GetField("devicelabelField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(bioDevice);
 
                                 // Uses 80 per panel and 8 per module, starting at 1088. Panel 1,
                                 // module 2, device 3 gives 1098.
-                                var адреса = (1088 + (Convert.ToInt32(сппанель.panelnumber) - 1) * 80 + (Convert.ToInt32(Пмодуль.modulenumber) - 1) * 8 + Convert.ToInt32(измОтвета) - 1);
+                                var address = (1088 + (Convert.ToInt32(systemPanel.panelnumber) - 1) * 80 + (Convert.ToInt32(panelModule.modulenumber) - 1) * 8 + Convert.ToInt32(deviceNumber) - 1);
 
 
-                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BIO_DEVICES", DrarerexParams.SourceId + "."+сппанель.panelnumber + "." + Пмодуль.modulenumber, new Dictionary<string, object>
+                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BIO_DEVICES", DrarerexParams.SourceId + "."+systemPanel.panelnumber + "." + panelModule.modulenumber, new Dictionary<string, object>
                                 {
-                                    { "address", адреса},
+                                    { "address", address},
 
-                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ сппанель.panelnumber + "."+ измОтвета+"."+ адреса, названИ) },
+                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ systemPanel.panelnumber + "."+ deviceNumber+"."+ address, deviceLabel) },
                                 }));
                             }
                         }
-                        if (Пмодуль.Item2 != null)
+                        if (panelModule.Item2 != null)
                         {
-                            foreach (var ПетляПанели in Пмодуль.Item2.moduleloop)
+                            foreach (var moduleLoop in panelModule.Item2.moduleloop)
                             {
                                 // The loop address ignores the panel number: loop 1 always gets
                                 // 2368.
-                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LOOP", DrarerexParams.SourceId + "." + сппанель.panelnumber + "." + ПетляПанели.loopnumber, DrarerexParams.SourceId + "." + сппанель.panelnumber, new Dictionary<string, object>
+                                result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LOOP", DrarerexParams.SourceId + "." + systemPanel.panelnumber + "." + moduleLoop.loopnumber, DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                                 {
-                                    { "address", 2367 + Convert.ToInt32(ПетляПанели.loopnumber)},
+                                    { "address", 2367 + Convert.ToInt32(moduleLoop.loopnumber)},
 
-                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  сппанель.panelnumber+ "." + ПетляПанели.loopnumber, ПетляПанели.looplabel) },
+                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  systemPanel.panelnumber+ "." + moduleLoop.loopnumber, moduleLoop.looplabel) },
                                 }));
                                 // A loop without a devices section creates no device objects.
-                                if (ПетляПанели.loopdevices != null)
-                                foreach (var УстройстваПетли in ПетляПанели.loopdevices.Items)
+                                if (moduleLoop.loopdevices != null)
+                                foreach (var loopDevice in moduleLoop.loopdevices.Items)
                                 {
-                                    var измОтвета = (string)УстройстваПетли.GetType().GetField("devicenumberField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(УстройстваПетли);
-                                    var названИ = (string)УстройстваПетли.GetType().GetField("devicelabelField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(УстройстваПетли);
+                                    var deviceNumber = (string)loopDevice.GetType().GetField("devicenumberField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loopDevice);
+                                    var deviceLabel = (string)loopDevice.GetType().GetField("devicelabelField", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loopDevice);
 
                                     // Each loop has a block of 210 starting at 5503. The device
                                     // number is not reduced by 1, so loop 2, device 1 gives 5714.
-                                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LOOP_DEVICES", DrarerexParams.SourceId + "." + сппанель.panelnumber + "." + ПетляПанели.loopnumber, new Dictionary<string, object>
+                                    result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LOOP_DEVICES", DrarerexParams.SourceId + "." + systemPanel.panelnumber + "." + moduleLoop.loopnumber, new Dictionary<string, object>
                                     {
-                                        { "address", 5503 + (Convert.ToInt32(ПетляПанели.loopnumber)-1)*210 + Convert.ToInt32(измОтвета)},
+                                        { "address", 5503 + (Convert.ToInt32(moduleLoop.loopnumber)-1)*210 + Convert.ToInt32(deviceNumber)},
 
-                                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ сппанель.panelnumber+ "." + ПетляПанели.loopnumber+"."+ измОтвета, названИ) },
+                                        { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ systemPanel.panelnumber+ "." + moduleLoop.loopnumber+"."+ deviceNumber, deviceLabel) },
                                     }));
                                 }
                              }
@@ -279,8 +279,8 @@ namespace RunModule
         /// </summary>
         public override void Release()
         {
-            foreach (var панель in FindAllChildren<MideDex7000Panel>(false))
-                панель.Dispose();
+            foreach (var panel in FindAllChildren<MideDex7000Panel>(false))
+                panel.Dispose();
         }
 
         protected override void onMessage(Msg message)
