@@ -102,7 +102,7 @@ namespace RunModule
                 result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PSU", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                 {
                     { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "PSU") },
-                    { "address", 144+Convert.ToInt32(systemPanel.panelnumber)-1}
+                    { "address", MemoryPositionObjects.PSU+Convert.ToInt32(systemPanel.panelnumber)-1}
                 }));
                 if (Convert.ToBoolean(systemPanel.panelprinter))
                 {
@@ -110,7 +110,7 @@ namespace RunModule
                     result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PRINTER", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                     {
                         { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "PRINTER") },
-                        { "address", 128+Convert.ToInt32(systemPanel.panelnumber)-1}
+                        { "address", MemoryPositionObjects.PRINTER+Convert.ToInt32(systemPanel.panelnumber)-1}
                     }));
                 }
                 // The CAN object is created for every panel only when the system-wide cluster flag
@@ -121,7 +121,7 @@ namespace RunModule
                     result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_CAN", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                     {
                         { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber, "CAN") },
-                        { "address", 80+(Convert.ToInt32(systemPanel.panelnumber)-1)*3}
+                        { "address", MemoryPositionObjects.CAN+(Convert.ToInt32(systemPanel.panelnumber)-1)*3}
                     }));
                 }
                 if (systemPanel.detectionzones != null)
@@ -133,7 +133,7 @@ namespace RunModule
                         result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_DZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
                             { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+ systemPanel.panelnumber+ "." + detectionZone.zonenumber, detectionZone.zonelabel) },
-                            { "address", 2432 + Convert.ToInt32(detectionZone.zonenumber)-1}
+                            { "address", MemoryPositionObjects.DZONES + Convert.ToInt32(detectionZone.zonenumber)-1}
                         }));
                     }
                 }
@@ -147,7 +147,7 @@ namespace RunModule
                         result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_AZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
                             { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." +  systemPanel.panelnumber+ "." +alarmZone.zonenumber, alarmZone.zonelabel) },
-                            { "address", 3456 +Convert.ToInt32(alarmZone.zonenumber)-1}
+                            { "address", MemoryPositionObjects.AZONES +Convert.ToInt32(alarmZone.zonenumber)-1}
                         }));
                     }
                 }
@@ -161,7 +161,7 @@ namespace RunModule
                         result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_PZONES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
                             { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+"."+protectionZone.zonenumber, protectionZone.zonelabel) },
-                            { "address", 4480 + Convert.ToInt32(protectionZone.zonenumber)-1}  
+                            { "address", MemoryPositionObjects.PZONES + Convert.ToInt32(protectionZone.zonenumber)-1}  
                         }));
                     }
                 }
@@ -175,7 +175,7 @@ namespace RunModule
                         result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BUI_MODULES", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
                             { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+ "." + panelBui.buinumber, panelBui.builabel) },
-                            { "address", 320 + (Convert.ToInt32(systemPanel.panelnumber)-1)*16 + Convert.ToInt32(panelBui.buinumber)}
+                            { "address", MemoryPositionObjects.BUI_MODULES + (Convert.ToInt32(systemPanel.panelnumber)-1)*16 + Convert.ToInt32(panelBui.buinumber)}
                         }));
                         if (panelBui.builedboards != null)
                         {
@@ -186,8 +186,8 @@ namespace RunModule
                                 // gives 576.
                                 result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_LEDBOARD", DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                                 {
-                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+systemPanel.panelnumber+ "." + (576 + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1), "LEDBOARD") },
-                                    { "address", 576 + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1}
+                                    { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "."+systemPanel.panelnumber+ "." + (MemoryPositionObjects.LEDBOARD + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1), "LEDBOARD") },
+                                    { "address", MemoryPositionObjects.LEDBOARD + (Convert.ToInt32(systemPanel.panelnumber)-1)*32 + Convert.ToInt32(ledboard.ledboardnumber)-1}
                                 }));
                             }
                         }
@@ -203,7 +203,7 @@ namespace RunModule
                         result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_MODULES", DrarerexParams.SourceId + "." + systemPanel.panelnumber + "." + panelModule.modulenumber, DrarerexParams.SourceId + "." + systemPanel.panelnumber, new Dictionary<string, object>
                         {
                             { "name", string.Format("{0} {1}", DrarerexParams.SourceId + "." + systemPanel.panelnumber+ "." + panelModule.modulenumber, panelModule.modulelabel) },
-                            { "address", 160 + (Convert.ToInt32(systemPanel.panelnumber)-1)*10 + Convert.ToInt32(panelModule.modulenumber)-1}
+                            { "address", MemoryPositionObjects.MODULES + (Convert.ToInt32(systemPanel.panelnumber)-1)*10 + Convert.ToInt32(panelModule.modulenumber)-1}
                         }));
                         if (panelModule.Item != null)
                         {
@@ -217,7 +217,7 @@ namespace RunModule
 
                                 // Uses 80 per panel and 8 per module, starting at 1088. Panel 1,
                                 // module 2, device 3 gives 1098.
-                                var address = (1088 + (Convert.ToInt32(systemPanel.panelnumber) - 1) * 80 + (Convert.ToInt32(panelModule.modulenumber) - 1) * 8 + Convert.ToInt32(deviceNumber) - 1);
+                                var address = (MemoryPositionObjects.BIO_DEVICES + (Convert.ToInt32(systemPanel.panelnumber) - 1) * 80 + (Convert.ToInt32(panelModule.modulenumber) - 1) * 8 + Convert.ToInt32(deviceNumber) - 1);
 
 
                                 result.Add(CoreMessageHelper.GetCreateObjectMessage("MIDEDEX7000_BIO_DEVICES", DrarerexParams.SourceId + "."+systemPanel.panelnumber + "." + panelModule.modulenumber, new Dictionary<string, object>
