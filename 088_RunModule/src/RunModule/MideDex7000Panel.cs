@@ -122,7 +122,7 @@ namespace RunModule
         internal bool Send(ushort address, ushort data)
         {
             Packet response;
-            return _transport.TrySendAndRecive(new Packet(0x02, (byte)_modbusAddress, 0x06, new ushort[] { address, data }), out response);
+            return _transport.TrySendAndRecive(new Packet(0x02, (byte)_modbusAddress, TypeCommand.PresetSingleRegister, new ushort[] { address, data }), out response);
         }
         #endregion
         #region service
@@ -142,7 +142,7 @@ namespace RunModule
                     Packet response;
                     // Function 0x03 read of 96 words starting at position; a failed exchange
                     // reconnects and leaves position unchanged.
-                    if (!_transport.TrySendAndRecive(new Packet(0x01, (byte)_modbusAddress, 0x03, new UInt16[] { position, 96 }), out response)) 
+                    if (!_transport.TrySendAndRecive(new Packet(0x01, (byte)_modbusAddress, TypeCommand.ReadHoldingRegisters, new UInt16[] { position, 96 }), out response)) 
                         _transport.Connect(_ip, _port);
                     if (response != null && response.Data.Length > 0)
                     {

@@ -63,7 +63,7 @@ namespace RunModule
             // Byte 7 is the command code; any other code leaves Data null.
             switch (data[7])
             {
-                case 3:
+                case TypeCommand.ReadHoldingRegisters:
                     // Byte 8 holds the payload byte count, so an odd count drops the last byte.
                     Data = new ushort[data[8] / 2]; // uint16 = 2 байта
                     // ответ от устройства - сразу байты переворачиваем: 08 52 | 04 08: вернуть 04 08 | 85 20 и потом перевернуть для uint16: 20 85 | 08 04
@@ -72,7 +72,7 @@ namespace RunModule
                     // перевернуть байты как для USHORT "AА BB" -> "BB AA"
                     Data = Data.Reverse().ToArray();
                     break;
-                case 6:
+                case TypeCommand.PresetSingleRegister:
                     Data = new ushort[2]; // UShort[]
                     // Bytes 8-11 (register address and value) are taken and reversed, then the
                     // registers are put back in order, as for command 3.
