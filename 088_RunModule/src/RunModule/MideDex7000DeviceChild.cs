@@ -110,10 +110,9 @@ namespace RunModule
             if (e.IsMainStateChanged) SendMessage(e.OldMainState + "O", "");
             else
             {
-                foreach (var i in e.OldMultipleState.Except(DeviceState.GetStates()))
+                foreach (var endedState in e.OldMultipleState.Except(DeviceState.GetStates()))
                 {
-                    string x = i + "O";
-                    SendMessage(x, "");
+                    SendMessage(endedState + "O", "");
                 }
 
             }

@@ -55,8 +55,7 @@ namespace RunModule
         protected virtual void OnSetState(object sender, StateArgs e)
         {
             
-            var msg = CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, DeviceState.GetStates());
-            SendMessage(msg);
+            SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, DeviceState.GetStates()));
         }
 
         internal bool SetByte(ushort response, Int32 position)
