@@ -43,35 +43,35 @@ public class MidedexSystem
         var cluster = (string?)config.Element("system-cluster") == "yes";
         foreach (var panel in config.Elements("system-panel"))
         {
-            var p = (int)panel.Element("panel-number")!;
-            add(p - 1, Kind.Panel, (string?)panel.Element("panel-label"));
-            add(144 + p - 1, Kind.Psu, "PSU");
-            if ((string?)panel.Element("panel-printer") == "yes") add(128 + p - 1, Kind.Printer, "Printer");
-            if (cluster) add(80 + (p - 1) * 3, Kind.Can, "CAN");
+            var panelNumber = (int)panel.Element("panel-number")!;
+            add(panelNumber - 1, Kind.Panel, (string?)panel.Element("panel-label"));
+            add(144 + panelNumber - 1, Kind.Psu, "PSU");
+            if ((string?)panel.Element("panel-printer") == "yes") add(128 + panelNumber - 1, Kind.Printer, "Printer");
+            if (cluster) add(80 + (panelNumber - 1) * 3, Kind.Can, "CAN");
             foreach (var z in panel.Elements("detection-zones").Elements("detection-zone")) add(2432 + (int)z.Element("zone-number")! - 1, Kind.Dzone, (string?)z.Element("zone-label"));
             foreach (var z in panel.Elements("alarm-zones").Elements("alarm-zone")) add(3456 + (int)z.Element("zone-number")! - 1, Kind.Azone, (string?)z.Element("zone-label"));
             foreach (var z in panel.Elements("protection-zones").Elements("protection-zone")) add(4480 + (int)z.Element("zone-number")! - 1, Kind.Pzone, (string?)z.Element("zone-label"));
             foreach (var b in panel.Elements("panel-buis").Elements("panel-bui"))
             {
-                add(320 + (p - 1) * 16 + (int)b.Element("bui-number")!, Kind.Bui, (string?)b.Element("bui-label"));
+                add(320 + (panelNumber - 1) * 16 + (int)b.Element("bui-number")!, Kind.Bui, (string?)b.Element("bui-label"));
                 foreach (var l in b.Elements("bui-ledboards").Elements("led-boards").Elements("led-board"))
-                    add(576 + (p - 1) * 32 + (int)l.Element("ledboard-number")! - 1, Kind.Ledboard, "LED board");
+                    add(576 + (panelNumber - 1) * 32 + (int)l.Element("ledboard-number")! - 1, Kind.Ledboard, "LED board");
             }
             foreach (var m in panel.Elements("panel-modules").Elements("panel-module"))
             {
-                var n = (int)m.Element("module-number")!;
-                add(160 + (p - 1) * 10 + n - 1, Kind.Module, (string?)m.Element("module-label"));
+                var moduleNumber = (int)m.Element("module-number")!;
+                add(160 + (panelNumber - 1) * 10 + moduleNumber - 1, Kind.Module, (string?)m.Element("module-label"));
                 // An input device says so and gives its kind (7, general input) in bits 8-10; an output its kind (5).
                 foreach (var d in m.Elements("bio-devices").Elements())
-                    add(1088 + (p - 1) * 80 + (n - 1) * 8 + (int)d.Element("device-number")! - 1, Kind.BioDevice, (string?)d.Element("device-label"),
+                    add(1088 + (panelNumber - 1) * 80 + (moduleNumber - 1) * 8 + (int)d.Element("device-number")! - 1, Kind.BioDevice, (string?)d.Element("device-label"),
                         d.Name.LocalName == "monitored-input" ? 0x780 : 0x500);
                 foreach (var loop in m.Elements("module-loops").Elements("module-loop"))
                 {
-                    var l = (int)loop.Element("loop-number")!;
-                    add(2367 + l, Kind.Loop, (string?)loop.Element("loop-label"));
+                    var loopNumber = (int)loop.Element("loop-number")!;
+                    add(2367 + loopNumber, Kind.Loop, (string?)loop.Element("loop-label"));
                     // A loop device gives its type in bits 6-8.
                     foreach (var d in loop.Elements("loop-devices").Elements())
-                        add(5503 + (l - 1) * 210 + (int)d.Element("device-number")!, Kind.LoopDevice, (string?)d.Element("device-label"),
+                        add(5503 + (loopNumber - 1) * 210 + (int)d.Element("device-number")!, Kind.LoopDevice, (string?)d.Element("device-label"),
                             LoopDeviceTypes.GetValueOrDefault(d.Name.LocalName) << 6);
                 }
             }

@@ -13,11 +13,11 @@ while (Console.ReadLine() is { } line)
 {
     try
     {
-        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (w is ["fire", var zone]) system.Fire(int.Parse(zone));
-        else if (w is ["fault", var at]) system.Change(number(at), word => word | 0x04);
-        else if (w is ["set", var to, var value]) system.Set(number(to), (ushort)number(value));
-        else if (w is ["list"])
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words is ["fire", var zone]) system.Fire(int.Parse(zone));
+        else if (words is ["fault", var at]) system.Change(number(at), word => word | 0x04);
+        else if (words is ["set", var to, var value]) system.Set(number(to), (ushort)number(value));
+        else if (words is ["list"])
             foreach (var item in system.Items.Values.OrderBy(i => i.Address))
                 Console.WriteLine($"{item.Address,5} {item.Kind,-10} {system[item.Address]:X4} {item.Label}");
     }

@@ -93,17 +93,17 @@ namespace RunModule
 
         protected override void OnSetState(object sender, StateArgs e)
         {
-            var sum = DeviceState.GetStates().ToList();
+            var states = DeviceState.GetStates().ToList();
 
             // With no state set, the unit reports ARM. DISARM overrides every other state and
             // suppresses the O events.
-            if (sum.Count == 0) sum.Add("ARM");
-            else if (sum.Contains("DISARM"))
+            if (states.Count == 0) states.Add("ARM");
+            else if (states.Contains("DISARM"))
             {
                 SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new string[] { "DISARM" }));
                 return;
             }
-            SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, DeviceState.GetHighestPriorityStates(statesPrioritySync,sum.ToArray()).ToArray()));
+            SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, DeviceState.GetHighestPriorityStates(statesPrioritySync,states.ToArray()).ToArray()));
 
 
             // Ended states are reported with an O suffix.
