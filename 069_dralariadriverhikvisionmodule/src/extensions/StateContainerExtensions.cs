@@ -10,7 +10,7 @@ internal static class StateContainerExtensions
     /// </summary>
     internal static StatesContainer GetStateContainer(this string uid, string internalType)
     {
-        var statesContainer = internalType switch
+        return internalType switch
         {
             "AX_HIKVISION_ROOT" => getRootStateContainer(uid),
             "AX_HIKVISION_PANEL" => getPanelStateContainer(uid),
@@ -19,7 +19,6 @@ internal static class StateContainerExtensions
             "AX_HIKVISION_OUTPUT" => getOutputStateContainer(uid),
             _ => getDeviceStateContainer(uid)
         };
-        return statesContainer;
     }
 
     /// <summary>
