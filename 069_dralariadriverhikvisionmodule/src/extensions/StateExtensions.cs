@@ -121,13 +121,13 @@ internal static class StateExtensions
     /// </summary>
     private static IEnumerable<IState> getInitialState(IUnit unit, IStringLocalizer localizer)
     {
-        var disconnectedState = unit.CreateState("UNKNOWN", localizer["UNKNOWN".ToLower()], true);
+        var unknownState = unit.CreateState("UNKNOWN", localizer["UNKNOWN".ToLower()], true);
 
         var activeStates = unit.ListCurrentStates.StatesCollection.Where(x => x.IsActive).Select(x => x.State);
 
         unit.ListCurrentStates.DisableStates(activeStates);
 
-        unit.ListCurrentStates.Update(disconnectedState);
+        unit.ListCurrentStates.Update(unknownState);
 
         var allstates = unit.ListCurrentStates.StatesCollection;
 
