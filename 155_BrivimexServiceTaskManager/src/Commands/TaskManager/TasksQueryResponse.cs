@@ -23,7 +23,7 @@ namespace Brivimex.Service.TaskManager.Commands.TaskManager
         /// <summary>
         /// Wraps the tasks without paging details.
         /// </summary>
-        public TasksQueryResponse(IEnumerable<TaskDto> item) : base(item)
+        public TasksQueryResponse(IEnumerable<TaskDto> items) : base(items)
         {
         }
 

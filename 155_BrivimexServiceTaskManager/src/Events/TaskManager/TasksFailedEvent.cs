@@ -30,8 +30,8 @@ namespace Brivimex.Service.TaskManager.Events.TaskManager
         /// <summary>
         /// Constructor.
         /// </summary>
-        public TasksFailedEvent(IEnumerable<TaskFailDto> item)
-            : base(item)
+        public TasksFailedEvent(IEnumerable<TaskFailDto> items)
+            : base(items)
         {
         }
         #endregion

@@ -28,7 +28,7 @@ namespace Brivimex.Service.TaskManager.Events.TaskManager
         /// <summary>
         /// Announces several stopped tasks in one event.
         /// </summary>
-        public TasksStoppedEvent(IEnumerable<TaskEventDto> item) : base(item)
+        public TasksStoppedEvent(IEnumerable<TaskEventDto> items) : base(items)
         {
         }
     }
