@@ -69,13 +69,13 @@ namespace Brivimex.Service.TaskManager.Dto
         {
             // The raw JObject is read into the typed parameters so that its shape is checked
             // before use.
-            var p = dto.Parameters.FromJson<EventTriggerParameters>();
+            var parameters = dto.Parameters.FromJson<EventTriggerParameters>();
             // Parameters that yield no object are rejected before the trigger is rewritten.
-            if (p.IsNull()) throw new ValidationException(TaskManagerValidationErrors.TriggerIsEmptyParameters);
+            if (parameters.IsNull()) throw new ValidationException(TaskManagerValidationErrors.TriggerIsEmptyParameters);
             
             // The parameters are replaced with the serialized typed object, so stored parameters
             // always match the EventTriggerParameters shape.
-            dto.Parameters = p.ToJson().As<JObject>();
+            dto.Parameters = parameters.ToJson().As<JObject>();
             
             return true;
         }
@@ -86,16 +86,16 @@ namespace Brivimex.Service.TaskManager.Dto
         /// </summary>
         private static bool CheckPeriodicParameters(TaskTriggerDto dto)
         {
-            var p = dto.Parameters.FromJson<PeriodicTriggerParameters>();
+            var parameters = dto.Parameters.FromJson<PeriodicTriggerParameters>();
             // The typed parameters must exist before their rule can be read below.
-            if (p.IsNull()) throw new ValidationException(TaskManagerValidationErrors.TriggerIsEmptyParameters);
+            if (parameters.IsNull()) throw new ValidationException(TaskManagerValidationErrors.TriggerIsEmptyParameters);
             // A periodic trigger without rule text cannot be scheduled, so an empty rule is
             // rejected.
-            if (p.Rule.Rule.IsNullOrEmpty()) throw new ValidationException(TaskManagerValidationErrors.PeriodicRuleIsEmpty);
+            if (parameters.Rule.Rule.IsNullOrEmpty()) throw new ValidationException(TaskManagerValidationErrors.PeriodicRuleIsEmpty);
             
             // The trigger keeps the parameters as serialized from the typed object, not the JSON
             // as sent.
-            dto.Parameters = p.ToJson().As<JObject>();
+            dto.Parameters = parameters.ToJson().As<JObject>();
             
             return true;
         }
