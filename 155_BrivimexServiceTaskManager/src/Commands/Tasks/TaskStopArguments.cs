@@ -14,6 +14,6 @@ namespace Brivimex.Service.TaskManager.Commands.Tasks
         /// </summary>
         public TaskStopArguments() : base() {}
         public TaskStopArguments(ulong id) : base(id) {}
-        public TaskStopArguments(IEnumerable<ulong> id) : base(id) {}
+        public TaskStopArguments(IEnumerable<ulong> ids) : base(ids) {}
     }
 }
