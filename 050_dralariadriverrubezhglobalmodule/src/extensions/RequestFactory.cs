@@ -23,8 +23,7 @@ internal static class RequestFactory
             100,
             new List<string>(),
             new List<string>());
-        const int journalFilter = 1;
-        var req = new RubezhArchive(filter, journalFilter);
-        return req;
+        const int page = 1;
+        return new RubezhArchive(filter, page);
     }
 }
