@@ -47,17 +47,17 @@ public interface IGlobalClient : IDisposable
     /// Отправка команд.
     /// </summary>
     /// <param name="path">Url</param>
-    /// <param name="credentials">TokenGK: GKCommandData</param>
+    /// <param name="body">TokenGK: GKCommandData</param>
     /// <param name="token">Токен отмены</param>
-    ValueTask<HttpStatusCode> SetConmmand(string path, GKCommandData credentials, CancellationToken token);
+    ValueTask<HttpStatusCode> SetConmmand(string path, GKCommandData body, CancellationToken token);
 
     /// <summary>
     /// Выполнение программных команд устройств (супер-команда)
     /// </summary>
-    /// <param name="credentials">ObjectCommandList: [ sEXECUTE_DEVICE_COMMAND {LogicModuleID: nVal, Command: nVal} ]
+    /// <param name="body">ObjectCommandList: [ sEXECUTE_DEVICE_COMMAND {LogicModuleID: nVal, Command: nVal} ]
     /// </param>
     /// <param name="token">Токен отмены</param>
-    ValueTask<HttpStatusCode> ExecuteDeviceCommand(GKHugeCommandData credentials, CancellationToken token);
+    ValueTask<HttpStatusCode> ExecuteDeviceCommand(GKHugeCommandData body, CancellationToken token);
 
     // Сервер Rubezh
     ValueTask<HttpStatusCode> DisableElement(GKCommandData body, CancellationToken token);
