@@ -37,7 +37,7 @@ internal class Sidur2DPFactory : IFactoryDataProcessor
         _driverContext = driverContext;
     }
 
-    public string AsmName => "dralaria.driver.norrinix2";
+    public string AsmName => Consts.ASSEMBLY;
 
     public IDataConsumer? CreateConsumer(string uid)
     {

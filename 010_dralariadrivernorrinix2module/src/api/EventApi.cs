@@ -172,7 +172,7 @@ internal class EventApi : IEventApi
     private async Task processEvent(IDataBus<IIxrarenModel> bus, IUnit root, ApiEvent apiEvent, CancellationToken token)
     {
         string evtType;
-        if (apiEvent.EventType == "PASS_DETECTED")
+        if (apiEvent.EventType == EventTypes.PASS_DETECTED)
         {
             // A missing or unknown direction counts as an entry.
             string? direction = apiEvent.Data["direction"]?.GetValue<string>();
@@ -201,11 +201,11 @@ internal class EventApi : IEventApi
         // passReasonCode_3; other event types get no text.
         string additionalData = apiEvent.EventType switch
         {
-            "PASS_DETECTED" => _localizer[
+            EventTypes.PASS_DETECTED => _localizer[
                 $"passReasonCode_{apiEvent.Data["passReasonCode"]?.GetValue<int>().ToString()}"],
-            "PASS_DENY" => _localizer[
+            EventTypes.PASS_DENY => _localizer[
                 $"denyReasonCode_{apiEvent.Data["denyReasonCode"]?.GetValue<int>().ToString()}"],
-            "MNG_STATE_CHANGED" => _localizer[
+            EventTypes.MNG_STATE_CHANGED => _localizer[
                 $"st_{apiEvent.Data?["newMode"]?.GetValue<string>()?.ToLower()}"],
             _ => string.Empty
         };
@@ -269,7 +269,7 @@ internal class EventApi : IEventApi
 
         // Events whose access point matches no reader are raised on the root unit.
         IUnit? reader = root.GetNode(x =>
-            x.InternalType == "AX_NORRINIX2_READER" && (x.Settings.Get("param_device_id", "")) ==
+            x.InternalType == Consts.OBJ_NORRINIX2_READER && (x.Settings.Get(Consts.DEVICE_ID, "")) ==
             apStatus.AccessPointId.ToString()) ?? root;
         IEvent evt = reader.CreateEvent(evtType, _localizer[$"event_norrinix2_{evtType.ToLower()}"], stEvtText, stEvent,
             apiEvent.Timestamp);
@@ -315,7 +315,7 @@ internal class EventApi : IEventApi
     {
         // Any state event shows the server as reachable, so the root is marked connected before
         // the reader itself is looked up.
-        StateExtensions.UpdateStates(root, _localizer, new[] { "ST_CONNECTED" });
+        StateExtensions.UpdateStates(root, _localizer, new[] { Consts.ST_CONNECTED });
         await bus.Write(root.ListCurrentStates, token);
 
         var apId = apiEvent.Data?["accessPointId"]?.GetValue<int>();
@@ -325,7 +325,7 @@ internal class EventApi : IEventApi
         }
 
         IUnit? reader = root.GetNode(x =>
-            x.InternalType == "AX_NORRINIX2_READER" && x.Settings.Get("param_device_id", 0) == apId);
+            x.InternalType == Consts.OBJ_NORRINIX2_READER && x.Settings.Get(Consts.DEVICE_ID, 0) == apId);
         if (reader == null)
         {
             return;
@@ -335,41 +335,41 @@ internal class EventApi : IEventApi
         string? newState = null;
         switch (apiEvent.EventType)
         {
-            case "AP_ONLINE_STATUS":
+            case EventTypes.AP_ONLINE_STATUS:
                 // Any online status other than zero, including a missing one, counts as connected.
                 if (apiEvent.Data?["onlineStatus"]?.GetValue<int>() == 0)
                 {
-                    oldState = "ST_CONNECTED";
-                    newState = "ST_DISCONNECTED";
+                    oldState = Consts.ST_CONNECTED;
+                    newState = Consts.ST_DISCONNECTED;
                 }
                 else
                 {
-                    oldState = "ST_DISCONNECTED";
-                    newState = "ST_CONNECTED";
+                    oldState = Consts.ST_DISCONNECTED;
+                    newState = Consts.ST_CONNECTED;
                 }
 
                 break;
-            case "MNG_STATE_CHANGED":
+            case EventTypes.MNG_STATE_CHANGED:
                 oldState = apiEvent.Data?["oldMode"]?.GetValue<string>();
                 newState = apiEvent.Data?["newMode"]?.GetValue<string>();
                 break;
-            case "FIRE_UNLOCK_BEGIN":
-                newState = "ST_FIRE_UNLOCK";
+            case EventTypes.FIRE_UNLOCK_BEGIN:
+                newState = Consts.ST_FIRE_UNLOCK;
                 break;
-            case "FIRE_UNLOCK_END":
-                oldState = "ST_FIRE_UNLOCK";
+            case EventTypes.FIRE_UNLOCK_END:
+                oldState = Consts.ST_FIRE_UNLOCK;
                 break;
-            case "DOOR_HOLD_BEGIN":
-                newState = "ST_DOOR_HOLD";
+            case EventTypes.DOOR_HOLD_BEGIN:
+                newState = Consts.ST_DOOR_HOLD;
                 break;
-            case "DOOR_HOLD_END":
-                oldState = "ST_DOOR_HOLD";
+            case EventTypes.DOOR_HOLD_END:
+                oldState = Consts.ST_DOOR_HOLD;
                 break;
-            case "BOX_OPENED":
-                newState = "ST_TAMPER";
+            case EventTypes.BOX_OPENED:
+                newState = Consts.ST_TAMPER;
                 break;
-            case "BOX_CLOSED":
-                oldState = "ST_TAMPER";
+            case EventTypes.BOX_CLOSED:
+                oldState = Consts.ST_TAMPER;
                 break;
             default:
                 return;

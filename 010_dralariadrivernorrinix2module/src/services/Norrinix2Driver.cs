@@ -22,15 +22,15 @@ namespace dralaria.driver.norrinix2.module.services
         private readonly ILoggerFactory _loggerFactory;
         private ILogger _logger => Logger;
 
-        public override string Brand => "Norrinix";
+        public override string Brand => Consts.BRAND;
 
-        public override string Model => "2.0";
+        public override string Model => Consts.MODEL;
 
-        public override string ServiceOwner => "AX_NORRINIX2_SERVER";
+        public override string ServiceOwner => Consts.OBJ_NORRINIX2_SERVER;
 
-        public override string Version => "1.0.0";
+        public override string Version => Consts.VERSION;
 
-        public override string AsmName => "dralaria.driver.norrinix2";
+        public override string AsmName => Consts.ASSEMBLY;
 
         public Norrinix2Driver(
             ILoggerFactory loggerFactory,
@@ -54,7 +54,7 @@ namespace dralaria.driver.norrinix2.module.services
         /// </summary>
         protected override async ValueTask PostInitialize(RootNode<INorrinixApi> root, CancellationToken token)
         {
-            await root.SetStatesToAll(Localizer, "ST_DISCONNECTED", token);
+            await root.SetStatesToAll(Localizer, Consts.ST_DISCONNECTED, token);
 
             while (!token.IsCancellationRequested)
             {
@@ -79,7 +79,7 @@ namespace dralaria.driver.norrinix2.module.services
                     // before the next attempt, so a server that stays down gets one attempt every
                     // five seconds.
                     _logger.LogError(Consts.LOG_ID, "Connection error: {ex}", ex.Message);
-                    await root.SetStatesToAll(Localizer, "ST_DISCONNECTED", token);
+                    await root.SetStatesToAll(Localizer, Consts.ST_DISCONNECTED, token);
                     await Task.Delay(TimeSpan.FromSeconds(5), token);
                 }
             }
@@ -105,12 +105,12 @@ namespace dralaria.driver.norrinix2.module.services
                 // The access point id is stored in the reader's settings under param_device_id.
                 Dictionary<string, object?> settings = new()
                 {
-                    { "param_device_id", acc.id },
+                    { Consts.DEVICE_ID, acc.id },
                 };
 
                 yield return new(
                     root.Uid,
-                    await ConstructUnit(root.Uid, "AX_NORRINIX2_READER", acc.name, settings, root)
+                    await ConstructUnit(root.Uid, Consts.OBJ_NORRINIX2_READER, acc.name, settings, root)
                 );
             }
         }

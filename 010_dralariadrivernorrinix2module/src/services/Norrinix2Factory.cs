@@ -10,13 +10,13 @@ namespace dralaria.driver.norrinix2.module.services
 {
     public class Norrinix2Factory : UnitFactory<Norrinix2Factory>
     {
-        public override string Brand => "Norrinix";
+        public override string Brand => Consts.BRAND;
 
-        public override string Model => "2.0";
+        public override string Model => Consts.MODEL;
 
-        public override string Version => "1.0.0";
+        public override string Version => Consts.VERSION;
 
-        public override string ServiceOwner => "AX_NORRINIX2_SERVER";
+        public override string ServiceOwner => Consts.OBJ_NORRINIX2_SERVER;
 
         public Norrinix2Factory(
             ILogger<Norrinix2Factory> logger,
@@ -34,10 +34,10 @@ namespace dralaria.driver.norrinix2.module.services
         public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
         {
             IxrarenUnit unit;
-            if (internalType == "AX_NORRINIX2_READER")
+            if (internalType == Consts.OBJ_NORRINIX2_READER)
             {
                 // Readers are created as devices with the uid, name and settings passed in.
-                unit = new (uid, "AX_NORRINIX2_READER", name, UnitType.DEVICE, settings);
+                unit = new (uid, Consts.OBJ_NORRINIX2_READER, name, UnitType.DEVICE, settings);
             }
             else throw new InvalidOperationException("Bad tree structure");
             return unit;

@@ -114,7 +114,7 @@ namespace dralaria.driver.norrinix2.module.services
                 // The source employee id is kept only in metadata; the person's own uid is left
                 // empty.
                 var meta = new Dictionary<string, object>() {
-                    ["external_id"] = employee.id
+                    [Consts.PRM_EXTERNAL_ID] = employee.id
                 };
                 var person = new dralaria.boilerplate.data.model.Person("", 0, bio, properties, access, new(), meta, Array.Empty<Vehicle>() );
                 yield return person;
