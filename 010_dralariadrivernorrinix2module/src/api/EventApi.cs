@@ -154,17 +154,17 @@ internal class EventApi : IEventApi
             }
 
             var lastApiEvent = prevEventsArray[0];
-            var lastUid = lastApiEvent.Id;
+            var lastEventId = lastApiEvent.Id;
             // With ten or fewer ids the start is zero; above that it starts ten back, so up to
             // ten recent events are processed again (id 50 gives 40).
-            if (lastUid <= 10)
+            if (lastEventId <= 10)
             {
                 return 0;
             }
 
-            if (lastUid > 10)
+            if (lastEventId > 10)
             {
-                return lastUid - 10;
+                return lastEventId - 10;
             }
         }
     }

@@ -117,46 +117,46 @@ internal class Norrinix2DataConsumer : IDataConsumer
                     };
                     await logic.AddNewEmployee(request, token);
                     var wiegandIdentifiers = person.AccessData.Identifiers.OfType<Identifier<Wiegand>>().ToList();
-                    foreach (var wld in wiegandIdentifiers)
+                    foreach (var identifier in wiegandIdentifiers)
                     {
                         var format = 0;
                         var value = "";
                         // Branches are checked from the narrowest, so an identifier that fits W26
                         // never reaches W36 or W34. If none fits, the format stays 0 and the value
                         // stays empty, and the card is sent as "W0" with "".
-                        if (wld.Id.Facility <= 255 && wld.Id.Card <= 65535)
+                        if (identifier.Id.Facility <= 255 && identifier.Id.Card <= 65535)
                         {
                             // W26 puts the 8-bit facility above the 16-bit card. For example,
                             // facility 12 and card 3456 give 0x0C0D80, which is sent as "0C0D80".
                             format = 26;
-                            value = (wld.Id.Facility << 16 | wld.Id.Card).ToString("X6");
+                            value = (identifier.Id.Facility << 16 | identifier.Id.Card).ToString("X6");
                         }
-                        else if (wld.Id.Facility <= 255 && wld.Id.Card <= 16777215)
+                        else if (identifier.Id.Facility <= 255 && identifier.Id.Card <= 16777215)
                         {
                             // W36 puts the facility above a 24-bit card. For example, facility 1
                             // and card 70000 give 0x01011170, which is sent as "01011170".
                             format = 36;
-                            value = (wld.Id.Facility << 24 | wld.Id.Card).ToString("X8");
+                            value = (identifier.Id.Facility << 24 | identifier.Id.Card).ToString("X8");
                         }
-                        else if (wld.Id.Facility <= 65535 && wld.Id.Card <= 65535)
+                        else if (identifier.Id.Facility <= 65535 && identifier.Id.Card <= 65535)
                         {
                             // W34 allows a 16-bit facility above a 16-bit card. For example,
                             // facility 300 and card 5 give 0x012C0005, which is sent as
                             // "012C0005".
                             format = 34;
-                            value = (wld.Id.Facility << 16 | wld.Id.Card).ToString("X8");
+                            value = (identifier.Id.Facility << 16 | identifier.Id.Card).ToString("X8");
                         }
 
-                        var request2 = new CardUpdateRequest
+                        var cardRequest = new CardUpdateRequest
                         {
                             value = value,
                             format = $"W{format}",
-                            productIdCard = wld.Uid
+                            productIdCard = identifier.Uid
                         };
-                        await logic.AddNewСard(request2, token);
+                        await logic.AddNewСard(cardRequest, token);
                         // The card must exist on the device before it can be bound, so binding
                         // follows AddNewСard.
-                        await logic.BindCardToEmployee(person, wld.Uid, token);
+                        await logic.BindCardToEmployee(person, identifier.Uid, token);
                     }
                 }
                 catch (Exception e)
@@ -233,7 +233,7 @@ internal class Norrinix2DataConsumer : IDataConsumer
         var department = await logic.CustomFieldsEmployee(token);
         await logic.CustomFieldsCard(token);
         yield return Progression.Create(10, $"{_localizer["personal_data_will_write"]}");
-        int a = 0;
+        int peopleWritten = 0;
         // The people come from the person provider the consumer is handed; each replaces the
         // employee and cards written under its uid before.
         if (writesPeople)
@@ -241,9 +241,9 @@ internal class Norrinix2DataConsumer : IDataConsumer
             {
                 if (person is null) continue;
                 await Update(_root, person, person, token);
-                a++;
+                peopleWritten++;
             }
-        Console.WriteLine($"{a} People has been written");
+        Console.WriteLine($"{peopleWritten} People has been written");
         yield return Progression.Create(100, $"{_localizer["personal_data_will_write"]}");
         yield return Progression.Create(100, $"{_localizer["done"]}");
     }

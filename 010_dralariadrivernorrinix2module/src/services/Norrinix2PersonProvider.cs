@@ -92,9 +92,9 @@ namespace dralaria.driver.norrinix2.module.services
                         // comma-separated unsigned integers; anything else, including unknown
                         // formats, yields null and the card is skipped.
                         IIdentifier? identifier = cardCode.format switch {
-                            "W26" => cardCode.formattedValue.Split( ',' ) is string[] p26 && p26.Length == 2 && uint.TryParse( p26[0], out var bitsW26 ) && uint.TryParse( p26[1], out var facW26 ) ? new Identifier<Wiegand>( new Wiegand( bitsW26, facW26, 26 ) ) : null,
-                            "W36" => cardCode.formattedValue.Split( ',' ) is string[] p36 && p36.Length == 2 && uint.TryParse( p36[0], out var bitsW36 ) && uint.TryParse( p36[1], out var facW36 ) ? new Identifier<Wiegand>( new Wiegand( bitsW36, facW36, 36 ) ) : null,
-                            "W34" => cardCode.formattedValue.Split( ',' ) is string[] p34 && p34.Length == 2 && uint.TryParse( p34[0], out var bitsW34 ) && uint.TryParse( p34[1], out var facW34 ) ? new Identifier<Wiegand>( new Wiegand( bitsW34, facW34, 34 ) ) : null,
+                            "W26" => cardCode.formattedValue.Split( ',' ) is string[] p26 && p26.Length == 2 && uint.TryParse( p26[0], out var facilityW26 ) && uint.TryParse( p26[1], out var cardW26 ) ? new Identifier<Wiegand>( new Wiegand( facilityW26, cardW26, 26 ) ) : null,
+                            "W36" => cardCode.formattedValue.Split( ',' ) is string[] p36 && p36.Length == 2 && uint.TryParse( p36[0], out var facilityW36 ) && uint.TryParse( p36[1], out var cardW36 ) ? new Identifier<Wiegand>( new Wiegand( facilityW36, cardW36, 36 ) ) : null,
+                            "W34" => cardCode.formattedValue.Split( ',' ) is string[] p34 && p34.Length == 2 && uint.TryParse( p34[0], out var facilityW34 ) && uint.TryParse( p34[1], out var cardW34 ) ? new Identifier<Wiegand>( new Wiegand( facilityW34, cardW34, 34 ) ) : null,
                             _ => null
                         };
                         if( identifier is not null ) {
