@@ -199,7 +199,7 @@ internal class EventApi : IEventApi
 
         // The text comes from resource keys built from the reason code or new mode, e.g.
         // passReasonCode_3; other event types get no text.
-        string additionalData = apiEvent.EventType switch
+        string stEvtText = apiEvent.EventType switch
         {
             EventTypes.PASS_DETECTED => _localizer[
                 $"passReasonCode_{apiEvent.Data["passReasonCode"]?.GetValue<int>().ToString()}"],
@@ -209,7 +209,6 @@ internal class EventApi : IEventApi
                 $"st_{apiEvent.Data?["newMode"]?.GetValue<string>()?.ToLower()}"],
             _ => string.Empty
         };
-        var stEvtText = additionalData;
 
 
         // The person's id is preferred; the name becomes a Person only when there is no id, and it

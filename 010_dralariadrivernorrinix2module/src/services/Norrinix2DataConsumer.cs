@@ -55,14 +55,12 @@ internal class Norrinix2DataConsumer : IDataConsumer
     {
         // A null old value means create, and a null new value means delete. When both are present,
         // the old item is replaced by the new one.
-        var result = oldOne switch
+        return oldOne switch
         {
             null => await Create(_root, newOne, token),
             not null when newOne is null => await Delete(_root, oldOne, token),
             _ => await Update(_root, oldOne, newOne, token)
         };
-
-        return result;
     }
 
     private async Task<DataError> Delete<T>(RootNode<INorrinixApi> root, T? oldOne, CancellationToken token)
@@ -230,7 +228,7 @@ internal class Norrinix2DataConsumer : IDataConsumer
     {
         var logic = _root.DeviceLogic ??
                     throw new CoreException("Api cannot be null", CoreError.UnmatchedState);
-        var department = await logic.CustomFieldsEmployee(token);
+        await logic.CustomFieldsEmployee(token);
         await logic.CustomFieldsCard(token);
         yield return Progression.Create(10, $"{_localizer["personal_data_will_write"]}");
         int peopleWritten = 0;
