@@ -148,7 +148,7 @@ internal class Api : INorrinixApi
     public Task<EmployeeUpdateRequest> AddNewEmployee(EmployeeUpdateRequest employeeUpdateRequest, CancellationToken token) =>
         send<EmployeeUpdateRequest>(HttpMethod.Post, "api/v1/employees", employeeUpdateRequest, token);
 
-    public Task<CardUpdateRequest> AddNewСard(CardUpdateRequest cardUpdateRequest, CancellationToken token) =>
+    public Task<CardUpdateRequest> AddNewCard(CardUpdateRequest cardUpdateRequest, CancellationToken token) =>
         send<CardUpdateRequest>(HttpMethod.Post, "api/v1/cards", cardUpdateRequest, token);
 
     public Task<CardsToEmployees[]> AssignCardsToEmployees(CardsToEmployees[] cardsToEmployees, CancellationToken token) =>

@@ -44,7 +44,7 @@ public interface INorrinixApi : IDisposable
 
     Task<EmployeeUpdateRequest> AddNewEmployee(EmployeeUpdateRequest employeeUpdateRequest, CancellationToken token);
 
-    Task<CardUpdateRequest> AddNewСard(CardUpdateRequest cardUpdateRequest, CancellationToken token);
+    Task<CardUpdateRequest> AddNewCard(CardUpdateRequest cardUpdateRequest, CancellationToken token);
 
     Task<CardsToEmployees[]> AssignCardsToEmployees(CardsToEmployees[] cardsToEmployees, CancellationToken token);
 

@@ -151,9 +151,9 @@ internal class Norrinix2DataConsumer : IDataConsumer
                             format = $"W{format}",
                             productIdCard = identifier.Uid
                         };
-                        await logic.AddNewСard(cardRequest, token);
+                        await logic.AddNewCard(cardRequest, token);
                         // The card must exist on the device before it can be bound, so binding
-                        // follows AddNewСard.
+                        // follows AddNewCard.
                         await logic.BindCardToEmployee(person, identifier.Uid, token);
                     }
                 }
