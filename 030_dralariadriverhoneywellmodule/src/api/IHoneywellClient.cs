@@ -12,7 +12,7 @@ public interface IHoneywellClient: IDisposable
     /// <summary>
     /// Events arrive as an async stream and are produced one per await as the caller enumerates.
     /// </summary>
-    IAsyncEnumerable<HoneywellProtocol> GetEvent(HoneywelCount hc, CancellationToken tokenь);
+    IAsyncEnumerable<HoneywellProtocol> GetEvent(HoneywelCount hc, CancellationToken token);
 
     /// <summary>
     /// Arm, Disarm and Bypass share one result type, so callers check outcomes the same way.

@@ -80,7 +80,7 @@ namespace Telvanor.StreletzIntegral.Api.Types
         /// Может подключаться к устройствам для конфигурирования
         /// </summary>
         [JsonPropertyName("configEnable")]
-        public required bool СonfigEnable { get; set; }
+        public required bool ConfigEnable { get; set; }
 
         /// <summary>
         /// Может удалять устройства или объекты из списка AllowDevices

@@ -78,7 +78,7 @@ namespace Telvanor.StreletzIntegral.Api.Types
             sb.AppendLine($"System Permissions:");
             // This property name starts with a Cyrillic С. It must be written exactly as declared,
             // or it will not compile.
-            sb.AppendLine($"  Config Enable           : {userGroup.СonfigEnable}");
+            sb.AppendLine($"  Config Enable           : {userGroup.ConfigEnable}");
             sb.AppendLine($"  Config Identific        : {userGroup.ConfigIdentific}");
             sb.AppendLine($"  Service Enable          : {userGroup.ServiceEnable}");
 

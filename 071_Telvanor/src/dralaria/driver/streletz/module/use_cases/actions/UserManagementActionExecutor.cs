@@ -286,7 +286,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
             AllowRelayGroups = settings.Get<List<Guid>>("allowRelayGroups") ?? [],
             RelayGroupsAllowEnable = settings.Get<bool>("relayGroupsAllowEnable"),
             RelayGroupsAllowActivate = settings.Get<bool>("relayGroupsAllowActivate"),
-            СonfigEnable = settings.Get<bool>("configEnable"),
+            ConfigEnable = settings.Get<bool>("configEnable"),
             ConfigIdentific = settings.Get<bool>("configIdentific"),
             ServiceEnable = settings.Get<bool>("serviceEnable"),
             DoubleAction = settings.Get<Telvanor.StreletzIntegral.Api.Types.CardActionsEnum>("doubleAction"),
