@@ -58,7 +58,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
         {
             // Captured before the lock so the change event fires outside the lock, avoiding calls
             // into subscribers while holding _sync.
-            var stateChanged = State;
+            var statePrevious = State;
 
             lock (_sync)
             {
@@ -101,16 +101,16 @@ namespace Brivimex.LogicalDevice.TimedProcessors
                 }
             }
 
-            if (stateChanged != State)
+            if (statePrevious != State)
                 StateChanged?.Invoke(State);
         }
 
 
         // https://stackoverflow.com/questions/17601760/does-system-threading-timer-callback-continue-to-execute-regardless-when-a-timer
-        private void OnTimer(object d)
+        private void OnTimer(object state)
         {
             // Read before the lock so the event is raised outside it, as in StateSet.
-            var stateChanged = State;
+            var statePrevious = State;
 
             lock (_sync)
             {
@@ -139,7 +139,7 @@ namespace Brivimex.LogicalDevice.TimedProcessors
                 }
             }
             
-            if (stateChanged != State)
+            if (statePrevious != State)
                 StateChanged?.Invoke(State);
         }
     }
