@@ -53,16 +53,16 @@ namespace Brivimex.LogicalDevice.Commands
         /// <summary>
         /// Constructor.
         /// </summary>
-        public AccessVerifyResponse(AccessVerifyResult request)
-            : base(request)
+        public AccessVerifyResponse(AccessVerifyResult result)
+            : base(result)
         {
         }
 
         /// <summary>
         /// Constructor.
         /// </summary>
-        public AccessVerifyResponse(IEnumerable<AccessVerifyResult> requests)
-            : base(requests)
+        public AccessVerifyResponse(IEnumerable<AccessVerifyResult> results)
+            : base(results)
         {
         }
     }
