@@ -5,6 +5,7 @@ using dralaria.driver.st_perimetr.module.api.enums;
 using dralaria.driver.st_perimetr.module.api.interfaces;
 using dralaria.driver.st_perimetr.module.api.models;
 using dralaria.driver.st_perimetr.module.api.protocol;
+using dralaria.driver.st_perimetr.module.consts;
 using dralaria.driver.st_perimetr.module.extensions;
 using dralaria.driver.st_perimetr.module.service;
 using dralaria.lib.driver.service;
@@ -30,7 +31,7 @@ public class St_PerimetrApi : IStPerimetrApi
     private bool _isAuthorizedAccess;
     private readonly ITransportFactory<IBlockingTransport<byte[]>> _transportFactory;
 
-    private EventId _logEventId => new (131, "ST-Perimetr");
+    private EventId _logEventId => new (DriverConst.LOG_ID, "ST-Perimetr");
     
     public St_PerimetrApi(ILogger<IStPerimetrApi> logger, ITransportFactory<IBlockingTransport<byte[]>> transportFactory, IStringLocalizer<St_PerimetrDriver> localizer)
     {
@@ -56,13 +57,13 @@ public class St_PerimetrApi : IStPerimetrApi
                 // The login sequence asks for the device id first and then sends the password for
                 // full access. Both steps share one 30-second limit. A failed login throws before
                 // any state is yielded, so the caller never sees a connected state.
-                var reqFullAccess = new CmdGetId(0xFF);
+                var reqFullAccess = new CmdGetId(DriverConst.BROADCAST_ADDRESS);
                 
                 var ansFullAccess = await _transport.Push(reqFullAccess.ToCommandByteArray(), cts.Token);
                 reqFullAccess.GetResponse().Parse(ansFullAccess);
 
                 //Устанавливаем полный доступ
-                var reqSetFullAccess = new CmdSetFullAccess(0xFF, true, settings.Password);
+                var reqSetFullAccess = new CmdSetFullAccess(DriverConst.BROADCAST_ADDRESS, true, settings.Password);
                 var ansSetFullAccess = await _transport.Push(reqSetFullAccess.ToCommandByteArray(), cts.Token);
                 var statusFullAccess = reqSetFullAccess.GetResponse();
                 statusFullAccess.Parse(ansSetFullAccess);
@@ -98,7 +99,7 @@ public class St_PerimetrApi : IStPerimetrApi
                 
                 #region Запрос состояний
                 ctsLoop.CancelAfter(TimeSpan.FromSeconds(30));
-                var reqStatus = new CmdGetStatus(0xFF);
+                var reqStatus = new CmdGetStatus(DriverConst.BROADCAST_ADDRESS);
 
                 var ansStatus = await _transport.Push(reqStatus.ToCommandByteArray(), ctsLoop.Token);
                 var ansGetStatus = reqStatus.GetResponse(ansStatus);
@@ -115,7 +116,7 @@ public class St_PerimetrApi : IStPerimetrApi
                 #region События
                 // Each call reads a single archive record, so at most one event is delivered per
                 // poll cycle. A NONE message means there was nothing new.
-                var cmdEvents = new CmdGetMessageArchive(0xFF, 0xFFFF);
+                var cmdEvents = new CmdGetMessageArchive(DriverConst.BROADCAST_ADDRESS, 0xFFFF);
                 var ansEvents = await _transport.Push(cmdEvents.ToCommandByteArray(), ctsLoop.Token);
                 var eventsResp = cmdEvents.GetResponse(ansEvents);
                 if (eventsResp is not null && eventsResp.Message != MessagePUICode.NO_MESSAGE)
@@ -179,7 +180,7 @@ public class St_PerimetrApi : IStPerimetrApi
             using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
             cts.CancelAfter(TimeSpan.FromSeconds(30));
 
-            var reqStatus = new CmdGetStatus(0xFF);
+            var reqStatus = new CmdGetStatus(DriverConst.BROADCAST_ADDRESS);
             var ansStatus = await _transport.Push(reqStatus.ToCommandByteArray(), cts.Token);
             
             ansGetStatus = reqStatus.GetResponse();
@@ -200,7 +201,7 @@ public class St_PerimetrApi : IStPerimetrApi
         {
             _logger.LogDebug(_logEventId, "Process {0} {1} loop", loop.Name, loop.Number);
             
-            var cmdRead = new CmdChannelCountParametersRead(0xFF, loop.Number);
+            var cmdRead = new CmdChannelCountParametersRead(DriverConst.BROADCAST_ADDRESS, loop.Number);
             // The per-loop channel-range reads use the caller's token with no timeout, so a device
             // that stops answering here can stall the configuration update.
             var beanRes = await _transport.Push(cmdRead.ToCommandByteArray(), token);
@@ -443,7 +444,7 @@ public class St_PerimetrApi : IStPerimetrApi
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
         cts.CancelAfter(TimeSpan.FromSeconds(15));
 
-        var cmd = new CmdClearAlarm(0xFF, number);
+        var cmd = new CmdClearAlarm(DriverConst.BROADCAST_ADDRESS, number);
         // The device's reply is not parsed, so success only means the command was sent within 15
         // seconds.
         await _transport.Push(cmd.ToCommandByteArray(), cts.Token);
@@ -463,7 +464,7 @@ public class St_PerimetrApi : IStPerimetrApi
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
         cts.CancelAfter(TimeSpan.FromSeconds(15));
 
-        var cmd = new CmdProtectOnOff(0xFF, number, channelId, true);
+        var cmd = new CmdProtectOnOff(DriverConst.BROADCAST_ADDRESS, number, channelId, true);
         await _transport.Push(cmd.ToCommandByteArray(), cts.Token);
         
         return new ApiResult(true, "");
@@ -499,7 +500,7 @@ public class St_PerimetrApi : IStPerimetrApi
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
         cts.CancelAfter(TimeSpan.FromSeconds(15));
 
-        var cmd = new CmdProtectOnOff(0xFF, number, channelId, false);
+        var cmd = new CmdProtectOnOff(DriverConst.BROADCAST_ADDRESS, number, channelId, false);
         await _transport.Push(cmd.ToCommandByteArray(), cts.Token);
         
         return new ApiResult(true, "");
@@ -535,7 +536,7 @@ public class St_PerimetrApi : IStPerimetrApi
         cts.CancelAfter(TimeSpan.FromSeconds(10));
 
         // This sends the local time of the machine running the driver, not UTC.
-        var cmd = new CmdSetDateTime(0xFF, DateTime.Now);
+        var cmd = new CmdSetDateTime(DriverConst.BROADCAST_ADDRESS, DateTime.Now);
         await _transport.Push(cmd.ToCommandByteArray(), cts.Token);
 
         return new ApiResult(true, "");

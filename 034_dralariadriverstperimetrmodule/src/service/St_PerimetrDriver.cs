@@ -3,6 +3,7 @@ using dralaria.driver.st_perimetr.module.api;
 using dralaria.driver.st_perimetr.module.api.communication.exceptions;
 using dralaria.driver.st_perimetr.module.api.interfaces;
 using dralaria.driver.st_perimetr.module.api.models;
+using dralaria.driver.st_perimetr.module.consts;
 using dralaria.driver.st_perimetr.module.extensions;
 using dralaria.lib.driver.abstraction;
 using dralaria.lib.driver.exception;
@@ -33,7 +34,7 @@ public class St_PerimetrDriver : Driver<IStPerimetrApi>
     /// <summary>
     /// Задействованный код драйвера, нужно для фильтрации
     /// </summary>
-    private readonly EventId _logEventId = new(131, "ST-Perimetr");
+    private readonly EventId _logEventId = new(DriverConst.LOG_ID, "ST-Perimetr");
 
     /// <summary>
     /// Локализатор

@@ -4,7 +4,7 @@ using dralaria.driver.st_perimetr.module.api.enums;
 namespace dralaria.driver.st_perimetr.module.api.protocol;
 
 /// <summary>
-/// Arms or disarms one channel of a loop; the command code is given numerically here.
+/// Arms or disarms one channel of a loop.
 /// </summary>
 class CmdProtectOnOff : Request<AnsProtectOnOff>
 {
@@ -15,7 +15,7 @@ class CmdProtectOnOff : Request<AnsProtectOnOff>
     internal CmdProtectOnOff(byte addressDevice, ushort numberAlarmLoop, ushort channel, bool protect)
     {
         AddressDevice = addressDevice;
-        Command = 32778;
+        Command = Convert.ToUInt16(PackageRequests.CMD_PROTECT_ON_OFF);
         Length = 12;
         _numberAlarmLoop = numberAlarmLoop;
         _protect = protect;
