@@ -121,7 +121,7 @@ public class St_PerimetrApi : IStPerimetrApi
                 var eventsResp = cmdEvents.GetResponse(ansEvents);
                 if (eventsResp is not null && eventsResp.Message != MessagePUICode.NO_MESSAGE)
                 {
-                    yield return new PUIEvent(eventsResp.NumberOfAlarmLoop, (short)eventsResp.NumberChannel, 
+                    yield return new PUIEvent(eventsResp.NumberOfAlarmLoop, eventsResp.NumberChannel, 
                         eventsResp.Message.ToString(), eventsResp.DateTime);    
 
                     // A per-channel state is sent only when the event names a real channel (not

@@ -56,7 +56,7 @@ class AnsGetMessageArchive : Response
                 // byte followed by a word.
                 for (int i = 0; i < 3; i++)
                 {
-                    _numberId[i].numberOfDevice = Convert.ToByte(message[25 + i * 3]);
+                    _numberId[i].numberOfDevice = message[25 + i * 3];
                     _numberId[i].id = GetUshort(message, 26 + i * 3);
                 }
                 // The unit number sits just before the two CRC bytes, counted from the end, so a
