@@ -57,10 +57,10 @@ public class St_PerimetrApi : IStPerimetrApi
                 // The login sequence asks for the device id first and then sends the password for
                 // full access. Both steps share one 30-second limit. A failed login throws before
                 // any state is yielded, so the caller never sees a connected state.
-                var reqFullAccess = new CmdGetId(DriverConst.BROADCAST_ADDRESS);
+                var reqGetId = new CmdGetId(DriverConst.BROADCAST_ADDRESS);
                 
-                var ansFullAccess = await _transport.Push(reqFullAccess.ToCommandByteArray(), cts.Token);
-                reqFullAccess.GetResponse().Parse(ansFullAccess);
+                var ansGetId = await _transport.Push(reqGetId.ToCommandByteArray(), cts.Token);
+                reqGetId.GetResponse().Parse(ansGetId);
 
                 //Устанавливаем полный доступ
                 var reqSetFullAccess = new CmdSetFullAccess(DriverConst.BROADCAST_ADDRESS, true, settings.Password);
@@ -204,10 +204,10 @@ public class St_PerimetrApi : IStPerimetrApi
             var cmdRead = new CmdChannelCountParametersRead(DriverConst.BROADCAST_ADDRESS, loop.Number);
             // The per-loop channel-range reads use the caller's token with no timeout, so a device
             // that stops answering here can stall the configuration update.
-            var beanRes = await _transport.Push(cmdRead.ToCommandByteArray(), token);
+            var ansRead = await _transport.Push(cmdRead.ToCommandByteArray(), token);
             
             var loopRes = cmdRead.GetResponse();
-            loopRes.Parse(beanRes);
+            loopRes.Parse(ansRead);
 
             var settings = new Dictionary<string, object>
             {

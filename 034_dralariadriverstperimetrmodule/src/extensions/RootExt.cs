@@ -151,7 +151,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
                 return null;
             }
 
-            var flag = false;
+            var isChanged = false;
             var obsoleteStates = new List<IState>();
 
             if (changedUnit.InternalType != "ST_PERIMETR_SEGMENT_CHANNEL")
@@ -162,7 +162,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
 
                     if (changedUnit.ListCurrentStates.Update(newState))
                     {
-                        flag = true;
+                        isChanged = true;
                     }
                 }
 
@@ -186,7 +186,7 @@ namespace dralaria.driver.st_perimetr.module.extensions
 
                     if (changedUnit.ListCurrentStates.Update(st))
                     {
-                        flag = true;
+                        isChanged = true;
                     }
                 }
             }
@@ -194,12 +194,12 @@ namespace dralaria.driver.st_perimetr.module.extensions
             {
                 // Segment channels use their own rules, covering noise handling and the retention
                 // of event states.
-                changedUnit.processSegmentLoopStates(state, localizer, ref flag);
+                changedUnit.processSegmentLoopStates(state, localizer, ref isChanged);
             }
 
             // When channel states were cleared as well, the children's lists are appended so that
             // both levels get published together.
-            var outStates = flag
+            var outStates = isChanged
                                 ? obsoleteStates.Any() ? changedUnit.ListCurrentStates.StatesCollection.Select(x => x)
                                                              .Concat(changedUnit.GetChildren().SelectMany(x => x.ListCurrentStates.StatesCollection))
                                                              .ToArray()

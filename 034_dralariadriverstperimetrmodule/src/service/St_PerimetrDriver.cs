@@ -256,15 +256,15 @@ public class St_PerimetrDriver : Driver<IStPerimetrApi>
         // are read.
         yield return (string.Empty, root);
 
-        foreach (var c in config.Units)
+        foreach (var loop in config.Units)
         {
-            var u = await ConstructUnit(root.Uid, c.Type, c.Name, c.Settings, unit);
-            yield return (root.Uid, u);
+            var loopUnit = await ConstructUnit(root.Uid, loop.Type, loop.Name, loop.Settings, unit);
+            yield return (root.Uid, loopUnit);
 
-            foreach (var child in c.Children)
+            foreach (var child in loop.Children)
             {
-                var u1 = await ConstructUnit(u.Uid, child.Type, child.Name, child.Settings, u);
-                yield return (u.Uid, u1);
+                var childUnit = await ConstructUnit(loopUnit.Uid, child.Type, child.Name, child.Settings, loopUnit);
+                yield return (loopUnit.Uid, childUnit);
             }
         }
     }
@@ -331,20 +331,20 @@ public class St_PerimetrDriver : Driver<IStPerimetrApi>
         }
     }
 
-    private (ushort partition, ushort section) getNumbers(IUnit u, IUnit u2)
+    private (ushort partition, ushort section) getNumbers(IUnit root, IUnit unit)
     {
         // Searches for the node whose children include the given unit; if none is found an
         // exception is thrown, and PerformAction lets it propagate because it is raised before the
         // try block.
-        var r = u.GetNode(x => x.GetChildren().Any(r => r.Uid == u2.Uid));
+        var parent = root.GetNode(x => x.GetChildren().Any(child => child.Uid == unit.Uid));
 
-        if (r is null)
+        if (parent is null)
         {
             throw new Exception();
         }
 
         // A missing number setting gives 0.
-        return (r.Settings.Get<ushort>("number", ushort.MinValue), u2.Settings.Get<ushort>("number", ushort.MinValue));
+        return (parent.Settings.Get<ushort>("number", ushort.MinValue), unit.Settings.Get<ushort>("number", ushort.MinValue));
     }
 
     protected override Task UpdateSettings(
