@@ -95,29 +95,29 @@ public sealed class Panel(byte address, string password)
         return frame;
     }
 
-    private static ushort Word(byte[] f, int i) => (ushort)(f[i] << 8 | f[i + 1]);
+    private static ushort Word(byte[] frame, int i) => (ushort)(frame[i] << 8 | frame[i + 1]);
     private static byte[] Words(params int[] words) => words.SelectMany(w => new[] { (byte)(w >> 8), (byte)w }).ToArray();
 
     /// <summary>The answer to one frame, or null where the panel stays silent.</summary>
-    public byte[]? Answer(byte[] f)
+    public byte[]? Answer(byte[] frame)
     {
-        if (f.Length < 8 || f[0] != 0x10 || Word(f, 2) != f.Length || (f[1] != Address && f[1] != 0xFF)
-            || Crc(f.AsSpan(0, f.Length - 2)) != (f[^2] | f[^1] << 8))
+        if (frame.Length < 8 || frame[0] != 0x10 || Word(frame, 2) != frame.Length || (frame[1] != Address && frame[1] != 0xFF)
+            || Crc(frame.AsSpan(0, frame.Length - 2)) != (frame[^2] | frame[^1] << 8))
             return null;
-        var command = Word(f, 4);
+        var command = Word(frame, 4);
         lock (this)
         {
-            byte[]? data = (command, f.Length) switch
+            byte[]? data = (command, frame.Length) switch
             {
                 (0x8001, 8) => Words(12, 0x0100),
-                (0x8002, 13) => [Login(f[6] != 0, $"{f[7]}{f[8]}{f[9]}{f[10]}") ? (byte)1 : (byte)0],
-                (0x8005, 14) => SetTime(f),
+                (0x8002, 13) => [Login(frame[6] != 0, $"{frame[7]}{frame[8]}{frame[9]}{frame[10]}") ? (byte)1 : (byte)0],
+                (0x8005, 14) => SetTime(frame),
                 (0x8006, 8) => [.. Words(Loops.Count), .. Loops.Values.SelectMany(l => Words(l.Number, l.Kind.Code, l.Status))],
-                (0x8008, 10) => Record(Word(f, 6)),
-                (0x800A, 12) => [.. Words(Word(f, 6)), Protect(Word(f, 6), f[8], f[9] != 0)],
-                (0x800B, 11) when f[8] == 224 && Loops.TryGetValue(Word(f, 6), out var l) =>
+                (0x8008, 10) => Record(Word(frame, 6)),
+                (0x800A, 12) => [.. Words(Word(frame, 6)), Protect(Word(frame, 6), frame[8], frame[9] != 0)],
+                (0x800B, 11) when frame[8] == 224 && Loops.TryGetValue(Word(frame, 6), out var l) =>
                     [.. Words(l.Number), 224, 0, 0, 0, 0, (byte)l.Range.Start, (byte)l.Range.End],
-                (0x800E, 10) => ClearAlarm(Word(f, 6)),
+                (0x800E, 10) => ClearAlarm(Word(frame, 6)),
                 _ => null
             };
             return data is null ? null : Frame(Address, command, data);
@@ -131,10 +131,10 @@ public sealed class Panel(byte address, string password)
         return FullAccess;
     }
 
-    private byte[] SetTime(byte[] f)
+    private byte[] SetTime(byte[] frame)
     {
         if (!FullAccess) return [0];
-        ClockOffset = new DateTime(f[6] + 2000, f[7], f[8], f[9], f[10], f[11]) - DateTime.Now;
+        ClockOffset = new DateTime(frame[6] + 2000, frame[7], frame[8], frame[9], frame[10], frame[11]) - DateTime.Now;
         Log(6);
         return [1];
     }
@@ -166,15 +166,15 @@ public sealed class Panel(byte address, string password)
 
     private byte[] Record(ushort number)
     {
-        var m = number == 0xFFFF ? Archive.FirstOrDefault(x => !x.Sent) : Archive.FirstOrDefault(x => x.Number == number);
-        if (m is null) return [0];
-        m.Sent = true;
-        var type = Loops.TryGetValue(m.Loop, out var loop) ? loop.Kind.Code : (ushort)12;
+        var message = number == 0xFFFF ? Archive.FirstOrDefault(x => !x.Sent) : Archive.FirstOrDefault(x => x.Number == number);
+        if (message is null) return [0];
+        message.Sent = true;
+        var type = Loops.TryGetValue(message.Loop, out var loop) ? loop.Kind.Code : (ushort)12;
         return
         [
-            1, 0, .. Words(m.Number), (byte)m.Time.Day, (byte)m.Time.Month, (byte)(m.Time.Year - 2000),
-            (byte)m.Time.Hour, (byte)m.Time.Minute, (byte)m.Time.Second, .. Words(m.Code), 7, .. Words(m.Loop),
-            (byte)m.Channel, 0, .. Words(type), (byte)m.Loop, .. Words(type), 0, 0, 0, 0, 0, 0, Address, 0
+            1, 0, .. Words(message.Number), (byte)message.Time.Day, (byte)message.Time.Month, (byte)(message.Time.Year - 2000),
+            (byte)message.Time.Hour, (byte)message.Time.Minute, (byte)message.Time.Second, .. Words(message.Code), 7, .. Words(message.Loop),
+            (byte)message.Channel, 0, .. Words(type), (byte)message.Loop, .. Words(type), 0, 0, 0, 0, 0, 0, Address, 0
         ];
     }
 }

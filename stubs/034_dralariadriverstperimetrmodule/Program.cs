@@ -15,11 +15,11 @@ var run = line.Run(CancellationToken.None);
 Console.WriteLine($"PUI-32 stand-in on {line.PortName ?? "no serial port"}, UDP port {line.UdpPort}");
 while (Console.ReadLine() is { } input)
 {
-    var w = input.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    var words = input.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     try
     {
-        if (w is ["set", var l, var f, var on, ..]) panel.Set(ushort.Parse(l), f, on == "on", w.Length > 4 ? sbyte.Parse(w[4]) : (sbyte)0);
-        if (w is ["event", var el, var ec, var code]) panel.Log(ushort.Parse(code), ushort.Parse(el), sbyte.Parse(ec));
+        if (words is ["set", var number, var flag, var on, ..]) panel.Set(ushort.Parse(number), flag, on == "on", words.Length > 4 ? sbyte.Parse(words[4]) : (sbyte)0);
+        if (words is ["event", var eventLoop, var eventChannel, var code]) panel.Log(ushort.Parse(code), ushort.Parse(eventLoop), sbyte.Parse(eventChannel));
         foreach (var loop in panel.Loops.Values)
             Console.WriteLine($"loop {loop.Number} {loop.Type} status {loop.Status:X4}");
         Console.WriteLine($"full access {panel.FullAccess}, clock {DateTime.Now + panel.ClockOffset:yyyy-MM-dd HH:mm:ss}, messages {panel.Archive.Count(m => !m.Sent)} not sent");
