@@ -56,7 +56,7 @@ namespace Brivimex.AccessPoint.States
 
     /// <inheritdoc />
     public override bool Equals(object obj)
-      => (obj is AccessPointDoorState booth) ? Equals(booth) : (obj is AccessPointBaseState plain) ? base.Equals(plain) : false;
+      => (obj is AccessPointDoorState other) ? Equals(other) : (obj is AccessPointBaseState plain) ? base.Equals(plain) : false;
 
     /// <inheritdoc />
     public override int GetHashCode()

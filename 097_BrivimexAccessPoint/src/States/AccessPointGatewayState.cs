@@ -74,7 +74,7 @@ namespace Brivimex.AccessPoint.States
 
     /// <inheritdoc />
     public override bool Equals(object obj)
-      => (obj is AccessPointGatewayState booth) ? Equals(booth) : (obj is AccessPointBaseState plain) ? base.Equals(plain) : false;
+      => (obj is AccessPointGatewayState other) ? Equals(other) : (obj is AccessPointBaseState plain) ? base.Equals(plain) : false;
 
     /// <inheritdoc />
     public override int GetHashCode()
