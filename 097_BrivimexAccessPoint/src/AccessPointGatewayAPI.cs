@@ -10,7 +10,7 @@ namespace Brivimex.AccessPoint
     /// <summary>
     /// Access Point Gateway API.
     /// </summary>
-    [ApiEndpoint("access_point_gateway", "/access_point/{name}")]
+    [ApiEndpoint(Name, "/access_point/{name}")]
     [Title]
     [Description]
     public abstract class AccessPointGatewayAPI : AccessPointBaseAPI
