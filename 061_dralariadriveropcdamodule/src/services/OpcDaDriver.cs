@@ -75,8 +75,8 @@ namespace dralaria.driver.opc.da.module.services
                 await root.SetupApi(api);
             }
             // Throws CoreException NotInit if the root still has no API at this point.
-            var logger = getApi(root);
-            var grubberApi = m_OpcDaApiFactory.GetGrubberApi(settigs, downloadSettings, logger);
+            var opcDaApi = getApi(root);
+            var grubberApi = m_OpcDaApiFactory.GetGrubberApi(settigs, downloadSettings, opcDaApi);
             ApiResult<IReadOnlyCollection<Config>> configs;
 
             if (unit != null)

@@ -796,9 +796,9 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 	{
 		// Returns null when the server has no connection or CreateGroup returns null. The group
 		// uses its own UpdateRate.
-		var itemDef = server.ServerDa?.CreateGroup( group.GroupId, group.UpdateRate );
+		var groupDa = server.ServerDa?.CreateGroup( group.GroupId, group.UpdateRate );
 
-		if ( itemDef is null )
+		if ( groupDa is null )
 		{
 			_logger.LogWarning( DriverConsts.LogId, "Failed to create group. GroupId: {0}", group.GroupId );
 
@@ -807,7 +807,7 @@ internal sealed class EventApi: IEventApi, IConfigurationChangesObserver
 
 		_logger.LogDebug( DriverConsts.LogId, "{0} group created", group.GroupId );
 
-		return itemDef;
+		return groupDa;
 	}
 
 
