@@ -261,9 +261,7 @@ namespace dralaria.driver.opc.da.module.services
         /// </summary>
         private T getApi<T>(RootNode<T> root) where T : IDisposable
         {
-            var api = root.DeviceLogic;
-
-            return api ?? throw new CoreException("Api is not initialized", CoreError.NotInit);
+            return root.DeviceLogic ?? throw new CoreException("Api is not initialized", CoreError.NotInit);
         }
     }
 }
