@@ -151,11 +151,11 @@ namespace dralaria.driver.integral.module.api
 
                     logger.LogTrace(103, "EnableStates() request={ \"request\": \"EnableExtendedInterface\", \"rules\": [ \"UntraceableTechnicalSystems\", \"ObjectPassport\", \"MaintenanceAndRepair\"], \"ident\": \"" + uniqueSessionID + "\"}");
 
-                    var urri = new Uri($"http://{ip.ToString()}:{port}/extension");
+                    var uri = new Uri($"http://{ip.ToString()}:{port}/extension");
 
                     // Reuses SsoiTree as the response type because only its "response" field is
                     // checked here.
-                    var result = await client.PostJsonRequestAsync<SsoiTree>(ENABLE_EXTENDET_INTERFACE + uniqueSessionID + "\"}", token, urri);
+                    var result = await client.PostJsonRequestAsync<SsoiTree>(ENABLE_EXTENDET_INTERFACE + uniqueSessionID + "\"}", token, uri);
                     if (result == null || result.Response.ToLower() != "ok")
                     {
                         logger.LogError(103, result == null ? "EnableStates() error result null" : "EnableStates() error result {0}", result?.Response.ToLower());

@@ -10,8 +10,8 @@ internal class EventEnvelopeConverter : ITypeConverter<EventEnvelope, Notificati
         NotificationEvent destination,
         ResolutionContext context)
     {
-        var message = source.Body.Notify.NotificationMessage.Message.message.Data.SimpleItems;
-        var skind = source.Body.Notify.NotificationMessage.Message.message.Source.SimpleItems;
+        var dataItems = source.Body.Notify.NotificationMessage.Message.message.Data.SimpleItems;
+        var sourceItems = source.Body.Notify.NotificationMessage.Message.message.Source.SimpleItems;
         
         return new NotificationEvent
         {
@@ -54,34 +54,34 @@ internal class EventEnvelopeConverter : ITypeConverter<EventEnvelope, Notificati
 
         string GetValue(string key)
         {
-            var node1 = message?.FirstOrDefault(i => i.Name.ToLower() == key);
-            var node2 = skind?.FirstOrDefault(i => i.Name.ToLower() == key); 
+            var dataItem = dataItems?.FirstOrDefault(i => i.Name.ToLower() == key);
+            var sourceItem = sourceItems?.FirstOrDefault(i => i.Name.ToLower() == key); 
             
-            if (node1 == null)
+            if (dataItem == null)
             {
-                if (node2 == null)
+                if (sourceItem == null)
                     return string.Empty;
-                return node2.Value;
+                return sourceItem.Value;
             }
             
-            return node1.Value;
+            return dataItem.Value;
         }
         
         int? GetValueInt(string key)
         {
-            var node1 = message?.FirstOrDefault(i => i.Name.ToLower() == key);
-            var node2 =  skind?.FirstOrDefault(i => i.Name.ToLower() == key);
+            var dataItem = dataItems?.FirstOrDefault(i => i.Name.ToLower() == key);
+            var sourceItem =  sourceItems?.FirstOrDefault(i => i.Name.ToLower() == key);
             
-            if (node1 == null)
+            if (dataItem == null)
             {
-                if (string.IsNullOrEmpty(node2?.Value))
+                if (string.IsNullOrEmpty(sourceItem?.Value))
                     return null;
-                return int.Parse(node2.Value);
+                return int.Parse(sourceItem.Value);
             }
 
-            if (string.IsNullOrEmpty(node1?.Value))
+            if (string.IsNullOrEmpty(dataItem?.Value))
                 return null;
-            return int.Parse(node1.Value);
+            return int.Parse(dataItem.Value);
         }
         
     }

@@ -76,8 +76,8 @@ public class EventServer : IEventServer
                 data = await reader.ReadToEndAsync();
 
                 var serializer = new XmlSerializer(typeof(EventEnvelope));
-                using var re = new StringReader(data);
-                @event = serializer.Deserialize(re) as EventEnvelope;
+                using var stringReader = new StringReader(data);
+                @event = serializer.Deserialize(stringReader) as EventEnvelope;
             }
         }
         catch (Exception)

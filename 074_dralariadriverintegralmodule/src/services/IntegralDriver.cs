@@ -130,10 +130,10 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         // The children are detached from the root before it is yielded. The root is then published
         // alone, and each child is rebuilt through ConstructUnit and yielded under the root's Uid.
         var oldChildrens = newConfig.GetChildren();
-        foreach (var children in oldChildrens)
+        foreach (var oldChild in oldChildrens)
         {
             // Not send to PostInitialize orphnaned noede
-            newConfig.RemoveChild(children.Uid);
+            newConfig.RemoveChild(oldChild.Uid);
         }
 
         yield return ("", newConfig);
@@ -155,11 +155,11 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
             // Online state is taken from the tree entry whose Address equals the child's address
             // setting. A child with no entry is set to unknown rather than offline.
-            var hisData = result.Result.Childs.FirstOrDefault(c => c.Address == child.Settings.Get<string>("address", ""));
+            var treeEntry = result.Result.Childs.FirstOrDefault(c => c.Address == child.Settings.Get<string>("address", ""));
 
-            if (hisData != null)
+            if (treeEntry != null)
             {
-                await newNode.SetOnline(hisData.Active, root.DataBus, Localizer, token);
+                await newNode.SetOnline(treeEntry.Active, root.DataBus, Localizer, token);
             }
             else
             {

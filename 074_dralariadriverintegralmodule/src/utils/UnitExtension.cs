@@ -113,10 +113,10 @@ internal static class UnitExtension
         // Only an active state gets its mapped alarm level; an inactive state is always stored as
         // Normal, so an inactive DISCONNECTED never carries Failure. The resource key is built from
         // the lower-cased name, for example "OFFLINE" becomes "state_integral_controller_offline".
-        var s = unit.CreateState(state, localizer[$"state_integral_controller_{state.ToLower()}"], isActive, isActive ? GetAlarmLevel(state) : AlarmLevel.Normal);
+        var newState = unit.CreateState(state, localizer[$"state_integral_controller_{state.ToLower()}"], isActive, isActive ? GetAlarmLevel(state) : AlarmLevel.Normal);
         // The result of Update is returned as the change flag, and the callers use that flag to
         // decide whether to publish the list.
-        var res = unit.ListCurrentStates.Update(s);
+        var res = unit.ListCurrentStates.Update(newState);
         return res;
     }
 
