@@ -115,8 +115,7 @@ namespace dralaria.driver.integral.module.api
         /// </summary>
         public static async Task<ApiResult<object>> EnableStates(this IntegralDevice device, ILogger logger, CancellationToken token = default(CancellationToken))
         {
-            var result = await EnableStates(device.Address, device.Port, device.SessionID, logger, token);
-            return result;
+            return await EnableStates(device.Address, device.Port, device.SessionID, logger, token);
         }
 
         /// <summary>

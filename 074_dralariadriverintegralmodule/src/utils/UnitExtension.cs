@@ -116,8 +116,7 @@ internal static class UnitExtension
         var newState = unit.CreateState(state, localizer[$"state_integral_controller_{state.ToLower()}"], isActive, isActive ? GetAlarmLevel(state) : AlarmLevel.Normal);
         // The result of Update is returned as the change flag, and the callers use that flag to
         // decide whether to publish the list.
-        var res = unit.ListCurrentStates.Update(newState);
-        return res;
+        return unit.ListCurrentStates.Update(newState);
     }
 
     /// <summary>
