@@ -186,7 +186,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
                 // Internal messages are routed by comparing the unit's "address" setting with the
                 // message address as strings. Messages for unknown controllers are dropped. The
                 // type name is upper-cased to form the event type.
-                var instance = Repository.GetAll().FirstOrDefault(x => ((IxrarenUnit)x)?.Settings.Get<string>("address", "") == message.Address?.ToString());
+                var instance = Repository.GetAll().FirstOrDefault(x => x?.Settings.Get<string>("address", "") == message.Address?.ToString());
 
                 if (instance != null)
                 {
@@ -218,7 +218,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
     private async ValueTask processConnectionInformation(ConnectionInformation conInfo, CancellationToken token)
     {
-        var root = Repository.GetAll().FirstOrDefault(x => ((IxrarenUnit)x)?.Settings.Get<string>("address", "") == conInfo.Address?.ToString());
+        var root = Repository.GetAll().FirstOrDefault(x => x?.Settings.Get<string>("address", "") == conInfo.Address?.ToString());
 
         if (root == null)
         {
@@ -272,7 +272,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         // context address. This lets a notification relayed from another host still reach the
         // right controller. Both sides are compared as strings, so a null address on the event
         // matches no unit that has an address set.
-        var root = Repository.GetAll().FirstOrDefault(x => !@event.UseContextAddress ? ((IxrarenUnit)x)?.Settings.Get<string>("address", "") == @event.IPAddress?.ToString() : ((IxrarenUnit)x)?.Settings.Get<string>("address", "") == @event.ContextAddress?.ToString());
+        var root = Repository.GetAll().FirstOrDefault(x => !@event.UseContextAddress ? x?.Settings.Get<string>("address", "") == @event.IPAddress?.ToString() : x?.Settings.Get<string>("address", "") == @event.ContextAddress?.ToString());
 
         if (root == null)
         {
