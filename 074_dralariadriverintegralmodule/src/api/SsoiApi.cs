@@ -7,6 +7,7 @@ using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 
+using dralaria.driver.integral.module.consts;
 using dralaria.driver.integral.module.devices;
 using dralaria.driver.integral.module.interfaces;
 
@@ -34,7 +35,7 @@ namespace dralaria.driver.integral.module.api
         /// </summary>
         public static async Task<ApiResult<SsoiTree>> DownloadDeviceTree(this IntegralDevice integralDevice, ILogger logger, CancellationToken token = default(CancellationToken))
         {
-            logger.LogTrace(103, "DownloadDeviceTree2() started");
+            logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() started");
 
             var client = new OnvifHttpClient(new System.Net.NetworkCredential());
             try
@@ -46,26 +47,26 @@ namespace dralaria.driver.integral.module.api
                 {
                     if( integralDevice.SessionID == string.Empty)
                     {
-                        logger.LogTrace(103, "DownloadDeviceTree2() integralDevice.SessionID == string.Empty");
+                        logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() integralDevice.SessionID == string.Empty");
                         await Task.Delay(200);
                         continue;
                     }
 
-                    logger.LogTrace(103, "DownloadDeviceTree2() integralDevice.SessionID == " + integralDevice.SessionID);
+                    logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() integralDevice.SessionID == " + integralDevice.SessionID);
                     break;
                 }
 
-                logger.LogTrace(103, "DownloadDeviceTree2() request={ \"request\": \"GetDevicesList\", \"ident\": \"" + integralDevice.SessionID + "\"}");
+                logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() request={ \"request\": \"GetDevicesList\", \"ident\": \"" + integralDevice.SessionID + "\"}");
                 // The URI is built from Address.ToString(). This gives a valid host part for IPv4
                 // addresses; an IPv6 address would need brackets in a URI.
                 var result = await client.PostJsonRequestAsync<SsoiTree>( GET_DEVICE + integralDevice.SessionID + "\"}", token, new Uri($"http://{integralDevice.Address.ToString()}:{integralDevice.Port}/extension"));
                 if (result == null)
                 {
-                    logger.LogError(103, "DownloadDeviceTree2() Get configuration error: result is null");
+                    logger.LogError(PARAMS.LoggerID, "DownloadDeviceTree2() Get configuration error: result is null");
                     return new ApiResult<SsoiTree>(false, "Get configuration error", -1, null);
                 }
 
-                logger.LogTrace(103, "DownloadDeviceTree2() result=" + System.Text.Json.JsonSerializer.Serialize(result));
+                logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() result=" + System.Text.Json.JsonSerializer.Serialize(result));
 
                 // Address, Port and Settings are marked JsonIgnore, so deserialization never fills
                 // them and they have to be set here from the device.
@@ -77,7 +78,7 @@ namespace dralaria.driver.integral.module.api
                 result.Settings.Add("address", integralDevice.Address.ToString());
                 result.Settings.Add("port", integralDevice.Port);
 
-                logger.LogTrace(103, "DownloadDeviceTree2() ended");
+                logger.LogTrace(PARAMS.LoggerID, "DownloadDeviceTree2() ended");
 
                 return new ApiResult<SsoiTree>(true, "", 0, result);
             }
@@ -96,11 +97,11 @@ namespace dralaria.driver.integral.module.api
         /// </summary>
         public static string PingAndGetLocalIP(string address, int port, ILogger logger, CancellationToken token)
         {
-            logger.LogTrace(103, "Create TcpClient with: Address {0} Port {1}", address, port);
+            logger.LogTrace(PARAMS.LoggerID, "Create TcpClient with: Address {0} Port {1}", address, port);
             using var client = new TcpClient(address, port);
 
             var localEndpoint = client?.Client.LocalEndPoint;
-            logger.LogTrace(103, "LocalEndpoint: {0}", ((System.Net.IPEndPoint)localEndpoint).Address.MapToIPv4().ToString());
+            logger.LogTrace(PARAMS.LoggerID, "LocalEndpoint: {0}", ((System.Net.IPEndPoint)localEndpoint).Address.MapToIPv4().ToString());
 
             if (localEndpoint != null)
             {
@@ -129,7 +130,7 @@ namespace dralaria.driver.integral.module.api
 
             try
             {
-                logger.LogTrace(103, "EnableStates() started");
+                logger.LogTrace(PARAMS.LoggerID, "EnableStates() started");
 
                 using (var client = new OnvifHttpClient(new System.Net.NetworkCredential()))
                 {
@@ -139,16 +140,16 @@ namespace dralaria.driver.integral.module.api
                     {
                         if (uniqueSessionID == string.Empty)
                         {
-                            logger.LogTrace(103, "EnableStates() integralDevice.SessionID == string.Empty");
+                            logger.LogTrace(PARAMS.LoggerID, "EnableStates() integralDevice.SessionID == string.Empty");
                             await Task.Delay(200);
                             continue;
                         }
 
-                        logger.LogTrace(103, "EnableStates() integralDevice.SessionID == " + uniqueSessionID);
+                        logger.LogTrace(PARAMS.LoggerID, "EnableStates() integralDevice.SessionID == " + uniqueSessionID);
                         break;
                     }
 
-                    logger.LogTrace(103, "EnableStates() request={ \"request\": \"EnableExtendedInterface\", \"rules\": [ \"UntraceableTechnicalSystems\", \"ObjectPassport\", \"MaintenanceAndRepair\"], \"ident\": \"" + uniqueSessionID + "\"}");
+                    logger.LogTrace(PARAMS.LoggerID, "EnableStates() request={ \"request\": \"EnableExtendedInterface\", \"rules\": [ \"UntraceableTechnicalSystems\", \"ObjectPassport\", \"MaintenanceAndRepair\"], \"ident\": \"" + uniqueSessionID + "\"}");
 
                     var uri = new Uri($"http://{ip.ToString()}:{port}/extension");
 
@@ -157,11 +158,11 @@ namespace dralaria.driver.integral.module.api
                     var result = await client.PostJsonRequestAsync<SsoiTree>(ENABLE_EXTENDET_INTERFACE + uniqueSessionID + "\"}", token, uri);
                     if (result == null || result.Response.ToLower() != "ok")
                     {
-                        logger.LogError(103, result == null ? "EnableStates() error result null" : "EnableStates() error result {0}", result?.Response.ToLower());
+                        logger.LogError(PARAMS.LoggerID, result == null ? "EnableStates() error result null" : "EnableStates() error result {0}", result?.Response.ToLower());
                         return new ApiResult<object>(false, "Enable extended interface error", -1, null);
                     }
 
-                    logger.LogTrace(103, "EnableStates() result={0}", System.Text.Json.JsonSerializer.Serialize(result));
+                    logger.LogTrace(PARAMS.LoggerID, "EnableStates() result={0}", System.Text.Json.JsonSerializer.Serialize(result));
 
                     result.Address = ip.ToString();
                     result.Port = port;
@@ -174,14 +175,14 @@ namespace dralaria.driver.integral.module.api
             }
             catch(Exception ex)
             {
-                logger.LogError(103, "EnableStates() exception {0}\r\n{1}", ex.Message, ex.StackTrace);
+                logger.LogError(PARAMS.LoggerID, "EnableStates() exception {0}\r\n{1}", ex.Message, ex.StackTrace);
                 throw new Exception($"EnableStates() exception " + ex.Message, ex);
             }
             finally
             {
                 // Runs after the return and after the rethrow alike, so every call logs exactly
                 // one "ended" line.
-                logger.LogTrace(103, "EnableStates() ended");
+                logger.LogTrace(PARAMS.LoggerID, "EnableStates() ended");
             }
         }
     }

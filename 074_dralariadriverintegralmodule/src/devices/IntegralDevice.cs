@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using dralaria.driver.integral.module.api;
+using dralaria.driver.integral.module.consts;
 using dralaria.driver.integral.module.interfaces;
 using dralaria.driver.integral.module.utils;
 using Microsoft.Extensions.Logging;
@@ -68,7 +69,7 @@ public class IntegralDevice : IDisposable
             {
                 if (error != null && error != lastError)
                 {
-                    _logger.LogError(103, "Controller {0}:{1} cannot be reached: {2}", Address, Port, error);
+                    _logger.LogError(PARAMS.LoggerID, "Controller {0}:{1} cannot be reached: {2}", Address, Port, error);
                     await Consumer.ProcessMessage(new InternalMessage(Address, InternalMessageType.Error, error), token);
                 }
                 lastError = error;
@@ -88,7 +89,7 @@ public class IntegralDevice : IDisposable
             }
             catch (Exception ex)
             {
-                _logger.LogError(103, "Controller {0}:{1}: {2}", Address, Port, ex.Message);
+                _logger.LogError(PARAMS.LoggerID, "Controller {0}:{1}: {2}", Address, Port, ex.Message);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System.Text;
 using System.Xml.Serialization;
+using dralaria.driver.integral.module.consts;
 using dralaria.driver.integral.module.devices;
 using dralaria.driver.integral.module.interfaces;
 using dralaria.driver.integral.module.services;
@@ -52,9 +53,9 @@ public class EventServer : IEventServer
 
             eventApp.Urls.Add(basePath);
             
-            _logger.LogDebug(103, "Starting event server {0}", basePath);
+            _logger.LogDebug(PARAMS.LoggerID, "Starting event server {0}", basePath);
             await eventApp.RunAsync(token);
-            _logger.LogDebug(103, "Event server shuts down {0}", basePath);
+            _logger.LogDebug(PARAMS.LoggerID, "Event server shuts down {0}", basePath);
         }
         finally
         {
@@ -65,7 +66,7 @@ public class EventServer : IEventServer
 
     private async ValueTask<IActionResult> NotifyEvent(HttpContext context)
     {
-        _logger.LogDebug(103, "Event received");
+        _logger.LogDebug(PARAMS.LoggerID, "Event received");
         
         string data = null;
         EventEnvelope? @event = null;

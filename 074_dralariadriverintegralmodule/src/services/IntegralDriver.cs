@@ -56,7 +56,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
     /// </summary>
     protected override async IAsyncEnumerable<(string, IUnit)> DownloadConfiguration(RootNode<IntegralDevice> root, IUnit unit, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
     {
-        Logger.LogDebug(eventId: 103, "DownloadConfiguration() started {0}", root.Uid);
+        Logger.LogDebug(eventId: PARAMS.LoggerID, "DownloadConfiguration() started {0}", root.Uid);
 
         var ipAddress = root.Settings.Get<string>("address");
         var ipPort = root.Settings.Get<int>("port");
@@ -69,7 +69,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
         #region Request configuration
 
-        Logger.LogTrace(eventId: 103, "DownloadConfiguration() Begin request configuration");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() Begin request configuration");
 
         // The session is set up asynchronously by the device. This waits up to 15 × 200 ms = 3 s
         // for it, then carries on anyway, leaving EnableStates to report the failure.
@@ -77,47 +77,47 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         {
             if (root.DeviceLogic.SessionID == string.Empty)
             {
-                Logger.LogTrace(eventId: 103, "DownloadConfiguration() integralDevice.SessionID == string.Empty");
+                Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() integralDevice.SessionID == string.Empty");
                 await Task.Delay(200);
             }
             else
             {
-                Logger.LogTrace(eventId: 103, "DownloadConfiguration() integralDevice.SessionID == {0}", root.DeviceLogic.SessionID);
+                Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() integralDevice.SessionID == {0}", root.DeviceLogic.SessionID);
                 break;
             }
         }
 
-        Logger.LogTrace(eventId: 103, "DownloadConfiguration() before EnableStates");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() before EnableStates");
 
         // States must be enabled on the controller before the tree is requested. A failure aborts
         // the download so the platform can retry.
         var enableStateResult = await SsoiApi.EnableStates(root.DeviceLogic, Logger, token);
 
-        Logger.LogTrace(eventId: 103, "DownloadConfiguration() after EnableStates");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() after EnableStates");
 
         if (!enableStateResult.IsOK)
         {
-            Logger.LogError(eventId: 103, "DownloadConfiguration() EnableStates fault, please retry");
+            Logger.LogError(eventId: PARAMS.LoggerID, "DownloadConfiguration() EnableStates fault, please retry");
             throw new Exception("EnableStates fault, please retry");
         }
         else
         {
-            Logger.LogTrace(eventId: 103, "DownloadConfiguration() enableStateResult={0}", System.Text.Json.JsonSerializer.Serialize(enableStateResult.Result));
+            Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() enableStateResult={0}", System.Text.Json.JsonSerializer.Serialize(enableStateResult.Result));
 
-            Logger.LogTrace(eventId: 103, "DownloadConfiguration() before DownloadDeviceTree");
+            Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() before DownloadDeviceTree");
 
             result = await SsoiApi.DownloadDeviceTree(root.DeviceLogic, Logger, token);
 
-            Logger.LogTrace(eventId: 103, "DownloadConfiguration() after DownloadDeviceTree");
+            Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() after DownloadDeviceTree");
         }
 
-        Logger.LogTrace(eventId: 103, "DownloadConfiguration() End request configuration");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() End request configuration");
 
         #endregion
 
         if (result == null || result.Result == null)
         {
-            Logger.LogDebug(eventId: 103, "DownloadConfiguration() Received config is null");
+            Logger.LogDebug(eventId: PARAMS.LoggerID, "DownloadConfiguration() Received config is null");
             throw new NullReferenceException("Received config is null");
         }
 
@@ -168,7 +168,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
         }
 
-        Logger.LogTrace(eventId: 103, "DownloadConfiguration() ended {0}", root.Uid);
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "DownloadConfiguration() ended {0}", root.Uid);
 
     }
 
@@ -178,7 +178,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
     /// </summary>
     public async Task ProcessMessage<T>(T data, CancellationToken token)
     {
-        Logger.LogDebug(eventId: 103, "ProcessMessage() started");
+        Logger.LogDebug(eventId: PARAMS.LoggerID, "ProcessMessage() started");
         try
         {
             if (data is InternalMessage message)
@@ -204,7 +204,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         }
         catch (Exception ex)
         {
-            Logger.LogError(eventId: 103, "ProcessMessage() exception {0}", ex.Message);
+            Logger.LogError(eventId: PARAMS.LoggerID, "ProcessMessage() exception {0}", ex.Message);
 
             // The original exception is kept as the inner exception so the caller sees the full
             // cause.
@@ -212,7 +212,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
         }
         finally
         {
-            Logger.LogTrace(eventId: 103, "ProcessMessage() ended");
+            Logger.LogTrace(eventId: PARAMS.LoggerID, "ProcessMessage() ended");
         }
     }
 
@@ -242,7 +242,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
             if (conInfo.IsConnected)
             {
-                Logger.LogTrace(eventId: 103, "ProcessMessage() conn.IsConnected = true");
+                Logger.LogTrace(eventId: PARAMS.LoggerID, "ProcessMessage() conn.IsConnected = true");
 
                 await root.SendEvent(root.DataBus, Localizer, "CONNECTED", token);
 
@@ -254,7 +254,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
             }
             else
             {
-                Logger.LogTrace(eventId: 103, "ProcessMessage() conn.IsConnected = false");
+                Logger.LogTrace(eventId: PARAMS.LoggerID, "ProcessMessage() conn.IsConnected = false");
                 await root.SendEvent(root.DataBus, Localizer, "DISCONNECTED", token);
             }
         }
@@ -698,7 +698,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
     protected override async ValueTask PostInitialize(RootNode<IntegralDevice> root, CancellationToken token)
     {
 
-        Logger.LogDebug(eventId: 103, "PostInitialize() started {0}", root.Uid);
+        Logger.LogDebug(eventId: PARAMS.LoggerID, "PostInitialize() started {0}", root.Uid);
 
         // A missing or invalid address falls back to the loopback address, and the port defaults
         // to 8888, so the device can always be created.
@@ -708,28 +708,28 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
         if (address == null)
         {
-            Logger.LogError(eventId: 103, "IP address is wrong, replaced to 127.0.0.1");
+            Logger.LogError(eventId: PARAMS.LoggerID, "IP address is wrong, replaced to 127.0.0.1");
             address = IPAddress.Parse("127.0.0.1");
         }
 
         var port = root.Settings.Get<int>("port", 8888);
 
 
-        Logger.LogTrace(eventId: 103, "Creating IntegralDevice {ip}:{port}", ip, port);
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "Creating IntegralDevice {ip}:{port}", ip, port);
 
         var device = new IntegralDevice(address, port, this, _endpoint, Logger, token);
 
-        Logger.LogTrace(eventId: 103, "IntegralDevice created");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "IntegralDevice created");
 
         // The device is attached to the root before it is registered with the endpoint, so
         // incoming traffic always finds a configured node.
         await root.SetupApi(device);
 
-        Logger.LogTrace(eventId: 103, "Register IntegralDevice in Infrastructure");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "Register IntegralDevice in Infrastructure");
 
         _endpoint.Register(device);
 
-        Logger.LogTrace(eventId: 103, "Update initial states");
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "Update initial states");
 
         // Start by marking the controller disconnected and every child unknown. Real states arrive
         // only once the device connects and reports.
@@ -742,7 +742,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
             await child.SetUnknown(root.DataBus, Localizer, token);
         }
 
-        Logger.LogTrace(eventId: 103, "PostInitialize() ended {0}", root.Uid);
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "PostInitialize() ended {0}", root.Uid);
 
         var childMonitoringTask = Task.CompletedTask;
         var eventServerTask = Task.CompletedTask;
@@ -781,7 +781,7 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
     /// </summary>
     private async Task startChildMonitoring(RootNode<IntegralDevice> root, IntegralDevice device, CancellationToken token)
     {
-        Logger.LogDebug(eventId: 103, "Start child monitoring {0}", root.Uid);
+        Logger.LogDebug(eventId: PARAMS.LoggerID, "Start child monitoring {0}", root.Uid);
         while (!token.IsCancellationRequested)
         {
             await Task.Delay(5_000, token);
@@ -802,14 +802,14 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
                     if (childrenStates != null && childrenStates.Count > 0)
                     {
-                        Logger.LogTrace(eventId: 103, "PostInitialize() monitoring {0} childrenCount={1}", root.Uid, childrenStates.Count);
+                        Logger.LogTrace(eventId: PARAMS.LoggerID, "PostInitialize() monitoring {0} childrenCount={1}", root.Uid, childrenStates.Count);
 
                         foreach (var child in childrenStates.Keys)
                         {
                             var ixraren_child = ixraren_children.FirstOrDefault(c => c.Settings.Get<string>("address") == child);
                             if (ixraren_child == null)
                             {
-                                Logger.LogTrace(eventId: 103, "PostInitialize() monitoring {0} ixraren_child not found, address={1}", root.Uid, child);
+                                Logger.LogTrace(eventId: PARAMS.LoggerID, "PostInitialize() monitoring {0} ixraren_child not found, address={1}", root.Uid, child);
                                 continue;
                             }
 
@@ -820,11 +820,11 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
                     {
                         if (childrenStates != null)
                         {
-                            Logger.LogTrace(eventId: 103, "PostInitialize() monitoring {0} childrenCount={1}", root.Uid, childrenStates.Count);
+                            Logger.LogTrace(eventId: PARAMS.LoggerID, "PostInitialize() monitoring {0} childrenCount={1}", root.Uid, childrenStates.Count);
                         }
                         else
                         {
-                            Logger.LogTrace(eventId: 103, "PostInitialize() monitoring {0} childrenStates=null", root.Uid);
+                            Logger.LogTrace(eventId: PARAMS.LoggerID, "PostInitialize() monitoring {0} childrenStates=null", root.Uid);
                         }
                     }
                 }
@@ -834,22 +834,22 @@ public class IntegralDriver : Driver<IntegralDevice>, IMessageConsumer
 
             }
         }
-        Logger.LogDebug(eventId: 103, "Finished child monitoring {0}", root.Uid);
+        Logger.LogDebug(eventId: PARAMS.LoggerID, "Finished child monitoring {0}", root.Uid);
     }
 
     protected override async Task UpdateSettings(RootNode<IntegralDevice> RootNode, IUnit node, ISettings settings, IDictionary<string, (object oldVal, object newVal)> dictionaty, CancellationToken token)
     {
-        Logger.LogTrace(eventId: 103, "UpdateSettings() started {0}", RootNode.Uid);
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "UpdateSettings() started {0}", RootNode.Uid);
 
         // Only a change of address or port needs a new connection. The running root task is
         // cancelled and initialization restarts with the root's new token.
         if (dictionaty.Any(x => x.Key == "address" || x.Key == "port"))
         {
             RootNode.CancelTask();
-            Logger.LogTrace(eventId: 103, "UpdateSettings() execute PostInitialize({0}", RootNode.Uid);
+            Logger.LogTrace(eventId: PARAMS.LoggerID, "UpdateSettings() execute PostInitialize({0}", RootNode.Uid);
             PostInitialize(RootNode, RootNode.Token);
         }
 
-        Logger.LogTrace(eventId: 103, "UpdateSettings() ended {0}", RootNode.Uid);
+        Logger.LogTrace(eventId: PARAMS.LoggerID, "UpdateSettings() ended {0}", RootNode.Uid);
     }
 }

@@ -1,4 +1,5 @@
 using dralaria.driver.integral.module.api;
+using dralaria.driver.integral.module.consts;
 using dralaria.driver.integral.module.devices.childs;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
@@ -27,7 +28,7 @@ public class IntegralFactory : UnitFactory<IntegralFactory>
 
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
     {
-        _logger.LogDebug(103, $"Create {uid} with type {internalType}");
+        _logger.LogDebug(PARAMS.LoggerID, $"Create {uid} with type {internalType}");
 
         switch (internalType)
         {
