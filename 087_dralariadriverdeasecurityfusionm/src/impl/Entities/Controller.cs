@@ -84,13 +84,12 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Entities
 
         public override Dictionary<string, bool> GetCurrentStatesDictionary()
         {
-            var currentState = _currentState;
             // Startup is an internal starting marker and is kept out of the reported state set.
             var omitList = new List<ControllerStates>()
             {
                   ControllerStates.Startup
             };
-            return currentState.BuildEnumDescriptionMatchDictionary(omitList);
+            return _currentState.BuildEnumDescriptionMatchDictionary(omitList);
         }
 
         /// <summary>
