@@ -1,5 +1,7 @@
 using System.Runtime.InteropServices;
 
+using dralaria.driver.dea_security_fusion.module.consts;
+
 namespace dralaria.driver.dea_security_fusion.module.impl.DeaMap;
 
 /// <summary>
@@ -18,6 +20,6 @@ public struct TDeaMapAreaSectInfo
     public string Name;
 
 
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = DeaMapConsts.MAX_SECT_AREA_LINKS)]
     public ushort[] Links;
 }

@@ -117,7 +117,7 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Entities
                 hasChangedState = true;
             }
             // Mode 0 still updates the tracked mode state but is not placed in the reported set.
-            if ((int)Mode != 0)
+            if (Mode != Enums.TDeaMapZoneMode.dzmInvalid)
             {
                 cStates.Add(_currModeState);
             }
@@ -125,7 +125,7 @@ namespace dralaria.driver.dea_security_fusion.module.impl.Entities
             // The level is reported only when it lies in 7..13, matches a defined state and the
             // status state is not Normal. Otherwise the earlier additional state is kept for
             // change detection but left out of the set.
-            if (LineStatusLevel >= 7 && LineStatusLevel <= 13 && Enum.IsDefined(typeof(Enums.LineStates), LineStatusLevel) && outCLineState != Enums.LineStates.Normal)
+            if (LineStatusLevel >= (int)Enums.LineStates.SporadicCut && LineStatusLevel <= (int)Enums.LineStates.TamperMems && Enum.IsDefined(typeof(Enums.LineStates), LineStatusLevel) && outCLineState != Enums.LineStates.Normal)
             {
                 _currAdditionalLineState = (Enums.LineStates)LineStatusLevel;
                 cStates.Add(_currAdditionalLineState);
