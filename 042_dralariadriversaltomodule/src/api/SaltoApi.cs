@@ -1,4 +1,5 @@
 using dralaria.driver.salto.module.api.salto_models;
+using dralaria.driver.salto.module.consts;
 using dralaria.driver.salto.module.service;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
@@ -23,7 +24,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     private int _lastEventId;
     private readonly TcpClientSettings _tcpClientSettings;
     public bool IsConfigLoaded { get; set; }
-    private EventId _logEventId = new(116, "SALTO");
+    private EventId _logEventId = new(DriverConst.LOG_ID, "SALTO");
     private DateTime _lastEventDateTime = DateTime.MinValue;
     private readonly DoorWorker _doorWorker = new();
     private readonly LockWorker _lockWorker = new();
@@ -315,7 +316,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     {
         var param = new Dictionary<string, object>()
         {
-            { "MaxCount", 1024 }
+            { "MaxCount", MaxBound.MAX_DOOR_COUNT }
         };
         await readObjectList(_doorWorker, "SaltoDBDoorList", "StartingFromExtDoorID", param, token);
     }
@@ -324,7 +325,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     {
         var param = new Dictionary<string, object>()
         {
-            { "MaxCount", 1024 }
+            { "MaxCount", MaxBound.MAX_DOOR_COUNT }
         };
         await readObjectList(_lockWorker, "SaltoDBLockerList", "StartingFromExtDoorID", param, token);
     }
@@ -333,7 +334,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     {
         var param = new Dictionary<string, object>()
         {
-            { "MaxCount", 1024 }
+            { "MaxCount", MaxBound.MAX_DOOR_COUNT }
         };
         await readObjectList(_roomWorker, "SaltoDBHotelRoomList", "StartingFromExtDoorID", param, token);
     }
@@ -342,7 +343,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     {
         var param = new Dictionary<string, object>()
         {
-            { "MaxCount", 1024 }
+            { "MaxCount", MaxBound.MAX_DOOR_COUNT }
         };
         await readObjectList(_suiteWorker, "SaltoDBHotelSuiteList", "StartingFromExtDoorID", param, token);
     }
@@ -351,7 +352,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
     {
         var param = new Dictionary<string, object>()
         {
-            { "MaxCount", 1024 },
+            { "MaxCount", MaxBound.MAX_ZONE_COUNT },
             { "ReturnMembership_Door_Zone", 1 },
         };
         await readObjectList(_zoneWorker, "SaltoDBZoneList", "StartingFromExtZoneID", param, token);
@@ -364,7 +365,7 @@ internal class SaltoApi : ISaltoAPI, IDisposable
         var outData = new OutGetRows
         {
             DbEntityName = "Dataset_encoders",
-            MaxRow = 1024,
+            MaxRow = OutGetRows.MAX_COUNT,
         };
         var cmdParam = SHIP.CreateNewParamNode(outData.GetParams());
         var cmd = new CommandArgs("Dataset.GetRows", cmdParam);

@@ -31,7 +31,7 @@ internal class SaltoDriver(
 	private readonly IServiceProvider _serviceProvider = serviceProvider;
 	private readonly ISaltoRepository _repository = repository;
 
-	private readonly EventId _logEventId = new(116, "SALTO");
+	private readonly EventId _logEventId = new(DriverConst.LOG_ID, "SALTO");
 
 	public override string Brand => "SALTO";
 

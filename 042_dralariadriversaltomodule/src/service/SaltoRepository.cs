@@ -1,3 +1,4 @@
+using dralaria.driver.salto.module.consts;
 using Microsoft.Extensions.Logging;
 
 namespace dralaria.driver.salto.module.service;
@@ -26,7 +27,7 @@ public class SaltoRepository : ISaltoRepository, IDisposable
 
 	public async ValueTask<SaltoLastEvent?> GetLastEventInfo(string serverId, CancellationToken token)
 	{
-		_logger.LogInformation(116, "Salto repository getting last event info from server: {serverId}", serverId);
+		_logger.LogInformation(DriverConst.LOG_ID, "Salto repository getting last event info from server: {serverId}", serverId);
 
 		await _slim.WaitAsync(token);
 
@@ -48,7 +49,7 @@ public class SaltoRepository : ISaltoRepository, IDisposable
 
 	public async ValueTask UpdateLastEventInfo(SaltoLastEvent lastEvent, CancellationToken token)
 	{
-		_logger.LogInformation(116, "Salto repository update last event info ({0}) from server: {1}", lastEvent.LastEventDateTime, lastEvent.SaltoServerId);
+		_logger.LogInformation(DriverConst.LOG_ID, "Salto repository update last event info ({0}) from server: {1}", lastEvent.LastEventDateTime, lastEvent.SaltoServerId);
 
 		await _slim.WaitAsync(token);
 
