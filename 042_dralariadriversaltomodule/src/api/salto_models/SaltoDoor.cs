@@ -60,25 +60,25 @@ internal class SaltoDoor : SaltoObject
         // This variable is reused for all four numbers. Each field is written only when its
         // TryParse succeeds, so absent or bad text keeps the prior value, which is 0 on a new
         // door.
-        var openTime = 0;
-        if (Int32.TryParse(node.SelectSingleNode(TAG_OPEN_TIME)?.InnerText, out openTime))
+        var value = 0;
+        if (Int32.TryParse(node.SelectSingleNode(TAG_OPEN_TIME)?.InnerText, out value))
         {
-            _openTime = openTime;
+            _openTime = value;
         }
 
-        if (Int32.TryParse(node.SelectSingleNode(TAG_OPEN_TIME_ADA)?.InnerText, out openTime))
+        if (Int32.TryParse(node.SelectSingleNode(TAG_OPEN_TIME_ADA)?.InnerText, out value))
         {
-            _openTimeADA = openTime;
+            _openTimeADA = value;
         }
 
-        if (Int32.TryParse(node.SelectSingleNode(TAG_OPENING_MODE)?.InnerText, out openTime))
+        if (Int32.TryParse(node.SelectSingleNode(TAG_OPENING_MODE)?.InnerText, out value))
         {
-            _openingMode = openTime;
+            _openingMode = value;
         }
 
-        if (Int32.TryParse(node.SelectSingleNode(TAG_BATTERY_STATUS)?.InnerText, out openTime))
+        if (Int32.TryParse(node.SelectSingleNode(TAG_BATTERY_STATUS)?.InnerText, out value))
         {
-            _batteryStatus = openTime;
+            _batteryStatus = value;
         }
 
         _keypadCode = node.SelectSingleNode(TAG_KEYPAD_CODE)?.InnerText ?? "";
