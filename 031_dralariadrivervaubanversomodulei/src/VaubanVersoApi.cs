@@ -95,24 +95,24 @@ namespace dralaria.driver.vauban_verso.module.impl
                     return;
                 }
 
-                var columns = sender.GetDeviceStatesArray();
+                var stateIds = sender.GetDeviceStatesArray();
 
-                foreach (var column in columns)
+                foreach (var stateId in stateIds)
                 {
-                    var isInThisState = column == sender.GetCurrentState();
+                    var isInThisState = stateId == sender.GetCurrentState();
                     // The key is lowercased, so type "Reader" and state "Open" give
                     // "state_reader_open". Without a localizer the text is empty.
-                    var comments = _localizer?[$"STATE_{sender.Type}_{column}".ToLower()].Value ??
-                                   string.Empty;
-                    var txState = _factory.CreateState(column, isInThisState, comments, sender.Id , "");
-                    var wasStateChanged = unit.ListCurrentStates.Update(txState);
+                    var friendlyName = _localizer?[$"STATE_{sender.Type}_{stateId}".ToLower()].Value ??
+                                       string.Empty;
+                    var state = _factory.CreateState(stateId, isInThisState, friendlyName, sender.Id , "");
+                    var wasStateChanged = unit.ListCurrentStates.Update(state);
 
                     if (wasStateChanged)
                     {
                         if (isInThisState && !_isReloading)
                         {
-                            var eventType = _factory.CreateEvent(column, comments, sender.Id , "" , sender.ObvetixOneName);
-                            _root.DataBus.Write(eventType);
+                            var stateEvent = _factory.CreateEvent(stateId, friendlyName, sender.Id , "" , sender.ObvetixOneName);
+                            _root.DataBus.Write(stateEvent);
                         }
                     }
                 }

@@ -49,9 +49,9 @@ namespace dralaria.driver.vauban_verso.module.impl.ActionHandlers
                     return false;
                 }
 
-                var request = await _readerEndpoints.UpdateReaderAsync(parentServer, reader.DeviceIndex, (int)actionEnum);
+                var statusCode = await _readerEndpoints.UpdateReaderAsync(parentServer, reader.DeviceIndex, (int)actionEnum);
 
-                if (request == HttpStatusCode.OK || request == HttpStatusCode.Accepted)
+                if (statusCode == HttpStatusCode.OK || statusCode == HttpStatusCode.Accepted)
                 {
                     return true;
                 }

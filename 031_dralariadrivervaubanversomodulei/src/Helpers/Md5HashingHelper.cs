@@ -29,11 +29,11 @@ namespace dralaria.driver.vauban_verso.module.impl.Helpers
                 var hashBytes = md5.ComputeHash(Encoding.UTF8.GetBytes(dataToEncrypt));
             
                 var sb = new StringBuilder();
-                foreach (var t in hashBytes)
+                foreach (var hashByte in hashBytes)
                 {
                     // The "x2" format keeps the leading zero, so byte 0x0A becomes "0a" and the
                     // length stays fixed.
-                    sb.Append(t.ToString("x2"));
+                    sb.Append(hashByte.ToString("x2"));
                 }
 
                 return sb.ToString();
