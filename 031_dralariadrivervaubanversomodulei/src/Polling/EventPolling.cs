@@ -268,10 +268,8 @@ internal class EventPolling : IEventPolling
         // resolve to device index "3"; a sender needs at least two characters.
         string objectIndexString = new string(sender.Skip(1).TakeWhile(c => char.IsDigit(c)).ToArray());
 
-        var senderObject = _serverHelper.FindObject(server, senderTypeStr,
+        return _serverHelper.FindObject(server, senderTypeStr,
             (deviceBase) => deviceBase.DeviceIndex == objectIndexString);
-
-        return senderObject;
     }
     
     private async IAsyncEnumerable<(DeviceBase? EventSender, EventEntry?, string standaardEventTypeName)> ProcessEvents(Server? server, List<EventEntry>? response)

@@ -28,10 +28,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
             {
                 var doorListRequestData = new HttpRequestData() { Path = server.Path + "/GetDoorList" };
 
-                var (statusCode, doorListResponse) = await _client.SendRequestAsync<GetDoorListResponse>(doorListRequestData,
+                return await _client.SendRequestAsync<GetDoorListResponse>(doorListRequestData,
                     async () => await LoginAsync(server));
-
-                return (statusCode, doorListResponse);
             }
             catch (Exception ex)
             {

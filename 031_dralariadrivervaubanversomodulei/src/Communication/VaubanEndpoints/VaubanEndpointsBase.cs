@@ -50,12 +50,11 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
 
                 // No retry action is passed here, so a 403 on login itself is returned and not
                 // retried.
-                var getLoginResponse = await _client.SendRequestAsync(new HttpRequestData()
+                return await _client.SendRequestAsync(new HttpRequestData()
                 {
                     Path = server.Path + "/Authentification",
                     QueryParameters = requestQueryParams
                 });
-                return getLoginResponse;
             }
             catch (Exception ex)
             {
@@ -72,8 +71,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
             try
             {
 
-                var response = await _client.SendRequestAsync(new HttpRequestData() { Path = path + "/SessionEnd" });
-                return response;
+                return await _client.SendRequestAsync(new HttpRequestData() { Path = path + "/SessionEnd" });
             }
             catch (Exception ex)
             {

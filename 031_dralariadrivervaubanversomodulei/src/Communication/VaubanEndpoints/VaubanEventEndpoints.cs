@@ -47,10 +47,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
 
                 var eventListRequestData = new HttpRequestData() { Path = server.Path + "/GetEventList", QueryParameters = requestQueryParams };
 
-                var (statusCode, eventListResponse) = await _client.SendRequestAsync<GetEventListResponse>(eventListRequestData,
+                return await _client.SendRequestAsync<GetEventListResponse>(eventListRequestData,
                     async () => await LoginAsync(server));
-
-                return (statusCode, eventListResponse);
             }
             catch (Exception ex)
             {

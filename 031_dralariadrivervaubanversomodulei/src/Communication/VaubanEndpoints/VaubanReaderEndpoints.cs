@@ -28,10 +28,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
             {
                 var readerListRequestData = new HttpRequestData() { Path = server.Path + "/GetReaderList" };
 
-                var (statusCode, readerListResponse) = await _client.SendRequestAsync<GetReaderListResponse>(readerListRequestData,
+                return await _client.SendRequestAsync<GetReaderListResponse>(readerListRequestData,
                     async () => await LoginAsync(server));
-
-                return (statusCode, readerListResponse);
             }
             catch (Exception ex)
             {
@@ -57,10 +55,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
                 };
                 requestData.QueryParameters = requestQueryParams;
 
-                var statusCode = await _client.SendRequestAsync(requestData,
+                return await _client.SendRequestAsync(requestData,
                     async () => await LoginAsync(server));
-
-                return statusCode;
             }
             catch (Exception ex)
             {

@@ -29,10 +29,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
             {
                 var securityLevelRequestData = new HttpRequestData() { Path = server.Path + "/GetSecurityLevel" };
 
-                var (statusCode, securityLevelResponse) = await _client.SendRequestAsync<GetSecurityLevelResponse>(securityLevelRequestData,
+                return await _client.SendRequestAsync<GetSecurityLevelResponse>(securityLevelRequestData,
                     async () => await LoginAsync(server));
-
-                return (statusCode, securityLevelResponse);
             }
             catch (Exception ex)
             {
@@ -62,9 +60,7 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
                 requestData.QueryParameters = requestQueryParams;
 
 
-                var statusCode = await _client.SendRequestAsync(requestData, async () => await LoginAsync(server));
-
-                return statusCode;
+                return await _client.SendRequestAsync(requestData, async () => await LoginAsync(server));
             }
             catch (Exception ex)
             {

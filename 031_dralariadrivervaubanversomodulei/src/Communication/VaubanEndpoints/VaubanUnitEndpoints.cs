@@ -27,10 +27,8 @@ namespace dralaria.driver.vauban_verso.module.impl.Communication.VaubanEndpoints
             {
                 var unitListRequestData = new HttpRequestData() { Path = server.Path + "/GetUnitList" };
 
-                var (statusCode, unitListResponse) = await _client.SendRequestAsync<GetUnitListResponse>(unitListRequestData,
+                return await _client.SendRequestAsync<GetUnitListResponse>(unitListRequestData,
                     async () => await LoginAsync(server));
-
-                return (statusCode, unitListResponse);
             }
             catch (Exception ex)
             {
