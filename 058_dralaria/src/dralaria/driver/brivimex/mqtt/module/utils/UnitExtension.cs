@@ -110,8 +110,7 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
         {
             var newState = unit.CreateState(state, localizer[friendlyNameId.ToLower()], isActive, isActive ? unit.GetAlarmLevel(state) : AlarmLevel.Normal);
 
-            var res = unit.ListCurrentStates.Update(newState);
-            return res;
+            return unit.ListCurrentStates.Update(newState);
         }
         
         /// <summary>
@@ -121,9 +120,9 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
         /// </summary>
         public static async Task<bool> SetConnection(this IUnit unit, bool isConnected, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            var res1 = await unit.SetState("CONNECTED", isConnected, bus, localizer, token);
-            var res2 = await unit.SetState("DISCONNECTED", !isConnected, bus, localizer, token);
-            var res = res1 || res2;
+            var connectedChanged = await unit.SetState("CONNECTED", isConnected, bus, localizer, token);
+            var disconnectedChanged = await unit.SetState("DISCONNECTED", !isConnected, bus, localizer, token);
+            var res = connectedChanged || disconnectedChanged;
             await unit.SendEvent(bus, localizer, isConnected ? "CONNECTED" : "DISCONNECTED",token);
             return res;
         }
@@ -133,10 +132,9 @@ namespace dralaria.driver.brivimex.mqtt.module.utils
         /// </summary>
         public static async Task<bool> SetOnline(this IUnit unit, bool isOnline, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
-            var res1 = await unit.SetState("ONLINE", isOnline, bus, localizer, token);
-            var res2 = await unit.SetState("OFFLINE", !isOnline, bus, localizer, token);
-            var res = res1 || res2;
-            return res;
+            var onlineChanged = await unit.SetState("ONLINE", isOnline, bus, localizer, token);
+            var offlineChanged = await unit.SetState("OFFLINE", !isOnline, bus, localizer, token);
+            return onlineChanged || offlineChanged;
         }
 
         /// <summary>
