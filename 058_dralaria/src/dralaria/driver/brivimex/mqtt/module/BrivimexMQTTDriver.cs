@@ -464,14 +464,14 @@ namespace dralaria.driver.brivimex.mqtt.module
                             }
                         }
                         break;
-                    case StateEvent<Brivimex.AccessPoint.States.AccessPointTurnstileState> accessPointDoor:
+                    case StateEvent<Brivimex.AccessPoint.States.AccessPointTurnstileState> accessPointTurnstile:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointTurnstile.NodeName)?.FirstOrDefault();
 
-                            if (ap == null || accessPointDoor.State == null)
+                            if (ap == null || accessPointTurnstile.State == null)
                                 return;
 
-                            var state = accessPointDoor.State;
+                            var state = accessPointTurnstile.State;
 
                             prefix = "TURNSTILE_";
                             if (!state.Connected)
@@ -492,14 +492,14 @@ namespace dralaria.driver.brivimex.mqtt.module
                             }
                         }
                         break;
-                    case StateEvent<Brivimex.AccessPoint.States.AccessPointGatewayState> accessPointDoor:
+                    case StateEvent<Brivimex.AccessPoint.States.AccessPointGatewayState> accessPointGateway:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointGateway.NodeName)?.FirstOrDefault();
 
-                            if (ap == null || accessPointDoor.State == null)
+                            if (ap == null || accessPointGateway.State == null)
                                 return;
 
-                            var state = accessPointDoor.State;
+                            var state = accessPointGateway.State;
 
                             prefix = "GATEWAY_";
                             if (!state.Connected)

@@ -420,9 +420,9 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
             if( territoryGroup.TerritoryGroups!=null)
                  territoryGroup.TerritoryGroups.Add(childGroup);
 
-            List<TerritoryGroupDigestDto> childGroupTwo = territoryGroupsListResult.Items.Where(c => c.ParentGroupId == group.Id).ToList();
+            List<TerritoryGroupDigestDto> subGroups = territoryGroupsListResult.Items.Where(c => c.ParentGroupId == group.Id).ToList();
             {
-                foreach (TerritoryGroupDigestDto childGroupItem in childGroupTwo)
+                foreach (TerritoryGroupDigestDto childGroupItem in subGroups)
                 {
                     await fillGroups(territoryGroupsListResult, childGroupItem, childGroup, client, cancellationToken);
                 }
@@ -506,9 +506,9 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                             break;
                         }
                         
-                            StateEvent<AccessPointDoorState> argss =
+                            StateEvent<AccessPointDoorState> doorArgs =
                            new StateEvent<AccessPointDoorState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointDoorState>(), Address.ToString());
-                        await Consumer.ProcessMessage(argss, parentCancellationToken);
+                        await Consumer.ProcessMessage(doorArgs, parentCancellationToken);
                     }
                     break;
                 case "access_point_turnstile": {
