@@ -230,7 +230,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is AccessPointVerbalizedEvent accessPointEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)accessPointEvent.Event.Delivery).Payload);
+                    var payload = accessPointEvent.Event.Delivery.Payload;
                     var dict = new ConcurrentDictionary<string, object>();
 
                     // The access point is found by the title of the "access_point" item compared
@@ -289,7 +289,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is NCVerbalizedEvent ncEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)ncEvent.Event.Delivery).Payload);
+                    var payload = ncEvent.Event.Delivery.Payload;
 
                     var topic = ncEvent.Event.Delivery.Topic;
 
@@ -316,7 +316,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is TerritoryVerbalizedEvent territoryEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)territoryEvent.Event.Delivery).Payload);
+                    var payload = territoryEvent.Event.Delivery.Payload;
 
                     var dict = new ConcurrentDictionary<string, object>();
 

@@ -444,13 +444,13 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
             string nameFrom = address.Signature.Name;
 
 
-            string state = ((MqttMessage)arg.Delivery).Header.Schema;
+            string state = arg.Delivery.Header.Schema;
             switch (state)
             {
                 case "nc8k":
                     {
                         StateEvent<Brivimex.Driver.NC8K.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC8K.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC8K.States.ControllerState?>(), Address.ToString());
                         // Events are forwarded with the token given to the constructor, not a
                         // per-call token.
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>>(args, parentCancellationToken);
@@ -459,14 +459,14 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                 case "nc60km":
                     {
                         StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC60KM.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC60KM.States.ControllerState?>(), Address.ToString());
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>>(args, parentCancellationToken);
                     }
                     break;
 
                 case "nc100k": {
                         StateEvent<Brivimex.Driver.NC100K.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC100K.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC100K.States.ControllerState?>(), Address.ToString());
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>>(args, parentCancellationToken);
                     }
                     break;
@@ -488,7 +488,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
 
             // The schema string selects the state type for access points. Unlisted schemas are
             // ignored.
-            string state = ((MqttMessage)arg.Delivery).Header.Schema;
+            string state = arg.Delivery.Header.Schema;
             switch (state)
             {
                 case "access_point_door":
@@ -501,26 +501,26 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                         if(Childs!.First(c => c.Title == nameFrom).GetType()==typeof(BrivimexMQTTAccessPointTurnstile))
                         {
                             StateEvent<AccessPointTurnstileState> args =
-                            new StateEvent<AccessPointTurnstileState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
+                            new StateEvent<AccessPointTurnstileState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
                             await Consumer.ProcessMessage(args, parentCancellationToken);
                             break;
                         }
                         
                             StateEvent<AccessPointDoorState> doorArgs =
-                           new StateEvent<AccessPointDoorState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointDoorState>(), Address.ToString());
+                           new StateEvent<AccessPointDoorState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointDoorState>(), Address.ToString());
                         await Consumer.ProcessMessage(doorArgs, parentCancellationToken);
                     }
                     break;
                 case "access_point_turnstile": {
                         StateEvent<AccessPointTurnstileState> args = 
-                            new StateEvent<AccessPointTurnstileState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
+                            new StateEvent<AccessPointTurnstileState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
                         await Consumer.ProcessMessage(args, parentCancellationToken);
                     }
                     break;
 
                 case "access_point_gateway": {
                         StateEvent<AccessPointGatewayState> args = 
-                            new StateEvent<AccessPointGatewayState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointGatewayState>(), Address.ToString());
+                            new StateEvent<AccessPointGatewayState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointGatewayState>(), Address.ToString());
                         await Consumer.ProcessMessage(args, parentCancellationToken);
                     }
                     break;
