@@ -1,5 +1,6 @@
 using dralaria.driver.brivimex.mqtt.module.api.enums;
 using dralaria.driver.brivimex.mqtt.module.api.events;
+using dralaria.driver.brivimex.mqtt.module.consts;
 using dralaria.driver.brivimex.mqtt.module.api.tree;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
@@ -752,7 +753,7 @@ namespace dralaria.driver.brivimex.mqtt.module
             // A null result means no command was sent for this unit and action.
             if (mqttResult == null)
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0} result unknown", unit.Uid);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0} result unknown", unit.Uid);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]} {Localizer["result"]} null");
             }
             
@@ -762,12 +763,12 @@ namespace dralaria.driver.brivimex.mqtt.module
                 return unit.CreateSysInfoEvent(Localizer, Localizer["command_success"]);   
             else if(mqttResult.IsError || mqttResult.IsTimeout || mqttResult.IsForbidden || mqttResult.IsRejected)
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0}, error {1}", unit.Uid, mqttResult.Error);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0}, error {1}", unit.Uid, mqttResult.Error);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]}");
             }
             else
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0}, error unknown", unit.Uid);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0}, error unknown", unit.Uid);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]} {Localizer["result"]} {Localizer["unknown"]}");
             }            
         }
@@ -815,19 +816,19 @@ namespace dralaria.driver.brivimex.mqtt.module
             // Yields so the rest runs asynchronously and the caller is not blocked by the
             // synchronous part.
             await Task.Yield();
-            this.Logger.LogTrace(0x75, "UpdateSettings() started " + root.Uid);
+            this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() started " + root.Uid);
             if (changes.Any(x => x.Key == "address" || x.Key == "port" || x.Key == "login" || x.Key == "password"))
             {
                 
                 // The running task is cancelled first so the old polling loop and device stop
                 // before a new one starts.
                 root.CancelTask();
-                this.Logger.LogTrace(0x75, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
+                this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
                 // PostInitialize runs forever until cancelled, so it is started without awaiting
                 // and UpdateSettings returns while the new loop keeps running.
                 PostInitialize(root, root.Token);
             }
-            this.Logger.LogTrace(0x75, "UpdateSettings() ended " + root.Uid);
+            this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() ended " + root.Uid);
         }
 
 

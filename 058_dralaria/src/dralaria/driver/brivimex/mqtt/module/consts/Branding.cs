@@ -7,7 +7,7 @@ namespace dralaria.driver.brivimex.mqtt.module.consts
     public class Objects
     {
         /// <summary>
-        /// Used as the EventId in the factory's log entries.
+        /// Used as the EventId in the driver's log entries.
         /// </summary>
         internal const int BRIVIMEX_LOGGER_ID = 117;
         internal const string BRIVIMEX_MQTT_ROOT = "BRIVIMEX_MQTT_ROOT";

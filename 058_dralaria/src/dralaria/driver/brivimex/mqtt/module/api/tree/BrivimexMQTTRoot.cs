@@ -1,5 +1,6 @@
 using dralaria.driver.brivimex.mqtt.module.api.enums;
 using dralaria.driver.brivimex.mqtt.module.api.events;
+using dralaria.driver.brivimex.mqtt.module.consts;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
 using dralaria.lib.driver.interfaces;
@@ -127,14 +128,14 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                     }
                     catch (TimeoutException t)
                     {
-                        _logger.LogWarning(117, "Connection timeout to MQTTServer in initialization");
+                        _logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Connection timeout to MQTTServer in initialization");
                         return;
                     }
 
                     return;
                 }
             }
-            _logger.LogError(117, "InitializeListeners() Client is not connected");
+            _logger.LogError(Objects.BRIVIMEX_LOGGER_ID, "InitializeListeners() Client is not connected");
             throw new dralaria.primitives.server.exceptions.CoreException("InitializeListeners() Client is not connected", CoreError.CONFIGURATION_SERVICE_CLIENT_ERROR);
 
 
@@ -533,7 +534,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
         {
             // The whole event is serialised for the trace log, so this costs time only when trace
             // level is enabled.
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             // The event is wrapped with the server address so the consumer can tell which root it
             // came from.
             TerritoryVerbalizedEvent sendMessage = new TerritoryVerbalizedEvent(Address, @event);
@@ -541,13 +542,13 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
         }
         private async Task OnNCVerbalizedEvent(IDeliveryHandlerContext context, VerbalizedEvent @event)
         {
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             NCVerbalizedEvent sendMessage = new NCVerbalizedEvent(Address, @event);
             await Consumer.ProcessMessage<NCVerbalizedEvent>(sendMessage, parentCancellationToken);
         }
         private async Task OnAccessPointVerbalizedEvent(IDeliveryHandlerContext context, VerbalizedEvent @event)
         {
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             AccessPointVerbalizedEvent sendMessage = new AccessPointVerbalizedEvent(Address, @event);
             await Consumer.ProcessMessage<AccessPointVerbalizedEvent>(sendMessage, parentCancellationToken);
         }
