@@ -1,5 +1,6 @@
 using dralaria.driver.brivimex.mqtt.module.api.enums;
 using dralaria.driver.brivimex.mqtt.module.api.events;
+using dralaria.driver.brivimex.mqtt.module.consts;
 using dralaria.driver.brivimex.mqtt.module.api.tree;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
@@ -230,7 +231,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is AccessPointVerbalizedEvent accessPointEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)accessPointEvent.Event.Delivery).Payload);
+                    var payload = accessPointEvent.Event.Delivery.Payload;
                     var dict = new ConcurrentDictionary<string, object>();
 
                     // The access point is found by the title of the "access_point" item compared
@@ -289,7 +290,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is NCVerbalizedEvent ncEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)ncEvent.Event.Delivery).Payload);
+                    var payload = ncEvent.Event.Delivery.Payload;
 
                     var topic = ncEvent.Event.Delivery.Topic;
 
@@ -316,7 +317,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                 }
                 else if (eventData is TerritoryVerbalizedEvent territoryEvent)
                 {
-                    var payload = (JObject)(((MqttMessage)territoryEvent.Event.Delivery).Payload);
+                    var payload = territoryEvent.Event.Delivery.Payload;
 
                     var dict = new ConcurrentDictionary<string, object>();
 
@@ -464,14 +465,14 @@ namespace dralaria.driver.brivimex.mqtt.module
                             }
                         }
                         break;
-                    case StateEvent<Brivimex.AccessPoint.States.AccessPointTurnstileState> accessPointDoor:
+                    case StateEvent<Brivimex.AccessPoint.States.AccessPointTurnstileState> accessPointTurnstile:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointTurnstile.NodeName)?.FirstOrDefault();
 
-                            if (ap == null || accessPointDoor.State == null)
+                            if (ap == null || accessPointTurnstile.State == null)
                                 return;
 
-                            var state = accessPointDoor.State;
+                            var state = accessPointTurnstile.State;
 
                             prefix = "TURNSTILE_";
                             if (!state.Connected)
@@ -492,14 +493,14 @@ namespace dralaria.driver.brivimex.mqtt.module
                             }
                         }
                         break;
-                    case StateEvent<Brivimex.AccessPoint.States.AccessPointGatewayState> accessPointDoor:
+                    case StateEvent<Brivimex.AccessPoint.States.AccessPointGatewayState> accessPointGateway:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointGateway.NodeName)?.FirstOrDefault();
 
-                            if (ap == null || accessPointDoor.State == null)
+                            if (ap == null || accessPointGateway.State == null)
                                 return;
 
-                            var state = accessPointDoor.State;
+                            var state = accessPointGateway.State;
 
                             prefix = "GATEWAY_";
                             if (!state.Connected)
@@ -752,7 +753,7 @@ namespace dralaria.driver.brivimex.mqtt.module
             // A null result means no command was sent for this unit and action.
             if (mqttResult == null)
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0} result unknown", unit.Uid);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0} result unknown", unit.Uid);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]} {Localizer["result"]} null");
             }
             
@@ -762,12 +763,12 @@ namespace dralaria.driver.brivimex.mqtt.module
                 return unit.CreateSysInfoEvent(Localizer, Localizer["command_success"]);   
             else if(mqttResult.IsError || mqttResult.IsTimeout || mqttResult.IsForbidden || mqttResult.IsRejected)
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0}, error {1}", unit.Uid, mqttResult.Error);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0}, error {1}", unit.Uid, mqttResult.Error);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]}");
             }
             else
             {
-                this.Logger.LogWarning(0x75, "Error has been happened unit {0}, error unknown", unit.Uid);
+                this.Logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Error has been happened unit {0}, error unknown", unit.Uid);
                 return unit.CreateSysInfoEvent(Localizer, $"{Localizer["command_fail"]}: {Localizer["action_" + action.Id.ToLower()]} {Localizer["result"]} {Localizer["unknown"]}");
             }            
         }
@@ -815,19 +816,19 @@ namespace dralaria.driver.brivimex.mqtt.module
             // Yields so the rest runs asynchronously and the caller is not blocked by the
             // synchronous part.
             await Task.Yield();
-            this.Logger.LogTrace(0x75, "UpdateSettings() started " + root.Uid);
+            this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() started " + root.Uid);
             if (changes.Any(x => x.Key == "address" || x.Key == "port" || x.Key == "login" || x.Key == "password"))
             {
                 
                 // The running task is cancelled first so the old polling loop and device stop
                 // before a new one starts.
                 root.CancelTask();
-                this.Logger.LogTrace(0x75, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
+                this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
                 // PostInitialize runs forever until cancelled, so it is started without awaiting
                 // and UpdateSettings returns while the new loop keeps running.
                 PostInitialize(root, root.Token);
             }
-            this.Logger.LogTrace(0x75, "UpdateSettings() ended " + root.Uid);
+            this.Logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, "UpdateSettings() ended " + root.Uid);
         }
 
 

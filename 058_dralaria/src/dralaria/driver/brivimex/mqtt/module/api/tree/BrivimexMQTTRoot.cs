@@ -1,5 +1,6 @@
 using dralaria.driver.brivimex.mqtt.module.api.enums;
 using dralaria.driver.brivimex.mqtt.module.api.events;
+using dralaria.driver.brivimex.mqtt.module.consts;
 using dralaria.driver.brivimex.mqtt.module.api.tree.interfaces;
 using dralaria.driver.brivimex.mqtt.module.interfaces;
 using dralaria.lib.driver.interfaces;
@@ -127,14 +128,14 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                     }
                     catch (TimeoutException t)
                     {
-                        _logger.LogWarning(117, "Connection timeout to MQTTServer in initialization");
+                        _logger.LogWarning(Objects.BRIVIMEX_LOGGER_ID, "Connection timeout to MQTTServer in initialization");
                         return;
                     }
 
                     return;
                 }
             }
-            _logger.LogError(117, "InitializeListeners() Client is not connected");
+            _logger.LogError(Objects.BRIVIMEX_LOGGER_ID, "InitializeListeners() Client is not connected");
             throw new dralaria.primitives.server.exceptions.CoreException("InitializeListeners() Client is not connected", CoreError.CONFIGURATION_SERVICE_CLIENT_ERROR);
 
 
@@ -420,9 +421,9 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
             if( territoryGroup.TerritoryGroups!=null)
                  territoryGroup.TerritoryGroups.Add(childGroup);
 
-            List<TerritoryGroupDigestDto> childGroupTwo = territoryGroupsListResult.Items.Where(c => c.ParentGroupId == group.Id).ToList();
+            List<TerritoryGroupDigestDto> subGroups = territoryGroupsListResult.Items.Where(c => c.ParentGroupId == group.Id).ToList();
             {
-                foreach (TerritoryGroupDigestDto childGroupItem in childGroupTwo)
+                foreach (TerritoryGroupDigestDto childGroupItem in subGroups)
                 {
                     await fillGroups(territoryGroupsListResult, childGroupItem, childGroup, client, cancellationToken);
                 }
@@ -444,13 +445,13 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
             string nameFrom = address.Signature.Name;
 
 
-            string state = ((MqttMessage)arg.Delivery).Header.Schema;
+            string state = arg.Delivery.Header.Schema;
             switch (state)
             {
                 case "nc8k":
                     {
                         StateEvent<Brivimex.Driver.NC8K.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC8K.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC8K.States.ControllerState?>(), Address.ToString());
                         // Events are forwarded with the token given to the constructor, not a
                         // per-call token.
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC8K.States.ControllerState?>>(args, parentCancellationToken);
@@ -459,14 +460,14 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                 case "nc60km":
                     {
                         StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC60KM.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC60KM.States.ControllerState?>(), Address.ToString());
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC60KM.States.ControllerState?>>(args, parentCancellationToken);
                     }
                     break;
 
                 case "nc100k": {
                         StateEvent<Brivimex.Driver.NC100K.States.ControllerState?> args = 
-                            new StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<Brivimex.Driver.NC100K.States.ControllerState?>(), Address.ToString());
+                            new StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>(nameFrom, arg.Delivery.Payload.FromJson<Brivimex.Driver.NC100K.States.ControllerState?>(), Address.ToString());
                         await Consumer.ProcessMessage<StateEvent<Brivimex.Driver.NC100K.States.ControllerState?>>(args, parentCancellationToken);
                     }
                     break;
@@ -488,7 +489,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
 
             // The schema string selects the state type for access points. Unlisted schemas are
             // ignored.
-            string state = ((MqttMessage)arg.Delivery).Header.Schema;
+            string state = arg.Delivery.Header.Schema;
             switch (state)
             {
                 case "access_point_door":
@@ -501,26 +502,26 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                         if(Childs!.First(c => c.Title == nameFrom).GetType()==typeof(BrivimexMQTTAccessPointTurnstile))
                         {
                             StateEvent<AccessPointTurnstileState> args =
-                            new StateEvent<AccessPointTurnstileState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
+                            new StateEvent<AccessPointTurnstileState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
                             await Consumer.ProcessMessage(args, parentCancellationToken);
                             break;
                         }
                         
-                            StateEvent<AccessPointDoorState> argss =
-                           new StateEvent<AccessPointDoorState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointDoorState>(), Address.ToString());
-                        await Consumer.ProcessMessage(argss, parentCancellationToken);
+                            StateEvent<AccessPointDoorState> doorArgs =
+                           new StateEvent<AccessPointDoorState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointDoorState>(), Address.ToString());
+                        await Consumer.ProcessMessage(doorArgs, parentCancellationToken);
                     }
                     break;
                 case "access_point_turnstile": {
                         StateEvent<AccessPointTurnstileState> args = 
-                            new StateEvent<AccessPointTurnstileState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
+                            new StateEvent<AccessPointTurnstileState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
                         await Consumer.ProcessMessage(args, parentCancellationToken);
                     }
                     break;
 
                 case "access_point_gateway": {
                         StateEvent<AccessPointGatewayState> args = 
-                            new StateEvent<AccessPointGatewayState>(nameFrom, ((MqttMessage)arg.Delivery).Payload.FromJson<AccessPointGatewayState>(), Address.ToString());
+                            new StateEvent<AccessPointGatewayState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointGatewayState>(), Address.ToString());
                         await Consumer.ProcessMessage(args, parentCancellationToken);
                     }
                     break;
@@ -533,7 +534,7 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
         {
             // The whole event is serialised for the trace log, so this costs time only when trace
             // level is enabled.
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             // The event is wrapped with the server address so the consumer can tell which root it
             // came from.
             TerritoryVerbalizedEvent sendMessage = new TerritoryVerbalizedEvent(Address, @event);
@@ -541,13 +542,13 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
         }
         private async Task OnNCVerbalizedEvent(IDeliveryHandlerContext context, VerbalizedEvent @event)
         {
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             NCVerbalizedEvent sendMessage = new NCVerbalizedEvent(Address, @event);
             await Consumer.ProcessMessage<NCVerbalizedEvent>(sendMessage, parentCancellationToken);
         }
         private async Task OnAccessPointVerbalizedEvent(IDeliveryHandlerContext context, VerbalizedEvent @event)
         {
-            _logger.LogTrace(117, @event.ToJsonString());
+            _logger.LogTrace(Objects.BRIVIMEX_LOGGER_ID, @event.ToJsonString());
             AccessPointVerbalizedEvent sendMessage = new AccessPointVerbalizedEvent(Address, @event);
             await Consumer.ProcessMessage<AccessPointVerbalizedEvent>(sendMessage, parentCancellationToken);
         }
