@@ -37,12 +37,9 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
 
         public unsafe struct Native
         {
-            /// <summary>
-            /// CodeSize must stay equal to the 8-byte buffer and span length.
-            /// </summary>
             public const int CodeSize = 8;
-            public unsafe System.Span<byte> Code => new System.Span<byte>(Unsafe.AsPointer(ref _Code[0]), 8);
-            private fixed byte _Code[8];
+            public unsafe System.Span<byte> Code => new System.Span<byte>(Unsafe.AsPointer(ref _Code[0]), CodeSize);
+            private fixed byte _Code[CodeSize];
         }
     }
 }

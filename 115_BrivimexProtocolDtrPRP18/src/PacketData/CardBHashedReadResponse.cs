@@ -37,12 +37,9 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
 
         public unsafe struct Native
         {
-            /// <summary>
-            /// CodeSize must stay equal to the 4-byte buffer and span length.
-            /// </summary>
             public const int CodeSize = 4;
-            public unsafe System.Span<byte> Code => new System.Span<byte>(Unsafe.AsPointer(ref _Code[0]), 4);
-            private fixed byte _Code[4];
+            public unsafe System.Span<byte> Code => new System.Span<byte>(Unsafe.AsPointer(ref _Code[0]), CodeSize);
+            private fixed byte _Code[CodeSize];
         }
     }
 }

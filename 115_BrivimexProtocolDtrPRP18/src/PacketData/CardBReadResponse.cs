@@ -47,14 +47,14 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         public struct Native
         {
             public const int CodeSize = 7;
-            public unsafe Span<byte> Code => new Span<byte>(Unsafe.AsPointer(ref _Code.FixedElementField), 7);
+            public unsafe Span<byte> Code => new Span<byte>(Unsafe.AsPointer(ref _Code.FixedElementField), CodeSize);
             public CodeBuffer _Code;
 
             /// <summary>
             /// Size pads this one-byte struct to 7 bytes, and Code spans all seven from the first
             /// field's address.
             /// </summary>
-            [StructLayout(LayoutKind.Sequential, Size = 7)]
+            [StructLayout(LayoutKind.Sequential, Size = CodeSize)]
             [UnsafeValueType]
             public struct CodeBuffer
             {

@@ -43,10 +43,10 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         public struct Native
         {
             public const int CodeSize = 8;
-            public unsafe Span<byte> Code => new Span<byte>(Unsafe.AsPointer(ref _Code.FixedElementField), 8);
+            public unsafe Span<byte> Code => new Span<byte>(Unsafe.AsPointer(ref _Code.FixedElementField), CodeSize);
             public CodeBuffer _Code;
 
-            [StructLayout(LayoutKind.Sequential, Size = 8)]
+            [StructLayout(LayoutKind.Sequential, Size = CodeSize)]
             [UnsafeValueType]
             public struct CodeBuffer
             {

@@ -47,7 +47,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         {
             // The block is built from a hex string here, unlike the write commands, which pass the
             // span directly.
-            Block = new MifareBlock(reader.ReadSpan(16).ToHexString());
+            Block = new MifareBlock(reader.ReadSpan(MifareBlock.Size).ToHexString());
         }
 
         public void WriteTo(ref SpanWriter writer)
@@ -56,7 +56,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
             if (Block.IsNotNull())
                 writer.Write(Block.AsSpan());
             else
-                writer.WriteZeroes(16);
+                writer.WriteZeroes(MifareBlock.Size);
         }
 
         public struct Native

@@ -22,7 +22,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         {
             Block = reader.ReadLowHighUInt16();
             // Exactly 16 bytes are consumed regardless of what follows in the buffer.
-            BlockData = new MifareBlock(reader.ReadSpan(16));
+            BlockData = new MifareBlock(reader.ReadSpan(MifareBlock.Size));
         }
 
         public void WriteTo(ref SpanWriter writer)
@@ -32,7 +32,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
             if (BlockData.IsNotNull())
                 writer.Write(BlockData.AsSpan());
             else
-                writer.WriteZeroes(16);
+                writer.WriteZeroes(MifareBlock.Size);
         }
 
         public struct Native

@@ -21,7 +21,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
         public void ReadFrom(ref SpanReader reader)
         {
             Block = reader.ReadLowHighUInt16();
-            BlockData = new MifareBlock(reader.ReadSpan(16));
+            BlockData = new MifareBlock(reader.ReadSpan(MifareBlock.Size));
         }
 
         public void WriteTo(ref SpanWriter writer)
@@ -31,7 +31,7 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
             if (BlockData.IsNotNull())
                 writer.Write(BlockData.AsSpan());
             else
-                writer.WriteZeroes(16);
+                writer.WriteZeroes(MifareBlock.Size);
         }
 
         public struct Native
