@@ -26,10 +26,10 @@ namespace Brivimex.Protocol.Dtr.PRP18.PacketData
                 var item = MemoryMarshal.Cast<byte, Native>(reader.ReadSpan(sizeof(Native)))[0];
                 var data = item.Value;
                 // The first zero byte ends the string; if there is none, all 20 bytes are used.
-                var str  = data.IndexOf(byte.MinValue);
+                var terminator = data.IndexOf(byte.MinValue);
 
-                if (str != -1)
-                    data = data.Slice(0, str);
+                if (terminator != -1)
+                    data = data.Slice(0, terminator);
 
                 // An all-padding field gives an empty string rather than null.
                 if (data.Length == 0)
