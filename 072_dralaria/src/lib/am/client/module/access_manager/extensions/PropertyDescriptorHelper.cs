@@ -19,23 +19,23 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
 
             switch (value)
             {
-                case string v1:
-                    rtn.ValueString = v1;
+                case string stringValue:
+                    rtn.ValueString = stringValue;
                     break;
-                case int v2:
-                    rtn.ValueInt32 = v2;
+                case int intValue:
+                    rtn.ValueInt32 = intValue;
                     break;
-                case long v3:
-                    rtn.ValueInt64 = v3;
+                case long longValue:
+                    rtn.ValueInt64 = longValue;
                     break;
-                case ulong v4:
-                    rtn.ValueUint64 = v4;
+                case ulong ulongValue:
+                    rtn.ValueUint64 = ulongValue;
                     break;
-                case double v5:
-                    rtn.ValueDouble = v5;
+                case double doubleValue:
+                    rtn.ValueDouble = doubleValue;
                     break;
-                case bool v6:
-                    rtn.ValueBool = v6;
+                case bool boolValue:
+                    rtn.ValueBool = boolValue;
                     break;
                 default:
                     throw new NotSupportedException($"Unsupported type for extended param: {value?.GetType().Name}");
@@ -58,29 +58,29 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
 
             switch (value)
             {
-                case string v1:
-                    rtn.ValueString = v1;
+                case string stringValue:
+                    rtn.ValueString = stringValue;
                     // The Type string must stay in step with the value field set beside it.
                     rtn.Type = "string";
                     break;
-                case int v2:
-                    rtn.ValueInt32 = v2;
+                case int intValue:
+                    rtn.ValueInt32 = intValue;
                     rtn.Type = "int32";
                     break;
-                case long v3:
-                    rtn.ValueInt64 = v3;
+                case long longValue:
+                    rtn.ValueInt64 = longValue;
                     rtn.Type = "int64";
                     break;
-                case ulong v4:
-                    rtn.ValueUint64 = v4;
+                case ulong ulongValue:
+                    rtn.ValueUint64 = ulongValue;
                     rtn.Type = "uint64";
                     break;
-                case double v5:
-                    rtn.ValueDouble = v5;
+                case double doubleValue:
+                    rtn.ValueDouble = doubleValue;
                     rtn.Type = "double";
                     break;
-                case bool v6:
-                    rtn.ValueBool = v6;
+                case bool boolValue:
+                    rtn.ValueBool = boolValue;
                     rtn.Type = "bool";
                     break;
                 default:

@@ -36,120 +36,120 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters
 			switch (source.Value, source.DefaultValue)
 			{
 				// byte/short/ushort ─► int32
-				case (byte iu, _):
+				case (byte value, _):
 					// Small integer types widen into ValueInt32 because the message has no
 					// narrower field.
-					destination.ValueInt32 = iu;
+					destination.ValueInt32 = value;
 					break;
-				case (short iu, _):
-					destination.ValueInt32 = iu;
+				case (short value, _):
+					destination.ValueInt32 = value;
 					break;
-				case (ushort iu, _):
-					destination.ValueInt32 = iu;
+				case (ushort value, _):
+					destination.ValueInt32 = value;
 					break;
 
 				// int ─► int32
-				case (int iu, _):
-					destination.ValueInt32 = iu;
+				case (int value, _):
+					destination.ValueInt32 = value;
 					break;
 
 				// string ─► string
-				case (string iu, _):
-					destination.ValueString = iu;
+				case (string value, _):
+					destination.ValueString = value;
 					break;
 
 				// long ─► int64
-				case (long iu, _):
-					destination.ValueInt64 = iu;
+				case (long value, _):
+					destination.ValueInt64 = value;
 					break;
 
 				// ulong ─► uint64
-				case (ulong iu, _):
-					destination.ValueUint64 = iu;
+				case (ulong value, _):
+					destination.ValueUint64 = value;
 					break;
 
 				// float ─► double
-				case (float iu, _):
-					destination.ValueDouble = iu;
+				case (float value, _):
+					destination.ValueDouble = value;
 					break;
 
 				// double ─► double
-				case (double iu, _):
-					destination.ValueDouble = iu;
+				case (double value, _):
+					destination.ValueDouble = value;
 					break;
 
 				// bool ─► bool
-				case (bool iu, _):
-					destination.ValueBool = iu;
+				case (bool value, _):
+					destination.ValueBool = value;
 					break;
 
 				// default value: byte/short/ushort ─► int32
-				case (_, byte av):
-					destination.ValueInt32 = av;
+				case (_, byte defaultValue):
+					destination.ValueInt32 = defaultValue;
 					break;
-				case (_, short av):
-					destination.ValueInt32 = av;
+				case (_, short defaultValue):
+					destination.ValueInt32 = defaultValue;
 					break;
-				case (_, ushort av):
-					destination.ValueInt32 = av;
+				case (_, ushort defaultValue):
+					destination.ValueInt32 = defaultValue;
 					break;
 
 				// default value: int ─► int32
-				case (_, int av):
-					destination.ValueInt32 = av;
+				case (_, int defaultValue):
+					destination.ValueInt32 = defaultValue;
 					break;
 
 				// default value: string ─► string
-				case (_, string av):
-					destination.ValueString = av;
+				case (_, string defaultValue):
+					destination.ValueString = defaultValue;
 					break;
 
 				// default value: long ─► int64
-				case (_, long av):
-					destination.ValueInt64 = av;
+				case (_, long defaultValue):
+					destination.ValueInt64 = defaultValue;
 					break;
 
 				// default value: ulong ─► uint64
-				case (_, ulong av):
-					destination.ValueUint64 = av;
+				case (_, ulong defaultValue):
+					destination.ValueUint64 = defaultValue;
 					break;
 
 				// default value: float ─► double
-				case (_, float av):
-					destination.ValueDouble = av;
+				case (_, float defaultValue):
+					destination.ValueDouble = defaultValue;
 					break;
 
 				// default value: double ─► double
-				case (_, double av):
-					destination.ValueDouble = av;
+				case (_, double defaultValue):
+					destination.ValueDouble = defaultValue;
 					break;
 
 				// default value: bool ─► bool
-				case (_, bool av):
-					destination.ValueBool = av;
+				case (_, bool defaultValue):
+					destination.ValueBool = defaultValue;
 					break;
 
 				// System.Text.Json.JsonElement ─► proper primitive based on ValueKind
-				case (_, JsonElement advae):
-					switch (advae.ValueKind)
+				case (_, JsonElement jsonDefault):
+					switch (jsonDefault.ValueKind)
 					{
 						case JsonValueKind.String:
-							destination.ValueString = advae.GetString();
+							destination.ValueString = jsonDefault.GetString();
 							break;
 						case JsonValueKind.Number:
 							{
 								// Numbers are tried from narrowest to widest. The final -1 is
 								// reached only when even TryGetDouble fails.
-								if (advae.TryGetInt32(out var i)) destination.ValueInt32 = i;
-								else if (advae.TryGetInt64(out var l)) destination.ValueInt64 = l;
-								else if (advae.TryGetUInt64(out var u)) destination.ValueUint64 = u;
-								else if (advae.TryGetDouble(out var d)) destination.ValueDouble = d;
+								if (jsonDefault.TryGetInt32(out var i)) destination.ValueInt32 = i;
+								else if (jsonDefault.TryGetInt64(out var l)) destination.ValueInt64 = l;
+								else if (jsonDefault.TryGetUInt64(out var u)) destination.ValueUint64 = u;
+								else if (jsonDefault.TryGetDouble(out var d)) destination.ValueDouble = d;
 								else destination.ValueInt32 = -1;
 								break;
 							}
 						case JsonValueKind.True:
 						case JsonValueKind.False:
-							destination.ValueBool = advae.GetBoolean();
+							destination.ValueBool = jsonDefault.GetBoolean();
 							break;
 						default:
 							// Objects/arrays/null → empty string

@@ -10,10 +10,10 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters;
 
 public partial class PeopleConverter : ITypeConverter<Person, PersonDescriptor>, ITypeConverter<PersonDescriptor, Person>
 {
-    private IDriverContext ct;
+    private IDriverContext _driverContext;
     public PeopleConverter(IDriverContext driverContext)
     {
-        ct = driverContext;
+        _driverContext = driverContext;
     }
 
     public PersonDescriptor Convert(Person source, PersonDescriptor destination, ResolutionContext context)
@@ -93,7 +93,7 @@ public partial class PeopleConverter : ITypeConverter<Person, PersonDescriptor>,
         identifiers.AddRange(source.Biometrics.Select(b => context.Mapper.Map<IIdentifier>(b)).OfType<IIdentifier>());
         if (source.Photo is not null)
             identifiers.Add(context.Mapper.Map<IIdentifier>(source.Photo));
-        else if (source.HasPhoto && ct.GetService<PhotoClient>() is { } photoClient)
+        else if (source.HasPhoto && _driverContext.GetService<PhotoClient>() is { } photoClient)
             identifiers.Add(PhotoExtensions.CreateIdentifier(PhotoExtensions.CreateLazyPicture(photoClient, source.Id)));
 
         return new AccessData(
