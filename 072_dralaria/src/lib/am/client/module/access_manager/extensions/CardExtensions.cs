@@ -103,8 +103,8 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
 
         internal static Ixraren.Am.IdentifierDescriptor CreateWiegandIdentifierDescriptor(this Identifier<Wiegand> identifier, IEnumerable<Ixraren.Am.AccessLevelDescriptor> lvlDesc,IEnumerable<Ixraren.Am.AccessLevelDescriptor> inheritedlvlDesc,IEnumerable<Ixraren.Am.PropertyDescriptor> properies)
         {
-            // Size 3 means the 26 bit format and maps to type 1; every other size maps to type 2.
-            var type = identifier.Id.Size == 3 ? 1 : 2;
+            // Size 3 means the 26 bit format and maps to Wiegand26; every other size maps to Wiegand32.
+            var type = identifier.Id.Size == 3 ? Ixraren.Am.IdentifierType.Wiegand26 : Ixraren.Am.IdentifierType.Wiegand32;
 
             var rtn = new Ixraren.Am.IdentifierDescriptor()
             {
@@ -116,7 +116,7 @@ namespace dralaria.lib.am.client.module.access_manager.extensions
 
             rtn.Identifier = new Ixraren.Am.Identifier()
             {
-                Type = type,
+                Type = (int)type,
                 Code = identifier.Id.Facility.ToString("X") + identifier.Id.Card.ToString("X4"),
                 Size = identifier.Id.Size
             };

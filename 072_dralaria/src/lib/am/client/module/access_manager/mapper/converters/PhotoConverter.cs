@@ -1,5 +1,6 @@
 using dralaria.boilerplate.data.model;
 using AutoMapper;
+using dralaria.lib.am.client.module.access_manager.consts;
 
 namespace dralaria.lib.am.client.module.access_manager.mapper.converters;
 
@@ -14,7 +15,7 @@ public class PhotoConverter : ITypeConverter<Ixraren.Am.PhotoDescriptor, IIdenti
         var binary = new Binaries(source.Blob.ToByteArray());
         // The media type is always taken as JPEG; the descriptor carries no format field that is
         // read here.
-        var picture = new Picture("image/jpeg", binary);
+        var picture = new Picture(IdentifierConsts.JPEG, binary);
 
         return new Identifier<Picture>(
             source.Id,
