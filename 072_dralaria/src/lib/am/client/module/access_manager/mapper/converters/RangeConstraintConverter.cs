@@ -57,7 +57,7 @@ namespace dralaria.lib.am.client.module.access_manager.mapper.converters
             {
                 // System.Int32: MinValue = -2147483648, MaxValue = 2147483647
                 case Byte b:
-                    value.DefaultInt = (int)b;
+                    value.DefaultInt = b;
                     break;
                 case short s:
                     value.DefaultInt = s;
