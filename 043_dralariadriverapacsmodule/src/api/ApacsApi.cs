@@ -308,8 +308,7 @@ namespace dralaria.driver.apacs.module.api
                 // text, which fill the two placeholders of the failure template.
                 var err = JsonSerializer.Deserialize<ErrorResponse>(result.Description);
                 var failedMessageTemplate = _localizer["action_failed_message"].ToString();
-                var failedMessage = string.Format(failedMessageTemplate, err.ErrorCode, err.ErrorText);
-                result.Description = failedMessage;
+                result.Description = string.Format(failedMessageTemplate, err.ErrorCode, err.ErrorText);
             }
         }
 

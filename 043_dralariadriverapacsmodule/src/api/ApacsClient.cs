@@ -62,8 +62,7 @@ namespace dralaria.driver.apacs.module.api
             {
                 request.Content = new StringContent(jsonContent, Encoding.UTF8, "application/json");
             }
-            var response = await _httpClient.SendAsync(request, token).ConfigureAwait(continueOnCapturedContext: false);
-            return response;
+            return await _httpClient.SendAsync(request, token).ConfigureAwait(continueOnCapturedContext: false);
         }
 
         /// <summary>
@@ -83,9 +82,7 @@ namespace dralaria.driver.apacs.module.api
             {
                 // Null options mean default System.Text.Json rules: property names must match case
                 // exactly, otherwise they are left at defaults.
-                var typedBody = JsonSerializer.Deserialize<T>(response, (JsonSerializerOptions?)null);
-
-                return typedBody;
+                return JsonSerializer.Deserialize<T>(response, (JsonSerializerOptions?)null);
             }
             catch (JsonException exception)
             {
@@ -357,8 +354,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<string?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<string?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -390,8 +386,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<string?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<string?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -418,8 +413,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<ApacsObjectInfo>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<ApacsObjectInfo>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -447,8 +441,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<List<ApacsSummary>?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<List<ApacsSummary>?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -476,8 +469,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<ApacsSummary?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<ApacsSummary?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -508,8 +500,7 @@ namespace dralaria.driver.apacs.module.api
 
             if (response.IsSuccessStatusCode)
             {
-                var result = await readObjectResponseAsync<ErrorResponse?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
-                return result;
+                return await readObjectResponseAsync<ErrorResponse?>(response, token).ConfigureAwait(continueOnCapturedContext: false);
             }
             else
             {
@@ -625,12 +616,7 @@ namespace dralaria.driver.apacs.module.api
         {
             var relativeUrl = createUrlForRequest("/callback/rmq/cfg_and_bind/");
 
-            string queueName = _rabbitConnectionSettings.QueueName;
-            bool durable = _rabbitConnectionSettings.Durable;
-            bool exclusive = _rabbitConnectionSettings.Exclusive;
-            bool autoDelete = _rabbitConnectionSettings.AutoDelete;
-
-            var configureRmqExchangeAndQueueRequest = new ConfigureRmqExchangeAndQueueRequest(queueName, durable, exclusive, autoDelete);
+            var configureRmqExchangeAndQueueRequest = new ConfigureRmqExchangeAndQueueRequest(_rabbitConnectionSettings.QueueName, _rabbitConnectionSettings.Durable, _rabbitConnectionSettings.Exclusive, _rabbitConnectionSettings.AutoDelete);
             var configureRmqExchangeAndQueueRequestJsonBody = JsonSerializer.Serialize(configureRmqExchangeAndQueueRequest);
             var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, configureRmqExchangeAndQueueRequestJsonBody);
             await checkResponse(response, token);

@@ -207,8 +207,7 @@ namespace dralaria.driver.apacs.module.consts
             // With a null or empty parent, the result is the fixed string "AX_APACS_RT" and the
             // leaf code is discarded. This marks the child as a top-level node. Otherwise the
             // parent prefix keeps growing with depth: "A_B" plus leaf "C" gives "A_B_C".
-            string typeForChildNode = string.IsNullOrEmpty(parentInternalType) ? "AX_APACS_RT": parentInternalType + "_" + leafSubType;
-            return typeForChildNode;
+            return string.IsNullOrEmpty(parentInternalType) ? "AX_APACS_RT": parentInternalType + "_" + leafSubType;
         }
 
     }

@@ -141,8 +141,7 @@ namespace dralaria.driver.apacs.module.extensions
                 return result;
             }
 
-            var bCurrStatus = notify.newValues.bCurrStatus;
-            var state = ApacsStates.GetState(notify.strClassID, bCurrStatus);
+            var state = ApacsStates.GetState(notify.strClassID, notify.newValues.bCurrStatus);
 
             // Only children without their own status code follow the parent's health; children
             // with a status code keep their own notifications.
