@@ -204,8 +204,8 @@ namespace dralaria.driver.apacs.module.api
             {
                 throw new NullReferenceException("Http-client is null");
             }
-            var trueObjectInfo = await _client.GetObjectByIdAsync(sysAddrId, token);
-            var objectInfo = JsonParser.JsonToDictionary(trueObjectInfo);
+            var objectInfoJson = await _client.GetObjectByIdAsync(sysAddrId, token);
+            var objectInfo = JsonParser.JsonToDictionary(objectInfoJson);
             // Если не нашли, то бросили исключение
             if (!objectInfo.ContainsKey("strClassID"))
             {
@@ -215,7 +215,7 @@ namespace dralaria.driver.apacs.module.api
             // The internal type depends on the parent's internal type, so the same class ID can
             // map differently at different depths; the root is passed a null parent type.
             var internalType = ApacsTypes.GetInternalTypeForChildNodeByParent(innerType, parentInternalType);
-            var apacsObject = new ApacsObject(trueObjectInfo, internalType);
+            var apacsObject = new ApacsObject(objectInfoJson, internalType);
             // The "RT" object is the root and gets no parent lookup; every other object makes one
             // extra request for its parent.
             if (apacsObject.LeafInternalType != "RT")

@@ -586,50 +586,50 @@ namespace dralaria.driver.apacs.module.api
         private async ValueTask subscribeToNativeSdkAsync(
             CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/event/subscribe/");
+            var url = createUrlForRequest("/event/subscribe/");
             var subscribeRmqRequest = new SubscribeToNativeSdkRequest();
             var subscribeRmqRequestJsonBody = JsonSerializer.Serialize(subscribeRmqRequest);
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, subscribeRmqRequestJsonBody);
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, subscribeRmqRequestJsonBody);
             await checkResponse(response, token);
         }
         private async ValueTask unsubscribeFromNativeSdkAsync(
             CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/event/unsubscribe/");
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, null);
+            var url = createUrlForRequest("/event/unsubscribe/");
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, null);
             await checkResponse(response, token);
         }
 
         private async ValueTask initConnectToRabbitMqAsync(
             CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/callback/rmq/init/");
+            var url = createUrlForRequest("/callback/rmq/init/");
 
 
             var initConnectToRmqRequest = new InitConnectToRmqRequest(_connectionSettings.RabbitUsername, _connectionSettings.RabbitPassword);
             var initConnectToRmqRequestJsonBody = JsonSerializer.Serialize(initConnectToRmqRequest);
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, initConnectToRmqRequestJsonBody);
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, initConnectToRmqRequestJsonBody);
             await checkResponse(response, token);
         }
         private async ValueTask configureRmqExchangeAndQueueAsync(
             CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/callback/rmq/cfg_and_bind/");
+            var url = createUrlForRequest("/callback/rmq/cfg_and_bind/");
 
             var configureRmqExchangeAndQueueRequest = new ConfigureRmqExchangeAndQueueRequest(_rabbitConnectionSettings.QueueName, _rabbitConnectionSettings.Durable, _rabbitConnectionSettings.Exclusive, _rabbitConnectionSettings.AutoDelete);
             var configureRmqExchangeAndQueueRequestJsonBody = JsonSerializer.Serialize(configureRmqExchangeAndQueueRequest);
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, configureRmqExchangeAndQueueRequestJsonBody);
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, configureRmqExchangeAndQueueRequestJsonBody);
             await checkResponse(response, token);
         }
 
         private async ValueTask subscribeRmqToEventsAsync(
                 CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/callback/rmq/subscribe/");
+            var url = createUrlForRequest("/callback/rmq/subscribe/");
 
             var subscribeRmqToEventsRequest = new SubscribeRmqToEventsRequest(_rabbitConnectionSettings.QueueName);
             var subscribeRmqToEventsRequestJsonBody = JsonSerializer.Serialize(subscribeRmqToEventsRequest);
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, subscribeRmqToEventsRequestJsonBody).ConfigureAwait(false);
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, subscribeRmqToEventsRequestJsonBody).ConfigureAwait(false);
             await checkResponse(response, token);
 
         }
@@ -637,8 +637,8 @@ namespace dralaria.driver.apacs.module.api
         private async ValueTask unsubscribeRmqToEventsAsync(
             CancellationToken token)
         {
-            var relativeUrl = createUrlForRequest("/callback/rmq/unsubscribe/");
-            var response = await sendHttpRequestAsync(HttpMethod.Put, relativeUrl, token, null);
+            var url = createUrlForRequest("/callback/rmq/unsubscribe/");
+            var response = await sendHttpRequestAsync(HttpMethod.Put, url, token, null);
             await checkResponse(response, token);
         }
 
