@@ -72,7 +72,7 @@ internal class RubezhDriverNT(
                     // GetConnectionState(Localizer, true) returns true.
                     await root.DataBus.Write(
                         root.CreateEvent("CONNECTED", Localizer["CONNECTED".ToLower()]), token);
-                    await root.DataBus.Write(((IxrarenUnit)root).ListCurrentStates, token);
+                    await root.DataBus.Write(root.ListCurrentStates, token);
                 }
 
                 var processor = api.Process(token);
@@ -97,7 +97,7 @@ internal class RubezhDriverNT(
                             // Only active states become events, and only for UIDs found in the
                             // tree. States of unknown units are skipped.
                             foreach (var state in stateEnvelope.StatesCollection.Where(x => x.IsActive))
-                                if (((IxrarenNode<IUnit>)root).GetNode(state.Uid) is { } unit)
+                                if (root.GetNode(state.Uid) is { } unit)
                                     await root.DataBus.Write(unit.CreateEvent(state.State, state.FriendlyName), token);
                             break;
                     }
@@ -125,12 +125,12 @@ internal class RubezhDriverNT(
             if (root.GetConnectionState(Localizer, false))
             {
                 Logger.LogError(DriverConstants.LogID, exception, "Error occured");
-                await root.DataBus.Write(((IxrarenUnit)root).ListCurrentStates, token);
+                await root.DataBus.Write(root.ListCurrentStates, token);
                 await root.DataBus.Write(
                     root.CreateEvent("DISCONNECTED", Localizer["DISCONNECTED".ToLower()]), token);
                 // Children go back to their initial states so no state from the lost connection
                 // stays shown.
-                foreach (var child in ((IxrarenNode<IUnit>)root).GetChildren())
+                foreach (var child in root.GetChildren())
                     await root.DataBus.Write(child.GetInitialStates(Localizer), token);
             }
 
