@@ -84,14 +84,14 @@ internal class RubezhDriverNT(
 
                     // Response types other than state and event responses map to null and are not
                     // written.
-                    IIxrarenModel factory = item switch
+                    IIxrarenModel message = item switch
                     {
-                        GetStateResponses la => root.GetStates(la, Localizer),
+                        GetStateResponses states => root.GetStates(states, Localizer),
                         GetEventResponse e => root.GetEvents(e, Localizer),
                         _ => null
                     };
 
-                    switch (factory)
+                    switch (message)
                     {
                         case IStates stateEnvelope:
                             // Only active states become events, and only for UIDs found in the
@@ -103,7 +103,7 @@ internal class RubezhDriverNT(
                     }
 
                     // The envelope itself is written after the per-state events derived from it.
-                    if (factory is { } model) await root.DataBus.Write(model, token);
+                    if (message is { } model) await root.DataBus.Write(model, token);
                 }
             }
             catch (OperationCanceledException e)
