@@ -148,10 +148,6 @@ internal class RubezhApi : IRubezhNTApi
                 var configuration = await _client.GetConfigurationAsync(token);
                 // Only devices that belong to the active project found by InitializeProject are
                 // reported; zones are reported without this filter.
-                var deviceIds = configuration.devices
-                    .Where(d => _project.DevicesUuid.Contains(d.id))
-                    .ToList();
-
                 var deviceStates = configuration.devices
                     .Where(d => _project.DevicesUuid.Contains(d.id))
                     .Select(device => new GetStateResponse(device.id,
