@@ -17,7 +17,7 @@ internal static class ModuleExtensions
     /// </summary>
     private static IEnumerable<IState> getInitialState(IUnit unit, IStringLocalizer localizer)
     {
-        var unknown = unit.CreateState("UNKNOWN", localizer["UNKNOWN".ToLower()]!, true);
+        var unknown = unit.CreateState(DriverConstants.UNKNOWN, localizer[DriverConstants.UNKNOWN.ToLower()]!, true);
         var statesToDisable = unit.ListCurrentStates.StatesCollection
             .Where(x => x.IsActive)
             .Select(x => x.State);
@@ -37,9 +37,9 @@ internal static class ModuleExtensions
     /// </summary>
     internal static bool GetConnectionState(this IUnit root, IStringLocalizer localizer, bool isConnected)
     {
-        var unknown = root.CreateState("UNKNOWN", localizer["UNKNOWN".ToLower()]!, false);
-        var disconnected = root.CreateState("DISCONNECTED", localizer["DISCONNECTED".ToLower()]!, !isConnected);
-        var connected = root.CreateState("CONNECTED", localizer["CONNECTED".ToLower()]!, isConnected);
+        var unknown = root.CreateState(DriverConstants.UNKNOWN, localizer[DriverConstants.UNKNOWN.ToLower()]!, false);
+        var disconnected = root.CreateState(DriverConstants.DISCONNECTED, localizer[DriverConstants.DISCONNECTED.ToLower()]!, !isConnected);
+        var connected = root.CreateState(DriverConstants.CONNECTED, localizer[DriverConstants.CONNECTED.ToLower()]!, isConnected);
         return root.ListCurrentStates.Update(connected) |
                root.ListCurrentStates.Update(disconnected) |
                root.ListCurrentStates.Update(unknown);

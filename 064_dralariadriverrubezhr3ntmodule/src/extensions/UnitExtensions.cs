@@ -8,5 +8,5 @@ internal static class UnitExtensions
     /// An empty result means the unit has no guiddevice setting and so matches no server id except
     /// an empty one.
     /// </summary>
-    internal static string GetGuid(this IUnit unit) => unit.Settings.Get("guiddevice", string.Empty);
+    internal static string GetGuid(this IUnit unit) => unit.Settings.Get(DriverConstants.PARAM_GUID, string.Empty);
 }

@@ -25,18 +25,18 @@ internal class RubezhDriverNT(
 {
     private readonly IRubezhApiFactory _apiFactory = apiFactory;
 
-    public override string Brand => "Rubezh";
+    public override string Brand => DriverConstants.BRAND;
 
-    public override string Model => "R3 NT";
+    public override string Model => DriverConstants.MODEL;
 
-    public override string Version => "1.0.0";
+    public override string Version => DriverConstants.VERSION;
 
-    public override string AsmName => "dralaria.driver.rubezh_r3_nt";
+    public override string AsmName => DriverConstants.ASM;
 
     /// <summary>
     ///     Уникальное имя сервиса поставщика для маршрутизации запросов
     /// </summary>
-    public override string ServiceOwner => "AX_RUBEZH_R3_NT";
+    public override string ServiceOwner => DriverConstants.OWNER;
 
     /// <summary>
     ///     Этап завершения инициализации драйвера
@@ -71,7 +71,7 @@ internal class RubezhDriverNT(
                     // The connection event and the current states are written only when
                     // GetConnectionState(Localizer, true) returns true.
                     await root.DataBus.Write(
-                        root.CreateEvent("CONNECTED", Localizer["CONNECTED".ToLower()]), token);
+                        root.CreateEvent(DriverConstants.CONNECTED, Localizer[DriverConstants.CONNECTED.ToLower()]), token);
                     await root.DataBus.Write(root.ListCurrentStates, token);
                 }
 
@@ -127,7 +127,7 @@ internal class RubezhDriverNT(
                 Logger.LogError(DriverConstants.LogID, exception, "Error occured");
                 await root.DataBus.Write(root.ListCurrentStates, token);
                 await root.DataBus.Write(
-                    root.CreateEvent("DISCONNECTED", Localizer["DISCONNECTED".ToLower()]), token);
+                    root.CreateEvent(DriverConstants.DISCONNECTED, Localizer[DriverConstants.DISCONNECTED.ToLower()]), token);
                 // Children go back to their initial states so no state from the lost connection
                 // stays shown.
                 foreach (var child in root.GetChildren())
@@ -184,7 +184,7 @@ internal class RubezhDriverNT(
             // the region on the controller.
             var overrideSettings = new Dictionary<string, object>
             {
-                { "guiddevice", device.Guid }
+                { DriverConstants.PARAM_GUID, device.Guid }
             };
 
             var rootNode = await ConstructUnit(parent.Uid, device.InternalType, device.Name,
@@ -210,20 +210,20 @@ internal class RubezhDriverNT(
                   throw new CoreException("Service is not initialized", CoreError.InternalServerError);
 
 
-        if (unit.InternalType is "AX_RUBEZH_R3_NT_AREA" && action.Id is "AX_RUBEZH_R3_NT_ENABLE_REGION_GUARD" or "AX_RUBEZH_R3_NT_DISABLE_REGION_GUARD"
+        if (unit.InternalType is DriverConstants.TYPE_AX_RUBEZH_R3_NT_AREA && action.Id is DriverConstants.ACTION_ENABLE_REGION_GUARD or DriverConstants.ACTION_DISABLE_REGION_GUARD
            )
             switch (unit.InternalType)
             {
-                case "AX_RUBEZH_R3_NT_AREA":
-                    var guidRegion = unit.Settings.Get("guiddevice", string.Empty);
+                case DriverConstants.TYPE_AX_RUBEZH_R3_NT_AREA:
+                    var guidRegion = unit.Settings.Get(DriverConstants.PARAM_GUID, string.Empty);
 
                     var resultRegion = await api.GetRegionCommand(action.Id, guidRegion, token);
 
                     // An empty or null message from the controller counts as success. Any text
                     // counts as failure.
                     var messageRegion = string.IsNullOrEmpty(resultRegion.Message)
-                        ? Localizer["ACTION_COMPLETED".ToLower(), Localizer[action.Id.ToLower()]]
-                        : Localizer["ACTION_NOT_COMPLETED".ToLower(), Localizer[action.Id.ToLower()]];
+                        ? Localizer[DriverConstants.ACTION_COMPLETED.ToLower(), Localizer[action.Id.ToLower()]]
+                        : Localizer[DriverConstants.ACTION_NOT_COMPLETED.ToLower(), Localizer[action.Id.ToLower()]];
 
                     return root.CreateSysInfoEvent(Localizer, messageRegion);
                 default:
@@ -232,14 +232,14 @@ internal class RubezhDriverNT(
 
 
         // Other unit types and actions get a "not supported" info event instead of an exception.
-        return root.CreateSysInfoEvent(Localizer, Localizer["NOT_SUPPORTED_ACTION".ToLower()]);
+        return root.CreateSysInfoEvent(Localizer, Localizer[DriverConstants.NOT_SUPPORTED_ACTION.ToLower()]);
     }
 
     protected override Task UpdateSettings(RootNode<IRubezhNTApi> root, IUnit node, ISettings settings,
         IDictionary<string, (object oldVal, object newVal)> changes, CancellationToken token)
     {
         if (root == node)
-            if (changes.Keys.Any(x => x is "address" or "port" or "login" or "password" or "ssl" or "guiddevice"))
+            if (changes.Keys.Any(x => x is DriverConstants.PARAM_ADDRESS or DriverConstants.PARAM_PORT or DriverConstants.PARAM_USERNAME or DriverConstants.PARAM_PASSWORD or DriverConstants.PARAM_USE_SSL or DriverConstants.PARAM_GUID))
             {
                 Logger.LogInformation(DriverConstants.LogID, "Start of UpdateSettings");
                 // The running loop is cancelled first so that only one connection loop works on

@@ -13,10 +13,10 @@ namespace dralaria.driver.rubezh_r3_nt.module.services;
 /// </summary>
 internal class RubezhNTFactory : UnitFactory<RubezhNTFactory>
 {
-    public override string Brand => "Rubezh";
-    public override string Model => "R3 NT";
-    public override string Version => "1.0.0";
-    public override string ServiceOwner => "AX_RUBEZH_R3_NT";
+    public override string Brand => DriverConstants.BRAND;
+    public override string Model => DriverConstants.MODEL;
+    public override string Version => DriverConstants.VERSION;
+    public override string ServiceOwner => DriverConstants.OWNER;
 
     public RubezhNTFactory(ILogger<RubezhNTFactory> logger, IStringLocalizer<RubezhNTFactory> stringLocalizer) : base(logger, stringLocalizer)
     {
@@ -33,22 +33,22 @@ internal class RubezhNTFactory : UnitFactory<RubezhNTFactory>
     internal static UnitType GetUnitType(string internalType) =>
         internalType switch
         {
-            "AX_RUBEZH_R3_NT_AREA" => UnitType.Area,
-            "AX_RUBEZH_R3_NT_LOOP" => UnitType.LINE,
-            "AX_RUBEZH_R3_NT_CONTROLLER" => UnitType.CONTROLLER,
-            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP" => UnitType.LINE,
-            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_CONTROLLER_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_CONTROLLER_RELAY" => UnitType.Relay,
-            "AX_RUBEZH_R3_NT_CONTROLLER_LOOP_RELAY" => UnitType.Relay,
-            "AX_RUBEZH_R3_NT_RELAY" => UnitType.Relay,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP" => UnitType.LINE,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP" => UnitType.LINE,
-            "AX_RUBEZH_R3_NT_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_LOOP_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP_SENSOR" => UnitType.SENSOR,
-            "AX_RUBEZH_R3_NT_LOOP_RELAY" => UnitType.Relay,
-            "AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY" => UnitType.Relay,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_AREA => UnitType.Area,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP => UnitType.LINE,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER => UnitType.CONTROLLER,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER_LOOP => UnitType.LINE,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER_LOOP_SENSOR => UnitType.SENSOR,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER_SENSOR => UnitType.SENSOR,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER_RELAY => UnitType.Relay,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER_LOOP_RELAY => UnitType.Relay,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_RELAY => UnitType.Relay,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP => UnitType.LINE,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP => UnitType.LINE,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_SENSOR => UnitType.SENSOR,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_SENSOR => UnitType.SENSOR,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_SENSOR => UnitType.SENSOR,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_RELAY => UnitType.Relay,
+            DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY => UnitType.Relay,
             _ => UnitType.NONE
         };
 }

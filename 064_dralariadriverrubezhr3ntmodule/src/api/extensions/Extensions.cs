@@ -58,7 +58,7 @@ namespace dralaria.driver.rubezh_r3_nt.module.api.extensions
             return new InternalDevice(device.id,
                                       device.name ?? "",
                                       device.deviceCategory.ToInternalType(device.addressLevel),
-                                      new Dictionary<string, object>() { { "guiddevice", device.id }, { "parentDeviceId", device.parentDeviceId ?? "" } },
+                                      new Dictionary<string, object>() { { DriverConstants.PARAM_GUID, device.id }, { DriverConstants.PARAM_PARENT_ID, device.parentDeviceId ?? "" } },
                                       children);
         }
 
@@ -77,8 +77,8 @@ namespace dralaria.driver.rubezh_r3_nt.module.api.extensions
                     {
                         return new InternalDevice(region.id,
                                                  region.name ?? "",
-                                                "AX_RUBEZH_R3_NT_AREA",
-                                                new Dictionary<string, object>() { { "iddevice", region.id } },
+                                                DriverConstants.TYPE_AX_RUBEZH_R3_NT_AREA,
+                                                new Dictionary<string, object>() { { DriverConstants.PARAM_ID, region.id } },
                                                 Array.Empty<InternalDevice>());
                     })
                     .ToList();
@@ -94,57 +94,57 @@ namespace dralaria.driver.rubezh_r3_nt.module.api.extensions
             {
                 "TRUNK" => addressLevel switch
                 {
-                    1 => "AX_RUBEZH_R3_NT_LOOP",
-                    _ => "AX_RUBEZH_R3_NT_LOOP_LOOP",
+                    1 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP,
+                    _ => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP,
                 },
                 "TRANSPORT" => addressLevel switch
                 {
-                    1 => "AX_RUBEZH_R3_NT_LOOP",
-                    2 => "AX_RUBEZH_R3_NT_LOOP_LOOP",
-                    3 => "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP",
+                    1 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP,
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP,
                     _ => ""
                 },
                 "CONTROL" => addressLevel switch
                 {
-                    1 => "AX_RUBEZH_R3_NT_LOOP",
-                    2 => "AX_RUBEZH_R3_NT_LOOP_LOOP",
-                    3 => "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP",
+                    1 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP,
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP,
                     _ => ""
                 },
                 "CONTAINER" => addressLevel switch
                 {
-                    2 => "AX_RUBEZH_R3_NT_LOOP_LOOP",
-                    3 => "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP",
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP,
                     _ => ""
                 },
                 "ADDRESSED_CONTAINER" => addressLevel switch
                 {
-                    1 => "AX_RUBEZH_R3_NT_LOOP",
-                    2 => "AX_RUBEZH_R3_NT_LOOP_LOOP",
-                    3 => "AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP",
+                    1 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP,
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_LOOP,
                     _ => ""
                 },
                 "SENSOR" => addressLevel switch
                 {
-                    2 => "AX_RUBEZH_R3_NT_LOOP_SENSOR",
-                    3 => "AX_RUBEZH_R3_NT_SENSOR",
-                    4 => "AX_RUBEZH_R3_NT_LOOP_LOOP_SENSOR",
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_SENSOR,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_SENSOR,
+                    4 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_SENSOR,
                     _ => ""
                 },
                 "EXECUTIVE" => addressLevel switch
                 {
-                    2 => "AX_RUBEZH_R3_NT_LOOP_RELAY",
-                    3 => "AX_RUBEZH_R3_NT_RELAY",
-                    4 => "AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY",
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_RELAY,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_RELAY,
+                    4 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_LOOP_RELAY,
                     _ => ""
                 },
                 "VIRTUAL_CONTAINER" => addressLevel switch
                 {
-                    2 => "AX_RUBEZH_R3_NT_LOOP_RELAY",
-                    3 => "AX_RUBEZH_R3_NT_RELAY",
+                    2 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_LOOP_RELAY,
+                    3 => DriverConstants.TYPE_AX_RUBEZH_R3_NT_RELAY,
                     _ => ""
                 },
-                "OTHER" => "AX_RUBEZH_R3_NT_CONTROLLER",
+                "OTHER" => DriverConstants.TYPE_AX_RUBEZH_R3_NT_CONTROLLER,
                 _ => ""
             };
         }
