@@ -1,3 +1,4 @@
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.models;
 using dralaria.driver.diss.module.models.repsonses;
 
@@ -27,14 +28,14 @@ internal static class ConfigurationExtensions
     {
         var settings = new Dictionary<string, object>
         {
-            ["param_id"] = site.SiteName
+            [DriverProperties.ID] = site.SiteName
         };
 
         var buildings = site.Buildings.Select(b => b.ToInternalUnit()).ToList();
 
         return new InternalUnit(
             site.SiteName,
-            "AX_DISS_SITE",
+            DriverTypes.SITE,
             settings,
             buildings);
     }
@@ -43,14 +44,14 @@ internal static class ConfigurationExtensions
     {
         var settings = new Dictionary<string, object>
         {
-            ["param_id"] = building.BuildingName
+            [DriverProperties.ID] = building.BuildingName
         };
 
         var floors = building.Floors.Select(f => f.ToInternalUnit()).ToList();
 
         return new InternalUnit(
             building.BuildingName,
-            "AX_DISS_BUILDING",
+            DriverTypes.BUILDING,
             settings,
             floors);
     }
@@ -59,27 +60,27 @@ internal static class ConfigurationExtensions
     {
         var settings = new Dictionary<string, object>
         {
-            ["param_id"] = floor.FloorName
+            [DriverProperties.ID] = floor.FloorName
         };
 
         // A floor's units, secured units and alarm points become leaves with no children; each
         // name serves as both unit name and param_id.
         var units = floor.Units.Select(u => new InternalUnit(
             u,
-            "AX_DISS_UNIT",
-            new Dictionary<string, object> { ["param_id"] = u },
+            DriverTypes.UNIT,
+            new Dictionary<string, object> { [DriverProperties.ID] = u },
             Array.Empty<InternalUnit>())).ToList();
 
         var securedUnits = floor.SecuredUnits.Select(su => new InternalUnit(
             su,
-            "AX_DISS_SECURED_UNIT",
-            new Dictionary<string, object> { ["param_id"] = su },
+            DriverTypes.SECURED_UNIT,
+            new Dictionary<string, object> { [DriverProperties.ID] = su },
             Array.Empty<InternalUnit>())).ToList();
 
         var alarmPoints = floor.Alarmpoints.Select(ap => new InternalUnit(
             ap,
-            "AX_DISS_ALARM_POINT",
-            new Dictionary<string, object> { ["param_id"] = ap },
+            DriverTypes.ALARM_POINT,
+            new Dictionary<string, object> { [DriverProperties.ID] = ap },
             Array.Empty<InternalUnit>())).ToList();
 
         // Children keep this order: plain units, then secured units, then alarm points. A name
@@ -88,7 +89,7 @@ internal static class ConfigurationExtensions
 
         return new InternalUnit(
             floor.FloorName,
-            "AX_DISS_FLOOR",
+            DriverTypes.FLOOR,
             settings,
             allChildren);
     }

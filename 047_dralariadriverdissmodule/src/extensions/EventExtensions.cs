@@ -1,3 +1,4 @@
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.models;
 using dralaria.driver.diss.module.models.repsonses;
 
@@ -29,7 +30,7 @@ internal static class EventExtensions
 
             // Only the exact text "Access Grant" counts as a grant; any other result, including
             // null, becomes ACCESS_DENIED.
-            var eventName = diffEvent.AccessResult == "Access Grant" ? "ACCESS_IN" : "ACCESS_DENIED";
+            var eventName = diffEvent.AccessResult == DriverEvents.SOURCE_ACCESS_IN ? DriverEvents.ACCESS_IN : DriverEvents.ACCESS_DENIED;
             // Example: card 123 at Door1 with reader R1 gives "Card 123 at Door1 (R1)"; a blank
             // reader drops the bracket part.
             var eventDescription = $"Card {diffEvent.CardNo} at {diffEvent.AccessUnit}" + 

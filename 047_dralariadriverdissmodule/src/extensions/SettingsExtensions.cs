@@ -1,4 +1,5 @@
 using dralaria.driver.diss.module.api.interfaces;
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.models;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
@@ -15,12 +16,12 @@ internal static class SettingsExtensions
     /// </summary>
     internal static ConnectionSettings GetConnectionSettings(this RootNode<IDissApi> root)
     {
-        var host = root.Settings.Get("param_ip_address", "127.0.0.1");
-        var port = root.Settings.Get("param_port", 5000);
-        var username = root.Settings.Get("param_login", "admin");
+        var host = root.Settings.Get(DriverProperties.IP_ADDRESS, "127.0.0.1");
+        var port = root.Settings.Get(DriverProperties.PORT, 5000);
+        var username = root.Settings.Get(DriverProperties.LOGIN, "admin");
         // The "password" key is read first; "param_password" is used when that key is missing, or
         // when its value is blank and the "param_password" value is non-empty.
-        var password = root.Settings.Get("password", root.Settings.Get("param_password", "<default-password>"));
+        var password = root.Settings.Get(DriverProperties.PASSWORD, root.Settings.Get("param_password", "<default-password>"));
         
         if (string.IsNullOrWhiteSpace(password))
         {
@@ -33,9 +34,9 @@ internal static class SettingsExtensions
         
         // Each missing setting falls back to its fixed default, so this always returns a complete
         // settings object.
-        var dbName = root.Settings.Get("param_db_name", "db");
-        var authLogin = root.Settings.Get("param_auth_login", "Admin");
-        var authPassword = root.Settings.Get("param_auth_password", "pass");
+        var dbName = root.Settings.Get(DriverProperties.DB_NAME, "db");
+        var authLogin = root.Settings.Get(DriverProperties.AUTH_LOGIN, "Admin");
+        var authPassword = root.Settings.Get(DriverProperties.AUTH_PASSWORD, "pass");
 
         return new ConnectionSettings(host, port, username, password, dbName, authLogin, authPassword);
     }
@@ -46,6 +47,6 @@ internal static class SettingsExtensions
     internal static string GetUnitId(this IUnit unit)
     {
         // Units without param_id yield an empty string, which matches no name from the server.
-        return unit.Settings.Get("param_id", string.Empty);
+        return unit.Settings.Get(DriverProperties.ID, string.Empty);
     }
 }

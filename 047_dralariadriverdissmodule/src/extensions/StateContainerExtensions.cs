@@ -1,3 +1,4 @@
+using dralaria.driver.diss.module.consts;
 using dralaria.lib.driver.states;
 
 namespace dralaria.driver.diss.module.extensions;
@@ -12,13 +13,13 @@ internal static class StateContainerExtensions
     /// </summary>
     internal static StatesContainer GetStateContainer(this string uid, string internalType) => internalType switch
     {
-        "AX_DISS_ROOT" => getRootStateContainer(uid),
-        "AX_DISS_SITE" => getSiteStateContainer(uid),
-        "AX_DISS_BUILDING" => getBuildingStateContainer(uid),
-        "AX_DISS_FLOOR" => getFloorStateContainer(uid),
-        "AX_DISS_UNIT" => getUnitStateContainer(uid),
-        "AX_DISS_SECURED_UNIT" => getSecuredUnitStateContainer(uid),
-        "AX_DISS_ALARM_POINT" => getAlarmPointStateContainer(uid),
+        DriverTypes.ROOT => getRootStateContainer(uid),
+        DriverTypes.SITE => getSiteStateContainer(uid),
+        DriverTypes.BUILDING => getBuildingStateContainer(uid),
+        DriverTypes.FLOOR => getFloorStateContainer(uid),
+        DriverTypes.UNIT => getUnitStateContainer(uid),
+        DriverTypes.SECURED_UNIT => getSecuredUnitStateContainer(uid),
+        DriverTypes.ALARM_POINT => getAlarmPointStateContainer(uid),
         _ => getDefaultStateContainer(uid)
     };
 
@@ -28,34 +29,34 @@ internal static class StateContainerExtensions
     /// </summary>
     private static StatesContainer getDefaultStateContainer(string uid)
     {
-        return new StatesContainer(uid, [["UNKNOWN", "ADDED"]], []);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.ADDED]], []);
     }
 
     private static StatesContainer getRootStateContainer(string uid)
     {
         // Each inner list is one group of states; the second list holds the states listed for
         // raising, here DISCONNECTED for the root.
-        return new StatesContainer(uid, [["UNKNOWN", "CONNECTED", "DISCONNECTED"]], ["DISCONNECTED"]);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.CONNECTED, DriverStates.DISCONNECTED]], [DriverStates.DISCONNECTED]);
     }
 
     private static StatesContainer getSiteStateContainer(string uid)
     {
-        return new StatesContainer(uid, [["UNKNOWN", "ADDED"]], []);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.ADDED]], []);
     }
 
     private static StatesContainer getBuildingStateContainer(string uid)
     {
-        return new StatesContainer(uid, [["UNKNOWN", "ADDED"]], []);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.ADDED]], []);
     }
 
     private static StatesContainer getFloorStateContainer(string uid)
     {
-        return new StatesContainer(uid, [["UNKNOWN", "ADDED"]], []);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.ADDED]], []);
     }
 
     private static StatesContainer getUnitStateContainer(string uid)
     {
-        return new StatesContainer(uid, [["UNKNOWN", "ADDED"]], []);
+        return new StatesContainer(uid, [[DriverStates.UNKNOWN, DriverStates.ADDED]], []);
     }
 
     private static StatesContainer getSecuredUnitStateContainer(string uid)
@@ -64,9 +65,9 @@ internal static class StateContainerExtensions
         // matching the two states produced per door by ConvertDoorStates.
         return new StatesContainer(uid,
         [
-            ["UNKNOWN", "ADDED"],
-            ["SECURE", "LOCK", "UNLOCK"],
-            ["OPENED", "CLOSED"]
+            [DriverStates.UNKNOWN, DriverStates.ADDED],
+            [DriverStates.SECURE, DriverStates.LOCK, DriverStates.UNLOCK],
+            [DriverStates.OPENED, DriverStates.CLOSED]
         ], []);
     }
 
@@ -76,8 +77,8 @@ internal static class StateContainerExtensions
         // produced by ConvertAlarmStates.
         return new StatesContainer(uid,
         [
-            ["UNKNOWN", "ADDED"],
-            ["NORMAL", "ALERT", "OFFLINE", "UNDEFINED"]
-        ], ["ALERT"]);
+            [DriverStates.UNKNOWN, DriverStates.ADDED],
+            [DriverStates.NORMAL, DriverStates.ALERT, DriverStates.OFFLINE, DriverStates.UNDEFINED]
+        ], [DriverStates.ALERT]);
     }
 }

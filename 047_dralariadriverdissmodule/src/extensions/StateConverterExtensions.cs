@@ -1,3 +1,4 @@
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.models.repsonses;
 
 namespace dralaria.driver.diss.module.extensions;
@@ -21,16 +22,16 @@ internal static class StateConverterExtensions
         {
             // Door open state (OPENED/CLOSED)
             yield return new dralaria.driver.diss.module.models.InternalState(
-                doorStatus.DoorClosed ? "CLOSED" : "OPENED",
+                doorStatus.DoorClosed ? DriverStates.CLOSED : DriverStates.OPENED,
                 doorStatus.DoorName);
 
             // Door mode (SECURE/LOCK/UNLOCK)
             var mode = doorStatus.DoorMode switch
             {
-                "SECURE" => "SECURE",
-                "LOCK" => "LOCK",
-                "UNLOCK" => "UNLOCK",
-                _ => "UNKNOWN"
+                DriverActions.SECURE_MODE => DriverStates.SECURE,
+                DriverActions.LOCK_MODE => DriverStates.LOCK,
+                DriverActions.UNLOCK_MODE => DriverStates.UNLOCK,
+                _ => DriverStates.UNKNOWN
             };
 
             yield return new dralaria.driver.diss.module.models.InternalState(mode, doorStatus.DoorName);
@@ -52,11 +53,11 @@ internal static class StateConverterExtensions
         {
             var state = alarmStatus.Status switch
             {
-                0 => "NORMAL",
-                1 => "ALERT",
-                2 => "OFFLINE",
-                3 => "UNDEFINED",
-                _ => "UNKNOWN"
+                0 => DriverStates.NORMAL,
+                1 => DriverStates.ALERT,
+                2 => DriverStates.OFFLINE,
+                3 => DriverStates.UNDEFINED,
+                _ => DriverStates.UNKNOWN
             };
 
             yield return new dralaria.driver.diss.module.models.InternalState(state, alarmStatus.AlarmUnit);

@@ -1,4 +1,5 @@
 using dralaria.driver.diss.module.api.interfaces;
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.models;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.@extension;
@@ -29,9 +30,9 @@ internal static class StateExtensions
     private static IEnumerable<IState> getInitialState(IUnit unit, IStringLocalizer localizer)
     {
         // Site, building and floor units start as ADDED; every other unit starts as UNKNOWN.
-        var state = new[] { "AX_DISS_SITE", "AX_DISS_BUILDING", "AX_DISS_FLOOR" }.Contains(unit.InternalType)
-            ? "ADDED"
-            : "UNKNOWN";
+        var state = new[] { DriverTypes.SITE, DriverTypes.BUILDING, DriverTypes.FLOOR }.Contains(unit.InternalType)
+            ? DriverStates.ADDED
+            : DriverStates.UNKNOWN;
 
 
         var currentState = unit.CreateState(state, localizer[state.ToLower()], true);

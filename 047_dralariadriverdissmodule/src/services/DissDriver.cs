@@ -26,11 +26,11 @@ internal class DissDriver(
 {
     private readonly IDissApiFactory _apiFactory = apiFactory;
 
-    public override string Brand => "DiSS";
-    public override string Model => "CCS-ACM";
-    public override string Version => "1.0.0";
-    public override string AsmName => "dralaria.driver.diss";
-    public override string ServiceOwner => "AX_DISS_ROOT";
+    public override string Brand => DriverConst.BRAND;
+    public override string Model => DriverConst.MODEL;
+    public override string Version => DriverConst.VERSION;
+    public override string AsmName => DriverConst.ASM;
+    public override string ServiceOwner => DriverTypes.ROOT;
 
     #region Driver
     protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<IDissApi> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
@@ -85,11 +85,11 @@ internal class DissDriver(
             // rather than propagated.
             var task = action.Id switch
             {
-                "SET_SECURE_ACCESS_MODE" => api.SetAccessMode(typeAndId, "SECURE", token),
-                "SET_LOCK_ACCESS_MODE" => api.SetAccessMode(typeAndId, "LOCK", token),
-                "SET_UNLOCK_ACCESS_MODE" => api.SetAccessMode(typeAndId, "UNLOCK", token),
-                "UNLOCK_DOOR_ONCE" => api.LockUnlockDoor(typeAndId, "UnlockDoor", token),
-                "LOCK_DOOR" => api.LockUnlockDoor(typeAndId, "LockDoor", token),
+                DriverActions.SET_SECURE_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.SECURE_MODE, token),
+                DriverActions.SET_LOCK_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.LOCK_MODE, token),
+                DriverActions.SET_UNLOCK_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.UNLOCK_MODE, token),
+                DriverActions.UNLOCK_DOOR_ONCE => api.LockUnlockDoor(typeAndId, DriverActions.UNLOCK_METHOD, token),
+                DriverActions.LOCK_DOOR => api.LockUnlockDoor(typeAndId, DriverActions.LOCK_METHOD, token),
 
                 _ => throw new CoreException("Invalid command", CoreError.UnknownCommand)
             };
@@ -97,15 +97,15 @@ internal class DissDriver(
             var res = await task;
 
             return res.IsSuccess
-                ? unit.CreateSysInfoEvent(Localizer, Localizer["action_completed", actionLocalization])
-                : unit.CreateErrorEvent(Localizer, Localizer["action_failed", actionLocalization, res.Message]);
+                ? unit.CreateSysInfoEvent(Localizer, Localizer[DriverEvents.ACTION_COMPLETED, actionLocalization])
+                : unit.CreateErrorEvent(Localizer, Localizer[DriverEvents.ACTION_FAILED, actionLocalization, res.Message]);
         }
         catch (Exception er)
         {
             Logger.LogError(DriverConst.LOG_ID, er, "An error occurred during command processing");
             // Any exception, including cancellation, becomes an error event for the unit instead
             // of failing the call.
-            return unit.CreateErrorEvent(Localizer, Localizer["action_failed", actionLocalization, er.Message]);
+            return unit.CreateErrorEvent(Localizer, Localizer[DriverEvents.ACTION_FAILED, actionLocalization, er.Message]);
         }
     }
     #endregion
@@ -154,7 +154,7 @@ internal class DissDriver(
             {
                 Logger.LogError(DriverConst.LOG_ID, er, "Error occured");
 
-                await root.SetState(Localizer, "DISCONNECTED", token);
+                await root.SetState(Localizer, DriverStates.DISCONNECTED, token);
             }
 
             // The outer loop waits 2000 ms between supervision passes; cancellation surfaces here
@@ -175,14 +175,14 @@ internal class DissDriver(
 
                 // The root is marked connected only after a state read succeeds, and any failure
                 // in this pass marks it disconnected below.
-                await root.SetState(Localizer, "CONNECTED", token);
+                await root.SetState(Localizer, DriverStates.CONNECTED, token);
 
                 await UpdateAllUnitsStates(root, states, token);
             }
             catch (Exception er)
             {
                 Logger.LogError(DriverConst.LOG_ID, er, "An error occurred during status monitoring");
-                await root.SetState(Localizer, "DISCONNECTED", token);
+                await root.SetState(Localizer, DriverStates.DISCONNECTED, token);
             }
 
             // States are polled every 2000 ms; after an error the next attempt waits the same
@@ -247,11 +247,11 @@ internal class DissDriver(
     {
         // Only connection-related keys on the root node trigger a reconnect; changes on child
         // units or other keys are applied without restarting.
-        if (root.Uid == node.Uid && changes.Keys.Any(x => x == "param_ip_address"
-            || x == "param_port"
-            || x == "param_login"
-            || x == "password"
-            || x == "param_db_name"))
+        if (root.Uid == node.Uid && changes.Keys.Any(x => x == DriverProperties.IP_ADDRESS
+            || x == DriverProperties.PORT
+            || x == DriverProperties.LOGIN
+            || x == DriverProperties.PASSWORD
+            || x == DriverProperties.DB_NAME))
         {
             root.CancelTask();
             // Restarts initialization under the root's token after the running instance was

@@ -1,3 +1,4 @@
+using dralaria.driver.diss.module.consts;
 using dralaria.driver.diss.module.extensions;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
@@ -21,9 +22,9 @@ internal class DissFactory : UnitFactory<DissFactory>
 
     #region Properties
 
-    public override string Brand => "DiSS";
-    public override string Model => "CCS-ACM";
-    public override string Version => "1.0.0";
+    public override string Brand => DriverConst.BRAND;
+    public override string Model => DriverConst.MODEL;
+    public override string Version => DriverConst.VERSION;
 
     #endregion
 
@@ -33,7 +34,7 @@ internal class DissFactory : UnitFactory<DissFactory>
     /// <summary>
     /// Internal type of the tree root; the same string maps to the DriverInstance unit below.
     /// </summary>
-    public override string ServiceOwner => "AX_DISS_ROOT";
+    public override string ServiceOwner => DriverTypes.ROOT;
     
     /// <summary>
     /// Maps each configured tree node type to a unit. Site and building both become Object units,
@@ -47,15 +48,15 @@ internal class DissFactory : UnitFactory<DissFactory>
         var containerify = uid.GetStateContainer(internalType);
         IUnit un = internalType switch
         {
-            "AX_DISS_ROOT" => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings,
+            DriverTypes.ROOT => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings,
                 containerify),
-            "AX_DISS_SITE" => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
-            "AX_DISS_BUILDING" => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
-            "AX_DISS_FLOOR" => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, containerify),
-            "AX_DISS_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, containerify),
-            "AX_DISS_SECURED_UNIT" => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings,
+            DriverTypes.SITE => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
+            DriverTypes.BUILDING => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
+            DriverTypes.FLOOR => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, containerify),
+            DriverTypes.UNIT => new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, containerify),
+            DriverTypes.SECURED_UNIT => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings,
                 containerify),
-            "AX_DISS_ALARM_POINT" => new IxrarenUnit(uid, internalType, name, UnitType.Sensor, settings,
+            DriverTypes.ALARM_POINT => new IxrarenUnit(uid, internalType, name, UnitType.Sensor, settings,
                 containerify),
             _ => throw new InvalidOperationException("Bad tree structure")
         };
