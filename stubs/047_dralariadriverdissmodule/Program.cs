@@ -5,8 +5,8 @@
 // point Alarm 1. Then type on standard input: "card DOOR CARD grant|deny [READER]" (a card at a door),
 // "door DOOR open|closed", "alarm POINT 0|1|2|3" (normal, alert, offline, undefined); names with
 // spaces are written with '_' (Door_1).
-var a = args.Length > 5 ? args : [.. args.Take(1), "admin", "secret", "db", "Admin", "pass"];
-var server = new DissServer(a[1], a[2], a[3], a[4], a[5]);
+var serverArgs = args.Length > 5 ? args : [.. args.Take(1), "admin", "secret", "db", "Admin", "pass"];
+var server = new DissServer(serverArgs[1], serverArgs[2], serverArgs[3], serverArgs[4], serverArgs[5]);
 var port = await server.StartAsync(args.Length > 0 ? int.Parse(args[0]) : 40473);
 Console.WriteLine($"Access-control server stand-in on http://127.0.0.1:{port}");
 while (Console.ReadLine() is { } line)

@@ -11,11 +11,11 @@ internal static class EventExtensions
 {
     internal static IEnumerable<InternalEvent> ToInternalEvents(this EventResponse events)
     {
-        foreach (var diffEvent in events.Events)
+        foreach (var dissEvent in events.Events)
         {
             // Parse access time with timezone handling
             DateTime eventTime;
-            if (DateTime.TryParse(diffEvent.AccessTime, out var parsedTime))
+            if (DateTime.TryParse(dissEvent.AccessTime, out var parsedTime))
             {
                 // Keeps the parsed clock value but marks it Local, so an offset in the text is not
                 // kept as a separate kind.
@@ -30,18 +30,18 @@ internal static class EventExtensions
 
             // Only the exact text "Access Grant" counts as a grant; any other result, including
             // null, becomes ACCESS_DENIED.
-            var eventName = diffEvent.AccessResult == DriverEvents.SOURCE_ACCESS_IN ? DriverEvents.ACCESS_IN : DriverEvents.ACCESS_DENIED;
+            var eventName = dissEvent.AccessResult == DriverEvents.SOURCE_ACCESS_IN ? DriverEvents.ACCESS_IN : DriverEvents.ACCESS_DENIED;
             // Example: card 123 at Door1 with reader R1 gives "Card 123 at Door1 (R1)"; a blank
             // reader drops the bracket part.
-            var eventDescription = $"Card {diffEvent.CardNo} at {diffEvent.AccessUnit}" + 
-                                 (!string.IsNullOrWhiteSpace(diffEvent.AccessReader) ? $" ({diffEvent.AccessReader})" : "");
+            var eventDescription = $"Card {dissEvent.CardNo} at {dissEvent.AccessUnit}" + 
+                                 (!string.IsNullOrWhiteSpace(dissEvent.AccessReader) ? $" ({dissEvent.AccessReader})" : "");
 
             yield return new InternalEvent(
                 eventName,
                 eventName.ToLower(),
                 eventDescription,
                 eventTime,
-                diffEvent.AccessUnit);
+                dissEvent.AccessUnit);
         }
     }
 }

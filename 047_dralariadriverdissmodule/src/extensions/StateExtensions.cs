@@ -16,11 +16,11 @@ internal static class StateExtensions
     internal static async Task SetInitialStates(this RootNode<IDissApi> root, IStringLocalizer localizer, CancellationToken token)
     {
         IState[] states = [];
-        List<IState> sts = [];
+        List<IState> initialStates = [];
 
-        sts.AddRange(getInitialState(root, localizer));
+        initialStates.AddRange(getInitialState(root, localizer));
 
-        var allStates = StateExtension.Concat(states, sts.ToArray());
+        var allStates = StateExtension.Concat(states, initialStates.ToArray());
 
         await root.DataBus.Write(allStates, token);
 
@@ -57,12 +57,12 @@ internal static class StateExtensions
 
     internal static async Task SetState(this RootNode<IDissApi> root, IStringLocalizer localizer, string state, CancellationToken token)
     {
-        var bs = root.CreateState(state, localizer[state.ToLower()], true);
+        var newState = root.CreateState(state, localizer[state.ToLower()], true);
         var activeStates = root.ListCurrentStates.StatesCollection.Where(x => x.IsActive).Select(x => x.State);
 
         // Nothing is disabled, written or raised unless Update reports a change, so setting the
         // current state again has no effect.
-        if (root.ListCurrentStates.Update(bs))
+        if (root.ListCurrentStates.Update(newState))
         {
             root.ListCurrentStates.DisableStates(activeStates);
             await root.DataBus.Write(root.ListCurrentStates, token);
@@ -94,9 +94,9 @@ internal static class StateExtensions
 
                     foreach (var internalState in state.States)
                     {
-                        var bs = node.CreateState(internalState, loc[internalState.ToLower()], true);
+                        var newState = node.CreateState(internalState, loc[internalState.ToLower()], true);
 
-                        if (node.ListCurrentStates.Update(bs))
+                        if (node.ListCurrentStates.Update(newState))
                         {
                             // An event is raised only for a state that was not active before this
                             // call; states that stay active stay silent.

@@ -73,7 +73,7 @@ internal class DissDriver(
         Logger.LogDebug(DriverConst.LOG_ID, "Start command {action} at unit {name}", action.Id, unit.Name);
 
         var api = root.DeviceLogic ?? throw new CoreException("Service is not initialized", CoreError.InvalidState);
-        var typeAndId = unit.GetUnitId();
+        var unitId = unit.GetUnitId();
 
         // The action id is lowercased to form the localization key used in both the success and
         // failure messages.
@@ -85,11 +85,11 @@ internal class DissDriver(
             // rather than propagated.
             var task = action.Id switch
             {
-                DriverActions.SET_SECURE_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.SECURE_MODE, token),
-                DriverActions.SET_LOCK_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.LOCK_MODE, token),
-                DriverActions.SET_UNLOCK_ACCESS_MODE => api.SetAccessMode(typeAndId, DriverActions.UNLOCK_MODE, token),
-                DriverActions.UNLOCK_DOOR_ONCE => api.LockUnlockDoor(typeAndId, DriverActions.UNLOCK_METHOD, token),
-                DriverActions.LOCK_DOOR => api.LockUnlockDoor(typeAndId, DriverActions.LOCK_METHOD, token),
+                DriverActions.SET_SECURE_ACCESS_MODE => api.SetAccessMode(unitId, DriverActions.SECURE_MODE, token),
+                DriverActions.SET_LOCK_ACCESS_MODE => api.SetAccessMode(unitId, DriverActions.LOCK_MODE, token),
+                DriverActions.SET_UNLOCK_ACCESS_MODE => api.SetAccessMode(unitId, DriverActions.UNLOCK_MODE, token),
+                DriverActions.UNLOCK_DOOR_ONCE => api.LockUnlockDoor(unitId, DriverActions.UNLOCK_METHOD, token),
+                DriverActions.LOCK_DOOR => api.LockUnlockDoor(unitId, DriverActions.LOCK_METHOD, token),
 
                 _ => throw new CoreException("Invalid command", CoreError.UnknownCommand)
             };
@@ -213,7 +213,7 @@ internal class DissDriver(
                 {
                     foreach (var internalEvent in response.ToInternalEvents())
                     {
-                        // Events are matched to units by the type-and-id key from GetUnitId;
+                        // Events are matched to units by the unit id from GetUnitId;
                         // events whose unit is not in the tree are logged and dropped.
                         var unit = root.GetNode(u => u.GetUnitId() == internalEvent.AccessUnit);
                         if (unit == null)

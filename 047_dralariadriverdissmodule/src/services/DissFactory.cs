@@ -45,19 +45,19 @@ internal class DissFactory : UnitFactory<DissFactory>
     {
         // The state container is built before the type check, so it is created even for a type
         // that then throws.
-        var containerify = uid.GetStateContainer(internalType);
+        var stateContainer = uid.GetStateContainer(internalType);
         IUnit un = internalType switch
         {
             DriverTypes.ROOT => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings,
-                containerify),
-            DriverTypes.SITE => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
-            DriverTypes.BUILDING => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, containerify),
-            DriverTypes.FLOOR => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, containerify),
-            DriverTypes.UNIT => new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, containerify),
+                stateContainer),
+            DriverTypes.SITE => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, stateContainer),
+            DriverTypes.BUILDING => new IxrarenUnit(uid, internalType, name, UnitType.Object, settings, stateContainer),
+            DriverTypes.FLOOR => new IxrarenUnit(uid, internalType, name, UnitType.Container, settings, stateContainer),
+            DriverTypes.UNIT => new IxrarenUnit(uid, internalType, name, UnitType.Zone, settings, stateContainer),
             DriverTypes.SECURED_UNIT => new IxrarenUnit(uid, internalType, name, UnitType.Lock, settings,
-                containerify),
+                stateContainer),
             DriverTypes.ALARM_POINT => new IxrarenUnit(uid, internalType, name, UnitType.Sensor, settings,
-                containerify),
+                stateContainer),
             _ => throw new InvalidOperationException("Bad tree structure")
         };
         return un;

@@ -56,8 +56,8 @@ public class DissRepository : IDissRepository, IDisposable
         await _semaphore.WaitAsync(token);
         using var _ = new Defer(() => _semaphore.Release());
         using var context = _factory.CreateDbContext();
-        var dbDB = await context.DissDBs.FindAsync(new object[] { dissUrl }, token);
-        if (dbDB == null)
+        var dissDB = await context.DissDBs.FindAsync(new object[] { dissUrl }, token);
+        if (dissDB == null)
         {
             _logger.LogWarning(DriverConst.LOG_ID, $"No event time found for {dissUrl}. Using MinValue.");
             // With no stored row, fetching starts from the earliest possible time, which means
@@ -65,7 +65,7 @@ public class DissRepository : IDissRepository, IDisposable
             return DateTimeOffset.MinValue;
         }
 
-        return dbDB.LastEventTime;
+        return dissDB.LastEventTime;
     }
 
     #endregion
