@@ -46,7 +46,7 @@ internal class DissFactory : UnitFactory<DissFactory>
         // The state container is built before the type check, so it is created even for a type
         // that then throws.
         var stateContainer = uid.GetStateContainer(internalType);
-        IUnit un = internalType switch
+        return internalType switch
         {
             DriverTypes.ROOT => new IxrarenUnit(uid, internalType, name, UnitType.DriverRoot, settings,
                 stateContainer),
@@ -60,7 +60,6 @@ internal class DissFactory : UnitFactory<DissFactory>
                 stateContainer),
             _ => throw new InvalidOperationException("Bad tree structure")
         };
-        return un;
     }
 
     #endregion
