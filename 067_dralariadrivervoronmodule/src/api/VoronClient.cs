@@ -62,7 +62,7 @@ internal class VoronClient
     /// </summary>
     public async ValueTask processingRead(CancellationToken token)
     {
-        using var _stream = _client.GetStream();
+        using var stream = _client.GetStream();
         var now = DateTime.Now;
         var buffer = new byte[256];
         var decoder = Encoding.UTF8.GetDecoder();
@@ -76,7 +76,7 @@ internal class VoronClient
         while(true)
         {
             token.ThrowIfCancellationRequested();
-            var read = await _stream.ReadAtLeastAsync(buffer, 1, false, token);
+            var read = await stream.ReadAtLeastAsync(buffer, 1, false, token);
             // One read may hold several lines or only part of one; an unfinished line is kept
             // until the rest of it arrives.
             var chars = new char[Encoding.UTF8.GetMaxCharCount(read)];
@@ -179,11 +179,11 @@ internal class VoronClient
             throw new Exception();
         IEnumerable<ResponseAlarmConfig> data = [];
         // Each zone has five alarm settings, fetched one request each, numbered 1 to 5.
-        for(int loop = 1; loop <= 5; loop++)
+        for(int alarmId = 1; alarmId <= 5; alarmId++)
         {
-            var request = RequestZoneAlarmCfg.Create(branchId, zoneId, loop);
+            var request = RequestZoneAlarmCfg.Create(branchId, zoneId, alarmId);
             var result = await getData(request, RequestZoneAlarmCfg.Pattern, token);
-            data = data.Append(ResponseAlarmConfig.Create(zoneId, loop, result));
+            data = data.Append(ResponseAlarmConfig.Create(zoneId, alarmId, result));
         }
         return data.ToArray();
     }

@@ -20,14 +20,14 @@ internal static class DriverExtensions
     /// </summary>
     internal static async ValueTask<IEvent?> CreateModel
     (
-        this IUnit u,
+        this IUnit unit,
         VoronEvent ev,
         IVoronRepository repository,
         IStringLocalizer localizer,
         CancellationToken token
     )
     {
-        var child = u.GetChildren()
+        var child = unit.GetChildren()
             .FirstOrDefault(x => x.GetAddress() == ev.RubezhId && x.InternalType == Constants.TYPE_VORON_RUBEZH)?
             .GetNode(x => x.GetAddress() == ev.ZoneId && x.InternalType == Constants.TYPE_VORON_SENSOR);
 
@@ -53,14 +53,14 @@ internal static class DriverExtensions
     /// </summary>
     internal static async ValueTask<IStates?> CreateModel
     (
-        this IUnit u,
+        this IUnit unit,
         VoronState st,
         IVoronRepository repository,
         IStringLocalizer localizer,
         CancellationToken token
     )
     {
-        var child = u.GetChildren()
+        var child = unit.GetChildren()
             .FirstOrDefault(x => x.GetAddress() == st.RubezhId && x.InternalType == Constants.TYPE_VORON_RUBEZH)?
             .GetNode(x => x.GetAddress() == st.ZoneId && x.InternalType == Constants.TYPE_VORON_SENSOR);
 

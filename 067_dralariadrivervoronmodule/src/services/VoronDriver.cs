@@ -58,7 +58,7 @@ internal class VoronDriver : Driver<IVoronApi>
                 // outer loop connects again at once, with no delay.
                 await foreach (object model in api.Connect(host, port, token))
                 {
-                    IIxrarenModel? x = model switch
+                    IIxrarenModel? unitModel = model switch
                     {
                         VoronEvent unitEvent => await root.CreateModel(unitEvent, repository, Localizer, token),
                         VoronState unitState => await root.CreateModel(unitState, repository, Localizer, token),
@@ -75,7 +75,7 @@ internal class VoronDriver : Driver<IVoronApi>
                         await root.DataBus.Write(root.ListCurrentStates, token);
                     }
 
-                    if (x is not null) await root.DataBus.Write(x, token);
+                    if (unitModel is not null) await root.DataBus.Write(unitModel, token);
                 }
             }
             catch (OperationCanceledException ex)

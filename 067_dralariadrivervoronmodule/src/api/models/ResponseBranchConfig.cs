@@ -5,8 +5,8 @@ namespace dralaria.driver.voron.module.api.models
 		public static ResponseBranchConfig Create(int branchId, string data)
 		{
 			// Expects at least two fields, the zone count and then the name.
-			string[] s = data.Split(',');
-			return new ResponseBranchConfig(branchId, int.Parse(s[0]), s[1]);
+			string[] fields = data.Split(',');
+			return new ResponseBranchConfig(branchId, int.Parse(fields[0]), fields[1]);
 		}
 	}
 }

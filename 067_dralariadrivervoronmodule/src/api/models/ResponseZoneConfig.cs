@@ -7,21 +7,21 @@ namespace dralaria.driver.voron.module.api.models
 	{
 		public static ResponseZoneConfig Create(int zoneId, string data)
 		{
-			string[] s = data.Split(',');
+			string[] fields = data.Split(',');
 
-			int[] u = Array.Empty<int>();
+			int[] states = Array.Empty<int>();
 
 			// A reply that starts with '-' is a single negative state, so it is not split on '-'.
 			if (data.FirstOrDefault() == '-')
-				u = new[] {int.Parse(s[0])};
+				states = new[] {int.Parse(fields[0])};
 			else
 			{
 				// Otherwise states are joined by '-', e.g. "1-4-7" gives 1, 4 and 7.
-				string[] ss = s[0].Split('-');
-				u = ss.Select(x => int.Parse(x)).ToArray();
+				string[] stateFields = fields[0].Split('-');
+				states = stateFields.Select(x => int.Parse(x)).ToArray();
 			}
 
-			return new ResponseZoneConfig(zoneId, s[1], u);
+			return new ResponseZoneConfig(zoneId, fields[1], states);
 		}
 	}
 }
