@@ -63,7 +63,6 @@ internal class VoronClient
     public async ValueTask processingRead(CancellationToken token)
     {
         using var stream = _client.GetStream();
-        var now = DateTime.Now;
         var buffer = new byte[256];
         var decoder = Encoding.UTF8.GetDecoder();
         var pending = string.Empty;
