@@ -7,7 +7,7 @@ var run = panel.Run(CancellationToken.None);
 Console.WriteLine($"VORON stand-in on 127.0.0.1:{panel.Port}");
 while (Console.ReadLine() is { } line)
 {
-    var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    if (w is ["alarm", var b, var z, var n]) panel.Alarm(int.Parse(b), int.Parse(z), int.Parse(n));
+    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (words is ["alarm", var b, var z, var n]) panel.Alarm(int.Parse(b), int.Parse(z), int.Parse(n));
 }
 await run;

@@ -68,22 +68,22 @@ public class VoronPanel
         client.Dispose();
     }
 
-    private string? Handle(string[] f)
+    private string? Handle(string[] fields)
     {
         lock (Branches)
         {
-            switch (f[0])
+            switch (fields[0])
             {
                 case "GET_B_COUNT":
                     return Branches.Count.ToString();
-                case "GET_B_CFG" when find(f[1], "1") is (var branch, _):
+                case "GET_B_CFG" when find(fields[1], "1") is (var branch, _):
                     return $"{branch.Zones.Count},{branch.Name}";
-                case "GET_F_CFG" when find(f[1], f[2]) is (_, { } zone):
+                case "GET_F_CFG" when find(fields[1], fields[2]) is (_, { } zone):
                     ZoneReads++;
                     return $"{zone.States},{zone.Name}";
                 default:
-                    if (f.Length == 3 && find(f[0], f[1]) is (_, { } z) && int.TryParse(f[2], out var cmd))
-                        Command(int.Parse(f[0]), int.Parse(f[1]), z, cmd);
+                    if (fields.Length == 3 && find(fields[0], fields[1]) is (_, { } z) && int.TryParse(fields[2], out var cmd))
+                        Command(int.Parse(fields[0]), int.Parse(fields[1]), z, cmd);
                     return null;
             }
         }
