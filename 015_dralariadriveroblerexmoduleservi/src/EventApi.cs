@@ -142,8 +142,8 @@ internal class EventApi : IEventApi, IDisposable
         _logger.LogDebug(DriverConsts.LogId, "{0}: Start processing events", nameof(EventApi));
 
         using var complete = Defer.Make(() => _channel.Writer.TryComplete());
-        var buffer1 = new byte[4096];
-        var memory = new Memory<byte>(buffer1);
+        var buffer = new byte[4096];
+        var memory = new Memory<byte>(buffer);
 
         var sb = new StringBuilder();
         while (!token.IsCancellationRequested)
