@@ -128,7 +128,7 @@ internal class OblerexDriver(
                 await root.SetupApi(api);
 
                 lastError = "";
-                await write(root, ((IUnit)root).SetState("CONNECTED", Localizer), token);
+                await write(root, root.SetState("CONNECTED", Localizer), token);
                 await foreach (var e in apiFactory.GetEventApi(api, connection.Data!).GetEvents(root, token))
                     await handle(root, e, token);
             }
@@ -138,11 +138,11 @@ internal class OblerexDriver(
                     return;
                 Logger.LogError(DriverConsts.LogId, e, "{0} {1}: connection failed", Brand, Model);
                 if (e.Message != lastError)
-                    await root.DataBus.Write(((IUnit)root).CreateErrorEvent(Localizer, e.Message), token);
+                    await root.DataBus.Write(root.CreateErrorEvent(Localizer, e.Message), token);
                 lastError = e.Message;
             }
 
-            await write(root, ((IUnit)root).SetState("DISCONNECTED", Localizer), token);
+            await write(root, root.SetState("DISCONNECTED", Localizer), token);
             await Task.Delay(3000, token);
         }
     }
@@ -167,7 +167,7 @@ internal class OblerexDriver(
     /// </summary>
     private async ValueTask handle(RootNode<ISprvsrPlusApi> root, Event e, CancellationToken token)
     {
-        if (((IUnit)root).GetNode(u => u.IsSourceOf(e)) is not { } unit)
+        if (root.GetNode(u => u.IsSourceOf(e)) is not { } unit)
         {
             Logger.LogDebug(DriverConsts.LogId, "{0} of a unit not in the tree: {1}", e.Id, e.Settings);
             return;
