@@ -52,9 +52,8 @@ internal class EventApi : IEventApi, IDisposable
             {
                 throw new CoreException(devicesResult.Error!, CoreError.DriverCommunicationError);
             }
-            var devices = devicesResult.Data!;
 
-            await foreach (var state in getDeviceStates(devices, token))
+            await foreach (var state in getDeviceStates(devicesResult.Data!, token))
             {
                 await _channel.Writer.WriteAsync(state, token);
             }
