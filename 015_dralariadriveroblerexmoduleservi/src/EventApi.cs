@@ -52,9 +52,8 @@ internal class EventApi : IEventApi, IDisposable
             {
                 throw new CoreException(devicesResult.Error!, CoreError.DriverCommunicationError);
             }
-            var devices = devicesResult.Data!;
 
-            await foreach (var state in getDeviceStates(devices, token))
+            await foreach (var state in getDeviceStates(devicesResult.Data!, token))
             {
                 await _channel.Writer.WriteAsync(state, token);
             }
@@ -142,8 +141,8 @@ internal class EventApi : IEventApi, IDisposable
         _logger.LogDebug(DriverConsts.LogId, "{0}: Start processing events", nameof(EventApi));
 
         using var complete = Defer.Make(() => _channel.Writer.TryComplete());
-        var buffer1 = new byte[4096];
-        var memory = new Memory<byte>(buffer1);
+        var buffer = new byte[4096];
+        var memory = new Memory<byte>(buffer);
 
         var sb = new StringBuilder();
         while (!token.IsCancellationRequested)
