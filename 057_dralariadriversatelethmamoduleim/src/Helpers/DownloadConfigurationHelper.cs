@@ -93,8 +93,7 @@ internal class DownloadConfigurationHelper
         // are built in the order inputs, outputs, 1-Wire, then AC inputs.
         foreach (var module in existingModules)
         {
-            var settings = new Dictionary<string, object>();
-            settings = _settingsMapper.MapToSettings(module, "SATEL_ETHMA", module.EthmaId);
+            var settings = _settingsMapper.MapToSettings(module, "SATEL_ETHMA", module.EthmaId);
             var moduleUnit = await ConstructUnit(root.Uid, "SATEL_ETHMA", "SATEL_ETHMA".ConvertToTitleCase(), settings, root, mediator, root.InternalType);
             results.Add((root.Uid, moduleUnit));
             root.AddChild(moduleUnit);
@@ -116,14 +115,13 @@ internal class DownloadConfigurationHelper
             // Clients whose IP already matches a known module are skipped, so a module is never
             // added twice on the same pass.
             if (GetModuleByClient(mainService.Modules, client) != null) continue;
-            var settings = new Dictionary<string, object>();
 
             // Assumes the socket is connected. RemoteEndPoint is cast to IPEndPoint and then used
             // without a null check.
             var ipAddress = client.Client.RemoteEndPoint as IPEndPoint;
             var remoteIpEndPoint = ipAddress.Address.ToString();
 
-            settings = _settingsMapper.GetEmptyModulSettings(remoteIpEndPoint);
+            var settings = _settingsMapper.GetEmptyModulSettings(remoteIpEndPoint);
             // New modules get no children, because nothing is known yet about how many channels
             // they have.
             var newUnit = await ConstructUnit(root.Uid, "SATEL_ETHMA", "SATEL_ETHMA".ConvertToTitleCase(), settings, root, mediator, root.InternalType);
