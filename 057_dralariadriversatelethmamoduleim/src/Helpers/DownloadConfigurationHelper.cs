@@ -63,9 +63,9 @@ internal class DownloadConfigurationHelper
     /// </summary>
     private EthmaModel GetModuleByClient(List<EthmaModel> modules, TcpClient client)
     {
-        var ipAddress = client.Client.RemoteEndPoint as IPEndPoint;
-        string remoteIpEndPoint = ipAddress.Address.ToString();
-        return modules.FirstOrDefault(x => x.EthmaIPAddress.ToString() == remoteIpEndPoint);
+        var remoteEndPoint = client.Client.RemoteEndPoint as IPEndPoint;
+        string remoteIp = remoteEndPoint.Address.ToString();
+        return modules.FirstOrDefault(x => x.EthmaIPAddress.ToString() == remoteIp);
     }
 
     private void CreateChildUnit(string childType, RootNode<SatelEthmaApi> root, IUnit modelUnit, EthmaModel model, IMediator mediator, int ioCount)
@@ -118,10 +118,10 @@ internal class DownloadConfigurationHelper
 
             // Assumes the socket is connected. RemoteEndPoint is cast to IPEndPoint and then used
             // without a null check.
-            var ipAddress = client.Client.RemoteEndPoint as IPEndPoint;
-            var remoteIpEndPoint = ipAddress.Address.ToString();
+            var remoteEndPoint = client.Client.RemoteEndPoint as IPEndPoint;
+            var remoteIp = remoteEndPoint.Address.ToString();
 
-            var settings = _settingsMapper.GetEmptyModulSettings(remoteIpEndPoint);
+            var settings = _settingsMapper.GetEmptyModulSettings(remoteIp);
             // New modules get no children, because nothing is known yet about how many channels
             // they have.
             var newUnit = await ConstructUnit(root.Uid, "SATEL_ETHMA", "SATEL_ETHMA".ConvertToTitleCase(), settings, root, mediator, root.InternalType);
