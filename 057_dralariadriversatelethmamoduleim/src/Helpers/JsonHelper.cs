@@ -379,20 +379,15 @@ internal class JsonHelper
             }
 
             // Events go first, then AC input, inputs, 1-Wire and outputs.
-            var ethmaEvents = ethmaModel.Events;
-            DeserializeReceivedEvents(ethmaEvents, root);
+            DeserializeReceivedEvents(ethmaModel.Events, root);
 
-            var acInputs = ethmaModel.AcInputs;
-            DeserializeReceivedACInput(acInputs, root);
+            DeserializeReceivedACInput(ethmaModel.AcInputs, root);
 
-            var inputs = ethmaModel.Inputs;
-            DeserializeReceivedInputs(inputs, root);
+            DeserializeReceivedInputs(ethmaModel.Inputs, root);
 
-            var oneWires = ethmaModel.OneWires;
-            DeserializeReceivedOneWires(oneWires, root);
+            DeserializeReceivedOneWires(ethmaModel.OneWires, root);
 
-            var outputs = ethmaModel.Outputs;
-            DeserializeReceivedOutputs(outputs, root);
+            DeserializeReceivedOutputs(ethmaModel.Outputs, root);
 
         }
         catch (Exception ex)
