@@ -113,16 +113,16 @@ public sealed class EthmaModule(string ip) : IDisposable
 
     public string Command(string line)
     {
-        var p = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        var args = p.Length > 1 ? p[1].Split(' ') : [];
+        var parts = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        var args = parts.Length > 1 ? parts[1].Split(' ') : [];
         lock (_lock)
         {
-            switch (p.FirstOrDefault(), args)
+            switch (parts.FirstOrDefault(), args)
             {
                 case ("input", [var n, var v]): Inputs[int.Parse(n) - 1] = int.Parse(v); break;
                 case ("wire", [var n, var v]): Wires[int.Parse(n) - 1] = int.Parse(v); break;
                 case ("ac", [var v]): Ac = int.Parse(v); break;
-                case ("event", _): _log.Add((_log.Count, DateTime.Now.ToString("s"), p[1])); break;
+                case ("event", _): _log.Add((_log.Count, DateTime.Now.ToString("s"), parts[1])); break;
                 case ("show", _): break;
                 default: return "? input N 0|1, wire N VALUE, ac 0|1, event TEXT, show";
             }
