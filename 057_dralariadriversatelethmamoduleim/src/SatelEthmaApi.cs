@@ -327,7 +327,7 @@ namespace dralaria.driver.satel_ethma.module.impl
         /// <returns>Task.</returns>
         public async Task<IMessage> ExecuteCommand(IUnit unit, IAction action, CancellationToken token)
         {
-            var id = unit.Uid.ToString();
+            var id = unit.Uid;
             var lastIndex = id.LastIndexOf('/');
             var parentId = id.Substring(0, lastIndex);
 
