@@ -104,7 +104,7 @@ public class HoneywellDriver : Driver<IHoneywellApi>
 
             foreach (var zone in zones)
             {
-                yield return (unit.Uid, (await ConstructUnit(unit.Uid, "HONEYWELL_ZONE", zone.Description, new Dictionary<string, object?> { { "id_zone", zone.ZoneIndex }, { "type_zone", zone.ZoneDeviceType.ToString() } }.CreateSettings(), (IUnit)unit)));
+                yield return (unit.Uid, (await ConstructUnit(unit.Uid, "HONEYWELL_ZONE", zone.Description, new Dictionary<string, object?> { { "id_zone", zone.ZoneIndex }, { "type_zone", zone.ZoneDeviceType.ToString() } }.CreateSettings(), unit)));
             }
         }
 
@@ -132,7 +132,7 @@ public class HoneywellDriver : Driver<IHoneywellApi>
         {
             // The owning controller is searched at any depth, so this covers both a partition and
             // a zone below it.
-            var internall = node.GetNode(x => x.InternalType == "HONEYWELL_CONTROLLER" && x.GetNode(((INode)unit).Uid) is not null);
+            var internall = node.GetNode(x => x.InternalType == "HONEYWELL_CONTROLLER" && x.GetNode(unit.Uid) is not null);
 
             if (internall is not null)
             {
