@@ -21,20 +21,20 @@ internal static class States
 
         if (state == "DISCONNECTED")
         {
-            var sta = unit.CreateState(state, localizer[state.ToLower()], true);
-            res = res.Append(sta);
+            var initialState = unit.CreateState(state, localizer[state.ToLower()], true);
+            res = res.Append(initialState);
 
             // CONNECTED is switched off only when exactly one active CONNECTED state is present.
             if (unit.ListCurrentStates.StatesCollection.Where(x => x.IsActive && x.State == "CONNECTED").Count() == 1)
             {
-                var sta2 = unit.CreateState("CONNECTED", localizer["CONNECTED".ToLower()], false);
-                res = res.Append(sta2);
+                var connected = unit.CreateState("CONNECTED", localizer["CONNECTED".ToLower()], false);
+                res = res.Append(connected);
             }
         }
         else
         {
-            var sta = unit.CreateState(state.ToUpper(), localizer[state.ToLower()], true, localizer[state.ToLower()]);
-            res = res.Append(sta);
+            var initialState = unit.CreateState(state.ToUpper(), localizer[state.ToLower()], true, localizer[state.ToLower()]);
+            res = res.Append(initialState);
         }
 
         foreach (var child in unit.GetChildren())

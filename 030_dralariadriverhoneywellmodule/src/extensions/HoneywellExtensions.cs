@@ -15,14 +15,14 @@ public static class HoneywellExtensions
     /// </summary>
     internal static IEvents? CreateEvents(this IUnit child, IStates sts, IStringLocalizer? Localizer)
     {
-        IEnumerable<IEvent> tevents = [];
+        IEnumerable<IEvent> events = [];
         foreach (IState state in sts.StatesCollection.Where(x => x.IsActive))
         {
-            IEvent tevent = child.CreateEvent(state.State, Localizer![state.State.ToLower()]);
-            tevents = tevents.Append(tevent);
+            IEvent stateEvent = child.CreateEvent(state.State, Localizer![state.State.ToLower()]);
+            events = events.Append(stateEvent);
         }
 
-        return !tevents.Any() ? null : tevents.Concat([]);
+        return !events.Any() ? null : events.Concat([]);
     }
 
     public static async Task SetInitialStates(this IUnit unit, IStringLocalizer localizer, RootNode<IHoneywellApi> root,
@@ -41,9 +41,9 @@ public static class HoneywellExtensions
             {
                 if (SetDisconnected(unit, localizer))
                 {
-                    IEvent uevent = unit.CreateEvent("DISCONNECTED", localizer["DISCONNECTED".ToLower()],
+                    IEvent disconnectedEvent = unit.CreateEvent("DISCONNECTED", localizer["DISCONNECTED".ToLower()],
                         localizer["DISCONNECTED".ToLower()]);
-                    await root.DataBus.Write(uevent);
+                    await root.DataBus.Write(disconnectedEvent);
                     await root.DataBus.Write(unit.ListCurrentStates);
                 }
 

@@ -132,11 +132,11 @@ public class HoneywellDriver : Driver<IHoneywellApi>
         {
             // The owning controller is searched at any depth, so this covers both a partition and
             // a zone below it.
-            var internall = node.GetNode(x => x.InternalType == "HONEYWELL_CONTROLLER" && x.GetNode(unit.Uid) is not null);
+            var controller = node.GetNode(x => x.InternalType == "HONEYWELL_CONTROLLER" && x.GetNode(unit.Uid) is not null);
 
-            if (internall is not null)
+            if (controller is not null)
             {
-                var isDisconnected = internall.ListCurrentStates.StatesCollection.Any(x => x.IsActive && x.State == "DISCONNECTED");
+                var isDisconnected = controller.ListCurrentStates.StatesCollection.Any(x => x.IsActive && x.State == "DISCONNECTED");
                 if (isDisconnected)
                     throw new CoreException(Localizer["connect_error"], CoreError.INTERNAL_ERROR);
             }
@@ -149,11 +149,11 @@ public class HoneywellDriver : Driver<IHoneywellApi>
             {
                 // Each setting falls back to a default when missing, so a partially configured
                 // controller still sends a request rather than failing here.
-                var res = await api.AlarmReset(parent.Settings.Get<string>("mac", "00-00-00-00-00-00"), unit.Settings.Get<int>("id_partition", 0), parent.Settings.Get<string>("disarm_pin", "41401"), token);
+                var results = await api.AlarmReset(parent.Settings.Get<string>("mac", "00-00-00-00-00-00"), unit.Settings.Get<int>("id_partition", 0), parent.Settings.Get<string>("disarm_pin", "41401"), token);
 
-                foreach (var res_ in res)
+                foreach (var partitionResult in results)
                 {
-                    if (res_ is null || res_.result == 0)
+                    if (partitionResult is null || partitionResult.result == 0)
                     {
                         _logger.LogWarning(DriverConstants.LogID, "PerformAction returned null response");
                         return node.CreateEvent("ALARM", Localizer["vec_unknown"], Localizer["vec_unknown"]);
@@ -241,21 +241,21 @@ public class HoneywellDriver : Driver<IHoneywellApi>
                 // Unit counts per controller and per partition are sent with the poll, listing
                 // controllers and partitions in tree order. For two partitions with 3 and 5 zones
                 // the controller entry is [3, 5] with its mac.
-                List<HoneywelControllerCount> ins = new();
+                List<HoneywelControllerCount> controllers = new();
 
-                foreach (var internall in root.GetChildren())
+                foreach (var controller in root.GetChildren())
                 {
-                    List<HoneywelPartitionsCount> ins2 = new();
-                    foreach (var internal2 in internall.GetChildren())
+                    List<HoneywelPartitionsCount> partitions = new();
+                    foreach (var partition in controller.GetChildren())
                     {
-                        var count = internal2.GetChildren().Count();
-                        ins2.Add(new HoneywelPartitionsCount(count));
+                        var count = partition.GetChildren().Count();
+                        partitions.Add(new HoneywelPartitionsCount(count));
                     }
-                    ins.Add(new HoneywelControllerCount(ins2, internall.Settings.Get<string>("mac", "00-00-00-00-00-00")));
+                    controllers.Add(new HoneywelControllerCount(partitions, controller.Settings.Get<string>("mac", "00-00-00-00-00-00")));
                 }
-                HoneywelCount inst = new(ins);
+                HoneywelCount counts = new(controllers);
 
-                await foreach (var hp in api.Poll(token, inst))
+                await foreach (var hp in api.Poll(token, counts))
                 {
                     // A message without panel connection data ends the poll through the catch
                     // block, which counts as a disconnect and a reconnect.
@@ -341,11 +341,11 @@ public class HoneywellDriver : Driver<IHoneywellApi>
         {
             _logger.LogInformation(DriverConstants.LogID, $"EVENT ControllerEvent: Mac {hp.ControllerEvent.Mac}, Playback {hp.ControllerEvent.Playback}, Account {hp.ControllerEvent.Account}, IsNewEvent {hp.ControllerEvent.IsNewEvent}, CID {hp.ControllerEvent.CID}, SubSystemID {hp.ControllerEvent.SubSystemID}, IsZone {hp.ControllerEvent.IsZone}, Code {hp.ControllerEvent.Code}");
 
-            var internall = root.GetNode(x => x.Settings.Get<string>("mac", "") == hp.ControllerEvent.Mac);
+            var controller = root.GetNode(x => x.Settings.Get<string>("mac", "") == hp.ControllerEvent.Mac);
 
             // Only messages with IsNewEvent equal to -1 are published; any other value is only
             // logged.
-            if (internall is not null && hp.ControllerEvent.IsNewEvent == -1)
+            if (controller is not null && hp.ControllerEvent.IsNewEvent == -1)
             {
                 // Code "001" raises the event on the controller; any other code is read as a zone
                 // number within the SubSystemID partition.
@@ -354,18 +354,18 @@ public class HoneywellDriver : Driver<IHoneywellApi>
                     if (int.TryParse(hp.ControllerEvent.SubSystemID, out int idPart)
                         && int.TryParse(hp.ControllerEvent.Code, out int idZone))
                     {
-                        var partition_internall = internall.GetNode(x => x.Settings.Get<int>("id_partition", 0) == idPart);
+                        var partition = controller.GetNode(x => x.Settings.Get<int>("id_partition", 0) == idPart);
 
                         // An event for a zone absent from the tree throws and so triggers a
                         // reconnect in the loop.
-                        var zone_internal = partition_internall?.GetNode(x => x.Settings.Get<int>("id_zone", 0) == idZone) ?? throw new NotImplementedException("Zone is not implemented");
-                        var cmd = zone_internal.CreateEvent($"EV{hp.ControllerEvent.CID}", Localizer[$"ev{hp.ControllerEvent.CID}"], Localizer[$"ev{hp.ControllerEvent.CID}"]);
+                        var zone = partition?.GetNode(x => x.Settings.Get<int>("id_zone", 0) == idZone) ?? throw new NotImplementedException("Zone is not implemented");
+                        var cmd = zone.CreateEvent($"EV{hp.ControllerEvent.CID}", Localizer[$"ev{hp.ControllerEvent.CID}"], Localizer[$"ev{hp.ControllerEvent.CID}"]);
                         await root.DataBus.Write(cmd);
                     }
                 }
                 else
                 {
-                    var cmd = internall.CreateEvent($"EV{hp.ControllerEvent.CID}", Localizer[$"ev{hp.ControllerEvent.CID}"], Localizer[$"ev{hp.ControllerEvent.CID}"]);
+                    var cmd = controller.CreateEvent($"EV{hp.ControllerEvent.CID}", Localizer[$"ev{hp.ControllerEvent.CID}"], Localizer[$"ev{hp.ControllerEvent.CID}"]);
                     await root.DataBus.Write(cmd);
                 }
             }
