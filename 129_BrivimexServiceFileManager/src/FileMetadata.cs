@@ -64,8 +64,7 @@ namespace Brivimex.Service.FileManager
         public override Int32 GetHashCode()
         {
             // The builder converts implicitly to Int32; the field order fixes the resulting value.
-            var builder = HashCodeStable.Builder.With(Size).With(ContentType).With(CreatedTimestamp);
-            return builder;
+            return HashCodeStable.Builder.With(Size).With(ContentType).With(CreatedTimestamp);
         }
 
         #endregion /* IEquatable */

@@ -65,8 +65,7 @@ namespace Brivimex.Service.FileManager
         public override Int32 GetHashCode()
         {
             // A hash built from the same four flags as Equals, so equal traits always hash alike.
-            var builder = HashCodeStable.Builder.With(IsRequiredHttps).With(IsRequiredAuth).With(IsHidden).With(IsSystem);
-            return builder;
+            return HashCodeStable.Builder.With(IsRequiredHttps).With(IsRequiredAuth).With(IsHidden).With(IsSystem);
         }
 
         #endregion /* IEquatable */
