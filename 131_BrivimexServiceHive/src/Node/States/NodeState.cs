@@ -46,7 +46,7 @@ namespace Brivimex.Service.Hive.Node.States
         /// <param name="obj">  The object to compare with the current object. </param>
         /// <returns>   True if the specified object  is equal to the current object; otherwise, false. </returns>
         public override bool Equals(object obj)
-            => (obj is NodeState system) && Equals(system);
+            => (obj is NodeState state) && Equals(state);
 
         /// <summary>   Gets the hash code as unchecked hash code. </summary>
         /// <returns>   The unchecked hash code. </returns>
