@@ -21,7 +21,7 @@ namespace Brivimex.Device
         /// <summary>
         /// Endpoint signature.
         /// </summary>
-        public static readonly EndpointSignature Signature = "/device/{name}";
+        public static readonly EndpointSignature Signature = SignatureBase;
 
         #endregion Signatures
 
