@@ -99,9 +99,9 @@ namespace dralaria.driver.heart.module.services
 			var result = action.Id switch
 			{
 				"SYNCHRONIZE_DATETIME" => await SynchronizeTerminalsDateTime(root, logic, token),
-				"REMOTE_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), 0, token),
-				"ACTIVATE_EMERGENCY_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), 1, token),
-				"DEACTIVATE_EMERGENCY_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), 2, token),
+				"REMOTE_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), DriverActions.REMOTE_DOOR_OPENING_COMMAND, token),
+				"ACTIVATE_EMERGENCY_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), DriverActions.ACTIVATE_EMERGENCY_DOOR_OPENING_COMMAND, token),
+				"DEACTIVATE_EMERGENCY_DOOR_OPENING" => await logic.ControllDoor(unit.GetTerminalNumber(), DriverActions.DEACTIVATE_EMERGENCY_DOOR_OPENING_COMMAND, token),
 				_ => throw new CoreException("Command is not implemented", CoreError.ACTION_NOT_PERFORMED),
 			};
 
