@@ -112,10 +112,10 @@ public class HeartApi(
             await Task.Delay(200, token);
 
             await _moduleTypeLock.WaitAsync(token);
-            StructModuleType tt;
+            StructModuleType module;
             try
             {
-                tt = _client.GetModuleType(terminalId, 20);
+                module = _client.GetModuleType(terminalId, 20);
             }
             finally
             {
@@ -124,7 +124,7 @@ public class HeartApi(
 
             // A null device means the module reply could not be mapped; nothing is yielded or
             // stored for it.
-            var terminal = tt.ToInternalDevice(_logger, terminalId);
+            var terminal = module.ToInternalDevice(_logger, terminalId);
             if (terminal != null)
             {
                 // The device is yielded before it is saved, so the save runs only when the

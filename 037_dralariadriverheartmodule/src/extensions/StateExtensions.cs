@@ -50,7 +50,7 @@ internal static class StateExtensions
         IEnumerable<IState> states = unit.ListCurrentStates.StatesCollection;
 
         // Child states are prepended, so descendants come before their parent in the batch.
-        foreach (var id in unit.GetChildren()) states = id.getInitialState(localizer).Concat(states);
+        foreach (var child in unit.GetChildren()) states = child.getInitialState(localizer).Concat(states);
 
         return states;
     }

@@ -72,18 +72,18 @@ internal class HeartDataConsumer(
                 {
                     // Copied into a local so the lambda captures this unit rather than reading the
                     // enumerator after it has moved on.
-                    var x = units.Current;
+                    var terminal = units.Current;
                     yield return Progression.Create($"{units.Current.Name} : {_localizer["personal_data_will_write"]}");
                     var task = Task.Run(async () =>
                     {
-                        await foreach (var terminalProgress in uploadTerminal(x, token))
+                        await foreach (var terminalProgress in uploadTerminal(terminal, token))
                         {
                             // Only reports with a percentage from 1 to 100 reach the shared
                             // channel. The disconnected report carries 0 and is dropped, so a
                             // disconnected terminal shows only its name line.
                             if ((terminalProgress.Percentage >= 1 && terminalProgress.Percentage <= 100))
                             {
-                                await progression.Writer.WriteAsync(terminalProgress with { Description = $"{x.Name} : {terminalProgress.Description}" });
+                                await progression.Writer.WriteAsync(terminalProgress with { Description = $"{terminal.Name} : {terminalProgress.Description}" });
                             }
                         }
                     }, token);
