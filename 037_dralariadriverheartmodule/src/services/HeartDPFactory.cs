@@ -45,8 +45,8 @@ internal class HeartDPFactory : IFactoryDataProcessor
             return null;
         }
 
-        // The consumer gets the root and the unit so measurements can be tied to patient records
-        // through the person provider.
+        // The consumer gets the root and the unit so the person provider's people can be written to
+        // the unit's terminals.
         return new HeartDataConsumer(_personProvider, _localizer, root, unit);
     }
 
