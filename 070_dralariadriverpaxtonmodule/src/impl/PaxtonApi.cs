@@ -209,24 +209,24 @@ public class PaxtonApi : BaseApi<PaxtonApi>
             foreach (KeyValuePair<string, bool> state in message.States)
             {
                 // Same lowercased key scheme as events, with a "state_" prefix.
-                string? eventTitle = $"STATE_{message.ObjectType}_{state.Key}".ToLower();
-                string title = Localizer?[eventTitle]?.Value ?? string.Empty;
+                string? stateTitle = $"STATE_{message.ObjectType}_{state.Key}".ToLower();
+                string title = Localizer?[stateTitle]?.Value ?? string.Empty;
 
                 // Create a state message using the extension method
-                IState iState = senderIUnit.CreateState(state.Key, title, state.Value);
+                IState newState = senderIUnit.CreateState(state.Key, title, state.Value);
                 
                 // Retrieve the current stored state from the unit
-                IState? hasState = senderIUnit.ListCurrentStates.StatesCollection.FirstOrDefault(s=>s.State==state.Key);
+                IState? currentState = senderIUnit.ListCurrentStates.StatesCollection.FirstOrDefault(s=>s.State==state.Key);
 
                 // If there's no current state or the new state differs, trigger state change logic.
-                if (hasState == null || iState.IsActive != hasState.IsActive)
+                if (currentState == null || newState.IsActive != currentState.IsActive)
                 {
                     // An active state is also sent as an "EVENT_"-prefixed event so actions can
                     // react to it. This happens only on a change, so an active state that is
                     // reported again does not send a second event.
                     needUpdate = true;
                     // If the new state is active, create and send an event so that we can register the potential actions. IE Tamper
-                    if (iState.IsActive)
+                    if (newState.IsActive)
                     {
                         IEvent stateEvent = Factory.CreateEvent("EVENT_"+state.Key, title, senderIUnit.Uid, "", message.ObjectType);
                         await _root.DataBus.Write(stateEvent);
@@ -235,7 +235,7 @@ public class PaxtonApi : BaseApi<PaxtonApi>
 
                 // The stored state is updated even when nothing changed, so the list always holds
                 // the newest values.
-                senderIUnit.ListCurrentStates.Update(iState);
+                senderIUnit.ListCurrentStates.Update(newState);
             }
             // If any state changed, publish the updated state list.
             if (needUpdate)
