@@ -31,8 +31,7 @@ internal class Reader(HttpClient httpClient)
             if (response.IsSuccessStatusCode)
             {
                 var content = await response.Content.ReadAsStringAsync();
-                var readersResponse = JsonSerializer.Deserialize<ReadersResponse>(content);
-                return readersResponse;
+                return JsonSerializer.Deserialize<ReadersResponse>(content);
             }
             else if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
             {

@@ -15,12 +15,10 @@ public class HttpClientFactory
         {
             handler = new HttpClientHandler { ServerCertificateCustomValidationCallback = HttpClientHandler.DangerousAcceptAnyServerCertificateValidator };
         }
-        HttpClient httpClient = new(handler)
+        return new HttpClient(handler)
         {
             BaseAddress = new Uri(address),
             Timeout = TimeSpan.FromSeconds(timeout)
         };
-
-        return httpClient;
     }
 }
