@@ -1,4 +1,5 @@
 using dralaria.driver.paxton.module.abstraction;
+using dralaria.driver.paxton.module.consts;
 using dralaria.driver.paxton.module.extensions;
 using dralaria.driver.paxton.module.helpers.interfaces;
 using dralaria.driver.paxton.module.impl.entities;
@@ -64,7 +65,7 @@ public class PaxtonApi : BaseApi<PaxtonApi>
     {
         // Only units whose internal type is exactly "PAXTON" are forwarded to the server; all
         // other units are ignored, and the comparison is case-sensitive.
-        if (node.InternalType == "PAXTON")
+        if (node.InternalType == Objects.PAXTON_SERVER)
         {
             _server.UpdateSettings(node);
         }
