@@ -592,12 +592,12 @@ namespace dralaria.driver.satel2.module.api
             // Right after a connection or a lost link every command is read and every child state
             // resent once, regardless of the change bits.
             bool onceReadAll = ReadAllAfterConnection;
-            var req_33 = new SatelPacket((Proto.Commands)CMD_NEW_DATA, CommunicationModule.IsVersion2.Value);
+            var request = new SatelPacket((Proto.Commands)CMD_NEW_DATA, CommunicationModule.IsVersion2.Value);
             
-            var response_33 = await _transport.DoCommandAsync(req_33, token);
-            if (response_33 != null)
+            var response = await _transport.DoCommandAsync(request, token);
+            if (response != null)
             {
-                List<bool> bits = response_33.GetDataAsCommandsBits();
+                List<bool> bits = response.GetDataAsCommandsBits();
                 // Bit number equals the command code, so bit n triggers re-reading command n.
                 for (byte cmd = 0; cmd < bits.Count; cmd++)
                 {
@@ -920,12 +920,12 @@ namespace dralaria.driver.satel2.module.api
         /// </summary>
         private async ValueTask<IMessage> doReact(Proto.Commands cmd, List<byte> data, primitives.poco.interfaces.IUnit unit, string action, CancellationToken token)
         {
-            var req_33 = new SatelPacket(cmd, data);
-            var response_33 = await _transport.DoCommandAsync(req_33, token);
-            if (response_33 != null)
+            var request = new SatelPacket(cmd, data);
+            var response = await _transport.DoCommandAsync(request, token);
+            if (response != null)
             {
                 var desc = string.Empty;
-                var respCode = (Proto.AnswerCodes)response_33.Data[0];
+                var respCode = (Proto.AnswerCodes)response.Data[0];
                 var status =
                     respCode == Proto.AnswerCodes.ANS_Command_accepted ||
                     respCode == 0;

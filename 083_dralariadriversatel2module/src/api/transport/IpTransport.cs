@@ -120,13 +120,13 @@ internal class IpTransport : Transport
                 // in 0x00 loses those bytes too. An all-zero buffer gives index -1 and an empty
                 // list.
                 var i = Array.FindLastIndex(buffer, b => b != 0);
-                var data1 = new List<byte>();
-                data1.AddRange(buffer.Take(i + 1));
+                var rawAnswer = new List<byte>();
+                rawAnswer.AddRange(buffer.Take(i + 1));
 
                 // The parser is given the sent command byte and the 32-byte-answer flag so it can
                 // match the reply to the request.
-                var result = SatelPacket.TryParse(data1, out SatelPacket answer, packet.Answer32, (byte)packet.Command);
-                _logger.LogDebug("in:  {0}", Proto.Inst.PrintBytesList(data1));
+                var result = SatelPacket.TryParse(rawAnswer, out SatelPacket answer, packet.Answer32, (byte)packet.Command);
+                _logger.LogDebug("in:  {0}", Proto.Inst.PrintBytesList(rawAnswer));
                 if (result == ParseResult.Ok)
                 {
                     return answer;
