@@ -1547,8 +1547,8 @@ namespace dralaria.driver.satel2.module.api
                         this.Year,
                         this.Month,
                         this.DayOfMonth,
-                        (int)(this.Minutes / 60),
-                        (int)(this.Minutes % 60),
+                        this.Minutes / 60,
+                        this.Minutes % 60,
                         0, 0);
                 }
             }

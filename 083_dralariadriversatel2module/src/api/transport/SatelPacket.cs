@@ -45,7 +45,7 @@ internal class SatelPacket
             crc = rotateLeftWithCutting(crc, 1);
             crc = crc ^ 0xFFFF;
             UInt32 w = rotateRightWithCutting(crc, 8) & 0xFF;
-            crc = (UInt32)(crc + w + b & 0xFFFF);
+            crc = crc + w + b & 0xFFFF;
         }
         return crc;
     }
