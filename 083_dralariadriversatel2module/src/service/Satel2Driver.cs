@@ -132,7 +132,7 @@ internal class Satel2Driver : Driver<ISatel2Api>
     foreach (var kvp in config.Expanders) {
       var objectUid = root.Uid;
 
-      var relay = await ConstructUnit(root.Uid, "SATEL2_EXPANDER", kvp.Value.Item1,
+      var expander = await ConstructUnit(root.Uid, "SATEL2_EXPANDER", kvp.Value.Item1,
         new Dictionary<string, object?> {
           { "_number", (int)kvp.Key },
           { "type", kvp.Value.Item2 },
@@ -140,26 +140,26 @@ internal class Satel2Driver : Driver<ISatel2Api>
         },
         root);
 
-      yield return (objectUid, relay);
+      yield return (objectUid, expander);
     }
 
     foreach (var kvp in config.Doors) {
       var objectUid = root.Uid;
 
-      var relay = await ConstructUnit(root.Uid, "SATEL2_DOOR", kvp.Value.Item1,
+      var door = await ConstructUnit(root.Uid, "SATEL2_DOOR", kvp.Value.Item1,
         new Dictionary<string, object?> {
           { "_number", kvp.Key - 1 },
           { "marker", kvp.Value.Item2 }
         },
         root);
 
-      yield return (objectUid, relay);
+      yield return (objectUid, door);
     }
 
     foreach (var kvp in config.LCDs) {
       var objectUid = root.Uid;
 
-      var relay = await ConstructUnit(root.Uid, "SATEL2_LCD", kvp.Value.Item1,
+      var lcd = await ConstructUnit(root.Uid, "SATEL2_LCD", kvp.Value.Item1,
         new Dictionary<string, object?> {
           { "_number", (int)kvp.Key },
           { "type", kvp.Value.Item2 },
@@ -167,7 +167,7 @@ internal class Satel2Driver : Driver<ISatel2Api>
         },
         root);
 
-      yield return (objectUid, relay);
+      yield return (objectUid, lcd);
     }
   }
 
