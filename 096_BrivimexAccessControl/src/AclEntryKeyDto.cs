@@ -38,10 +38,10 @@ namespace Brivimex.AccessControl {
             // type, then object signature, compared as ordinal-insensitive defaults of each type's
             // comparer.
             if (other.IsNull()) return 1;
-            var tmp = Comparer<IdentifierCode>.Default.Compare(IdentifierCode, other.IdentifierCode);
-            if (tmp != 0) return tmp;
-            tmp = Comparer<IdentifierType>.Default.Compare(IdentifierType, other.IdentifierType);
-            if (tmp != 0) return tmp;
+            var comparison = Comparer<IdentifierCode>.Default.Compare(IdentifierCode, other.IdentifierCode);
+            if (comparison != 0) return comparison;
+            comparison = Comparer<IdentifierType>.Default.Compare(IdentifierType, other.IdentifierType);
+            if (comparison != 0) return comparison;
             return Comparer<string>.Default.Compare(ObjectSignature, other.ObjectSignature);
         }
 
@@ -51,10 +51,10 @@ namespace Brivimex.AccessControl {
             // keys that are equal also compare as 0 and hash alike, which dictionary and set
             // lookups rely on.
             if (other.IsNull()) return false;
-            var tmp = EqualityComparer<IdentifierCode>.Default.Equals(IdentifierCode, other.IdentifierCode);
-            if (tmp.IsFalse()) return tmp;
-            tmp = EqualityComparer<IdentifierType>.Default.Equals(IdentifierType, other.IdentifierType);
-            if (tmp.IsFalse()) return tmp;
+            var equal = EqualityComparer<IdentifierCode>.Default.Equals(IdentifierCode, other.IdentifierCode);
+            if (equal.IsFalse()) return equal;
+            equal = EqualityComparer<IdentifierType>.Default.Equals(IdentifierType, other.IdentifierType);
+            if (equal.IsFalse()) return equal;
             return EqualityComparer<string>.Default.Equals(ObjectSignature, other.ObjectSignature);
         }
 
