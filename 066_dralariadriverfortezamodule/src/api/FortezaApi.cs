@@ -118,8 +118,7 @@ public sealed class FortezaApi  : IFortezaApi
             // rather than coming from a device.
             if (_transport is null)
             {
-                var trans = await _factory.ConnectSerialPort(port, speed, new FortezaConverter(), token);
-                _transport = trans;
+                _transport = await _factory.ConnectSerialPort(port, speed, new FortezaConverter(), token);
                 return new(255, Proto.Commands.ANSWER_CONNECT_OK);
             }
 
@@ -267,8 +266,7 @@ public sealed class FortezaApi  : IFortezaApi
         if (_transport is null)
         {
             _logger.LogInformation(LogEventId, "Begin connection: {port} : {speed}", port, speed);
-            var trans = await _factory.ConnectSerialPort(port, speed, new FortezaConverter(), token);
-            _transport = trans;
+            _transport = await _factory.ConnectSerialPort(port, speed, new FortezaConverter(), token);
             yield return new(255, Proto.Commands.ANSWER_CONNECT_OK);
         }
 
@@ -351,8 +349,7 @@ public sealed class FortezaApi  : IFortezaApi
         }
         try
         {
-            var response = await tryPushWithResend(command.React.Address, command.React, token);
-            result = response;
+            result = await tryPushWithResend(command.React.Address, command.React, token);
 
             // For remote control commands, a null or timeout result is passed through as it is.
             // For all other commands it becomes ANSWER_TRANSP_ERR, so callers always get a reply
@@ -386,8 +383,7 @@ public sealed class FortezaApi  : IFortezaApi
         {
             using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
             cts.CancelAfter(2000);
-            var response = await _transport.Push(state, 300, cts.Token);
-            result = response;
+            result = await _transport.Push(state, 300, cts.Token);
             // The state request is tried twice, 100 ms apart, each with a 300 ms reply wait and a
             // 2 s overall limit. If both attempts fail, the result is ANSWER_GENERAL_ERROR.
             // Cancellation gives ANSWER_TRANSP_ERR.
@@ -396,8 +392,7 @@ public sealed class FortezaApi  : IFortezaApi
                 await Task.Delay(100, token);
                 using var cts1 = CancellationTokenSource.CreateLinkedTokenSource(token);
                 cts1.CancelAfter(2000);
-                var response1 = await _transport.Push(state, 300, cts1.Token);
-                result = response1;
+                result = await _transport.Push(state, 300, cts1.Token);
 
                 if (result is null || result.Command == Proto.Commands.ANSWER_TRANSPORT_TIMEOUT)
                 {
@@ -1019,8 +1014,7 @@ public sealed class FortezaApi  : IFortezaApi
         {
             using var ctsResend = CancellationTokenSource.CreateLinkedTokenSource(token);
             ctsResend.CancelAfter(2000);
-            var responseResend = await _transport.Push(request, 200, ctsResend.Token);
-            response = responseResend;
+            response = await _transport.Push(request, 200, ctsResend.Token);
 
             if (response is null || response.Data.Count != 5)
                 return null;
@@ -1053,8 +1047,7 @@ public sealed class FortezaApi  : IFortezaApi
         {
             using var ctsResend = CancellationTokenSource.CreateLinkedTokenSource(token);
             ctsResend.CancelAfter(2000);
-            var responseResend = await _transport.Push(request, 200, ctsResend.Token);
-            response = responseResend;
+            response = await _transport.Push(request, 200, ctsResend.Token);
         
             if (response is null || response.Data.Count != 5)
                 return null;
@@ -1074,7 +1067,6 @@ public sealed class FortezaApi  : IFortezaApi
             return null;
         }
 
-        var request = packet;
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
         cts.CancelAfter(2000);
         FortezaPacket? response = null;
@@ -1082,7 +1074,7 @@ public sealed class FortezaApi  : IFortezaApi
         {
             // The 1000 ms reply wait is longer than the 200 ms used by the parameter helpers,
             // because this path carries whole commands and configuration requests.
-            response = await _transport.Push(request, 1000, cts.Token);
+            response = await _transport.Push(packet, 1000, cts.Token);
         }
         catch (ObjectDisposedException)
         {
@@ -1095,8 +1087,7 @@ public sealed class FortezaApi  : IFortezaApi
         {
             using var ctsResend = CancellationTokenSource.CreateLinkedTokenSource(token);
             ctsResend.CancelAfter(2000);
-            var responseResend = await _transport.Push(request, 1000, ctsResend.Token);
-            response = responseResend;
+            response = await _transport.Push(packet, 1000, ctsResend.Token);
 
             if (response is null || response.Data.Count != 5)
                 return null;

@@ -157,8 +157,7 @@ public class FortezaDriver : Driver<IFortezaApi>
             _downloadingConfiguration = true;
             if (processToken != null)
             {
-                var token1 = processToken.Token;
-                if (token1.CanBeCanceled) processToken.Cancel();
+                if (processToken.Token.CanBeCanceled) processToken.Cancel();
             }
 
             // The root goes out first with an empty parent id so that devices that follow can
