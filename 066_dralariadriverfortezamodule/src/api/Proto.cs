@@ -160,7 +160,7 @@ public static class Proto
             _ => false
         };
         if (!valid)
-            logger.LogWarning(150, "Answer {answer} does not fit command {command}", answer, command);
+            logger.LogWarning(consts.PARAMS.LoggerID, "Answer {answer} does not fit command {command}", answer, command);
         return valid;
     }
 }

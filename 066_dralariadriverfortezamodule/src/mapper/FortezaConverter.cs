@@ -23,8 +23,8 @@ public class FortezaConverter: IDataConverter<FortezaPacket>
             case ParseResult.Ok:
                 return packet!;
             case ParseResult.Null:
-                // A packet with address 0xFF and command 0xFD stands for the Null result.
-                return new FortezaPacket((byte)0xFF, (Proto.Commands)0xFD);
+                // A packet with address 0xFF and command ANSWER_TRANSPORT_TIMEOUT stands for the Null result.
+                return new FortezaPacket((byte)0xFF, Proto.Commands.ANSWER_TRANSPORT_TIMEOUT);
             default:
                 return null!;
         }

@@ -336,7 +336,7 @@ public class FortezaDriver : Driver<IFortezaApi>
 
             // A 0x41 reply whose first data byte is 0xFF is reported as an unknown command and
             // skips all state handling for that reply; Data must hold at least one byte here.
-            if ((int)evState.Command == 0x41 && evState.Data[0] == 0xff)
+            if (evState.Command == Commands.ANSWER_CMD_INFO_ZONE && evState.Data[0] == 0xff)
             {
                 await childUnit.SendSysInfo(root.DataBus, Localizer, "unknown_command",
                     DateTime.Now, token);

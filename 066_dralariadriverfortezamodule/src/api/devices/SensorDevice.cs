@@ -49,7 +49,7 @@ public class SensorDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
             || !int.TryParse(@params["sensivity"]?.ToString(), out _sensitivity)
             || !int.TryParse(@params["pulse_period"]?.ToString(), out _pulsePeriod)
            )
-            _logger.LogError(150, "Error create children node with Uid: {0}", uid);
+            _logger.LogError(consts.PARAMS.LoggerID, "Error create children node with Uid: {0}", uid);
         
         ProductTypeName = @params["prod_type_name"]?.ToString();
         Serial = @params["serial"]?.ToString();

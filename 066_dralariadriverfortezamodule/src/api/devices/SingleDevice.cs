@@ -43,7 +43,7 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
             | !int.TryParse(@params["prod_type"]?.ToString(), out _productType)
             | !int.TryParse(@params["ctrl_mode"]?.ToString(), out _controlMode)
            )
-            _logger.LogError(150, "Error create children node with Uid: {0}", uid);
+            _logger.LogError(consts.PARAMS.LoggerID, "Error create children node with Uid: {0}", uid);
         
         ProductTypeName = @params["prod_type_name"]?.ToString();
         Serial = @params["serial"]?.ToString();
@@ -124,7 +124,7 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
         control |= (byte)CtrlMask.AdjustModeThreshold;
         // The payload is fixed except for the control byte in the third position.
         await api.SendActionToExecute(new FortezaReact((byte) Address, Proto.Commands.CmdConfigChange,
-            [34, 0, (byte) control, 0, 0]), token);
+            [(byte)Proto.CmdCodes.CMD_SRV_CTRL_MODE, 0, (byte) control, 0, 0]), token);
         return new ApiResult(true, string.Empty);
     }
 
@@ -132,7 +132,7 @@ public class SingleDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManag
     {
         var control = ControlMode | (Antimask == "1" ? (byte)CtrlMask.Antivandalism : (byte)0);
         await api.SendActionToExecute(new FortezaReact((byte) Address, Proto.Commands.CmdConfigChange,
-            [34, 0, (byte)control, 0, 0]), token);
+            [(byte)Proto.CmdCodes.CMD_SRV_CTRL_MODE, 0, (byte)control, 0, 0]), token);
         return new ApiResult(true, string.Empty);
     }
 

@@ -47,7 +47,7 @@ public class LianaDeviceUnit : IxrarenUnit, IFortezaDevice, IFortezaStatesManage
 		// A parse failure is only logged; the unit is still built with whatever values were
 		// parsed.
 		if (!parseOk)
-			_logger.LogError(150, "Error create children node with Uid: {0}", uid);
+			_logger.LogError(PARAMS.LoggerID, "Error create children node with Uid: {0}", uid);
 
 		// A missing key leaves these properties null rather than the empty-string initialiser,
 		// because the constructor assignment runs after the initialiser.
