@@ -390,9 +390,9 @@ public sealed class FortezaApi  : IFortezaApi
             if (result is null || result.Command == Proto.Commands.ANSWER_TRANSPORT_TIMEOUT)
             {
                 await Task.Delay(100, token);
-                using var cts1 = CancellationTokenSource.CreateLinkedTokenSource(token);
-                cts1.CancelAfter(2000);
-                result = await _transport.Push(state, 300, cts1.Token);
+                using var ctsResend = CancellationTokenSource.CreateLinkedTokenSource(token);
+                ctsResend.CancelAfter(2000);
+                result = await _transport.Push(state, 300, ctsResend.Token);
 
                 if (result is null || result.Command == Proto.Commands.ANSWER_TRANSPORT_TIMEOUT)
                 {
@@ -1101,8 +1101,8 @@ public sealed class FortezaApi  : IFortezaApi
         CancellationToken token
     )
     {
-        var reqResult1 = await tryParReadWithResend(addr, (byte)Proto.CmdCodes.CMD_SRV_CH_ONOFF, 0x00, 0, 0, 0, token);
-        if (reqResult1 is null)
+        var reqResult = await tryParReadWithResend(addr, (byte)Proto.CmdCodes.CMD_SRV_CH_ONOFF, 0x00, 0, 0, 0, token);
+        if (reqResult is null)
             return null;
 
         // NOTE pervyj byte yavlyaetsya komandoj
@@ -1111,9 +1111,9 @@ public sealed class FortezaApi  : IFortezaApi
         // start at index 1. For a 5-byte reply this gives four entries, one per channel, in
         // channel order 1 to 4. Bit 5 of each byte is the on flag, so 0x21 reads as CH_ON and 0x01
         // as CH_OFF.
-        for (int i = 1; i < reqResult1.Count; i++)
+        for (int i = 1; i < reqResult.Count; i++)
         {
-            currentCh.Add(((reqResult1[i] >> 5) & 0x01) == 1 ? Proto.ChannelOnOffState.CH_ON : Proto.ChannelOnOffState.CH_OFF);
+            currentCh.Add(((reqResult[i] >> 5) & 0x01) == 1 ? Proto.ChannelOnOffState.CH_ON : Proto.ChannelOnOffState.CH_OFF);
         }
 
         return currentCh;

@@ -82,11 +82,11 @@ namespace dralaria.driver.forteza.module.utils
         {
             await Task.Yield();
             // Inactive states always get alarm level 0, whatever the state name is.
-            var s = unit.CreateState(state, localizer[$"state_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : 0);
-            var r = unit.ListCurrentStates.Update(s);
-            if (r && isActive && needSendEvent)
+            var newState = unit.CreateState(state, localizer[$"state_{state.ToLower()}"], isActive, isActive ? getAlarmLevel(state) : 0);
+            var changed = unit.ListCurrentStates.Update(newState);
+            if (changed && isActive && needSendEvent)
                 await unit.SendCustomEvent(bus, state, state, string.Empty, new IxrarenSettings<object>(), token);
-            return r;
+            return changed;
         }
 
         public static async Task<bool> SetUnknown(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
@@ -96,26 +96,26 @@ namespace dralaria.driver.forteza.module.utils
             if (unit.ListCurrentStates.StatesCollection.Any(c => c.State == "UNKNOWN" && c.IsActive))
                 return true;
 
-            var r = false;
-            foreach (var c in unit.ListCurrentStates.StatesCollection)
+            var changed = false;
+            foreach (var current in unit.ListCurrentStates.StatesCollection)
             {
                 // Every other state is copied as inactive, so UNKNOWN ends up as the only active
                 // state.
-                if (c.State != "UNKNOWN")
-                    r |= unit.ListCurrentStates.Update(c.CopyState(false));
+                if (current.State != "UNKNOWN")
+                    changed |= unit.ListCurrentStates.Update(current.CopyState(false));
             }
 
             // The full state list is written once, after both the deactivations and the UNKNOWN
             // activation.
-            r = r | await unit.SetState(bus, state: "UNKNOWN", true, localizer, true, token);
-            if (r)
+            changed = changed | await unit.SetState(bus, state: "UNKNOWN", true, localizer, true, token);
+            if (changed)
                 await bus.Write(unit.ListCurrentStates, token);
 
             // Children are set to UNKNOWN whether or not this unit's states changed.
-            foreach (var z in unit.GetChildren())
-                await z.SetUnknown(bus, localizer, token);
+            foreach (var child in unit.GetChildren())
+                await child.SetUnknown(bus, localizer, token);
 
-            return r;
+            return changed;
         }
 
         public static async Task<bool> SetConnection(this IUnit unit, bool isConnected, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
@@ -123,25 +123,25 @@ namespace dralaria.driver.forteza.module.utils
             // UNKNOWN is cleared first, and no per-state events are sent. A single CONNECTED or
             // DISCONNECTED event follows, and only if either state changed.
             await unit.SetState(bus, "UNKNOWN", isActive: false, localizer, false, token);
-            var c = await unit.SetState(bus, "CONNECTED", isActive: isConnected, localizer, false, token);
-            var c1 = await unit.SetState(bus, "DISCONNECTED", isActive: !isConnected, localizer, false, token);
-            if (c || c1)
+            var connectedChanged = await unit.SetState(bus, "CONNECTED", isActive: isConnected, localizer, false, token);
+            var disconnectedChanged = await unit.SetState(bus, "DISCONNECTED", isActive: !isConnected, localizer, false, token);
+            if (connectedChanged || disconnectedChanged)
             {
                 await bus.Write(unit.ListCurrentStates, token);
                 await unit.SendEvent(bus, localizer, isConnected ? "CONNECTED" : "DISCONNECTED", DateTime.Now, token);
             }
 
-            return c || c1;
+            return connectedChanged || disconnectedChanged;
         }
 
         public static async Task<bool> SetOnline(this IUnit unit, bool isOnline, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
         {
             // Only the matching state is set active. The opposite state is left as it is.
-            var c = await unit.SetState(bus, isOnline ? "CONNECTED" : "DISCONNECTED", true, localizer, true, token);
-            if (c)
+            var changed = await unit.SetState(bus, isOnline ? "CONNECTED" : "DISCONNECTED", true, localizer, true, token);
+            if (changed)
                 await bus.Write(unit.ListCurrentStates, token);
 
-            return c;
+            return changed;
         }
 
         internal static async Task SetInitialStates(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, CancellationToken token)
@@ -149,8 +149,8 @@ namespace dralaria.driver.forteza.module.utils
             // SetUnknown already visits the children. This loop then visits them again through
             // SetInitialStates.
             await unit.SetUnknown(bus, localizer, token);
-            foreach (var z in unit.GetChildren())
-                await z.SetInitialStates(bus, localizer, token);
+            foreach (var child in unit.GetChildren())
+                await child.SetInitialStates(bus, localizer, token);
         }
 
         /// <summary>
