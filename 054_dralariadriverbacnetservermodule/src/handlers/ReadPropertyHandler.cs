@@ -26,7 +26,7 @@ namespace dralaria.driver.bacnet_server.module.handlers
         {
             values = new List<BacnetValue>();
 
-            switch ((BacnetObjectTypes)objectId.type)
+            switch (objectId.type)
             {
                 case BacnetObjectTypes.OBJECT_BINARY_INPUT:
                     return HandleBinaryInput(objectId, property, values);
