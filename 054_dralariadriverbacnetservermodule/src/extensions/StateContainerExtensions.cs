@@ -9,15 +9,13 @@ namespace dralaria.driver.bacnet_server.module.extensions
         /// </summary>
         internal static StatesContainer GetStateContainer(this string uid, string internalType)
         {
-            var container = internalType switch
+            return internalType switch
             {
                 "AX_BACNET_SERVER_SYSTEM" => getRootStateContainer(uid),
                 "AX_BACNET_SRV_DEVICE" => getDeviceStateContainer(uid),
                 "AX_BACNET_BINARY_INPUT" => getBinaryInputStateContainer(uid),
                 _ => new StatesContainer(uid, [], [])
             };
-
-            return container;
         }
 
         private static StatesContainer getRootStateContainer(string uid)
