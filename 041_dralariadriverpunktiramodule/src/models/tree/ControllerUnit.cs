@@ -53,16 +53,15 @@ internal class ControllerUnit(string uid, string name, ISettings settings)
   {
     foreach (var x in states)
     {
-      // Raw codes are decimal here while the constants above are hex: 10 is 0x0A and 28 is 0x1C.
       // Any code not listed, including unknown faults, falls back to STATE_UNKNOWN.
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        3 => "STATE_CONNECTED",
-        2 => "STATE_DISCONNECTED",
-        1 => "STATE_NONEXISTENT_DEVICE",
-        10 => "STATE_DISABLED",
-        28 => "STATE_ALARM_OUTPUT_ACTIVATION",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        CONNECTED_STATE => "STATE_CONNECTED",
+        DISCONNECTED_STATE => "STATE_DISCONNECTED",
+        NONEXISTENT_DEVICE_STATE => "STATE_NONEXISTENT_DEVICE",
+        DISABLED_STATE => "STATE_DISABLED",
+        OUTPUT_ACTIVATION_STATE => "STATE_ALARM_OUTPUT_ACTIVATION",
         _ => "STATE_UNKNOWN"
       };
     }
@@ -76,16 +75,16 @@ internal class ControllerUnit(string uid, string name, ISettings settings)
   {
     return lkaFault switch
     {
-      0x0000 => "STATE_CONNECTED",
-      0x0001 => "LKA_CASE_OPENED",
-      0x0002 => "LKA_BREAK_LINE_OF_MODULES",
-      0x0004 => "STATE_LKA_LINE_CONFIGURATION_ERROR",
-      0x0008 => "STATE_LKA_POWER_SUPPLY_ERROR",
-      0x0010 => "STATE_LKA_MODULE_LINE_POWER_SUPPLY_ERROR",
-      0x0020 => "STATE_LKA_EVENT_MEMORY_ERROR",
-      0x0040 => "STATE_LKA_DATA_ERROR",
-      0x0080 => "STATE_LKA_POWER_SUPPLY_VOLTAGE_ERROR",
-      0x0100 => "STATE_LKA_BATTERY_VOLTAGE_ERROR",
+      LKA_NO_FAULTS => "STATE_CONNECTED",
+      LKA_CASE_OPENED => "LKA_CASE_OPENED",
+      LKA_BREAK_LINE_OF_MODULES => "LKA_BREAK_LINE_OF_MODULES",
+      LKA_LINE_CONFIGURATION_ERROR => "STATE_LKA_LINE_CONFIGURATION_ERROR",
+      LKA_POWER_SUPPLY_ERROR => "STATE_LKA_POWER_SUPPLY_ERROR",
+      LKA_MODULE_LINE_POWER_SUPPLY_ERROR => "STATE_LKA_MODULE_LINE_POWER_SUPPLY_ERROR",
+      LKA_EVENT_MEMORY_ERROR => "STATE_LKA_EVENT_MEMORY_ERROR",
+      LKA_DATA_ERROR => "STATE_LKA_DATA_ERROR",
+      LKA_POWER_SUPPLY_VOLTAGE_ERROR => "STATE_LKA_POWER_SUPPLY_VOLTAGE_ERROR",
+      LKA_BATTERY_VOLTAGE_ERROR => "STATE_LKA_BATTERY_VOLTAGE_ERROR",
       _ => "STATE_CONNECTED"
     };
   }
@@ -98,13 +97,13 @@ internal class ControllerUnit(string uid, string name, ISettings settings)
   {
     return moduleFault switch
     { 
-      0x0000 => "STATE_CONNECTED",
-      0x0001 => "STATE_MODULE_POWER_ERROR",
-      0x0002 => "STATE_MODULE_DATA_ERROR",
-      0x0100 => "CABLE_BREAK",
-      0x0200 => "CABLE_BREAK",
-      0x0400 => "SHORT_CIRCUIT",
-      0x0800 => "SHORT_CIRCUIT",
+      MODULE_NO_FAULTS => "STATE_CONNECTED",
+      MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",
+      MODULE_DATA_ERROR => "STATE_MODULE_DATA_ERROR",
+      MODULE_CABLE_BREAK => "CABLE_BREAK",
+      MODULE_CABLE_BREAK_2 => "CABLE_BREAK",
+      MODULE_SHORT_CIRCUIT => "SHORT_CIRCUIT",
+      MODULE_SHORT_CIRCUIT_2 => "SHORT_CIRCUIT",
       _ => "STATE_CONNECTED"
     };
   }

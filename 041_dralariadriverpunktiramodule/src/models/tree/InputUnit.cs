@@ -50,19 +50,19 @@ internal class InputUnit(string uid, string name, ISettings settings)
     {
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        1 => "STATE_NONEXISTENT_DEVICE",
-        3 => "STATE_CONNECTED",
-        2 => "STATE_DISCONNECTED",
-        15 => "STATE_DISARMED",
-        20 => "STATE_NORMAL",
-        21 => "ALARMINGLY_ACTIVE",
-        22 => "ALARMINGLY_ACTIVE",
-        23 => "ALARMINGLY_ACTIVE",
-        31 => "CABLE_BREAK",
-        32 => "SHORT_CIRCUIT",
-        33 => "STATE_OPEN",
-        34 => "STATE_CLOSED",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        NONEXISTENT_DEVICE_STATE => "STATE_NONEXISTENT_DEVICE",
+        CONNECTED_STATE => "STATE_CONNECTED",
+        DISCONNECTED_STATE => "STATE_DISCONNECTED",
+        DISARMED_STATE => "STATE_DISARMED",
+        NORMAL_STATE => "STATE_NORMAL",
+        ACTIVE_STATE => "ALARMINGLY_ACTIVE",
+        ACTIVE_STATE2 => "ALARMINGLY_ACTIVE",
+        ACTIVE_STATE3 => "ALARMINGLY_ACTIVE",
+        CABLE_BREAK_STATE => "CABLE_BREAK",
+        SHORT_CIRCUIT_STATE => "SHORT_CIRCUIT",
+        OPEN_STATE => "STATE_OPEN",
+        CLOSED_STATE => "STATE_CLOSED",
         _ => "STATE_UNKNOWN"
       };
     }

@@ -25,14 +25,14 @@ internal class OutputUnit(string uid, string name, ISettings settings)
   {
     foreach (var x in states)
     {
-      // 20 is 0x14 (normal) and 21 is 0x15 (active); any other code yields STATE_UNKNOWN.
+      // Any other code yields STATE_UNKNOWN.
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        3 => "STATE_CONNECTED",
-        2 => "STATE_DISCONNECTED",
-        20 => "STATE_NORMAL",
-        21 => "NORMALLY_ACTIVE",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        CONNECTED_STATE => "STATE_CONNECTED",
+        DISCONNECTED_STATE => "STATE_DISCONNECTED",
+        NORMAL_STATE => "STATE_NORMAL",
+        ACTIVE_STATE => "NORMALLY_ACTIVE",
         _ => "STATE_UNKNOWN"
       };
     }

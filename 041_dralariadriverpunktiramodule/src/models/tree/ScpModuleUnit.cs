@@ -34,18 +34,18 @@ internal class ScpModuleUnit(string uid, string name, ISettings settings)
   {
     foreach (var x in states)
     {
-      // Both automatic codes, 42 (relay off) and 43 (relay on), report STATE_AUTO_MODE, so the
+      // Both automatic codes, relay off and relay on, report STATE_AUTO_MODE, so the
       // relay position is not visible in the name.
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        3 => "STATE_CONNECTED",
-        2 => "STATE_DISCONNECTED",
-        1 => "STATE_NONEXISTENT_DEVICE",
-        10 => "STATE_DISABLED",
-        41 => "STATE_MANUAL_MODE",
-        42 => "STATE_AUTO_MODE",
-        43 => "STATE_AUTO_MODE",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        CONNECTED_STATE => "STATE_CONNECTED",
+        DISCONNECTED_STATE => "STATE_DISCONNECTED",
+        NONEXISTENT_DEVICE_STATE => "STATE_NONEXISTENT_DEVICE",
+        DISABLED_STATE => "STATE_DISABLED",
+        MANUAL_MODE_STATE => "STATE_MANUAL_MODE",
+        AUTO_MODE_RELAY_OFF_STATE => "STATE_AUTO_MODE",
+        AUTO_MODE_RELAY_ON_STATE => "STATE_AUTO_MODE",
         _ => "STATE_UNKNOWN"
       };
     }
@@ -58,10 +58,10 @@ internal class ScpModuleUnit(string uid, string name, ISettings settings)
   {
     return moduleFault switch
     {
-      0x0000 => "STATE_CONNECTED",
-      0x0001 => "STATE_MODULE_POWER_ERROR",
-      0x0002 => "STATE_MODULE_DATA_ERROR",
-      0x0010 => "STATE_MODULE_LINE_SECTION_FAULTY",
+      MODULE_NO_FAULTS => "STATE_CONNECTED",
+      MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",
+      MODULE_DATA_ERROR => "STATE_MODULE_DATA_ERROR",
+      MODULE_LINE_SECTION_FAULTY => "STATE_MODULE_LINE_SECTION_FAULTY",
       _ => "STATE_CONNECTED"
     };
   }

@@ -24,8 +24,8 @@ internal class SecuritySegmentUnit(string uid, string name, ISettings settings)
     {
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        3 => "STATE_CONNECTED",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        CONNECTED_STATE => "STATE_CONNECTED",
         _ => "STATE_UNKNOWN"
       };
     }

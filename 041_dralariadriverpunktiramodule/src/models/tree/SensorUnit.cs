@@ -48,19 +48,18 @@ internal class SensorUnit(string uid, string name, ISettings settings)
   {
     foreach (var x in states)
     {
-      // Decimal codes match the hex constants above: 24 is 0x18, 26 is 0x1A, and 27 is 0x1B.
       yield return x switch
       {
-        0 => "STATE_UNKNOWN",
-        3 => "STATE_CONNECTED",
-        2 => "STATE_DISCONNECTED",
-        1 => "STATE_NONEXISTENT_DEVICE",
-        10 => "STATE_DISABLED",
-        15 => "STATE_DISARMED",
-        20 => "STATE_NORMAL",
-        24 => "ALARM",
-        26 => "ALARM_ON_VIBRATION_CHANNEL",
-        27 => "ALARM_ON_IR_CHANNEL",
+        UNKNOWN_STATE => "STATE_UNKNOWN",
+        CONNECTED_STATE => "STATE_CONNECTED",
+        DISCONNECTED_STATE => "STATE_DISCONNECTED",
+        NONEXISTENT_DEVICE_STATE => "STATE_NONEXISTENT_DEVICE",
+        DISABLED_STATE => "STATE_DISABLED",
+        DISARMED_STATE => "STATE_DISARMED",
+        NORMAL_STATE => "STATE_NORMAL",
+        ALARM_STATE => "ALARM",
+        ALARM_ON_VIBRATION_CHANNEL_STATE => "ALARM_ON_VIBRATION_CHANNEL",
+        ALARM_ON_IR_CHANNEL_STATE => "ALARM_ON_IR_CHANNEL",
         _ => "STATE_UNKNOWN"
       };
     }
@@ -74,11 +73,11 @@ internal class SensorUnit(string uid, string name, ISettings settings)
   {
     return state switch
     {
-      0x0000 => "STATE_CONNECTED",
-      0x0001 => "STATE_MODULE_POWER_ERROR",
-      0x0002 => "STATE_MODULE_DATA_ERROR",
-      0x0004 => "STATE_MODULE_ACCELEROMETER_ERROR",
-      0x0008 => "STATE_MODULE_IR_RECEIVER_ERROR",
+      MODULE_NO_FAULTS => "STATE_CONNECTED",
+      MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",
+      MODULE_DATA_ERROR => "STATE_MODULE_DATA_ERROR",
+      MODULE_ACCELEROMETER_ERROR => "STATE_MODULE_ACCELEROMETER_ERROR",
+      MODULE_IR_RECEIVER_ERROR => "STATE_MODULE_IR_RECEIVER_ERROR",
       _ => "STATE_CONNECTED"
     };
   }
