@@ -1,5 +1,6 @@
 using dralaria.lib.driver.abstraction;
 using dralaria.driver.punktir_a.module.api.interfaces;
+using dralaria.driver.punktir_a.module.consts;
 using dralaria.primitives.poco.interfaces;
 using System.Linq;
 
@@ -52,73 +53,73 @@ public static class CommandExtension
       case "ACTION_ARM_SENSOR_GROUP":
         return CreateSensorGroupCommand(
           "action", segmentId,
-          1);
+          CommandConsts.ARM_SENSOR);
       case "ACTION_DISARM_SENSOR_GROUP":
         return CreateSensorGroupCommand(
           "action", segmentId,
-          2);
+          CommandConsts.DISARM_SENSOR);
       case "ACTION_ARM_SENSOR":
         return CreateSensorCommand(
           "action", segmentId,
-          1, unit.GetId());
+          CommandConsts.ARM_SENSOR, unit.GetId());
       case "ACTION_DISARM_SENSOR":
         return CreateSensorCommand(
           "action", segmentId,
-          2, unit.GetId());
+          CommandConsts.DISARM_SENSOR, unit.GetId());
       case "ACTION_ARM_IO_MODULE_GROUP":
         return CreateIoModuleGroupCommand(
           "action", segmentId,
-          3);
+          CommandConsts.ARM_MVA_INPUT);
       case "ACTION_DISARM_IO_MODULE_GROUP":
         return CreateIoModuleGroupCommand(
           "action", segmentId,
-          4);
+          CommandConsts.DISARM_MVA_INPUT);
       case "ACTION_ARM_IO_MODULE":
         return CreateIoModuleCommand(
           "action", segmentId,
-          3, parent.GetId(), unit.GetId());
+          CommandConsts.ARM_MVA_INPUT, parent.GetId(), unit.GetId());
       case "ACTION_DISARM_IO_MODULE":
         return CreateIoModuleCommand(
           "action", segmentId,
-          4, parent.GetId(), unit.GetId());
+          CommandConsts.DISARM_MVA_INPUT, parent.GetId(), unit.GetId());
       // For item type 1 the relay is addressed only by the parent, with codes 5 and 6 and no item.
       // Other types use codes 10 and 11 and pass the unit id as the item.
       case "ACTION_ON_RELAY":
         return CreateRelayCommand(
           "action", segmentId,
           parentType == "param_string_item_type_1"
-            ? 5
-            : 10, parent.GetId(),
+            ? CommandConsts.ON_MVA_RELAY
+            : CommandConsts.ON_RMU_RELAY, parent.GetId(),
           parentType == "param_string_item_type_1" ? null : unit.GetId(), null);
       case "ACTION_OFF_RELAY":
         return CreateRelayCommand(
           "action", segmentId,
           parentType == "param_string_item_type_1"
-            ? 6
-            : 11, parent.GetId(),
+            ? CommandConsts.OFF_MVA_RELAY
+            : CommandConsts.OFF_RMU_RELAY, parent.GetId(),
           parentType == "param_string_item_type_1" ? null : unit.GetId(), null);
       // Same codes 5 and 6 as the item type 1 relay, but with no parent or item.
       // IsMvaRelayGroupCommand tells the two apart by ItemAddr.
       case "ACTION_ON_ALL_IO_MODULE_RELAY":
         return CreateIoModuleRelayCommand(
           "action", segmentId,
-          5);
+          CommandConsts.ON_MVA_RELAY);
       case "ACTION_OFF_ALL_IO_MODULE_RELAY":
         return CreateIoModuleRelayCommand(
           "action", segmentId,
-          6);
+          CommandConsts.OFF_MVA_RELAY);
       case "ACTION_SET_AUTO_MODE":
         return CreateModeCommand(
           "action", segmentId,
-          7, unit.GetId());
+          CommandConsts.SET_AUTO_MODE, unit.GetId());
       case "ACTION_SET_MANUAL_MODE":
         return CreateModeCommand(
           "action", segmentId,
-          8, unit.GetId());
+          CommandConsts.SET_MANUAL_MODE, unit.GetId());
       case "ACTION_SET_REMOTE_CONTROL":
         return CreateModeCommand(
           "action", segmentId,
-          9, unit.GetId());
+          CommandConsts.SET_DISTANCE_CONTROL, unit.GetId());
       default:
         throw new Exception();
     }
@@ -163,7 +164,7 @@ public static class CommandExtension
   internal static bool IsMvaRelayGroupCommand(this PunktirCommand command)
   {
     return command.ItemAddr == null &&
-           command.Action is 5 or 6;
+           command.Action is CommandConsts.ON_MVA_RELAY or CommandConsts.OFF_MVA_RELAY;
   }
 
   /// <summary>

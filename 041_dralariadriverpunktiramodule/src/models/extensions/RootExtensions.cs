@@ -211,12 +211,13 @@ namespace dralaria.driver.punktir_a.module.models.extensions
                     if (change.ChildAddr is not null)
                     {
                         var childUnits = unit.GetChildren();
-                        // Kind 3 targets an input and kind 4 an output, since those children can
-                        // share an address; any other kind matches a child by address alone.
+                        // An input state change targets an input and an output state change an
+                        // output, since those children can share an address; any other kind
+                        // matches a child by address alone.
                         unit = change.Changed switch
                         {
-                            3 => childUnits.FirstOrDefault(x => x.InternalType == "AX_PUNKTIR_A_INPUT" && x.GetId() == change.ChildAddr),
-                            4 => childUnits.FirstOrDefault(x => x.InternalType == "AX_PUNKTIR_A_OUTPUT" && x.GetId() == change.ChildAddr),
+                            Constants.CHANGE_INPUT_STATE => childUnits.FirstOrDefault(x => x.InternalType == "AX_PUNKTIR_A_INPUT" && x.GetId() == change.ChildAddr),
+                            Constants.CHANGE_OUTPUT_STATE => childUnits.FirstOrDefault(x => x.InternalType == "AX_PUNKTIR_A_OUTPUT" && x.GetId() == change.ChildAddr),
                             _ => childUnits.FirstOrDefault(x => x.GetId() == change.ChildAddr),
                         };
                     }
@@ -225,15 +226,15 @@ namespace dralaria.driver.punktir_a.module.models.extensions
                     // without a warning.
                     if (unit is not UnitBase u) continue;
                     
-                    // While the unit holds an alarm state, any change other than data 15 or
-                    // changed kind 1 is skipped for this unit only, so later changes and segments
-                    // in the list are still applied.
-                    if (u.ContainAlarmState().Item1 && change.Data != 15 && change.Changed != 1) continue;
+                    // While the unit holds an alarm state, any change other than a disarm or a
+                    // connection change is skipped for this unit only, so later changes and
+                    // segments in the list are still applied.
+                    if (u.ContainAlarmState().Item1 && change.Data != SensorUnit.DISARMED_STATE && change.Changed != Constants.CHANGE_CONNECTION) continue;
                     
-                    // Changed kind 10 carries a fault bitmap read per unit type; every other kind
-                    // maps data to a state list and takes its first entry, so that list must never
-                    // be empty.
-                    var state = change.Changed == 10
+                    // A tech state change carries a fault bitmap read per unit type; every other
+                    // kind maps data to a state list and takes its first entry, so that list must
+                    // never be empty.
+                    var state = change.Changed == Constants.CHANGE_TECH_STATE
                         ? unit.GetTechStates(change.Data)
                         : u.SetupStates(change.Data).First();
                     

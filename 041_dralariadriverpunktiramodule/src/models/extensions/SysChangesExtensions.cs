@@ -1,3 +1,6 @@
+using dralaria.driver.punktir_a.module.consts;
+using dralaria.driver.punktir_a.module.models.tree;
+
 namespace dralaria.driver.punktir_a.module.models.extensions;
 
 internal static class SysChangesExtensions
@@ -12,13 +15,14 @@ internal static class SysChangesExtensions
 	}
 
 	/// <summary>
-	/// A batch counts as a disconnect only if every change has Data of 0 or 2 and Changed not equal
-	/// to 10, and there are more of them than nodesCount or more than 50. An empty batch passes.
+	/// A batch counts as a disconnect only if every change reports an unknown or disconnected state
+	/// and is no tech state change, and there are more of them than nodesCount or more than 50. An
+	/// empty batch passes.
 	/// </summary>
 	internal static bool IsDisconectChanges(this List<SystemChanged> changes, int nodesCount)
 	{
 		// признак, что умер любой из микросервисов (облако, лицензии, light,net)
-		return changes.All(x => x.Changes != null && x.Changes.All(s => (s.Data == 0 || s.Data == 2) && s.Changed != 10)
+		return changes.All(x => x.Changes != null && x.Changes.All(s => (s.Data == UnitBase.UNKNOWN_STATE || s.Data == UnitBase.DISCONNECTED_STATE) && s.Changed != Constants.CHANGE_TECH_STATE)
 			&& (x.Changes.Count > nodesCount || x.Changes.Count > 50));
 	}
 }
