@@ -525,8 +525,8 @@ public class PunktirAApi : IPunktirAApi, IDisposable
         {
             // The prefix is a big-endian 32-bit length read through its hex text. For example,
             // bytes 00 00 01 2C become "0000012C", which is 300.
-            var type     = BitConverter.ToString(data[..4]).Replace("-", "");
-            var length   = int.Parse(type, NumberStyles.HexNumber);
+            var lengthHex = BitConverter.ToString(data[..4]).Replace("-", "");
+            var length    = int.Parse(lengthHex, NumberStyles.HexNumber);
             // A prefix with the top bit set, for example 80 00 00 00, parses as a negative int.
             // All frame state is reset before throwing, so the next call starts clean.
             if(length < 0)
@@ -535,7 +535,7 @@ public class PunktirAApi : IPunktirAApi, IDisposable
                 _obtainedLength = 0;
                 _buffer         = Array.Empty<byte>();
                 _pending        = false;
-                throw new InvalidDataException($"Invalid Punktir A message length: {type}");
+                throw new InvalidDataException($"Invalid Punktir A message length: {lengthHex}");
             }
 
             _expectedLength = length;

@@ -326,9 +326,9 @@ internal class PunktirADriver : Driver<IPunktirAApi>, IUnitConstructor
             {
                 Logger.LogWarning(Constants.LogID, "Unit {unit_uid} is offline. Action {action_id} is dropped",
                     unit.Uid, actionId);
-                var messageText2 = unit.GetEventDescription(Localizer);
-                var evtn2 = unit.CreateSysInfoEvent(Localizer, messageText2);
-                await root.DataBus.Write(evtn2, token);
+                var messageText = unit.GetEventDescription(Localizer);
+                var offlineEvent = unit.CreateSysInfoEvent(Localizer, messageText);
+                await root.DataBus.Write(offlineEvent, token);
                 continue;
             }
 

@@ -148,8 +148,8 @@ public static class CommandExtension
     int commandType,
     long parentId,
     long? unitId,
-    int? nullValue) =>
-    new(action, segmentId, commandType, parentId, unitId, nullValue);
+    int? count) =>
+    new(action, segmentId, commandType, parentId, unitId, count);
 
   private static PunktirCommand CreateIoModuleRelayCommand(string action, long segmentId, int commandType) =>
     new(action, segmentId, commandType, null, null, null);

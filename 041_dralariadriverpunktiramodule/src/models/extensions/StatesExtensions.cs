@@ -127,10 +127,10 @@ public static class StatesExtensions
 
 			// Module faults are checked even while an alarm is held, so a hardware fault is still
 			// reported during an alarm.
-			var isModuleState = sensorUnit.SetupModuleFaults(jSensor.Faults);
-			if (!isModuleState.Equals("STATE_CONNECTED") && sensorUnit.SetState(localizer, isModuleState))
+			var moduleState = sensorUnit.SetupModuleFaults(jSensor.Faults);
+			if (!moduleState.Equals("STATE_CONNECTED") && sensorUnit.SetState(localizer, moduleState))
 			{
-				await root.WriteStateAndEvent(sensorUnit, localizer, isModuleState, token);
+				await root.WriteStateAndEvent(sensorUnit, localizer, moduleState, token);
 			}
 		}
 	}
@@ -156,10 +156,10 @@ public static class StatesExtensions
 			{
 				await root.WriteStateAndEvent(contr, localizer, state.First(), token);
 			}
-			var lkaState = contr.SetupModuleFaults(jIoModule.Faults);
-			if (!lkaState.Equals("STATE_CONNECTED") && contr.SetState(localizer, lkaState))
+			var moduleState = contr.SetupModuleFaults(jIoModule.Faults);
+			if (!moduleState.Equals("STATE_CONNECTED") && contr.SetState(localizer, moduleState))
 			{
-				await root.WriteStateAndEvent(contr, localizer, lkaState, token);
+				await root.WriteStateAndEvent(contr, localizer, moduleState, token);
 			}
 			// вход 1
 			await SetInputUnitState(contr, root, localizer, jIoModule.Loop1, 1, token);
@@ -198,10 +198,10 @@ public static class StatesExtensions
 				await root.WriteStateAndEvent(scpModuleUnit, localizer, currentState, token);
 			}
 
-			var isModuleState = scpModuleUnit.SetupModuleFaults(jScpModule.Faults);
-			if (!isModuleState.Equals("STATE_CONNECTED") && scpModuleUnit.SetState(localizer, isModuleState))
+			var moduleState = scpModuleUnit.SetupModuleFaults(jScpModule.Faults);
+			if (!moduleState.Equals("STATE_CONNECTED") && scpModuleUnit.SetState(localizer, moduleState))
 			{
-				await root.WriteStateAndEvent(scpModuleUnit, localizer, isModuleState, token);
+				await root.WriteStateAndEvent(scpModuleUnit, localizer, moduleState, token);
 			}
 		}
 	}
