@@ -189,7 +189,7 @@ namespace dralaria.driver.punktir_a.module.models.extensions
                      return;
                 }
 
-                var segment = ((IxrarenNode<IUnit>)root).GetChildren()
+                var segment = root.GetChildren()
                     .FirstOrDefault(x => x.GetId() == systemChange.SegmentId);
 
                 if (segment == null)

@@ -169,14 +169,8 @@ internal static class UnitExtension
     }
     #endregion
 
-    /// <summary>
-    /// The type is read here but does not affect the result; severity depends only on the state
-    /// code.
-    /// </summary>
     private static AlarmLevel getAlarmLevel(this IUnit unit, string state)
     {
-        string type = unit.InternalType;
-
         return state switch
         {
             Constants.STATE_ALARM => AlarmLevel.Critical,
