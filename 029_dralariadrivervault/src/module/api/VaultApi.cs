@@ -32,7 +32,7 @@ public class VaultApi : IVaultApi, IDisposable
     /// </summary>
     public async ValueTask<bool> Login(string url, string login, string pass, string grantType, CancellationToken token)
     {
-        _logger.LogInformation(162, "Attempting to login with user {User}", login);
+        _logger.LogInformation(VaultConsts.LogId, "Attempting to login with user {User}", login);
         // The customer info is set before every login attempt, so the client always logs in with
         // the same fixed customer values.
         _client.SetCustomerInfo("1", "1");
@@ -54,22 +54,22 @@ public class VaultApi : IVaultApi, IDisposable
     /// <param name="duration">The duration when sending a timed state change to the given device.</param>
     public ValueTask<bool> SendCommand(int entityId, int entityType, int actionId, int duration, CancellationToken token)
     {
-        _logger.LogInformation(162, "Sending command to deviceId {DeviceId}, operation {Operation}", entityId, actionId);
+        _logger.LogInformation(VaultConsts.LogId, "Sending command to deviceId {DeviceId}, operation {Operation}", entityId, actionId);
         return _client.ControlDevice(entityId, entityType, actionId, duration, token);
     }
 
     public async IAsyncEnumerable<(string, IUnit)> GetConfiguration(IUnit root, [EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogInformation(162, "Starting Vault configuration download...");
+        _logger.LogInformation(VaultConsts.LogId, "Starting Vault configuration download...");
 
         var controllers = await _client.GetAllControllers(token);
         if (!controllers.Any())
         {
-            _logger.LogWarning(162, "No controllers found in the system.");
+            _logger.LogWarning(VaultConsts.LogId, "No controllers found in the system.");
             yield break;
         }
 
-        _logger.LogInformation(162, "Found {Count} controllers. Now fetching their child devices...", controllers.Count);
+        _logger.LogInformation(VaultConsts.LogId, "Found {Count} controllers. Now fetching their child devices...", controllers.Count);
 
         foreach (var controllerDto in controllers)
         {
@@ -84,7 +84,7 @@ public class VaultApi : IVaultApi, IDisposable
 
             if (controllerUnit == null!)
             {
-                _logger.LogWarning(162, "Failed to map ControllerDto (ID: {Id})", controllerDto.Id);
+                _logger.LogWarning(VaultConsts.LogId, "Failed to map ControllerDto (ID: {Id})", controllerDto.Id);
                 continue;
             }
 
@@ -142,12 +142,12 @@ public class VaultApi : IVaultApi, IDisposable
             }
         }
 
-        _logger.LogInformation(162, "Vault configuration download finished.");
+        _logger.LogInformation(VaultConsts.LogId, "Vault configuration download finished.");
     }
 
     public async IAsyncEnumerable<DeviceLogEvent> FetchInitialStateEvents(IUnit root, [EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogInformation(162, "Starting fetch of initial states for all devices...");
+        _logger.LogInformation(VaultConsts.LogId, "Starting fetch of initial states for all devices...");
 
         var allDevices = root.GetNodes();
 
@@ -173,25 +173,25 @@ public class VaultApi : IVaultApi, IDisposable
             var lastEvent = await _client.GetLastEventState(deviceId, token, supportedEvents);
             yield return lastEvent;
         }
-        _logger.LogInformation(162, "Initial states fetch completed.");
+        _logger.LogInformation(VaultConsts.LogId, "Initial states fetch completed.");
     }
 
     public async IAsyncEnumerable<List<DeviceLogEvent>> Poll(IUnit node, IStringLocalizer localizer, [EnumeratorCancellation] CancellationToken token)
     {
-        _logger.LogInformation(162, "Polling for Vault events has started.");
+        _logger.LogInformation(VaultConsts.LogId, "Polling for Vault events has started.");
 
         // Polling needs the root node's settings, so any other node type ends the sequence without
         // yielding anything.
         if (node is not RootNode<IVaultApi> rootNode)
         {
-            _logger.LogError(162, "Polling cannot start: root node is not of the correct type.");
+            _logger.LogError(VaultConsts.LogId, "Polling cannot start: root node is not of the correct type.");
             yield break;
         }
 
         var connectionString = rootNode.Settings.Get("ip_server", string.Empty);
         if (string.IsNullOrEmpty(connectionString))
         {
-            _logger.LogError(162, "Polling cannot start: 'ip_server' is not configured in root node settings.");
+            _logger.LogError(VaultConsts.LogId, "Polling cannot start: 'ip_server' is not configured in root node settings.");
             yield break;
         }
         
@@ -201,7 +201,7 @@ public class VaultApi : IVaultApi, IDisposable
             // already been logged out and disposed.
             if (_isDisposed)
             {
-                _logger.LogWarning(162, "Poll exited: client is disposed.");
+                _logger.LogWarning(VaultConsts.LogId, "Poll exited: client is disposed.");
                 yield break;
             }
 
@@ -226,7 +226,7 @@ public class VaultApi : IVaultApi, IDisposable
             await Task.Delay(100, token);
         }
 
-        _logger.LogInformation(162, "Polling for Vault events has stopped.");
+        _logger.LogInformation(VaultConsts.LogId, "Polling for Vault events has stopped.");
     }
 
     public void Dispose()

@@ -49,7 +49,7 @@ namespace dralaria.driver.vault.module.api
         {
             _url = url.TrimEnd('/');
             var requestUri = _url + "/vaultnext/token";
-            _logger.LogInformation(162, "Attempting to login to {RequestUri}", requestUri);
+            _logger.LogInformation(VaultConsts.LogId, "Attempting to login to {RequestUri}", requestUri);
 
             try
             {
@@ -64,7 +64,7 @@ namespace dralaria.driver.vault.module.api
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogError(162, "Login failed. StatusCode: {StatusCode}, Reason: {ReasonPhrase}", response.StatusCode, response.ReasonPhrase);
+                    _logger.LogError(VaultConsts.LogId, "Login failed. StatusCode: {StatusCode}, Reason: {ReasonPhrase}", response.StatusCode, response.ReasonPhrase);
                     return false;
                 }
 
@@ -75,7 +75,7 @@ namespace dralaria.driver.vault.module.api
                 // stored token and headers stay as they were.
                 if (string.IsNullOrEmpty(tokenResponse?.AccessToken))
                 {
-                    _logger.LogError(162, "Login failed: Access token was not found in the response.");
+                    _logger.LogError(VaultConsts.LogId, "Login failed: Access token was not found in the response.");
                     return false;
                 }
 
@@ -88,12 +88,12 @@ namespace dralaria.driver.vault.module.api
                 _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("COGITO_CUSTOMER_ID", _customerId);
                 _httpClient.DefaultRequestHeaders.TryAddWithoutValidation("COGITO_PARTITION_ID", _partitionId);
 
-                _logger.LogInformation(162, "Login successful.");
+                _logger.LogInformation(VaultConsts.LogId, "Login successful.");
                 return true;
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "An exception occurred during login.");
+                _logger.LogError(VaultConsts.LogId, ex, "An exception occurred during login.");
                 return false;
             }
         }
@@ -123,7 +123,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Failed to get users.");
+                _logger.LogError(VaultConsts.LogId, ex, "Failed to get users.");
                 return new List<User>();
             }
         }
@@ -131,14 +131,14 @@ namespace dralaria.driver.vault.module.api
         public async Task<List<ControllerDto>> GetAllControllers(CancellationToken token)
         {
             var requestUri = _url + "/vaultnext/breeze/Cogito/GetSetupTreeData?nodeType=AllSites&nodeId=0";
-            _logger.LogDebug(162, "Requesting all controllers: {RequestUri}", requestUri);
+            _logger.LogDebug(VaultConsts.LogId, "Requesting all controllers: {RequestUri}", requestUri);
 
             try
             {
                 var response = await _httpClient.GetAsync(requestUri, token);
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogWarning(162, "Failed to get controllers. StatusCode: {Code}", response.StatusCode);
+                    _logger.LogWarning(VaultConsts.LogId, "Failed to get controllers. StatusCode: {Code}", response.StatusCode);
                     return new List<ControllerDto>();
                 }
 
@@ -149,7 +149,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception in GetAllControllers.");
+                _logger.LogError(VaultConsts.LogId, ex, "Exception in GetAllControllers.");
                 return new List<ControllerDto>();
             }
         }
@@ -178,7 +178,7 @@ namespace dralaria.driver.vault.module.api
             // The filter is URL-encoded by hand, e.g. controller 7 gives
             // "$filter=DeviceId%20eq%207".
             var requestUri = $"{_url}/vaultnext/breeze/Cogito/{endpointName}?$filter=DeviceId%20eq%20{controllerId}";
-            _logger.LogDebug(162, "Requesting devices from endpoint '{Endpoint}': {RequestUri}", endpointName, requestUri);
+            _logger.LogDebug(VaultConsts.LogId, "Requesting devices from endpoint '{Endpoint}': {RequestUri}", endpointName, requestUri);
 
             try
             {
@@ -189,7 +189,7 @@ namespace dralaria.driver.vault.module.api
                     {
                         return new List<DeviceDto>();
                     }
-                    _logger.LogWarning(162, "Failed to get devices from {Endpoint} for controller {Id}. StatusCode: {Code}",
+                    _logger.LogWarning(VaultConsts.LogId, "Failed to get devices from {Endpoint} for controller {Id}. StatusCode: {Code}",
                         endpointName, controllerId, response.StatusCode);
                     return new List<DeviceDto>();
                 }
@@ -199,7 +199,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception in GetDevicesForController for endpoint {Endpoint}", endpointName);
+                _logger.LogError(VaultConsts.LogId, ex, "Exception in GetDevicesForController for endpoint {Endpoint}", endpointName);
                 return new List<DeviceDto>();
             }
         }
@@ -237,7 +237,7 @@ namespace dralaria.driver.vault.module.api
             request.Headers.Add("Origin", _url);
             request.Headers.Add("Referer", _url + "/Vaultnext/");
 
-            _logger.LogInformation(162, "Sending real API command to DeviceServer. EntityId: {EntityId}, EntityType: {EntityType}, ActionId: {ActionId}", entityId, apiEntityType, actionId);
+            _logger.LogInformation(VaultConsts.LogId, "Sending real API command to DeviceServer. EntityId: {EntityId}, EntityType: {EntityType}, ActionId: {ActionId}", entityId, apiEntityType, actionId);
 
             try
             {
@@ -245,13 +245,13 @@ namespace dralaria.driver.vault.module.api
                 if (!response.IsSuccessStatusCode)
                 {
                     var errorContent = await response.Content.ReadAsStringAsync(token);
-                    _logger.LogError(162, "DeviceServer Command failed. Status: {StatusCode}, Body: {Body}", response.StatusCode, errorContent);
+                    _logger.LogError(VaultConsts.LogId, "DeviceServer Command failed. Status: {StatusCode}, Body: {Body}", response.StatusCode, errorContent);
                 }
                 return response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception while sending POST command to DeviceServer.");
+                _logger.LogError(VaultConsts.LogId, ex, "Exception while sending POST command to DeviceServer.");
                 return false;
             }
         }
@@ -268,14 +268,14 @@ namespace dralaria.driver.vault.module.api
                              $"$filter=Id gt {lastEventId}&$orderby=Id asc" +
                              $"&$top={batchSize}";
 
-            _logger.LogDebug(162, "Polling for alarms batch since ID {LastEventId}", lastEventId);
+            _logger.LogDebug(VaultConsts.LogId, "Polling for alarms batch since ID {LastEventId}", lastEventId);
 
             try
             {
                 var response = await _httpClient.GetAsync(requestUri, token);
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogWarning(162, "Failed to get device logs batch. StatusCode: {Code}", response.StatusCode);
+                    _logger.LogWarning(VaultConsts.LogId, "Failed to get device logs batch. StatusCode: {Code}", response.StatusCode);
                     return new List<DeviceLogEvent>();
                 }
 
@@ -286,7 +286,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception while polling for alarms batch.");
+                _logger.LogError(VaultConsts.LogId, ex, "Exception while polling for alarms batch.");
                 return new List<DeviceLogEvent>();
             }
         }
@@ -299,7 +299,7 @@ namespace dralaria.driver.vault.module.api
         {
             if (eventIds == null || eventIds.Length == 0)
             {
-                _logger.LogWarning(162, "GetLastEventState called with no eventIds to filter.");
+                _logger.LogWarning(VaultConsts.LogId, "GetLastEventState called with no eventIds to filter.");
                 return null;
             }
             var eventFilterParts = eventIds.Select(id => $"EventId eq {id}");
@@ -312,14 +312,14 @@ namespace dralaria.driver.vault.module.api
                              $"&$orderby=DeviceTS desc" +
                              $"&$top=1";
 
-            _logger.LogDebug(162, "Requesting last state for EntityId {EntityId}: {RequestUri}", entityId, requestUri);
+            _logger.LogDebug(VaultConsts.LogId, "Requesting last state for EntityId {EntityId}: {RequestUri}", entityId, requestUri);
 
             try
             {
                 var response = await _httpClient.GetAsync(requestUri, token);
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogWarning(162, "Failed to get last event state for EntityId {EntityId}. StatusCode: {Code}",
+                    _logger.LogWarning(VaultConsts.LogId, "Failed to get last event state for EntityId {EntityId}. StatusCode: {Code}",
                         entityId, response.StatusCode);
                     return null;
                 }
@@ -331,7 +331,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception in GetLastEventState for EntityId {EntityId}.", entityId);
+                _logger.LogError(VaultConsts.LogId, ex, "Exception in GetLastEventState for EntityId {EntityId}.", entityId);
                 return null;
             }
         }
@@ -342,14 +342,14 @@ namespace dralaria.driver.vault.module.api
         public async Task<long> GetLastAlarmId(CancellationToken token)
         {
             var requestUri = _url + $"/vaultnext/breeze/Cogito/GetDeviceLogTable?$top=1&$orderby=Id desc";
-            _logger.LogDebug(162, "Fetching last alarm ID...");
+            _logger.LogDebug(VaultConsts.LogId, "Fetching last alarm ID...");
 
             try
             {
                 var response = await _httpClient.GetAsync(requestUri, token);
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogWarning(162, "Failed to get last alarm ID. StatusCode: {Code}", response.StatusCode);
+                    _logger.LogWarning(VaultConsts.LogId, "Failed to get last alarm ID. StatusCode: {Code}", response.StatusCode);
                     return 0;
                 }
 
@@ -371,7 +371,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception while fetching last alarm ID.");
+                _logger.LogError(VaultConsts.LogId, ex, "Exception while fetching last alarm ID.");
                 return 0;
             }
         }
@@ -384,7 +384,7 @@ namespace dralaria.driver.vault.module.api
         {
             _bearerToken = null;
             _httpClient.DefaultRequestHeaders.Authorization = null;
-            _logger.LogInformation(162, "Client logged out.");
+            _logger.LogInformation(VaultConsts.LogId, "Client logged out.");
             return true;
         }
 
@@ -393,7 +393,7 @@ namespace dralaria.driver.vault.module.api
             // Without a token no request is made, so Ping reports false until Login succeeds.
             if (string.IsNullOrEmpty(_bearerToken))
             {
-                _logger.LogWarning(162, "Ping failed: not logged in.");
+                _logger.LogWarning(VaultConsts.LogId, "Ping failed: not logged in.");
                 return false;
             }
 
@@ -407,7 +407,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Ping failed with an exception.");
+                _logger.LogError(VaultConsts.LogId, ex, "Ping failed with an exception.");
                 return false;
             }
         }
@@ -453,7 +453,7 @@ namespace dralaria.driver.vault.module.api
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Failed to get {Query}.", query);
+                _logger.LogError(VaultConsts.LogId, ex, "Failed to get {Query}.", query);
                 return new List<T>();
             }
         }
@@ -470,14 +470,14 @@ namespace dralaria.driver.vault.module.api
                     new StringContent(System.Text.Json.JsonSerializer.Serialize(body), Encoding.UTF8, "application/json"), token);
                 if (!response.IsSuccessStatusCode)
                 {
-                    _logger.LogError(162, "SaveChanges failed. StatusCode: {StatusCode}", response.StatusCode);
+                    _logger.LogError(VaultConsts.LogId, "SaveChanges failed. StatusCode: {StatusCode}", response.StatusCode);
                     return null;
                 }
                 return System.Text.Json.JsonSerializer.Deserialize<SaveChangesResponse>(await response.Content.ReadAsStringAsync(token));
             }
             catch (Exception ex)
             {
-                _logger.LogError(162, ex, "Exception in SaveChanges.");
+                _logger.LogError(VaultConsts.LogId, ex, "Exception in SaveChanges.");
                 return null;
             }
         }
