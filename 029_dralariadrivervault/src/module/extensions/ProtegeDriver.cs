@@ -35,7 +35,7 @@ namespace dralaria.driver.vault.module.extensions
             var states = new List<IState>();
             // Only the first active state is checked; any other active states are left as they
             // are.
-            var activeState = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.IsActive) as IState;
+            var activeState = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.IsActive);
 
             // A unit with no active state gets the requested state switched on.
             if (activeState == null)
@@ -50,7 +50,7 @@ namespace dralaria.driver.vault.module.extensions
                 // requested one is switched off, so the earlier state wins.
                 if (activeState.State != state)
                 {
-                    var s = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state) as IState;
+                    var s = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state);
                     if (s != null && s.IsActive)
                     {
                         var cs = unit.CreateState(state, localizer[state.ToLower()], false);
