@@ -152,11 +152,11 @@ public class VaultDriver : dralaria.lib.driver.abstraction.Driver<dralaria.drive
                     var events = dralaria.driver.vault.module.extensions.ProtegeDriver.GetEvents(root, batch, Localizer);
                     await root.DataBus.Write(events, token);
 
-                    var sts = dralaria.driver.vault.module.extensions.ProtegeDriver.GetStates(root, batch, Localizer);
+                    var states = dralaria.driver.vault.module.extensions.ProtegeDriver.GetStates(root, batch, Localizer);
                     // Only active states are turned into events. The event code is the raw state
                     // name, and its text comes from the lowercased state name used as a localizer
                     // key.
-                    foreach (var state in sts.StatesCollection.Where(ev => ev.IsActive))
+                    foreach (var state in states.StatesCollection.Where(s => s.IsActive))
                     {
                         // A state whose Uid is not in the tree is logged and produces no event. It
                         // is still included in the state write below.
@@ -174,7 +174,7 @@ public class VaultDriver : dralaria.lib.driver.abstraction.Driver<dralaria.drive
 
                     // States are written after their events, so a consumer receives the event
                     // before the state change.
-                    await root.DataBus.Write(sts, token);
+                    await root.DataBus.Write(states, token);
                 }
             }
             catch (Exception ex)

@@ -50,8 +50,8 @@ namespace dralaria.driver.vault.module.extensions
                 // requested one is switched off, so the earlier state wins.
                 if (activeState.State != state)
                 {
-                    var s = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state);
-                    if (s != null && s.IsActive)
+                    var requested = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state);
+                    if (requested != null && requested.IsActive)
                     {
                         var cs = unit.CreateState(state, localizer[state.ToLower()], false);
                         unit.ListCurrentStates.Update(cs);
@@ -99,17 +99,17 @@ namespace dralaria.driver.vault.module.extensions
                 unit.ListCurrentStates.DisableStates(activeStates);
 
                 var state = isRoot ? "DISCONNECT" : "DEFAULT_STATE";
-                var ev1 =
+                var ev =
                     unit.CreateEvent(state, localizer[state.ToLower()], localizer[state.ToLower()]);
-                await root.DataBus.Write(ev1);
+                await root.DataBus.Write(ev);
 
                 await root.DataBus.Write(unit.ListCurrentStates);
             }
 
             // Children are always visited, even when this unit did not change.
-            foreach (var ev in unit.GetChildren())
+            foreach (var child in unit.GetChildren())
             {
-                await ev.SetDisconnected(root, localizer);
+                await child.SetDisconnected(root, localizer);
             }
         }
 
@@ -131,10 +131,10 @@ namespace dralaria.driver.vault.module.extensions
                     var states = ProcessEvent(unit, dto, localizer);
                     // An event is yielded for each newly active state, before the state set it
                     // came from.
-                    foreach (var ev in states.StatesCollection.Where(ev => ev.IsActive))
+                    foreach (var state in states.StatesCollection.Where(s => s.IsActive))
                     {
-                        var ev1 = node.CreateEvent(ev.State, localizer[ev.State.ToLower()]);
-                        yield return ev1;
+                        var ev = node.CreateEvent(state.State, localizer[state.State.ToLower()]);
+                        yield return ev;
                     }
 
                     yield return states;
@@ -206,13 +206,13 @@ namespace dralaria.driver.vault.module.extensions
             {
                 var node = unit.GetNode<IUnit>(x =>
                     x.Settings.Get("id_device", -1) == ev.EntityId);
-                var s = "";
+                var message = "";
                 if (node is not null)
                 {
-                    s = ev.Message ?? "";
+                    message = ev.Message ?? "";
                     // Events for devices outside the tree are dropped. A null message is published
                     // as an empty string.
-                    messages.Add(node.CreateEvent("SYS_INFO", localizer["sys_info"], s));
+                    messages.Add(node.CreateEvent("SYS_INFO", localizer["sys_info"], message));
                 }
             }
 
