@@ -26,7 +26,7 @@ public class VaultFactory: UnitFactory<VaultFactory>
     /// </summary>
     public override IUnit CreateUnit(string uid, string internalType, string name, ISettings settings)
     {
-        var unit = internalType switch
+        return internalType switch
         {
             "VAULT_DEVICE" => new Device(uid, "VAULT_DEVICE", name, UnitType.CONTROLLER, settings),
             "VAULT_ACCESS_POINT" => new IxrarenUnit(uid, "VAULT_ACCESS_POINT", name, UnitType.DEVICE, settings),
@@ -34,7 +34,5 @@ public class VaultFactory: UnitFactory<VaultFactory>
             "VAULT_OUTPUT" => new IxrarenUnit(uid, "VAULT_OUTPUT", name, UnitType.OUTPUT, settings),
             _ => new IxrarenUnit(uid, internalType, name, UnitType.Other, settings)
         };
-
-        return unit;
     }
 }

@@ -36,14 +36,12 @@ public class VaultApi : IVaultApi, IDisposable
         // The customer info is set before every login attempt, so the client always logs in with
         // the same fixed customer values.
         _client.SetCustomerInfo("1", "1");
-        var status = await _client.Login(url, login, pass, grantType, token);
-        return status;
+        return await _client.Login(url, login, pass, grantType, token);
     }
 
     public async ValueTask<bool> Ping(CancellationToken token)
     {
-        bool isOk = await _client.PingAsync(token);
-        return isOk;
+        return await _client.PingAsync(token);
     }
 
     /// <summary>

@@ -24,10 +24,9 @@ namespace dralaria.driver.vault.module.extensions
     {
         internal static IStates GetInitialStates(this IUnit unit, IStringLocalizer localizer)
         {
-            var states = Array.Empty<IState>().Concat(
+            return Array.Empty<IState>().Concat(
                 GetInitialState(unit, localizer, "DISCONNECT").ToArray()
             );
-            return states;
         }
 
         private static IEnumerable<IState> GetInitialState(IUnit unit, IStringLocalizer localizer, string state)
@@ -133,8 +132,7 @@ namespace dralaria.driver.vault.module.extensions
                     // came from.
                     foreach (var state in states.StatesCollection.Where(s => s.IsActive))
                     {
-                        var ev = node.CreateEvent(state.State, localizer[state.State.ToLower()]);
-                        yield return ev;
+                        yield return node.CreateEvent(state.State, localizer[state.State.ToLower()]);
                     }
 
                     yield return states;

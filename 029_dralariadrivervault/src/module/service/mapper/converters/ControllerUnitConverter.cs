@@ -43,8 +43,6 @@ public class ControllerUnitConverter : ITypeConverter<ControllerDto, IUnit>
         };
 
         var settings = data.CreateSettings();
-        var unit = _factory.CreateUnit(uid, internalType, source.Name, settings);
-
-        return unit;
+        return _factory.CreateUnit(uid, internalType, source.Name, settings);
     }
 }

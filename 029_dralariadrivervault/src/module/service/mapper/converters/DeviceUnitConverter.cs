@@ -47,8 +47,6 @@ public class DeviceUnitConverter : ITypeConverter<DeviceDto, IUnit>
         };
 
         var settings = data.CreateSettings();
-        var unit = _factory.CreateUnit(uid, internalType, source.Name, settings);
-
-        return unit;
+        return _factory.CreateUnit(uid, internalType, source.Name, settings);
     }
 }
