@@ -24,10 +24,9 @@ namespace dralaria.driver.vault.module.extensions
     {
         internal static IStates GetInitialStates(this IUnit unit, IStringLocalizer localizer)
         {
-            var states = Array.Empty<IState>().Concat(
+            return Array.Empty<IState>().Concat(
                 GetInitialState(unit, localizer, "DISCONNECT").ToArray()
             );
-            return states;
         }
 
         private static IEnumerable<IState> GetInitialState(IUnit unit, IStringLocalizer localizer, string state)
@@ -35,7 +34,7 @@ namespace dralaria.driver.vault.module.extensions
             var states = new List<IState>();
             // Only the first active state is checked; any other active states are left as they
             // are.
-            var activeState = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.IsActive) as IState;
+            var activeState = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.IsActive);
 
             // A unit with no active state gets the requested state switched on.
             if (activeState == null)
@@ -50,8 +49,8 @@ namespace dralaria.driver.vault.module.extensions
                 // requested one is switched off, so the earlier state wins.
                 if (activeState.State != state)
                 {
-                    var s = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state) as IState;
-                    if (s != null && s.IsActive)
+                    var requested = unit.ListCurrentStates.StatesCollection.FirstOrDefault(s => s.State == state);
+                    if (requested != null && requested.IsActive)
                     {
                         var cs = unit.CreateState(state, localizer[state.ToLower()], false);
                         unit.ListCurrentStates.Update(cs);
@@ -99,17 +98,17 @@ namespace dralaria.driver.vault.module.extensions
                 unit.ListCurrentStates.DisableStates(activeStates);
 
                 var state = isRoot ? "DISCONNECT" : "DEFAULT_STATE";
-                var ev1 =
+                var ev =
                     unit.CreateEvent(state, localizer[state.ToLower()], localizer[state.ToLower()]);
-                await root.DataBus.Write(ev1);
+                await root.DataBus.Write(ev);
 
                 await root.DataBus.Write(unit.ListCurrentStates);
             }
 
             // Children are always visited, even when this unit did not change.
-            foreach (var ev in unit.GetChildren())
+            foreach (var child in unit.GetChildren())
             {
-                await ev.SetDisconnected(root, localizer);
+                await child.SetDisconnected(root, localizer);
             }
         }
 
@@ -131,10 +130,9 @@ namespace dralaria.driver.vault.module.extensions
                     var states = ProcessEvent(unit, dto, localizer);
                     // An event is yielded for each newly active state, before the state set it
                     // came from.
-                    foreach (var ev in states.StatesCollection.Where(ev => ev.IsActive))
+                    foreach (var state in states.StatesCollection.Where(s => s.IsActive))
                     {
-                        var ev1 = node.CreateEvent(ev.State, localizer[ev.State.ToLower()]);
-                        yield return ev1;
+                        yield return node.CreateEvent(state.State, localizer[state.State.ToLower()]);
                     }
 
                     yield return states;
@@ -206,13 +204,13 @@ namespace dralaria.driver.vault.module.extensions
             {
                 var node = unit.GetNode<IUnit>(x =>
                     x.Settings.Get("id_device", -1) == ev.EntityId);
-                var s = "";
+                var message = "";
                 if (node is not null)
                 {
-                    s = ev.Message ?? "";
+                    message = ev.Message ?? "";
                     // Events for devices outside the tree are dropped. A null message is published
                     // as an empty string.
-                    messages.Add(node.CreateEvent("SYS_INFO", localizer["sys_info"], s));
+                    messages.Add(node.CreateEvent("SYS_INFO", localizer["sys_info"], message));
                 }
             }
 
