@@ -15,7 +15,6 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.service.interfaces;
 using dralaria.primitives.server.exceptions;
 
@@ -64,7 +63,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
             case "AX_MODBUS_SLAVE_ROOT":
                 // Devices are created with addresses 1 to device_count. A missing or zero count
                 // creates no devices, and only the root is returned.
-                int deviceCount = ((IxrarenUnit)root).Settings.Get<int>("device_count", 0);
+                int deviceCount = root.Settings.Get<int>("device_count", 0);
                 for (int i = 1; i <= deviceCount; i++)
                 {
                     IxrarenSettings<object> settings = new IxrarenSettings<object>(
@@ -83,30 +82,30 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     // address 1 is named "... 0".
                     string deviceName = $"{Localizer["AX_MODBUS_SLAVE_DEVICE".ToLower()]} {i-1}";
                     IUnit? device = await ConstructUnit(
-                        ((IxrarenNode<IUnit>)root).Uid,
+                        root.Uid,
                         "AX_MODBUS_SLAVE_DEVICE",
                         deviceName,
                         settings,
                         unit);
                     IUnit child = device;
-                    await modbusSlaveApi.AddDeviceAsync(((INode) child).Uid, deviceName, i, token);
-                    yield return (((IxrarenNode<IUnit>)root).Uid, child);
+                    await modbusSlaveApi.AddDeviceAsync(child.Uid, deviceName, i, token);
+                    yield return (root.Uid, child);
                 }
                 break;
             case "AX_MODBUS_SLAVE_DEVICE":
                 int holdingRegistersCount = unit.Settings.Get<int>("holding_count", 0);
                 
                 ModbusSlaveDbDevice modbusSlaveDbDevice = 
-                    await modbusSlaveApi.EnsureDeviceExistsAsync(((INode)unit).Uid, unit.Name, token);
+                    await modbusSlaveApi.EnsureDeviceExistsAsync(unit.Uid, unit.Name, token);
                 // Registers of this device are removed before the loop. Downloading the
                 // configuration again rebuilds the register rows instead of adding duplicates.
-                await modbusSlaveApi.RemoveRegistersAsync(((INode)unit).Uid, token);
+                await modbusSlaveApi.RemoveRegistersAsync(unit.Uid, token);
                 // Holding registers take addresses 0 to holding_count - 1. New devices get
                 // holding_count 0, so they start with no registers.
                 for (int addr = 0; addr < holdingRegistersCount; addr++)
                 {
                     IUnit? register = await ConstructUnit(
-                        ((INode)unit).Uid,
+                        unit.Uid,
                         "AX_MODBUS_SLAVE_HOLDING_REGISTER",
                         $"{Localizer["AX_MODBUS_SLAVE_HOLDING_REGISTER".ToLower()]} {addr}",
                         new IxrarenSettings<object>(
@@ -121,7 +120,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     // Registers are keyed by the database Id of the device returned by
                     // EnsureDeviceExistsAsync, not by the node Uid.
                     await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, "AX_MODBUS_SLAVE_HOLDING_REGISTER", addr, token);
-                    yield return (((INode)unit).Uid, unitChild);            
+                    yield return (unit.Uid, unitChild);            
                 }
                 break;
         }
@@ -182,8 +181,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         IModbusSlaveApi modbusSlaveApi,
         CancellationToken token)
     {
-        string address = ((IxrarenUnit)root).Settings.Get<string>("address", "127.0.0.1");
-        int port = ((IxrarenUnit)root).Settings.Get<int>("port", 502);
+        string address = root.Settings.Get<string>("address", "127.0.0.1");
+        int port = root.Settings.Get<int>("port", 502);
         try
         {
             // This loop runs until the token is cancelled. Cancellation is the normal way to stop
@@ -251,7 +250,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     await _repository.UpdateDevice(
                         new ModbusSlaveDbDevice
                         {
-                            Id = ((INode)node).Uid,
+                            Id = node.Uid,
                             Address = newAddress
                         }, token);
                     // The repository row is updated before the restart, so the re-initialised tree
@@ -262,7 +261,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
 
                 case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
                     var dbHoldingRegister = new ModbusSlaveDbHoldingRegister();
-                    dbHoldingRegister.DeviceId = ((INode)node.GetParent(root)).Uid;
+                    dbHoldingRegister.DeviceId = node.GetParent(root).Uid;
                     dbHoldingRegister.Address = newAddress;
                     
                     // The stored value is looked up by the parent device's Modbus address and the
@@ -293,7 +292,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
 
     protected override async Task ChildIsRemoved(RootNode<IModbusSlaveApi> root, IUnit removedChild, CancellationToken token)
     {
-        Logger.LogDebug(Constants.LogId, "Start: Child is removed {0} {1} {2}", Brand, Model, ((INode)removedChild).Uid);
+        Logger.LogDebug(Constants.LogId, "Start: Child is removed {0} {1} {2}", Brand, Model, removedChild.Uid);
         
         string childTpype = removedChild.InternalType;
         IUnit? parentUnit = removedChild.GetParent(root);
@@ -305,23 +304,23 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 // observers are notified.
                 if (parentUnit == null) break;
                     int register = removedChild.Settings.Get<int>("address", 0);
-                await _repository.DeleteHoldingRegisterAsync(((INode)parentUnit).Uid,register, token);
+                await _repository.DeleteHoldingRegisterAsync(parentUnit.Uid,register, token);
                 break;
             
             case "AX_MODBUS_SLAVE_DEVICE":
-                await _repository.RemoveDevice(((INode)removedChild).Uid, token);
+                await _repository.RemoveDevice(removedChild.Uid, token);
                 break;
         }
 
         // Observers are notified for every removed node type, including types the switch does not
         // handle.
         _changesObservable.NodeIsRemoved(root, removedChild);
-        Logger.LogDebug(Constants.LogId, "Done: Child is removed {0} {1} {2}", Brand, Model, ((INode)removedChild).Uid);
+        Logger.LogDebug(Constants.LogId, "Done: Child is removed {0} {1} {2}", Brand, Model, removedChild.Uid);
     }
     
     protected override async Task ChildIsAdded(RootNode<IModbusSlaveApi> root, IUnit parent, IUnit unit, CancellationToken token)
     {
-        Logger.LogDebug(Constants.LogId, "Start: Child is added {0} {1} {2}", Brand, Model, ((INode)unit).Uid);
+        Logger.LogDebug(Constants.LogId, "Start: Child is added {0} {1} {2}", Brand, Model, unit.Uid);
         
         string childTpype = unit.InternalType;
         
@@ -331,7 +330,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 await _repository.UpdateDevice(
                     new ModbusSlaveDbDevice
                     {
-                        Id = ((INode)unit).Uid,
+                        Id = unit.Uid,
                         Address = unit.Settings.Get<int>("address", 0),
                     }, token);            
                 break;
@@ -344,7 +343,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, registerAddress, token);
                 await _repository.UpdateHoldingRegister(new ModbusSlaveDbHoldingRegister
                 {
-                    DeviceId = ((INode)parent).Uid,
+                    DeviceId = parent.Uid,
                     Address = unit.Settings.Get<int>("address", 0),
                     Value = currentValue
                 }, token);
@@ -352,6 +351,6 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         }
 
         _changesObservable.NodeIsAdded(root, parent, unit);
-        Logger.LogDebug(Constants.LogId, "Done: Child is added {0} {1} {2}", Brand, Model, ((INode)unit).Uid);
+        Logger.LogDebug(Constants.LogId, "Done: Child is added {0} {1} {2}", Brand, Model, unit.Uid);
     }
 }

@@ -162,7 +162,7 @@ public static class DriverExtensions
             {
                 DeviceId = unit.GetParent(node).Uid,
                 Address = unit.Settings.Get(Constants.ADDRESS, 0),
-                Value = (short)parsedValue
+                Value = parsedValue
             }, token);
 
         var devUnit = unit.GetParent(node);

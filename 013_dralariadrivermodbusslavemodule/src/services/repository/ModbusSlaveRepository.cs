@@ -165,7 +165,7 @@ internal sealed class ModbusSlaveRepository: IModbusSlaveRepository, IDisposable
             // while a write is in progress.
             return await context.ModbusSlaveHoldingRegisters.AsNoTracking()
                 .Where(r => r.Device.Address == deviceAddress && r.Address == address)
-                .Select(r => (short)r.Value)
+                .Select(r => r.Value)
                 .FirstOrDefaultAsync(token);
         }
         finally
