@@ -72,7 +72,7 @@ internal class ModbusSlaveService : IModbusSlaveApi
     public async Task AddRegisterAsync(string deviceId, string unitType, int address, CancellationToken token)
     {
         // Only holding registers are stored; every new register starts at value 0.
-        if (unitType == "AX_MODBUS_SLAVE_HOLDING_REGISTER")
+        if (unitType == Constants.MODBUS_SLAVE_HOLDING_REGISTER)
         {
             var holdingRegister = new ModbusSlaveDbHoldingRegister { DeviceId = deviceId, Address = address, Value = 0 };
             await _repository.UpdateHoldingRegister(holdingRegister, token);

@@ -27,15 +27,15 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
     private IModbusSlaveRepository _repository;
     private IStringLocalizer<ModbusSlaveDriver> _stringLocalizer;
     private IModbusSlaveConfigurationChangesObservable _changesObservable;
-    public override string Brand => "Generic-protocols";
+    public override string Brand => Constants.BRAND;
     
-    public override string Model => "ModbusSlave";
+    public override string Model => Constants.MODEL;
     
-    public override string Version => "1.0.0";
+    public override string Version => Constants.VERSION;
     
-    public override string AsmName => "dralaria.driver.modbus_slave";
+    public override string AsmName => Constants.ASM;
     
-    public override string ServiceOwner => "AX_MODBUS_SLAVE_ROOT";
+    public override string ServiceOwner => Constants.MODBUS_SLAVE_ROOT;
 
     public ModbusSlaveDriver(ILogger<ModbusSlaveDriver> logger, IStringLocalizer<ModbusSlaveDriver> stringLocalizer,
         IMediator mediator, IDriverContext context, IModbusSlaveRepository repository,
@@ -60,30 +60,30 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         string internalType = unit.InternalType;
         switch (internalType)
         {
-            case "AX_MODBUS_SLAVE_ROOT":
+            case Constants.MODBUS_SLAVE_ROOT:
                 // Devices are created with addresses 1 to device_count. A missing or zero count
                 // creates no devices, and only the root is returned.
-                int deviceCount = root.Settings.Get<int>("device_count", 0);
+                int deviceCount = root.Settings.Get<int>(Constants.DEVICE_COUNT, 0);
                 for (int i = 1; i <= deviceCount; i++)
                 {
                     IxrarenSettings<object> settings = new IxrarenSettings<object>(
                         new Dictionary<string, object> 
                         {
                             {
-                                "address", 
+                                Constants.ADDRESS, 
                                 i
                             },
                             {
-                                "holding_count", 
+                                Constants.HOLDING_COUNT, 
                                 0
                             }
                         });
                     // Device addresses start at 1 but display names start at 0: the device with
                     // address 1 is named "... 0".
-                    string deviceName = $"{Localizer["AX_MODBUS_SLAVE_DEVICE".ToLower()]} {i-1}";
+                    string deviceName = $"{Localizer[Constants.MODBUS_SLAVE_DEVICE.ToLower()]} {i-1}";
                     IUnit? device = await ConstructUnit(
                         root.Uid,
-                        "AX_MODBUS_SLAVE_DEVICE",
+                        Constants.MODBUS_SLAVE_DEVICE,
                         deviceName,
                         settings,
                         unit);
@@ -92,8 +92,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     yield return (root.Uid, child);
                 }
                 break;
-            case "AX_MODBUS_SLAVE_DEVICE":
-                int holdingRegistersCount = unit.Settings.Get<int>("holding_count", 0);
+            case Constants.MODBUS_SLAVE_DEVICE:
+                int holdingRegistersCount = unit.Settings.Get<int>(Constants.HOLDING_COUNT, 0);
                 
                 ModbusSlaveDbDevice modbusSlaveDbDevice = 
                     await modbusSlaveApi.EnsureDeviceExistsAsync(unit.Uid, unit.Name, token);
@@ -106,20 +106,20 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 {
                     IUnit? register = await ConstructUnit(
                         unit.Uid,
-                        "AX_MODBUS_SLAVE_HOLDING_REGISTER",
-                        $"{Localizer["AX_MODBUS_SLAVE_HOLDING_REGISTER".ToLower()]} {addr}",
+                        Constants.MODBUS_SLAVE_HOLDING_REGISTER,
+                        $"{Localizer[Constants.MODBUS_SLAVE_HOLDING_REGISTER.ToLower()]} {addr}",
                         new IxrarenSettings<object>(
                             new Dictionary<string, object>
                             {
                                 {
-                                    "address", addr
+                                    Constants.ADDRESS, addr
                                 }
                             }),
                         unit);
                     IUnit unitChild = register;
                     // Registers are keyed by the database Id of the device returned by
                     // EnsureDeviceExistsAsync, not by the node Uid.
-                    await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, "AX_MODBUS_SLAVE_HOLDING_REGISTER", addr, token);
+                    await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, Constants.MODBUS_SLAVE_HOLDING_REGISTER, addr, token);
                     yield return (unit.Uid, unitChild);            
                 }
                 break;
@@ -143,8 +143,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
             // so the caller always gets a message.
             IMessage result = action.Id switch
             {
-                "SET_VALUE" => await unit.SetValueAsync(node, action, _repository, Localizer, Logger, token),
-                "GET_VALUE" => await unit.GetValueAsync(node, action, _repository, Localizer, token),
+                Constants.SET_VALUE => await unit.SetValueAsync(node, action, _repository, Localizer, Logger, token),
+                Constants.GET_VALUE => await unit.GetValueAsync(node, action, _repository, Localizer, token),
                 _ => throw new Exception($"Unsupported action ID: {action.Id}")
             };
 
@@ -181,8 +181,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         IModbusSlaveApi modbusSlaveApi,
         CancellationToken token)
     {
-        string address = root.Settings.Get<string>("address", "127.0.0.1");
-        int port = root.Settings.Get<int>("port", 502);
+        string address = root.Settings.Get<string>(Constants.ADDRESS, "127.0.0.1");
+        int port = root.Settings.Get<int>(Constants.PORT, 502);
         try
         {
             // This loop runs until the token is cancelled. Cancellation is the normal way to stop
@@ -239,14 +239,14 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
             PostInitialize(root, root.Token);
             return;
         }
-        if (changes.TryGetValue("address", out var value))
+        if (changes.TryGetValue(Constants.ADDRESS, out var value))
         {
             string internalType = node.InternalType;
             int oldAddress = Convert.ToInt32(value.Item1);
             int newAddress = Convert.ToInt32(value.Item2);
             switch (internalType)
             {
-                case "AX_MODBUS_SLAVE_DEVICE":
+                case Constants.MODBUS_SLAVE_DEVICE:
                     await _repository.UpdateDevice(
                         new ModbusSlaveDbDevice
                         {
@@ -259,7 +259,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     PostInitialize(root, root.Token);
                     break;
 
-                case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
+                case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
                     var dbHoldingRegister = new ModbusSlaveDbHoldingRegister();
                     dbHoldingRegister.DeviceId = node.GetParent(root).Uid;
                     dbHoldingRegister.Address = newAddress;
@@ -268,7 +268,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     // register's old address. For a device at address 3 whose register moves from
                     // 5 to 9, the value is read at (3, 5) and written back under address 9, so the
                     // value is kept across the move.
-                    int registerAddressInDevice = node.GetParent(root).Settings.Get<int>("address", 0);
+                    int registerAddressInDevice = node.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
                     short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, oldAddress, token);
                     dbHoldingRegister.Value = currentValue;
                     
@@ -299,15 +299,15 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         
         switch (childTpype)
         {
-            case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
+            case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
                 // Without a parent, the register row cannot be found by device Uid, so only
                 // observers are notified.
                 if (parentUnit == null) break;
-                    int register = removedChild.Settings.Get<int>("address", 0);
+                    int register = removedChild.Settings.Get<int>(Constants.ADDRESS, 0);
                 await _repository.DeleteHoldingRegisterAsync(parentUnit.Uid,register, token);
                 break;
             
-            case "AX_MODBUS_SLAVE_DEVICE":
+            case Constants.MODBUS_SLAVE_DEVICE:
                 await _repository.RemoveDevice(removedChild.Uid, token);
                 break;
         }
@@ -326,25 +326,25 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         
         switch (childTpype)
         {
-            case "AX_MODBUS_SLAVE_DEVICE":           
+            case Constants.MODBUS_SLAVE_DEVICE:           
                 await _repository.UpdateDevice(
                     new ModbusSlaveDbDevice
                     {
                         Id = unit.Uid,
-                        Address = unit.Settings.Get<int>("address", 0),
+                        Address = unit.Settings.Get<int>(Constants.ADDRESS, 0),
                     }, token);            
                 break;
             
-            case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
-                int registerAddressInDevice = unit.GetParent(root).Settings.Get<int>("address", 0);
-                int registerAddress = unit.Settings.Get<int>("address", 0);
+            case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
+                int registerAddressInDevice = unit.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
+                int registerAddress = unit.Settings.Get<int>(Constants.ADDRESS, 0);
                 // As in UpdateSettings, any value already stored at the parent device's address
                 // and this register address is carried over to the new row.
                 short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, registerAddress, token);
                 await _repository.UpdateHoldingRegister(new ModbusSlaveDbHoldingRegister
                 {
                     DeviceId = parent.Uid,
-                    Address = unit.Settings.Get<int>("address", 0),
+                    Address = unit.Settings.Get<int>(Constants.ADDRESS, 0),
                     Value = currentValue
                 }, token);
                 break;

@@ -1,4 +1,5 @@
 using dralaria.driver.modbus_slave.module.api;
+using dralaria.driver.modbus_slave.module.consts;
 using dralaria.lib.driver.abstraction;
 using dralaria.primitives.consts;
 using dralaria.primitives.poco;
@@ -10,13 +11,13 @@ namespace dralaria.driver.modbus_slave.module.services;
 
 public class ModbusSlaveFactory : UnitFactory<ModbusSlaveFactory>
 {
-    public override string Brand => "Generic-protocols";
-    public override string Model => "ModbusSlave";
-    public override string Version => "1.0.0";
+    public override string Brand => Constants.BRAND;
+    public override string Model => Constants.MODEL;
+    public override string Version => Constants.VERSION;
     /// <summary>
     /// Must match the root entry in GetUnitType.
     /// </summary>
-    public override string ServiceOwner => "AX_MODBUS_SLAVE_ROOT";
+    public override string ServiceOwner => Constants.MODBUS_SLAVE_ROOT;
 
     //** Constructor **
 
@@ -40,9 +41,9 @@ public class ModbusSlaveFactory : UnitFactory<ModbusSlaveFactory>
     {
         return internalType switch
         {
-            "AX_MODBUS_SLAVE_ROOT" => UnitType.Root,
-            "AX_MODBUS_SLAVE_DEVICE" => UnitType.Controller,
-            "AX_MODBUS_SLAVE_HOLDING_REGISTER" => UnitType.MemoryStorage,
+            Constants.MODBUS_SLAVE_ROOT => UnitType.Root,
+            Constants.MODBUS_SLAVE_DEVICE => UnitType.Controller,
+            Constants.MODBUS_SLAVE_HOLDING_REGISTER => UnitType.MemoryStorage,
             _ => UnitType.Undefined
         };
     }
