@@ -57,8 +57,7 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         // The root is always returned first so that children that name its Uid as parent can
         // attach to it.
         yield return ("", root);
-        string internalType = unit.InternalType;
-        switch (internalType)
+        switch (unit.InternalType)
         {
             case Constants.MODBUS_SLAVE_ROOT:
                 // Devices are created with addresses 1 to device_count. A missing or zero count
@@ -87,9 +86,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                         deviceName,
                         settings,
                         unit);
-                    IUnit child = device;
-                    await modbusSlaveApi.AddDeviceAsync(child.Uid, deviceName, i, token);
-                    yield return (root.Uid, child);
+                    await modbusSlaveApi.AddDeviceAsync(device.Uid, deviceName, i, token);
+                    yield return (root.Uid, device);
                 }
                 break;
             case Constants.MODBUS_SLAVE_DEVICE:
@@ -116,11 +114,10 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                                 }
                             }),
                         unit);
-                    IUnit unitChild = register;
                     // Registers are keyed by the database Id of the device returned by
                     // EnsureDeviceExistsAsync, not by the node Uid.
                     await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, Constants.MODBUS_SLAVE_HOLDING_REGISTER, addr, token);
-                    yield return (unit.Uid, unitChild);            
+                    yield return (unit.Uid, register);            
                 }
                 break;
         }
@@ -141,14 +138,12 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         {
             // Any other action id throws here, and the catch below turns it into an error event,
             // so the caller always gets a message.
-            IMessage result = action.Id switch
+            return action.Id switch
             {
                 Constants.SET_VALUE => await unit.SetValueAsync(node, action, _repository, Localizer, Logger, token),
                 Constants.GET_VALUE => await unit.GetValueAsync(node, action, _repository, Localizer, token),
                 _ => throw new Exception($"Unsupported action ID: {action.Id}")
             };
-
-            return result;
         }
         catch (Exception ex)
         {
@@ -241,10 +236,9 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         }
         if (changes.TryGetValue(Constants.ADDRESS, out var value))
         {
-            string internalType = node.InternalType;
             int oldAddress = Convert.ToInt32(value.Item1);
             int newAddress = Convert.ToInt32(value.Item2);
-            switch (internalType)
+            switch (node.InternalType)
             {
                 case Constants.MODBUS_SLAVE_DEVICE:
                     await _repository.UpdateDevice(
@@ -294,10 +288,9 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
     {
         Logger.LogDebug(Constants.LogId, "Start: Child is removed {0} {1} {2}", Brand, Model, removedChild.Uid);
         
-        string childTpype = removedChild.InternalType;
         IUnit? parentUnit = removedChild.GetParent(root);
         
-        switch (childTpype)
+        switch (removedChild.InternalType)
         {
             case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
                 // Without a parent, the register row cannot be found by device Uid, so only
@@ -322,9 +315,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
     {
         Logger.LogDebug(Constants.LogId, "Start: Child is added {0} {1} {2}", Brand, Model, unit.Uid);
         
-        string childTpype = unit.InternalType;
         
-        switch (childTpype)
+        switch (unit.InternalType)
         {
             case Constants.MODBUS_SLAVE_DEVICE:           
                 await _repository.UpdateDevice(
