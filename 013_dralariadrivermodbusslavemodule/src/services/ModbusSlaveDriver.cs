@@ -262,8 +262,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     // register's old address. For a device at address 3 whose register moves from
                     // 5 to 9, the value is read at (3, 5) and written back under address 9, so the
                     // value is kept across the move.
-                    int registerAddressInDevice = node.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
-                    short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, oldAddress, token);
+                    int deviceAddress = node.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
+                    short currentValue = await _repository.GetHoldingRegisterValue(deviceAddress, oldAddress, token);
                     dbHoldingRegister.Value = currentValue;
                     
                     // oldAddress lets the repository find the existing row, whose key still has
@@ -296,8 +296,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 // Without a parent, the register row cannot be found by device Uid, so only
                 // observers are notified.
                 if (parentUnit == null) break;
-                    int register = removedChild.Settings.Get<int>(Constants.ADDRESS, 0);
-                await _repository.DeleteHoldingRegisterAsync(parentUnit.Uid,register, token);
+                    int registerAddress = removedChild.Settings.Get<int>(Constants.ADDRESS, 0);
+                await _repository.DeleteHoldingRegisterAsync(parentUnit.Uid,registerAddress, token);
                 break;
             
             case Constants.MODBUS_SLAVE_DEVICE:
@@ -328,11 +328,11 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                 break;
             
             case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
-                int registerAddressInDevice = unit.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
+                int deviceAddress = unit.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
                 int registerAddress = unit.Settings.Get<int>(Constants.ADDRESS, 0);
                 // As in UpdateSettings, any value already stored at the parent device's address
                 // and this register address is carried over to the new row.
-                short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, registerAddress, token);
+                short currentValue = await _repository.GetHoldingRegisterValue(deviceAddress, registerAddress, token);
                 await _repository.UpdateHoldingRegister(new ModbusSlaveDbHoldingRegister
                 {
                     DeviceId = parent.Uid,

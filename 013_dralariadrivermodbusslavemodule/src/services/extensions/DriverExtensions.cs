@@ -102,9 +102,9 @@ public static class DriverExtensions
                     {
                         // Every current state is cleared and published first so the restored value
                         // arrives as a fresh change.
-                        foreach (var h in hreg.ListCurrentStates.StatesCollection)
+                        foreach (var state in hreg.ListCurrentStates.StatesCollection)
                         {
-                            hreg.UnsetState(localizer, h.State);
+                            hreg.UnsetState(localizer, state.State);
                         }
 
                         await root.DataBus.Write(hreg.ListCurrentStates);
@@ -112,10 +112,10 @@ public static class DriverExtensions
                         // data bus.
                         await Task.Delay(100);
 
-                        var value_ = reg.Value.ToString();
+                        var value = reg.Value.ToString();
 
                         var evState =
-                            hreg.CreateState(Constants.VALUE, value_, true);
+                            hreg.CreateState(Constants.VALUE, value, true);
 
                         hreg.ListCurrentStates.Update(evState);
 
@@ -140,9 +140,9 @@ public static class DriverExtensions
             return unit.CreateErrorEvent(localizer, "The provided value is not a valid integer");
         }
 
-        foreach (var h in unit.ListCurrentStates.StatesCollection)
+        foreach (var state in unit.ListCurrentStates.StatesCollection)
         {
-            unit.UnsetState(localizer, h.State);
+            unit.UnsetState(localizer, state.State);
         }
 
         await node.DataBus.Write(unit.ListCurrentStates, token);
@@ -198,9 +198,9 @@ public static class DriverExtensions
     public static async Task SetInitialStates(this IUnit unit, IStringLocalizer localizer,
         RootNode<IModbusSlaveApi> root)
     {
-        foreach (var h in unit.ListCurrentStates.StatesCollection)
+        foreach (var state in unit.ListCurrentStates.StatesCollection)
         {
-            unit.UnsetState(localizer, h.State);
+            unit.UnsetState(localizer, state.State);
         }
 
         if (unit.SetState(localizer, Constants.OBTAINED))
