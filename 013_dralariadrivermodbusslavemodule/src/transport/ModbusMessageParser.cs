@@ -43,7 +43,7 @@ public static class ModbusMessageParser
 
         // TryParse admits only ReadHoldingRegisters and the length was already checked, so this
         // test always passes here.
-        if (function.Code == ModbusFunctionCode.ReadHoldingRegisters && frame.Length >= 12)
+        if (function.Code == ModbusFunctionCode.ReadHoldingRegisters && frame.Length >= headerLen + payloadLen)
         {
             // Quantity is taken as sent, with no range check; zero or oversized counts pass
             // through.
@@ -86,7 +86,7 @@ public static class ModbusMessageParser
             return false;
         }
 
-        if (frame.Length >= 12)
+        if (frame.Length >= headerLen + payloadLen)
         {
             var address = frame.Unpack(8);
             var value = frame.Unpack(10);
