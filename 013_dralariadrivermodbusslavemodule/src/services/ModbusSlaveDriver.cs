@@ -15,7 +15,6 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
-using dralaria.primitives.poco.interfaces.nodes;
 using dralaria.primitives.service.interfaces;
 using dralaria.primitives.server.exceptions;
 
@@ -28,15 +27,15 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
     private IModbusSlaveRepository _repository;
     private IStringLocalizer<ModbusSlaveDriver> _stringLocalizer;
     private IModbusSlaveConfigurationChangesObservable _changesObservable;
-    public override string Brand => "Generic-protocols";
+    public override string Brand => Constants.BRAND;
     
-    public override string Model => "ModbusSlave";
+    public override string Model => Constants.MODEL;
     
-    public override string Version => "1.0.0";
+    public override string Version => Constants.VERSION;
     
-    public override string AsmName => "dralaria.driver.modbus_slave";
+    public override string AsmName => Constants.ASM;
     
-    public override string ServiceOwner => "AX_MODBUS_SLAVE_ROOT";
+    public override string ServiceOwner => Constants.MODBUS_SLAVE_ROOT;
 
     public ModbusSlaveDriver(ILogger<ModbusSlaveDriver> logger, IStringLocalizer<ModbusSlaveDriver> stringLocalizer,
         IMediator mediator, IDriverContext context, IModbusSlaveRepository repository,
@@ -58,70 +57,67 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         // The root is always returned first so that children that name its Uid as parent can
         // attach to it.
         yield return ("", root);
-        string internalType = unit.InternalType;
-        switch (internalType)
+        switch (unit.InternalType)
         {
-            case "AX_MODBUS_SLAVE_ROOT":
+            case Constants.MODBUS_SLAVE_ROOT:
                 // Devices are created with addresses 1 to device_count. A missing or zero count
                 // creates no devices, and only the root is returned.
-                int deviceCount = ((IxrarenUnit)root).Settings.Get<int>("device_count", 0);
+                int deviceCount = root.Settings.Get<int>(Constants.DEVICE_COUNT, 0);
                 for (int i = 1; i <= deviceCount; i++)
                 {
                     IxrarenSettings<object> settings = new IxrarenSettings<object>(
                         new Dictionary<string, object> 
                         {
                             {
-                                "address", 
+                                Constants.ADDRESS, 
                                 i
                             },
                             {
-                                "holding_count", 
+                                Constants.HOLDING_COUNT, 
                                 0
                             }
                         });
                     // Device addresses start at 1 but display names start at 0: the device with
                     // address 1 is named "... 0".
-                    string deviceName = $"{Localizer["AX_MODBUS_SLAVE_DEVICE".ToLower()]} {i-1}";
+                    string deviceName = $"{Localizer[Constants.MODBUS_SLAVE_DEVICE.ToLower()]} {i-1}";
                     IUnit? device = await ConstructUnit(
-                        ((IxrarenNode<IUnit>)root).Uid,
-                        "AX_MODBUS_SLAVE_DEVICE",
+                        root.Uid,
+                        Constants.MODBUS_SLAVE_DEVICE,
                         deviceName,
                         settings,
                         unit);
-                    IUnit child = device;
-                    await modbusSlaveApi.AddDeviceAsync(((INode) child).Uid, deviceName, i, token);
-                    yield return (((IxrarenNode<IUnit>)root).Uid, child);
+                    await modbusSlaveApi.AddDeviceAsync(device.Uid, deviceName, i, token);
+                    yield return (root.Uid, device);
                 }
                 break;
-            case "AX_MODBUS_SLAVE_DEVICE":
-                int holdingRegistersCount = unit.Settings.Get<int>("holding_count", 0);
+            case Constants.MODBUS_SLAVE_DEVICE:
+                int holdingRegistersCount = unit.Settings.Get<int>(Constants.HOLDING_COUNT, 0);
                 
                 ModbusSlaveDbDevice modbusSlaveDbDevice = 
-                    await modbusSlaveApi.EnsureDeviceExistsAsync(((INode)unit).Uid, unit.Name, token);
+                    await modbusSlaveApi.EnsureDeviceExistsAsync(unit.Uid, unit.Name, token);
                 // Registers of this device are removed before the loop. Downloading the
                 // configuration again rebuilds the register rows instead of adding duplicates.
-                await modbusSlaveApi.RemoveRegistersAsync(((INode)unit).Uid, token);
+                await modbusSlaveApi.RemoveRegistersAsync(unit.Uid, token);
                 // Holding registers take addresses 0 to holding_count - 1. New devices get
                 // holding_count 0, so they start with no registers.
                 for (int addr = 0; addr < holdingRegistersCount; addr++)
                 {
                     IUnit? register = await ConstructUnit(
-                        ((INode)unit).Uid,
-                        "AX_MODBUS_SLAVE_HOLDING_REGISTER",
-                        $"{Localizer["AX_MODBUS_SLAVE_HOLDING_REGISTER".ToLower()]} {addr}",
+                        unit.Uid,
+                        Constants.MODBUS_SLAVE_HOLDING_REGISTER,
+                        $"{Localizer[Constants.MODBUS_SLAVE_HOLDING_REGISTER.ToLower()]} {addr}",
                         new IxrarenSettings<object>(
                             new Dictionary<string, object>
                             {
                                 {
-                                    "address", addr
+                                    Constants.ADDRESS, addr
                                 }
                             }),
                         unit);
-                    IUnit unitChild = register;
                     // Registers are keyed by the database Id of the device returned by
                     // EnsureDeviceExistsAsync, not by the node Uid.
-                    await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, "AX_MODBUS_SLAVE_HOLDING_REGISTER", addr, token);
-                    yield return (((INode)unit).Uid, unitChild);            
+                    await modbusSlaveApi.AddRegisterAsync(modbusSlaveDbDevice.Id, Constants.MODBUS_SLAVE_HOLDING_REGISTER, addr, token);
+                    yield return (unit.Uid, register);            
                 }
                 break;
         }
@@ -142,14 +138,12 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         {
             // Any other action id throws here, and the catch below turns it into an error event,
             // so the caller always gets a message.
-            IMessage result = action.Id switch
+            return action.Id switch
             {
-                "SET_VALUE" => await unit.SetValueAsync(node, action, _repository, Localizer, Logger, token),
-                "GET_VALUE" => await unit.GetValueAsync(node, action, _repository, Localizer, token),
+                Constants.SET_VALUE => await unit.SetValueAsync(node, action, _repository, Localizer, Logger, token),
+                Constants.GET_VALUE => await unit.GetValueAsync(node, action, _repository, Localizer, token),
                 _ => throw new Exception($"Unsupported action ID: {action.Id}")
             };
-
-            return result;
         }
         catch (Exception ex)
         {
@@ -182,8 +176,8 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
         IModbusSlaveApi modbusSlaveApi,
         CancellationToken token)
     {
-        string address = ((IxrarenUnit)root).Settings.Get<string>("address", "127.0.0.1");
-        int port = ((IxrarenUnit)root).Settings.Get<int>("port", 502);
+        string address = root.Settings.Get<string>(Constants.ADDRESS, "127.0.0.1");
+        int port = root.Settings.Get<int>(Constants.PORT, 502);
         try
         {
             // This loop runs until the token is cancelled. Cancellation is the normal way to stop
@@ -240,18 +234,17 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
             PostInitialize(root, root.Token);
             return;
         }
-        if (changes.TryGetValue("address", out var value))
+        if (changes.TryGetValue(Constants.ADDRESS, out var value))
         {
-            string internalType = node.InternalType;
             int oldAddress = Convert.ToInt32(value.Item1);
             int newAddress = Convert.ToInt32(value.Item2);
-            switch (internalType)
+            switch (node.InternalType)
             {
-                case "AX_MODBUS_SLAVE_DEVICE":
+                case Constants.MODBUS_SLAVE_DEVICE:
                     await _repository.UpdateDevice(
                         new ModbusSlaveDbDevice
                         {
-                            Id = ((INode)node).Uid,
+                            Id = node.Uid,
                             Address = newAddress
                         }, token);
                     // The repository row is updated before the restart, so the re-initialised tree
@@ -260,17 +253,17 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
                     PostInitialize(root, root.Token);
                     break;
 
-                case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
+                case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
                     var dbHoldingRegister = new ModbusSlaveDbHoldingRegister();
-                    dbHoldingRegister.DeviceId = ((INode)node.GetParent(root)).Uid;
+                    dbHoldingRegister.DeviceId = node.GetParent(root).Uid;
                     dbHoldingRegister.Address = newAddress;
                     
                     // The stored value is looked up by the parent device's Modbus address and the
                     // register's old address. For a device at address 3 whose register moves from
                     // 5 to 9, the value is read at (3, 5) and written back under address 9, so the
                     // value is kept across the move.
-                    int registerAddressInDevice = node.GetParent(root).Settings.Get<int>("address", 0);
-                    short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, oldAddress, token);
+                    int deviceAddress = node.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
+                    short currentValue = await _repository.GetHoldingRegisterValue(deviceAddress, oldAddress, token);
                     dbHoldingRegister.Value = currentValue;
                     
                     // oldAddress lets the repository find the existing row, whose key still has
@@ -293,65 +286,63 @@ public sealed class ModbusSlaveDriver : Driver<IModbusSlaveApi>
 
     protected override async Task ChildIsRemoved(RootNode<IModbusSlaveApi> root, IUnit removedChild, CancellationToken token)
     {
-        Logger.LogDebug(Constants.LogId, "Start: Child is removed {0} {1} {2}", Brand, Model, ((INode)removedChild).Uid);
+        Logger.LogDebug(Constants.LogId, "Start: Child is removed {0} {1} {2}", Brand, Model, removedChild.Uid);
         
-        string childTpype = removedChild.InternalType;
         IUnit? parentUnit = removedChild.GetParent(root);
         
-        switch (childTpype)
+        switch (removedChild.InternalType)
         {
-            case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
+            case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
                 // Without a parent, the register row cannot be found by device Uid, so only
                 // observers are notified.
                 if (parentUnit == null) break;
-                    int register = removedChild.Settings.Get<int>("address", 0);
-                await _repository.DeleteHoldingRegisterAsync(((INode)parentUnit).Uid,register, token);
+                    int registerAddress = removedChild.Settings.Get<int>(Constants.ADDRESS, 0);
+                await _repository.DeleteHoldingRegisterAsync(parentUnit.Uid,registerAddress, token);
                 break;
             
-            case "AX_MODBUS_SLAVE_DEVICE":
-                await _repository.RemoveDevice(((INode)removedChild).Uid, token);
+            case Constants.MODBUS_SLAVE_DEVICE:
+                await _repository.RemoveDevice(removedChild.Uid, token);
                 break;
         }
 
         // Observers are notified for every removed node type, including types the switch does not
         // handle.
         _changesObservable.NodeIsRemoved(root, removedChild);
-        Logger.LogDebug(Constants.LogId, "Done: Child is removed {0} {1} {2}", Brand, Model, ((INode)removedChild).Uid);
+        Logger.LogDebug(Constants.LogId, "Done: Child is removed {0} {1} {2}", Brand, Model, removedChild.Uid);
     }
     
     protected override async Task ChildIsAdded(RootNode<IModbusSlaveApi> root, IUnit parent, IUnit unit, CancellationToken token)
     {
-        Logger.LogDebug(Constants.LogId, "Start: Child is added {0} {1} {2}", Brand, Model, ((INode)unit).Uid);
+        Logger.LogDebug(Constants.LogId, "Start: Child is added {0} {1} {2}", Brand, Model, unit.Uid);
         
-        string childTpype = unit.InternalType;
         
-        switch (childTpype)
+        switch (unit.InternalType)
         {
-            case "AX_MODBUS_SLAVE_DEVICE":           
+            case Constants.MODBUS_SLAVE_DEVICE:           
                 await _repository.UpdateDevice(
                     new ModbusSlaveDbDevice
                     {
-                        Id = ((INode)unit).Uid,
-                        Address = unit.Settings.Get<int>("address", 0),
+                        Id = unit.Uid,
+                        Address = unit.Settings.Get<int>(Constants.ADDRESS, 0),
                     }, token);            
                 break;
             
-            case "AX_MODBUS_SLAVE_HOLDING_REGISTER":
-                int registerAddressInDevice = unit.GetParent(root).Settings.Get<int>("address", 0);
-                int registerAddress = unit.Settings.Get<int>("address", 0);
+            case Constants.MODBUS_SLAVE_HOLDING_REGISTER:
+                int deviceAddress = unit.GetParent(root).Settings.Get<int>(Constants.ADDRESS, 0);
+                int registerAddress = unit.Settings.Get<int>(Constants.ADDRESS, 0);
                 // As in UpdateSettings, any value already stored at the parent device's address
                 // and this register address is carried over to the new row.
-                short currentValue = await _repository.GetHoldingRegisterValue(registerAddressInDevice, registerAddress, token);
+                short currentValue = await _repository.GetHoldingRegisterValue(deviceAddress, registerAddress, token);
                 await _repository.UpdateHoldingRegister(new ModbusSlaveDbHoldingRegister
                 {
-                    DeviceId = ((INode)parent).Uid,
-                    Address = unit.Settings.Get<int>("address", 0),
+                    DeviceId = parent.Uid,
+                    Address = unit.Settings.Get<int>(Constants.ADDRESS, 0),
                     Value = currentValue
                 }, token);
                 break;
         }
 
         _changesObservable.NodeIsAdded(root, parent, unit);
-        Logger.LogDebug(Constants.LogId, "Done: Child is added {0} {1} {2}", Brand, Model, ((INode)unit).Uid);
+        Logger.LogDebug(Constants.LogId, "Done: Child is added {0} {1} {2}", Brand, Model, unit.Uid);
     }
 }
