@@ -318,18 +318,18 @@ public class BACnetRoot : IDisposable
                     {
                         try
                         {
-                            IList<BacnetValue>? tmp = null;
+                            IList<BacnetValue>? listElement = null;
                             List<BacnetValue> collected = new List<BacnetValue>();
                             for (int i = 1; i <= Index; i++)
                             {
-                                tmp = null;
-                                if (!sender.ReadPropertyRequest(address, new BacnetObjectId(BacnetObjectTypes.OBJECT_DEVICE, device_id), BacnetPropertyIds.PROP_OBJECT_LIST, out tmp, 0, (uint)i))
+                                listElement = null;
+                                if (!sender.ReadPropertyRequest(address, new BacnetObjectId(BacnetObjectTypes.OBJECT_DEVICE, device_id), BacnetPropertyIds.PROP_OBJECT_LIST, out listElement, 0, (uint)i))
                                 {
                                     _logger.LogWarning(PARAMS.LoggerID, "Couldn't fetch object list index");
                                     return;
                                 }
-                                if (tmp != null)
-                                    collected.AddRange(tmp);
+                                if (listElement != null)
+                                    collected.AddRange(listElement);
                             }
                             propObjectIds = collected;
                         }
@@ -376,17 +376,17 @@ public class BACnetRoot : IDisposable
                             _logger.LogError(PARAMS.LoggerID, "Error during read: " + gex.Message);
                         }
                     }
-                    BacnetPropertyValue emptyPropertyValue = new BacnetPropertyValue();
+                    BacnetPropertyValue objectNameValue = new BacnetPropertyValue();
                     if (values != null)
                     {
                         if (values.Count > 0)
                         {
-                            emptyPropertyValue = values[0].values.FirstOrDefault(c => c.property.propertyIdentifier == (uint)BacnetPropertyIds.PROP_OBJECT_NAME);
+                            objectNameValue = values[0].values.FirstOrDefault(c => c.property.propertyIdentifier == (uint)BacnetPropertyIds.PROP_OBJECT_NAME);
                             // FirstOrDefault yields a default BacnetPropertyValue when Present
                             // Value is missing. Its value is null, so objects without Present
                             // Value are skipped.
-                            var tmp = values[0].values.FirstOrDefault(c => c.property.propertyIdentifier == (uint)BacnetPropertyIds.PROP_PRESENT_VALUE).value;
-                            if (tmp == null)
+                            var presentValue = values[0].values.FirstOrDefault(c => c.property.propertyIdentifier == (uint)BacnetPropertyIds.PROP_PRESENT_VALUE).value;
+                            if (presentValue == null)
                                 continue;
                         }
 
@@ -398,14 +398,14 @@ public class BACnetRoot : IDisposable
                         // gives "OBJECT_ANALOG_INPUT:3".
                         newProperty.PropertyUniqID = $"{newProperty.PropertyType}:{newProperty.PropertyID}";
                         newProperty.BacnetPropertyId = BacnetPropertyIds.PROP_PRESENT_VALUE;
-                        if (!emptyPropertyValue.Equals(default(BacnetPropertyValue)) && emptyPropertyValue.value != null && emptyPropertyValue.value.Count > 0)
+                        if (!objectNameValue.Equals(default(BacnetPropertyValue)) && objectNameValue.value != null && objectNameValue.value.Count > 0)
                         {
-                            newProperty.PropertyName = emptyPropertyValue.value[0].Value.ToString() ?? "Default property name";
+                            newProperty.PropertyName = objectNameValue.value[0].Value.ToString() ?? "Default property name";
 
                             if (newProperty.PropertyType == BacnetObjectTypes.OBJECT_DEVICE)
                             {
                                 newDeviceEntry.BacnetDeviceName =
-                                    emptyPropertyValue.value[0].Value.ToString() ?? "Default device name";
+                                    objectNameValue.value[0].Value.ToString() ?? "Default device name";
                             }
                         }
                         else
@@ -805,8 +805,8 @@ public class BACnetRoot : IDisposable
         while ((!token.IsCancellationRequested) && (m_subscription_list.ContainsKey(sub.Sub_key)))
         {
 
-            IList<BacnetPropertyValue> values1 = new List<BacnetPropertyValue>();
-            IList<BacnetPropertyValue> values2 = new List<BacnetPropertyValue>();
+            IList<BacnetPropertyValue> presentValues = new List<BacnetPropertyValue>();
+            IList<BacnetPropertyValue> statusFlags = new List<BacnetPropertyValue>();
             BacnetPropertyReference[] props =
                 new BacnetPropertyReference[] { new BacnetPropertyReference(85, 0xFFFFFFFF), new BacnetPropertyReference(111, 0xFFFFFFFF) };
             IList<BacnetReadAccessResult> values = null;
@@ -870,7 +870,7 @@ public class BACnetRoot : IDisposable
             }
             else
             {
-                if (!ReadProperty(sub.Client, sub.Address, sub.Object_id, BacnetPropertyIds.PROP_PRESENT_VALUE, ref values1))
+                if (!ReadProperty(sub.Client, sub.Address, sub.Object_id, BacnetPropertyIds.PROP_PRESENT_VALUE, ref presentValues))
                 {
                     errCount++;
                     if (errCount >= 4)
@@ -884,7 +884,7 @@ public class BACnetRoot : IDisposable
                     // only by the request timeout.
                     continue;
                 }
-                if (!ReadProperty(sub.Client, sub.Address, sub.Object_id, BacnetPropertyIds.PROP_STATUS_FLAGS, ref values2))
+                if (!ReadProperty(sub.Client, sub.Address, sub.Object_id, BacnetPropertyIds.PROP_STATUS_FLAGS, ref statusFlags))
                 {
                     errCount++;
                     if (errCount >= 4)
@@ -899,8 +899,8 @@ public class BACnetRoot : IDisposable
                 List<BacnetPropertyValue> valList = new List<BacnetPropertyValue>();
                 // Present Value is added ahead of Status Flags because OnCOVNotification forwards
                 // only the first entry of the list.
-                if (values1.Count > 0) valList.Add(values1[0]);
-                if (values2.Count > 0) valList.Add(values2[0]);
+                if (presentValues.Count > 0) valList.Add(presentValues[0]);
+                if (statusFlags.Count > 0) valList.Add(statusFlags[0]);
                 if (valList.Count > 0)
                 {
                     try
