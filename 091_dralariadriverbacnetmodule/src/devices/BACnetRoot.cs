@@ -808,7 +808,7 @@ public class BACnetRoot : IDisposable
             IList<BacnetPropertyValue> presentValues = new List<BacnetPropertyValue>();
             IList<BacnetPropertyValue> statusFlags = new List<BacnetPropertyValue>();
             BacnetPropertyReference[] props =
-                new BacnetPropertyReference[] { new BacnetPropertyReference(85, 0xFFFFFFFF), new BacnetPropertyReference(111, 0xFFFFFFFF) };
+                new BacnetPropertyReference[] { new BacnetPropertyReference((uint)BacnetPropertyIds.PROP_PRESENT_VALUE, uint.MaxValue), new BacnetPropertyReference((uint)BacnetPropertyIds.PROP_STATUS_FLAGS, uint.MaxValue) };
             IList<BacnetReadAccessResult> values = null;
             bool ok = false;
             if (sub == null || sub.Client == null)
