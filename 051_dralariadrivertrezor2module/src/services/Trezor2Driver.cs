@@ -27,11 +27,11 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     private readonly ITrezor2Repository _repository;
     private readonly IDriverContext _context;
 
-    public override string Brand => "Trezor";
-    public override string Model => "K-2";
-    public override string Version => "1.0.0";
-    public override string AsmName => "dralaria.driver.trezor2";
-    public override string ServiceOwner => "AX_TREZOR2";
+    public override string Brand => Consts.BRAND;
+    public override string Model => Consts.MODEL;
+    public override string Version => Consts.VERSION;
+    public override string AsmName => Consts.ASM;
+    public override string ServiceOwner => Consts.Types.ROOT;
 
     public Trezor2Driver(ILogger<Trezor2Driver> logger,
                          IMediator mediator,
@@ -50,9 +50,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
     protected override async ValueTask PostInitialize(RootNode<ITrezor2Api> root, CancellationToken token)
     {
-        var address = root.Settings.Get<string>("address", "");
-        var username = root.Settings.Get<string>("username", "");
-        var password = root.Settings.Get<string>("password", "");
+        var address = root.Settings.Get<string>(Consts.Properties.ADDRESS, "");
+        var username = root.Settings.Get<string>(Consts.Properties.USERNAME, "");
+        var password = root.Settings.Get<string>(Consts.Properties.PASSWORD, "");
 
         if (string.IsNullOrWhiteSpace(address))
         {
@@ -77,7 +77,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
                 if (root.SetConnected(Localizer))
                 {
                     await root.DataBus.Write(root.ListCurrentStates, token);
-                    await root.DataBus.Write(root.CreateEvent("CONNECTED", Localizer["connected"]), token);
+                    await root.DataBus.Write(root.CreateEvent(Consts.Events.CONNECTED, Localizer["connected"]), token);
                 }
 
                 // Sync UI states from current scheme — pollEventsLoop skips
@@ -102,7 +102,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
                 if (root.SetDisconnected(Localizer))
                 {
                     await root.DataBus.Write(root.ListCurrentStates, token);
-                    await root.DataBus.Write(root.CreateEvent("DISCONNECTED", Localizer["disconnected"]), token);
+                    await root.DataBus.Write(root.CreateEvent(Consts.Events.DISCONNECTED, Localizer["disconnected"]), token);
                 }
                 await Task.Delay(DEFAULT_RECONNECT_DELAY_MS, token);
             }
@@ -183,9 +183,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
             {
                 consecutiveHealthFailures++;
                 Logger.LogWarning(Consts.LOG_ID, "Health check failed ({Failures}/{Max})",
-                    consecutiveHealthFailures, 3);
+                    consecutiveHealthFailures, Consts.MAX_CONSECUTIVE_HEALTH_FAILURES);
 
-                if (consecutiveHealthFailures >= 3)
+                if (consecutiveHealthFailures >= Consts.MAX_CONSECUTIVE_HEALTH_FAILURES)
                     throw new CoreException("Health check failed repeatedly", CoreError.INTERNAL_SERVER_ERROR);
             }
             else
@@ -216,7 +216,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         }
 
         // Skip alarm events on disarmed units
-        if (eventType == "ALARM" && isUnitDisarmed(targetUnit))
+        if (eventType == Consts.Events.ALARM && isUnitDisarmed(targetUnit))
         {
             Logger.LogDebug(Consts.LOG_ID, "Suppressed alarm on disarmed unit {Uid}", targetUnit.Uid);
             return;
@@ -233,10 +233,10 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
             await root.DataBus.Write(targetUnit.ListCurrentStates, token);
 
         // Cascade missing/connected to ports
-        if (targetUnit.InternalType == "AX_TREZOR2_DEVICE")
+        if (targetUnit.InternalType == Consts.Types.DEVICE)
         {
-            if (eventType == "DEVICE_MISSING" || eventType == "DEVICE_FOUND")
-                await cascadeDeviceStateToChildPorts(root, targetUnit, eventType == "DEVICE_MISSING", token);
+            if (eventType == Consts.Events.DEVICE_MISSING || eventType == Consts.Events.DEVICE_FOUND)
+                await cascadeDeviceStateToChildPorts(root, targetUnit, eventType == Consts.Events.DEVICE_MISSING, token);
         }
 
         // Propagate alarm/fault state upward through ancestors so the tree
@@ -261,7 +261,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         if (!targetUnit.IsAlarmSticky())
             return false;
 
-        return eventType is "NORMAL" or "FAULT" or "CABLE_BREAK" or "CABLE_SHORT_CIRCUIT";
+        return eventType is Consts.Events.NORMAL or Consts.Events.FAULT or Consts.Events.CABLE_BREAK or Consts.Events.CABLE_SHORT_CIRCUIT;
     }
 
     private async Task propagateAlarmToAncestors(RootNode<ITrezor2Api> root, IUnit child, CancellationToken token)
@@ -288,12 +288,12 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
     private static bool isUnitDisarmed(IUnit unit)
     {
-        return unit.ListCurrentStates.StatesCollection.Any(x => x.State == "DISARM" && x.IsActive);
+        return unit.ListCurrentStates.StatesCollection.Any(x => x.State == Consts.States.DISARM && x.IsActive);
     }
 
     private async Task cascadeDeviceStateToChildPorts(RootNode<ITrezor2Api> root, IUnit deviceUnit, bool disconnected, CancellationToken token)
     {
-        var ports = deviceUnit.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_PORT");
+        var ports = deviceUnit.GetChildren().Where(u => u.InternalType == Consts.Types.PORT);
         foreach (var port in ports)
         {
             if (disconnected ? port.SetDisconnected(Localizer) : port.SetConnected(Localizer))
@@ -326,9 +326,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     /// </summary>
     private async Task applySchemeStatesToTree(RootNode<ITrezor2Api> root, ITrezor2Api api, SchemeResponse scheme, CancellationToken token)
     {
-        foreach (var circleUnit in root.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_CIRCLE"))
+        foreach (var circleUnit in root.GetChildren().Where(u => u.InternalType == Consts.Types.CIRCLE))
         {
-            var circleId = circleUnit.Settings.Get<string>("address", "");
+            var circleId = circleUnit.Settings.Get<string>(Consts.Properties.ADDRESS, "");
             if (!scheme.Circles.TryGetValue(circleId, out var circle))
                 continue;
 
@@ -352,9 +352,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
             if (circle.Devices is null)
                 continue;
 
-            foreach (var deviceUnit in circleUnit.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_DEVICE"))
+            foreach (var deviceUnit in circleUnit.GetChildren().Where(u => u.InternalType == Consts.Types.DEVICE))
             {
-                var deviceId = deviceUnit.Settings.Get<string>("address", "");
+                var deviceId = deviceUnit.Settings.Get<string>(Consts.Properties.ADDRESS, "");
                 if (!circle.Devices.TryGetValue(deviceId, out var device))
                     continue;
 
@@ -369,9 +369,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
                 // A missing device passes its missing flag to every port so ports reflect the lost
                 // connection.
                 var isMissing = device.Missing ?? false;
-                foreach (var portUnit in deviceUnit.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_PORT"))
+                foreach (var portUnit in deviceUnit.GetChildren().Where(u => u.InternalType == Consts.Types.PORT))
                 {
-                    var portId = portUnit.Settings.Get<string>("port_id", "");
+                    var portId = portUnit.Settings.Get<string>(Consts.Properties.PORT_ID, "");
                     if (!device.Ports.TryGetValue(portId, out var port))
                         continue;
 
@@ -407,9 +407,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
             return;
 
         var changed = false;
-        if (states.Contains("DISARM"))
+        if (states.Contains(Consts.States.DISARM))
             changed = unit.SetDisarm(Localizer);
-        else if (states.Contains("ARM"))
+        else if (states.Contains(Consts.States.ARM))
             changed = unit.SetArm(Localizer);
 
         if (changed)
@@ -425,9 +425,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         if (evt.CircleId is null)
             return null;
 
-        foreach (var circle in root.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_CIRCLE"))
+        foreach (var circle in root.GetChildren().Where(u => u.InternalType == Consts.Types.CIRCLE))
         {
-            if (circle.Settings.Get<string>("address", "") != evt.CircleId)
+            if (circle.Settings.Get<string>(Consts.Properties.ADDRESS, "") != evt.CircleId)
                 continue;
 
             // Device ids are compared as strings against the stored "address" setting, so the
@@ -436,18 +436,18 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
                 return circle;
 
             var deviceId = evt.DeviceId.Value.ToString();
-            foreach (var device in circle.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_DEVICE"))
+            foreach (var device in circle.GetChildren().Where(u => u.InternalType == Consts.Types.DEVICE))
             {
-                if (device.Settings.Get<string>("address", "") != deviceId)
+                if (device.Settings.Get<string>(Consts.Properties.ADDRESS, "") != deviceId)
                     continue;
 
                 if (!evt.PortId.HasValue)
                     return device;
 
                 var portId = evt.PortId.Value.ToString();
-                foreach (var port in device.GetChildren().Where(u => u.InternalType == "AX_TREZOR2_PORT"))
+                foreach (var port in device.GetChildren().Where(u => u.InternalType == Consts.Types.PORT))
                 {
-                    if (port.Settings.Get<string>("port_id", "") == portId)
+                    if (port.Settings.Get<string>(Consts.Properties.PORT_ID, "") == portId)
                         return port;
                 }
 
@@ -466,7 +466,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         RootNode<ITrezor2Api> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
     {
         var api = root.DeviceLogic ?? throw new CoreException("API not initialized", CoreError.INTERNAL_SERVER_ERROR);
-        await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer["conf_begin"]), token);
+        await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer[Consts.Messages.CONF_BEGIN]), token);
 
         SchemeResponse scheme;
         try
@@ -476,7 +476,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         catch (Exception e)
         {
             Logger.LogError(Consts.LOG_ID, e, "Failed to download scheme for {Uid}", root.Uid);
-            await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer["conf_fail"]), token);
+            await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer[Consts.Messages.CONF_FAIL]), token);
             throw new CoreException("Failed to get scheme", CoreError.INTERNAL_SERVER_ERROR, e);
         }
 
@@ -486,9 +486,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
         foreach (var (circleId, circle) in scheme.Circles)
         {
-            var circleUnit = await ConstructUnit(root.Uid, "AX_TREZOR2_CIRCLE",
+            var circleUnit = await ConstructUnit(root.Uid, Consts.Types.CIRCLE,
                 $"{Localizer["ax_trezor2_circle"]} {circleId}",
-                new Dictionary<string, object> { ["address"] = circleId, ["circle_type"] = circle.Type }, root);
+                new Dictionary<string, object> { [Consts.Properties.ADDRESS] = circleId, [Consts.Properties.CIRCLE_TYPE] = circle.Type }, root);
 
             if (circle.Status is not null)
                 circleUnit.SetCircleStatus(circle.Status, Localizer);
@@ -500,9 +500,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
             foreach (var (deviceId, device) in circle.Devices)
             {
-                var deviceUnit = await ConstructUnit(circleUnit.Uid, "AX_TREZOR2_DEVICE",
+                var deviceUnit = await ConstructUnit(circleUnit.Uid, Consts.Types.DEVICE,
                     $"{(string.IsNullOrEmpty(device.Type) ? Localizer["ax_trezor2_device"] : device.Type)} {deviceId}",
-                    new Dictionary<string, object> { ["address"] = deviceId, ["device_type"] = (device.Type ?? "") }, root);
+                    new Dictionary<string, object> { [Consts.Properties.ADDRESS] = deviceId, [Consts.Properties.DEVICE_TYPE] = (device.Type ?? "") }, root);
 
                 // Initial states are set before yielding so each unit is created with them.
                 deviceUnit.ApplyDeviceStates(device, Localizer);
@@ -514,9 +514,9 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
                 var isMissing = device.Missing ?? false;
                 foreach (var (portId, port) in device.Ports)
                 {
-                    var portUnit = await ConstructUnit(deviceUnit.Uid, "AX_TREZOR2_PORT",
+                    var portUnit = await ConstructUnit(deviceUnit.Uid, Consts.Types.PORT,
                         $"{Localizer["ax_trezor2_port"]} {portId}",
-                        new Dictionary<string, object> { ["port_id"] = portId }, root);
+                        new Dictionary<string, object> { [Consts.Properties.PORT_ID] = portId }, root);
 
                     portUnit.ApplyPortStates(port, isMissing, Localizer);
                     yield return (deviceUnit.Uid, portUnit);
@@ -529,7 +529,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         await applySchemeStatesToTree(root, api, scheme, token);
 
         Logger.LogInformation(Consts.LOG_ID, "Configuration downloaded for {Uid}", root.Uid);
-        await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer["conf_end"]), token);
+        await root.DataBus.Write(root.CreateSysInfoEvent(Localizer, Localizer[Consts.Messages.CONF_END]), token);
     }
 
     // ── Action execution ──────────────────────────────────────────────
@@ -540,53 +540,53 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         if (api is null)
         {
             Logger.LogError(Consts.LOG_ID, "API not initialized for action {Action} on {Uid}", action.Id, unit.Uid);
-            return unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["event_action_failed"]);
+            return unit.CreateEvent(Consts.Events.ACTION_FAILED, Localizer["event_action_failed"]);
         }
 
         try
         {
             switch (action.Id)
             {
-                case "HANDLE_ALARM":
+                case Consts.Actions.HANDLE_ALARM:
                     if (!await virtualHandleAlarm(root, unit, token))
-                        return unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["event_action_failed"], Localizer["cannot_handle_alarm_disarmed"]);
+                        return unit.CreateEvent(Consts.Events.ACTION_FAILED, Localizer["event_action_failed"], Localizer[Consts.Messages.CANNOT_HANDLE_ALARM_DISARMED]);
                     break;
 
-                case "ARM":
+                case Consts.Actions.ARM:
                     await virtualArm(root, unit, token);
                     break;
 
-                case "DISARM":
+                case Consts.Actions.DISARM:
                     await virtualDisarm(root, unit, token);
                     break;
 
-                case "ENABLE":
-                    await ExecuteEnableDisable(api, root, unit, "enable", token);
+                case Consts.Actions.ENABLE:
+                    await ExecuteEnableDisable(api, root, unit, Consts.ApiCommands.ENABLE, token);
                     // The OFF state is updated only after the panel command succeeds; a failure
                     // goes to the catch and leaves the state untouched.
-                    if (unit.ListCurrentStates.Update(unit.CreateState("OFF", Localizer["OFF".ToLower()], false)))
+                    if (unit.ListCurrentStates.Update(unit.CreateState(Consts.States.OFF, Localizer[Consts.States.OFF.ToLower()], false)))
                         await root.DataBus.Write(unit.ListCurrentStates, token);
                     break;
 
-                case "DISABLE":
-                    await ExecuteEnableDisable(api, root, unit, "disable", token);
-                    if (unit.ListCurrentStates.Update(unit.CreateState("OFF", Localizer["OFF".ToLower()], true)))
+                case Consts.Actions.DISABLE:
+                    await ExecuteEnableDisable(api, root, unit, Consts.ApiCommands.DISABLE, token);
+                    if (unit.ListCurrentStates.Update(unit.CreateState(Consts.States.OFF, Localizer[Consts.States.OFF.ToLower()], true)))
                         await root.DataBus.Write(unit.ListCurrentStates, token);
                     break;
 
                 default:
                     Logger.LogWarning(Consts.LOG_ID, "Unknown action {Action} on {Uid}", action.Id, unit.Uid);
-                    return unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["event_action_failed"], string.Format(Localizer["command_not_implemented"], action.Id));
+                    return unit.CreateEvent(Consts.Events.ACTION_FAILED, Localizer["event_action_failed"], string.Format(Localizer[Consts.Messages.COMMAND_NOT_IMPLEMENTED], action.Id));
             }
 
             var actionLabel = Localizer[action.Id.ToLower()];
             Logger.LogInformation(Consts.LOG_ID, "Action {Action} completed on {Uid}", action.Id, unit.Uid);
-            return unit.CreateEvent("EVENT_ACTION_COMPLETED", string.Format(Localizer["event_action_completed"], actionLabel));
+            return unit.CreateEvent(Consts.Events.ACTION_COMPLETED, string.Format(Localizer["event_action_completed"], actionLabel));
         }
         catch (Exception ex)
         {
             Logger.LogError(Consts.LOG_ID, ex, "Action {Action} failed on {Uid}", action.Id, unit.Uid);
-            return unit.CreateEvent("EVENT_ACTION_FAILED", Localizer["event_action_failed"], ex.Message);
+            return unit.CreateEvent(Consts.Events.ACTION_FAILED, Localizer["event_action_failed"], ex.Message);
         }
     }
 
@@ -603,11 +603,11 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
     private async Task applyArmRecursive(RootNode<ITrezor2Api> root, IUnit unit, bool isTopLevel, CancellationToken token)
     {
-        await _repository.UpdateStates(unit.Uid, new[] { "ARM" }, token);
+        await _repository.UpdateStates(unit.Uid, new[] { Consts.States.ARM }, token);
         if (unit.SetArm(Localizer))
             await root.DataBus.Write(unit.ListCurrentStates, token);
         if (isTopLevel)
-            await root.DataBus.Write(unit.CreateEvent("ARM", Localizer["arm"]), token);
+            await root.DataBus.Write(unit.CreateEvent(Consts.Events.ARM, Localizer["arm"]), token);
 
         foreach (var child in unit.GetChildren())
             await applyArmRecursive(root, child, isTopLevel: false, token);
@@ -625,11 +625,11 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     /// </summary>
     private async Task applyDisarmRecursive(RootNode<ITrezor2Api> root, IUnit unit, bool isTopLevel, CancellationToken token)
     {
-        await _repository.UpdateStates(unit.Uid, new[] { "DISARM" }, token);
+        await _repository.UpdateStates(unit.Uid, new[] { Consts.States.DISARM }, token);
         if (unit.SetDisarmClearAnomalies(Localizer))
             await root.DataBus.Write(unit.ListCurrentStates, token);
         if (isTopLevel)
-            await root.DataBus.Write(unit.CreateEvent("DISARM", Localizer["disarm"]), token);
+            await root.DataBus.Write(unit.CreateEvent(Consts.Events.DISARM, Localizer["disarm"]), token);
 
         foreach (var child in unit.GetChildren())
             await applyDisarmRecursive(root, child, isTopLevel: false, token);
@@ -641,10 +641,10 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     /// </summary>
     private async Task<bool> virtualHandleAlarm(RootNode<ITrezor2Api> root, IUnit unit, CancellationToken token)
     {
-        if (unit.ListCurrentStates.StatesCollection.Any(x => x.State == "DISARM" && x.IsActive))
+        if (unit.ListCurrentStates.StatesCollection.Any(x => x.State == Consts.States.DISARM && x.IsActive))
             return false;
 
-        await _repository.UpdateStates(unit.Uid, new[] { "ARM" }, token);
+        await _repository.UpdateStates(unit.Uid, new[] { Consts.States.ARM }, token);
         await applyClearAlarmRecursive(root, unit, token);
         await propagateAlarmToAncestors(root, unit, token);
         return true;
@@ -665,18 +665,18 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     /// </summary>
     internal static async Task ExecuteEnableDisable(ITrezor2Api api, RootNode<ITrezor2Api> root, IUnit unit, string action, CancellationToken token)
     {
-        if (unit.InternalType == "AX_TREZOR2_CIRCLE")
+        if (unit.InternalType == Consts.Types.CIRCLE)
         {
-            var circleId = unit.Settings.Get<string>("address", "");
-            await api.ChangeModeAsync(action, "circle", circleId, token);
+            var circleId = unit.Settings.Get<string>(Consts.Properties.ADDRESS, "");
+            await api.ChangeModeAsync(action, Consts.ApiTargetTypes.CIRCLE, circleId, token);
             return;
         }
 
-        if (unit.InternalType == "AX_TREZOR2_DEVICE")
+        if (unit.InternalType == Consts.Types.DEVICE)
         {
             var (circleId, deviceId) = ResolveDeviceAddress(root, unit);
             // Devices are addressed as "circleId.deviceId", for example "3.12".
-            await api.ChangeModeAsync(action, "device", $"{circleId}.{deviceId}", token);
+            await api.ChangeModeAsync(action, Consts.ApiTargetTypes.DEVICE, $"{circleId}.{deviceId}", token);
         }
     }
 
@@ -686,19 +686,19 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
     /// </summary>
     internal static (string circleId, int deviceId) ResolveDeviceAddress(RootNode<ITrezor2Api> root, IUnit unit)
     {
-        if (unit.InternalType == "AX_TREZOR2_DEVICE")
+        if (unit.InternalType == Consts.Types.DEVICE)
         {
-            foreach (var child in root.GetChildren().Where(c => c.InternalType == "AX_TREZOR2_CIRCLE"))
+            foreach (var child in root.GetChildren().Where(c => c.InternalType == Consts.Types.CIRCLE))
             {
                 if (child.GetChildren().Any(d => d.Uid == unit.Uid))
                     return extractAddress(child, unit);
             }
         }
-        else if (unit.InternalType == "AX_TREZOR2_PORT")
+        else if (unit.InternalType == Consts.Types.PORT)
         {
-            foreach (var circle in root.GetChildren().Where(c => c.InternalType == "AX_TREZOR2_CIRCLE"))
+            foreach (var circle in root.GetChildren().Where(c => c.InternalType == Consts.Types.CIRCLE))
             {
-                foreach (var device in circle.GetChildren().Where(d => d.InternalType == "AX_TREZOR2_DEVICE"))
+                foreach (var device in circle.GetChildren().Where(d => d.InternalType == Consts.Types.DEVICE))
                 {
                     if (device.GetChildren().Any(p => p.Uid == unit.Uid))
                         return extractAddress(circle, device);
@@ -711,8 +711,8 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
 
     private static (string circleId, int deviceId) extractAddress(IUnit circle, IUnit device)
     {
-        var circleId = circle.Settings.Get<string>("address", "");
-        var deviceIdStr = device.Settings.Get<string>("address", "");
+        var circleId = circle.Settings.Get<string>(Consts.Properties.ADDRESS, "");
+        var deviceIdStr = device.Settings.Get<string>(Consts.Properties.ADDRESS, "");
         // A non-numeric device address becomes 0 instead of throwing.
         return (circleId, int.TryParse(deviceIdStr, out var did) ? did : 0);
     }
@@ -739,6 +739,6 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         var culture = _context.Culture ?? CultureInfo.InvariantCulture;
         var twoLetter = culture.TwoLetterISOLanguageName;
         return Consts.ApiLanguages.SUPPORTED.FirstOrDefault(lang =>
-            string.Equals(lang, twoLetter, StringComparison.OrdinalIgnoreCase)) ?? "en";
+            string.Equals(lang, twoLetter, StringComparison.OrdinalIgnoreCase)) ?? Consts.ApiLanguages.DEFAULT;
     }
 }

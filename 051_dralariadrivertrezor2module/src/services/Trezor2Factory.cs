@@ -19,16 +19,16 @@ namespace dralaria.driver.trezor2.module.services
         #region Properties
 
         /// <inheritdoc />
-        public override string Brand => "Trezor";
+        public override string Brand => Consts.BRAND;
 
         /// <inheritdoc />
-        public override string Model => "K-2";
+        public override string Model => Consts.MODEL;
 
         /// <inheritdoc />
-        public override string Version => "1.0.0";
+        public override string Version => Consts.VERSION;
 
         /// <inheritdoc />
-        public override string ServiceOwner => "AX_TREZOR2";
+        public override string ServiceOwner => Consts.Types.ROOT;
 
         #endregion
 
@@ -40,9 +40,9 @@ namespace dralaria.driver.trezor2.module.services
             // internal type needs its own case here before units of that type can be created.
             return internalType switch
             {
-                "AX_TREZOR2_CIRCLE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.LINE, @params: settings),
-                "AX_TREZOR2_DEVICE" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.DEVICE, @params: settings),
-                "AX_TREZOR2_PORT" => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.Other, @params: settings),
+                Consts.Types.CIRCLE => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.LINE, @params: settings),
+                Consts.Types.DEVICE => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.DEVICE, @params: settings),
+                Consts.Types.PORT => new IxrarenUnit(uid: uid, internalType: internalType, name: name, type: UnitType.Other, @params: settings),
                 _ => throw new InvalidOperationException($"Unknown internal type: {internalType}")
             };
         }
