@@ -19,9 +19,9 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         static readonly string[] ALL_CIRCLE_STATES =
         {
-            "NORMAL", "BROKEN", "UNABLE_CONNECT",
-            "NOT_CONNECTED", "NO_DEVICES", "DEVICE_LOST",
-            "DEVICE_PROBLEM", "DEVICES_FINDING", "UNKNOWN"
+            Consts.States.NORMAL, Consts.States.BROKEN, Consts.States.UNABLE_CONNECT,
+            Consts.States.NOT_CONNECTED, Consts.States.NO_DEVICES, Consts.States.DEVICE_LOST,
+            Consts.States.DEVICE_PROBLEM, Consts.States.DEVICES_FINDING, Consts.States.UNKNOWN
         };
 
         /// <summary>
@@ -29,13 +29,13 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         static readonly string[] ANOMALY_STATES =
         {
-            "ALARM", "FAULT", "CABLE_BREAK", "CABLE_SHORT_CIRCUIT"
+            Consts.States.ALARM, Consts.States.FAULT, Consts.States.CABLE_BREAK, Consts.States.CABLE_SHORT_CIRCUIT
         };
 
         internal static bool IsActiveState(this IUnit unit, string state) =>
             unit.ListCurrentStates.StatesCollection.Any(x => x.State == state && x.IsActive);
 
-        internal static bool IsAlarmSticky(this IUnit unit) => unit.IsActiveState("ALARM");
+        internal static bool IsAlarmSticky(this IUnit unit) => unit.IsActiveState(Consts.States.ALARM);
 
         /// <summary>
         /// Non-short-circuit | is used so every Update runs; with || the later states would be
@@ -43,11 +43,11 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         internal static bool SetConnected(this IUnit unit, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("DISCONNECTED", ((string)localizer["DISCONNECTED".ToLower()]), false)) |
+                unit.CreateState(Consts.States.DISCONNECTED, ((string)localizer[Consts.States.DISCONNECTED.ToLower()]), false)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("UNKNOWN", ((string)localizer["UNKNOWN".ToLower()]), false)) |
+                unit.CreateState(Consts.States.UNKNOWN, ((string)localizer[Consts.States.UNKNOWN.ToLower()]), false)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("CONNECTED", ((string)localizer["CONNECTED".ToLower()]), true));
+                unit.CreateState(Consts.States.CONNECTED, ((string)localizer[Consts.States.CONNECTED.ToLower()]), true));
 
         /// <summary>
         /// Besides the connection states this also clears NORMAL, so a disconnected unit never
@@ -55,13 +55,13 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         internal static bool SetDisconnected(this IUnit unit, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("DISCONNECTED", ((string)localizer["DISCONNECTED".ToLower()]), true)) |
+                unit.CreateState(Consts.States.DISCONNECTED, ((string)localizer[Consts.States.DISCONNECTED.ToLower()]), true)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("UNKNOWN", ((string)localizer["UNKNOWN".ToLower()]), false)) |
+                unit.CreateState(Consts.States.UNKNOWN, ((string)localizer[Consts.States.UNKNOWN.ToLower()]), false)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("CONNECTED", ((string)localizer["CONNECTED".ToLower()]), false)) |
+                unit.CreateState(Consts.States.CONNECTED, ((string)localizer[Consts.States.CONNECTED.ToLower()]), false)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+                unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), false));
 
         /// <summary>
         /// An unrecognised status maps to UNKNOWN, so one state is still active, e.g. "offline"
@@ -83,36 +83,36 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         internal static bool SetPortAlarm(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("ALARM", ((string)localizer["ALARM".ToLower()]), active,
+                unit.CreateState(Consts.States.ALARM, ((string)localizer[Consts.States.ALARM.ToLower()]), active,
                     AlarmLevel.Alarm));
 
         internal static bool SetFault(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("FAULT", ((string)localizer["FAULT".ToLower()]), active));
+                unit.CreateState(Consts.States.FAULT, ((string)localizer[Consts.States.FAULT.ToLower()]), active));
 
         internal static bool SetCableBreak(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("CABLE_BREAK", ((string)localizer["CABLE_BREAK".ToLower()]), active));
+                unit.CreateState(Consts.States.CABLE_BREAK, ((string)localizer[Consts.States.CABLE_BREAK.ToLower()]), active));
 
         internal static bool SetCableShortCircuit(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("CABLE_SHORT_CIRCUIT", ((string)localizer["CABLE_SHORT_CIRCUIT".ToLower()]), active));
+                unit.CreateState(Consts.States.CABLE_SHORT_CIRCUIT, ((string)localizer[Consts.States.CABLE_SHORT_CIRCUIT.ToLower()]), active));
 
         internal static bool SetTamper(this IUnit unit, bool active, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("TAMPER", ((string)localizer["TAMPER".ToLower()]), active));
+                unit.CreateState(Consts.States.TAMPER, ((string)localizer[Consts.States.TAMPER.ToLower()]), active));
 
         internal static bool SetArm(this IUnit unit, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("ARM", ((string)localizer["ARM".ToLower()]), true)) |
+                unit.CreateState(Consts.States.ARM, ((string)localizer[Consts.States.ARM.ToLower()]), true)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("DISARM", ((string)localizer["DISARM".ToLower()]), false));
+                unit.CreateState(Consts.States.DISARM, ((string)localizer[Consts.States.DISARM.ToLower()]), false));
 
         internal static bool SetDisarm(this IUnit unit, IStringLocalizer localizer) =>
             unit.ListCurrentStates.Update(
-                unit.CreateState("DISARM", ((string)localizer["DISARM".ToLower()]), true)) |
+                unit.CreateState(Consts.States.DISARM, ((string)localizer[Consts.States.DISARM.ToLower()]), true)) |
             unit.ListCurrentStates.Update(
-                unit.CreateState("ARM", ((string)localizer["ARM".ToLower()]), false));
+                unit.CreateState(Consts.States.ARM, ((string)localizer[Consts.States.ARM.ToLower()]), false));
 
         /// <summary>
         /// Clears every anomaly and tamper, then marks NORMAL and disarmed; OFF and connection
@@ -126,7 +126,7 @@ namespace dralaria.driver.trezor2.module.extensions
                     unit.CreateState(s, ((string)localizer[s.ToLower()]), false));
             changed |= unit.SetTamper(false, localizer);
             changed |= unit.ListCurrentStates.Update(
-                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+                unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), true));
             changed |= unit.SetDisarm(localizer);
             return changed;
         }
@@ -139,9 +139,9 @@ namespace dralaria.driver.trezor2.module.extensions
         {
             var changed = unit.SetPortAlarm(false, localizer);
             // Skip(1) drops ALARM, which was just cleared above.
-            if (!ANOMALY_STATES.Skip(1).Any(s => unit.IsActiveState(s)) && !unit.IsActiveState("TAMPER"))
+            if (!ANOMALY_STATES.Skip(1).Any(s => unit.IsActiveState(s)) && !unit.IsActiveState(Consts.States.TAMPER))
                 changed |= unit.ListCurrentStates.Update(
-                    unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+                    unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), true));
             return changed;
         }
 
@@ -157,7 +157,7 @@ namespace dralaria.driver.trezor2.module.extensions
             // than clearing it.
             if (enabled == false)
                 changed |= unit.ListCurrentStates.Update(
-                    unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), true));
+                    unit.CreateState(Consts.States.OFF, ((string)localizer[Consts.States.OFF.ToLower()]), true));
             return changed;
         }
 
@@ -177,10 +177,10 @@ namespace dralaria.driver.trezor2.module.extensions
                 changed |= unit.SetDisconnected(localizer);
                 changed |= unit.SetPortAlarm(false, localizer);
                 changed |= unit.SetFault(false, localizer);
-                changed |= unit.ListCurrentStates.Update(unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), false));
+                changed |= unit.ListCurrentStates.Update(unit.CreateState(Consts.States.OFF, ((string)localizer[Consts.States.OFF.ToLower()]), false));
                 changed |= unit.SetCableBreak(false, localizer);
                 changed |= unit.SetCableShortCircuit(false, localizer);
-                changed |= unit.ListCurrentStates.Update(unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+                changed |= unit.ListCurrentStates.Update(unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), false));
                 return changed;
             }
 
@@ -189,10 +189,10 @@ namespace dralaria.driver.trezor2.module.extensions
             var anyAnomaly = alarm || fault || off || cableBreak || cableShortCircuit;
             changed |= unit.SetPortAlarm(alarm, localizer);
             changed |= unit.SetFault(fault, localizer);
-            changed |= unit.ListCurrentStates.Update(unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), off));
+            changed |= unit.ListCurrentStates.Update(unit.CreateState(Consts.States.OFF, ((string)localizer[Consts.States.OFF.ToLower()]), off));
             changed |= unit.SetCableBreak(cableBreak, localizer);
             changed |= unit.SetCableShortCircuit(cableShortCircuit, localizer);
-            changed |= unit.ListCurrentStates.Update(unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), !anyAnomaly));
+            changed |= unit.ListCurrentStates.Update(unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), !anyAnomaly));
             return changed;
         }
 
@@ -203,31 +203,31 @@ namespace dralaria.driver.trezor2.module.extensions
         {
             switch (eventType)
             {
-                case "DEVICE_MISSING":
+                case Consts.Events.DEVICE_MISSING:
                     return unit.SetDisconnected(localizer);
-                case "DEVICE_FOUND":
+                case Consts.Events.DEVICE_FOUND:
                     return unit.SetConnected(localizer);
-                case "ARM":
+                case Consts.Events.ARM:
                     return unit.SetArm(localizer);
-                case "DISARM":
+                case Consts.Events.DISARM:
                     return unit.SetDisarm(localizer);
                 // TAMPER only sets tamper; NORMAL and the other anomalies stay as they are.
-                case "TAMPER":
+                case Consts.Events.TAMPER:
                     return unit.SetTamper(true, localizer);
                 // OFF is set without touching NORMAL, unlike SetPortStates.
-                case "OFF":
+                case Consts.Events.OFF:
                     return unit.ListCurrentStates.Update(
-                        unit.CreateState("OFF", ((string)localizer["OFF".ToLower()]), true));
-                case "NORMAL":
+                        unit.CreateState(Consts.States.OFF, ((string)localizer[Consts.States.OFF.ToLower()]), true));
+                case Consts.Events.NORMAL:
                     return clearAnomaliesSetNormal(unit, localizer);
-                case "ALARM":
-                    return setExclusiveAnomaly(unit, "ALARM", localizer);
-                case "FAULT":
-                    return setExclusiveAnomaly(unit, "FAULT", localizer);
-                case "CABLE_BREAK":
-                    return setExclusiveAnomaly(unit, "CABLE_BREAK", localizer);
-                case "CABLE_SHORT_CIRCUIT":
-                    return setExclusiveAnomaly(unit, "CABLE_SHORT_CIRCUIT", localizer);
+                case Consts.Events.ALARM:
+                    return setExclusiveAnomaly(unit, Consts.States.ALARM, localizer);
+                case Consts.Events.FAULT:
+                    return setExclusiveAnomaly(unit, Consts.States.FAULT, localizer);
+                case Consts.Events.CABLE_BREAK:
+                    return setExclusiveAnomaly(unit, Consts.States.CABLE_BREAK, localizer);
+                case Consts.Events.CABLE_SHORT_CIRCUIT:
+                    return setExclusiveAnomaly(unit, Consts.States.CABLE_SHORT_CIRCUIT, localizer);
                 default:
                     return false;
             }
@@ -243,7 +243,7 @@ namespace dralaria.driver.trezor2.module.extensions
                 changed |= unit.ListCurrentStates.Update(
                     unit.CreateState(s, ((string)localizer[s.ToLower()]), false));
             changed |= unit.ListCurrentStates.Update(
-                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), true));
+                unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), true));
             return changed;
         }
 
@@ -262,7 +262,7 @@ namespace dralaria.driver.trezor2.module.extensions
                         isTarget ? AlarmLevel.Alarm : AlarmLevel.Normal));
             }
             changed |= unit.ListCurrentStates.Update(
-                unit.CreateState("NORMAL", ((string)localizer["NORMAL".ToLower()]), false));
+                unit.CreateState(Consts.States.NORMAL, ((string)localizer[Consts.States.NORMAL.ToLower()]), false));
             return changed;
         }
 
@@ -271,8 +271,8 @@ namespace dralaria.driver.trezor2.module.extensions
         /// it, so an ancestor lights up with the unit below it and goes out when all are cleared.
         /// </summary>
         internal static bool RecalcParentAlarmAggregate(this IUnit unit, IStringLocalizer localizer) =>
-            unit.SetPortAlarm(unit.GetChildren().Any(c => c.IsActiveState("ALARM")), localizer) |
-            unit.SetFault(unit.GetChildren().Any(c => c.IsActiveState("FAULT")), localizer);
+            unit.SetPortAlarm(unit.GetChildren().Any(c => c.IsActiveState(Consts.States.ALARM)), localizer) |
+            unit.SetFault(unit.GetChildren().Any(c => c.IsActiveState(Consts.States.FAULT)), localizer);
 
         internal static bool ApplyDeviceStates(this IUnit unit, ApiDevice device, IStringLocalizer localizer) =>
             unit.SetDeviceStatus(device.Missing, device.Active, device.Enabled, localizer);
@@ -292,15 +292,15 @@ namespace dralaria.driver.trezor2.module.extensions
         /// </summary>
         internal static string MapCircleStatus(string apiStatus) => apiStatus switch
         {
-            "normal"            => "NORMAL",
-            "broken"            => "BROKEN",
-            "unable to connect" => "UNABLE_CONNECT",
-            "not connected"     => "NOT_CONNECTED",
-            "no devices"        => "NO_DEVICES",
-            "device lost"       => "DEVICE_LOST",
-            "device problem"    => "DEVICE_PROBLEM",
-            "devices finding"   => "DEVICES_FINDING",
-            _                   => "UNKNOWN"
+            Consts.ApiCircleStatuses.NORMAL            => Consts.States.NORMAL,
+            Consts.ApiCircleStatuses.BROKEN            => Consts.States.BROKEN,
+            Consts.ApiCircleStatuses.UNABLE_TO_CONNECT => Consts.States.UNABLE_CONNECT,
+            Consts.ApiCircleStatuses.NOT_CONNECTED     => Consts.States.NOT_CONNECTED,
+            Consts.ApiCircleStatuses.NO_DEVICES        => Consts.States.NO_DEVICES,
+            Consts.ApiCircleStatuses.DEVICE_LOST       => Consts.States.DEVICE_LOST,
+            Consts.ApiCircleStatuses.DEVICE_PROBLEM    => Consts.States.DEVICE_PROBLEM,
+            Consts.ApiCircleStatuses.DEVICES_FINDING   => Consts.States.DEVICES_FINDING,
+            _                                          => Consts.States.UNKNOWN
         };
     }
 }

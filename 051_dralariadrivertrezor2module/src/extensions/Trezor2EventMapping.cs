@@ -15,52 +15,52 @@ internal static class Trezor2EventMapping
     /// </summary>
     private static readonly Dictionary<string, string> EventTypeMap = new(StringComparer.OrdinalIgnoreCase)
     {
-        ["alarm"] = "ALARM",
-        ["Тревога"] = "ALARM",
+        [Consts.ApiEventTypes.ALARM] = Consts.Events.ALARM,
+        [Consts.ApiEventTypes.ALARM_RU] = Consts.Events.ALARM,
 
-        ["normal state"] = "NORMAL",
-        ["Нормальное состояние"] = "NORMAL",
+        [Consts.ApiEventTypes.NORMAL_STATE] = Consts.Events.NORMAL,
+        [Consts.ApiEventTypes.NORMAL_STATE_RU] = Consts.Events.NORMAL,
 
-        ["device missing"] = "DEVICE_MISSING",
-        ["Устройство отсутствует"] = "DEVICE_MISSING",
+        [Consts.ApiEventTypes.DEVICE_MISSING] = Consts.Events.DEVICE_MISSING,
+        [Consts.ApiEventTypes.DEVICE_MISSING_RU] = Consts.Events.DEVICE_MISSING,
 
-        ["device found"] = "DEVICE_FOUND",
-        ["Найдено устройство"] = "DEVICE_FOUND",
+        [Consts.ApiEventTypes.DEVICE_FOUND] = Consts.Events.DEVICE_FOUND,
+        [Consts.ApiEventTypes.DEVICE_FOUND_RU] = Consts.Events.DEVICE_FOUND,
 
-        ["tamper"] = "TAMPER",
-        ["Корпус вскрыт"] = "TAMPER",
+        [Consts.ApiEventTypes.TAMPER] = Consts.Events.TAMPER,
+        [Consts.ApiEventTypes.TAMPER_RU] = Consts.Events.TAMPER,
 
-        ["arm"] = "ARM",
-        ["Взятие"] = "ARM",
+        [Consts.ApiEventTypes.ARM] = Consts.Events.ARM,
+        [Consts.ApiEventTypes.ARM_RU] = Consts.Events.ARM,
 
-        ["disarm"] = "DISARM",
-        ["Снятие"] = "DISARM",
+        [Consts.ApiEventTypes.DISARM] = Consts.Events.DISARM,
+        [Consts.ApiEventTypes.DISARM_RU] = Consts.Events.DISARM,
 
-        ["fault"] = "FAULT",
-        ["Неисправность"] = "FAULT",
+        [Consts.ApiEventTypes.FAULT] = Consts.Events.FAULT,
+        [Consts.ApiEventTypes.FAULT_RU] = Consts.Events.FAULT,
 
-        ["off"] = "OFF",
-        ["Выключено"] = "OFF",
+        [Consts.ApiEventTypes.OFF] = Consts.Events.OFF,
+        [Consts.ApiEventTypes.OFF_RU] = Consts.Events.OFF,
 
-        ["cable break"] = "CABLE_BREAK",
-        ["Обрыв кабеля"] = "CABLE_BREAK",
+        [Consts.ApiEventTypes.CABLE_BREAK] = Consts.Events.CABLE_BREAK,
+        [Consts.ApiEventTypes.CABLE_BREAK_RU] = Consts.Events.CABLE_BREAK,
 
-        ["cable short circuit"] = "CABLE_SHORT_CIRCUIT",
-        ["КЗ кабеля"] = "CABLE_SHORT_CIRCUIT",
+        [Consts.ApiEventTypes.CABLE_SHORT_CIRCUIT] = Consts.Events.CABLE_SHORT_CIRCUIT,
+        [Consts.ApiEventTypes.CABLE_SHORT_CIRCUIT_RU] = Consts.Events.CABLE_SHORT_CIRCUIT,
 
-        ["relay"] = "RELAY",
-        ["Реле"] = "RELAY",
+        [Consts.ApiEventTypes.RELAY] = Consts.Events.RELAY,
+        [Consts.ApiEventTypes.RELAY_RU] = Consts.Events.RELAY,
 
-        ["remote control"] = "SYS_INFO",
-        ["Дистанционный контроль"] = "SYS_INFO",
+        [Consts.ApiEventTypes.REMOTE_CONTROL] = Consts.Events.SYS_INFO,
+        [Consts.ApiEventTypes.REMOTE_CONTROL_RU] = Consts.Events.SYS_INFO,
 
-        ["block opening"] = "TAMPER",
+        [Consts.ApiEventTypes.BLOCK_OPENING] = Consts.Events.TAMPER,
 
-        ["circle broken"] = "DISCONNECTED",
-        ["Проблемы с подключением"] = "DISCONNECTED",
+        [Consts.ApiEventTypes.CIRCLE_BROKEN] = Consts.Events.DISCONNECTED,
+        [Consts.ApiEventTypes.CIRCLE_BROKEN_RU] = Consts.Events.DISCONNECTED,
 
-        ["broken circle restored"] = "CONNECTED",
-        ["Подключение восстановлено"] = "CONNECTED"
+        [Consts.ApiEventTypes.CIRCLE_RESTORED] = Consts.Events.CONNECTED,
+        [Consts.ApiEventTypes.CIRCLE_RESTORED_RU] = Consts.Events.CONNECTED
     };
 
     /// <summary>
@@ -69,10 +69,10 @@ internal static class Trezor2EventMapping
     /// </summary>
     private static readonly (string PartialWord, string Type)[] MessageKeywordRules =
     [
-        ("disable", "OFF"),
-        ("Деактивация", "OFF"),
-        ("enable", "NORMAL"),
-        ("Активация", "NORMAL")
+        (Consts.ApiMessageKeywords.DISABLE_EN, Consts.Events.OFF),
+        (Consts.ApiMessageKeywords.DISABLE_RU, Consts.Events.OFF),
+        (Consts.ApiMessageKeywords.ENABLE_EN, Consts.Events.NORMAL),
+        (Consts.ApiMessageKeywords.ENABLE_RU, Consts.Events.NORMAL)
     ];
 
     internal static string MapEventType(string apiType, string? message)
@@ -92,6 +92,6 @@ internal static class Trezor2EventMapping
         }
 
         // Unknown name with a null or unmatched message.
-        return "SYS_INFO";
+        return Consts.Events.SYS_INFO;
     }
 }
