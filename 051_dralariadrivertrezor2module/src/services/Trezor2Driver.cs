@@ -714,7 +714,7 @@ internal class Trezor2Driver : Driver<ITrezor2Api>
         var circleId = circle.Settings.Get<string>(Consts.Properties.ADDRESS, "");
         var deviceIdStr = device.Settings.Get<string>(Consts.Properties.ADDRESS, "");
         // A non-numeric device address becomes 0 instead of throwing.
-        return (circleId, int.TryParse(deviceIdStr, out var did) ? did : 0);
+        return (circleId, int.TryParse(deviceIdStr, out var deviceId) ? deviceId : 0);
     }
 
     // ── Settings ──────────────────────────────────────────────────────
