@@ -9,17 +9,17 @@ namespace Dorreza.run
             get {
                 // "Erorr" is only an internal sentinel for a missing message, spelt the same in
                 // Params. Empty state counts as Ready. Unknown states map to an empty event name.
-                switch (this._message == null ? "Erorr" : string.IsNullOrEmpty(this._message.State) ? "Ready" : this._message.State)
+                switch (this._message == null ? StateInfo.Error : string.IsNullOrEmpty(this._message.State) ? StateInfo.Ready : this._message.State)
                 {
-                    case "Erorr":
+                    case StateInfo.Error:
                         return Consts.EVT_DISCONNECTED;
-                    case "Prep":
+                    case StateInfo.Preperation:
                         return Consts.EVT_PREPARATION;
-                    case "Ready":
+                    case StateInfo.Ready:
                         return Consts.EVT_NORMAL;
-                    case "Alarm":
+                    case StateInfo.Alarm:
                         return string.Format(Consts.EVT_ALARM_FORMAT, this.AlarmLevel);
-                    case "AlarmFin":
+                    case StateInfo.AlarmFin:
                         return Consts.EVT_ALARM_FIN;
                     default:
                         return string.Empty;
@@ -41,8 +41,8 @@ namespace Dorreza.run
 
                 // Whitespace-only state is treated as Ready here, while State treats only an empty
                 // one that way. A state of "   " therefore gives no event but still yields params.
-                var state = this._message == null ? "Erorr" : string.IsNullOrWhiteSpace(this._message.State) ? "Ready" : this._message.State;
-                if (state == "Ready" || state == "Alarm" || state == "AlarmFin")
+                var state = this._message == null ? StateInfo.Error : string.IsNullOrWhiteSpace(this._message.State) ? StateInfo.Ready : this._message.State;
+                if (state == StateInfo.Ready || state == StateInfo.Alarm || state == StateInfo.AlarmFin)
                 {
                     // Sigma values of 0.01 or below are left out of the list.
                     if (this.Value > 0.01)
@@ -109,7 +109,7 @@ namespace Dorreza.run
         /// A finished alarm prints a summary of isotope, level and max time. Every other state
         /// prints the measurement list joined with commas.
         /// </summary>
-        public override string ToString() => this._message?.State == "AlarmFin" ? 
+        public override string ToString() => this._message?.State == StateInfo.AlarmFin ? 
             string.Format(Resources.AlarmFinFmt, this.Isotope, this.AlarmLevel, this.AlarmMax) : 
             string.Join(",  ", this.Params);
     }

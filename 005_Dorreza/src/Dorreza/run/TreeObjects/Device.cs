@@ -37,8 +37,8 @@ internal class Device : TreeBase
         base.onInit(message);
         // Reports DISCONNECTED before any connection attempt so the core never shows a stale
         // state.
-        SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new[] { "DISCONNECTED" }));
-        _lastState = "DISCONNECTED";
+        SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new[] { Consts.EVT_DISCONNECTED }));
+        _lastState = Consts.EVT_DISCONNECTED;
         Restart();
     }
 
@@ -53,7 +53,7 @@ internal class Device : TreeBase
     {
         // Fire-and-forget: the command runs asynchronously and reports its outcome through
         // SYSTEM_MESSAGE.
-        if (Consts.SET_MODE_COMMANDS.Contains(message.Action) && message.ContainsParam("mode"))
+        if (Consts.SET_MODE_COMMANDS.Contains(message.Action) && message.ContainsParam(Consts.ACT_PRM_MODE))
             doCommandAsync(message);
     }
 
@@ -66,21 +66,21 @@ internal class Device : TreeBase
             // anything else is rejected.
             var params_ = message.GetParam(Consts.ACT_PRM_MODE).Split('_');
             if (params_.Length != 2 || !int.TryParse(params_[1], out int mode)) {
-                SendMessage("SYSTEM_MESSAGE", string.Format(Resources.MsgCmdNotSentFmt, Resources.NoParametersError));
+                SendMessage(Consts.EVT_SYSTEM_MESSAGE, string.Format(Resources.MsgCmdNotSentFmt, Resources.NoParametersError));
                 return;
             }
             switch (params_[0]) {
                 // The integer is cast without range checks, so the mode numbering must match the
                 // enum order.
-                case "TEST": await channel.CommandAsync(Command.Create((TestKMode)mode)); break;
-                case "SOUND": await channel.CommandAsync(Command.Create((SoundMode)mode)); break;
-                case "BLINK": await channel.CommandAsync(Command.Create((BlinkMode)mode)); break;
+                case Consts.SET_TEST_K: await channel.CommandAsync(Command.Create((TestKMode)mode)); break;
+                case Consts.SET_SOUND: await channel.CommandAsync(Command.Create((SoundMode)mode)); break;
+                case Consts.SET_BLINK: await channel.CommandAsync(Command.Create((BlinkMode)mode)); break;
                 // An unknown kind returns silently, with no message sent.
                 default: return;
             }
-            SendMessage("SYSTEM_MESSAGE", Resources.MsgCmdSent);
+            SendMessage(Consts.EVT_SYSTEM_MESSAGE, Resources.MsgCmdSent);
         }
-        catch (Exception ex) { SendMessage("SYSTEM_MESSAGE", string.Format(Resources.MsgCmdNotSentFmt, ex.Message)); }
+        catch (Exception ex) { SendMessage(Consts.EVT_SYSTEM_MESSAGE, string.Format(Resources.MsgCmdNotSentFmt, ex.Message)); }
     }
 
     #region onDelete
@@ -116,9 +116,9 @@ internal class Device : TreeBase
 
     private async Task runAsync(Msg parms, CancellationToken token)
     {
-var ip = parms.GetParam("ip_address");
-var port = parms.GetParamAsInt32("ip_port");
-var timeout = TimeSpan.FromSeconds(parms.GetParamAsInt32("timeout"));
+var ip = parms.GetParam(Consts.PRM_IP_ADDRESS);
+var port = parms.GetParamAsInt32(Consts.PRM_IP_PORT);
+var timeout = TimeSpan.FromSeconds(parms.GetParamAsInt32(Consts.PRM_TIMEOUT));
 // Null, None, Any and Loopback are rejected as device addresses.
 if (!IPAddress.TryParse(ip, out var ipAddress)
     || new[] {null, IPAddress.None, IPAddress.Any, IPAddress.Loopback}.Contains(ipAddress))
@@ -140,8 +140,8 @@ await _channel.WorkAsync(token);
 
     private void linkChanged(bool isLink, string message)
     {
-        SendMessage(isLink ? "CONNECTED" : "DISCONNECTED", message);
-        if (!isLink) SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new[] { "DISCONNECTED" }));
+        SendMessage(isLink ? Consts.EVT_CONNECTED : Consts.EVT_DISCONNECTED, message);
+        if (!isLink) SendMessage(CoreMessageHelper.GetSetStateMessage(CoreType, CoreId, new[] { Consts.EVT_DISCONNECTED }));
         // Clearing the cached state makes the next device message publish its state again after a
         // link change.
         _lastAnalogParams = null;

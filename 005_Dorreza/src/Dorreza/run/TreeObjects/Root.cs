@@ -10,7 +10,7 @@ internal class Root : TreeBase
 {
     public override dralaria.primitives.consts.UnitType Type => dralaria.primitives.consts.UnitType.Root;
     internal bool InitsPassed { get; private set; }
-    internal string ServerId => DrarerexParams.GetParam("server_id");
+    internal string ServerId => DrarerexParams.GetParam(Consts.PRM_SERVER_ID);
 
     internal Root(string id, CreateChildDelegate creator) : base(id, creator, true)
     {
@@ -32,7 +32,7 @@ internal class Root : TreeBase
 
     protected override void onMessage(Msg message)
     {
-        if (message.Action == "INITS_PASSED")
+        if (message.Action == Consts.ACT_INITS_PASSED)
         {
             InitsPassed = true;
             // Devices that skipped Restart before initialisation are started now.
@@ -69,12 +69,12 @@ internal class Root : TreeBase
         {
             var sequence = max + i;
             // New monitors take the address and port the root's settings give for them.
-            childrenMsgs.Add(CoreMessageHelper.GetCreateObjectMessage("AX_DORREZA_DEVICE_KRP", $"{parentCoreId}.{sequence}", parentCoreId, new()
+            childrenMsgs.Add(CoreMessageHelper.GetCreateObjectMessage(Consts.OBJ_DEVICE, $"{parentCoreId}.{sequence}", parentCoreId, new()
                 {
                     ["name"] = name ?? "",
-                    ["ip_address"] = DrarerexParams.GetParam(Consts.PRM_IP_ADDRESS),
-                    ["ip_port"] = DrarerexParams.Get<string>(Consts.PRM_IP_PORT, "32000"),
-                    ["timeout"] = "10"
+                    [Consts.PRM_IP_ADDRESS] = DrarerexParams.GetParam(Consts.PRM_IP_ADDRESS),
+                    [Consts.PRM_IP_PORT] = DrarerexParams.Get<string>(Consts.PRM_IP_PORT, "32000"),
+                    [Consts.PRM_TIMEOUT] = "10"
                 }));
         }
         return childrenMsgs;
@@ -82,7 +82,7 @@ internal class Root : TreeBase
 
     public void SetDefaultState<T>(T node) where T : TreeBase
     {
-        var stateMsg = CoreMessageHelper.GetSetStateMessage(node.CoreType, node.CoreId, new[] { "DEFAULT_STATE" });
+        var stateMsg = CoreMessageHelper.GetSetStateMessage(node.CoreType, node.CoreId, new[] { Consts.DEFAULT_STATE });
         SendMessage(stateMsg);
     }
 }

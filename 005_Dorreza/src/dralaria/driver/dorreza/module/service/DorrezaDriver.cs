@@ -6,6 +6,7 @@ using Dorreza.run.Properties;
 #pragma warning disable CS8603 
 namespace dralaria.driver.dorreza.module.service;
 using dralaria.driver.adapter.attributes;
+using dralaria.driver.dorreza.module.consts;
 using dralaria.driver.adapter.abstractions;
 using dralaria.driver.adapter.interfaces;
 using dralaria.primitives.poco.interfaces;
@@ -21,13 +22,13 @@ public class DorrezaDriver : DeviceAdapter
         CSharpRunUtils.Logging.Init(Logger);
     }
 
-    public override string AsmName => "dralaria.driver.dorreza";
+    public override string AsmName => DriverConstants.ASMNAME;
 
-    public override string Brand => "Dorreza";
+    public override string Brand => DriverConstants.BRAND;
 
-    public override string Model => "KRP-09"; 
+    public override string Model => DriverConstants.MODEL;
 
-    public override string ServiceOwner => "AX_DORREZA";
+    public override string ServiceOwner => DriverConstants.SERVICEOWNER;
 
     public override async Task<(ISettings, IEnumerable<IUnit>)> LoadConfig(string uid, CancellationToken token = default)
     {

@@ -3,7 +3,9 @@ using AutoMapper;
 using DRAREREX.Misc;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
+using Dorreza.run;
 using Dorreza.run.TreeObjects;
+using dralaria.driver.dorreza.module.consts;
 using SharpUtils;
 
 namespace dralaria.driver.dorreza.module.service;
@@ -21,19 +23,19 @@ public class DorrezaFactory : Factory<DorrezaFactory>
     {
 
     }
-    public override string AsmName => "dralaria.driver.dorreza";
+    public override string AsmName => DriverConstants.ASMNAME;
 
-    public override string Brand => "Dorreza";
+    public override string Brand => DriverConstants.BRAND;
 
-    public override string Model => "KRP-09";
+    public override string Model => DriverConstants.MODEL;
 
-    public override string ServiceOwner => "AX_DORREZA";
+    public override string ServiceOwner => DriverConstants.SERVICEOWNER;
 
     protected override TreeBase GetUnit(string sourceType, Msg msg) =>
     sourceType switch
     {
-        "AX_DORREZA" => new Root(msg.SourceId, null),
-        "AX_DORREZA_DEVICE_KRP" => new Device(msg),
+        Consts.OBJ_ROOT => new Root(msg.SourceId, null),
+        Consts.OBJ_DEVICE => new Device(msg),
         _ => throw new InvalidOperationException("Bad tree structure"),
     };
 }
