@@ -127,7 +127,7 @@ if (!IPAddress.TryParse(ip, out var ipAddress)
     return;
 }
 // A port outside 0 to 65535 would make IPEndPoint throw, so it is reported instead.
-if (port is < 0 or > 65535)
+if (port is < IPEndPoint.MinPort or > IPEndPoint.MaxPort)
 {
     linkChanged(false, Resources.IncorrectDevicePort);
     return;
