@@ -48,7 +48,7 @@ namespace Dorreza.run
                     if (this.Value > 0.01)
                         res.Add(new AnalogParam(Resources.APParamSigma, Value.ToString()));
 
-                    res.Add(new AnalogParam(Resources.APParamSummCount, SummCount.ToString()));
+                    res.Add(new AnalogParam(Resources.APParamSummCount, SummCount));
                     
                     if (!string.IsNullOrWhiteSpace(this.Isotope))
                         res.Add(new AnalogParam(Resources.APParamIsotope, Isotope));
