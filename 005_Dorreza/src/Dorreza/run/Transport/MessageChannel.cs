@@ -138,22 +138,22 @@ namespace Dorreza.run.Transport
                 token.ThrowIfCancellationRequested();
                 // A null line means the peer closed the connection. Throwing here ends the session
                 // and triggers a reconnect.
-                var s = await reader.ReadLineAsync();
-                if(s == null)
+                var line = await reader.ReadLineAsync();
+                if(line == null)
                     throw new EndOfStreamException();
 
                 // A new begin tag discards any unfinished block.
-                if(s == Alarm.BEGIN_TAG)
+                if(line == Alarm.BEGIN_TAG)
                     sb = new StringBuilder();
 
                 if(sb == null)
                 {
-                    Logging.Warn("dorreza:MessageChannel:{Endpoint}:Unexpected data:{Data}", this._ep, s);
+                    Logging.Warn("dorreza:MessageChannel:{Endpoint}:Unexpected data:{Data}", this._ep, line);
                     continue;
                 }
 
-                sb.Append(s);
-                if(s != Alarm.END_TAG)
+                sb.Append(line);
+                if(line != Alarm.END_TAG)
                     continue;
 
                 if(Serializer.TryDeserialize<Alarm>(sb.ToString(), out var alarm))
