@@ -1,19 +1,16 @@
-namespace dralaria.driver.risco.module.logic;
-
-public record PartInfo : ObjectInfo;
-
-public record OutputInfo : ObjectInfo;
+using dralaria.driver.risco.module.protocol;
 
 
-/// <summary>
-/// Holds the panel's objects grouped by kind.
-/// </summary>
-public class ObjectGraph {
+namespace dralaria.driver.risco.module.logic; //data-structure----------------------------------------------------------------------------------
 
-	public IReadOnlyList<ZoneInfo> Zones { get; init; }
 
-	public IReadOnlyList<PartInfo> Parts { get; init; }
-
-	public IReadOnlyList<OutputInfo> Outputs { get; init; }
-
+// Base class for (multiple) objects within the control panel
+public record ObjectInfo {
+    /// <summary>
+    /// Objects are numbered within the panel, and records with equal numbers are equal.
+    /// </summary>
+    public int Number { get; init; } = default;
 }
+
+// Identification info for a zone within the control panel
+public record ZoneInfo : ObjectInfo { }
