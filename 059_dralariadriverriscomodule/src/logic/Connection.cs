@@ -142,7 +142,7 @@ internal class Connection: IDisposable {
         try {
             byte[] packetBytes = PacketEncryptor.UnescapeSpecial(this._buffer, this._packetStart, this._packetEnd - this._packetStart);
             // Message type 0x11: encrypted message
-            if (packetBytes[1] == 0x11 && this.EncryptionKey != 0)
+            if (packetBytes[1] == Packet.ENCRYPTED && this.EncryptionKey != 0)
                 PacketEncryptor.Decode(this.EncryptionKey, packetBytes);
             packetText = TextEncoding.GetString(packetBytes);
         }

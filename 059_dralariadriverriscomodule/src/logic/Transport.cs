@@ -29,7 +29,7 @@ namespace dralaria.driver.risco.module.logic
     internal async ValueTask ConnectAsync(CancellationToken token)
     {
       await _connection.OpenAsync(token);
-      _log.LogInformation(114, $"{_connection.EndPoint} transport connection established");
+      _log.LogInformation(Const.LOG_ID, $"{_connection.EndPoint} transport connection established");
     }
 
     internal async ValueTask HandshakeAsync(int accessCode, CancellationToken token)
@@ -40,19 +40,19 @@ namespace dralaria.driver.risco.module.logic
       await WriteAsync("RMT", accessCode);
       await CmdAsync("LCL");
       _connection.EncryptPacketsWith(rid);
-      _log.LogInformation(114, $"{_connection.EndPoint} transport encryption enabled");
+      _log.LogInformation(Const.LOG_ID, $"{_connection.EndPoint} transport encryption enabled");
     }
 
     internal async Task RunAsync(ProcessEventDelegate? processEvent, CancellationToken token)
     {
-      _log.LogDebug(114, $"{_connection.EndPoint} transport task started");
+      _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport task started");
       while (true)
       {
         token.ThrowIfCancellationRequested();
         try
         {
           var packet = await _connection.ReadAsync();
-          _log.LogDebug(114, $"{_connection.EndPoint} transport received {packet}");
+          _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport received {packet}");
           // A reply to a request that has already timed out or failed is not taken here, so it
           // falls through to the checks below.
           if (_requests.TryGetValue(packet.RefNum, out var request)
@@ -68,15 +68,15 @@ namespace dralaria.driver.risco.module.logic
             {
               packet = new(packet.RefNum, resp);
               await _connection.WriteAsync(packet);
-              _log.LogDebug(114, $"{_connection.EndPoint} transport replied {packet}");
+              _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport replied {packet}");
             }
           }
           else
-            _log.LogWarning(114, $"{_connection.EndPoint} transport unhandled {packet}");
+            _log.LogWarning(Const.LOG_ID, $"{_connection.EndPoint} transport unhandled {packet}");
         }
         catch (Exception e) when (_connection.IsAlive)
         {
-          _log.LogError(114, e, $"{_connection.EndPoint} transport error: {e.Message}");
+          _log.LogError(Const.LOG_ID, e, $"{_connection.EndPoint} transport error: {e.Message}");
         }
       }
     }
@@ -110,7 +110,7 @@ namespace dralaria.driver.risco.module.logic
     {
       if (!_connection.IsAlive)
       {
-        _log.LogDebug(114, $"{_connection.EndPoint} transport execute failed: no connection");
+        _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport execute failed: no connection");
         throw new Exception(_localizer["err_no_connection"]);
       }
 
@@ -118,7 +118,7 @@ namespace dralaria.driver.risco.module.logic
       // A number still pending after a wrap has its older request cancelled and replaced.
       var request = _requests.AddOrUpdate(packet.RefNum, _ => new(), (r, old) =>
       {
-        _log.Log(LogLevel.Warning, 114, $"{_connection.EndPoint} transport request cancelled {packet}");
+        _log.Log(LogLevel.Warning, Const.LOG_ID, $"{_connection.EndPoint} transport request cancelled {packet}");
         old.TrySetCanceled();
         return new();
       });
@@ -132,7 +132,7 @@ namespace dralaria.driver.risco.module.logic
           request.TrySetException(new TimeoutException(_localizer["err_device_not_responding"]));
         });
         await _connection.WriteAsync(packet);
-        _log.LogDebug(114, $"{_connection.EndPoint} transport sent {packet}");
+        _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport sent {packet}");
 
         // If the connection ends first, it is awaited so that its outcome can end this call before
         // any reply.
@@ -143,7 +143,7 @@ namespace dralaria.driver.risco.module.logic
       }
       catch (Exception e)
       {
-        _log.LogError(114, e, $"{_connection.EndPoint} transport request failed {packet}");
+        _log.LogError(Const.LOG_ID, e, $"{_connection.EndPoint} transport request failed {packet}");
         // Faulting the request here stops a late reply from completing it.
         request.TrySetException(e);
         // After a timeout the connection is closed.
@@ -174,17 +174,17 @@ namespace dralaria.driver.risco.module.logic
       {
         if (_connection.IsAlive)
         {
-          _log.LogInformation(114, $"{_connection.EndPoint} transport disconnecting");
+          _log.LogInformation(Const.LOG_ID, $"{_connection.EndPoint} transport disconnecting");
           // The panel gets DCN and five seconds before the socket closes. A failure is logged, and
           // the socket is closed anyway.
           await CmdAsync("DCN");
-          _log.LogDebug(114, $"{_connection.EndPoint} transport disconnection 5 second delay");
+          _log.LogDebug(Const.LOG_ID, $"{_connection.EndPoint} transport disconnection 5 second delay");
           await Task.Delay(TimeSpan.FromSeconds(5));
         }
       }
       catch (Exception e)
       {
-        _log.LogError(114, e, $"{_connection.EndPoint} transport disconnect failed {e.GetType().Name}: {e.Message}");
+        _log.LogError(Const.LOG_ID, e, $"{_connection.EndPoint} transport disconnect failed {e.GetType().Name}: {e.Message}");
       }
       _connection.Dispose();
       GC.SuppressFinalize(this);

@@ -97,7 +97,7 @@ public class RISCODriver : Driver<IRISCOAPI>
 
     protected override async Task<IMessage> PerformAction(RootNode<IRISCOAPI> root, IUnit unit, IAction action, CancellationToken token)
     {
-        Logger.LogDebug(114, $"PerformAction {action.Id} on {unit.Uid}");
+        Logger.LogDebug(Const.LOG_ID, $"PerformAction {action.Id} on {unit.Uid}");
 
         // ARM, STAY and DISARM on the root act on the whole panel and get the "_all" name, for
         // example act_arm_all; everything else maps to act_<id>.
@@ -140,12 +140,12 @@ public class RISCODriver : Driver<IRISCOAPI>
                 }
             }
 
-            Logger.LogDebug(114, $"Operation Done: {action.Id} on {unit.Uid}");
+            Logger.LogDebug(Const.LOG_ID, $"Operation Done: {action.Id} on {unit.Uid}");
             return Utils.CreateEvent(unit, Localizer, "OPERATION_DONE", settings, actionName);
         }
         catch (Exception x)
         {
-            Logger.LogError(114, x, $"Operation Failed: {action.Id} on {unit.Uid} - {x.Message}");
+            Logger.LogError(Const.LOG_ID, x, $"Operation Failed: {action.Id} on {unit.Uid} - {x.Message}");
             // The rethrown message is prefixed with the localized action name; the original stays
             // as inner exception.
             throw new Exception($"{actionName}: {x.Message}", x);
@@ -181,16 +181,16 @@ public class RISCODriver : Driver<IRISCOAPI>
         // holds it does this wait, logging around the wait, cancellable through the root token.
         if (!sem.Wait(0))
         {
-            Logger.LogDebug(114, $"API: waiting for previous work cycle to complete");
+            Logger.LogDebug(Const.LOG_ID, $"API: waiting for previous work cycle to complete");
             await sem.WaitAsync(tok);
-            Logger.LogDebug(114, $"API: end waiting for previous work cycle");
+            Logger.LogDebug(Const.LOG_ID, $"API: end waiting for previous work cycle");
         }
 
         try
         {
             await resetAllStates(root, root, tok);
 
-            Logger.LogDebug(114, $"API: initialization");
+            Logger.LogDebug(Const.LOG_ID, $"API: initialization");
 
             using var api = _serviceProvider.GetService(typeof(IRISCOAPI)) as IRISCOAPI
                 ?? throw new Exception($"Unable to resolve {nameof(IRISCOAPI)} service");
@@ -206,14 +206,14 @@ public class RISCODriver : Driver<IRISCOAPI>
         }
         catch (Exception) when (tok.IsCancellationRequested)
         {
-            Logger.LogInformation(114, $"API: work cancelled");
+            Logger.LogInformation(Const.LOG_ID, $"API: work cancelled");
             // CancellationToken.None is used because the root token is already cancelled and would
             // abort the writes.
             await resetAllStates(root, root, CancellationToken.None);
         }
         catch (Exception x)
         {
-            Logger.LogError(114, x, $"API error: {x.Message}");
+            Logger.LogError(Const.LOG_ID, x, $"API error: {x.Message}");
 
             var evt = EventExtension.CreateErrorEvent(root, Localizer, x.Message);
             // The error event is written with the caller's token, since the root token may not be
@@ -235,7 +235,7 @@ public class RISCODriver : Driver<IRISCOAPI>
     /// </summary>
     private async ValueTask resetAllStates(RootNode<IRISCOAPI> root, IUnit unit, CancellationToken token)
     {
-        Logger.LogDebug(114, $"resetAllStates");
+        Logger.LogDebug(Const.LOG_ID, $"resetAllStates");
 
         if (Utils.UpdateAllStates(unit, Localizer, "UNKNOWN"))
             await root.DataBus.Write(unit.ListCurrentStates, token);
