@@ -58,10 +58,8 @@ internal abstract class CommonStatusEvaluator : IStatusEvaluator {
 	}
 
 	public bool UpdateState (string newStatus) {
-		string status = this._status;
-
 		// An unchanged status, including null to null, is not re-evaluated.
-		if (newStatus == status) return false;
+		if (newStatus == this._status) return false;
 
 		this._status = newStatus;
 
