@@ -52,7 +52,7 @@ public class MifareBlock : FixedSizeImmutableByteArray<SizeConstraint.Exactly16>
         }
         return new List<MifareBlock>
             {
-                new MifareBlock(((System.ReadOnlySpan<byte>)buffer)), new MifareBlock(((System.ReadOnlySpan<byte>)buffer).Slice(SizeInBytes)), new MifareBlock(((System.ReadOnlySpan<byte>)buffer).Slice(32))
+                new MifareBlock(buffer), new MifareBlock(buffer.Slice(SizeInBytes)), new MifareBlock(buffer.Slice(32))
             };
     }
 }
