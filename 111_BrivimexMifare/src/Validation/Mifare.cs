@@ -27,7 +27,7 @@ namespace Brivimex.Mifare.Validation
             RuleFor(x => x.MasterKey).NotEmpty().SetValidator(new AESKeyValidator());
             // The count must be exactly 16, not merely at most 16. Each pair is then checked for
             // both keys.
-            RuleFor(x => x.KeysToSectors0To15).NotEmpty().Must(x => x.Count == 16).WithMessage("the number of elements in the list exceeds the allowed number (16)")
+            RuleFor(x => x.KeysToSectors0To15).NotEmpty().Must(x => x.Count == Constants.SECTOR_COUNT).WithMessage("the number of elements in the list exceeds the allowed number (16)")
                 .ForEach((x) => x.SetValidator(new MifareKeyPairValidator()));
         }
     }
