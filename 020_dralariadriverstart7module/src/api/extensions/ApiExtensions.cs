@@ -17,9 +17,7 @@ public static class ApiExtensions
         enumerator.MoveNext();
         fillConfig(treeRoot, 0, ref enumerator);
 
-        List<ApiInternalConfiguration> source = treeRoot.Children.SelectMany(x => x.Children).ToList();
-        
-        return source;
+        return treeRoot.Children.SelectMany(x => x.Children).ToList();
     }
 
     /// <summary>
