@@ -53,8 +53,8 @@ internal class Start7Driver(ILogger<Start7Driver> logger, IStringLocalizer<Start
                             await root.DataBus.Write(root.ListCurrentStates, token);
                             break;
                         case ApiStates states:
-                            foreach (var (address1, state) in states.States)
-                                await setState(root, address1, state, token);
+                            foreach (var (deviceAddress, state) in states.States)
+                                await setState(root, deviceAddress, state, token);
                             break;
                     }
                 }
@@ -114,13 +114,13 @@ internal class Start7Driver(ILogger<Start7Driver> logger, IStringLocalizer<Start
     private async IAsyncEnumerable<(string, IUnit)> construct(RootNode<IStart7Api> root, IUnit parent, ApiInternalConfiguration config)
     {
         if (config.InteranlType == "UNDEFINED") yield break;
-        DeviceAddress a = config.Address;
+        DeviceAddress address = config.Address;
         var settings = new Dictionary<string, object>
         {
-            ["option"] = a.Option, ["id"] = a.Id, ["level"] = a.Level, ["type"] = a.Type,
-            ["num1"] = a.Num1, ["num2"] = a.Num2, ["num3"] = a.Num3, ["ip"] = a.Ip,
+            ["option"] = address.Option, ["id"] = address.Id, ["level"] = address.Level, ["type"] = address.Type,
+            ["num1"] = address.Num1, ["num2"] = address.Num2, ["num3"] = address.Num3, ["ip"] = address.Ip,
         };
-        IUnit unit = await ConstructUnit(parent.Uid, config.InteranlType, a.Name, settings, root)
+        IUnit unit = await ConstructUnit(parent.Uid, config.InteranlType, address.Name, settings, root)
             ?? throw new CoreException($"{config.InteranlType} is not created", CoreError.Internal);
         yield return (parent.Uid, unit);
         foreach (ApiInternalConfiguration child in config.Children)
