@@ -8,9 +8,9 @@ var run = controller.Run(CancellationToken.None);
 Console.WriteLine($"Start7 stand-in on 127.0.0.1:{controller.Port}");
 while (Console.ReadLine() is { } line)
 {
-    var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    if (w is [var state, var id] && int.TryParse(id, out var i)) controller.Raise(i, state.ToUpper());
-    else if (w is ["list"])
+    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    if (words is [var state, var id] && int.TryParse(id, out var deviceId)) controller.Raise(deviceId, state.ToUpper());
+    else if (words is ["list"])
         foreach (var d in controller.Devices)
             Console.WriteLine($"{d.Id} option {d.Option} level {d.Level} type {d.Type} {d.Name}: {d.State} {d.Control} {d.Output}");
 }
