@@ -5,6 +5,7 @@ using dralaria.lib.driver.abstraction;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using Microsoft.Extensions.Localization;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions;
 
@@ -39,7 +40,7 @@ public static class ActionExtensions
 	{
 		string? deviceId = unit.GetDeviceId();
 		// Look-back window in seconds, 10 if the action sets none.
-		int num = action.Settings.Get("param_period", 10);
+		int num = action.Settings.Get(TelnemexConsts.PERIOD, 10);
 		// With param_period 30, alarms since 30 seconds before now are checked, using local time.
 		AlarmInfo alarmInfo = await root.DeviceLogic.CheckAlarm(deviceId, DateTime.Now.AddSeconds(-num), token);
 		// A record equal to default is taken as no alarm, so a real alarm with all-zero fields

@@ -2,6 +2,7 @@ using dralaria.driver.telnemex.module.models;
 using dralaria.driver.telnemex.module.models.api_models;
 using dralaria.primitives.poco.interfaces;
 using dralaria.lib.data_titrator.model;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions
 {
@@ -36,7 +37,7 @@ namespace dralaria.driver.telnemex.module.extensions
 
             foreach (var alarm in alarms.Alarm)
             {
-                lst.Add(new AcrcApiModel(alarm.DeviceId, "ALARM", alarm.Time));
+                lst.Add(new AcrcApiModel(alarm.DeviceId, TelnemexConsts.ALARM, alarm.Time));
             }
 
             return new AcrcApiModels(lst.ToArray());
@@ -49,7 +50,7 @@ namespace dralaria.driver.telnemex.module.extensions
         internal static AlarmInfo ToAlarmInfo(this Alarminfo acrc)
         {
             var level = acrc.Level;
-            var type = string.IsNullOrWhiteSpace(acrc.Type) ? "other" : acrc.Type;
+            var type = string.IsNullOrWhiteSpace(acrc.Type) ? TelnemexConsts.ALARM_TYPE_OTHER : acrc.Type;
             double avGamma = 0;
             double avNeutron = 0;
             int maxGamma = 0;
@@ -79,9 +80,9 @@ namespace dralaria.driver.telnemex.module.extensions
             
             return status switch
             {
-                0 => "DISCONNECTED",
-                2 => "DEVICE_ERROR",
-                _ => "CONNECTED"
+                0 => TelnemexConsts.DISCONNECTED,
+                2 => TelnemexConsts.DEVICE_ERROR,
+                _ => TelnemexConsts.CONNECTED
             };
         }
 

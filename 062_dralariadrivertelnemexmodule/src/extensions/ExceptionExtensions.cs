@@ -1,5 +1,6 @@
 using dralaria.driver.telnemex.module.models.exceptions;
 using Microsoft.Extensions.Localization;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions
 {
@@ -13,10 +14,10 @@ namespace dralaria.driver.telnemex.module.extensions
         {
             return ex switch
             {
-                InvalidOperationException => (string)localizer["invalid_operation_exception"],
-                FormatException => (string)localizer["format_exception"],
-                ServerException => (string)localizer["server_exception"],
-                HttpRequestException => (string)localizer["http_request_exception"],
+                InvalidOperationException => (string)localizer[TelnemexConsts.INVALID_OPERATION_EXCEPTION],
+                FormatException => (string)localizer[TelnemexConsts.FORMAT_EXCEPTION],
+                ServerException => (string)localizer[TelnemexConsts.SERVER_EXCEPTION],
+                HttpRequestException => (string)localizer[TelnemexConsts.HTTP_REQUEST_EXCEPTION],
                 _ => string.Empty
             };
 

@@ -3,6 +3,7 @@ using dralaria.primitives.@extension;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using Microsoft.Extensions.Localization;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions
 {
@@ -23,7 +24,7 @@ namespace dralaria.driver.telnemex.module.extensions
                 IUnit? deviceUnit = unit.GetNode(x => x.GetDeviceId().ToLower() == model.Id.ToLower());
                 // This assignment overwrites any flag from earlier iterations, so hasUpdate
                 // reflects only the root update plus the current device.
-                hasUpdate = unit.ListCurrentStates.Update(unit.CreateState("UNKNOWN", (string)localizer["UNKNOWN".ToLower()], false)); ;
+                hasUpdate = unit.ListCurrentStates.Update(unit.CreateState(TelnemexConsts.UNKNOWN, (string)localizer[TelnemexConsts.UNKNOWN.ToLower()], false)); ;
 
                 if (deviceUnit != null)
                 {
@@ -32,7 +33,7 @@ namespace dralaria.driver.telnemex.module.extensions
                     {
                         // Alarm entries create no status event here; alarm events are built
                         // separately with the measured figures.
-                        if (model.Model != "ALARM")
+                        if (model.Model != TelnemexConsts.ALARM)
                             allNewEvents.Add(deviceUnit.CreateEvent(model.Model, (string)localizer[model.Model.ToLower()], string.Empty, model.Time));
 
                         // Adds the device's whole state collection, not just the changed state.

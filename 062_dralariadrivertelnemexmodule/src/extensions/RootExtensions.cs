@@ -22,13 +22,13 @@ namespace dralaria.driver.telnemex.module.extensions
         /// </summary>
         internal static async Task HandleConnect(this RootNode<ITelnemexApi> root, ILogger logger, IStringLocalizer localizer, ConnectionSettings settings, CancellationToken token)
         {
-            if (root.SetState(localizer, "CONNECTED"))
+            if (root.SetState(localizer, TelnemexConsts.CONNECTED))
             {
                 logger.LogInformation(TelnemexConsts.LogId, "Connected to {0}:{1}", settings.Ip, settings.Port);
 
                 await root.DataBus.Write(root.ListCurrentStates, token);
 
-                var @event = root.CreateEvent("CONNECTED", (string)localizer["CONNECTED".ToLower()]);
+                var @event = root.CreateEvent(TelnemexConsts.CONNECTED, (string)localizer[TelnemexConsts.CONNECTED.ToLower()]);
                 await root.DataBus.Write(@event, token);
             }
         }
@@ -38,7 +38,7 @@ namespace dralaria.driver.telnemex.module.extensions
         /// </summary>
         internal static async Task HandleDisconnect(this RootNode<ITelnemexApi> root, ILogger logger, IStringLocalizer localizer, Exception ex, CancellationToken token)
         {
-            if (root.SetState(localizer, "DISCONNECTED"))
+            if (root.SetState(localizer, TelnemexConsts.DISCONNECTED))
             {
                 logger.LogError(TelnemexConsts.LogId, "Post initialize error: {0}", ex);
 
@@ -72,19 +72,19 @@ namespace dralaria.driver.telnemex.module.extensions
                 // others show both.
                 LocalizedString localizedMeasurementInfo = info.Type switch
                 {
-                    "n" => localizer["neutron_info", info.AvNeutron],
-                    "g" => localizer["gamma_info", info.AvGamma],
-                    _ => localizer["measurment_info", info.AvGamma, info.AvNeutron]
+                    "n" => localizer[TelnemexConsts.NEUTRON_INFO, info.AvNeutron],
+                    "g" => localizer[TelnemexConsts.GAMMA_INFO, info.AvGamma],
+                    _ => localizer[TelnemexConsts.MEASURMENT_INFO, info.AvGamma, info.AvNeutron]
                 };
 
                 additionalInfo = (string)localizedMeasurementInfo;
             }
 
-            var localizedInfo = localizer["alarm_info", info.Level, localizer[info.Type], additionalInfo];
+            var localizedInfo = localizer[TelnemexConsts.ALARM_INFO, info.Level, localizer[info.Type], additionalInfo];
 
             // The bus event is written before sending to the display service, so a failed send
             // still leaves the event on the bus.
-            var ev = unit.CreateEvent("ALARM", (string)localizer["ALARM".ToLower()], (string)localizedInfo);
+            var ev = unit.CreateEvent(TelnemexConsts.ALARM, (string)localizer[TelnemexConsts.ALARM.ToLower()], (string)localizedInfo);
             await root.DataBus.Write(ev, token);
 
             var dataTitratorSettings = unit.GetDataTitratorSettings();
@@ -100,7 +100,7 @@ namespace dralaria.driver.telnemex.module.extensions
         {
             var dataTitratorSettings = unit.GetDataTitratorSettings();
 
-            var ev = unit.CreateEvent("NORMAL", (string)localizer["NORMAL".ToLower()]);
+            var ev = unit.CreateEvent(TelnemexConsts.NORMAL, (string)localizer[TelnemexConsts.NORMAL.ToLower()]);
             await root.DataBus.Write(ev, token);
 
             var titers = unit.CreateEventTiters(localizer, ev);
@@ -137,7 +137,7 @@ namespace dralaria.driver.telnemex.module.extensions
 
                     // The plain event titers were already sent above, so an alarm reaches the
                     // display service twice: once as an event, once with figures.
-                    if (ev.Id == "ALARM")
+                    if (ev.Id == TelnemexConsts.ALARM)
                     {
                         // Additional info needs for alarm only.
                         var deviceIdTemp = unit.GetDeviceId();

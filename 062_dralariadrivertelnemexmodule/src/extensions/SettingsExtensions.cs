@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using dralaria.primitives.poco.interfaces;
 using dralaria.lib.driver.abstraction;
 using dralaria.driver.telnemex.module.api;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions
 {
@@ -15,10 +16,10 @@ namespace dralaria.driver.telnemex.module.extensions
         internal static ConnectionSettings GetConnectionSettings(this RootNode<ITelnemexApi> root)
         {
             // Get parameters.
-            var rawIp = root.Settings.Get("param_address");
+            var rawIp = root.Settings.Get(TelnemexConsts.ADDRESS);
             // Settings may be a Param wrapper or a raw value; both forms are unwrapped below.
-            var rawPort = root.Settings.Get("param_port");
-            var rawPollInterval = root.Settings.Get("param_poll_interval");
+            var rawPort = root.Settings.Get(TelnemexConsts.PORT);
+            var rawPollInterval = root.Settings.Get(TelnemexConsts.POLL_INTERVAL);
 
             // Parse.
             return getConnectionSettings(rawIp is Param ipParam ? ipParam.Value : rawIp,
@@ -29,8 +30,8 @@ namespace dralaria.driver.telnemex.module.extensions
         internal static DataTitratorSettings GetDataTitratorSettings(this IUnit unit)
         {
             // Get parameters.
-            var rawIp = unit.Settings.Get("param_data_titrator_ip_address");
-            var rawPort = unit.Settings.Get("param_data_titrator_port");
+            var rawIp = unit.Settings.Get(TelnemexConsts.DATA_TITRATOR_IP_ADDRESS);
+            var rawPort = unit.Settings.Get(TelnemexConsts.DATA_TITRATOR_PORT);
 
             // Parse.
             return getDataTitratorSettings(rawIp is Param ipParam ? ipParam.Value : rawIp,
@@ -68,7 +69,7 @@ namespace dralaria.driver.telnemex.module.extensions
         internal static bool IsAdditionalInfoRequired(this RootNode<ITelnemexApi> root)
         {
             // Defaults to false when the setting is absent.
-            return root.Settings.Get("param_is_add_info_req", false);
+            return root.Settings.Get(TelnemexConsts.IS_ADDITIONAL_INFO_REQ, false);
         }
 
     }

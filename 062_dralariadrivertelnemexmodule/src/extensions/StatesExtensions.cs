@@ -3,6 +3,7 @@ using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Localization;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.extensions
 {
@@ -14,7 +15,7 @@ namespace dralaria.driver.telnemex.module.extensions
         /// </summary>
         internal static bool SetState(this IUnit unit, IStringLocalizer localizer, string state)
         {
-            if (unit.ContainsAlarm() && state == "CONNECTED")
+            if (unit.ContainsAlarm() && state == TelnemexConsts.CONNECTED)
                 return false;
 
             // Collected before the update so only states active beforehand are disabled; the query
@@ -37,7 +38,7 @@ namespace dralaria.driver.telnemex.module.extensions
                                                     CancellationToken token)
         {
             // Only a changed state is written to the bus, but children are always reset.
-            var shouldProcess = unit.SetState(localizer, "UNKNOWN");
+            var shouldProcess = unit.SetState(localizer, TelnemexConsts.UNKNOWN);
 
             if (shouldProcess)
                 await bus.Write(unit.ListCurrentStates, token);
@@ -53,7 +54,7 @@ namespace dralaria.driver.telnemex.module.extensions
             // Only direct children are reset; each is written only if its state changed.
             foreach (var childUnit in unit.GetChildren())
             {
-                var shouldProcess = childUnit.SetState(localizer, "UNKNOWN");
+                var shouldProcess = childUnit.SetState(localizer, TelnemexConsts.UNKNOWN);
 
                 if (shouldProcess)
                     await bus.Write(childUnit.ListCurrentStates, token);
@@ -62,7 +63,7 @@ namespace dralaria.driver.telnemex.module.extensions
 
         private static AlarmLevel getAlarmLevel(string state)
         {
-            return state is "ALARM" or "DISCONNECTED" or "DEVICE_ERROR"
+            return state is TelnemexConsts.ALARM or TelnemexConsts.DISCONNECTED or TelnemexConsts.DEVICE_ERROR
                 ? AlarmLevel.CRIT
                 : AlarmLevel.NORMAL;
         }

@@ -21,11 +21,11 @@ public class TelnemexDriver : Driver<ITelnemexApi>
     private readonly System.IServiceProvider _provider;
     private Dictionary<string, dralaria.lib.data_titrator.service.IDataTitrator> _dataTitrators;
 
-    public override string Brand { get => "AO \"NPC \"ASPEKT\""; }
-    public override string Model { get => "TELNEMEX"; }
-    public override string Version { get => "1.0.0"; }
-    public override string AsmName { get => "dralaria.driver.telnemex"; }
-    public override string ServiceOwner { get => "AX_TELNEMEX_SERVER"; }
+    public override string Brand { get => TelnemexConsts.BRAND; }
+    public override string Model { get => TelnemexConsts.MODEL; }
+    public override string Version { get => TelnemexConsts.VERSION; }
+    public override string AsmName { get => TelnemexConsts.ASM_NAME; }
+    public override string ServiceOwner { get => TelnemexConsts.SERVER; }
 
     public TelnemexDriver(
         ILogger<TelnemexDriver> logger,
@@ -43,7 +43,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
         if (!await services.CheckConnection(token))
         {
-            throw new dralaria.primitives.server.exceptions.CoreException(message: (string)Localizer["DISCONNECTED".ToLower()], exceptionName: dralaria.primitives.CoreError.NetworkError);
+            throw new dralaria.primitives.server.exceptions.CoreException(message: (string)Localizer[TelnemexConsts.DISCONNECTED.ToLower()], exceptionName: dralaria.primitives.CoreError.NetworkError);
         }
 
         // The root is yielded first with an empty parent uid so the devices yielded after it can
@@ -56,15 +56,15 @@ public class TelnemexDriver : Driver<ITelnemexApi>
                 root.Uid,
                 await ConstructUnit(
                     parentUid: root.Uid, 
-                    internalType: "AX_TELNEMEX_DEVICE", 
+                    internalType: TelnemexConsts.DEVICE, 
                     name: device.Name, 
                     settings: new Dictionary<string, object> 
                     {
-                        { "param_device_id", device.Id },
-                        { "param_device_type", device.Type },
+                        { TelnemexConsts.DEVICE_ID, device.Id },
+                        { TelnemexConsts.DEVICE_TYPE, device.Type },
 
-                        { "param_data_titrator_ip_address", "127.0.0.1" },
-                        { "param_data_titrator_port", 9000 },
+                        { TelnemexConsts.DATA_TITRATOR_IP_ADDRESS, "127.0.0.1" },
+                        { TelnemexConsts.DATA_TITRATOR_PORT, 9000 },
                     }, 
                     rootNode: root));
         }
@@ -78,17 +78,17 @@ public class TelnemexDriver : Driver<ITelnemexApi>
             var services = root.DeviceLogic ?? throw new dralaria.primitives.server.exceptions.CoreException(message: "Services aren't initialized", exceptionName: dralaria.primitives.CoreError.OperationError);
             switch (action.Id)
             {
-                case "HANDLE_ALARM":
+                case TelnemexConsts.HANDLE_ALARM:
                     await root.HandleAlarm(Localizer, unit, token);
                     break;
 
-                case "GET_ALARM_INFO":
+                case TelnemexConsts.GET_ALARM_INFO:
                     // Throws KeyNotFoundException when the unit's device id has no titrator; the
                     // catch below turns it into an error event.
                     await root.GetAlarmInfo(Localizer, _dataTitrators[unit.GetDeviceId()], unit, token);
                     break;
 
-                case "CHECK_ALARM":
+                case TelnemexConsts.CHECK_ALARM:
                     await root.CheckAlarm(Localizer, _dataTitrators[unit.GetDeviceId()], unit, action, token);
                     break;
 
@@ -177,7 +177,7 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         // A newly added device gets its titrator and is marked UNKNOWN until polling reports its
         // real state.
         initializeDataTitrators([u]);
-        u.SetState(Localizer, "UNKNOWN");
+        u.SetState(Localizer, TelnemexConsts.UNKNOWN);
         await root.DataBus.Write(u.ListCurrentStates, token);
     }
 
@@ -186,8 +186,8 @@ public class TelnemexDriver : Driver<ITelnemexApi>
         // The root-only guard binds only to the address, port and poll-interval keys; a titrator
         // address or port change on any node, including a child device, restarts polling.
         if (root.Uid == node.Uid
-            && changes.Keys.Any(x => x == "param_address" || x == "param_port" || x == "param_poll_interval")
-            || changes.Keys.Any(x => x == "param_data_titrator_ip_address" || x == "param_data_titrator_port"))
+            && changes.Keys.Any(x => x == TelnemexConsts.ADDRESS || x == TelnemexConsts.PORT || x == TelnemexConsts.POLL_INTERVAL)
+            || changes.Keys.Any(x => x == TelnemexConsts.DATA_TITRATOR_IP_ADDRESS || x == TelnemexConsts.DATA_TITRATOR_PORT))
         {
             // Polling is cancelled first so the restarted loop in PostInitialize does not run
             // alongside the old one.

@@ -4,21 +4,22 @@ using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
+using dralaria.driver.telnemex.module.consts;
 
 namespace dralaria.driver.telnemex.module.service;
 
 public class TelnemexFactory : UnitFactory<TelnemexFactory>
 {
-    public override string Brand => "AO \"NPC \"ASPEKT\"";
+    public override string Brand => TelnemexConsts.BRAND;
 
-    public override string Model => "TELNEMEX";
+    public override string Model => TelnemexConsts.MODEL;
 
-    public override string Version => "1.0.0";
+    public override string Version => TelnemexConsts.VERSION;
 
     /// <summary>
     /// Matches the server type string that CreateUnit maps to a Complex unit.
     /// </summary>
-    public override string ServiceOwner => "AX_TELNEMEX_SERVER";
+    public override string ServiceOwner => TelnemexConsts.SERVER;
 
     public TelnemexFactory(ILogger<TelnemexFactory> logger, IStringLocalizer<TelnemexFactory> stringLocalizer)
         : base(logger, stringLocalizer)
@@ -31,8 +32,8 @@ public class TelnemexFactory : UnitFactory<TelnemexFactory>
         // Other, rather than failing.
         return internalType switch
         {
-            "AX_TELNEMEX_SERVER" => new IxrarenUnit(uid, "AX_TELNEMEX_SERVER", name, UnitType.Complex, settings),
-            "AX_TELNEMEX_DEVICE" => new IxrarenUnit(uid, "AX_TELNEMEX_DEVICE", name, UnitType.Service, settings),
+            TelnemexConsts.SERVER => new IxrarenUnit(uid, TelnemexConsts.SERVER, name, UnitType.Complex, settings),
+            TelnemexConsts.DEVICE => new IxrarenUnit(uid, TelnemexConsts.DEVICE, name, UnitType.Service, settings),
             _ => new IxrarenUnit(uid, internalType, name, UnitType.Other, settings),
         };
     }
