@@ -74,15 +74,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "4",
-            TiterName: localizer["average_gamma_event"],
+            TiterNumber: TiterConstants.AVERAGE_GAMMA_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.AVERAGE_GAMMA_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.AvGamma},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.AvGamma},
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -91,15 +91,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "5",
-            TiterName: localizer["average_neutron_event"],
+            TiterNumber: TiterConstants.AVERAGE_NEUTRON_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.AVERAGE_NEUTRON_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.AvNeutron},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.AvNeutron},
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -110,15 +110,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "2",
-            TiterName: localizer["max_gamma_event"],
+            TiterNumber: TiterConstants.MAX_GAMMA_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.MAX_GAMMA_EVENT],
            TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.MaxGamma},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.MaxGamma},
+                { TiterConstants.UNIT_NAME, unit.Name },
 
             }
         );
@@ -129,15 +129,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "3",
-            TiterName: localizer["max_neutron_event"],
+            TiterNumber: TiterConstants.MAX_NEUTRON_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.MAX_NEUTRON_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.MaxNeutron},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.MaxNeutron},
+                { TiterConstants.UNIT_NAME, unit.Name },
 
             }
         );
@@ -152,13 +152,13 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "1",
-            TiterName: localizer["event_received"],
+            TiterNumber: TiterConstants.EVENT_RECEIVED_NUMBER,
+            TiterName: localizer[TiterConstants.EVENT_RECEIVED],
             TimeStamp: ev.WasOccurred.ToLocalTime(),
             Data: new Dictionary<string, object>
             {
-                { "event", ev.FriendlyName },
-                { "unit_name", unit.Name },
+                { TiterConstants.EVENT, ev.FriendlyName },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -168,12 +168,12 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "6",
-            TiterName: localizer["prolog_event"],
+            TiterNumber: TiterConstants.PROLOG_NUMBER,
+            TiterName: localizer[TiterConstants.PROLOG_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "unit_name", unit.Name },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -182,12 +182,12 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "7",
-            TiterName: localizer["epilog_event"],
+            TiterNumber: TiterConstants.EPILOG_NUMBER,
+            TiterName: localizer[TiterConstants.EPILOG_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "unit_name", unit.Name },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
