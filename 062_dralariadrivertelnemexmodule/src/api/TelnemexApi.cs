@@ -31,21 +31,18 @@ namespace dralaria.driver.telnemex.module.api
             // Each call replaces the shared client that the other methods reuse, so Poll must have
             // run before they can succeed.
             _client = _clientFactory(connectionSettings);
-            AcrcApiModels Result;
 
             // The first result is always the complete alarm list. After that, the loop alternates
             // device states and recent alarms.
             var allAlarm = await _client.GetAlarmList(token);
-            Result = allAlarm.Blackbox.Alarms.ToInternalStates();
-            yield return Result;
+            yield return allAlarm.Blackbox.Alarms.ToInternalStates();
             // Started only after the full alarm list has been handed to the consumer, so the first
             // incremental window covers time from here on.
             Stopwatch stopwatch = Stopwatch.StartNew();
             while (!token.IsCancellationRequested)
             {
                 var devices = await _client.GetDevicesInfo(token);
-                Result = devices.Blackbox.Devices.ToInternalStates();
-                yield return Result;
+                yield return devices.Blackbox.Devices.ToInternalStates();
 
                 // A cancelled token ends the delay with an exception rather than through the loop
                 // condition.
@@ -59,8 +56,7 @@ namespace dralaria.driver.telnemex.module.api
                 // interval and a 200 ms device request, alarms from about the last 5200 ms are
                 // asked for.
                 var lastAlarms = await _client.GetAlarmList(DateTime.Now.AddMilliseconds(-elapsedMilliseconds), token);
-                Result = lastAlarms.Blackbox.Alarms.ToInternalStates();
-                yield return Result;
+                yield return lastAlarms.Blackbox.Alarms.ToInternalStates();
             }
         }
 
@@ -75,8 +71,7 @@ namespace dralaria.driver.telnemex.module.api
             var deviceInfoReponse = await _client.GetDevicesInfo(token);
             foreach (var item in deviceInfoReponse.Blackbox.Devices.Device)
             {
-                var unit = item.ToInternalUnit();
-                yield return unit;
+                yield return item.ToInternalUnit();
             }
         }
 
@@ -88,8 +83,7 @@ namespace dralaria.driver.telnemex.module.api
         /// <returns>The last alarm of the device</returns>
         public async ValueTask<AlarmInfo> GetAlarmInfo(string deviceId, CancellationToken token)
         {
-            var result = await getAlarmInfoInternal(deviceId, token: token);
-            return result;
+            return await getAlarmInfoInternal(deviceId, token: token);
         }
 
         /// <summary>
@@ -101,8 +95,7 @@ namespace dralaria.driver.telnemex.module.api
         /// <returns>AlarnInfo entity</returns>
         public async ValueTask<AlarmInfo> CheckAlarm(string deviceId, DateTime? from, CancellationToken token)
         {
-            var result = await getAlarmInfoInternal(deviceId, from, token);
-            return result;
+            return await getAlarmInfoInternal(deviceId, from, token);
         }
 
         /// <summary>
@@ -150,7 +143,7 @@ namespace dralaria.driver.telnemex.module.api
             {
                 _client = _client ?? throw new ArgumentNullException(nameof(_client));
 
-                var response = await _client.GetDevicesInfo(token);
+                await _client.GetDevicesInfo(token);
 
                 return true;
             }

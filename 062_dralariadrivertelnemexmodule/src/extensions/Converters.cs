@@ -66,9 +66,7 @@ namespace dralaria.driver.telnemex.module.extensions
                 maxNeutron = acrc.Profile.Count.Max(c => c.Neutron);
             }
 
-            var alarmInfo = new AlarmInfo(level, type, avGamma, maxGamma, avNeutron, maxNeutron);
-
-            return alarmInfo;
+            return new AlarmInfo(level, type, avGamma, maxGamma, avNeutron, maxNeutron);
         }
 
         /// <summary>

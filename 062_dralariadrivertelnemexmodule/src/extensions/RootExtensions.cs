@@ -140,8 +140,7 @@ namespace dralaria.driver.telnemex.module.extensions
                     if (ev.Id == TelnemexConsts.ALARM)
                     {
                         // Additional info needs for alarm only.
-                        var deviceIdTemp = unit.GetDeviceId();
-                        var info = await logic.GetAlarmInfo(deviceIdTemp, token);
+                        var info = await logic.GetAlarmInfo(deviceId, token);
 
                         // Process alarm.
                         await root.ProcessUnitAlarm(unit, localizer, dataTitrator, info, token);
