@@ -40,9 +40,9 @@ public static class ActionExtensions
 	{
 		string? deviceId = unit.GetDeviceId();
 		// Look-back window in seconds, 10 if the action sets none.
-		int num = action.Settings.Get(TelnemexConsts.PERIOD, 10);
+		int period = action.Settings.Get(TelnemexConsts.PERIOD, 10);
 		// With param_period 30, alarms since 30 seconds before now are checked, using local time.
-		AlarmInfo alarmInfo = await root.DeviceLogic.CheckAlarm(deviceId, DateTime.Now.AddSeconds(-num), token);
+		AlarmInfo alarmInfo = await root.DeviceLogic.CheckAlarm(deviceId, DateTime.Now.AddSeconds(-period), token);
 		// A record equal to default is taken as no alarm, so a real alarm with all-zero fields
 		// would be treated the same way.
 		if (alarmInfo == default(AlarmInfo))
