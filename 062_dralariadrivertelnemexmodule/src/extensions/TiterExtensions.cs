@@ -74,15 +74,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "4",
-            TiterName: localizer["average_gamma_event"],
+            TiterNumber: TiterConstants.AVERAGE_GAMMA_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.AVERAGE_GAMMA_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.AvGamma},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.AvGamma},
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -91,15 +91,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "5",
-            TiterName: localizer["average_neutron_event"],
+            TiterNumber: TiterConstants.AVERAGE_NEUTRON_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.AVERAGE_NEUTRON_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.AvNeutron},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.AvNeutron},
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -110,15 +110,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "2",
-            TiterName: localizer["max_gamma_event"],
+            TiterNumber: TiterConstants.MAX_GAMMA_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.MAX_GAMMA_EVENT],
            TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.MaxGamma},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.MaxGamma},
+                { TiterConstants.UNIT_NAME, unit.Name },
 
             }
         );
@@ -129,15 +129,15 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "3",
-            TiterName: localizer["max_neutron_event"],
+            TiterNumber: TiterConstants.MAX_NEUTRON_EVENT_NUMBER,
+            TiterName: localizer[TiterConstants.MAX_NEUTRON_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "document_id", localizer[alarmInfo.Type]},
-                { "document_index", alarmInfo.Level},
-                { "purchase_product_item_price", alarmInfo.MaxNeutron},
-                { "unit_name", unit.Name },
+                { TiterConstants.ALARM_TYPE, localizer[alarmInfo.Type]},
+                { TiterConstants.ALARM_LEVEL, alarmInfo.Level},
+                { TiterConstants.MEASURMENT, alarmInfo.MaxNeutron},
+                { TiterConstants.UNIT_NAME, unit.Name },
 
             }
         );
@@ -152,13 +152,13 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "1",
-            TiterName: localizer["event_received"],
+            TiterNumber: TiterConstants.EVENT_RECEIVED_NUMBER,
+            TiterName: localizer[TiterConstants.EVENT_RECEIVED],
             TimeStamp: ev.WasOccurred.ToLocalTime(),
             Data: new Dictionary<string, object>
             {
-                { "event", ev.FriendlyName },
-                { "unit_name", unit.Name },
+                { TiterConstants.EVENT, ev.FriendlyName },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -168,12 +168,12 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "6",
-            TiterName: localizer["prolog_event"],
+            TiterNumber: TiterConstants.PROLOG_NUMBER,
+            TiterName: localizer[TiterConstants.PROLOG_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "unit_name", unit.Name },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
     }
@@ -182,55 +182,13 @@ internal static class TiterExtensions
         return new Titer
         (
             UnitUid: unit.GetDeviceId(),
-            TiterNumber: "7",
-            TiterName: localizer["epilog_event"],
+            TiterNumber: TiterConstants.EPILOG_NUMBER,
+            TiterName: localizer[TiterConstants.EPILOG_EVENT],
             TimeStamp: DateTime.Now,
             Data: new Dictionary<string, object>
             {
-                { "unit_name", unit.Name },
+                { TiterConstants.UNIT_NAME, unit.Name },
             }
         );
-    }
-}
-
-
-
-/// <summary>
-/// Helpers over the unit's settings and state list.
-/// </summary>
-internal static class UnitExtensions
-{
-    /// <summary>
-    /// An unset device id gives an empty string, so records are still built with an empty source.
-    /// </summary>
-    internal static string GetDeviceId(this IUnit unit)
-    {
-        return unit.Settings.Get<string>(TelnemexConsts.DEVICE_ID, string.Empty);
-    }
-
-    internal static bool ContainsAlarm(this IUnit unit)
-    {
-        return unit.ListCurrentStates.StatesCollection.Any(x => x.State == TelnemexConsts.ALARM && x.IsActive);
-    }
-    
-    /// <summary>
-    /// Takes the active states before the update so that the CONNECTED state set by it is not among
-    /// those disabled afterwards; Where and Select are deferred, so the check runs when
-    /// DisableStates enumerates.
-    /// </summary>
-    internal static bool HandleAlarm(this IUnit unit, IStringLocalizer localizer)
-    {
-        var activeStateIds = unit.ListCurrentStates.StatesCollection
-            .Where(x => x.IsActive)
-            .Select(x => x.State);
-
-        // Only a change counts: if Update reports no change, no state is disabled and false is
-        // returned.
-        if (unit.ListCurrentStates.Update(unit.CreateState(TelnemexConsts.CONNECTED, localizer[TelnemexConsts.CONNECTED.ToLower()] , true)))
-        {
-            unit.ListCurrentStates.DisableStates(activeStateIds);
-            return true;
-        }
-        return false;
     }
 }
