@@ -179,14 +179,14 @@ namespace dralaria.driver.trezor.module.services
             {
                 token.ThrowIfCancellationRequested();
 
-                var requestState = new RequestSensorType(address);
+                var requestSensorType = new RequestSensorType(address);
 
                 using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
 
                 // Each type probe gets 500 ms, so an absent address costs at most half a second of
                 // the scan.
                 cts.CancelAfter(500);
-                var result = await _transport.Push(requestState.ToString(), cts.Token);
+                var result = await _transport.Push(requestSensorType.ToString(), cts.Token);
 
                 if (string.IsNullOrEmpty(result) || result[0] == '?')
                 {
@@ -206,33 +206,33 @@ namespace dralaria.driver.trezor.module.services
 
                 // The first and last decoded bytes are dropped, so the response parser only sees
                 // the payload between them.
-                var stateResponse = requestState.GetResponse(data[1..^1]);
-                _logger.LogTrace(DriverConstants.LogID, "LoadConfiguration result: Address={0} Type={1} ChannelCount={2}", stateResponse.Address, stateResponse.SensorType, stateResponse.ChannelsCountAndEnables.Length);
+                var sensorTypeResponse = requestSensorType.GetResponse(data[1..^1]);
+                _logger.LogTrace(DriverConstants.LogID, "LoadConfiguration result: Address={0} Type={1} ChannelCount={2}", sensorTypeResponse.Address, sensorTypeResponse.SensorType, sensorTypeResponse.ChannelsCountAndEnables.Length);
 
                 // Every channel starts out enabled. If the state query below fails, the sensor is
                 // still reported with all channels on.
-                for (int j = 0; j < stateResponse.ChannelsCountAndEnables.Length; j++)
-                    stateResponse.ChannelsCountAndEnables[j] = true;
+                for (int j = 0; j < sensorTypeResponse.ChannelsCountAndEnables.Length; j++)
+                    sensorTypeResponse.ChannelsCountAndEnables[j] = true;
 
                 var request = new RequestState(address);
 
-                using var cts2 = CancellationTokenSource.CreateLinkedTokenSource(token);
+                using var ctsState = CancellationTokenSource.CreateLinkedTokenSource(token);
 
-                cts2.CancelAfter(2000);
-                var result2 = await _transport.Push(request.ToString(), cts2.Token);
+                ctsState.CancelAfter(2000);
+                var resultState = await _transport.Push(request.ToString(), ctsState.Token);
 
-                if (string.IsNullOrEmpty(result2) || result2[0] == '?')
+                if (string.IsNullOrEmpty(resultState) || resultState[0] == '?')
                 {
                     _logger.LogWarning(DriverConstants.LogID, "LoadConfiguration result Address : Can't get channels enables states info, fill all enabled");
-                    yield return stateResponse;
+                    yield return sensorTypeResponse;
                     continue;
                 }
 
-                var dataState = GetData(result2);
+                var dataState = GetData(resultState);
                 if (dataState.Length < 2)
                 {
                     _logger.LogWarning(DriverConstants.LogID, "LoadConfiguration result Address : dataState.Length < 2, fill all enabled");
-                    yield return stateResponse;
+                    yield return sensorTypeResponse;
                     continue;
                 }
 
@@ -242,10 +242,10 @@ namespace dralaria.driver.trezor.module.services
                     var addr = response.States.Span[i].Address;
                     // Channel addresses outside the sensor's reported channel count are ignored,
                     // so the array index stays in range.
-                    if (addr >= 0 && addr < stateResponse.ChannelsCountAndEnables.Length)
-                        stateResponse.ChannelsCountAndEnables[addr] = !response.States.Span[i].State.HasFlag(State.Disabled);
+                    if (addr >= 0 && addr < sensorTypeResponse.ChannelsCountAndEnables.Length)
+                        sensorTypeResponse.ChannelsCountAndEnables[addr] = !response.States.Span[i].State.HasFlag(State.Disabled);
                 }
-               yield return stateResponse;
+               yield return sensorTypeResponse;
             }
         }
 
