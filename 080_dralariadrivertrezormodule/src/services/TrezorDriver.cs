@@ -108,13 +108,13 @@ namespace dralaria.driver.trezor.module.services
                     await api.Connect(port, speed, token);
                     await root.SetComOpen(root.DataBus, Localizer, CancellationToken.None);
 
-                    using var t = CancellationTokenSource.CreateLinkedTokenSource(token);
+                    using var armCts = CancellationTokenSource.CreateLinkedTokenSource(token);
 					
                     // Only the arm-state restore is time-limited; after 400 seconds it is
                     // cancelled while polling, which uses the outer token, goes on.
-                    t.CancelAfter(TimeSpan.FromSeconds(400));
+                    armCts.CancelAfter(TimeSpan.FromSeconds(400));
 					
-                    await handleArmStates(root, t.Token);
+                    await handleArmStates(root, armCts.Token);
 					
                     await process(api, root, token);
                 }
@@ -212,7 +212,7 @@ namespace dralaria.driver.trezor.module.services
                     if (!configItem.ChannelsCountAndEnables[i] && !_getDisabledChannels)
 						continue;
 					
-                    var uu = await ConstructUnit(
+                    var channelUnit = await ConstructUnit(
                         unitElement.Uid,
                         "AX_TREZOR_DEVICE_CHANNEL",
                         $"{Localizer["trezor_channel"]} {i + 1}",
@@ -222,7 +222,7 @@ namespace dralaria.driver.trezor.module.services
                         },
                         unitElement);
                         
-                    unitElement.AddChild(uu);
+                    unitElement.AddChild(channelUnit);
                 }
 
                 yield return (root.Uid, unitElement);
@@ -292,9 +292,9 @@ namespace dralaria.driver.trezor.module.services
                     
                     await node.SetDisconnected(root.DataBus, Localizer, token);
 
-                    foreach (var ee in node.GetChildren())
+                    foreach (var channel in node.GetChildren())
                     {
-                        await ee.SetInitialStates(root.DataBus, Localizer, token);
+                        await channel.SetInitialStates(root.DataBus, Localizer, token);
                     }
                     continue;
                 }
