@@ -91,7 +91,7 @@ namespace dralaria.driver.trezor.module.services
                 Logger.LogError(LogID, $"Invalid settings. Port: {{port}}. Speed: {{speed}}", port, speed);
                 await root.SetComClosed(root.DataBus, Localizer, token);
 				await root.SetDisconnected(root.DataBus, Localizer, token);
-				await ((IUnit)root).SendEvent( root.DataBus, Localizer, "SYS_INFO", "sys_info",
+				await root.SendEvent( root.DataBus, Localizer, "SYS_INFO", "sys_info",
                     (string)Localizer["settings_not_set"], token);
 				return;
             }
