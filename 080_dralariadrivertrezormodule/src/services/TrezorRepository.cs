@@ -67,7 +67,7 @@ public class TrezorRepository : ITrezorRepository
         _logger.LogTrace(DriverConstants.LogID, "Trezor repository GetDevices()");
         
         await using var context = _factory.CreateDbContext();
-        IEnumerable<(string, string[])> first = [];
+        IEnumerable<(string, string[])> devices = [];
         foreach (var element in context.TrezorDevices)
         {
             string[] jsonArray = [];
@@ -78,12 +78,10 @@ public class TrezorRepository : ITrezorRepository
                 jsonArray = JsonSerializer.Deserialize<string[]>(element.States) ?? Array.Empty<string>();
             }
           
-            first = first.Append((element.Id, jsonArray));
+            devices = devices.Append((element.Id, jsonArray));
         }
         
-        var second = new List<(string, string[])>();
-        second.AddRange(first);
-        return second.ToArray();
+        return devices.ToArray();
     }
 
     public async ValueTask RemoveDevice(string id, CancellationToken token)
