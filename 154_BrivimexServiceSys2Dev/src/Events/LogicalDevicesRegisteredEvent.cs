@@ -26,8 +26,8 @@ namespace Brivimex.Service.Sys2Dev.Events
         /// <summary>
         /// This constructor accepts a batch, so one event can report several registrations.
         /// </summary>
-        public LogicalDevicesRegisteredEvent(IEnumerable<LogicalDeviceDto> item)
-            : base(item)
+        public LogicalDevicesRegisteredEvent(IEnumerable<LogicalDeviceDto> items)
+            : base(items)
         {
         }
         #endregion
