@@ -52,12 +52,12 @@ public static class ClientExtensions
             if (parts.Length != 4) return null;
             // Each field's value is the text after its first '='; a field without '=' throws, and
             // the catch returns null.
-            if (int.TryParse(parts[0].Split('=')[1], out var port) && int.TryParse(parts[2].Split('=')[1], out var status) && int.TryParse(parts[3].Split('=')[1], out var number))
+            if (int.TryParse(parts[0].Split('=')[1], out var objNumber) && int.TryParse(parts[2].Split('=')[1], out var zone) && int.TryParse(parts[3].Split('=')[1], out var part))
             {
                 // Substring throws when the event id value is shorter than four characters, which
                 // also ends in null.
                 var eventId = parts[1].Split('=')[1].Substring(0, 4);
-                return new TransportEvent(number, port, eventId, status);
+                return new TransportEvent(part, objNumber, eventId, zone);
             }
         }
         catch (Exception)
