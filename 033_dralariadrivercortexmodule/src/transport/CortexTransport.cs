@@ -62,9 +62,7 @@ public class CortexTransport : ICortexTransport, IDisposable
             var maybeEvent = message.TryParseEvent();
             if (!maybeEvent.HasValue) continue;
 
-            var tevent = maybeEvent.Value;
-
-            yield return tevent;
+            yield return maybeEvent.Value;
         }
     }
 
@@ -123,8 +121,7 @@ public class CortexTransport : ICortexTransport, IDisposable
 
             while (!token.IsCancellationRequested)
             {
-                var t = stream.ReadAsync(buffer, token);
-                bytesRead = await t;
+                bytesRead = await stream.ReadAsync(buffer, token);
                 if (bytesRead == 0) break;
 
                 var message = Encoding.UTF8.GetString(buffer, 0, bytesRead);
@@ -184,13 +181,12 @@ public class CortexTransport : ICortexTransport, IDisposable
                     await client.Value.GetStream().WriteAsync(bytes, token);
 
                     // waiting for response
-                    var t = _commandsResponseChannel.Reader.ReadAsync();
-                    var tt = t.AsTask().WaitAsync(_commandTimeout, token);
+                    var responseTask = _commandsResponseChannel.Reader.ReadAsync().AsTask().WaitAsync(_commandTimeout, token);
 
                     var response = string.Empty;
                     try
                     {
-                        response = await tt;
+                        response = await responseTask;
                     }
                     catch (TimeoutException e)
                     {
@@ -203,7 +199,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                         continue;
                     }
 
-                    if (tt.IsCompletedSuccessfully)
+                    if (responseTask.IsCompletedSuccessfully)
                     {
                         var result = int.Parse(response[1].ToString());
                         command.Item2.TrySetResult((CommandResponse)result);
