@@ -30,15 +30,15 @@ namespace dralaria.driver.cortex.module.services
         private readonly IFactory _factory;
         private IDriverContext _context;
 
-        public override string Brand => "CORTEX";
+        public override string Brand => Constants.BRAND;
 
-        public override string Model => "WinSC";
+        public override string Model => Constants.MODEL;
 
-        public override string Version => "1.0.0";
+        public override string Version => Constants.VERSION;
 
-        public override string AsmName => "dralaria.driver.cortex";
+        public override string AsmName => Constants.ASM;
 
-        public override string ServiceOwner => "AX_CORTEX_ROOT";
+        public override string ServiceOwner => Constants.CORTEX_ROOT;
 
         public CortexDriver(
              ILoggerFactory loggerFactory,
@@ -68,37 +68,37 @@ namespace dralaria.driver.cortex.module.services
 
             // An object unit produces only its own zones and outputs and then stops. Any other
             // unit falls through and produces the objects under the root.
-            if (unit.InternalType == "AX_CORTEX_OBJECT")
+            if (unit.InternalType == Constants.CORTEX_OBJECT)
             {
-                var settings = root.Settings.Get<ISettings>("events_defaults", new IxrarenSettings<string>());
+                var settings = root.Settings.Get<ISettings>(Constants.EVENTS_DEFAULTS, new IxrarenSettings<string>());
                 // The defaults are copied once per object into one mapping. Every zone of that
                 // object is given this same mapping instance.
                 IxrarenSettings<string> zone_events_mapping = new(new Dictionary<string, string>(settings.Names.Select(name => new KeyValuePair<string, string>(name, settings.Get<string>(name)))));
 
-                var zone_count = unit.Settings.Get<int>("zone_count", 6); //Zones per Object
+                var zone_count = unit.Settings.Get<int>(Constants.ZONE_COUNT, 6); //Zones per Object
                 // Zone names count from 0. Zones store no number setting, only the events mapping.
                 for (int zone_number = 0; zone_number < zone_count; zone_number++)
                 {
                     var uid = unit.Uid;
-                    var zone_unit = await ConstructUnit(unit.Uid, "AX_CORTEX_ZONE", $"{Localizer["ax_cortex_zone"]} {zone_number}",
+                    var zone_unit = await ConstructUnit(unit.Uid, Constants.CORTEX_ZONE, $"{Localizer["ax_cortex_zone"]} {zone_number}",
                     new IxrarenSettings<object>(new Dictionary<string, object>
                     {
-                        { "events_mapping", zone_events_mapping },
+                        { Constants.EVENTS_MAPPING, zone_events_mapping },
                     }), unit);
                     yield return (uid, zone_unit);
                 }
 
 
-                var output_count = unit.Settings.Get<int>("output_count", 2); //Output per Object
-                await foreach (var item in AddUnits(unit, "AX_CORTEX_OUTPUT", "output_number", output_count))
+                var output_count = unit.Settings.Get<int>(Constants.OUTPUT_COUNT, 2); //Output per Object
+                await foreach (var item in AddUnits(unit, Constants.CORTEX_OUTPUT, Constants.OUTPUT_NUMBER, output_count))
                 {
                     yield return item;
                 }
                 yield break;
             }
 
-            var object_count = root.Settings.Get<int>("object_count", 1);
-            await foreach (var item in AddUnits(root, "AX_CORTEX_OBJECT", "object_number", object_count))
+            var object_count = root.Settings.Get<int>(Constants.OBJECT_COUNT, 1);
+            await foreach (var item in AddUnits(root, Constants.CORTEX_OBJECT, Constants.OBJECT_NUMBER, object_count))
             {
                 yield return item;
             }
@@ -130,14 +130,14 @@ namespace dralaria.driver.cortex.module.services
 
                 switch (unit.InternalType)
                 {
-                    case "AX_CORTEX_OUTPUT":
+                    case Constants.CORTEX_OUTPUT:
                         // An output is addressed through its parent object's number. If the parent
                         // cannot be found, object number 0 is sent.
-                        object_number = unit.GetParent(root)?.Settings.Get<int>("object_number", 0) ?? 0;
-                        output_number = unit.Settings.Get<int>("output_number", 0);
+                        object_number = unit.GetParent(root)?.Settings.Get<int>(Constants.OBJECT_NUMBER, 0) ?? 0;
+                        output_number = unit.Settings.Get<int>(Constants.OUTPUT_NUMBER, 0);
                         break;
-                    case "AX_CORTEX_OBJECT":
-                        object_number = unit.Settings.Get<int>("object_number", 0);
+                    case Constants.CORTEX_OBJECT:
+                        object_number = unit.Settings.Get<int>(Constants.OBJECT_NUMBER, 0);
                         break;
                     default:
                         // Only outputs and objects accept commands. Zones and the root are
@@ -152,18 +152,18 @@ namespace dralaria.driver.cortex.module.services
                 // throws inside the try, so it is logged and rethrown like a device failure.
                 var commandResult = action.Id switch
                 {
-                    "SET_OUTPUT_ON" => api.SetOutput(object_number, output_number, true, token),
-                    "SET_OUTPUT_OFF" => api.SetOutput(object_number, output_number, false, token),
-                    "ARM_STAY" => api.SetArm(object_number, ArmState.ArmedStay, action.Settings.Get("security_code", string.Empty), token),
-                    "ARM_AWAY" => api.SetArm(object_number, ArmState.ArmedAway, action.Settings.Get("security_code", string.Empty), token),
-                    "DISARM" => api.SetArm(object_number, ArmState.Disarmed, action.Settings.Get("security_code", string.Empty), token),
+                    Constants.SET_OUTPUT_ON => api.SetOutput(object_number, output_number, true, token),
+                    Constants.SET_OUTPUT_OFF => api.SetOutput(object_number, output_number, false, token),
+                    Constants.ARM_STAY => api.SetArm(object_number, ArmState.ArmedStay, action.Settings.Get(Constants.SECURITY_CODE, string.Empty), token),
+                    Constants.ARM_AWAY => api.SetArm(object_number, ArmState.ArmedAway, action.Settings.Get(Constants.SECURITY_CODE, string.Empty), token),
+                    Constants.DISARM => api.SetArm(object_number, ArmState.Disarmed, action.Settings.Get(Constants.SECURITY_CODE, string.Empty), token),
                     _ => throw new CoreException("Command is not implemented")
                 };
                 var cr = await commandResult;
                 var result = Localizer[action.Id.ToLower()] + " - " + cr.GetText(Localizer);
                 // Only an exact Accepted response counts as completed. Every other response becomes
                 // ACTION_FAILED, with the response text in the event.
-                var eventId = cr == CommandResponse.Accepted ? "ACTION_COMPLETED" : "ACTION_FAILED";
+                var eventId = cr == CommandResponse.Accepted ? Constants.EVT_ACTION_COMPLETED : Constants.EVT_ACTION_FAILED;
 
 
 
@@ -185,7 +185,7 @@ namespace dralaria.driver.cortex.module.services
             // two connections open.
             await setup(root, null, token);
             // States stay UNKNOWN until the listener reports the first connect or disconnect.
-            await root.SetStates(root.DataBus, Localizer, "UNKNOWN", token);
+            await root.SetStates(root.DataBus, Localizer, Constants.UNKNOWN, token);
             var cortexApi = root.DeviceLogic;
             if (cortexApi != null)
             {
@@ -204,9 +204,9 @@ namespace dralaria.driver.cortex.module.services
         {
             // Connection settings are read once per listener start. Changing them takes effect
             // only through the restart in UpdateSettings.
-            string host = root.Settings.Get("address", "127.0.0.1");
-            int port = root.Settings.Get("port", 3023);
-            int timeout = root.Settings.Get("command_timeout", 3);
+            string host = root.Settings.Get(Constants.ADDRESS, "127.0.0.1");
+            int port = root.Settings.Get(Constants.PORT, 3023);
+            int timeout = root.Settings.Get(Constants.COMMAND_TIMEOUT, 3);
             try
             {
                 await foreach (var eventResult in cortexApi.StartListeningAsync(host, port, timeout, token))
@@ -217,15 +217,15 @@ namespace dralaria.driver.cortex.module.services
                     // events produce only an event.
                     if (eventResult is CortexConnected connected)
                     {
-                        await root.DataBus.Write(EventExtension.CreateEvent(root, "CONNECTED", Localizer["connected"], connected.to), token);
-                        await root.SetStates(root.DataBus, Localizer, "CONNECTED", token);
+                        await root.DataBus.Write(EventExtension.CreateEvent(root, Constants.EVT_CONNECTED, Localizer["connected"], connected.to), token);
+                        await root.SetStates(root.DataBus, Localizer, Constants.CONNECTED, token);
 
                     }
                     else if (eventResult is CortexDisconnected disconnected)
                     {
-                        await root.DataBus.Write(EventExtension.CreateEvent(root, "DISCONNECTED", Localizer["disconnected"]),
+                        await root.DataBus.Write(EventExtension.CreateEvent(root, Constants.EVT_DISCONNECTED, Localizer["disconnected"]),
                                                  token);
-                        await root.SetStates(root.DataBus, Localizer, "DISCONNECTED", token);
+                        await root.SetStates(root.DataBus, Localizer, Constants.DISCONNECTED, token);
 
                     }
                     else if (eventResult is CortexEvent evt)
@@ -245,7 +245,7 @@ namespace dralaria.driver.cortex.module.services
             catch (Exception ex)
             {
                 Logger.LogError(Constants.LogID, "Listening to transport failed: " + ex.ToString());
-                await root.SetStates(root.DataBus, Localizer, "DISCONNECTED", token);
+                await root.SetStates(root.DataBus, Localizer, Constants.DISCONNECTED, token);
             }
         }
 

@@ -130,7 +130,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                 switch (message.GetMessageType())
                 {
                     case TransportMessageType.Ping:
-                        await SendMessageAsync(client, "@\r\n");
+                        await SendMessageAsync(client, Constants.KEEP_ALIVE);
                         break;
                     case TransportMessageType.CommandReponse:
                         await SendMessageAsync(client, "0\r\n");
