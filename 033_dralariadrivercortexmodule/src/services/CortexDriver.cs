@@ -79,13 +79,12 @@ namespace dralaria.driver.cortex.module.services
                 // Zone names count from 0. Zones store no number setting, only the events mapping.
                 for (int zone_number = 0; zone_number < zone_count; zone_number++)
                 {
-                    var uid = unit.Uid;
                     var zone_unit = await ConstructUnit(unit.Uid, Constants.CORTEX_ZONE, $"{Localizer["ax_cortex_zone"]} {zone_number}",
                     new IxrarenSettings<object>(new Dictionary<string, object>
                     {
                         { Constants.EVENTS_MAPPING, zone_events_mapping },
                     }), unit);
-                    yield return (uid, zone_unit);
+                    yield return (unit.Uid, zone_unit);
                 }
 
 
@@ -111,10 +110,9 @@ namespace dralaria.driver.cortex.module.services
             // A count of zero or less yields nothing.
             for (int i = 0; i < count; i++)
             {
-                var uid = parent.Uid;
                 var unit = await ConstructUnit(parent.Uid, type, $"{Localizer[type.ToLower()]} {i}",
                 new Dictionary<string, object>() { { increment_field, (i + 1) } }, parent);
-                yield return (uid, unit);
+                yield return (parent.Uid, unit);
             }
         }
 

@@ -14,8 +14,7 @@ internal static class UnitExtension
    /// </summary>
    public static async Task SendEvent(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, string @event, CancellationToken token)
    {
-      var e = unit.CreateEvent(@event, localizer[$"{@event.ToLower()}"]);
-      await bus.Write(e, token);
+      await bus.Write(unit.CreateEvent(@event, localizer[@event.ToLower()]), token);
    }
 
    internal static async Task<bool> SetState(this IUnit unit, IDataBus<IIxrarenModel> bus, IStringLocalizer localizer, string state, CancellationToken token)
