@@ -113,8 +113,8 @@ public static class EventExtension
             }
             // Events that are not value changes, or value changes whose unit type matched neither
             // branch, are sent with their raw value as text.
-            var value2 = opcUaEvent.Value is string stringValue ? stringValue : opcUaEvent.Value.ToString();
-            var eventForSending = dralaria.primitives.extension.EventExtension.CreateEvent(sourceUnit, opcUaEvent.EventId, localizer[opcUaEvent.EventId.ToLower()], value2, GetNodeInfo(root, sourceUnit, opcUaEvent.Value, nowTime, opcUaEvent.SourceTime), time);
+            var valueText = opcUaEvent.Value is string stringValue ? stringValue : opcUaEvent.Value.ToString();
+            var eventForSending = dralaria.primitives.extension.EventExtension.CreateEvent(sourceUnit, opcUaEvent.EventId, localizer[opcUaEvent.EventId.ToLower()], valueText, GetNodeInfo(root, sourceUnit, opcUaEvent.Value, nowTime, opcUaEvent.SourceTime), time);
             await root.DataBus.Write(eventForSending, token);
         }
         catch (ArgumentException ex)
