@@ -145,7 +145,6 @@ public static class EventExtension
         var dataValueValue = dataValue.WrappedValue.Value;
         if (dataValueValue == null)
             return false;
-        var dataTypeValue = dataValue.WrappedValue.Value.GetType();
         var dataConverter = TypeDescriptor.GetConverter(dataValue.WrappedValue.Value.GetType());
         var isAlarm = false;
         // Values that are not IComparable, such as arrays, never alarm.
@@ -191,7 +190,6 @@ public static class EventExtension
         var dataValueValue = dataValue.WrappedValue.Value;
         if (dataValueValue == null)
             return isEqualToValue;
-        var dataTypeValue = dataValue.WrappedValue.Value.GetType();
         var dataConverter = TypeDescriptor.GetConverter(dataValue.WrappedValue.Value.GetType());
         if (!(dataValueValue is IComparable comparableValue))
             return isEqualToValue;

@@ -42,13 +42,10 @@ namespace dralaria.driver.opc.ua.module.models
             INode parentNode,
             List<INode>? childNodes = null)
         {
-            var parent = parentNode;
+            ParentNode = parentNode;
             // A null child list becomes an empty list so later loops and filtering never have to
             // test for null.
-            var childs = childNodes ?? [];
-
-            ParentNode = parent;
-            ChildNodes = childs;
+            ChildNodes = childNodes ?? [];
         }
 
         /// <summary>
