@@ -101,8 +101,7 @@ internal static class NodeExtension
     internal static bool IsSupportSubscribeToEvents(this ObjectNode objectNode)
     {
         // Bit 0 of EventNotifier marks that events can be subscribed on the object.
-        const byte subscribeToEvents = 1;
-        return (objectNode.EventNotifier & subscribeToEvents) > 0;
+        return (objectNode.EventNotifier & EventNotifiers.SubscribeToEvents) > 0;
     }
 
     /// <summary>
