@@ -77,16 +77,16 @@ internal class MqttApi : IDisposable , IAsyncDisposable
     {
         _logger.LogTrace("Client: "+arg.ClientId +" ;Subscribed Topic: "+arg.TopicFilter.Topic);
         
-        var cs = new ClientSubscribed(arg.ClientId, arg.TopicFilter.Topic);
+        var subscribed = new ClientSubscribed(arg.ClientId, arg.TopicFilter.Topic);
         
-        await _channel.Writer.WriteAsync(cs);
+        await _channel.Writer.WriteAsync(subscribed);
     }
 
     private async Task ClientConnectedAsync(ClientConnectedEventArgs arg)
     {
         ClientConnected?.Invoke(this,arg);
-        var cs = new ClientConnected(arg.ClientId, arg.UserName, arg.ProtocolVersion.ToString(), arg.Endpoint);
-        await _channel.Writer.WriteAsync(cs);
+        var connected = new ClientConnected(arg.ClientId, arg.UserName, arg.ProtocolVersion.ToString(), arg.Endpoint);
+        await _channel.Writer.WriteAsync(connected);
     }
     
     public void Dispose()
