@@ -27,9 +27,9 @@ namespace dralaria.boilerplate.client.module
             Channel = null;
             // A set IXRAREN_AM_SERVER_ENDPOINT overrides the configured endpoint and gives a
             // plain-HTTP channel that sends no API key.
-            string? local_servEnd = System.Environment.GetEnvironmentVariable("IXRAREN_AM_SERVER_ENDPOINT");
-            if (local_servEnd != null){
-                Channel = GrpcChannel.ForAddress($"http://{local_servEnd}");
+            string? envServEnd = System.Environment.GetEnvironmentVariable("IXRAREN_AM_SERVER_ENDPOINT");
+            if (envServEnd != null){
+                Channel = GrpcChannel.ForAddress($"http://{envServEnd}");
             }else{
                 // Adds the API key as a metadata header on every call made over the secure
                 // channel.
