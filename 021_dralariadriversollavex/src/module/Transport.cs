@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Channels;
 using dralaria.driver.sollavex.api;
+using dralaria.driver.sollavex.module.consts;
 using dralaria.driver.sollavex.service;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Mvc;
@@ -29,7 +30,7 @@ public class Transport : IDisposable
     public async void SyncSettings([FromBody] EventDevice ev, CancellationToken ctoken)
     {
         // Async void: exceptions here are not observed by the request pipeline.
-        _logger.LogDebug(121, "New message " + ev.Event);
+        _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, "New message " + ev.Event);
         await _eventChannel.Writer.WriteAsync(ev, ctoken);
     }
     

@@ -10,6 +10,7 @@ using Microsoft.Extensions.Logging;
 using dralaria.driver.sollavex.module.units;
 using System.Collections.Generic;
 using dralaria.driver.sollavex.module;
+using dralaria.driver.sollavex.module.consts;
 using System.Runtime.CompilerServices;
 using dralaria.driver.sollavex.api;
 using System.Net.NetworkInformation;
@@ -104,7 +105,7 @@ namespace dralaria.driver.sollavex.service
                 }
                 catch (System.Exception)
                 {
-                    _logger.LogError(121, $"Error get states {dev.Uid}");
+                    _logger.LogError(SollavexConsts.ALDABEX_LOG_ID, $"Error get states {dev.Uid}");
                 }
             }
             await root.DataBus.Write(root.ListCurrentStates);
@@ -151,7 +152,7 @@ namespace dralaria.driver.sollavex.service
 
         public async Task ParseEvent(EventDevice ev, CancellationToken ctoken)
         {
-            _logger.LogDebug(121, "ParseEvent");
+            _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, "ParseEvent");
             var msg = EventHelper.ToMessage(ev);
             // The hub is matched by its sn_device setting against the serial in the message.
             // Events from a serial with no configured hub are dropped.
@@ -159,7 +160,7 @@ namespace dralaria.driver.sollavex.service
 
             if (root is null)
             {
-                _logger.LogDebug(121, $"Root sn: {ev.Device} not found");
+                _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, $"Root sn: {ev.Device} not found");
                 return;
             }
             // This hub's time of its last message drives the silence timeout in CheckStateAsync.
@@ -171,7 +172,7 @@ namespace dralaria.driver.sollavex.service
                 await changeMainStates(root, true);
             }
 
-            _logger.LogDebug(121, "ParseEvent");
+            _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, "ParseEvent");
             // Sensor id "0" means the event belongs to the hub itself. Other events are matched on
             // both sensor_id and repeater_id.
             var device = msg.SensorId == "0" ? root : root.GetChildren().FirstOrDefault(x =>
@@ -179,7 +180,7 @@ namespace dralaria.driver.sollavex.service
 
             if (device is null)
             {
-                _logger.LogDebug(121, $"Device not found {ev.Device}");
+                _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, $"Device not found {ev.Device}");
                 return;
             }
 
@@ -270,7 +271,7 @@ namespace dralaria.driver.sollavex.service
             var connectState = root.ListCurrentStates.StatesCollection.Where(x => x.State == "CONNECT" && x.IsActive == setConnect);
             if (connectState.Any())
                 return;
-            _logger.LogDebug(121, $"State changed {root.Name}");
+            _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, $"State changed {root.Name}");
             // DISCONNECT is always set to the opposite of CONNECT, so exactly one of the two is
             // active after this call.
             root.ListCurrentStates.Update(root.CreateState("DISCONNECT", Localizer["DISCONNECT".ToLower()], !setConnect));
@@ -325,7 +326,7 @@ namespace dralaria.driver.sollavex.service
                 }
                 catch (PingException e)
                 {
-                    _logger.LogDebug(121, $"Failed ping {ip} : {e.Message}");
+                    _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, $"Failed ping {ip} : {e.Message}");
                     return false;
                 }
                 // Any status other than Success, a timeout included, counts as offline.
@@ -335,7 +336,7 @@ namespace dralaria.driver.sollavex.service
                 }
                 else
                 {
-                    _logger.LogDebug(121, $"Failed ping {ip} : {rep.Status}");
+                    _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, $"Failed ping {ip} : {rep.Status}");
                 }
             }
             return result;

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using dralaria.driver.sollavex.module.api;
+using dralaria.driver.sollavex.module.consts;
 using dralaria.driver.sollavex.module.service;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -35,7 +36,7 @@ public class SollavexRepository : IGlobalRepository, IDisposable
 
     public async ValueTask UpdateSollavexStates(string id, string states, CancellationToken token)
     {
-        _logger.LogDebug(121, "Creating Sollavex server {0}", id);
+        _logger.LogDebug(SollavexConsts.ALDABEX_LOG_ID, "Creating Sollavex server {0}", id);
         
         await _semaphore.WaitAsync(token);
         // Releases the semaphore when the method exits, including when the lookup or save throws.
@@ -66,7 +67,7 @@ public class SollavexRepository : IGlobalRepository, IDisposable
     }
     public async ValueTask<string> GetSollavexStates(string id, CancellationToken token)
     {
-        _logger.LogTrace(121, "Get Sollavex states {0}", id);
+        _logger.LogTrace(SollavexConsts.ALDABEX_LOG_ID, "Get Sollavex states {0}", id);
         
         
         await _semaphore.WaitAsync(token);
