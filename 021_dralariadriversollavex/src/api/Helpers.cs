@@ -25,15 +25,15 @@ internal static class EventHelper
     {
         // Splits Device such as "ABC-12-3" into Serial "ABC", RepeaterId "12" and SensorId "3".
         // Any text after the third part is ignored.
-        var regex = System.Text.RegularExpressions.Regex.Match(evDev.Device,"^(\\w*)-(\\d*)-(\\d*)");
-        if (regex.Groups.Count < 3)
+        var match = System.Text.RegularExpressions.Regex.Match(evDev.Device,"^(\\w*)-(\\d*)-(\\d*)");
+        if (match.Groups.Count < 3)
         {
             throw new System.Exception();
         }
 
-        var cloudId = regex.Groups[1].Value;
-        var repeaterId = regex.Groups[2].Value;
-        var sensor = regex.Groups[3].Value;
+        var cloudId = match.Groups[1].Value;
+        var repeaterId = match.Groups[2].Value;
+        var sensor = match.Groups[3].Value;
         // EventId is upper-cased and Value lower-cased using the current culture. Location is kept
         // as given.
         return new EventMessage
