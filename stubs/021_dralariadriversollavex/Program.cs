@@ -7,8 +7,8 @@ var hub = new Hub(int.Parse(args[0]), args[1], args[2]);
 Console.WriteLine($"Obelisk stand-in {args[2]} posting to http://127.0.0.1:{args[0]}/{args[1]}");
 while (Console.ReadLine() is { } line)
 {
-    var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    var posted = w switch
+    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    var posted = words switch
     {
         ["detect", var s, var e] => await hub.Raise(int.Parse(s), e.ToUpper(), Hub.DETECTED),
         ["release", var s, var e] => await hub.Raise(int.Parse(s), e.ToUpper(), Hub.RELEASED),
