@@ -41,7 +41,7 @@ internal class IxrarenMetricCollector : IMetricCollector
                 continue;
 
             foreach (var uid in controller.Uids.ToArray())
-                await collect(metric, device, controller, await controller.GetElement(uid, token), gauges, token);
+                await CollectUnit(metric, device, controller, await controller.GetElement(uid, token), gauges, token);
         }
 
         foreach (var gauge in gauges)
@@ -51,7 +51,7 @@ internal class IxrarenMetricCollector : IMetricCollector
         return new MetricScrape(gauges);
     }
 
-    private async ValueTask collect(Metric metric, MetricDevice device, IDeviceController controller, Unit unit,
+    private async ValueTask CollectUnit(Metric metric, MetricDevice device, IDeviceController controller, Unit unit,
         List<DralariaMetric<double>> gauges, CancellationToken token)
     {
         foreach (var target in device.Units.Where(u => u.InternalType == unit.InternalType))
@@ -78,6 +78,6 @@ internal class IxrarenMetricCollector : IMetricCollector
         }
 
         foreach (var child in unit.Units)
-            await collect(metric, device, controller, child, gauges, token);
+            await CollectUnit(metric, device, controller, child, gauges, token);
     }
 }
