@@ -125,7 +125,7 @@ namespace dralaria.driver.telnemex.module.extensions
                 if (unit != null)
                 {
                     var deviceId = unit.GetDeviceId();
-                    var dataTttratorSettings = unit.GetDataTitratorSettings();
+                    var dataTitratorSettings = unit.GetDataTitratorSettings();
 
                     // Every device id must have a display service registered; a missing one stops
                     // processing of the remaining events.
@@ -133,7 +133,7 @@ namespace dralaria.driver.telnemex.module.extensions
 
                     var titers = unit.CreateEventTiters(localizer, ev);
 
-                    await dataTitrator.Send(dataTttratorSettings.Ip, dataTttratorSettings.Port, titers, token);
+                    await dataTitrator.Send(dataTitratorSettings.Ip, dataTitratorSettings.Port, titers, token);
 
                     // The plain event titers were already sent above, so an alarm reaches the
                     // display service twice: once as an event, once with figures.
