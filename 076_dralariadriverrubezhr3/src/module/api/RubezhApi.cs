@@ -26,13 +26,13 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         var states = await client.GetState(token);
         // One device state can expand to several internal states; zone states follow the device
         // states in the result.
-        var tmp = states.DeviceStates.SelectMany(x => x.ToInternalState());
-        var tmp1 = zoneStates.Zone.Select(x => x.ToInternalState());
+        var internalStates = states.DeviceStates.SelectMany(x => x.ToInternalState());
+        var internalZoneStates = zoneStates.Zone.Select(x => x.ToInternalState());
 
-        tmp = tmp.Concat(tmp1);
+        internalStates = internalStates.Concat(internalZoneStates);
         return new InternalStates
         {
-            States = tmp.ToArray()
+            States = internalStates.ToArray()
         };
     }
 
@@ -121,9 +121,9 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
             {
                 // The stored id is read again on every pass, so each request starts after the last
                 // event that was handled.
-                var events2 = await client.GetEvents(await _context.GetRybezhEventId(_url, token), token);
+                var events = await client.GetEvents(await _context.GetRybezhEventId(_url, token), token);
 
-                var internalEvents = events2.ToInternalEvents();
+                var internalEvents = events.ToInternalEvents();
                 if (internalEvents.Events.Count > 0)
                 {
                     // The highest event id in the batch is stored before the batch is yielded, so
