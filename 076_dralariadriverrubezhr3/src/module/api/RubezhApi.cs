@@ -78,8 +78,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetResetCommandContent();
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async ValueTask<Response> SendZoneCommand(string actionId, string zoneId, CancellationToken token)
@@ -87,8 +86,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetZoneCommandContent(zoneId);
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async ValueTask<Response> SendDeviceCommand(string actionId, string guid, CancellationToken token)
@@ -96,8 +94,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetDeviceCommandContent(guid);
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async IAsyncEnumerable<object> Poll([EnumeratorCancellation] CancellationToken token)

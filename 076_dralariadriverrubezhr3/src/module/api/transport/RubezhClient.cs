@@ -28,18 +28,15 @@ internal class RubezhClient : IRubezhHttpClient, IDisposable
 
     public async ValueTask<Config> GetConfiguration(CancellationToken token)
     {
-        Config r = await sendRequest<Config>("Config",token);
-        return r;
+        return await sendRequest<Config>("Config",token);
     }
     public async ValueTask<ZoneStates> GetZoneState(CancellationToken token)
     {
-        ZoneStates r = await sendRequest<ZoneStates>("ZoneStates", token);
-        return r;
+        return await sendRequest<ZoneStates>("ZoneStates", token);
     }
     public async ValueTask<States> GetState(CancellationToken token)
     {
-        States r = await sendRequest<States>("States", token);
-        return r;
+        return await sendRequest<States>("States", token);
     }
     public ValueTask<DeviceRegistry?> GetDeviceRegistry(CancellationToken token) 
         => sendRequest<DeviceRegistry?>("DeviceRegistry", token);
@@ -97,8 +94,7 @@ internal class RubezhClient : IRubezhHttpClient, IDisposable
     /// </summary>
     public async ValueTask<Response> SendCommand(StringContent content, CancellationToken token)
     {
-        Response r = await sendRequest(content, token);
-        return r;
+        return await sendRequest(content, token);
     }
     private async ValueTask<Response> sendRequest(StringContent content, CancellationToken token)
     {
