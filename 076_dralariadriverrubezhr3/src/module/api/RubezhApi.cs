@@ -26,13 +26,13 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         var states = await client.GetState(token);
         // One device state can expand to several internal states; zone states follow the device
         // states in the result.
-        var tmp = states.DeviceStates.SelectMany(x => x.ToInternalState());
-        var tmp1 = zoneStates.Zone.Select(x => x.ToInternalState());
+        var internalStates = states.DeviceStates.SelectMany(x => x.ToInternalState());
+        var internalZoneStates = zoneStates.Zone.Select(x => x.ToInternalState());
 
-        tmp = tmp.Concat(tmp1);
+        internalStates = internalStates.Concat(internalZoneStates);
         return new InternalStates
         {
-            States = tmp.ToArray()
+            States = internalStates.ToArray()
         };
     }
 
@@ -78,8 +78,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetResetCommandContent();
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async ValueTask<Response> SendZoneCommand(string actionId, string zoneId, CancellationToken token)
@@ -87,8 +86,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetZoneCommandContent(zoneId);
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async ValueTask<Response> SendDeviceCommand(string actionId, string guid, CancellationToken token)
@@ -96,8 +94,7 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
         using var client = _apiFactory.CreateHttpClient(_url);
         var command = actionId.GetCommandName();
         var content = command.GetDeviceCommandContent(guid);
-        var resp = await client.SendCommand(content, token);
-        return resp;
+        return await client.SendCommand(content, token);
     }
 
     public async IAsyncEnumerable<object> Poll([EnumeratorCancellation] CancellationToken token)
@@ -121,9 +118,9 @@ public class RubezhApi(ILogger<RubezhApi> logger, IRubezhApiFactory apiFactory, 
             {
                 // The stored id is read again on every pass, so each request starts after the last
                 // event that was handled.
-                var events2 = await client.GetEvents(await _context.GetRybezhEventId(_url, token), token);
+                var events = await client.GetEvents(await _context.GetRybezhEventId(_url, token), token);
 
-                var internalEvents = events2.ToInternalEvents();
+                var internalEvents = events.ToInternalEvents();
                 if (internalEvents.Events.Count > 0)
                 {
                     // The highest event id in the batch is stored before the batch is yielded, so
