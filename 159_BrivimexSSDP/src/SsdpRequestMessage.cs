@@ -30,7 +30,7 @@ namespace Brivimex.SSDP
                 const string pattern = @"^(?<method>.+)\s+(?<resource>.+)\s+HTTP\/(?<version>.+)$";
                 // If the line doesn't match, the groups are empty and HttpMethod or Version.Parse
                 // throws, which is reported as false.
-                var match = new Regex(pattern).Match(line); var groups = match.Groups;
+                var groups = new Regex(pattern).Match(line).Groups;
                 try
                 {
                     request.Method = new HttpMethod(groups["method"].Value);

@@ -42,7 +42,7 @@ namespace Brivimex.SSDP
                 // The description group is optional, but the pattern still needs whitespace after
                 // the code.
                 const string pattern = @"^HTTP\/(?<version>.+)\s+(?<statusCode>\d+)\s+((?<statusDescription>.+))?$";
-                var match = new Regex(pattern).Match(line); var groups = match.Groups;
+                var groups = new Regex(pattern).Match(line).Groups;
                 try
                 {
                     response.ProtocolVersion = Version.Parse(groups["version"].Value);
@@ -77,10 +77,9 @@ namespace Brivimex.SSDP
             var builder = new StringBuilder(512).Append($"HTTP/{ProtocolVersion} {StatusCode:D} {StatusDescription}\r\n");
             foreach (var header in Headers)
                 builder.Append(header.Key + ": " + header.Value + "\r\n");
-            var result = builder.Append("\r\n")
+            return builder.Append("\r\n")
                 .ApplyIf(Content.IsNotNullOrWhitespace(), x => x.Append(Content).Append("\r\n"))
                 .ToString();
-            return result;
         }
     }
 }
