@@ -105,9 +105,9 @@ public static class LpaEventsExtensions
         if (message.Length > 30)
             message = message[..30] + "...";
         var message1 = getCommandFriendlyName("ACT_PLAY_SPEECH", localizer);
-        var str1 = $"{localizer["simple_text_terminals"]}: {members}";
-        var str2 = $"{localizer["simple_text_message"]}: {message}";
-        var message2 = $"{str1} {str2}";
+        var membersText = $"{localizer["simple_text_terminals"]}: {members}";
+        var messageText = $"{localizer["simple_text_message"]}: {message}";
+        var message2 = $"{membersText} {messageText}";
         return unit.CreateEvent(SUCCESS_EXECUTE_COMMAND_EVENT_ID, message1, message2);
     }
     
@@ -130,9 +130,9 @@ public static class LpaEventsExtensions
         if (audioFile.Length > 30)
             audioFile = audioFile[..30] + "...";
         var message1 = getCommandFriendlyName("ACT_PLAY_MEDIA_FILE", localizer);
-        var str1 = $"{localizer["simple_text_terminals"]}: {members}";
-        var str2 = $"{localizer["act_param_audio_file"]}: {audioFile}";
-        var message2 = $"{str1} {str2}";
+        var membersText = $"{localizer["simple_text_terminals"]}: {members}";
+        var audioFileText = $"{localizer["act_param_audio_file"]}: {audioFile}";
+        var message2 = $"{membersText} {audioFileText}";
         return unit.CreateEvent(SUCCESS_EXECUTE_COMMAND_EVENT_ID, message1, message2);
     }
 
