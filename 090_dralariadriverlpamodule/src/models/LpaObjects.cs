@@ -324,11 +324,8 @@ public class LpaTerminal : BaseLpaObject
 
         if (tryParseTask(out string[] values))
         {
-            string x1 = values[0];
-            string x3 = values[2];
-
-            states.Add(getActivityState(x1));
-            states.Add(getTransceiverMode(x3));
+            states.Add(getActivityState(values[0]));
+            states.Add(getTransceiverMode(values[2]));
         }
         else if (Task == "0")
         {
