@@ -550,7 +550,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                 {
                     var filtered = page.Items.Where(filter).ToList();
 
-                    foreach (var chunk in filtered.Chunk(50))
+                    foreach (var chunk in filtered.Chunk(Constants.BatchSize))
                     {
                         var result = await apiAddFunc(chunk, token);
                         if (!result.Success)
