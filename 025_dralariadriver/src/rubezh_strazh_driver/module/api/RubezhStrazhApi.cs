@@ -109,8 +109,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.api
         public async Task<IEnumerable<RubezhAccessPoint>> GetAccessPointAsync(CancellationToken token)
         {
             ensureInitialized();
-            var response = await _client.GetAllAsync<RubezhAccessPoint>(token);
-            return response;
+            return await _client.GetAllAsync<RubezhAccessPoint>(token);
         }
 
         public async Task<IReadOnlyList<Staff>> GetStaffPageAsync(int page, int pageSize, CancellationToken token)
@@ -216,8 +215,7 @@ namespace dralaria.driver.rubezh_strazh_driver.module.api
                 RequestUuid = requestUuid,
                 Resolution = resolution
             };
-            var response = await _client.PostAsync(body, token);
-            return response;
+            return await _client.PostAsync(body, token);
         }
 
         /// <summary>
