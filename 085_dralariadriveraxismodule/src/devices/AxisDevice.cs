@@ -8,6 +8,7 @@ using dralaria.driver.axis.module.api.requests.DoorControlService.GetDoorStateDa
 using dralaria.driver.axis.module.api.requests.EventLoggerService;
 using dralaria.driver.axis.module.api.requests.ScheduleService;
 using dralaria.driver.axis.module.api.requests.UserService;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.models;
 using dralaria.driver.axis.module.utils;
@@ -152,7 +153,7 @@ public class AxisDevice : IDisposable
         }
         catch (Exception e)
         {
-            _logger.LogTrace(133, "Ping exception: {0}", e.Message);
+            _logger.LogTrace(PARAMS.LoggerID, "Ping exception: {0}", e.Message);
             return false;
         }
     }
@@ -193,7 +194,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogDebug(133, "AddPersons error: {0}\r\n{1}", e.Message, e.StackTrace);
+            _logger.LogDebug(PARAMS.LoggerID, "AddPersons error: {0}\r\n{1}", e.Message, e.StackTrace);
             return false;
         }
 
@@ -226,7 +227,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogDebug(133, "UpdatePerson error: {0}\r\n{1}", e.Message, e.StackTrace);
+            _logger.LogDebug(PARAMS.LoggerID, "UpdatePerson error: {0}\r\n{1}", e.Message, e.StackTrace);
             return null;
         }
 
@@ -263,7 +264,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogDebug(133, "DeletePerson error: {0}\r\n{1}", e.Message,
+            _logger.LogDebug(PARAMS.LoggerID, "DeletePerson error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -316,7 +317,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogDebug(133, "DeletePersons error: {0}\r\n{1}", e.Message,
+            _logger.LogDebug(PARAMS.LoggerID, "DeletePersons error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -340,7 +341,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException)
             {
-                _logger.LogError(133, "Error GetUserInfoList");
+                _logger.LogError(PARAMS.LoggerID, "Error GetUserInfoList");
                 return false;
             }
 
@@ -365,7 +366,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogDebug(133, "DeletePersons error: {0}\r\n{1}", e.Message,
+                _logger.LogDebug(PARAMS.LoggerID, "DeletePersons error: {0}\r\n{1}", e.Message,
                     e.StackTrace);
                 return false;
             }
@@ -396,7 +397,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error GetCredentials: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error GetCredentials: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
 
@@ -420,7 +421,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error RemoveCredentials: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error RemoveCredentials: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
         } while (deleteResult && credentialList is { Count: > 0 });
@@ -447,7 +448,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError(133, "AddTimezone error: {0}\r\n{1}", e.Message,
+            _logger.LogError(PARAMS.LoggerID, "AddTimezone error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -473,7 +474,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError(133, "AddTimezones error: {0}\r\n{1}", e.Message,
+            _logger.LogError(PARAMS.LoggerID, "AddTimezones error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -536,7 +537,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError(133, "Delete timezone error: {0}\r\n{1}", e.Message,
+            _logger.LogError(PARAMS.LoggerID, "Delete timezone error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -558,7 +559,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error GetScheduleList: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error GetScheduleList: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
 
@@ -602,7 +603,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error RemoveSchedules: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error RemoveSchedules: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
         } while (deleteResult && scheduleList is { Count: > 0 });
@@ -628,7 +629,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error GetAccessProfilesList: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error GetAccessProfilesList: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
 
@@ -659,7 +660,7 @@ public class AxisDevice : IDisposable
             }
             catch (HttpRequestException e)
             {
-                _logger.LogError(133, "Error RemoveAccessProfiles: {0}\r\n{1}", e.Message, e.StackTrace);
+                _logger.LogError(PARAMS.LoggerID, "Error RemoveAccessProfiles: {0}\r\n{1}", e.Message, e.StackTrace);
                 return false;
             }
         } while (deleteResult && accessProfileList is { Count: > 0 });
@@ -685,7 +686,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError(133, "AddAccessLevel error: {0}\r\n{1}", e.Message,
+            _logger.LogError(PARAMS.LoggerID, "AddAccessLevel error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }
@@ -711,7 +712,7 @@ public class AxisDevice : IDisposable
         }
         catch (HttpRequestException e)
         {
-            _logger.LogError(133, "AddAccessLevel error: {0}\r\n{1}", e.Message,
+            _logger.LogError(PARAMS.LoggerID, "AddAccessLevel error: {0}\r\n{1}", e.Message,
                 e.StackTrace);
             return false;
         }

@@ -3,6 +3,7 @@ using dralaria.boilerplate.data.model;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Logging;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.models;
 
@@ -55,7 +56,7 @@ class AxisDPFactory : IFactoryDataProcessor
         if (deviceController is not AxisDriver driver)
         {
             // Event id 133 identifies this failure in the logs.
-            _logger.LogError(133, "[{service}] Failed to get device. Uid: {uid}", nameof(AxisDPFactory), uid);
+            _logger.LogError(PARAMS.LoggerID, "[{service}] Failed to get device. Uid: {uid}", nameof(AxisDPFactory), uid);
             return null;
         }
 

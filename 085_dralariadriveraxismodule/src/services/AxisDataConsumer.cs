@@ -2,6 +2,7 @@ using dralaria.boilerplate.common.interfaces;
 using dralaria.boilerplate.data.enumeration;
 using dralaria.boilerplate.data.model;
 using dralaria.boilerplate.data.service;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.devices;
 using dralaria.driver.axis.module.devices.childs;
 using dralaria.driver.axis.module.interfaces;
@@ -229,7 +230,7 @@ public class AxisDataConsumer:
         var aps = _root.GetNodes().Where(c => c.GetType() == typeof(AccessPointUnit));
         await foreach (var person in _personProvider.GetAll(token))
         {
-            _logger.LogTrace(133, "Person {0} handling", person.Uid);
+            _logger.LogTrace(PARAMS.LoggerID, "Person {0} handling", person.Uid);
             bool isOwner = false;
 
             // This uses |= instead of stopping early, so every access point is checked even after
@@ -240,14 +241,14 @@ public class AxisDataConsumer:
             if (token.IsCancellationRequested)
                 yield break;
 
-            _logger.LogTrace(133, "Person {0} isOwner {1}", person.Uid, isOwner);
+            _logger.LogTrace(PARAMS.LoggerID, "Person {0} isOwner {1}", person.Uid, isOwner);
             // A person is batched only if they own one of this controller's access points and
             // their access data validates. Others are dropped without any error event during a
             // full upload.
             if (isOwner && person.ValidateAccessData() && p.Count < 100)
             {
                 p.Add(person);
-                _logger.LogTrace(133, "Person {0} added to list", person.Uid);
+                _logger.LogTrace(PARAMS.LoggerID, "Person {0} added to list", person.Uid);
             }
 
             if(p.Count == 100)
@@ -255,11 +256,11 @@ public class AxisDataConsumer:
                 var personResult = await root.AddPersons(p, token);
                 if (!personResult)
                 {
-                    _logger.LogError(133, "Persons {0} added error", p.Count);
+                    _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", p.Count);
                     yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
-                _logger.LogError(133, "Persons {0} added success", p.Count);
+                _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", p.Count);
 
                 p.Clear();
             }
@@ -271,11 +272,11 @@ public class AxisDataConsumer:
             var personResult = await root.AddPersons(p, token);
             if (!personResult)
             {
-                _logger.LogError(133, "Persons {0} added error", p.Count);
+                _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", p.Count);
                 yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
-            _logger.LogError(133, "Persons {0} added success", p.Count);
+            _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", p.Count);
 
             p.Clear();
         }
@@ -314,7 +315,7 @@ public class AxisDataConsumer:
                     if(isOwner)
                     {
                         var result = await root.DeviceLogic.AddPerson(_one, token);
-                        _logger.LogDebug(133, "AddPerson person.Uid={0} result = {1}", _one.Uid, result);
+                        _logger.LogDebug(PARAMS.LoggerID, "AddPerson person.Uid={0} result = {1}", _one.Uid, result);
 
                         return result
                        ? DataError.Success
@@ -323,7 +324,7 @@ public class AxisDataConsumer:
                 }
                 catch (Exception ex)
                 {
-                    _logger.LogError(133, "AddPerson person.Uid={0} error {1}", _one.Uid, ex.Message);
+                    _logger.LogError(PARAMS.LoggerID, "AddPerson person.Uid={0} error {1}", _one.Uid, ex.Message);
                     return DataError.DataProcessingFault;
                 }
             }
@@ -331,7 +332,7 @@ public class AxisDataConsumer:
             {
                 string errorDescription = _localizer["event_axis_dont_card"];
                 await root.DataBus.Write(EventExtension.CreateErrorEvent(root, _localizer, errorDescription), token);
-                _logger.LogError(133, errorDescription);
+                _logger.LogError(PARAMS.LoggerID, errorDescription);
                 return DataError.DataProcessingFault; // nothing todo - we have't anything
             }
 
@@ -351,7 +352,7 @@ public class AxisDataConsumer:
             }
             catch (Exception ex)
             {
-                _logger.LogError(133, "UpdatePerson timezone.Uid={0} exception {1}", _timezone.Uid, ex.Message);
+                _logger.LogError(PARAMS.LoggerID, "UpdatePerson timezone.Uid={0} exception {1}", _timezone.Uid, ex.Message);
                 return DataError.DataProcessingFault;
             }
         }
@@ -384,7 +385,7 @@ public class AxisDataConsumer:
                     if(isOwner)
                     {
                         var result = await root.DeviceLogic.UpdatePerson(oldPerson, newPerson, token);
-                        _logger.LogDebug(133, "UpdatePerson person.Uid={0} result={1}", oldPerson.Uid, result);
+                        _logger.LogDebug(PARAMS.LoggerID, "UpdatePerson person.Uid={0} result={1}", oldPerson.Uid, result);
 
                         // UpdatePerson returns an object. null means failure, and any non-null
                         // value counts as success.
@@ -400,7 +401,7 @@ public class AxisDataConsumer:
                     if(p != null)
                     {
                         var result = await root.DeviceLogic.DeletePerson(oldPerson, token);
-                        _logger.LogDebug(133, "DeletePerson on updating person.Uid={0} result={1}", oldPerson.Uid, result);
+                        _logger.LogDebug(PARAMS.LoggerID, "DeletePerson on updating person.Uid={0} result={1}", oldPerson.Uid, result);
 
                         return result
                             ? DataError.Success
@@ -409,7 +410,7 @@ public class AxisDataConsumer:
                 }
                 catch (Exception ex)
                 {
-                    _logger.LogError(133, "UpdatePerson person.Uid={0} exception {1}", oldPerson.Uid, ex.Message);
+                    _logger.LogError(PARAMS.LoggerID, "UpdatePerson person.Uid={0} exception {1}", oldPerson.Uid, ex.Message);
                     return DataError.DataProcessingFault;
                 }
             }
@@ -417,7 +418,7 @@ public class AxisDataConsumer:
             {
                 string errorDescription = _localizer["event_axis_dont_card"];
                 await root.DataBus.Write(EventExtension.CreateErrorEvent(root, _localizer, errorDescription), token);
-                _logger.LogError(133, errorDescription);
+                _logger.LogError(PARAMS.LoggerID, errorDescription);
                 return DataError.DataProcessingFault; // nothing todo - we have't anything
             }
         }
@@ -436,7 +437,7 @@ public class AxisDataConsumer:
             }
             catch (Exception ex)
             {
-                _logger.LogError(133, "UpdateTimeZone timezone.Uid={0} exception {1}", oldTimezone.Uid, ex.Message);
+                _logger.LogError(PARAMS.LoggerID, "UpdateTimeZone timezone.Uid={0} exception {1}", oldTimezone.Uid, ex.Message);
                 return DataError.DataProcessingFault;
             }
         }
@@ -460,7 +461,7 @@ public class AxisDataConsumer:
             }
             catch (Exception ex)
             {
-                _logger.LogError(133, "DeletePerson person.Uid="+person.Uid+" exception " + ex.Message);
+                _logger.LogError(PARAMS.LoggerID, "DeletePerson person.Uid="+person.Uid+" exception " + ex.Message);
                 return DataError.DataProcessingFault;
             }
         }
@@ -472,7 +473,7 @@ public class AxisDataConsumer:
             }
             catch (Exception ex)
             {
-                _logger.LogError(133, "DeleteTimeZone timezone.Uid="+timezone.Uid+" exception " + ex.Message);
+                _logger.LogError(PARAMS.LoggerID, "DeleteTimeZone timezone.Uid="+timezone.Uid+" exception " + ex.Message);
                 return DataError.DataProcessingFault;
             }
         }

@@ -23,6 +23,7 @@ using dralaria.lib.driver.@extension;
 using dralaria.boilerplate.data.service;
 
 using dralaria.driver.axis.module.api;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.devices;
 using dralaria.driver.axis.module.devices.childs;
@@ -82,7 +83,7 @@ public class AxisDriver : Driver<AxisDevice>,
     IPAddress.TryParse(address, out var ipAddress);
     // TryParse leaves ipAddress null on failure, so a bad address string falls back to loopback
     // instead of throwing.
-    if (ipAddress == null) { Logger.LogError(133, "IP address is wrong, replaced to 127.0.0.1"); ipAddress = IPAddress.Parse("127.0.0.1"); }
+    if (ipAddress == null) { Logger.LogError(PARAMS.LoggerID, "IP address is wrong, replaced to 127.0.0.1"); ipAddress = IPAddress.Parse("127.0.0.1"); }
     var port = root.Settings.Get<int>("port", 80);
     var login = root.Settings.Get<string>("login", "root");
     var password = root.Settings.Get<string>("password", "");
@@ -110,7 +111,7 @@ public class AxisDriver : Driver<AxisDevice>,
         if (pingTemp != pingResult)
         {
           pingResult = pingTemp;
-          Logger.LogTrace(133, "Axis device: {0} {1} Ping result: {2}", ipAddress.ToString(), root.Uid, pingResult);
+          Logger.LogTrace(PARAMS.LoggerID, "Axis device: {0} {1} Ping result: {2}", ipAddress.ToString(), root.Uid, pingResult);
         }
         await root.SetConnection(pingResult, root.DataBus, Localizer, token);
 
@@ -138,7 +139,7 @@ public class AxisDriver : Driver<AxisDevice>,
       }
       catch (Exception e)
       {
-        Logger.LogWarning(133, $"PostInitialize monitor cycle exception.\r\n{e.GetType()}\r\n{e.Message}\r\n{e.StackTrace}");
+        Logger.LogWarning(PARAMS.LoggerID, $"PostInitialize monitor cycle exception.\r\n{e.GetType()}\r\n{e.Message}\r\n{e.StackTrace}");
         await Task.Delay(2000, token);
       }
     }
@@ -296,7 +297,7 @@ public class AxisDriver : Driver<AxisDevice>,
   {
     // Yield returns control to the caller before any work is done here.
     await Task.Yield();
-    Logger.LogTrace(133, "UpdateSettings() started " + root.Uid);
+    Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() started " + root.Uid);
 
     // Если какие-то важные параметры были изменены, то пересоздаем соединение с устройством
     if (changes.Any(x => x.Key == "address" || x.Key == "port" || x.Key == "login" || x.Key == "password"))
@@ -305,16 +306,16 @@ public class AxisDriver : Driver<AxisDevice>,
       root.CancelTask();
 
       // Создаем новую задачу
-      Logger.LogTrace(133, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
+      Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() execute PostInitialize(" + root.Uid + ")");
       PostInitialize(root, root.Token);
     }
 
-    Logger.LogTrace(133, "UpdateSettings() ended " + root.Uid);
+    Logger.LogTrace(PARAMS.LoggerID, "UpdateSettings() ended " + root.Uid);
   }
 
   protected override async IAsyncEnumerable<(string parent, IUnit child)> DownloadConfiguration(RootNode<AxisDevice> root, IUnit unit, [EnumeratorCancellation] CancellationToken token)
   {
-    Logger.LogTrace(133, "DownloadConfiguration() started " + root.Uid);
+    Logger.LogTrace(PARAMS.LoggerID, "DownloadConfiguration() started " + root.Uid);
     if (root == null)
       throw new CoreException("root is null", CoreError.ServiceIsNotInitialized);
 
@@ -322,10 +323,10 @@ public class AxisDriver : Driver<AxisDevice>,
     // monitor loop has set it up.
     if (root.DeviceLogic == null)
     {
-      Logger.LogWarning(133, "DownloadDeviceTree warning^ root.DeviceLogic is null, create deviceLogic\r\n");
+      Logger.LogWarning(PARAMS.LoggerID, "DownloadDeviceTree warning^ root.DeviceLogic is null, create deviceLogic\r\n");
       var address = root.Settings.Get<string>("address", "127.0.0.1");
       IPAddress.TryParse(address, out var ipAddress);
-      if (ipAddress == null) { Logger.LogError(133, "IP address is wrong, replaced to 127.0.0.1"); ipAddress = IPAddress.Parse("127.0.0.1"); }
+      if (ipAddress == null) { Logger.LogError(PARAMS.LoggerID, "IP address is wrong, replaced to 127.0.0.1"); ipAddress = IPAddress.Parse("127.0.0.1"); }
       var port = root.Settings.Get<int>("port", 80);
       var login = root.Settings.Get<string>("login", "root");
       var password = root.Settings.Get<string>("password", "");
@@ -371,7 +372,7 @@ public class AxisDriver : Driver<AxisDevice>,
       }, token);
     }
 
-    Logger.LogTrace(133, "DownloadConfiguration() ended " + root.Uid);
+    Logger.LogTrace(PARAMS.LoggerID, "DownloadConfiguration() ended " + root.Uid);
   }
 
   protected override async Task<IMessage> PerformAction(RootNode<AxisDevice> root, IUnit unit, IAction action, CancellationToken token)
@@ -408,7 +409,7 @@ public class AxisDriver : Driver<AxisDevice>,
     // A nonzero ErrorCode is reported as an error event to the caller instead of an exception.
     if (res.ErrorCode != 0)
     {
-      Logger.LogWarning(133, "Error has been happened unit {0}, error {1}", unit.Uid, res.Error);
+      Logger.LogWarning(PARAMS.LoggerID, "Error has been happened unit {0}, error {1}", unit.Uid, res.Error);
       // The caption key is "action_" plus the lowercased id, e.g. "UNLOCK_DOOR" gives
       // "action_unlock_door".
       return unit.CreateErrorEvent(Localizer, $"Command \"{Localizer["action_" + action.Id.ToLower()]}\" fail: {res.Error}");
@@ -449,7 +450,7 @@ public class AxisDriver : Driver<AxisDevice>,
       var personProvider = _serviceProvider.GetService<IDataProvider<dralaria.boilerplate.data.model.Person>>();
       if (personProvider == null)
       {
-        Logger.LogError(133, "ProcessMessage personProvider is null", root.Uid);
+        Logger.LogError(PARAMS.LoggerID, "ProcessMessage personProvider is null", root.Uid);
         throw new CoreException("ProcessMessage personProvider is null", CoreError.ServiceIsNotInitialized);
       }
       dralaria.boilerplate.data.model.Person? person = null;
@@ -477,7 +478,7 @@ public class AxisDriver : Driver<AxisDevice>,
           var identifier = person.GetIdentifierCard(ev.CardNumber);
           if (identifier == null)
           {
-            Logger.LogTrace(133, "ProcessMessage: person's {0} not found identifier with cardnumber {1}", root.Uid, ev.CardNumber);
+            Logger.LogTrace(PARAMS.LoggerID, "ProcessMessage: person's {0} not found identifier with cardnumber {1}", root.Uid, ev.CardNumber);
             res.SetIdentifier(new dralaria.boilerplate.data.model.Identifier<dralaria.boilerplate.data.model.SmartCard>()
             {
               Id = new() { Card = ev.CardNumber }

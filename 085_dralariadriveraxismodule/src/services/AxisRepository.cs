@@ -3,6 +3,7 @@
 using System.Linq.Expressions;
 
 using dralaria.boilerplate.data;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.models;
 
@@ -25,7 +26,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdateEvent(AxisDBEvent axisEvent, CancellationToken token)
     {
-        logger.LogTrace(133, "Axis repository update last event {0}", axisEvent);
+        logger.LogTrace(PARAMS.LoggerID, "Axis repository update last event {0}", axisEvent);
         // Every public method takes `_slim` before touching `context`. A DbContext must not run
         // two operations at once, so this gate is what lets concurrent callers share one instance.
         await _slim.WaitAsync(token);
@@ -53,7 +54,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
         await context.SaveChangesAsync(token);
 
-        logger.LogTrace(133, "Axis repository end update last event {0}", axisEvent);
+        logger.LogTrace(PARAMS.LoggerID, "Axis repository end update last event {0}", axisEvent);
     }
 
     public async ValueTask<AxisDBEvent?> GetEvent(string uid, CancellationToken token)
@@ -79,7 +80,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<int> GetPersonsCount(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get Persons count");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get Persons count");
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -90,7 +91,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdatePerson(AxisDBPerson axisPerson, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start update Person {0} UserId {1}", axisPerson.Uid, axisPerson.UserId);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start update Person {0} UserId {1}", axisPerson.Uid, axisPerson.UserId);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -117,12 +118,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
         await context.SaveChangesAsync(token);
 
-        logger.LogDebug(133, "Axis repository end update Person {0} UserId {1}", axisPerson.Uid, axisPerson.UserId);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end update Person {0} UserId {1}", axisPerson.Uid, axisPerson.UserId);
     }
 
     public async ValueTask DeletePerson(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start delete Person {0} on device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start delete Person {0} on device {1}", uid, deviceUid);
 
         await _slim.WaitAsync(token);
 
@@ -136,12 +137,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await context.SaveChangesAsync(token);
         }
 
-        logger.LogDebug(133, "Axis repository end delete Person {0} on device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end delete Person {0} on device {1}", uid, deviceUid);
     }
 
     public async ValueTask<AxisDBPerson?> GetPerson(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository GetPerson {0} on device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository GetPerson {0} on device {1}", uid, deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -157,7 +158,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBPerson?> GetPerson(Expression<Func<AxisDBPerson, bool>> predicate, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository GetPerson by predicate");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository GetPerson by predicate");
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -176,7 +177,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<List<AxisDBPerson>?> GetAllPersons(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get all Persons from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get all Persons from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -201,7 +202,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask ClearPersons(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start clear Persons from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start clear Persons from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -215,7 +216,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await context.SaveChangesAsync();
         }
 
-        logger.LogDebug(133, "Axis repository end clear Persons");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end clear Persons");
     }
 
     #endregion Persons
@@ -224,7 +225,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdateTimeZone(AxisDBTimeZone timezone, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start update TimeZone {0} Token {1}", timezone.Uid, timezone.Token);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start update TimeZone {0} Token {1}", timezone.Uid, timezone.Token);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -245,12 +246,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
         await context.SaveChangesAsync(token);
 
-        logger.LogDebug(133, "Axis repository end update TimeZone {0} Token = {1}", timezone.Uid, timezone.Token);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end update TimeZone {0} Token = {1}", timezone.Uid, timezone.Token);
     }
 
     public async ValueTask DeleteTimeZone(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository delete TimeZone {0} device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository delete TimeZone {0} device {1}", uid, deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -267,7 +268,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBTimeZone?> GetTimeZone(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get TimeZone {0} device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get TimeZone {0} device {1}", uid, deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -283,7 +284,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBTimeZone?> GetTimeZone(Expression<Func<AxisDBTimeZone, bool>> predicate, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get TimeZone by predicate");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get TimeZone by predicate");
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -299,7 +300,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<List<AxisDBTimeZone>?> GetAllTimeZones(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get all TimeZones from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get all TimeZones from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -322,7 +323,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask ClearTimeZones(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository clear TimeZones from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository clear TimeZones from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -335,7 +336,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await context.SaveChangesAsync();
         }
 
-        logger.LogDebug(133, "Axis repository clear TimeZones from device {0} ended", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository clear TimeZones from device {0} ended", deviceUid);
     }
 
     #endregion TimeZone
@@ -344,7 +345,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdateAccessPoint(AxisDBAccessPoint accessPoint, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start update AccessPoint {0} Token = {1}", accessPoint.Uid, accessPoint.Token);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start update AccessPoint {0} Token = {1}", accessPoint.Uid, accessPoint.Token);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -363,12 +364,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
         }
         await context.SaveChangesAsync(token);
 
-        logger.LogDebug(133, "Axis repository end update AccessPoint {0} Token = {1}", accessPoint.Uid, accessPoint.Token);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end update AccessPoint {0} Token = {1}", accessPoint.Uid, accessPoint.Token);
     }
 
     public async ValueTask DeleteAccessPoint(string uid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository delete AccessPoint {0}", uid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository delete AccessPoint {0}", uid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -383,7 +384,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBAccessPoint?> GetAccessPoint(string uid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get AccessPoint {0}", uid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get AccessPoint {0}", uid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -396,7 +397,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<List<AxisDBAccessPoint>?> GetAllAccessPoints(CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get all AccessPoints");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get all AccessPoints");
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -423,7 +424,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
     /// </summary>
     public async ValueTask ClearAccessPoints(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start clear AccessPoints from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start clear AccessPoints from device {0}", deviceUid);
 
         // Does not take `_slim` here. `GetAllAccessPoints` and `DeleteAccessPoint` each take and
         // release it themselves, and the semaphore is not reentrant. Holding it here would make
@@ -446,7 +447,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await DeleteAccessPoint(ap.Uid, token);
         }
 
-        logger.LogDebug(133, "Axis repository end clear AccessPoints from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end clear AccessPoints from device {0}", deviceUid);
     }
 
     #endregion AccessPoints
@@ -455,7 +456,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask ClearAccessProfiles(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start clear AccessProfiles from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start clear AccessProfiles from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -467,12 +468,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await context.SaveChangesAsync();
         }
 
-        logger.LogDebug(133, "Axis repository end clear AccessProfiles");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end clear AccessProfiles");
     }
 
     public async ValueTask<List<AxisDBAccessProfile>?> GetAllAccessProfiles(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get all AccessProfiles from device {0}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get all AccessProfiles from device {0}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -495,7 +496,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask DeleteAccessProfile(string accessProfileToken, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository delete AccessProfiles {0} on device {1}", accessProfileToken, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository delete AccessProfiles {0} on device {1}", accessProfileToken, deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -510,7 +511,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdateAccessProfile(AxisDBAccessProfile accessProfile, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start update AccessProfile {0} token = {1}, AccessPointUid = {2}, TimezoneUid = {3}, DeviceUid = {4}", accessProfile.Uid, accessProfile.Token, accessProfile.AccessPointUid, accessProfile.TimezoneUid, accessProfile.ControllerUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start update AccessProfile {0} token = {1}, AccessPointUid = {2}, TimezoneUid = {3}, DeviceUid = {4}", accessProfile.Uid, accessProfile.Token, accessProfile.AccessPointUid, accessProfile.TimezoneUid, accessProfile.ControllerUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -532,12 +533,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
         await context.SaveChangesAsync(token);
 
-        logger.LogDebug(133, "Axis repository end update AccessProfile {0} token = {1}, AccessPointUid = {2}, TimezoneUid = {3}, DeviceUid = {4}", accessProfile.Uid, accessProfile.Token, accessProfile.AccessPointUid, accessProfile.TimezoneUid, accessProfile.ControllerUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end update AccessProfile {0} token = {1}, AccessPointUid = {2}, TimezoneUid = {3}, DeviceUid = {4}", accessProfile.Uid, accessProfile.Token, accessProfile.AccessPointUid, accessProfile.TimezoneUid, accessProfile.ControllerUid);
     }
 
     public async ValueTask<AxisDBAccessProfile?> GetAccessProfile(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get AccessProfile {0} device {1}", uid, deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get AccessProfile {0} device {1}", uid, deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -550,7 +551,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBAccessProfile?> GetAccessProfile(Expression<Func<AxisDBAccessProfile, bool>> predicate, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get AccessProfile by predicate");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get AccessProfile by predicate");
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -565,7 +566,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask ClearCredentials(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start clear Credentials on device {1}", deviceUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start clear Credentials on device {1}", deviceUid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -577,12 +578,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
             await context.SaveChangesAsync();
         }
 
-        logger.LogDebug(133, "Axis repository end clear Credentials");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end clear Credentials");
     }
 
     public async ValueTask<List<AxisDBCredential>?> GetAllCredentials(string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository get all Credentials");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository get all Credentials");
 
         await _slim.WaitAsync(token);
 
@@ -606,7 +607,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask DeleteCredential(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository delete Credential {0}", uid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository delete Credential {0}", uid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -621,7 +622,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask UpdateCredential(AxisDBCredential credential, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository start update credential uid = {0}, CredentialId = {1}, UserUid = {2}, ControllerId = {3}", credential.Uid, credential.CredentialId, credential.UserUid, credential.ControllerUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository start update credential uid = {0}, CredentialId = {1}, UserUid = {2}, ControllerId = {3}", credential.Uid, credential.CredentialId, credential.UserUid, credential.ControllerUid);
 
         await _slim.WaitAsync(token);
 
@@ -645,12 +646,12 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
         await context.SaveChangesAsync(token);
 
-        logger.LogDebug(133, "Axis repository end update credential uid = {0}, CredentialId = {1}, UserUid = {2}, ControllerId = {3}", credential.Uid, credential.CredentialId, credential.UserUid, credential.ControllerUid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository end update credential uid = {0}, CredentialId = {1}, UserUid = {2}, ControllerId = {3}", credential.Uid, credential.CredentialId, credential.UserUid, credential.ControllerUid);
     }
 
     public async ValueTask<AxisDBCredential?> GetCredential(string uid, string deviceUid, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository GetCredential {0}", uid);
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository GetCredential {0}", uid);
         await _slim.WaitAsync(token);
 
         using var _ = new Defer(() => _slim.Release());
@@ -662,7 +663,7 @@ public class AxisRepository(ILogger<AxisRepository> logger, AxisContext context)
 
     public async ValueTask<AxisDBCredential?> GetCredential(Expression<Func<AxisDBCredential, bool>> predicate, CancellationToken token)
     {
-        logger.LogDebug(133, "Axis repository GetCredential by predicate");
+        logger.LogDebug(PARAMS.LoggerID, "Axis repository GetCredential by predicate");
 
         await _slim.WaitAsync(token);
 

@@ -3,6 +3,7 @@ using dralaria.driver.axis.module.api.requests.AccessControlService;
 using GetCredentialListData = dralaria.driver.axis.module.api.requests.AccessControlService.GetCredentialListData;
 using dralaria.driver.axis.module.api.requests.EventLoggerService;
 using dralaria.driver.axis.module.api.requests.UserService;
+using dralaria.driver.axis.module.consts;
 using dralaria.driver.axis.module.devices;
 using dralaria.driver.axis.module.interfaces;
 using dralaria.driver.axis.module.models;
@@ -38,7 +39,7 @@ namespace dralaria.driver.axis.module.utils
             var topic2 = @event.GetValue("topic2");
             var topic3 = @event.GetValue("topic3");
 
-            logger.LogDebug(133, "Topics: {0} {1} {2} {3}", topic0, topic1, topic2, topic3);
+            logger.LogDebug(PARAMS.LoggerID, "Topics: {0} {1} {2} {3}", topic0, topic1, topic2, topic3);
 
             // Under AccessGranted, "Credential" and "Anonymous" set AccessIn; every other topic1
             // uses the same topic2 branches without it.
@@ -268,7 +269,7 @@ namespace dralaria.driver.axis.module.utils
             AxisDBCredential? credential = await repository.GetCredential(c => c.CredentialId == credentialValue && c.ControllerUid == device.Uid, token);
             if (credential is null)
             {
-                logger.LogError(133, "ConvertToDriverEvent error, credential {0} not found in db", credentialValue);
+                logger.LogError(PARAMS.LoggerID, "ConvertToDriverEvent error, credential {0} not found in db", credentialValue);
                 return (null, null);
             }
             var cardNr = credential!.Card;
