@@ -89,15 +89,15 @@ public class AxisDataConsumer:
 
         // Batch size 100. The list is sent and cleared each time it reaches 100, so 250 time zones
         // go out as 100, 100 and then 50 after the loop.
-        List<Timezone> timeZones = new(100);
+        List<Timezone> timeZones = new(PARAMS.OneTimeLimitForSend);
         await foreach (var timeZone in _tzProvider.GetAll(token))
         {
             // This guard never blocks, because the list is always cleared as soon as it reaches
             // 100.
-            if (timeZones.Count < 100)
+            if (timeZones.Count < PARAMS.OneTimeLimitForSend)
                 timeZones.Add(timeZone);
 
-            if(timeZones.Count == 100)
+            if(timeZones.Count == PARAMS.OneTimeLimitForSend)
             {
                 var timeZoneResult = await root.AddTimeZones(timeZones, token);
                 if (!timeZoneResult)
@@ -143,7 +143,7 @@ public class AxisDataConsumer:
 
         // Only levels with at least one access point known to the repository are sent. Other
         // levels are skipped and never count toward a batch.
-        List<Level> tL = new(100);
+        List<Level> tL = new(PARAMS.OneTimeLimitForSend);
         await foreach (var level in _accessLevelProvider.GetAll(token))
         {
             bool isOwner = false;
@@ -166,10 +166,10 @@ public class AxisDataConsumer:
             if (token.IsCancellationRequested)
                 yield break;
 
-            if (tL.Count < 100)
+            if (tL.Count < PARAMS.OneTimeLimitForSend)
                 tL.Add(level);
 
-            if (tL.Count == 100)
+            if (tL.Count == PARAMS.OneTimeLimitForSend)
             {
                 var levelResult = await root.AddAccessLevels(tL, token);
                 if (!levelResult)
@@ -224,7 +224,7 @@ public class AxisDataConsumer:
         if (token.IsCancellationRequested)
             yield break;
 
-        List<Person> p = new(100);
+        List<Person> p = new(PARAMS.OneTimeLimitForSend);
         // This is an exact type match, so subclasses of AccessPointUnit are not counted. The query
         // is lazy and is re-evaluated for every person.
         var aps = _root.GetNodes().Where(c => c.GetType() == typeof(AccessPointUnit));
@@ -245,13 +245,13 @@ public class AxisDataConsumer:
             // A person is batched only if they own one of this controller's access points and
             // their access data validates. Others are dropped without any error event during a
             // full upload.
-            if (isOwner && person.ValidateAccessData() && p.Count < 100)
+            if (isOwner && person.ValidateAccessData() && p.Count < PARAMS.OneTimeLimitForSend)
             {
                 p.Add(person);
                 _logger.LogTrace(PARAMS.LoggerID, "Person {0} added to list", person.Uid);
             }
 
-            if(p.Count == 100)
+            if(p.Count == PARAMS.OneTimeLimitForSend)
             {
                 var personResult = await root.AddPersons(p, token);
                 if (!personResult)
