@@ -143,7 +143,7 @@ public class AxisDataConsumer:
 
         // Only levels with at least one access point known to the repository are sent. Other
         // levels are skipped and never count toward a batch.
-        List<Level> tL = new(PARAMS.OneTimeLimitForSend);
+        List<Level> levels = new(PARAMS.OneTimeLimitForSend);
         await foreach (var level in _accessLevelProvider.GetAll(token))
         {
             bool isOwner = false;
@@ -166,33 +166,33 @@ public class AxisDataConsumer:
             if (token.IsCancellationRequested)
                 yield break;
 
-            if (tL.Count < PARAMS.OneTimeLimitForSend)
-                tL.Add(level);
+            if (levels.Count < PARAMS.OneTimeLimitForSend)
+                levels.Add(level);
 
-            if (tL.Count == PARAMS.OneTimeLimitForSend)
+            if (levels.Count == PARAMS.OneTimeLimitForSend)
             {
-                var levelResult = await root.AddAccessLevels(tL, token);
+                var levelResult = await root.AddAccessLevels(levels, token);
                 if (!levelResult)
                 {
                     yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
 
-                tL.Clear();
+                levels.Clear();
             }
         }
         if (token.IsCancellationRequested)
             yield break;
-        if (tL.Count > 0)
+        if (levels.Count > 0)
         {
-            var timeZoneResult = await root.AddAccessLevels(tL, token);
-            if (!timeZoneResult)
+            var levelResult = await root.AddAccessLevels(levels, token);
+            if (!levelResult)
             {
                 yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
 
-            tL.Clear();
+            levels.Clear();
         }
 
         // send progress 40%
@@ -224,7 +224,7 @@ public class AxisDataConsumer:
         if (token.IsCancellationRequested)
             yield break;
 
-        List<Person> p = new(PARAMS.OneTimeLimitForSend);
+        List<Person> persons = new(PARAMS.OneTimeLimitForSend);
         // This is an exact type match, so subclasses of AccessPointUnit are not counted. The query
         // is lazy and is re-evaluated for every person.
         var aps = _root.GetNodes().Where(c => c.GetType() == typeof(AccessPointUnit));
@@ -245,40 +245,40 @@ public class AxisDataConsumer:
             // A person is batched only if they own one of this controller's access points and
             // their access data validates. Others are dropped without any error event during a
             // full upload.
-            if (isOwner && person.ValidateAccessData() && p.Count < PARAMS.OneTimeLimitForSend)
+            if (isOwner && person.ValidateAccessData() && persons.Count < PARAMS.OneTimeLimitForSend)
             {
-                p.Add(person);
+                persons.Add(person);
                 _logger.LogTrace(PARAMS.LoggerID, "Person {0} added to list", person.Uid);
             }
 
-            if(p.Count == PARAMS.OneTimeLimitForSend)
+            if(persons.Count == PARAMS.OneTimeLimitForSend)
             {
-                var personResult = await root.AddPersons(p, token);
+                var personResult = await root.AddPersons(persons, token);
                 if (!personResult)
                 {
-                    _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", p.Count);
+                    _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", persons.Count);
                     yield return new Progression(100, false, DataError.RealisationFailed);
                     yield break;
                 }
-                _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", p.Count);
+                _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", persons.Count);
 
-                p.Clear();
+                persons.Clear();
             }
         }
         if (token.IsCancellationRequested)
             yield break;
-        if (p.Count > 0)
+        if (persons.Count > 0)
         {
-            var personResult = await root.AddPersons(p, token);
+            var personResult = await root.AddPersons(persons, token);
             if (!personResult)
             {
-                _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", p.Count);
+                _logger.LogError(PARAMS.LoggerID, "Persons {0} added error", persons.Count);
                 yield return new Progression(100, false, DataError.RealisationFailed);
                 yield break;
             }
-            _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", p.Count);
+            _logger.LogError(PARAMS.LoggerID, "Persons {0} added success", persons.Count);
 
-            p.Clear();
+            persons.Clear();
         }
 
 

@@ -331,7 +331,7 @@ public class AxisDriver : Driver<AxisDevice>,
       var login = root.Settings.Get<string>("login", "root");
       var password = root.Settings.Get<string>("password", "");
 
-      var device1 = new AxisDevice(
+      var device = new AxisDevice(
           ipAddress,
           port,
           login,
@@ -340,7 +340,7 @@ public class AxisDriver : Driver<AxisDevice>,
           _repository,
           Logger,
           _serviceProvider);
-      await root.SetupApi(device1);
+      await root.SetupApi(device);
     }
 
     if (root.DeviceLogic == null)
