@@ -126,7 +126,7 @@ public class MqttClient: AsyncDisposable, IMqttClient
         var firstSubscription = true;
         _subscriptionCallbacks.AddOrUpdate(topic,
             new ConcurrentDictionary<MqttDeliveryCallback, object?> { [callback] = null },
-            (a, callbacks) =>
+            (_, callbacks) =>
             {
                 firstSubscription = false;
                 callbacks.TryAdd(callback, null);
