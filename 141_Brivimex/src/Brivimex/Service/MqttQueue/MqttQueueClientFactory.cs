@@ -27,8 +27,8 @@ namespace Brivimex.Service.MqttQueue
 		/// </summary>
 		public async Task<IMqttQueueClient> Create(string name, string node = null)
 		{
-			var mqttQueueManager = _serviceProvider.GetRequiredService<IEndpointFactory<IMqttQueueManagerClient>>();
-			var mqttQueueManagerClient = await mqttQueueManager.Create(node);
+			var mqttQueueManagerFactory = _serviceProvider.GetRequiredService<IEndpointFactory<IMqttQueueManagerClient>>();
+			var mqttQueueManagerClient = await mqttQueueManagerFactory.Create(node);
 			// GetService rather than GetRequiredService, so the client is built with a null logger
 			// when none is registered.
 			var logger = _serviceProvider.GetService<ILogger<MqttQueueClient>>();
