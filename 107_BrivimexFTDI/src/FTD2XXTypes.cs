@@ -108,7 +108,7 @@ namespace Brivimex.FTDI
         /// Raw values passed straight to the driver as data-bit counts.
         /// </summary>
         public const byte FT_BITS_7 = (7);
-        public const byte FT_BITS_8 = (byte)(8);
+        public const byte FT_BITS_8 = (8);
     }
 
     public static class FT_STOP_BITS
@@ -117,7 +117,7 @@ namespace Brivimex.FTDI
         /// Driver codes, not counts: one stop bit is 0 and two stop bits are 2.
         /// </summary>
         public const byte FT_STOP_BITS_1 = (0);
-        public const byte FT_STOP_BITS_2 = (byte)(2);
+        public const byte FT_STOP_BITS_2 = (2);
     }
 
     public static class FT_PURGE
@@ -126,7 +126,7 @@ namespace Brivimex.FTDI
         /// Bit flags; OR them together to purge both directions in one call, as Initialize does.
         /// </summary>
         public const byte FT_PURGE_RX = (1);
-        public const byte FT_PURGE_TX = (byte)(2);
+        public const byte FT_PURGE_TX = (2);
     }
 
     public static class FT_232R_CBUS

@@ -21,10 +21,10 @@ namespace Brivimex.FTDI
         /// device is open take effect on the next Open.
         /// </summary>
         public uint Baudrate { get; set; } = 115200;
-        public byte DataBits { get; set; } = (byte) FT_BITS.FT_BITS_8;
-        public byte StopBits { get; set; } = (byte) FT_STOP_BITS.FT_STOP_BITS_1;
-        public byte Parity { get; set; } = (byte) FT_PARITY.FT_PARITY_NONE;
-        public ushort FlowControl { get; set; } = (ushort) FT_FLOW_CONTROL.FT_FLOW_NONE;
+        public byte DataBits { get; set; } = FT_BITS.FT_BITS_8;
+        public byte StopBits { get; set; } = FT_STOP_BITS.FT_STOP_BITS_1;
+        public byte Parity { get; set; } = FT_PARITY.FT_PARITY_NONE;
+        public ushort FlowControl { get; set; } = FT_FLOW_CONTROL.FT_FLOW_NONE;
         public TimeSpan TimeoutRead { get; set; } = TimeSpan.FromMilliseconds(10);
         public TimeSpan TimeoutWrite { get; set; }
         public ushort VID { get;  private set; }
