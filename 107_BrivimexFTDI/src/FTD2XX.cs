@@ -234,20 +234,20 @@ namespace Brivimex.FTDI
         }
 
         /// <summary>
-        /// The flag value 4 tells FT_OpenEx to treat its argument as a location id.
+        /// The flag FT_OPEN_BY_LOCATION tells FT_OpenEx to treat its argument as a location id.
         /// </summary>
-        public static FT_STATUS FT_OpenByLocation(uint locationID, ref IntPtr ftHandle) => FT_OpenEx(locationID, 4u, ref ftHandle);
+        public static FT_STATUS FT_OpenByLocation(uint locationID, ref IntPtr ftHandle) => FT_OpenEx(locationID, FT_OPEN.FT_OPEN_BY_LOCATION, ref ftHandle);
 
         /// <summary>
-        /// The flag value 1 means open by serial number; the byte array is passed to the driver as
+        /// The flag FT_OPEN_BY_SERIAL_NUMBER means open by serial number; the byte array is passed to the driver as
         /// a C string.
         /// </summary>
-        public static FT_STATUS FT_OpenBySerial(byte[] serialNumber, ref IntPtr ftHandle) => FT_OpenEx(serialNumber, 1u, ref ftHandle);
+        public static FT_STATUS FT_OpenBySerial(byte[] serialNumber, ref IntPtr ftHandle) => FT_OpenEx(serialNumber, FT_OPEN.FT_OPEN_BY_SERIAL_NUMBER, ref ftHandle);
 
         /// <summary>
-        /// The flag value 2 means open by description, which is marshalled as an ANSI string.
+        /// The flag FT_OPEN_BY_DESCRIPTION means open by description, which is marshalled as an ANSI string.
         /// </summary>
-        public static FT_STATUS FT_OpenByDescription(string description, ref IntPtr ftHandle) => FT_OpenEx(description, 2u, ref ftHandle);
+        public static FT_STATUS FT_OpenByDescription(string description, ref IntPtr ftHandle) => FT_OpenEx(description, FT_OPEN.FT_OPEN_BY_DESCRIPTION, ref ftHandle);
 
         /// <summary>
         /// Wraps the raw call with fixed-size buffers and splits the device id into vendor and
