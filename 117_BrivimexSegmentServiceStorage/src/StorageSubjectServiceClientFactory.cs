@@ -34,7 +34,7 @@ namespace Brivimex.Segment.Service.Storage
                     _serviceProvider.GetService<ILogger<StorageSubjectServiceClient>>());
             // Initialize is awaited before the client is returned, so callers never receive an
             // endpoint that has not been initialized.
-            await ((Endpoint) result).Initialize();
+            await result.Initialize();
             return result;
         }
 
@@ -43,7 +43,7 @@ namespace Brivimex.Segment.Service.Storage
             // The parameterless Create targets the node of the current service's own signature.
             var client = new StorageSubjectServiceClient(_context, _context.ServiceSignature.Node,
                 _serviceProvider.GetService<ILogger<StorageSubjectServiceClient>>());
-            ((Endpoint) client).Initialize().GetAwaiter().GetResult();
+            client.Initialize().GetAwaiter().GetResult();
             return client;
         }
     }

@@ -31,7 +31,7 @@ namespace Brivimex.Segment.Service.Storage
             var result =
                 new StorageSubjectTypeServiceClient(_context, node,
                     _serviceProvider.GetService<ILogger<StorageSubjectTypeServiceClient>>());
-            await ((Endpoint) result).Initialize();
+            await result.Initialize();
             return result;
         }
 
@@ -39,7 +39,7 @@ namespace Brivimex.Segment.Service.Storage
         {
             var client = new StorageSubjectTypeServiceClient(_context, _context.ServiceSignature.Node,
                 _serviceProvider.GetService<ILogger<StorageSubjectTypeServiceClient>>());
-            ((Endpoint) client).Initialize().GetAwaiter().GetResult();
+            client.Initialize().GetAwaiter().GetResult();
             return client;
         }
     }
