@@ -56,8 +56,8 @@ public static class ModelExtension
         yield return department;
         // Descends depth-first into each child before moving on to the next sibling. This assumes
         // a tree: a department reachable from itself would be yielded repeatedly without end.
-        foreach (var department1 in department.Departments)
-            foreach (var department2 in department1.SelectMany())
-                yield return department2;
+        foreach (var child in department.Departments)
+            foreach (var descendant in child.SelectMany())
+                yield return descendant;
     }
 }
