@@ -556,10 +556,8 @@ public static class FactoryExtension
     {
         // The page token is passed on unchanged. Its size and offset are not checked against the
         // number of items.
-        var token = pageToken;
         // A null item list becomes an empty list, so a page with no items still carries its token.
-        var list = items ?? [];
-        return new (token, list);
+        return new (pageToken, items ?? []);
     }
 
     /// <summary>
