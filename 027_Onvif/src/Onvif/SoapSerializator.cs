@@ -18,24 +18,24 @@ public static class SoapSerializator
     /// </summary>
     static XPathNavigator ReadBodyXmlNodeFromResponse(string response)
     {
-        string soapEnvelopePrefix = DistinguishSoapFromRequest(response);
-        if (string.IsNullOrEmpty(soapEnvelopePrefix))
+        string soapEnvelope = DistinguishSoapFromRequest(response);
+        if (string.IsNullOrEmpty(soapEnvelope))
         {
             throw new EmptySoapResponseException("Камера не ответила на текущий запрос.");
         }
 
         // Uppercase boolean literals do not parse as xs:boolean, so they are lowercased before the
         // XML is parsed.
-        soapEnvelopePrefix = soapEnvelopePrefix.Replace("TRUE", "true");
+        soapEnvelope = soapEnvelope.Replace("TRUE", "true");
 
         XDocument xmlResponse;
         try
         {
-            xmlResponse = XDocument.Parse(soapEnvelopePrefix);
+            xmlResponse = XDocument.Parse(soapEnvelope);
         }
-        catch (Exception boom)
+        catch (Exception innerException)
         {
-            throw new CantDeserializeOnvifResponseException("Невозможно прочитать xml-ответ камеры.", boom);
+            throw new CantDeserializeOnvifResponseException("Невозможно прочитать xml-ответ камеры.", innerException);
         }
 
         if (xmlResponse.Root == null)
@@ -68,8 +68,8 @@ public static class SoapSerializator
         status = -1;
         message = string.Empty;
 
-        var s = new StringTokenizer(response);
-        var responseLine = new StringTokenizer(s.GetTokenOrReminder('\r', '\n'));
+        var responseTokenizer = new StringTokenizer(response);
+        var responseLine = new StringTokenizer(responseTokenizer.GetTokenOrReminder('\r', '\n'));
         var version = responseLine.GetTokenOrReminder(' ');
         if (!version.StartsWith("HTTP", StringComparison.OrdinalIgnoreCase))
             return false;
