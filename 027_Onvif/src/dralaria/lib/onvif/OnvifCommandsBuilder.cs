@@ -277,8 +277,8 @@ namespace dralaria.lib.onvif
         /// </summary>
         private static string CreateOnvifDigest(string created, string password, string nonce)
         {
-            byte[] tmpNonce = Convert.FromBase64String(nonce);
-            var arr = tmpNonce.Concat(Encoding.UTF8.GetBytes(created + password)).ToArray();
+            byte[] nonceBytes = Convert.FromBase64String(nonce);
+            var arr = nonceBytes.Concat(Encoding.UTF8.GetBytes(created + password)).ToArray();
 
             using (var sha1 = System.Security.Cryptography.SHA1.Create())
                 return Convert.ToBase64String(sha1.ComputeHash(arr));
