@@ -25,9 +25,9 @@ public static class RepositoryExtension
 		return res;
 	}
 
-	private static T? find<T>(this IRepository<T> mapRepository, Predicate<T> predicate)
+	private static T? find<T>(this IRepository<T> repository, Predicate<T> predicate)
 	{
-		foreach (var item in mapRepository.GetAll())
+		foreach (var item in repository.GetAll())
 			if (item is not null && predicate(item))
 				return item;
 		return default;

@@ -35,7 +35,7 @@ namespace dralaria.boilerplate.common.localization
 
                 // The culture folder is tried first, then the invariant culture's "iv" folder,
                 // both under the app base directory.
-                var file = Dir(localizationSubfolderPath) ?? Dir(invariantLocalizationSubfolderPath);
+                var file = FindFile(localizationSubfolderPath) ?? FindFile(invariantLocalizationSubfolderPath);
                 if (string.IsNullOrEmpty(file))
                     throw new CommonException($"DBI File has not been found in {_cultureInfo.TwoLetterISOLanguageName} and iv");
 
@@ -95,7 +95,7 @@ namespace dralaria.boilerplate.common.localization
 
         }
 
-        string? Dir(string path)
+        string? FindFile(string path)
         {
             if (!Directory.Exists(path))
                 return null;

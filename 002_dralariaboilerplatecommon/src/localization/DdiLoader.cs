@@ -29,7 +29,7 @@ namespace dralaria.boilerplate.common.localization
                 var localizationSubfolderPath = Path.Combine(dir, _cultureInfo.TwoLetterISOLanguageName);
                 var invariantLocalizationSubfolderPath = Path.Combine(dir, CultureInfo.InvariantCulture.TwoLetterISOLanguageName);
 
-                var file = Dir(localizationSubfolderPath) ?? Dir(invariantLocalizationSubfolderPath);
+                var file = FindFile(localizationSubfolderPath) ?? FindFile(invariantLocalizationSubfolderPath);
                 if (string.IsNullOrEmpty(file))
                     throw new NullReferenceException("Ddi File has not been found in " + file);
 
@@ -48,7 +48,7 @@ namespace dralaria.boilerplate.common.localization
             }
         }
 
-        string? Dir(string path)
+        string? FindFile(string path)
         {
             if (!Directory.Exists(path))
                 return null;

@@ -65,10 +65,10 @@ internal record struct LocalizationResource(
 			initEx(out _reader, in _file, out _root, out _namespaceManager, Asm);
 			// The default file is looked up only in the default culture's own folders; without
 			// one, missing entries get no fallback.
-			var s = getFile(DefaultCulture, Asm + ".resx");
-			if (s != null)
+			var defaultFileInfo = getFile(DefaultCulture, Asm + ".resx");
+			if (defaultFileInfo != null)
 			{
-				_defaultFile = s.OpenRead();
+				_defaultFile = defaultFileInfo.OpenRead();
 				initEx(out _defaultReader, in _defaultFile, out _defaultRoot, out _defNamespaceManager, Asm);
 			}
 		}
@@ -101,25 +101,25 @@ internal record struct LocalizationResource(
 
 	private IEnumerable<(string, string)> getAllElems()
 	{
-		var den = _root!.XPathSelectElements($"//data", _namespaceManager).Select(x => (
+		var entries = _root!.XPathSelectElements($"//data", _namespaceManager).Select(x => (
 			x.Attribute("name")?.Value,
 			x.Element("value")?.Value
 		));
 		// Enumerating checks for entries first, so the query is evaluated twice.
-		if (den is null || den.Any() == false)
+		if (entries is null || entries.Any() == false)
 			yield break;
-        foreach ((string? item1, string? item2) in den)
+        foreach ((string? name, string? value) in entries)
         {
 			// Entries with no name are dropped. Blank values take the default file's value, or an
 			// empty string when it has none.
-			if (item1 is not null && !string.IsNullOrWhiteSpace(item2))
+			if (name is not null && !string.IsNullOrWhiteSpace(value))
 			{
-				yield return (item1, item2);
+				yield return (name, value);
 			}
-			else if(item1 is not null && _defaultRoot != null)
+			else if(name is not null && _defaultRoot != null)
 			{
-				var den2 = selectValue(_defaultRoot, _defNamespaceManager, item1);
-				yield return (item1, den2?.Value ?? "");
+				var defaultValue = selectValue(_defaultRoot, _defNamespaceManager, name);
+				yield return (name, defaultValue?.Value ?? "");
 			}
         }
 	}
@@ -149,11 +149,11 @@ internal record struct LocalizationResource(
 
 	private FileInfo getFile(string name)
 	{
-		var (isPexist, path) = getCultureFile(RequestCulture, name);
+		var (found, path) = getCultureFile(RequestCulture, name);
 		// Unlike the lookup above, this folder name is not lower-cased.
 		var defFile = Path.Combine(AppContext.BaseDirectory,
 			DefaultCulture.TwoLetterISOLanguageName, name ?? "");
-		if (isPexist)
+		if (found)
 			return new(path);
 		if (File.Exists(defFile))
 			return new(defFile);
@@ -162,8 +162,8 @@ internal record struct LocalizationResource(
 
 	private static FileInfo? getFile(CultureInfo culture, string name)
 	{
-		var (isPexist, path) = getCultureFile(culture, name);
-		if (isPexist)
+		var (found, path) = getCultureFile(culture, name);
+		if (found)
 			return new(path);
 		return null;
 	}

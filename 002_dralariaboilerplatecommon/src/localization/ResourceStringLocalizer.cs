@@ -21,13 +21,13 @@ public class ResourceStringLocalizer(
 		// Each call opens and disposes its own file readers, so nothing is cached between calls.
 		using var doc = new LocalizationResource(Culture, DefaultCulture, Asm);
 		var data = doc.GetAllElems();
-        foreach ((string item1, string? item2) in data)
+        foreach ((string name, string? value) in data)
         {
 			// Every entry is flagged as not found, even when it has text.
-			if(item2 is not null)
-				yield return new(item1, item2, true);
+			if(value is not null)
+				yield return new(name, value, true);
 			else
-				yield return new(item1, "", true);
+				yield return new(name, "", true);
         }
 	}
 
