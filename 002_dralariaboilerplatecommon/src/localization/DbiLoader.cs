@@ -74,8 +74,7 @@ namespace dralaria.boilerplate.common.localization
 
                                 // The struct copy holds the same List, so Add lands in the object
                                 // already stored in objs.
-                                var objectTemp = outObject.Value;
-                                objectTemp.ObjectParams.Add(param);
+                                outObject.Value.ObjectParams.Add(param);
                             }
                         }
                     }

@@ -32,8 +32,7 @@ internal record struct LocalizationResource(
 		namespaceManager = null;
 		if (root is null)
 			return;
-		var nt = reader.NameTable;
-		namespaceManager = new XmlNamespaceManager(nt);
+		namespaceManager = new XmlNamespaceManager(reader.NameTable);
 		namespaceManager.AddNamespace("at", "http://www.w3.org/XML/1998/namespace");
 	}
 

@@ -69,7 +69,6 @@ namespace dralaria.boilerplate.common.repositories
             if (!_map.ContainsKey(id))
                 return;
 
-            var value = _map[id];
             _map.Remove(id);
         }
 
