@@ -35,7 +35,7 @@ namespace dralaria.boilerplate.common.localization
 
                 // The culture folder is tried first, then the invariant culture's "iv" folder,
                 // both under the app base directory.
-                var file = Dir(localizationSubfolderPath) ?? Dir(invariantLocalizationSubfolderPath);
+                var file = FindFile(localizationSubfolderPath) ?? FindFile(invariantLocalizationSubfolderPath);
                 if (string.IsNullOrEmpty(file))
                     throw new CommonException($"DBI File has not been found in {_cultureInfo.TwoLetterISOLanguageName} and iv");
 
@@ -74,8 +74,7 @@ namespace dralaria.boilerplate.common.localization
 
                                 // The struct copy holds the same List, so Add lands in the object
                                 // already stored in objs.
-                                var objectTemp = outObject.Value;
-                                objectTemp.ObjectParams.Add(param);
+                                outObject.Value.ObjectParams.Add(param);
                             }
                         }
                     }
@@ -95,7 +94,7 @@ namespace dralaria.boilerplate.common.localization
 
         }
 
-        string? Dir(string path)
+        string? FindFile(string path)
         {
             if (!Directory.Exists(path))
                 return null;
