@@ -31,9 +31,9 @@ namespace Brivimex.Service.SSDP.Client
         {
             // Here the logger is required, so resolution fails if no ILogger<SSDPClient> is
             // registered.
-            var info = new SSDPClient(_context, node, _serviceProvider.GetRequiredService<ILogger<SSDPClient>>());
-            await info.Initialize();
-            return info;
+            var client = new SSDPClient(_context, node, _serviceProvider.GetRequiredService<ILogger<SSDPClient>>());
+            await client.Initialize();
+            return client;
         }
 
         /// <summary>
@@ -42,9 +42,9 @@ namespace Brivimex.Service.SSDP.Client
         /// </summary>
         public ISSDPClient Create()
         {
-            var info = new SSDPClient(_context, _context.ServiceSignature.Node, _serviceProvider.GetService<ILogger<SSDPClient>>());
-            info.Initialize().GetAwaiter().GetResult();
-            return info;
+            var client = new SSDPClient(_context, _context.ServiceSignature.Node, _serviceProvider.GetService<ILogger<SSDPClient>>());
+            client.Initialize().GetAwaiter().GetResult();
+            return client;
         }
     }
 }
