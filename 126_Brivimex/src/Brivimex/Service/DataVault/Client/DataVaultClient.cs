@@ -8,7 +8,6 @@ using Brivimex.Service;
 using Brivimex.Service.DataVault.Commands;
 using Brivimex.Service.DataVault.Events;
 using System.Linq;
-using IDataVaultPagination = Brivimex.Pagination;
 using System.Collections.Generic;
 using System.Json.Serialization;
 using System.Threading.Tasks;
@@ -138,7 +137,7 @@ namespace Brivimex.Service.DataVault.Client
         /// <summary>
         /// The query string goes to the service unchanged; pagination may be null.
         /// </summary>
-        public Task<MqttResult<List<DataVaultEntry>>> EntriesQuery(string query, IDataVaultPagination pagination = null, RequestParameters parameters = null)
+        public Task<MqttResult<List<DataVaultEntry>>> EntriesQuery(string query, Pagination pagination = null, RequestParameters parameters = null)
             => Command<DataVaultEntriesQueryArguments>(
                 new DataVaultEntriesQueryArguments(
                     query,

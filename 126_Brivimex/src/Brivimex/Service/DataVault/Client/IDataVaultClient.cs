@@ -5,7 +5,6 @@ using Brivimex.Service;
 using Brivimex.Service.DataVault.Events;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using IDataVaultPagination = Brivimex.Pagination;
 
 namespace Brivimex.Service.DataVault.Client
 {
@@ -34,7 +33,7 @@ namespace Brivimex.Service.DataVault.Client
         /// <summary>
         /// Pagination is optional; without it the service decides how many entries to return.
         /// </summary>
-        Task<MqttResult<List<DataVaultEntry>>> EntriesQuery(string query, IDataVaultPagination pagination = null, RequestParameters parameters = null);
+        Task<MqttResult<List<DataVaultEntry>>> EntriesQuery(string query, Pagination pagination = null, RequestParameters parameters = null);
 
         Task<MqttResult<List<EntityModification<DataVaultEntry>>>> EntriesSet(IEnumerable<DataVaultEntry> items, RequestParameters parameters = null);
         /// <summary>
