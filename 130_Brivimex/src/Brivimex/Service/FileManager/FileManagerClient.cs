@@ -144,8 +144,7 @@ namespace Brivimex.Service.FileManager
             // FileMode.Create truncates or creates the destination before the lookup, so a failed
             // receive still leaves an empty file.
             using var outputStream = File.Open(destinationPath, FileMode.Create);
-            var downloadResult = await FileReceive(name, outputStream, parameters);
-            return downloadResult;
+            return await FileReceive(name, outputStream, parameters);
         }
     }
 }
