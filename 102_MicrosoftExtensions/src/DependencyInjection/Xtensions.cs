@@ -53,7 +53,7 @@ namespace Microsoft.Extensions.DependencyInjection
                 .Apply(
                     x => x.TryAddSingleton<ServiceFactoryByName<TService>>(
                         serviceProvider => new ServiceFactoryByName<TService>()
-                            .Apply(@as => configureServiceFactory?.Invoke(serviceProvider, @as))
+                            .Apply(serviceFactory => configureServiceFactory?.Invoke(serviceProvider, serviceFactory))
                     )
                 )
                 .Apply(
