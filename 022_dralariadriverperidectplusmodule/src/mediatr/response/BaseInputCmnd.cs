@@ -34,17 +34,15 @@ namespace dralaria.driver.peridect_plus.module.mediatr.response
             IAction cmnd,
             IStringLocalizer localizer), ApiResult> request, CancellationToken token)
         {
-            // The tuple deconstructs in declaration order: i is the root, s is the input, x is the
-            // command and @as is the localizer.
-            var (i, s, x, @as) = request.Data;
+            var (root, input, cmnd, localizer) = request.Data;
 
             // Matching on the command Id is case-sensitive. Any other Id, including RESET_ALARM
             // spelled differently, throws a CoreException instead of returning a failed ApiResult.
-            return x.Id switch
+            return cmnd.Id switch
             {
-                "ARM" => await arm(i.DataBus, i, s, @as, token),
-                "DISARM" => await disarm(i.DataBus, i, s, @as, token),
-                "RESET_ALARM" => await resetAlarm(i.DataBus, i, s, @as, token),
+                "ARM" => await arm(root.DataBus, root, input, localizer, token),
+                "DISARM" => await disarm(root.DataBus, root, input, localizer, token),
+                "RESET_ALARM" => await resetAlarm(root.DataBus, root, input, localizer, token),
                 _ => throw new CoreException("Unknown action", CoreError.Unknown_Action, null)
             };
         }
