@@ -15,16 +15,16 @@ namespace Brivimex.Bus.Mqtt
             // A null, empty or whitespace-only topic or filter never matches.
             if (topic.IsNullOrWhitespace() || topicFilter.IsNullOrWhitespace()) return false;
 
-            int len = topicFilter.Length;
+            int filterLen = topicFilter.Length;
             int topicLen = topic.Length;
-            int ti = 0;
+            int filterIndex = 0;
             int topicIndex = 0;
 
             // The topic index may reach topicLen so that a filter tail such as "/#", "+" or "+/#"
             // can still be checked after the topic is used up.
-            while (ti < len && topicIndex <= topicLen)
+            while (filterIndex < filterLen && topicIndex <= topicLen)
             {
-                char charOfTopicFilter = topicFilter[ti];
+                char charOfTopicFilter = topicFilter[filterIndex];
                 // Past the end of the topic this is 0, so a real filter character never counts as
                 // equal and the wildcard branches decide what is left.
                 int charOfTopic = topicIndex >= topic.Length ? 0 : topic[topicIndex];
@@ -36,21 +36,21 @@ namespace Brivimex.Bus.Mqtt
                     if (topicIndex == topicLen - 1)
                     {
                         // Ex) topic=a/b, topicFilter=a/b/#
-                        if (ti == len - 3 && topicFilter[ti + 1] == '/' && topicFilter[ti + 2] == '#')
+                        if (filterIndex == filterLen - 3 && topicFilter[filterIndex + 1] == '/' && topicFilter[filterIndex + 2] == '#')
                             return true;
                     }
 
-                    ti++;
+                    filterIndex++;
                     topicIndex++;
 
                     // Done
-                    if (ti == len && topicIndex == topicLen) // both terminated at the same time
+                    if (filterIndex == filterLen && topicIndex == topicLen) // both terminated at the same time
                         return true;
 
                     // Ex) topic=a/b, topicFilter=a/b/+
-                    if (topicIndex == topicLen && ti == len - 1 && topicFilter[ti] == '+')
+                    if (topicIndex == topicLen && filterIndex == filterLen - 1 && topicFilter[filterIndex] == '+')
                     {
-                        if (ti > 0 && topicFilter[ti - 1] != '/')
+                        if (filterIndex > 0 && topicFilter[filterIndex - 1] != '/')
                         {
                             return false;
                         }
@@ -60,23 +60,23 @@ namespace Brivimex.Bus.Mqtt
                 else
                 {
                     // Single level wild card found
-                    if (topicFilter[ti] == '+')
+                    if (topicFilter[filterIndex] == '+')
                     {
                         // any character other than '/' directly before the wild card is not allowed
-                        if (ti > 0 && topicFilter[ti - 1] != '/')
+                        if (filterIndex > 0 && topicFilter[filterIndex - 1] != '/')
                         {
                             return false;
                         }
 
                         // any character other than '/' directly after the wild card is not allowed
-                        if (ti < len - 1 && topicFilter[ti + 1] != '/')
+                        if (filterIndex < filterLen - 1 && topicFilter[filterIndex + 1] != '/')
                         {
                             return false;
                         }
 
                         // Leave the '+' behind, then consume one whole topic level. That level may
                         // be empty, as with topic "a//b" and filter "a/+/b".
-                        ti++;
+                        filterIndex++;
 
                         // skip to next matching path seperator
                         while (topicIndex < topicLen && topic[topicIndex] != '/')
@@ -85,32 +85,32 @@ namespace Brivimex.Bus.Mqtt
                         }
 
                         // end of both tokens: match
-                        if (topicIndex == topicLen && ti == len)
+                        if (topicIndex == topicLen && filterIndex == filterLen)
                             return true;
                     }
                     else
                     {
                         // Multi level wild card found
-                        if (topicFilter[ti] == '#')
+                        if (topicFilter[filterIndex] == '#')
                         {
                             // any character other than '/' directly before the wild card is not allowed
-                            if (ti > 0 && topicFilter[ti - 1] != '/')
+                            if (filterIndex > 0 && topicFilter[filterIndex - 1] != '/')
                             {
                                 return false;
                             }
                             // '#' character must be the last character in the filter
-                            if (ti + 1 != len)
+                            if (filterIndex + 1 != filterLen)
                             {
                                 return false;
                             }
                             // '#' matches whatever remains of the topic, including nothing at all.
                             return true;
                         }
-                        else if (ti > 0 && ti + 2 == len &&
+                        else if (filterIndex > 0 && filterIndex + 2 == filterLen &&
                                  topicIndex == topicLen &&
-                                 topicFilter[ti - 1] == '+' &&
-                                 topicFilter[ti] == '/' &&
-                                 topicFilter[ti + 1] == '#')
+                                 topicFilter[filterIndex - 1] == '+' &&
+                                 topicFilter[filterIndex] == '/' &&
+                                 topicFilter[filterIndex + 1] == '#')
                         {
                             // The topic ended right after a level matched by '+', and only "/#" is
                             // left. For example, topic "a/b" matches filter "a/+/#".
