@@ -76,8 +76,6 @@ namespace Telvanor.StreletzIntegral.Api.Types
             sb.AppendLine($"  Allow Activate          : {userGroup.RelayGroupsAllowActivate}");
 
             sb.AppendLine($"System Permissions:");
-            // This property name starts with a Cyrillic С. It must be written exactly as declared,
-            // or it will not compile.
             sb.AppendLine($"  Config Enable           : {userGroup.ConfigEnable}");
             sb.AppendLine($"  Config Identific        : {userGroup.ConfigIdentific}");
             sb.AppendLine($"  Service Enable          : {userGroup.ServiceEnable}");
