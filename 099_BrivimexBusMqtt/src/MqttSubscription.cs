@@ -68,12 +68,12 @@ namespace Brivimex.Bus.Mqtt
 
         private Boolean IsDisposed = false;
 
-        private readonly Object _addLock = new Object();
+        private readonly Object _handlersLock = new Object();
 
         public async Task AddHandler(Func<TSender, TData, Task> value)
         {
             Boolean isFirst;
-            lock (_addLock)
+            lock (_handlersLock)
             {
                 var initialCount    = _handlers.Count;
                 _handlers.TryAdd(value, true);
@@ -82,19 +82,24 @@ namespace Brivimex.Bus.Mqtt
             }
 
             // Subscribes only on the 0 to 1 change, so a duplicate add does not subscribe again.
-            // The count check and the add are done together under a lock.
+            // The count check and the add or remove are done together under one lock.
             if (isFirst)
                 await Client.Subscribe(Topic, new MqttDeliveryCallback(OnDeliveryReceived), Qos);
         }
 
         public async Task RemoveHandler(Func<TSender, TData, Task> value)
         {
-            var initialCount    = _handlers.Count;
-            _handlers.TryRemove(value, out _);
-            var count           = _handlers.Count;
+            Boolean isLast;
+            lock (_handlersLock)
+            {
+                var initialCount    = _handlers.Count;
+                _handlers.TryRemove(value, out _);
+                var count           = _handlers.Count;
+                isLast              = initialCount == 1 && count == 0;
+            }
 
             // Unsubscribes only on the 1 to 0 change; removing an unknown handler does nothing.
-            if (initialCount == 1 && count == 0)
+            if (isLast)
                 await Client.Unsubscribe(new MqttDeliveryCallback(OnDeliveryReceived));
         }
 
