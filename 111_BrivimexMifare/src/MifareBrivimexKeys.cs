@@ -36,7 +36,7 @@ public class MifareBrivimexKeys : IEquatable<MifareBrivimexKeys>, ICloneable
     public override int GetHashCode() =>
     (int) System.HashCodeStable.Builder
             .With(MasterKey)
-            .With((KeysToSectors0To15 ?? new List<MifareKeyPair>()).Select(sectorKeyPair => (sectorKeyPair.KeyA, sectorKeyPair.KeyB)));
+            .With(KeysToSectors0To15.EmptyIfNull().Select(sectorKeyPair => (sectorKeyPair.KeyA, sectorKeyPair.KeyB)));
 
     public MifareBrivimexKeys Clone() =>
     new()
