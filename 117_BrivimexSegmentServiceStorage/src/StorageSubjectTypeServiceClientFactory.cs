@@ -1,14 +1,8 @@
 using System;
-using global::System.Collections.Generic;
-using global::System.Linq;
-using global::System.Threading.Tasks;
+using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Brivimex.Service;
-using Brivimex.Bus.Mqtt;
-using Brivimex.Segment.Service.Storage.SubjectType.Commands;
-using Brivimex.Segment.Service.Storage.SubjectType.Dto;
-using Brivimex.Segment.Service.Storage.SubjectType.Events;
 
 namespace Brivimex.Segment.Service.Storage
 {
