@@ -203,7 +203,7 @@ namespace RunModule.DeviceProtocol
         }
 
         internal PktDbModify(int norrinixId, string nameRule = "", int doubleReadAction = 0)
-            : base(0x09)
+            : base(RT_RULE_MODIFY)
         {
             _data = getRuleData(norrinixId, nameRule, doubleReadAction);
         }
