@@ -1,3 +1,4 @@
+using dralaria.boilerplate.common.factories;
 using dralaria.boilerplate.common.interfaces;
 using dralaria.boilerplate.common.models;
 using Microsoft.Extensions.Localization;
@@ -33,15 +34,13 @@ public class ResourceStringManager<T> : IStringLocalizer<T>
 	/// Assembly simple name of T, or empty when it cannot be read.
 	/// </summary>
 	internal static string ResourceName => typeof(T).Assembly?.GetName()?.Name ?? "";
-#pragma warning disable CS8618
 	public ResourceStringManager()
-#pragma warning restore CS8618
 	{
+		this.Localization = RepoFactory.CreateTemp<LocalizedString>();
 	}
 
 	/// <summary>
-	/// Never assigned here, so it stays null after the parameterless constructor and any indexer
-	/// call would throw.
+	/// Starts as an empty in-memory repository that callers fill with the strings.
 	/// </summary>
 	public IRepository<LocalizedString> Localization { get; }
 
