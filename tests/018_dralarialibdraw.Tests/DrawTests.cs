@@ -31,4 +31,21 @@ public class DrawTests
         Assert.Equal(new MagickColor(0, 0, 255), pixels.GetPixel(10, 10).ToColor());
         Assert.Single(Directory.GetFiles(Path.Combine(data, "icons")));
     }
+
+    [Fact]
+    public async Task CreateImage_BlurSoftensTheDrawnFigures()
+    {
+        var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "blurred.png");
+        var services = new ServiceCollection().AddLogging();
+        new DrawDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        var draw = services.BuildServiceProvider().GetRequiredService<IDraw>();
+
+        await draw.CreateImage(path, 20, 20, EffectTypes.Blur, CancellationToken.None,
+            new Figure(FigureTypes.Square, Color.Red, new Point(0, 0), new Size(9, 19)));
+
+        using var image = new MagickImage(path);
+        using var pixels = image.GetPixels();
+        var edge = pixels.GetPixel(10, 10).ToColor()!;
+        Assert.InRange(edge.A, (byte)1, (byte)254);
+    }
 }

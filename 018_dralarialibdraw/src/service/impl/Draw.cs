@@ -33,11 +33,11 @@ public class Draw : IDraw
         using var image = new MagickImage(new MagickColor("#00000000"), (uint)sizeX, (uint)sizeY);
 
         var draw = getDrawables(layers);
+        draw.Draw(image);
         if (effects.HasFlag(EffectTypes.Blur))
         {
             image.Blur();
         }
-        draw.Draw(image);
 
         // Cache name joins each layer's ARGB hex and type, e.g. opaque red circle gives
         // "FFFF0000Circle.png"; identical layers reuse one file. NGP_IXRAREN_DATA_PATH must be set.
@@ -69,12 +69,11 @@ public class Draw : IDraw
         _logger.LogDebug("Draw CreateImage: {sizeX}:{sizeY} {effects}", sizeX, sizeY, effects);
         using var image = new MagickImage(new MagickColor("#00000000"), (uint)sizeX, (uint)sizeY);
         var draw = getDrawables(layers);
+        draw.Draw(image);
         if (effects.HasFlag(EffectTypes.Blur))
         {
             image.Blur();
         }
-
-        draw.Draw(image);
 
         await image.WriteAsync(path);
     }
