@@ -35,7 +35,7 @@ public class SprParserTests
     }
 
     static string User(string id, string levels, string card) =>
-        Line(id, "Ivanov", "12", card, "", "01.01.2020", "", "0", "0", levels, "", "", "2", "", "Ivan", "Petrovich", "{USER}", "", "");
+        Line(id, "Ivanov", "12", card, "", "01.01.2020", "", "0", "0", "", levels, "", "2", "", "Ivan", "Petrovich", "{USER}", "", "");
 
     [Fact]
     public void Users_departments_levels_and_timezones_are_parsed_and_grant_access()
@@ -46,6 +46,7 @@ public class SprParserTests
         var user = spr.IntellectUsers["10"];
         Assert.Equal(("Ivanov", "2", "Ivan", 1), (user.Name, user.ParentId, user.ExtendedParams["surname"], Assert.Single(user.LevelList)));
         Assert.Same(user, spr.GetUserByCard("12", "3456"));
+        Assert.False(user.LevelsInherited);
         Assert.Equal("1", spr.IntellectDepartments[2].LevelId);
         Assert.Equal(("Main", 2), (spr.IntellectLevels[1].Name, spr.IntellectLevels[1].AccessPoints.Count));
         Assert.True(spr.IntellectTimeZones[3].IsActive);

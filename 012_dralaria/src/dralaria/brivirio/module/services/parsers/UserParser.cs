@@ -233,12 +233,11 @@ internal static class UserParser {
         var pin = parts[9];
 
 
-		// The user levels are read from field 9, the same field as the PIN. Field 11 is passed
-		// where parseLevels expects the times string.
-		var rawLevels = parts[ 9 ];
+		// The user levels are read from field 10 and their times from field 11.
+		var rawLevels = parts[ 10 ];
 		var userLevel = parts[ 11 ];
 		var depLevels = parts[ 13 ];
-		levelsTimes = parts[ 10 ];
+		levelsTimes = parts[ 11 ];
 
 		var levels = parseLevels(rawLevels, userLevel, depLevels, parserConfiguration.ParserInfo.LevelTimesRegex);
 
@@ -254,8 +253,8 @@ internal static class UserParser {
 			expDate = parsedExp;
 		}
 
-		// The final flag is true when the PIN field is empty or starts with a comma.
-		return new User( id, name, parentId, isApb, isLocked, pin, area, beginDate, expDate, cardList, levels, extendedParamsDict, pin.FirstOrDefault() == ',' || string.IsNullOrEmpty( pin ) );
+		// The final flag is true when the level list is empty or starts with a comma.
+		return new User( id, name, parentId, isApb, isLocked, pin, area, beginDate, expDate, cardList, levels, extendedParamsDict, rawLevels.FirstOrDefault() == ',' || string.IsNullOrEmpty( rawLevels ) );
     }
 
     internal static User Parse( ref Msg message, SprParser.CardTransformFunc transformFunc, ParserConfiguration<UserDataInfo> parserConfiguration ) {
@@ -287,7 +286,6 @@ internal static class UserParser {
         var levelsTimes = message.GetParam( "levels_times" );
         var depLevels = message.GetParam("depatment_levels");
 
-        // The message supplies levels_times in the times slot, unlike the text overload.
         var levels = parseLevels(rawLevels, levelsTimes, depLevels, parserConfiguration.ParserInfo.LevelTimesRegex);
 
         var user = new User( message.GetParam("person_id"),
