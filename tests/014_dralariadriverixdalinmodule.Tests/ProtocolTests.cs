@@ -1,5 +1,11 @@
 using AutoMapper;
 using dralaria.boilerplate.data.model;
+using dralaria.driver.ixdalin.module.api.requests.account;
+using dralaria.driver.ixdalin.module.api.requests.card_format;
+using dralaria.driver.ixdalin.module.api.requests.departments;
+using dralaria.driver.ixdalin.module.api.requests.facial_recognition_device;
+using dralaria.driver.ixdalin.module.api.requests.fingerprint_device;
+using dralaria.driver.ixdalin.module.api.requests.interfaces;
 using dralaria.driver.ixdalin.module.api.responses.events;
 using dralaria.driver.ixdalin.module.devices;
 using dralaria.driver.ixdalin.module.interfaces;
@@ -56,6 +62,15 @@ public class ProtocolTests : ModuleTests
         Assert.Equal(("EVENT_1000111", true, "FR-0001"), (admitted.DriverEventID, admitted.AccessIn, admitted.DeviceSerial));
         var rejected = mapper.Map<DriverEvent>(new DeviceEvent { DeviceType = 1001, EventType = 0, EventResult = 2 });
         Assert.Equal(("EVENT_100102", false), (rejected.DriverEventID, rejected.AccessIn));
+    }
+
+    [Fact]
+    public void Update_requests_are_sent_to_their_own_paths_not_their_base_add_paths()
+    {
+        IIxdalinBaseRequest[] requests = [new UpdateAccountInfoRequest("t"), new UpdateCardFormatInformationRequest("t"), new UpdatingDepartmentRequest("t", "Office", 3),
+            new UpdateFRDeviceRequest("t"), new UpdateFingerprintDeviceRequest("t", 2), new RedownloadFingerprintDevicePersonnelInformationRequest("t", 2)];
+        Assert.Equal(["/Api/Account/UpdateAccountInfo", "/Api/CardFormat/UpdateCardFmtInfo", "/Api/Personnel/UpdateDepartmentinfo", "/Api/Device/UpdateDeviceInfo",
+            "/Api/FPDevice/UpdateDeviceInfo", "/Api/FPDevice/RedownloadPersonnelFormDevice"], requests.Select(r => r.Url));
     }
 
     [Fact]

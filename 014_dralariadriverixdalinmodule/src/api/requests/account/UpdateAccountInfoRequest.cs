@@ -1,7 +1,7 @@
 namespace dralaria.driver.ixdalin.module.api.requests.account;
 
 public record UpdateAccountInfoRequest : AddAccountInfoRequest {
-    public new const string Url = "/Api/Account/UpdateAccountInfo";
+    public override string Url => "/Api/Account/UpdateAccountInfo";
 
     public UpdateAccountInfoRequest(string token) : base(token) { }
 

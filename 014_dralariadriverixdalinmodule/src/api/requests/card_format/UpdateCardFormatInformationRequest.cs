@@ -2,7 +2,7 @@ namespace dralaria.driver.ixdalin.module.api.requests.card_format
 {
     public record UpdateCardFormatInformationRequest : AddCardFormatInformationRequest
     {
-        public const string Url  = "/Api/CardFormat/UpdateCardFmtInfo";
+        public override string Url => "/Api/CardFormat/UpdateCardFmtInfo";
 
         public UpdateCardFormatInformationRequest(string token) : base(token)
         {

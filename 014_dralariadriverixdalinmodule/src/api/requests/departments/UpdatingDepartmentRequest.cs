@@ -19,7 +19,7 @@ public record UpdatingDepartmentRequest : AddingDepartmentRequest
         DepartmentID = departmentId;
     }
 
-    public new const string Url = "/Api/Personnel/UpdateDepartmentinfo";
+    public override string Url => "/Api/Personnel/UpdateDepartmentinfo";
 
     public int DepartmentID { get; set; }
 }

@@ -17,5 +17,5 @@ public record UpdateFRDeviceRequest : AddFRDeviceRequest
 
     private int deviceId;
 
-    public new const string Url = "/Api/Device/UpdateDeviceInfo";
+    public override string Url => "/Api/Device/UpdateDeviceInfo";
 }

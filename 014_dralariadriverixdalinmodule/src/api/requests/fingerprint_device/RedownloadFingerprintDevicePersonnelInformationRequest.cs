@@ -10,7 +10,7 @@ public record RedownloadFingerprintDevicePersonnelInformationRequest : Redownloa
     /// <summary>
     /// 重新下载指纹设备人员信息的请求 (/Api/FPDevice/RedownloadPersonnelFormDevice)
     /// </summary>
-    public const string Url = "/Api/FPDevice/RedownloadPersonnelFormDevice";
+    public override string Url => "/Api/FPDevice/RedownloadPersonnelFormDevice";
 
     /// <summary>
     /// 重新下载指纹设备人员信息的请求

@@ -8,7 +8,7 @@ public record UpdateFingerprintDeviceRequest : AddFingerprintDeviceRequest
     /// <summary>
     /// 更新设备请求 (/Api/FPDevice/UpdateDeviceInfo)
     /// </summary>
-    public const string Url = "/Api/FPDevice/UpdateDeviceInfo";
+    public override string Url => "/Api/FPDevice/UpdateDeviceInfo";
 
     /// <summary>
     /// 更新设备请求
