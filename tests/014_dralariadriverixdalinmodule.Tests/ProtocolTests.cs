@@ -1,4 +1,5 @@
 using AutoMapper;
+using System.Text.Json;
 using dralaria.boilerplate.data.model;
 using dralaria.driver.ixdalin.module.api.requests.account;
 using dralaria.driver.ixdalin.module.api.requests.card_format;
@@ -6,6 +7,7 @@ using dralaria.driver.ixdalin.module.api.requests.departments;
 using dralaria.driver.ixdalin.module.api.requests.facial_recognition_device;
 using dralaria.driver.ixdalin.module.api.requests.fingerprint_device;
 using dralaria.driver.ixdalin.module.api.requests.interfaces;
+using dralaria.driver.ixdalin.module.api.responses.departments;
 using dralaria.driver.ixdalin.module.api.responses.events;
 using dralaria.driver.ixdalin.module.devices;
 using dralaria.driver.ixdalin.module.interfaces;
@@ -71,6 +73,14 @@ public class ProtocolTests : ModuleTests
             new UpdateFRDeviceRequest("t"), new UpdateFingerprintDeviceRequest("t", 2), new RedownloadFingerprintDevicePersonnelInformationRequest("t", 2)];
         Assert.Equal(["/Api/Account/UpdateAccountInfo", "/Api/CardFormat/UpdateCardFmtInfo", "/Api/Personnel/UpdateDepartmentinfo", "/Api/Device/UpdateDeviceInfo",
             "/Api/FPDevice/UpdateDeviceInfo", "/Api/FPDevice/RedownloadPersonnelFormDevice"], requests.Select(r => r.Url));
+    }
+
+    [Fact]
+    public void A_department_query_reply_keeps_its_departments()
+    {
+        var reply = JsonSerializer.Deserialize<DepartmentInfosQueryResponse>(
+            """{"isSuccess":true,"departmentInfos":[{"id":3,"departmentName":"Office","parentName":"Head office"}]}""", JsonSerializerOptions.Web)!;
+        Assert.Equal((3, "Office"), (reply.DepartmentInfos.Single().ID, reply.DepartmentInfos.Single().DepartmentName));
     }
 
     [Fact]
