@@ -90,7 +90,7 @@ public class Concentrator(string password, string code)
                     ("POST", "/actions.cgi") => (await Act(body), "text/plain", ""),
                     _ => (404, "text/plain", "")
                 };
-                var reply = $"HTTP/1.1 {status} {(HttpStatusCode)status}\r\nContent-Type: {type}\r\n" +
+                var reply = $"HTTP/1.1 {status} {(HttpStatusCode)status}\r\nDate: {DateTime.UtcNow:R}\r\nContent-Type: {type}\r\n" +
                             $"Content-Length: {Encoding.UTF8.GetByteCount(content)}\r\n\r\n{content}";
                 await stream.WriteAsync(Encoding.UTF8.GetBytes(reply));
             }

@@ -165,6 +165,7 @@ public sealed class ZaryaDriverTests : IAsyncLifetime
         await Until(() => States("zarya-2"), "CONNECTED");
         await Download("zarya-2");
         var lamp = (await _driver.GetElement(u => u.Uid.StartsWith("zarya-2/") && u.Settings.Get("zarya_id", 0) == 13))!.Uid;
+        // The refusal's Date header holds this decade's year, "202x", which is no 202 status.
         await Act(lamp, "ALARM_MODE");
         await Logged("Zarya action is failed");
         Assert.DoesNotContain("ALARM_MODE", await States(lamp));

@@ -209,9 +209,8 @@ public sealed class ZaryaApi : IZaryaApi
 
 	private static HttpStatusCode getStatusCode(string result)
     {
-		// Any occurrence of "202" in the reply counts as accepted. Every other reply maps to
-		// BadRequest.
-		var regex = Regex.Match(result, "202");
+		// A status line of 202 counts as accepted. Every other reply maps to BadRequest.
+		var regex = Regex.Match(result, @"^HTTP/\S+ 202\b");
 		if (!regex.Success)
 			return HttpStatusCode.BadRequest;
 		return HttpStatusCode.Accepted;
