@@ -130,6 +130,17 @@ public sealed class Bastion3DriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Events_raised_while_the_driver_was_away_arrive_when_it_connects_again()
+    {
+        var units = await Download();
+        await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);
+        await Until(() => Raised("ERROR", Root)?.Description.Contains("Wrong user or password") == true);
+        _server.PresentCard(102, 999);
+        await _driver.ApplySettings(Root, Settings(("password", "secret")), default);
+        await Until(() => Raised("ACCESS_DENIED", units["Door 1"])?.Settings.Get<string>("RawText") == "Card 999: unknown card");
+    }
+
+    [Fact]
     public async Task Actions_are_performed_on_the_server_and_their_states_read_back()
     {
         var units = await Download();

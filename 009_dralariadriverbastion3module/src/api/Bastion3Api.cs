@@ -149,6 +149,7 @@ namespace dralaria.driver.bastion3.module.api
 
                     // --- Normal Sync ---
                     long lastIndex = await _eventClient.GetLastLogIdAsync(token);
+                    system ??= await _repository.SystemRepository.Get(x => x.Uid == _root.Uid, token);
 
                     if (system is not null && !system.Guid.Equals(_guid))
                     {
