@@ -45,6 +45,7 @@ internal class TransportProvider : IDisposable
     private readonly ConcurrentDictionary<string, ConnectionSettings> _devices = [];
 
     private WebApplication _server;
+    private readonly SemaphoreSlim _serverLock = new(1, 1);
 
     /// <summary>
     /// Registers the device before connecting, so Disconnect can later decide whether the hosted
@@ -59,8 +60,16 @@ internal class TransportProvider : IDisposable
         if (settings.IsServer)
         {
             // The hosted endpoint is shared by all server-mode devices and is started only for the
-            // first one.
-            _server ??= await serverServe(token);
+            // first one; devices that connect at once wait until it is up.
+            await _serverLock.WaitAsync(token);
+            try
+            {
+                _server ??= await serverServe(token);
+            }
+            finally
+            {
+                _serverLock.Release();
+            }
 
             var tcs = new TaskCompletionSource<ITransport<string>>();
             using var registration = token.Register(() => tcs.TrySetCanceled());
