@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.WebSockets;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 
 namespace dralaria.standin.perco;
@@ -219,11 +220,18 @@ public sealed class PercoS30(string password, int executors = 2)
     private static JsonArray array(string[] values) => new(values.Select(x => (JsonNode)x).ToArray());
 
     /// <summary>
-    /// A range start_id..stop_id, or the last "limit" events; each event one message, then "done".
+    /// A range start_id..stop_id, or the last "limit" events; each event one message, then "done". The
+    /// "done" filter is a code, 0 all events, 1 processed ones, 2 unprocessed ones (none is ever processed here).
     /// </summary>
     private IEnumerable<JsonObject> events(JsonNode? request)
     {
-        var limit = (int?)request?["limit"] ?? 19;
+        var done = request?["done"] ?? 0;
+        if (done.GetValueKind() != JsonValueKind.Number || (int)done is < 0 or > 2)
+        {
+            yield return answer("answer", "event", "wrong done");
+            yield break;
+        }
+        var limit = (int)done == 1 ? 0 : (int?)request?["limit"] ?? 19;
         var selected = request?["start_id"] is { } start
             ? _journal.Where(x => (int)x["id"]! >= (int)start && (int)x["id"]! <= ((int?)request["stop_id"] ?? int.MaxValue)).Take(limit)
             : _journal.TakeLast(limit);

@@ -42,7 +42,7 @@ internal class EventApi : BaseApi, IEventApi {
 				Limit = 19,
 				StartId = position,
 				StopId = offset,
-				Done = true
+				Done = 0
 			}
 		};
 	}
@@ -51,7 +51,7 @@ internal class EventApi : BaseApi, IEventApi {
 		return new GetEvents {
 			Event = new EventReq {
 				Limit = limit,
-				Done = true,
+				Done = 0,
 				StartId = null,
 				StopId = null
 			}

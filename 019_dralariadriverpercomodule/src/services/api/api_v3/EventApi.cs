@@ -35,7 +35,7 @@ internal class EventApi : BaseApi, IEventApi
                 Limit = 19,
                 StartId = position,
                 StopId = offset,
-                Done = true
+                Done = 0
             }
         };
     }
@@ -47,7 +47,7 @@ internal class EventApi : BaseApi, IEventApi
             Event = new EventReq
             {
                 Limit = limit,
-                Done = true,
+                Done = 0,
                 StartId = null,
                 StopId = null
             }

@@ -15,7 +15,7 @@ public record struct GetEvents
 
     /// <summary>
     /// Selection conditions, sent under the "event" key next to "get": "event". EventReq is a
-    /// struct, so an unset Event is still written, with Limit 0 and Done false. StartId and StopId
+    /// struct, so an unset Event is still written, with Limit 0 and Done 0. StartId and StopId
     /// are left out of the JSON when null, and the server then chooses the start and the range
     /// itself. Limit is sent as is, so callers must keep it at 1000 or below.
     /// </summary>
@@ -42,7 +42,7 @@ public record struct EventReq
     /// 2 - выбирать только неотработанные события
     /// </summary>
     [JsonPropertyName("done")]
-    public bool Done { get; init; }
+    public int Done { get; init; }
 
     /// <summary>
     /// Id события, с которого начинается выборка. Если значение не указано, или указанное значение некорректно,
