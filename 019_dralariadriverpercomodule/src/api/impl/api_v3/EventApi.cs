@@ -104,9 +104,7 @@ internal class EventApi : BaseApi, IEventApi {
 			var item = stream.Current;
 			var sss = item.Event;
 			if (sss is null) {
-				// A result without an event sets the position to -1, so every later event in this
-				// pass passes the id filter and is yielded.
-				lastId = -1;
+				// A result without an event is skipped; the position stays.
 				continue;
 			}
 			var evv = sss.Value;
