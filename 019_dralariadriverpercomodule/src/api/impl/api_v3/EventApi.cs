@@ -42,7 +42,7 @@ internal class EventApi : BaseApi, IEventApi {
 				Limit = 19,
 				StartId = position,
 				StopId = offset,
-				Done = true
+				Done = 0
 			}
 		};
 	}
@@ -51,7 +51,7 @@ internal class EventApi : BaseApi, IEventApi {
 		return new GetEvents {
 			Event = new EventReq {
 				Limit = limit,
-				Done = true,
+				Done = 0,
 				StartId = null,
 				StopId = null
 			}
@@ -104,9 +104,7 @@ internal class EventApi : BaseApi, IEventApi {
 			var item = stream.Current;
 			var sss = item.Event;
 			if (sss is null) {
-				// A result without an event sets the position to -1, so every later event in this
-				// pass passes the id filter and is yielded.
-				lastId = -1;
+				// A result without an event is skipped; the position stays.
 				continue;
 			}
 			var evv = sss.Value;
