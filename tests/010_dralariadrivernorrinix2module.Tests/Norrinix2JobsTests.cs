@@ -108,6 +108,13 @@ public class Norrinix2JobsTests : IAsyncLifetime
     };
 
     [Fact]
+    public async Task A_cancelled_wait_for_the_event_store_frees_no_slot_it_never_took()
+    {
+        var store = _provider.GetRequiredService<dralaria.driver.norrinix2.module.services.repository.INorrinix2Repository>().SystemRepository;
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => store.Get(x => x.Uid == Root, new CancellationToken(true)).AsTask());
+    }
+
+    [Fact]
     public async Task Host_lists_the_unit_types_and_the_device_description()
     {
         Assert.Equal("AX_NORRINIX2_READER", Assert.Single(await _driver.GetElementFactories(Root)).InternalType);

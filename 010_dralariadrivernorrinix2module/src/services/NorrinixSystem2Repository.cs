@@ -26,10 +26,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
     public async ValueTask<Norrinix2System?> Get(Expression<Func<Norrinix2System, bool>> predicate,
         CancellationToken token)
     {
-        // The release is registered before the wait, so a cancelled wait still releases a slot it
-        // never took and can push the count above one.
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         await using var context = _factory.CreateDbContext();
         // No tracking, so the returned record is detached and edits to it are not saved.
         var system = await context.Norrinix2System
@@ -48,8 +46,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
     public async ValueTask Update(Norrinix2System data,
         CancellationToken token)
     {
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         await using var context = _factory.CreateDbContext();
         // Upsert keyed on Uid: an existing row only gets LastEventIndex copied, so other fields of
         // data are ignored.
@@ -74,8 +72,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
     public async ValueTask Remove(Norrinix2System data,
         CancellationToken token)
     {
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         await using var context = _factory.CreateDbContext();
         // Attaches data as deleted; if no row with that key exists, SaveChangesAsync throws a
         // concurrency exception.
@@ -91,8 +89,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
     public async ValueTask Remove(ICollection<Norrinix2System> data,
         CancellationToken token)
     {
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         await using var context = _factory.CreateDbContext();
         context.Norrinix2System.RemoveRange(data);
         foreach (var system in data)
@@ -106,8 +104,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
     public async ValueTask Remove(Expression<Func<Norrinix2System, bool>> predicate,
         CancellationToken token)
     {
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         await using var context = _factory.CreateDbContext();
         // The query is lazy, so it is executed both by RemoveRange and again by the logging loop.
         var systems = context.Norrinix2System.Where(predicate);
@@ -122,8 +120,8 @@ public class NorrinixSystem2Repository : INorrinix2SystemRepository
 
     public async ValueTask Clear(CancellationToken token)
     {
-        using var defer = Defer.Make(() => _slim.Release());
         await _slim.WaitAsync(token);
+        using var defer = Defer.Make(() => _slim.Release());
         using var context = _factory.CreateDbContext();
         context.Norrinix2System.RemoveRange(context.Norrinix2System);
         await context.SaveChangesAsync(token);
