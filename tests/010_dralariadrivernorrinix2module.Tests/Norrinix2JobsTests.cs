@@ -166,9 +166,13 @@ public class Norrinix2JobsTests : IAsyncLifetime
     [Fact]
     public async Task Wrong_password_keeps_the_server_disconnected_until_it_is_mended()
     {
+        await Download();
         await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);
         await Until(() => States(Root), "ST_DISCONNECTED");
         await Assert.ThrowsAnyAsync<Exception>(Download);
+        // An upload over the readers is not reported as written.
+        var consumer = DataFactory().CreateConsumer(Root)!;
+        await Assert.ThrowsAnyAsync<Exception>(() => consumer.Upload(Root, default).ToListAsync().AsTask());
         await _driver.ApplySettings(Root, Settings(("password", "secret")), default);
         await Until(() => States(Root), "ST_CONNECTED");
     }

@@ -212,6 +212,8 @@ internal class Norrinix2DataConsumer : IDataConsumer
                 await Task.Delay(150, token);
             }
 
+            // A device whose upload failed fails the whole upload, as a single unit's upload does.
+            await Task.WhenAll(tasks);
             yield return Progression.CreateDone(_localizer["done"]);
         }
         else
