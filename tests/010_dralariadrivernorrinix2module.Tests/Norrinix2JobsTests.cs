@@ -170,9 +170,10 @@ public class Norrinix2JobsTests : IAsyncLifetime
         await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);
         await Until(() => States(Root), "ST_DISCONNECTED");
         await Assert.ThrowsAnyAsync<Exception>(Download);
-        // An upload over the readers is not reported as written.
+        // Neither an upload over the readers nor a changed person is reported as written.
         var consumer = DataFactory().CreateConsumer(Root)!;
         await Assert.ThrowsAnyAsync<Exception>(() => consumer.Upload(Root, default).ToListAsync().AsTask());
+        Assert.Equal(dralaria.boilerplate.data.enumeration.DataError.Unknown, await consumer.Update<Person?>(Holder("p1", null, (7, 7)), Holder("p1", null, (7, 8)), default));
         await _driver.ApplySettings(Root, Settings(("password", "secret")), default);
         await Until(() => States(Root), "ST_CONNECTED");
     }

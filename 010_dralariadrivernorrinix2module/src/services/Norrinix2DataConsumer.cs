@@ -250,10 +250,10 @@ internal class Norrinix2DataConsumer : IDataConsumer
 
     public async Task<DataError> Update<T>(RootNode<INorrinixApi> root, T? oldOne, T? newOne, CancellationToken token)
     {
-        // The old employee and cards are removed before the new ones are added. The results of
-        // both steps are not checked, so this always returns None.
-        await Delete(root, oldOne, token);
-        await Create(root, newOne, token);
-        return DataError.None;
+        // The old employee and cards are removed before the new ones are added; the first step's
+        // error, if any, is returned.
+        var deleted = await Delete(root, oldOne, token);
+        var created = await Create(root, newOne, token);
+        return deleted != DataError.None ? deleted : created;
     }
 }
