@@ -108,6 +108,13 @@ public class Norrinix2JobsTests : IAsyncLifetime
     };
 
     [Fact]
+    public async Task A_cancelled_wait_for_the_event_store_frees_no_slot_it_never_took()
+    {
+        var store = _provider.GetRequiredService<dralaria.driver.norrinix2.module.services.repository.INorrinix2Repository>().SystemRepository;
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => store.Get(x => x.Uid == Root, new CancellationToken(true)).AsTask());
+    }
+
+    [Fact]
     public async Task Host_lists_the_unit_types_and_the_device_description()
     {
         Assert.Equal("AX_NORRINIX2_READER", Assert.Single(await _driver.GetElementFactories(Root)).InternalType);
@@ -159,9 +166,14 @@ public class Norrinix2JobsTests : IAsyncLifetime
     [Fact]
     public async Task Wrong_password_keeps_the_server_disconnected_until_it_is_mended()
     {
+        await Download();
         await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);
         await Until(() => States(Root), "ST_DISCONNECTED");
         await Assert.ThrowsAnyAsync<Exception>(Download);
+        // Neither an upload over the readers nor a changed person is reported as written.
+        var consumer = DataFactory().CreateConsumer(Root)!;
+        await Assert.ThrowsAnyAsync<Exception>(() => consumer.Upload(Root, default).ToListAsync().AsTask());
+        Assert.Equal(dralaria.boilerplate.data.enumeration.DataError.Unknown, await consumer.Update<Person?>(Holder("p1", null, (7, 7)), Holder("p1", null, (7, 8)), default));
         await _driver.ApplySettings(Root, Settings(("password", "secret")), default);
         await Until(() => States(Root), "ST_CONNECTED");
     }
