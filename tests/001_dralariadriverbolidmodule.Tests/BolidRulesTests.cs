@@ -5,11 +5,13 @@ using dralaria.driver.bolid.module.map;
 using dralaria.driver.bolid.module.utils;
 using dralaria.primitives.poco.interfaces.messages;
 using dralaria.driver.bolid.module.service;
+using dralaria.driver.bolid.module.services;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
 
 namespace dralaria.driver.bolid.module.tests;
 
@@ -74,6 +76,25 @@ public class BolidRulesTests
         Assert.Equal(((ActiveDay)0b101, begin, begin.AddHours(10)), (interval.Days, interval.Begin, interval.End));
         // Window 1 is the server's own "always".
         Assert.Equal("always", converter.Convert(new TTimeWindow { Id = 1 }, null!, null!).Uid);
+    }
+
+    [Fact]
+    public async Task Each_device_keeps_its_own_link_for_one_person()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "bolid.db");
+        var options = new DbContextOptionsBuilder<BolidContext>()
+            .UseSqlite($"Data Source={file}", o => o.MigrationsAssembly("dralaria.driver.bolid")).Options;
+        using (var context = new BolidContext(options))
+            context.Database.Migrate();
+        using var repository = new BolidRepository(NullLogger<BolidRepository>.Instance, new PooledDbContextFactory<BolidContext>(options));
+        Guid[] devices = [Guid.NewGuid(), Guid.NewGuid()];
+        foreach (var (device, outer) in devices.Zip([7, 9]))
+        {
+            await repository.UpdateDevice(new BolidDevice { BolidDeviceId = device, Address = $"10.0.0.{outer}" }, default);
+            await repository.UpdateLink(x => x.BolidPersonLinks, new BolidPersonLink { BolidDeviceId = device, InnerId = "person1", OuterId = outer }, default);
+        }
+        foreach (var (device, outer) in devices.Zip([7, 9]))
+            Assert.Equal(outer, (await repository.GetLink<BolidPersonLink>(device, x => x.BolidPersonLinks, x => x.InnerId == "person1", default)).Result.OuterId);
     }
 
     [Fact]

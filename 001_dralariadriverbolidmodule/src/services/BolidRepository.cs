@@ -146,9 +146,8 @@ internal class BolidRepository : IBolidRepository, IBolidLink, IDisposable
             throw new dralaria.primitives.server.exceptions.CoreException("Link id is null", dralaria.primitives.CoreError.E_DECODE_MESSAGE_FAIL);
         }
 
-        // FindAsync keys on InnerId alone; an existing link is overwritten even if it belongs to
-        // another device.
-        var exists = await selectLinkSet(context).FindAsync([link.InnerId], token);
+        // FindAsync keys on InnerId and the device, so only this device's link is overwritten.
+        var exists = await selectLinkSet(context).FindAsync([link.InnerId, link.BolidDeviceId], token);
 
         if (exists != null)
         {

@@ -18,8 +18,9 @@ internal class PersonLinkConfiguration : IEntityTypeConfiguration<BolidPersonLin
 {
     public void Configure(EntityTypeBuilder<BolidPersonLink> builder)
     {
-        // InnerId is the key, not BolidDeviceId, so one device can hold many link rows.
-        builder.HasKey(x => x.InnerId);
+        // InnerId and BolidDeviceId together are the key, so one device can hold many link rows
+        // and each device keeps its own link for one of this system's identifiers.
+        builder.HasKey(x => new { x.InnerId, x.BolidDeviceId });
         // Each link row belongs to one device and appears in that device's People; BolidDeviceId
         // is the link's foreign key.
         builder.HasOne(x => x.BolidDevice)
@@ -32,7 +33,7 @@ internal class AccessLevelLinkConfiguration : IEntityTypeConfiguration<BolidAcce
 {
     public void Configure(EntityTypeBuilder<BolidAccessLevelLink> builder)
     {
-        builder.HasKey(x => x.InnerId);
+        builder.HasKey(x => new { x.InnerId, x.BolidDeviceId });
         builder.HasOne(x => x.BolidDevice)
                .WithMany(x => x.AccessLevels)
                .HasForeignKey(x => x.BolidDeviceId);
@@ -43,7 +44,7 @@ internal class TimeZoneLinkConfiguration : IEntityTypeConfiguration<BolidTimeZon
 {
     public void Configure(EntityTypeBuilder<BolidTimeZoneLink> builder)
     {
-        builder.HasKey(x => x.InnerId);
+        builder.HasKey(x => new { x.InnerId, x.BolidDeviceId });
         builder.HasOne(x => x.BolidDevice)
                .WithMany(x => x.Timezones)
                .HasForeignKey(x => x.BolidDeviceId);

@@ -31,7 +31,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 
@@ -70,7 +70,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 
@@ -88,7 +88,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 

@@ -95,22 +95,22 @@ namespace dralaria.driver.bolid.data.migration
             migrationBuilder.Sql("UPDATE \"BolidPersonLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
             migrationBuilder.Sql("UPDATE \"BolidAccessLevelLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
 
-            // InnerId, this system's identifier, is now the key, so each of this system's
-            // identifiers maps to at most one row per table, across all devices.
+            // InnerId, this system's identifier, and the owning device are now the key, so each of
+            // this system's identifiers maps to at most one row per table and device.
             migrationBuilder.AddPrimaryKey(
                 name: "PK_BolidTimeZoneLinks",
                 table: "BolidTimeZoneLinks",
-                column: "InnerId");
+                columns: new[] { "InnerId", "BolidDeviceId" });
 
             migrationBuilder.AddPrimaryKey(
                 name: "PK_BolidPersonLinks",
                 table: "BolidPersonLinks",
-                column: "InnerId");
+                columns: new[] { "InnerId", "BolidDeviceId" });
 
             migrationBuilder.AddPrimaryKey(
                 name: "PK_BolidAccessLevelLinks",
                 table: "BolidAccessLevelLinks",
-                column: "InnerId");
+                columns: new[] { "InnerId", "BolidDeviceId" });
 
             // The foreign key lookups and the cascade delete by device go through these indexes.
             migrationBuilder.CreateIndex(
@@ -195,6 +195,12 @@ namespace dralaria.driver.bolid.data.migration
             migrationBuilder.DropIndex(
                 name: "IX_BolidAccessLevelLinks_BolidDeviceId",
                 table: "BolidAccessLevelLinks");
+
+            // The old key has no device, so of the links one identifier has on several devices only
+            // the first stays.
+            migrationBuilder.Sql("DELETE FROM \"BolidTimeZoneLinks\" WHERE rowid NOT IN (SELECT MIN(rowid) FROM \"BolidTimeZoneLinks\" GROUP BY \"InnerId\");");
+            migrationBuilder.Sql("DELETE FROM \"BolidPersonLinks\" WHERE rowid NOT IN (SELECT MIN(rowid) FROM \"BolidPersonLinks\" GROUP BY \"InnerId\");");
+            migrationBuilder.Sql("DELETE FROM \"BolidAccessLevelLinks\" WHERE rowid NOT IN (SELECT MIN(rowid) FROM \"BolidAccessLevelLinks\" GROUP BY \"InnerId\");");
 
             // The owning device is dropped and InnerId, this system's identifier, becomes the old
             // key again.

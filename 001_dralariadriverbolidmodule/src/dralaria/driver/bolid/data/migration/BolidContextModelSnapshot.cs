@@ -24,7 +24,7 @@ namespace dralaria.driver.bolid.data.migration
 
             modelBuilder.Entity("dralaria.driver.bolid.module.api.models.BolidAccessLevelLink", b =>
                 {
-                    // InnerId is a string key with no value generation, so the code must set it
+                    // InnerId is a string key part with no value generation, so the code must set it
                     // before saving.
                     b.Property<string>("InnerId")
                         .HasColumnType("TEXT");
@@ -35,7 +35,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 
@@ -76,7 +76,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 
@@ -94,7 +94,7 @@ namespace dralaria.driver.bolid.data.migration
                     b.Property<int>("OuterId")
                         .HasColumnType("INTEGER");
 
-                    b.HasKey("InnerId");
+                    b.HasKey("InnerId", "BolidDeviceId");
 
                     b.HasIndex("BolidDeviceId");
 
