@@ -79,6 +79,21 @@ public class BolidRulesTests
     }
 
     [Fact]
+    public void Links_written_before_the_device_column_keep_this_systems_identifiers()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "bolid.db");
+        using var context = new BolidContext(new DbContextOptionsBuilder<BolidContext>()
+            .UseSqlite($"Data Source={file}", o => o.MigrationsAssembly("dralaria.driver.bolid")).Options);
+        context.GetService<IMigrator>().Migrate("20251009154244_ReplaceLastEvent");
+        var device = Guid.NewGuid();
+        context.Database.ExecuteSql($"INSERT INTO \"BolidDevices\" (\"BolidDeviceId\", \"LastOffset\", \"LastDate\", \"Address\") VALUES ({device.ToString().ToUpperInvariant()}, 0, '0001-01-01 00:00:00', '127.0.0.1')");
+        context.Database.ExecuteSql($"INSERT INTO \"BolidPersonLinks\" (\"IntellectId\", \"BolidId\") VALUES ('person1', 1), ('person2', 2)");
+        context.Database.Migrate();
+        Assert.Equal([("person1", 1, device), ("person2", 2, device)],
+            context.BolidPersonLinks.AsEnumerable().Select(l => (l.InnerId, l.OuterId, l.BolidDeviceId)).Order());
+    }
+
+    [Fact]
     public async Task Each_device_keeps_its_own_link_for_one_person()
     {
         var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "bolid.db");

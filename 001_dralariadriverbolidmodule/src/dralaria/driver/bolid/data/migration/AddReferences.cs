@@ -30,12 +30,11 @@ namespace dralaria.driver.bolid.data.migration
                 table: "BolidTimeZoneLinks",
                 newName: "OuterId");
 
-            // IntellectId becomes BolidDeviceId, so a column that was the primary key now holds
-            // the owning device's Guid and the foreign key.
+            // IntellectId becomes InnerId, so this system's identifiers stay in their own column.
             migrationBuilder.RenameColumn(
                 name: "IntellectId",
                 table: "BolidTimeZoneLinks",
-                newName: "BolidDeviceId");
+                newName: "InnerId");
 
             migrationBuilder.RenameColumn(
                 name: "BolidId",
@@ -45,7 +44,7 @@ namespace dralaria.driver.bolid.data.migration
             migrationBuilder.RenameColumn(
                 name: "IntellectId",
                 table: "BolidPersonLinks",
-                newName: "BolidDeviceId");
+                newName: "InnerId");
 
             migrationBuilder.RenameColumn(
                 name: "BolidId",
@@ -55,23 +54,23 @@ namespace dralaria.driver.bolid.data.migration
             migrationBuilder.RenameColumn(
                 name: "IntellectId",
                 table: "BolidAccessLevelLinks",
-                newName: "BolidDeviceId");
+                newName: "InnerId");
 
-            // Existing rows get an empty InnerId first and then the old key value copied below,
-            // so keys stay unique for the AddPrimaryKey that follows.
-            migrationBuilder.AddColumn<string>(
-                name: "InnerId",
+            // Existing rows get an empty device first and then the first device below, as the old
+            // links name none and the foreign key added last needs one.
+            migrationBuilder.AddColumn<Guid>(
+                name: "BolidDeviceId",
                 table: "BolidTimeZoneLinks",
                 type: "TEXT",
                 nullable: false,
-                defaultValue: "");
+                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
 
-            migrationBuilder.AddColumn<string>(
-                name: "InnerId",
+            migrationBuilder.AddColumn<Guid>(
+                name: "BolidDeviceId",
                 table: "BolidPersonLinks",
                 type: "TEXT",
                 nullable: false,
-                defaultValue: "");
+                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
 
             // Rows with a null Address get an empty string so the column can be made required.
             migrationBuilder.AlterColumn<string>(
@@ -84,16 +83,16 @@ namespace dralaria.driver.bolid.data.migration
                 oldType: "TEXT",
                 oldNullable: true);
 
-            migrationBuilder.AddColumn<string>(
-                name: "InnerId",
+            migrationBuilder.AddColumn<Guid>(
+                name: "BolidDeviceId",
                 table: "BolidAccessLevelLinks",
                 type: "TEXT",
                 nullable: false,
-                defaultValue: "");
+                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
 
-            migrationBuilder.Sql("UPDATE \"BolidTimeZoneLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
-            migrationBuilder.Sql("UPDATE \"BolidPersonLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
-            migrationBuilder.Sql("UPDATE \"BolidAccessLevelLinks\" SET \"InnerId\" = \"BolidDeviceId\";");
+            migrationBuilder.Sql("UPDATE \"BolidTimeZoneLinks\" SET \"BolidDeviceId\" = (SELECT \"BolidDeviceId\" FROM \"BolidDevices\" ORDER BY rowid LIMIT 1);");
+            migrationBuilder.Sql("UPDATE \"BolidPersonLinks\" SET \"BolidDeviceId\" = (SELECT \"BolidDeviceId\" FROM \"BolidDevices\" ORDER BY rowid LIMIT 1);");
+            migrationBuilder.Sql("UPDATE \"BolidAccessLevelLinks\" SET \"BolidDeviceId\" = (SELECT \"BolidDeviceId\" FROM \"BolidDevices\" ORDER BY rowid LIMIT 1);");
 
             // InnerId, this system's identifier, and the owning device are now the key, so each of
             // this system's identifiers maps to at most one row per table and device.
