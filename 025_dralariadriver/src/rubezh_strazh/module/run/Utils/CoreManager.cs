@@ -297,7 +297,7 @@ namespace dralaria.driver.rubezh_strazh.module.run.Utils
 
             protected override Msg CreateMsg()
             {
-                return CoreMessageHelper.GetCreateObjectMessage(_treeObject.CoreType, _treeObject.CoreId, _parms);
+                return CoreMessageHelper.GetUpdateObjectMessage(_treeObject.CoreType, _treeObject.CoreId, _parms);
             }
         }
 
