@@ -206,6 +206,10 @@ public class StrazhJobsTests : ModuleTests
         Server.Present(1, ((18 << 16) | 4660).ToString(), "a");
         await Until(() => Raised("FORBIDDEN_NO_CARD_USER", door).Length > 0);
 
+        // The person without access is given a level and so is written to the controller.
+        Assert.Equal(boilerplate.data.enumeration.DataError.NONE, await consumer.Update<Person?>(People[1], People[1] with { AccessData = new AccessData([Levels[0]], []) }, default));
+        Assert.Equal(2, Server.Count("staff"));
+
         // A level under a braced uid is posted, given to its holders and deleted under the plain uid.
         var hall = new Level("{HALL}", 2, "Hall", [new AccessPoint(door, "", Timezone.Always, new Dictionary<string, object>())], new Dictionary<string, object>());
         await consumer.Update<Level?>(null, hall, default);

@@ -213,9 +213,10 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
 
             switch (oldOne)
             {
-                // When a person loses access, they are removed from the controller. When they had
-                // no access before and still have none, nothing is sent. In every other case, the
-                // person's cards and record are synchronized.
+                // When a person loses access, they are removed from the controller; when they gain
+                // it, they are created there. When they had no access before and still have none,
+                // nothing is sent. In every other case, the person's cards and record are
+                // synchronized.
                 case Person oldPerson when newOne is Person newPerson:
                     {
                         var map = getDeviceAccessPointMap();
@@ -230,6 +231,11 @@ namespace dralaria.driver.rubezh_strazh_driver.module.services
                         if (!stillHasAccess)
                         {
                             return DataError.NONE;
+                        }
+
+                        if (!hadAccess)
+                        {
+                            return await createEntity(newPerson, token);
                         }
 
                         return await updatePerson(oldPerson, newPerson, api, token);
