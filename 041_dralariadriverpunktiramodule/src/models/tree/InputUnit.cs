@@ -33,7 +33,7 @@ internal class InputUnit(string uid, string name, ISettings settings)
   private static string[][] _binds =>
   [
     [
-      "STATE_UNKNOWN", "STATE_UNKNOWN", "STATE_NONEXISTENT_DEVICE",
+      "STATE_UNKNOWN", "STATE_CONNECTED", "STATE_NONEXISTENT_DEVICE",
       "STATE_DISCONNECTED", "STATE_DISARMED", "STATE_NORMAL",
       "ALARMINGLY_ACTIVE", "CABLE_BREAK", "SHORT_CIRCUIT",
       "STATE_OPEN", "STATE_CLOSED"
@@ -41,8 +41,7 @@ internal class InputUnit(string uid, string name, ISettings settings)
   ];
 
   /// <summary>
-  /// Codes 21, 22 and 23 (0x15 to 0x17) all collapse to ALARMINGLY_ACTIVE. 3 yields
-  /// STATE_CONNECTED, which does not appear in the bound names.
+  /// Codes 21, 22 and 23 (0x15 to 0x17) all collapse to ALARMINGLY_ACTIVE.
   /// </summary>
   internal override IEnumerable<string> SetupStates(params int[] states)
   {
