@@ -49,7 +49,7 @@ namespace Transport
 
 
         /// <summary>
-        /// Reopen keeps an already open port. Exceptions, including a null port after channelStop,
+        /// Reopen keeps an already open port and opens again one closed by channelStop. Exceptions
         /// report false.
         /// </summary>
         protected override bool channelReopen(CancellationToken token)
@@ -69,7 +69,7 @@ namespace Transport
 
 
         /// <summary>
-        /// Nulls the port, after which reopen can only fail until Init is called again.
+        /// Closes the port and keeps it, so the reconnect path can open it again.
         /// </summary>
         protected override void channelStop()
         {
@@ -77,7 +77,6 @@ namespace Transport
             {
                 if (_port.IsOpen)
                     _port.Close();
-                _port = null;
             }
         }
 
