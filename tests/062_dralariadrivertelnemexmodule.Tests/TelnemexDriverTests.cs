@@ -213,6 +213,18 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Alarm_raised_while_the_full_list_is_handled_comes_in_the_next_window()
+    {
+        var api = _provider.GetRequiredService<ITelnemexApi>();
+        await using var poll = api.Poll(new ConnectionSettings("127.0.0.1", _port, 200), default).GetAsyncEnumerator();
+        Assert.True(await poll.MoveNextAsync());
+        _server.RaiseAlarm("RM-1", "g", 1, (1, 0));
+        await Task.Delay(2000);
+        Assert.True(await poll.MoveNextAsync() && await poll.MoveNextAsync());
+        Assert.Contains(poll.Current.Models, m => m.Id == "RM-1");
+    }
+
+    [Fact]
     public async Task Created_monitor_starts_unknown_and_takes_its_polled_state()
     {
         var unit = _provider.GetRequiredService<IFactory>().CreateUnit("AX_TELNEMEX_SERVER",

@@ -35,10 +35,10 @@ namespace dralaria.driver.telnemex.module.api
             // The first result is always the complete alarm list. After that, the loop alternates
             // device states and recent alarms.
             var allAlarm = await _client.GetAlarmList(token);
-            yield return allAlarm.Blackbox.Alarms.ToInternalStates();
-            // Started only after the full alarm list has been handed to the consumer, so the first
-            // incremental window covers time from here on.
+            // Started as soon as the full alarm list is read, so the first incremental window also
+            // covers the time the consumer takes over that list.
             Stopwatch stopwatch = Stopwatch.StartNew();
+            yield return allAlarm.Blackbox.Alarms.ToInternalStates();
             while (!token.IsCancellationRequested)
             {
                 var devices = await _client.GetDevicesInfo(token);
