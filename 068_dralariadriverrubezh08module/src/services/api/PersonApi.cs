@@ -111,12 +111,10 @@ internal sealed class PersonApi : IPersonApi
             _logger.LogError(Driver.LogId, "[{0}] Failed to create person. Uid: {1}. Error: {2}", nameof(PersonApi), person.Uid, create.Error);
                 
             // On panel failure the previous mapping is restored: the new link is removed and the
-            // old one is written back.
+            // old one, if any, is written back.
+            await _repository.DeleteLink<RubezhPersonLink>(_rubezhApi.SerialNumber, x => x.RubezhPersonLinks, x => x.OuterId == link.OuterId, token);
             if (prevLink != default)
-            {
-                await _repository.DeleteLink<RubezhPersonLink>(_rubezhApi.SerialNumber, x => x.RubezhPersonLinks, x => x.OuterId == link.OuterId, token);
                 await _repository.UpdateLink(x => x.RubezhPersonLinks, prevLink, token);
-            }
                 
             return create;
         }
