@@ -97,6 +97,13 @@ public class CortexProtocolTests
         Assert.Equal("1:0.1\r\n", await Read(panel));
         Assert.Equal("ACTION_FAILED", ((IEvent)await result).Id);
         await host.WaitFor<IEvent>(e => e.Id == "DISCONNECTED" && e.Uid == HostJoin.Root);
+
+        panel = await RawPanel(host, "WinSC");
+        await host.WaitFor<IEvent>(e => host.Bus.OfType<IEvent>().Count(c => c.Id == "CONNECTED") > 1);
+        result = host.Controller.PerformAction(Action(Obj, "DISARM", "1"), default);
+        Assert.Equal("1:0.1\r\n", await Read(panel));
+        await panel.WriteAsync("E0"u8.ToArray());
+        Assert.Equal("ACTION_COMPLETED", ((IEvent)await result).Id);
     }
 
     [Fact]

@@ -181,7 +181,8 @@ public class CortexTransport : ICortexTransport, IDisposable
                     await client.Value.GetStream().WriteAsync(bytes, token);
 
                     // waiting for response
-                    var responseTask = _commandsResponseChannel.Reader.ReadAsync().AsTask().WaitAsync(_commandTimeout, token);
+                    using var responseWait = CancellationTokenSource.CreateLinkedTokenSource(token);
+                    var responseTask = _commandsResponseChannel.Reader.ReadAsync(responseWait.Token).AsTask().WaitAsync(_commandTimeout, token);
 
                     var response = string.Empty;
                     try
@@ -190,6 +191,7 @@ public class CortexTransport : ICortexTransport, IDisposable
                     }
                     catch (TimeoutException e)
                     {
+                        responseWait.Cancel();
                         _logger.LogInformation(Constants.LogID,
                             $"Timeout exception for command '{command.Item1.Trim()}'");
                         await DisconnectClientWithEvent(client.Key, token);
