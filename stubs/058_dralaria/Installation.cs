@@ -1,7 +1,7 @@
 // Stand-in for the services of a Brivimex installation that the Brivimex MQTT driver calls, held on
 // the SDK's local endpoints: the NC host (its controllers and access points), each NC controller
 // and access point (state, commands, events), and the storage's territory manager (stubs/117) with
-// a site, a building and its territories. Controllers, access points and territories are kept in
+// a site holding a territory and a building holding another. Controllers, access points and territories are kept in
 // memory; commands change the access points' state, which is published with the events the driver
 // subscribes to (the endpoints' states and verbalized events).
 using System.Globalization;
@@ -60,14 +60,15 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         await host.Commands.AddHandler<AccessPointsListArguments>((handler, arguments) => handler.TryRespondOk(new AccessPointsListResponse(AccessPoints.Select(Digest))));
         await host.Initialize();
 
-        // A site with a building whose territories the driver shows, made as the storage's clients make them.
+        // A site holding the lobby and a building holding the office, whose territories the driver shows, made as the storage's clients make them.
         var territories = new RemoteEndpoint(context, TerritoryManagerAPI.Signature, TerritoryManagerAPI.Name);
         await territories.Initialize();
         var site = (await territories.Command(new TerritoryGroupsAddArguments(new TerritoryGroupAddDto { Title = "Site" })).AsMqttResult<TerritoryGroupsAddResponse>().Unwrap()).Items.Single();
         var building = (await territories.Command(new TerritoryGroupsAddArguments(new TerritoryGroupAddDto { Title = "Building", ParentGroup = new EntityID<string>(site.Id) })).AsMqttResult<TerritoryGroupsAddResponse>().Unwrap()).Items.Single();
         Territories.Add(_storage.TerritoryAdd("Lobby"));
         Territories.Add(_storage.TerritoryAdd("Office"));
-        await territories.Command(new TerritoriesAddToGroupsArguments(new TerritoriesAddToGroupDto(Territories.Select(x => x.Id), building.Id))).AsMqttResult<TerritoriesAddToGroupsResponse>().Unwrap();
+        await territories.Command(new TerritoriesAddToGroupsArguments(new TerritoriesAddToGroupDto([Territories[0].Id], site.Id))).AsMqttResult<TerritoriesAddToGroupsResponse>().Unwrap();
+        await territories.Command(new TerritoriesAddToGroupsArguments(new TerritoriesAddToGroupDto([Territories[1].Id], building.Id))).AsMqttResult<TerritoriesAddToGroupsResponse>().Unwrap();
         await territories.DisposeAsync();
     }
 

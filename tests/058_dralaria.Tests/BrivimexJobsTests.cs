@@ -90,7 +90,7 @@ public class BrivimexJobsTests : IAsyncLifetime
         await start(_installation.Port);
         await waitStates(Root, s => s.Contains("CONNECTED"));
 
-        // Configuration: the site, its building's territories, the three controllers and the access points.
+        // Configuration: the site, its own territory and its building's, the three controllers and the access points.
         var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
         await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
         Assert.Equal(["BRIVIMEX_MQTT_ACCESS_POINT_DOOR", "BRIVIMEX_MQTT_ACCESS_POINT_GATEWAY", "BRIVIMEX_MQTT_ACCESS_POINT_TURNSTILE",

@@ -219,6 +219,13 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                     territoryGroup.Title = group.Title;
                     Childs.Add(territoryGroup);
 
+                    // The root group's own territories, added as fillGroups adds those of the
+                    // groups below it.
+                    IList<TerritoryDto>? territories = await territoriesClient.GetByGroupId(territoryGroup.ID).UnwrapOrDefault();
+                    if (territories != null)
+                        foreach (TerritoryDto territory in territories)
+                            Childs.Add(new BrivimexMQTTTerritory() { ID = territory.Id, Title = territory.Title, ParentID = territoryGroup.ID, ParentGroupName = territoryGroup.Title });
+
                     // The direct children of a root group. When a root group has none, nothing
                     // below it is loaded.
                     List<TerritoryGroupDigestDto> childGroups = territoryGroupsListResult.Items.Where(c => c.ParentGroupId == territoryGroup.ID).ToList();
