@@ -203,6 +203,20 @@ public sealed class ElsysDriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_holiday_clear_keeps_the_cards_saved_for_the_device()
+    {
+        await Download();
+        _people.Add(Holder("p1", 345));
+        Assert.True((await Consumer().Upload(Root, default).ToListAsync()).Last().IsDone);
+        using var scope = _provider.CreateScope();
+        var context = scope.ServiceProvider.GetRequiredService<ElsysContext>();
+        var device = context.ElsysCardLinks.Include(x => x.Device).Single().Device!.DeviceId;
+        var root = ((ElsysDriver)_driver).GetRoot(Root);
+        await (await scope.ServiceProvider.GetRequiredService<IElsysApiFactory>().GetDeferredHolidayApi(root, default)).DeleteAll([device], default);
+        Assert.Equal(1, await context.ElsysCardLinks.CountAsync());
+    }
+
+    [Fact]
     public async Task Changed_settings_reconnect_and_a_wrong_password_gives_the_error()
     {
         await _driver.ApplySettings(Root, Settings(("password", "wrong")), default);

@@ -10,7 +10,7 @@ using Microsoft.Extensions.Logging;
 namespace dralaria.driver.elsys.module.api;
 
 /// <summary>
-/// Clears every holiday for a set of devices by dropping their stored device records and returning
+/// Clears every holiday for a set of devices by dropping their stored holiday links and returning
 /// the change built by the ACS API, rather than sending anything through the request pipeline.
 /// </summary>
 internal class DeferredHolidayApi
@@ -40,9 +40,9 @@ internal class DeferredHolidayApi
     {
         _logger.LogDebug(DriverConstants.LOG_ID, "[{service}] Deleting all holidays", nameof(DeferredHolidayApi));
         
-        // The stored devices are removed before the change is built; if this call throws, no
+        // The stored holiday links are removed before the change is built; if this call throws, no
         // change item is returned.
-        await _repository.DeviceRepository.DeleteDevices(Api.ControllerId, deviceIds, token);
+        await _repository.HolidayLinkRepository.DeleteAllLinks(Api.ControllerId, deviceIds, token);
         return AcsApi.DeleteAllHolidays(deviceIds);
     }
 }

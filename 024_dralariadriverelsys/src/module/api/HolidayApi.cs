@@ -63,9 +63,9 @@ internal class HolidayApi
             return ApiResult.Fail(delete.Error);
         }
 
-        // Local device records are removed only after the controller confirmed the bulk delete; a
+        // Local holiday links are removed only after the controller confirmed the bulk delete; a
         // failed delete leaves them untouched.
-        await _repository.DeviceRepository.DeleteDevices(Api.ControllerId, deviceIds, token);
+        await _repository.HolidayLinkRepository.DeleteAllLinks(Api.ControllerId, deviceIds, token);
 
         _logger.LogDebug(DriverConstants.LOG_ID, "[{service}] All holidays deleted", nameof(HolidayApi));
         return ApiResult.Success();
