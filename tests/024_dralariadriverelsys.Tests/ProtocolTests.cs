@@ -62,6 +62,16 @@ public class ProtocolTests
     }
 
     [Fact]
+    public async Task An_APB_configuration_update_is_sent_in_its_envelope()
+    {
+        var controller = new Controller(_ => "<SID>1</SID>");
+        var transport = new ElsysTransport(new HttpClient(controller));
+        transport.InitClient("127.0.0.1:1", "secret", "session1");
+        await transport.SendRequest(new UpdAPBConfigBody(2, 3, Guid.Empty), default);
+        Assert.Equal("3", (string)Body(controller.Requests[0].Body).Element("UpdAPBConfig")!.Element("CmdCount")!);
+    }
+
+    [Fact]
     public async Task A_refused_request_raises_the_http_status()
     {
         var transport = new ElsysTransport(new HttpClient(new Controller(_ => "", HttpStatusCode.Unauthorized)));

@@ -10,6 +10,7 @@ namespace DralaRia.Driver.Elsys.Api.Models;
 [XmlInclude(typeof(GetAPBGUIDBody))]
 [XmlInclude(typeof(ChangesBody))]
 [XmlInclude(typeof(NumericalHWParamsBody))]
+[XmlInclude(typeof(UpdAPBConfigBody))]
 public class RequestBody
 {
     [XmlElement]
