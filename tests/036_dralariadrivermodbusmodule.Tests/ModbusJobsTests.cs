@@ -133,9 +133,11 @@ public class ModbusJobsTests : IAsyncLifetime
         await waitEvent(e => e.Uid == holding && e.Description == "Value: 1.5");
         Assert.Equal("ERROR", (await act(discrete, "REGISTER_ENABLE")).Id);
 
-        // Settings: a new address of the slave moves the connection there.
+        // Settings: an address that is no IP is refused; a new address of the slave moves the connection there.
         var other = new ModbusDevice(0, 1, 8);
         _ = other.Run(_cts.Token);
+        await _driver.ApplySettings(Root, settings(("ethernet_settings", settings(("ip_address", "no-ip"), ("port", other.Port)))), _cts.Token);
+        await waitEvent(e => e.Uid == Root && e.Description == "Invalid value of IP address");
         other.Set(1, "coil", 0, 1);
         _slave.Set(1, "coil", 0, 0);
         await until(coil, "DISABLED");

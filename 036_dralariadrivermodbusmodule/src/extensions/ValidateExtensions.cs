@@ -13,16 +13,15 @@ internal static class ValidateExtensions
 {
     internal static IEnumerable<InvalidSetting> ValidateSettings(this IUnit unit) => unit switch
     {
-        RootNode<IModbusApiFactory> root => root.ValidateSettings(),
+        RootNode<IModbusApi> root => root.ValidateSettings(),
         _ => Enumerable.Empty<InvalidSetting>()
     };
 
-    internal static IEnumerable<InvalidSetting> ValidateSettings(this RootNode<IModbusApiFactory> root)
+    internal static IEnumerable<InvalidSetting> ValidateSettings(this RootNode<IModbusApi> root)
     {
-        // Reads ip_address straight from the root settings, not from the ethernet_settings
-        // section.
-        string ip = root.Settings.Get<string>("ip_address");
-        // A missing or unparseable value is reported with the value as found, which may be null.
+        // Reads ip_address from the ethernet_settings section, as the connection does.
+        string ip = root.GetRootEthernetSettings().IpAddress;
+        // An unparseable value is reported with the value as found.
         if (!IPAddress.TryParse(ip, out _))
             yield return new InvalidSetting("ip_address", ip);
     }
