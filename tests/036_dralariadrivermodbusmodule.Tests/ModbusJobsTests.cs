@@ -150,6 +150,25 @@ public class ModbusJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_coil_and_a_discrete_input_whose_space_and_address_sum_alike_keep_their_own_bits()
+    {
+        var slave = new ModbusDevice(0, 1, 10001);
+        _ = slave.Run(_cts.Token);
+        slave.Set(1, "coil", 10000, 1);
+        await start(ethernet(slave.Port));
+        await until(Root, "CONNECTED");
+        await download(Root);
+        await _driver.ApplySettings(Device, settings(("address", 1), ("configuration_settings", settings(("coil_count", 1), ("discrete_input_count", 1)))), _cts.Token);
+        var registers = (await download(Device)).Where(u => u.Contains("REGISTER")).ToArray();
+        string coil = registers.Single(u => u.Contains("COIL")), discrete = registers.Single(u => u.Contains("DISCRETE"));
+        await _driver.ApplySettings(coil, settings(("address", 10000), ("polling_interval", 200)), _cts.Token);
+        await _driver.ApplySettings(discrete, settings(("polling_interval", 200)), _cts.Token);
+        await until(coil, "ENABLED");
+        await Task.Delay(1000);
+        Assert.DoesNotContain(_messages.OfType<IEvent>(), e => e.Uid == discrete && e.Id == "VALUE_CHANGED");
+    }
+
+    [Fact]
     public async Task An_unreachable_slave_leaves_the_device_disconnected_and_refuses_actions()
     {
         var closed = new TcpListener(IPAddress.Loopback, 0);

@@ -56,7 +56,7 @@ internal sealed class BitRegistersHandler(
 
         foreach (IRegisterUnit registerUnit in registers.Values)
         {
-            // Every register reads the same single value from the result, not a value of its own.
+            // Every register of the range sits at the one address read, so all take its value.
             bool? value = result.Data;
             
             if (!value.HasValue)

@@ -132,8 +132,9 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 		var (start, length) = register.GetRegisterRange(_options.Value);
 		var space = (ushort)register.GetRegisterSpace();
 		// The range key includes the polling interval, so registers at the same addresses polled
-		// at different intervals get separate register sets.
-		var range = new RegisterRange(space + start, length, register.PollingInterval);
+		// at different intervals get separate register sets; spaces lie 100,000 apart, so no
+		// address of one space meets another's.
+		var range = new RegisterRange(space * 10 + start, length, register.PollingInterval);
 		// Registers with an equal range share one dictionary, so a bit handler created earlier
 		// sees registers added to that range later.
 		if (_rangeRegisters.TryGetValue(range, out var registers) is false)
@@ -190,7 +191,7 @@ sealed internal class EventApi(IUnit root, IModbusApi modbusApi, IOptions<Modbus
 		{
 			var (start, length) = register.GetRegisterRange(_options.Value);
 			var space = (ushort)register.GetRegisterSpace();
-			var range = new RegisterRange(space + start, length, interval);
+			var range = new RegisterRange(space * 10 + start, length, interval);
 			if (_rangeRegisters.TryGetValue(range, out var registers) is true)
 			{
 				registers.Remove(uid, out _);
