@@ -133,9 +133,11 @@ public class ModbusJobsTests : IAsyncLifetime
         await waitEvent(e => e.Uid == holding && e.Description == "Value: 1.5");
         Assert.Equal("ERROR", (await act(discrete, "REGISTER_ENABLE")).Id);
 
-        // Settings: a new address of the slave moves the connection there.
+        // Settings: an address that is no IP is refused; a new address of the slave moves the connection there.
         var other = new ModbusDevice(0, 1, 8);
         _ = other.Run(_cts.Token);
+        await _driver.ApplySettings(Root, settings(("ethernet_settings", settings(("ip_address", "no-ip"), ("port", other.Port)))), _cts.Token);
+        await waitEvent(e => e.Uid == Root && e.Description == "Invalid value of IP address");
         other.Set(1, "coil", 0, 1);
         _slave.Set(1, "coil", 0, 0);
         await until(coil, "DISABLED");
@@ -145,6 +147,25 @@ public class ModbusJobsTests : IAsyncLifetime
         Assert.False(other.Slaves[1].Coils[0]);
         await _driver.DeleteUnit(Root, _cts.Token);
         Assert.Empty(_driver.Uids);
+    }
+
+    [Fact]
+    public async Task A_coil_and_a_discrete_input_whose_space_and_address_sum_alike_keep_their_own_bits()
+    {
+        var slave = new ModbusDevice(0, 1, 10001);
+        _ = slave.Run(_cts.Token);
+        slave.Set(1, "coil", 10000, 1);
+        await start(ethernet(slave.Port));
+        await until(Root, "CONNECTED");
+        await download(Root);
+        await _driver.ApplySettings(Device, settings(("address", 1), ("configuration_settings", settings(("coil_count", 1), ("discrete_input_count", 1)))), _cts.Token);
+        var registers = (await download(Device)).Where(u => u.Contains("REGISTER")).ToArray();
+        string coil = registers.Single(u => u.Contains("COIL")), discrete = registers.Single(u => u.Contains("DISCRETE"));
+        await _driver.ApplySettings(coil, settings(("address", 10000), ("polling_interval", 200)), _cts.Token);
+        await _driver.ApplySettings(discrete, settings(("polling_interval", 200)), _cts.Token);
+        await until(coil, "ENABLED");
+        await Task.Delay(1000);
+        Assert.DoesNotContain(_messages.OfType<IEvent>(), e => e.Uid == discrete && e.Id == "VALUE_CHANGED");
     }
 
     [Fact]
