@@ -186,6 +186,19 @@ public class StreletzJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Events_reach_the_module_when_the_server_comes_up_after_the_driver()
+    {
+        await _server.StopAsync();
+        await Start();
+        await Until(async () => (await States(Root)).Contains("DISCONNECTED"));
+        await _server.StartAsync(_port);
+        await Until(async () => (await States(Root)).Contains("CONNECTED"));
+        await Download();
+        await _server.Raise("alarm", 9);
+        await Until(() => Raised("ALARM", Loop) is not null);
+    }
+
+    [Fact]
     public async Task Wrong_password_keeps_the_server_disconnected_until_the_settings_change()
     {
         await Start("wrong");

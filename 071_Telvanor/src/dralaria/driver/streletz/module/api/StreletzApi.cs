@@ -78,7 +78,9 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
 
     TaskCompletionSource<bool> _authReady = createAuthReadyTcs();
 
-    readonly Channel<BroadcastEnvelope> _broadcastChannel = Channel.CreateUnbounded<BroadcastEnvelope>(
+    Channel<BroadcastEnvelope> _broadcastChannel = createBroadcastChannel();
+
+    static Channel<BroadcastEnvelope> createBroadcastChannel() => Channel.CreateUnbounded<BroadcastEnvelope>(
         new()
         {
             SingleReader = false, // ожидаем нескольких потребителей
@@ -198,6 +200,9 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
             if (_connection.State is ConnectionState.Disconnected)
             {
                 _logger.LogDebug(DriverConst.LogId, "Restarting SignalR connection before authentication");
+                // OnClosed completed the old channel, so the restarted connection gets a new one;
+                // readers take it up from BroadcastEvents.
+                Interlocked.Exchange(ref _broadcastChannel, createBroadcastChannel()).Writer.TryComplete();
                 await _connection.Start().WithCancellation(token);
             }
             else if (_connection.State is ConnectionState.Connecting)
@@ -730,7 +735,8 @@ public sealed class StreletzApi : IStreletzGateway, IAsyncDisposable, IDisposabl
         _isAuthenticated = false;
         resetAuthReady();
         // Completing the writer lets readers finish once they have drained the queue. Any later
-        // broadcast fails TryWrite and is only logged.
+        // broadcast fails TryWrite and is only logged, until EnsureAuthenticatedAsync restarts the
+        // connection with a new channel.
         _broadcastChannel.Writer.TryComplete();
     }
 
