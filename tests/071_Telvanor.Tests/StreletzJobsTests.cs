@@ -29,6 +29,7 @@ public class StreletzJobsTests : IAsyncLifetime
     private const string Zone = Segment + "/AX_STRELETZ_PARTITION.3";
     private const string ZoneGroup = Segment + "/AX_STRELETZ_GLOBAL_ZONE_GROUP.4";
     private const string Outputs = Segment + "/AX_STRELETZ_GROUP_OUTPUTS.5";
+    private const string UserGroup = Segment + "/AX_STRELETZ_SYSTEM_USER_GROUP.6";
     private readonly StreletzServer _server = new("admin", "secret");
     private readonly ConcurrentQueue<IIxrarenModel> _bus = new();
     private ServiceProvider _provider = null!;
@@ -153,12 +154,14 @@ public class StreletzJobsTests : IAsyncLifetime
     public async Task User_groups_and_the_system_are_saved_on_the_server()
     {
         await Connected();
-        var created = await Perform(ZoneGroup, "CREATE_USER_GROUP",
+        var created = await Perform(UserGroup, "CREATE_USER_GROUP",
             new() { ["segmentGuid"] = StreletzServer.Id(2).ToString(), ["description"] = "Guards", ["number"] = 7 });
         Assert.Equal(("ACTION_COMPLETED", "User group 'Guards' created successfully"), (created.Id, created.Description));
         Assert.Contains("Guards", _server.List());
-        // The zone group's own id names no user group on the server.
-        Assert.Contains("not found", (await Perform(ZoneGroup, "DELETE_USER_GROUP")).Description);
+        // The user group's own id names it on the server; a zone group is no user group.
+        Assert.Equal("ACTION_COMPLETED", (await Perform(UserGroup, "UPDATE_USER_GROUP", new() { ["description"] = "Duty" })).Id);
+        Assert.Contains("Duty", _server.List());
+        Assert.Contains("not supported", (await Perform(ZoneGroup, "DELETE_USER_GROUP")).Description);
         Assert.Equal("ACTION_COMPLETED", (await Perform(Root, "SAVE_SYSTEM")).Id);
     }
 

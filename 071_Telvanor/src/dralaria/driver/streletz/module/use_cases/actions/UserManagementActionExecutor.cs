@@ -98,7 +98,7 @@ public sealed class UserManagementActionExecutor : IActionExecutor
 
             // User group management actions - only valid for user group units
             DriverAction.CREATE_USER_GROUP or DriverAction.UPDATE_USER_GROUP or DriverAction.DELETE_USER_GROUP =>
-                unit.InternalType is "AX_STRELETZ_LOCAL_ZONE_GROUP" or "AX_STRELETZ_GLOBAL_ZONE_GROUP",
+                unit.InternalType is "AX_STRELETZ_LOCAL_USER_GROUP" or "AX_STRELETZ_SYSTEM_USER_GROUP",
 
             // System action - valid for root/system unit
             DriverAction.SAVE_SYSTEM => true,
