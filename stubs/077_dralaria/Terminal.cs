@@ -17,7 +17,7 @@ public sealed class Terminal(string login, string password)
     const int FnLogin = 1, FnGetDvr = 3, FnSetDvr = 4, FnSetDevice = 5, FnRemoteControl = 6, FnGateway = 7, FnAlarmOut = 8,
         FnAlarmInSetup = 9, FnAlarmInClose = 10, FnAbility = 11, FnXml = 12, FnRemoteConfig = 13, FnAlarmChannel = 14;
     const int PasswordError = 1, ParameterError = 17, CallbackData = 2;
-    const uint AlarmAcs = 20482;
+    const uint AlarmAcs = 20482, AlarmIsapi = 24585;
 
     public string Login => login;
     readonly Lock _lock = new();
@@ -427,12 +427,15 @@ public sealed class Terminal(string login, string password)
                 case ["case", var openClosed]:
                     _caseOpen = openClosed == "open";
                     return $"case {openClosed}";
+                case ["temperature", var t, var state] when float.TryParse(t, System.Globalization.CultureInfo.InvariantCulture, out var value):
+                    SendTemperatureEvent(value, state == "abnormal");
+                    return $"temperature {value}: {state}";
                 case ["list"]:
                     return string.Join('\n', _people.Values.Select(p => $"person {p.EmployeeNo} {p.Name} doors {p.DoorRight} cards " +
                         string.Join(',', _cards.Values.Where(c => c.EmployeeNo == p.EmployeeNo).Select(c => c.CardNo)))
                         .Append($"doors {string.Join(' ', _doorStatus)}; inputs armed {string.Join(' ', _inputArmed)}; outputs on {string.Join(' ', _outputOn)}"));
                 default:
-                    return "card READER CARD | door N short|break|alarm|ok | input N alarm|normal | tamper READER on|off | case open|closed | list";
+                    return "card READER CARD | door N short|break|alarm|ok | input N alarm|normal | tamper READER on|off | case open|closed | temperature VALUE normal|abnormal | list";
             }
     }
 
@@ -454,6 +457,19 @@ public sealed class Terminal(string login, string password)
         }
         var frame = new Answer((int)AlarmAcs, 0, header: false).Blob(Bytes(alarm))
             .Int((int)Marshal.OffsetOf<NET_DVR_ACS_ALARM_INFO>(nameof(NET_DVR_ACS_ALARM_INFO.pAcsEventInfoExtend))).Blob(Bytes(extension));
+        foreach (var channel in _alarmChannels)
+            _ = WriteFrame(channel, frame);
+    }
+
+    /// <summary>An ISAPI alarm in its JSON form: a temperature measured at the terminal, in Celsius.</summary>
+    void SendTemperatureEvent(float value, bool abnormal)
+    {
+        var json = JsonSerializer.Serialize(new
+        {
+            ipAddress = "127.0.0.1", dateTime = DateTime.Now + _clockOffset, eventType = "FaceTemperatureMeasurementEvent",
+            FaceTemperatureMeasurementEvent = new { thermometryUnit = "celsius", currTemperature = value, isAbnomalTemperature = abnormal, mask = "no" }
+        });
+        var frame = new Answer((int)AlarmIsapi, 0, header: false).Blob(Encoding.UTF8.GetBytes(json));
         foreach (var channel in _alarmChannels)
             _ = WriteFrame(channel, frame);
     }

@@ -148,6 +148,8 @@ public class HikvisionAcsJobsTests : IAsyncLifetime
         Assert.Equal("p1", entry.Settings.Get<string>("person_uid"));
         _terminal.Command("card 2 999");
         Assert.Equal("Card not found", (await waitEvent(e => e.Id == "EVENT00050009", "invalid card")).FriendlyName);
+        _terminal.Command("temperature 38.5 abnormal");
+        Assert.StartsWith("38.5", (await waitEvent(e => e.Id == "TEMPERATURE_ALARM", "temperature")).Description);
         // Every event on the stream has its name and is declared on its unit.
         foreach (var e in _messages.OfType<IEvent>().ToList())
         {
