@@ -93,6 +93,20 @@ public class JobsTests
     }
 
     [Fact]
+    public async Task An_analog_input_is_polled_once_it_leaves_a_link_lost_state()
+    {
+        await using var host = await OrionHost.StartAsync();
+        var units = await host.Download();
+        var input = units["SDK_ORION_INPUT:1.1.1.2.2"];
+        await host.UntilState(input, "STATE0011");
+        host.Core.Set(2, 2, _ => Core.NoLink);
+        await host.UntilState(input, "STATE0250");
+        await host.Driver.ApplySettings(input, OrionHost.Settings(("type_shleif", 2), ("version", "000")), default);
+        host.Core.Set(2, 2, _ => Core.Disarmed);
+        await host.Event(e => e.Id == "ANALOG_PARAMS" && e.Uid == input);
+    }
+
+    [Fact]
     public async Task A_wrong_console_password_comes_back_as_the_cores_fault()
     {
         await using var host = await OrionHost.StartAsync(new Core("ADMINISTRATOR", "ORION", "1234"));

@@ -62,14 +62,13 @@ namespace RunModule
         }
 
         /// <summary>
-        /// The previous states must be read before the base call replaces them; _currentStates here
-        /// is expected to still hold the old list.
+        /// The previous states are read before the base call replaces them.
         /// </summary>
         internal override void AssignStates(List<string> newStates)
         {
+            bool prevContainBadState = _currentStates.Intersect(_linkBadStates).Any();
             base.AssignStates(newStates);
 
-            bool prevContainBadState = _currentStates.Intersect(_linkBadStates).Any();
             bool currentContainBadState = newStates.Intersect(_linkBadStates).Any();
 
             //Удалить из-за "проблемного состояния"
