@@ -164,6 +164,7 @@ public class JobsTests
         await host.UntilState(units[Reader], "STATE0030");
         host.People.Add(Holder("p1", new Identifier<Wiegand>(new Wiegand(7, 4660, 3))));
         host.People.Add(Holder("p2", null));
+        await AddGroup(host);
 
         var progress = await Consumer(host).Upload(OrionHost.Root, default).ToListAsync();
         Assert.All(progress, p => Assert.Equal(DataError.NONE, p.Error));
@@ -211,6 +212,16 @@ public class JobsTests
 
     static IDataConsumer Consumer(OrionHost host) =>
         host.Provider.GetServices<IFactoryDataProcessor>().Single(f => f.AsmName == "dralaria.driver.sdk_orion").CreateConsumer(OrionHost.Root);
+
+    /// <summary>A partition group added to the device, with no member partitions listed.</summary>
+    static async Task<IUnit> AddGroup(OrionHost host)
+    {
+        var factory = host.Provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IUnitFactory>>().Single(f => f.ServiceOwner == "SDK_ORION");
+        var group = factory.CreateUnit($"{OrionHost.Root}/SDK_ORION_GROUP.0", "SDK_ORION_GROUP", "Floor",
+            OrionHost.Settings(("objtype", "SDK_ORION_GROUP"), ("address", 5), ("name", "Floor"), ("parent_id", "1")));
+        await host.Driver.CreateUnits(OrionHost.Root, [group], default);
+        return group;
+    }
 
     static Person Holder(string uid, IIdentifier? key) => new Person() with
     {

@@ -34,14 +34,13 @@ namespace RunModule
 
         /// <summary>
         /// Resolves the member list stored as PARTS.id.count and PARTS.id.0..n-1 into partitions;
-        /// ids with no matching partition are skipped. A missing count parameter makes int.Parse
-        /// throw.
+        /// ids with no matching partition are skipped. A missing count parameter means no members.
         /// </summary>
         private List<Partition> parsePartitionSync(IEnumerable<Partition> allPartitions)
         {
             List<Partition> outputPartitions = new List<Partition>();
             string name = "PARTS";
-            int childCount = int.Parse(DrarerexParams.GetParam(string.Format("{0}.id.count", name)));
+            int childCount = DrarerexParams.GetParamAsInt32(string.Format("{0}.id.count", name));
             for (int i = 0; i < childCount; i++)
             {
                 string childId = DrarerexParams.GetParam(string.Format("{0}.id.{1}", name, i));
