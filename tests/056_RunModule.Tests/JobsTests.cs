@@ -145,6 +145,17 @@ public class JobsTests
     }
 
     [Fact]
+    public async Task A_renamed_partition_group_is_written_to_the_cores_table()
+    {
+        await using var host = await OrionHost.StartAsync();
+        await host.Download();
+        var group = await AddGroup(host);
+        await host.Driver.ApplySettings(group.Uid, OrionHost.Settings(("address", 5), ("name", "Floor 2")), default);
+        await OrionHost.Until(() => Task.FromResult(host.Core.Tables.TryGetValue("PartGroups", out var rows)
+            && rows.Values.Any(r => (string)r["NAME"] == "Floor 2")), "the group's new name in the core's table");
+    }
+
+    [Fact]
     public async Task Changed_port_settings_are_written_to_the_core_in_configuration_mode()
     {
         // The driver configures the core with its own ports: none at first, then the default one.

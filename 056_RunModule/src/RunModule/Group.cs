@@ -83,6 +83,7 @@ namespace RunModule
         {
             base.onSetParams(oldParams);
             OrionRoot root = GetParent<OrionRoot>();
+            modifyTable(root, root.FindAllChildren<Partition>(c => true, true), TablesHelper.TableData.Actions.Update);
         }
 
         protected override void onDelete()
