@@ -142,6 +142,9 @@ public class JobsTests
         await host.UntilState(partition.Uid, "STATE0010");
         await host.Driver.PerformAction(Action(partition.Uid, "FIRE_GUARD_START"), default);
         await host.UntilState(partition.Uid, "STATE0050");
+        await host.Driver.ApplySettings(partition.Uid, OrionHost.Settings(("address", 4), ("name", "Hall 2")), default);
+        await OrionHost.Until(() => Task.FromResult(host.Core.Tables.TryGetValue("Parts", out var rows)
+            && rows.Values.Any(r => (string)r["NAME"] == "Hall 2")), "the partition's new name in the core's table");
     }
 
     [Fact]

@@ -107,6 +107,7 @@ namespace RunModule
             _linkedInputs = Utils.ParseSyncLib(DrarerexParams,
                                                root.FindAllChildren<DeviceChild>(c => true, true).FindAll(c => c is Input || c is ACSInput),
                                                "INPUTS", "input_type", "input_id");
+            modifyTable(root, root.FindAllChildren<DeviceChild>(c => true, true), TablesHelper.TableData.Actions.Update);
         }
 
         /// <summary>
