@@ -93,6 +93,20 @@ public class JobsTests
     }
 
     [Fact]
+    public async Task An_analog_input_is_polled_once_it_leaves_a_link_lost_state()
+    {
+        await using var host = await OrionHost.StartAsync();
+        var units = await host.Download();
+        var input = units["SDK_ORION_INPUT:1.1.1.2.2"];
+        await host.UntilState(input, "STATE0011");
+        host.Core.Set(2, 2, _ => Core.NoLink);
+        await host.UntilState(input, "STATE0250");
+        await host.Driver.ApplySettings(input, OrionHost.Settings(("type_shleif", 2), ("version", "000")), default);
+        host.Core.Set(2, 2, _ => Core.Disarmed);
+        await host.Event(e => e.Id == "ANALOG_PARAMS" && e.Uid == input);
+    }
+
+    [Fact]
     public async Task A_wrong_console_password_comes_back_as_the_cores_fault()
     {
         await using var host = await OrionHost.StartAsync(new Core("ADMINISTRATOR", "ORION", "1234"));
@@ -128,6 +142,20 @@ public class JobsTests
         await host.UntilState(partition.Uid, "STATE0010");
         await host.Driver.PerformAction(Action(partition.Uid, "FIRE_GUARD_START"), default);
         await host.UntilState(partition.Uid, "STATE0050");
+        await host.Driver.ApplySettings(partition.Uid, OrionHost.Settings(("address", 4), ("name", "Hall 2")), default);
+        await OrionHost.Until(() => Task.FromResult(host.Core.Tables.TryGetValue("Parts", out var rows)
+            && rows.Values.Any(r => (string)r["NAME"] == "Hall 2")), "the partition's new name in the core's table");
+    }
+
+    [Fact]
+    public async Task A_renamed_partition_group_is_written_to_the_cores_table()
+    {
+        await using var host = await OrionHost.StartAsync();
+        await host.Download();
+        var group = await AddGroup(host);
+        await host.Driver.ApplySettings(group.Uid, OrionHost.Settings(("address", 5), ("name", "Floor 2")), default);
+        await OrionHost.Until(() => Task.FromResult(host.Core.Tables.TryGetValue("PartGroups", out var rows)
+            && rows.Values.Any(r => (string)r["NAME"] == "Floor 2")), "the group's new name in the core's table");
     }
 
     [Fact]
@@ -150,6 +178,7 @@ public class JobsTests
         await host.UntilState(units[Reader], "STATE0030");
         host.People.Add(Holder("p1", new Identifier<Wiegand>(new Wiegand(7, 4660, 3))));
         host.People.Add(Holder("p2", null));
+        await AddGroup(host);
 
         var progress = await Consumer(host).Upload(OrionHost.Root, default).ToListAsync();
         Assert.All(progress, p => Assert.Equal(DataError.NONE, p.Error));
@@ -197,6 +226,16 @@ public class JobsTests
 
     static IDataConsumer Consumer(OrionHost host) =>
         host.Provider.GetServices<IFactoryDataProcessor>().Single(f => f.AsmName == "dralaria.driver.sdk_orion").CreateConsumer(OrionHost.Root);
+
+    /// <summary>A partition group added to the device, with no member partitions listed.</summary>
+    static async Task<IUnit> AddGroup(OrionHost host)
+    {
+        var factory = host.Provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IUnitFactory>>().Single(f => f.ServiceOwner == "SDK_ORION");
+        var group = factory.CreateUnit($"{OrionHost.Root}/SDK_ORION_GROUP.0", "SDK_ORION_GROUP", "Floor",
+            OrionHost.Settings(("objtype", "SDK_ORION_GROUP"), ("address", 5), ("name", "Floor"), ("parent_id", "1")));
+        await host.Driver.CreateUnits(OrionHost.Root, [group], default);
+        return group;
+    }
 
     static Person Holder(string uid, IIdentifier? key) => new Person() with
     {
