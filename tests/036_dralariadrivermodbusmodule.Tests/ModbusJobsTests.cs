@@ -161,6 +161,7 @@ public class ModbusJobsTests : IAsyncLifetime
         await _driver.ApplySettings(Device, settings(("address", 1), ("configuration_settings", settings(("coil_count", 1), ("discrete_input_count", 1)))), _cts.Token);
         var registers = (await download(Device)).Where(u => u.Contains("REGISTER")).ToArray();
         string coil = registers.Single(u => u.Contains("COIL")), discrete = registers.Single(u => u.Contains("DISCRETE"));
+        await until(coil, "DISABLED");
         await _driver.ApplySettings(coil, settings(("address", 10000), ("polling_interval", 200)), _cts.Token);
         await _driver.ApplySettings(discrete, settings(("polling_interval", 200)), _cts.Token);
         await until(coil, "ENABLED");
