@@ -773,23 +773,26 @@ public class BACnetRoot : IDisposable
     public void RemoveSubscriptions(BACnetDevice device, uint deviceId)
     {
         LinkedList<string> removeList = new LinkedList<string>();
-        foreach (string key in m_subscription_list.Keys)
+        lock (m_subscription_list)
         {
-            Subscription sub = m_subscription_list[key];
-            if ((Equals(sub.Address, device.BacnetAddress) && sub.Device_id.instance == deviceId) &&
-                sub.Client == _client)
+            foreach (string key in m_subscription_list.Keys)
             {
-                _client?.SubscribeCOVRequest(sub.Address, sub.Object_id, sub.Subscribe_id, true, device.PropertyIssueConfirmedNotifiers,
-                    0,
-                    (byte)0);
-                removeList.AddLast(sub.Sub_key);
-                sub.Dispose();
+                Subscription sub = m_subscription_list[key];
+                if ((Equals(sub.Address, device.BacnetAddress) && sub.Device_id.instance == deviceId) &&
+                    sub.Client == _client)
+                {
+                    _client?.SubscribeCOVRequest(sub.Address, sub.Object_id, sub.Subscribe_id, true, device.PropertyIssueConfirmedNotifiers,
+                        0,
+                        (byte)0);
+                    removeList.AddLast(sub.Sub_key);
+                    sub.Dispose();
+                }
             }
-        }
-        foreach (string key in removeList)
-        {
+            foreach (string key in removeList)
+            {
             
-            m_subscription_list.Remove(key);
+                m_subscription_list.Remove(key);
+            }
         }
     }
     /// <summary>
