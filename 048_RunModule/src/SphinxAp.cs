@@ -73,6 +73,7 @@ namespace RunModule
         /// Если да - контроллер находится в режиме ИБП
         /// </summary>
         /// <param name="isAccu">Задействован ли аккумулятор</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         void checkPower(bool isAccu) {
             // A change is computed before updating the set, so a state message is sent only on a
             // transition to or from battery power.
@@ -119,6 +120,7 @@ namespace RunModule
             _quality = quality;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void OnServerEvent(DevEventBase ev) {
             //первый же идшный евент означает, что больше идшных нет
             //теперь евенты могут идти уже в реал-тайме
@@ -138,7 +140,8 @@ namespace RunModule
 
         /// <summary>
         /// Synchronized, because this method is called both from device state events and from
-        /// PROCESS_ALARM handling on another path.
+        /// PROCESS_ALARM handling on another path. OnServerEvent and checkPower take the same lock, as the
+        /// transport's workers may handle their packets at once and each rewrites the state set.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void OnStateEvent(ApState state, bool forced = false)
