@@ -26,6 +26,13 @@ public class ScheduleTests
         var merged = new AccessSchedule { Cycles = { daily } }.Merge(new AccessSchedule { Cycles = { cycle } });
         Assert.False(merged.Contains(closedDayAtNoon.PlusDays(2)));
         Assert.True(merged.Contains(closedDayAtNoon.PlusDays(3)));
+
+        // Dated exceptions of either schedule still stand after a merge: a blocked date stays shut, a special one keeps its hours.
+        var blocked = new AccessSchedule { Cycles = { daily }, Days = { new AccessScheduleDay(Monday.PlusDays(1), []) } };
+        var special = new AccessSchedule { Cycles = { cycle }, Days = { new AccessScheduleDay(Monday.PlusDays(5), [new LocalTimeInterval(new LocalTime(20, 0), new LocalTime(22, 0))]) } };
+        merged = blocked.Merge(special);
+        Assert.False(merged.Contains(closedDayAtNoon));
+        Assert.True(merged.Contains(Monday.PlusDays(5).At(new LocalTime(21, 0))));
     }
 
     private static WorktimeScheduleShift Shift(int day, int hour, int hours, ShiftIntervalType type = ShiftIntervalType.Worktime)

@@ -176,6 +176,11 @@ namespace Brivimex.Schedule
                     result.Cycles.Add(firstCaseCycle.Shift(range.StartResolved).Merge(secondCaseCycle.Shift(range.StartResolved)));
                 }
             }
+            // A dated exception of either schedule stands over the cycles on its date, so the merge
+            // keeps that date as an exception holding the access of both schedules on it.
+            foreach (var date in Days.Concat(accessScheduleToMergeWith.Days).Select(x => x.Date).Distinct())
+                result.Days.Add(new AccessScheduleDay(date, new AccessScheduleCycleDay(IntervalsGetAt(date))
+                    .Merge(new AccessScheduleCycleDay(accessScheduleToMergeWith.IntervalsGetAt(date)))));
             return result;
         }
     }
