@@ -1,4 +1,6 @@
 using Brivimex.AccessControl;
+using Brivimex.API;
+using Brivimex.Segment.Service.Storage.CustomField;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Commands;
 using Brivimex.Segment.Service.Storage.Subject.Dto;
@@ -8,6 +10,7 @@ using Brivimex.Segment.Service.Storage.Territory.Dto;
 using Brivimex.Segment.Service.Storage.Territory.Validation;
 using Brivimex.Segment.Service.Storage.WorktimeModification.Commands;
 using Brivimex.Segment.Service.Storage.WorktimeModification.Dto;
+using Brivimex.Segment.Service.Storage.WorktimeSchedule;
 using Brivimex.WellKnown;
 using FluentValidation;
 using System.Json.Serialization;
@@ -65,5 +68,13 @@ public class ValidatorTests
 
         Assert.Equal("late bus", received.Description.Value);
         Assert.False(received.WorktimeFix.HasValue);
+    }
+
+    [Fact]
+    public void CustomFieldAndWorktimeScheduleCommandsTakeAndAnswerTypesNamedForThem()
+    {
+        // a request and its reply carry their type's name; the endpoint's metadata names the types of each command
+        foreach (var command in ApiMetadata.FromTypes(typeof(CustomFieldAPI), typeof(WorktimeScheduleAPI)).SelectMany(x => x.Commands.Values).Where(x => x.ArgumentType is not null))
+            Assert.Equal((command.Name, command.Name), (command.ArgumentType.GetNameAttributeValue(), command.ReturnType.GetNameAttributeValue()));
     }
 }

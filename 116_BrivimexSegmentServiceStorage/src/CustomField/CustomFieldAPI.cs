@@ -94,14 +94,11 @@ public abstract class CustomFieldAPI
 		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsSetGetResponse))]
 		public const string CustomFieldsSetGet = "custom_fields_set_get";
 
-		/// <summary>
-		/// Shares types with custom_fields_set_get; only the command name differs.
-		/// </summary>
 		[Title]
 		[Description]
 
-		[ApiArgument(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsSetGetArguments))]
-		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsSetGetResponse))]
+		[ApiArgument(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsSetResolvedGetArguments))]
+		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsSetResolvedGetResponse))]
 		public const string CustomFieldsSetResolvedGet = "custom_fields_set_resolved_get";
 
 		[Title]
