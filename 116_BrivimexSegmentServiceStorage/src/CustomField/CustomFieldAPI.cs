@@ -69,15 +69,11 @@ public abstract class CustomFieldAPI
 		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsGetResponse))]
 		public const string CustomFieldsGet = "custom_fields_get";
 
-		/// <summary>
-		/// The resolved variant shares argument and response types with custom_fields_get; only the
-		/// command name differs.
-		/// </summary>
 		[Title]
 		[Description]
 
-		[ApiArgument(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsGetArguments))]
-		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsGetResponse))]
+		[ApiArgument(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsResolvedGetArguments))]
+		[ApiReturn(typeof(Segment.Service.Storage.CustomField.Commands.CustomFieldsResolvedGetResponse))]
 		public const string CustomFieldsResolvedGet = "custom_fields_resolved_get";
 
 		[Title]
