@@ -3,10 +3,7 @@ using Brivimex.Segment.Service.Storage.Dto;
 
 namespace Brivimex.Segment.Service.Storage.WorktimeSchedule.Commands
 {
-    /// <summary>
-    /// Carries the name of the plain get reply, not its own request name.
-    /// </summary>
-    [Name("worktime_schedules_get")]
+    [Name("worktime_schedules_get_by_subjects_ids")]
     public class WorktimeSchedulesGetBySubjectsIdsResponse : EntityItems<WorktimeScheduleDto>
     {
         public WorktimeSchedulesGetBySubjectsIdsResponse() { }
