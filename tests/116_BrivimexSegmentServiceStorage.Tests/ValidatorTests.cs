@@ -1,6 +1,7 @@
 using Brivimex.AccessControl;
 using Brivimex.API;
 using Brivimex.Segment.Service.Storage.CustomField;
+using Brivimex.Segment.Service.Storage.CustomField.Commands;
 using Brivimex.Segment.Service.Storage.Identifier.Dto;
 using Brivimex.Segment.Service.Storage.Subject.Commands;
 using Brivimex.Segment.Service.Storage.Subject.Dto;
@@ -13,6 +14,7 @@ using Brivimex.Segment.Service.Storage.WorktimeModification.Dto;
 using Brivimex.Segment.Service.Storage.WorktimeSchedule;
 using Brivimex.WellKnown;
 using FluentValidation;
+using Newtonsoft.Json.Linq;
 using System.Json.Serialization;
 
 namespace Brivimex.Segment.Service.Storage.Tests;
@@ -76,5 +78,15 @@ public class ValidatorTests
         // a request and its reply carry their type's name; the endpoint's metadata names the types of each command
         foreach (var command in ApiMetadata.FromTypes(typeof(CustomFieldAPI), typeof(WorktimeScheduleAPI)).SelectMany(x => x.Commands.Values).Where(x => x.ArgumentType is not null))
             Assert.Equal((command.Name, command.Name), (command.ArgumentType.GetNameAttributeValue(), command.ReturnType.GetNameAttributeValue()));
+    }
+
+    [Fact]
+    public void CustomFieldSetResolvedGetReplyKeepsResolvedFieldsAndScopes()
+    {
+        var sent = JToken.Parse("""{"items":[{"id":"set","groups":[{"title":{"en":"Main"},"fields":[{"field":{"id":"phone","type":"undefined","title":{"en":"Phone"}},"scope_read":[1],"scope_write":[2],"parameters":{"value_required":true}}]}]}]}""");
+
+        var received = sent.ToString().FromJson<CustomFieldsSetResolvedGetResponse>().ToJsonString();
+
+        Assert.True(JToken.DeepEquals(sent, JToken.Parse(received)), received);
     }
 }

@@ -14,6 +14,6 @@ namespace Brivimex.Segment.Service.Storage.CustomField.Dto.CustomFieldSet.Resolv
 
         [JsonProperty(PropertyName = "fields")]
         [JsonRequired]
-        public List<CustomFieldSetItemDto> Fields { get; set; }
+        public List<CustomFieldSetItemResolvedDto> Fields { get; set; }
     }
 }
