@@ -1,4 +1,7 @@
 using System.Collections.Concurrent;
+using dralaria.driver.opc.ua.module.api;
+using dralaria.driver.opc.ua.module.interfaces;
+using dralaria.driver.opc.ua.module.models;
 using dralaria.driver.opc.ua.module.service;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -8,6 +11,7 @@ using dralaria.primitives.poco.interfaces.messages;
 using dralaria.primitives.service.interfaces;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Opc.Ua;
 using OpcUaServer;
 
 namespace dralaria.driver.opc.ua.module.tests;
@@ -26,6 +30,7 @@ public class OpcUaJobsTests : IAsyncLifetime
     private readonly CancellationTokenSource _serverRun = new();
     private readonly AddressSpaceServer _server = new(0, "operator", "secret");
     private readonly ConcurrentQueue<IIxrarenModel> _messages = new();
+    private readonly ConcurrentQueue<(string nodeId, MonitoringProperties properties)> _subscribed = new();
     private ServiceProvider _provider = null!;
     private IDeviceController _driver = null!;
 
@@ -41,6 +46,7 @@ public class OpcUaJobsTests : IAsyncLifetime
         services.ConfigureCoreDralariaServices(config);
         new LibDriverDi().ConfigureServices(services, config);
         new OpcUaDi().ConfigureServices(services, config);
+        services.AddTransient<IOpcUaApi>(sp => new SubscribeRecorder(ActivatorUtilities.CreateInstance<OpcUaApi>(sp), _subscribed));
         _provider = services.BuildServiceProvider();
         var context = _provider.GetRequiredService<IDriverContext>();
         context.SetContextUID("test");
@@ -79,6 +85,25 @@ public class OpcUaJobsTests : IAsyncLifetime
         throw new TimeoutException(id);
     }
 
+    /// <summary>
+    /// The module's API, with the properties of each subscription it is asked for kept.
+    /// </summary>
+    private class SubscribeRecorder(OpcUaApi api, ConcurrentQueue<(string, MonitoringProperties)> subscribed) : IOpcUaApi
+    {
+        public bool Connected => api.Connected;
+        public IAsyncEnumerable<object> RunOpcUaClient(ConnectionParameters parameters, CancellationToken token) => api.RunOpcUaClient(parameters, token);
+        public IEnumerable<(ExpandedNodeId parentNodeId, INode node)> DownloadConfigurationForNext(ExpandedNodeId parentNodeId, List<string> filters) => api.DownloadConfigurationForNext(parentNodeId, filters);
+        public Task<(string currentValue, DataValue dataValue)> ReadValue(string nodeId, CancellationToken token) => api.ReadValue(nodeId, token);
+        public Task WriteNewValue(string nodeId, string newValue, CancellationToken token) => api.WriteNewValue(nodeId, newValue, token);
+        public Task Subscribe(string nodeId, MonitoringProperties properties, CancellationToken token)
+        {
+            subscribed.Enqueue((nodeId, properties));
+            return api.Subscribe(nodeId, properties, token);
+        }
+        public Task Unsubscribe(string nodeId, CancellationToken token) => api.Unsubscribe(nodeId, token);
+        public void Dispose() => api.Dispose();
+    }
+
     private async Task<string[]> waitStates(string uid, Func<string[], bool> until)
     {
         string[] states = [];
@@ -112,8 +137,11 @@ public class OpcUaJobsTests : IAsyncLifetime
         _ = _driver.PostInitialize(Root).AsTask();
         await waitStates(Root, s => s.Contains("CONNECTED"));
 
-        // A monitored variable reports its changes on the server, an alarm past its maximum.
-        await _driver.ApplySettings(Temperature, new IxrarenSettings<object>(new Dictionary<string, object> { ["param_monitor"] = true, ["param_max_alarm_value"] = "50" }), _cts.Token);
+        // A monitored variable reports its changes on the server, an alarm past its maximum; it is
+        // subscribed with its own sampling interval, queue size and discard setting.
+        await _driver.ApplySettings(Temperature, new IxrarenSettings<object>(new Dictionary<string, object> { ["param_monitor"] = true, ["param_max_alarm_value"] = "50",
+            ["param_sampling_interval"] = 500, ["param_queue_size"] = 10, ["param_discard_oldest"] = false }), _cts.Token);
+        Assert.Equal(new MonitoringProperties(1000, 500, 10, false), _subscribed.Last(s => s.nodeId == "ns=2;s=Plant.Temperature").properties);
         await _driver.ApplySettings(Plant, new IxrarenSettings<object>(new Dictionary<string, object> { ["param_monitor"] = true }), _cts.Token);
         await waitEvent("EVENT_VALUE_CHANGED", Temperature, "21.5");
         _server.Set("Plant.Temperature", "60");

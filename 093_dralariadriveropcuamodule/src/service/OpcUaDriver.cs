@@ -217,8 +217,8 @@ public class OpcUaDriver(ILogger<OpcUaDriver> logger, IMediator mediator, IServi
         {
             MonitoringProperties properties = new(node.Settings.Get<int>("param_publishing_interval", 1000),
                                                   node.Settings.Get<int>("param_sampling_interval", -1),
-                                                  node.Settings.Get<int>("param_sampling_interval", - 1),
-                                                  node.Settings.Get<bool>("param_sampling_interval", false));
+                                                  node.Settings.Get<int>("param_queue_size", 1),
+                                                  node.Settings.Get<bool>("param_discard_oldest", true));
             var nodeId = node.Settings.Get<string>("param_node_id", string.Empty);
             var needSubscribe = node.Settings.Get<bool>("param_monitor", false);
 
@@ -384,8 +384,8 @@ public class OpcUaDriver(ILogger<OpcUaDriver> logger, IMediator mediator, IServi
         {
             MonitoringProperties properties = new(node.Settings.Get<int>("param_publishing_interval", 1000),
                                                   node.Settings.Get<int>("param_sampling_interval", -1),
-                                                  node.Settings.Get<int>("param_sampling_interval", -1),
-                                                  node.Settings.Get<bool>("param_sampling_interval", false));
+                                                  node.Settings.Get<int>("param_queue_size", 1),
+                                                  node.Settings.Get<bool>("param_discard_oldest", true));
             var nodeId = node.Settings.Get<string>("param_node_id", string.Empty);
             var needSubscribe = node.Settings.Get<bool>("param_monitor", false);
             // Only changes to monitoring or publishing interval trigger a resubscribe.
