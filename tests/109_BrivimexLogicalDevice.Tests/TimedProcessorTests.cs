@@ -81,6 +81,26 @@ public class TimedProcessorTests
     }
 
     [Fact]
+    public async Task LedTurnedOffWithoutDurationStaysOffThoughAnOffPhaseOrATimedOffWasShowing()
+    {
+        var coloursAfterOff = new ConcurrentQueue<OutputLedColorType>();
+        using var blinking = new LedStateTimedProcessor(OutputLedColorType.None) { StateChanged = coloursAfterOff.Enqueue };
+        using var timedOff = new LedStateTimedProcessor(OutputLedColorType.None);
+
+        blinking.SetStateOn(new OutputLedOnArguments(TimeSpan.FromMilliseconds(100), OutputLedColorType.Green, colorAlternating: OutputLedColorType.None));
+        await Until(() => blinking.State == OutputLedColorType.None);
+        blinking.SetStateOff(new OutputLedOffArguments());
+        coloursAfterOff.Clear();
+        timedOff.SetStateOn(new OutputLedOnArguments(OutputLedColorType.Green));
+        timedOff.SetStateOff(new OutputLedOffArguments(TimeSpan.FromMilliseconds(100)));
+        timedOff.SetStateOff(new OutputLedOffArguments());
+        await Task.Delay(400);
+
+        Assert.Empty(coloursAfterOff);
+        Assert.Equal((OutputLedColorType.None, OutputLedColorType.None), (blinking.State, timedOff.State));
+    }
+
+    [Fact]
     public void StatesAndCommandsMapToTheirWireNames()
     {
         var state = new OutputLogicalState { Connected = true }.ToJsonString().FromJson<JObject>();

@@ -76,7 +76,8 @@ namespace Brivimex.LogicalDevice.TimedProcessors
     {
       lock (_sync)
       {
-        if (State == OutputLedColorType.None) return;
+        // An Off without a duration still stops a pattern whose off phase or timed Off is showing.
+        if (State == OutputLedColorType.None && arguments.Duration != null) return;
 
         State = OutputLedColorType.None;
         // The duration here counts toward the used time.
