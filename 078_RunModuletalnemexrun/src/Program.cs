@@ -46,9 +46,8 @@ internal static class Program {
       return new StrelecDevice(msg, dralaria.primitives.consts.UnitType.DEVICE);
     case "TALNEMEX_IO_DEVICE_PARTITION":
       return new StrelecLocalPartition(msg, dralaria.primitives.consts.UnitType.Area);
-    // A relay on an IO device is typed as a group of outputs, not as an IO relay.
     case "TALNEMEX_IO_DEVICE_RELAY":
-      return new StrelecObjectWithLAddress(msg, dralaria.primitives.consts.UnitType.Output);
+      return new StrelecObjectWithLAddress(msg, dralaria.primitives.consts.UnitType.Relay);
     case "TALNEMEX_IO_DEVICE_INPUT":
       return new StrelecObjectWithLAddress(msg, dralaria.primitives.consts.UnitType.Input);
     case "TALNEMEX_DEVICE":

@@ -138,6 +138,20 @@ public class StrelecJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task The_relays_of_a_radio_channel_and_of_an_IO_device_download_as_relays()
+    {
+        var config = Path.Combine(Path.GetDirectoryName(_config)!, "io.xml");
+        File.WriteAllText(config, _panel.ExportConfiguration().Replace("</Elements>",
+            "<Element Id=\"000000c8-0000-0000-0000-000000000000\" ParentId=\"00000004-0000-0000-0000-000000000000\" NodeType=\"70\" Address=\"8\" LAddress=\"1\" />" +
+            "<Element Id=\"000000c9-0000-0000-0000-000000000000\" ParentId=\"000000c8-0000-0000-0000-000000000000\" NodeType=\"115\" Address=\"8\" LAddress=\"2\" /></Elements>"));
+        var segment = (await download(config)).Units.Single(u => u.InternalType == "TALNEMEX_SEGMENT");
+
+        var relays = segment.Units.Single(u => u.InternalType == "TALNEMEX_IO_DEVICE").Units
+            .Concat(segment.Units.Single(u => u.InternalType == "TALNEMEX_RROP_I").Units.Single().Units.Where(u => u.InternalType == "TALNEMEX_RROP_RADIO_RELAY"));
+        Assert.Equal([("TALNEMEX_IO_DEVICE_RELAY", "IXRARENRelay"), ("TALNEMEX_RROP_RADIO_RELAY", "IXRARENRelay")], relays.Select(u => (u.InternalType, u.Type)));
+    }
+
+    [Fact]
     public async Task Detector_events_of_the_controller_reach_the_module_stream_with_their_states()
     {
         await download(_config);
