@@ -1,5 +1,7 @@
 using System.Collections.Concurrent;
 using dralaria.boilerplate.data.model;
+using dralaria.driver.selnora.module.api.rest.api.Readers;
+using dralaria.driver.selnora.module.devices.units;
 using dralaria.driver.selnora.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -119,6 +121,15 @@ public class OdysseyJobsTests : IAsyncLifetime
         Assert.Equal(["2", "21", "22"], new[] { "odyssey_id", "inside_reader", "outside_reader" }
             .Select(id => (string)door.Properties.Single(p => p.Id == id).Value.ToString()));
         await Until(async () => (await States(Door1)).Contains("POSITION_CLOSED") && (await States(Panel1)).Contains("ONLINE"));
+    }
+
+    [Fact]
+    public void A_reader_from_the_server_is_made_again_by_its_type_as_a_reader()
+    {
+        var factory = _provider.GetRequiredService<IFactory>();
+        var panel = factory.CreateUnit("AX_ODYSSEY_SYSTEM", Panel1, "Panel 1", "AX_ODYSSEY_PANEL", new Dictionary<string, object>().CreateSettings());
+        var reader = _provider.GetRequiredService<AutoMapper.IMapper>().Map<IUnit>(new QueryReader { Id = 11, Name = "Reader 11", Parent = panel });
+        Assert.IsType<ReaderUnit>(factory.CreateUnit("AX_ODYSSEY_SYSTEM", reader.Uid, reader.Name, reader.InternalType, reader.Settings));
     }
 
     [Fact]

@@ -22,7 +22,7 @@ public class ReaderUnit : IxrarenUnit
 		ISettings @params)
     : base(
 		uid,
-		dralaria.driver.selnora.module.consts.Objects.ODYSSEY_DOOR,
+		dralaria.driver.selnora.module.consts.Objects.ODYSSEY_READER,
 		name,
 		UnitType.READER,
 		@params,
