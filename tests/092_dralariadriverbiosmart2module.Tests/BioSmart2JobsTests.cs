@@ -214,6 +214,26 @@ public class BioSmart2JobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public void A_connected_controllers_state_takes_its_relays_and_inputs_from_the_devices_relay_state()
+    {
+        static string[] ids(int[] codes) => codes.Select(dralaria.driver.biosmart2.module.consts.DriverStates.GetIdByStateCode).ToArray();
+        const dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState opened = dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState.DSDK_RelayState_Opened,
+            closed = dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState.DSDK_RelayState_Closed;
+        var relayState = new dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDK_RELAY_STATE
+        {
+            relays = [closed, opened, closed, closed, closed, closed],
+            out_state = [closed, closed, closed, closed, closed, closed],
+            in_state = [closed, closed, opened, closed, closed, closed],
+        };
+        var proxe = dralaria.driver.biosmart2.module.api.models.base_models.BaseBioSmartState.CreateWithConnection(
+            new dralaria.driver.biosmart2.module.sdk.models.BioSmartProxeSdkClient(0, 0, "127.0.0.1", 1), [], relayState);
+        Assert.Equal(["STATE_CLOSED", "STATE_OPENED"], ids(proxe.RelayStates));
+        var unipass2 = dralaria.driver.biosmart2.module.api.models.base_models.BaseBioSmartState.CreateWithConnection(
+            new dralaria.driver.biosmart2.module.sdk.models.BioSmartUnipass2SdkClient(0, 0, "127.0.0.1", 1), [], relayState);
+        Assert.Equal(["STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_HIGH_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL"], ids(unipass2.InputStates));
+    }
+
+    [Fact]
     public void Without_its_settings_section_the_module_registers_nothing()
     {
         var services = new ServiceCollection();

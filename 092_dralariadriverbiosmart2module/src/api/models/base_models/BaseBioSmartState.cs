@@ -81,17 +81,20 @@ public abstract class BaseBioSmartState
 	}
 
 	/// <summary>
-	/// Builds a state marked connected, with array sizes taken from the client's description.
-	/// Unsupported client types throw, the same as in CreateWithoutConnection.
+	/// Builds a state marked connected, with array sizes taken from the client's description and
+	/// values from the device's relay state: 1 where the SDK reports a line opened, else 0; a line
+	/// past the SDK's arrays reads 0. Unsupported client types throw, the same as in CreateWithoutConnection.
 	/// </summary>
 	public static BaseBioSmartState CreateWithConnection(BaseBioSmartSdkClient sdkClient, List<DSDK_LOG_RECORD> logs,
 		DSDK_RELAY_STATE state)
 	{
 		var desc = sdkClient.GetDescription();
 		var serial = sdkClient.Serial;
-		var inputSdkValues = new int[desc.NumberOfInputs];
-		var outputSdkValues = new int[desc.NumberOfOutputs];
-		var relaySdkValues = new int[desc.NumberOfRelays];
+		static int[] sdkValues(DSDKRelayState[] lines, int count) =>
+			Enumerable.Range(0, count).Select(i => i < lines.Length && lines[i] == DSDKRelayState.DSDK_RelayState_Opened ? 1 : 0).ToArray();
+		var inputSdkValues = sdkValues(state.in_state, desc.NumberOfInputs);
+		var outputSdkValues = sdkValues(state.out_state, desc.NumberOfOutputs);
+		var relaySdkValues = sdkValues(state.relays, desc.NumberOfRelays);
 		return sdkClient switch
 		{
 			BioSmart4SdkClient => new BioSmart4State(serial, inputSdkValues, outputSdkValues, relaySdkValues, true),
