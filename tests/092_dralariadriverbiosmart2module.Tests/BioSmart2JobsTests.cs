@@ -6,6 +6,7 @@ using dralaria.boilerplate.data.service;
 using dralaria.driver.biosmart2.module.service;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
+using dralaria.primitives.consts;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -231,6 +232,16 @@ public class BioSmart2JobsTests : IAsyncLifetime
         var unipass2 = dralaria.driver.biosmart2.module.api.models.base_models.BaseBioSmartState.CreateWithConnection(
             new dralaria.driver.biosmart2.module.sdk.models.BioSmartUnipass2SdkClient(0, 0, "127.0.0.1", 1), [], relayState);
         Assert.Equal(["STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_HIGH_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL"], ids(unipass2.InputStates));
+    }
+
+    [Fact]
+    public void A_stored_Unipass2_output_is_rebuilt_under_its_own_type_and_is_no_ProxE_output()
+    {
+        IUnit stored(string type) => new IxrarenUnit("u", type, "Output", UnitType.Output,
+            new Dictionary<string, object> { ["param_serial"] = 4001, ["param_child_index"] = 1 });
+        var unipass2 = dralaria.driver.biosmart2.module.api.BaseBioSmartObject.Create(stored("AX_BIOSMART_UNIPASS2_IO_OUTPUT"));
+        Assert.Equal("AX_BIOSMART_UNIPASS2_IO_OUTPUT", unipass2.InternalType);
+        Assert.NotEqual(dralaria.driver.biosmart2.module.api.BaseBioSmartObject.Create(stored("AX_BIOSMART_PROXE_IO_OUTPUT")), unipass2);
     }
 
     [Fact]

@@ -11,7 +11,7 @@ public class BioSmartUnipass2Output: BaseBioSmartOutput
     /// Empty array: this output offers no selectable events.
     /// </summary>
     public override IOEvent[] AvailableEvents => Array.Empty<IOEvent>();
-    public override string InternalType => "AX_BIOSMART_PROXE_IO_OUTPUT";
+    public override string InternalType => "AX_BIOSMART_UNIPASS2_IO_OUTPUT";
 
     public BioSmartUnipass2Output(BioSmartUnipass2SdkClient sdkClient,IOOut output,
         int index, uint? serialNumberOfParent) : base(sdkClient,output, index, serialNumberOfParent)
