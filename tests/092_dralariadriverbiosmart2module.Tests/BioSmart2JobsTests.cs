@@ -6,6 +6,7 @@ using dralaria.boilerplate.data.service;
 using dralaria.driver.biosmart2.module.service;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
+using dralaria.primitives.consts;
 using dralaria.primitives.poco;
 using dralaria.primitives.poco.interfaces;
 using dralaria.primitives.poco.interfaces.messages;
@@ -211,6 +212,36 @@ public class BioSmart2JobsTests : IAsyncLifetime
         Assert.Equal($"EVENT_{code:X4}", @event.EventId);
         Assert.Equal(atReader, dralaria.driver.biosmart2.module.extensions.EventsExtensions.IsReaderEvent(@event));
         Assert.Equal(passage, dralaria.driver.biosmart2.module.extensions.EventsExtensions.GetDirectionOfPassage(@event));
+    }
+
+    [Fact]
+    public void A_connected_controllers_state_takes_its_relays_and_inputs_from_the_devices_relay_state()
+    {
+        static string[] ids(int[] codes) => codes.Select(dralaria.driver.biosmart2.module.consts.DriverStates.GetIdByStateCode).ToArray();
+        const dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState opened = dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState.DSDK_RelayState_Opened,
+            closed = dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDKRelayState.DSDK_RelayState_Closed;
+        var relayState = new dralaria.driver.biosmart2.module.dsdk.DeviceSDK.DSDK_RELAY_STATE
+        {
+            relays = [closed, opened, closed, closed, closed, closed],
+            out_state = [closed, closed, closed, closed, closed, closed],
+            in_state = [closed, closed, opened, closed, closed, closed],
+        };
+        var proxe = dralaria.driver.biosmart2.module.api.models.base_models.BaseBioSmartState.CreateWithConnection(
+            new dralaria.driver.biosmart2.module.sdk.models.BioSmartProxeSdkClient(0, 0, "127.0.0.1", 1), [], relayState);
+        Assert.Equal(["STATE_CLOSED", "STATE_OPENED"], ids(proxe.RelayStates));
+        var unipass2 = dralaria.driver.biosmart2.module.api.models.base_models.BaseBioSmartState.CreateWithConnection(
+            new dralaria.driver.biosmart2.module.sdk.models.BioSmartUnipass2SdkClient(0, 0, "127.0.0.1", 1), [], relayState);
+        Assert.Equal(["STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_HIGH_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL", "STATE_LOW_LEVEL"], ids(unipass2.InputStates));
+    }
+
+    [Fact]
+    public void A_stored_Unipass2_output_is_rebuilt_under_its_own_type_and_is_no_ProxE_output()
+    {
+        IUnit stored(string type) => new IxrarenUnit("u", type, "Output", UnitType.Output,
+            new Dictionary<string, object> { ["param_serial"] = 4001, ["param_child_index"] = 1 });
+        var unipass2 = dralaria.driver.biosmart2.module.api.BaseBioSmartObject.Create(stored("AX_BIOSMART_UNIPASS2_IO_OUTPUT"));
+        Assert.Equal("AX_BIOSMART_UNIPASS2_IO_OUTPUT", unipass2.InternalType);
+        Assert.NotEqual(dralaria.driver.biosmart2.module.api.BaseBioSmartObject.Create(stored("AX_BIOSMART_PROXE_IO_OUTPUT")), unipass2);
     }
 
     [Fact]
