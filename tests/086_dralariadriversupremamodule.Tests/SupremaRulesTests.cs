@@ -71,4 +71,15 @@ public class SupremaRulesTests
         Assert.Equal(new string('n', 43) + "_key1", new string('n', 60).CreateBioStarObjectName("key1"));
         Assert.Equal("key1_key1", "  ".CreateBioStarObjectName("key1"));
     }
+
+    /// <summary>
+    /// The user group list counts its rows as a string or a number.
+    /// </summary>
+    [Fact]
+    public void Server_data_reads_in_its_sent_form()
+    {
+        foreach (var total in new[] { "\"2\"", "2" })
+            Assert.Equal("2", System.Text.Json.JsonSerializer.Deserialize<api.models.UserGroupSearchResponse>(
+                $"{{\"UserGroupCollection\":{{\"total\":{total},\"rows\":[]}}}}", api.client.BioStarJsonOptions.Default)!.UserGroupCollection.Total.ToString());
+    }
 }

@@ -91,7 +91,8 @@ namespace dralaria.driver.suprema.module.api.models.users
     public class UserGroupCollection
     {
         [JsonPropertyName("total")]
-        public string Total { get; set; } // can be int depending on Suprema’s implementation
+        [JsonConverter(typeof(JsonStringIntConverter))]
+        public int Total { get; set; } // a string or an int depending on Suprema’s implementation
 
         [JsonPropertyName("rows")]
         [JsonConverter(typeof(SkipCorruptedArrayJsonConverter<UserGroup>))]
