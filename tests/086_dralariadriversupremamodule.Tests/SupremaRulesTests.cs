@@ -73,13 +73,16 @@ public class SupremaRulesTests
     }
 
     /// <summary>
-    /// The user group list counts its rows as a string or a number.
+    /// The user group list counts its rows as a string or a number; a photo held as base64 reads back as the image bytes.
     /// </summary>
     [Fact]
-    public void Server_data_reads_in_its_sent_form()
+    public async Task Server_data_reads_in_its_sent_form()
     {
         foreach (var total in new[] { "\"2\"", "2" })
             Assert.Equal("2", System.Text.Json.JsonSerializer.Deserialize<api.models.UserGroupSearchResponse>(
                 $"{{\"UserGroupCollection\":{{\"total\":{total},\"rows\":[]}}}}", api.client.BioStarJsonOptions.Default)!.UserGroupCollection.Total.ToString());
+        var photo = new service.data_providers.Photo("/9j/");
+        Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF }, photo.GetBinary().ToArray());
+        Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF }, (await photo.GetBinaryAsync()).ToArray());
     }
 }

@@ -2,18 +2,17 @@ using dralaria.boilerplate.data.model;
 
 namespace dralaria.driver.suprema.module.service.data_providers{
   /// <summary>
-  /// Wraps a photo held as text; the string is returned unchanged by both text accessors and is
-  /// never decoded.
+  /// Wraps a photo held as base64 text; both text accessors return the string unchanged and both
+  /// binary ones decode it.
   /// </summary>
   record Photo(string Base64) : IResource {
 
 
     /// <summary>
-    /// Returns the bytes of the text itself in the platform default encoding, not the decoded image
-    /// bytes.
+    /// Returns the decoded image bytes.
     /// </summary>
     public System.Span<byte> GetBinary(){
-      return  System.Text.Encoding.Default.GetBytes(Base64);
+      return  System.Convert.FromBase64String(Base64);
 	  }
 
     public string GetBase64(){
@@ -21,7 +20,7 @@ namespace dralaria.driver.suprema.module.service.data_providers{
 	  }
 
     public ValueTask<Memory<byte>> GetBinaryAsync(CancellationToken token = default){
-      return ValueTask.FromResult<Memory<byte>>(System.Text.Encoding.Default.GetBytes(Base64));
+      return ValueTask.FromResult<Memory<byte>>(System.Convert.FromBase64String(Base64));
     }
 
     public ValueTask<string> GetBase64Async(CancellationToken token = default){
