@@ -71,4 +71,18 @@ public class SupremaRulesTests
         Assert.Equal(new string('n', 43) + "_key1", new string('n', 60).CreateBioStarObjectName("key1"));
         Assert.Equal("key1_key1", "  ".CreateBioStarObjectName("key1"));
     }
+
+    /// <summary>
+    /// The user group list counts its rows as a string or a number; a photo held as base64 reads back as the image bytes.
+    /// </summary>
+    [Fact]
+    public async Task Server_data_reads_in_its_sent_form()
+    {
+        foreach (var total in new[] { "\"2\"", "2" })
+            Assert.Equal("2", System.Text.Json.JsonSerializer.Deserialize<api.models.UserGroupSearchResponse>(
+                $"{{\"UserGroupCollection\":{{\"total\":{total},\"rows\":[]}}}}", api.client.BioStarJsonOptions.Default)!.UserGroupCollection.Total.ToString());
+        var photo = new service.data_providers.Photo("/9j/");
+        Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF }, photo.GetBinary().ToArray());
+        Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF }, (await photo.GetBinaryAsync()).ToArray());
+    }
 }
