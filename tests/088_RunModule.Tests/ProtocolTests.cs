@@ -113,6 +113,16 @@ public class ProtocolTests
         Assert.Empty(DeviceState.GetHighestPriorityStates(ranks, ["X"]));
     }
 
+    [Fact]
+    public void The_system_configuration_keeps_the_panel_printer_and_the_system_cluster_apart_when_read_and_written()
+    {
+        Assert.True(CfgReader.TryRead("<system-config><panel-printer>yes</panel-printer><system-cluster>no</system-cluster></system-config>", out var config));
+        var written = new System.IO.StringWriter();
+        new System.Xml.Serialization.XmlSerializer(config.GetType()).Serialize(written, config);
+        var root = System.Xml.Linq.XElement.Parse(written.ToString());
+        Assert.Equal(("yes", null), ((string?)root.Element("panel-printer"), (string?)root.Element("system-cluster")));
+    }
+
     sealed class Traced : TraceListener
     {
         public readonly ConcurrentQueue<string> Lines = new();

@@ -43,6 +43,8 @@ namespace IXNEZO.Control.DRALARIA.Driver.Midedex {
         
         private object[] itemsField;
         
+        private Boolean systemclusterField;
+        
         private decimal schemaversionField;
         
         private byte[] md5hashField;
@@ -133,6 +135,18 @@ namespace IXNEZO.Control.DRALARIA.Driver.Midedex {
             set {
                 this.bmsaddressField = value;
                 this.RaisePropertyChanged("bmsaddress");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("panel-printer", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ComponentModel.DefaultValueAttribute(Boolean.no)]
+        public Boolean panelprinter {
+            get {
+                return this.panelprinterField;
+            }
+            set {
+                this.panelprinterField = value;
+                this.RaisePropertyChanged("panelprinter");
             }
         }
         
@@ -243,10 +257,10 @@ namespace IXNEZO.Control.DRALARIA.Driver.Midedex {
         [System.ComponentModel.DefaultValueAttribute(Boolean.no)]
         public Boolean systemcluster {
             get {
-                return this.panelprinterField;
+                return this.systemclusterField;
             }
             set {
-                this.panelprinterField = value;
+                this.systemclusterField = value;
                 this.RaisePropertyChanged("systemcluster");
             }
         }
