@@ -68,6 +68,11 @@ class Panel(string userCode)
   TimeSpan _clockOffset;
   bool _trouble;
 
+  /// <summary>
+  /// The panel type byte of the version answer (0x01: a 32-zone panel).
+  /// </summary>
+  public byte Type = 0x01;
+
   static int partOf(int zone) => (zone - 1) % Parts + 1;
   DateTime now => DateTime.Now + _clockOffset;
 
@@ -131,7 +136,7 @@ class Panel(string userCode)
         case 0x7C:
           return [cmd, .. Encoding.ASCII.GetBytes("20520240115"), 0x03];
         case 0x7E:
-          return [cmd, 0x01, .. Encoding.ASCII.GetBytes("12320240115"), 1, 0xFF];
+          return [cmd, Type, .. Encoding.ASCII.GetBytes("12320240115"), 1, 0xFF];
         case 0x7F:
           var changed = new bool[48];
           foreach (var c in _changed) changed[c] = true;

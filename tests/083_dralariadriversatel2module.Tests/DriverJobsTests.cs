@@ -32,6 +32,18 @@ public class DriverJobsTests
     Assert.Contains(("satel1/SATEL2_OBJECT.0/SATEL2_GROUP.1", "satel1/SATEL2_OBJECT.0/SATEL2_GROUP.1/SATEL2_ZONE.0", "SATEL2_ZONE"), units);
   }
 
+  [Theory]
+  [InlineData(0x05)]
+  [InlineData(0xFF)]
+  public async Task A_panel_of_an_unlisted_type_connects_and_downloads_its_zones(byte type)
+  {
+    using var host = new DriverHost();
+    host.Panel.Type = type;
+    await host.StartAsync(host.PanelSettings());
+    var units = await host.DownloadAsync();
+    Assert.Equal(8, units.Count(u => u.type == "SATEL2_ZONE"));
+  }
+
   [Fact]
   public async Task Panel_events_and_actions_come_back_as_states_and_events()
   {

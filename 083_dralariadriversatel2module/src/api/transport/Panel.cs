@@ -62,10 +62,10 @@ internal class Panel
 
     void SetMaxZones ()
     {
-        // The zone count is parsed from the enum name, e.g. INTEGRA_128_WRL_LEON gives 128.
-        // INTEGRA_ has an empty second part and makes Convert.ToUInt16 throw.
+        // The zone count is parsed from the enum name, e.g. INTEGRA_128_WRL_LEON gives 128; a type
+        // whose name has no count (INTEGRA_, or an unlisted byte) gets the largest, 256.
         var split = Type.ToString().Split('_');
-        MaxZones = Convert.ToUInt16(split[1]);
+        MaxZones = split.Length > 1 && ushort.TryParse(split[1], out var zones) ? zones : (ushort)256;
     }
 
     internal string TypeAsString
