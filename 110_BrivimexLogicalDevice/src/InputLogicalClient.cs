@@ -107,14 +107,14 @@ namespace Brivimex.LogicalDevice
         }
 
         /// <summary>
-        /// One-shot. After the callback fires, the processor is destroyed, so ActiveForObserve must
-        /// be called again to re-arm.
+        /// One-shot. The processor is destroyed before the callback fires, so ActiveForObserve must
+        /// be called again to re-arm, and may be from the callback.
         /// </summary>
         void OnWasActiveFor()
         {
-            _activeForCallback?.Invoke(_activeForObserveDuration);
-            
             ActiveForProcessorDestroy();
+            
+            _activeForCallback?.Invoke(_activeForObserveDuration);
         }
 
         /// <summary>

@@ -110,6 +110,25 @@ public class LogicalDeviceTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task InputReArmedFromTheCallbackIsReportedAgain()
+    {
+        var input = new LocalEndpoint(await _bus.Service("host"), LogicalDeviceBaseAPI.Signature.WithName("button1"), "input_logical");
+        await input.Initialize();
+        var client = await (await Clients()).CreateInputLogicalClient("button1");
+        var window = TimeSpan.FromMilliseconds(300);
+        var again = new TaskCompletionSource<TimeSpan>();
+        var rearmed = new TaskCompletionSource<Task>();
+
+        // The watcher is one-shot: its callback re-arms it, as the client's documentation advises.
+        await client.ActiveForObserve(window, _ => rearmed.TrySetResult(client.ActiveForObserve(window, duration => again.TrySetResult(duration))));
+        await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.On });
+        await (await rearmed.Task.WaitAsync(TimeSpan.FromSeconds(10))).WaitAsync(TimeSpan.FromSeconds(10));
+        await input.StateEmit(new InputLogicalState { Connected = true, State = LogicalStateType.On });
+
+        Assert.Equal(window, await again.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
     public async Task CommandToAnAbsentDeviceTimesOut()
     {
         var relay = await (await Clients()).CreateOutputLogicalClient("relay9");
