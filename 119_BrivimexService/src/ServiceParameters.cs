@@ -155,8 +155,8 @@ namespace Brivimex.Service
                     switch (token.Type)
                     {
                         case Newtonsoft.Json.Linq.JTokenType.String:
-                            // The item, quotes included, is added, not the parsed string value.
-                            builder.With(item);
+                            // The parsed string value is added, without its quotes.
+                            builder.With(token.ToObject<string>()!);
                             break;
                         case Newtonsoft.Json.Linq.JTokenType.Object:
                             // An object that does not map to NameLocalizedTitle is dropped.

@@ -195,3 +195,14 @@ public class EndpointTests : IAsyncLifetime
         public Task<bool> LicenseFeatureCheckLimit(LicenseFeatureType feature, uint value) => Task.FromResult(_license.FeatureCheckLimit(feature, value));
     }
 }
+
+public class ServiceParametersTests
+{
+    [Fact]
+    public void QuotedCategoryIsNamedByItsParsedString()
+    {
+        var categories = new ServiceParameters { BRIVIMEX_NODE_CATEGORIES = ["\"door\"", "lock"] }.NodeCategoriesGet();
+
+        Assert.Equal(new[] { "door", "lock" }, categories.Keys.Order());
+    }
+}
