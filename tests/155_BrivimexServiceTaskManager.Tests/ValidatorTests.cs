@@ -25,6 +25,14 @@ public class ValidatorTests
     }
 
     [Fact]
+    public void DigestKeepsTheTasksCorrelationData()
+    {
+        var digest = new TaskDto { ID = "task1", Title = "Nightly export", Enabled = true, CorrelationData = JObject.FromObject(new { door = "d1" }) }.ToDigestDto();
+
+        Assert.Equal("d1", digest.CorrelationData?["door"]?.Value<string>());
+    }
+
+    [Fact]
     public void MissingParametersEmptyRuleAndUnknownTypeAreRejected()
     {
         var validator = new TasksAddArgumentsValidator();

@@ -33,6 +33,7 @@ namespace Brivimex.Service.TaskManager.Dto
                 Description = @this.Description,
                 Enabled = @this.Enabled,
                 IsConcurrentExecutionDisabled = @this.IsConcurrentExecutionDisabled,
+                CorrelationData = @this.CorrelationData,
             };
         
         /// <summary>
