@@ -94,8 +94,9 @@ internal class VoronClient
             pending = end < 0 ? data : data[(end + 2)..];
             var lines = end < 0 ? Array.Empty<string>() : data[..end].Split("\r\n", StringSplitOptions.RemoveEmptyEntries);
             // A line is written to every matching channel, so a line matching two patterns is
-            // delivered twice.
-            foreach (var (_, (pattern, channel)) in _channels)
+            // delivered twice. Only the channels registered when the lines arrived take them, so a
+            // request sent while they are delivered does not take a line that came before it.
+            foreach (var (_, (pattern, channel)) in _channels.ToArray())
             {
                 foreach (var message in lines)
                 {
