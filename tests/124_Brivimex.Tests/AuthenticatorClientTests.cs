@@ -95,11 +95,11 @@ public class AuthenticatorClientTests : IAsyncLifetime
         return await caller.ServiceProvider.GetAuthenticatorClientEndpointFactory().Create(caller.ServiceSignature.Node);
     }
 
-    private static async Task<T> Next<T>(IDeliverySubscription<T> subscription, Func<T, bool>? match = null)
+    private static async Task<Task<T>> Next<T>(IDeliverySubscription<T> subscription, Func<T, bool>? match = null)
     {
         var received = new TaskCompletionSource<T>();
         await subscription.AddHandler((context, data) => Task.FromResult(match?.Invoke(data!) == false || received.TrySetResult(data!)));
-        return await received.Task.WaitAsync(Bound);
+        return received.Task.WaitAsync(Bound);
     }
 
     [Fact]
@@ -108,8 +108,8 @@ public class AuthenticatorClientTests : IAsyncLifetime
         _users["anna"] = Operator("anna", "secret");
         _users["boris"] = Operator("boris", "secret", enabled: false);
         var client = await Client();
-        var authenticated = Next(client.Authenticated);
-        var failed = Next(client.AuthenticationFailed, failure => failure.Name == "boris");
+        var authenticated = await Next(client.Authenticated);
+        var failed = await Next(client.AuthenticationFailed, failure => failure.Name == "boris");
         var endpoint = IPEndPoint.Parse("127.0.0.1:40001");
 
         var granted = await client.Authenticate("anna", "secret", endpoint).Unwrap();
@@ -129,7 +129,7 @@ public class AuthenticatorClientTests : IAsyncLifetime
     {
         _users["anna"] = Operator("anna", "secret");
         var client = await Client();
-        var denied = Next(client.BusAuthorizationDenied);
+        var denied = await Next(client.BusAuthorizationDenied);
 
         var subscribe = await client.BusAuthorizeSubscribe("anna", "vm/sys/files/events").Unwrap();
         var publish = await client.BusAuthorizePublsh("anna", "vm/sys/files/commands").Unwrap();
@@ -146,7 +146,7 @@ public class AuthenticatorClientTests : IAsyncLifetime
     public async Task UsersAreSetListedReadAndDeleted()
     {
         var client = await Client();
-        var modified = Next(client.UsersModified);
+        var modified = await Next(client.UsersModified);
 
         var added = await client.UserSet(Operator("anna", "secret")).Unwrap();
         var changed = await client.UserSet(Operator("anna", "better")).Unwrap();
