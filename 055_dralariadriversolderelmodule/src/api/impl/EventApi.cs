@@ -65,7 +65,9 @@ public sealed class EventApi : BaseApi, IEventApi
                     Logger.LogTrace(Driver.LogId, "Last event id for branch {0} is {1}", branch.ApiName, lastId);
 
                     // All five sources share one lastId, so it is treated as a single event number
-                    // sequence across categories.
+                    // sequence across categories. Events logged after this largest id wait for the
+                    // next pass, so a later call's higher id does not skip one an earlier call missed.
+                    var maxId = (await _monitoringApi.GetLastAlarmId(token)).Result;
                     var cardEvents = await getCardEvents(branch, lastId, token);
                     var controllerEvents = await getControllerEvents(branch, lastId, token);
                     var doorEvents = await getDoorEvents(branch, lastId, token);
@@ -85,7 +87,8 @@ public sealed class EventApi : BaseApi, IEventApi
                                                .Concat(controllerEvents.Result)
                                                .Concat(doorEvents.Result)
                                                .Concat(attendanceEvents.Result)
-                                               .Concat(alarmEvents);
+                                               .Concat(alarmEvents)
+                                               .Where(e => e.EventId <= maxId);
 
                     foreach (var e in lastEvents)
                     {
