@@ -195,9 +195,8 @@ public class CortexTransport : ICortexTransport, IDisposable
                         _logger.LogInformation(Constants.LogID,
                             $"Timeout exception for command '{command.Item1.Trim()}'");
                         await DisconnectClientWithEvent(client.Key, token);
-                        foreach (var cmd in _commandsRequestQueue.AsEnumerable())
+                        for (var pending = _commandsRequestQueue.Count; pending > 0 && _commandsRequestQueue.TryDequeue(out var cmd); pending--)
                             cmd.Item2.SetResult(CommandResponse.Timeout);
-                        _commandsRequestQueue.Clear();
                         continue;
                     }
 
