@@ -18,6 +18,7 @@ public class CortexJobsTests
         await host.StartAsync();
         using var panel = await host.ConnectPanelAsync(host.Port);
         await host.WaitFor<IEvent>(e => e.Id == "CONNECTED" && e.Uid == HostJoin.Root);
+        await host.WaitFor<IStates>(l => l.StatesCollection.Any(s => s.Uid == HostJoin.Root && s.State == "CONNECTED" && s.IsActive));
         Assert.Equal("CONNECTED", Assert.Single(await host.Controller.GetCurrentStates(HostJoin.Root)).Id);
 
         var types = await host.Controller.GetElementFactories(HostJoin.Root);
