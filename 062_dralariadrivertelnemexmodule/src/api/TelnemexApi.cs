@@ -47,15 +47,15 @@ namespace dralaria.driver.telnemex.module.api
                 // A cancelled token ends the delay with an exception rather than through the loop
                 // condition.
                 await Task.Delay(connectionSettings.PollInterval, token);
-                var elapsedMilliseconds = stopwatch.ElapsedMilliseconds;
-                // Restarting right after reading keeps each window starting where the previous one
-                // ended, as measured by the stopwatch.
+                // The start is read to the tick and before restarting, so each window starts no later
+                // than where the previous one ended, as measured by the stopwatch.
+                var from = DateTime.Now - stopwatch.Elapsed;
                 stopwatch.Restart();
                 // The window reaches back by the time measured since the stopwatch last restarted,
                 // which includes the delay and the device request. For example, with a 5000 ms
                 // interval and a 200 ms device request, alarms from about the last 5200 ms are
                 // asked for.
-                var lastAlarms = await _client.GetAlarmList(DateTime.Now.AddMilliseconds(-elapsedMilliseconds), token);
+                var lastAlarms = await _client.GetAlarmList(from, token);
                 yield return lastAlarms.Blackbox.Alarms.ToInternalStates();
             }
         }
