@@ -34,10 +34,10 @@ namespace dralaria.driver.telnemex.module.api
 
             // The first result is always the complete alarm list. After that, the loop alternates
             // device states and recent alarms.
-            var allAlarm = await _client.GetAlarmList(token);
-            // Started as soon as the full alarm list is read, so the first incremental window also
-            // covers the time the consumer takes over that list.
+            // Started before the full alarm list is asked for, so the first incremental window also
+            // covers the time its answer takes to arrive and the time the consumer takes over it.
             Stopwatch stopwatch = Stopwatch.StartNew();
+            var allAlarm = await _client.GetAlarmList(token);
             yield return allAlarm.Blackbox.Alarms.ToInternalStates();
             while (!token.IsCancellationRequested)
             {
