@@ -241,7 +241,7 @@ public sealed class TelnemexDriverTests : IAsyncLifetime
     {
         await _driver.ApplySettings(Root, Settings(("param_port", 1)), default);
         await Until(() => States(Root), "DISCONNECTED");
-        Assert.Contains(Events(Root, "ERROR"), e => e.Description == "The server cannot be reached");
+        await Until(() => Events(Root, "ERROR").Any(e => e.Description == "The server cannot be reached"));
         await _driver.ApplySettings(Root, Settings(("param_port", _port)), default);
         await Until(() => States(Root), "CONNECTED");
     }
