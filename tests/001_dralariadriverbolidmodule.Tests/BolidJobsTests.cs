@@ -172,10 +172,10 @@ public class BolidJobsTests : IAsyncLifetime
     [Fact]
     public async Task Changed_settings_connect_to_the_server_they_name()
     {
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var port = ((System.Net.IPEndPoint)closed.LocalEndPoint!).Port;
         await start(port);
         await waitStates(Root, "DISCONNECTED");
         await Assert.ThrowsAnyAsync<Exception>(async () => { await foreach (var _ in _driver.DownloadConfiguration(Root, _cts.Token)) { } });

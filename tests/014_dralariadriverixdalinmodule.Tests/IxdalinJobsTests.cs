@@ -210,10 +210,10 @@ public class IxdalinJobsTests : ModuleTests
         await Driver.ApplySettings(Root, Settings(("password", "admin")), default);
         await Until(() => States(Root), "CONNECTED");
 
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var port = ((System.Net.IPEndPoint)closed.LocalEndPoint!).Port;
         await Driver.ApplySettings(Root, Settings(("port", port)), default);
         await Until(() => States(Root), "DISCONNECTED");
         await Assert.ThrowsAsync<HttpRequestException>(Download);

@@ -40,10 +40,10 @@ public class ChannelTests
 		await host.StartAsync(new() { ["channel_eth_ip"] = "abc", ["channel_eth_port"] = host.Port });
 		Assert.Equal("Bad network settings (ip or port)", (await host.EventAsync("SYS_INFO", DriverHost.Uid)).Description);
 
-		var closed = new TcpListener(IPAddress.Loopback, 0);
-		closed.Start();
-		var port = ((IPEndPoint)closed.LocalEndpoint).Port;
-		closed.Stop();
+		// Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+		using var closed = new Socket(SocketType.Stream, ProtocolType.Tcp);
+		closed.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+		var port = ((IPEndPoint)closed.LocalEndPoint!).Port;
 		await host.Controller.ApplySettings(DriverHost.Uid, new IxrarenSettings<object>(host.Settings(port)), default);
 		Assert.Equal(["DISCONNECTED"], await host.StatesAsync(DriverHost.Uid, "DISCONNECTED"));
 		Assert.Single(await host.DownloadAsync());

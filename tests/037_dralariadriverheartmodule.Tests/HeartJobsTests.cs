@@ -157,10 +157,10 @@ public class HeartJobsTests : IAsyncLifetime
     [Fact]
     public async Task An_unreachable_controller_reports_disconnected_and_the_download_fails()
     {
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var port = ((System.Net.IPEndPoint)closed.LocalEndPoint!).Port;
         await start(port);
         await waitStates(Root, s => s.Contains("DISCONNECTED"));
         await Assert.ThrowsAsync<InvalidOperationException>(async () =>

@@ -144,10 +144,10 @@ public class SaltoJobsTests : IAsyncLifetime
     [Fact]
     public async Task An_unreachable_server_leaves_the_root_without_link()
     {
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new Socket(SocketType.Stream, ProtocolType.Tcp);
+        closed.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        var port = ((IPEndPoint)closed.LocalEndPoint!).Port;
         await start(port);
         await waitStates(Root, s => s.Contains("LINK_NOT"));
         var error = await Assert.ThrowsAnyAsync<Exception>(async () =>

@@ -262,10 +262,10 @@ public class NorrinixJobsTests(MariaDb db) : IClassFixture<MariaDb>, IAsyncLifet
         await waitEvent("SYSTEM_MESSAGE", Root, e => e.GetParam("param0") == "Wrong password");
         Assert.DoesNotContain(await download(), u => u.InternalType == "SPHINX_AP");
 
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var port = ((System.Net.IPEndPoint)closed.LocalEndPoint!).Port;
         await _driver.ApplySettings(Root, new IxrarenSettings<object>(new Dictionary<string, object> { ["server_port"] = port }), _cts.Token);
         await waitEvent("LINK_LOST", Root);
         Assert.Contains("LOST", await waitStates(Root, s => s.Contains("LOST")));

@@ -217,10 +217,10 @@ public class RubiconJobsTests : IAsyncLifetime
     [Fact]
     public async Task An_unreachable_panel_or_a_missing_serial_gives_link_lost_with_the_reason()
     {
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        var port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var port = ((System.Net.IPEndPoint)closed.LocalEndPoint!).Port;
         await start(settings(port, 1001));
         Assert.NotEmpty((await waitEvent("LINK_LOST", Root)).Description);
         await waitStates(Root, "LINK_LOST");

@@ -238,10 +238,10 @@ public class StrelecJobsTests : IAsyncLifetime
         var segment = await connect(port, password: "wrong");
         Assert.Equal("Invalid packet format", (await waitEvent("LOST_LINK", segment, e => e.Description == "Invalid packet format")).Description);
 
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var refused = ((IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new Socket(SocketType.Stream, ProtocolType.Tcp);
+        closed.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        var refused = ((IPEndPoint)closed.LocalEndPoint!).Port;
         await connect(refused);
         await waitEvent("LOST_LINK", segment, e => e.Description == "Connection refused");
         await waitStates(await uid("TALNEMEX_PARTITION", "Hall"), "UNKNOWN");

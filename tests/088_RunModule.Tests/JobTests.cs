@@ -95,10 +95,10 @@ public class JobTests
     public async Task Changed_settings_move_the_panel_and_a_wrong_address_gives_no_link_while_the_host_goes_on()
     {
         await using var host = new MidedexHost();
-        var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        free.Start();
-        var closed = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var free = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        free.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        var closed = ((System.Net.IPEndPoint)free.LocalEndPoint!).Port;
         await host.StartAsync(port: closed);
         await host.States(Panel, "DISCONNECTED");
         await host.Act(Panel, "RESET_PANEL_FIRE");

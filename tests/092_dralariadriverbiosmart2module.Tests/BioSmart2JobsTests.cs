@@ -189,10 +189,10 @@ public class BioSmart2JobsTests : IAsyncLifetime
     [Fact]
     public async Task A_search_that_reaches_no_terminal_downloads_nothing_and_says_so()
     {
-        var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        closed.Start();
-        setenv("DEVICESDK5_SEARCH", $"127.0.0.1:{((System.Net.IPEndPoint)closed.LocalEndpoint).Port}", 1);
-        closed.Stop();
+        // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
+        using var closed = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        closed.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+        setenv("DEVICESDK5_SEARCH", $"127.0.0.1:{((System.Net.IPEndPoint)closed.LocalEndPoint!).Port}", 1);
         await start();
         var units = new List<(string, dralaria.primitives.dto.meta.Unit)>();
         await foreach (var u in _driver.DownloadConfiguration(Root, _cts.Token)) units.Add(u);
