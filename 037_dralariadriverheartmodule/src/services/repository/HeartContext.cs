@@ -47,6 +47,10 @@ namespace dralaria.driver.heart.module.services.repository
             HeartTerminals = Set<HeartTerminal>();
 
             HeartCards = Set<HeartCard>();
+
+            // Every save runs in its own transaction: SQLite waits out another connection's lock on
+            // the shared data file at its BEGIN and COMMIT, not at the end of a lone statement.
+            Database.AutoTransactionBehavior = AutoTransactionBehavior.Always;
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
