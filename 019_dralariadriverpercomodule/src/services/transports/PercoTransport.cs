@@ -182,9 +182,11 @@ internal class PercoTransport : IDisposable
         using var defer = Defer.Make(() => _channels.Remove(guid, out _));
         // The channel exists before the request goes out, so the first replies are not missed.
         await this.Send(obj, token);
-        while (!token.IsCancellationRequested)
+        while (true)
         {
-            var data = await extractElement(channel.Reader.ReadAllAsync(token), token);
+            // Replies already queued are taken even once the token is cancelled, so a reply that
+            // came in time is not lost because this reader fell behind.
+            var data = channel.Reader.TryRead(out var queued) ? queued : await extractElement(channel.Reader.ReadAllAsync(token), token);
             if (data is null)
             {
                 yield break;
