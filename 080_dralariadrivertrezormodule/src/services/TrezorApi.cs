@@ -184,9 +184,12 @@ namespace dralaria.driver.trezor.module.services
                 using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
 
                 // Each type probe gets 500 ms, so an absent address costs at most half a second of
-                // the scan.
+                // the scan; a probe whose time runs out while the transport is still writing or
+                // reading gets no answer either, instead of ending the scan.
                 cts.CancelAfter(500);
-                var result = await _transport.Push(requestSensorType.ToString(), cts.Token);
+                string result;
+                try { result = await _transport.Push(requestSensorType.ToString(), cts.Token); }
+                catch (OperationCanceledException) when (!token.IsCancellationRequested) { result = string.Empty; }
 
                 if (string.IsNullOrEmpty(result) || result[0] == '?')
                 {
@@ -219,7 +222,9 @@ namespace dralaria.driver.trezor.module.services
                 using var ctsState = CancellationTokenSource.CreateLinkedTokenSource(token);
 
                 ctsState.CancelAfter(2000);
-                var resultState = await _transport.Push(request.ToString(), ctsState.Token);
+                string resultState;
+                try { resultState = await _transport.Push(request.ToString(), ctsState.Token); }
+                catch (OperationCanceledException) when (!token.IsCancellationRequested) { resultState = string.Empty; }
 
                 if (string.IsNullOrEmpty(resultState) || resultState[0] == '?')
                 {
@@ -295,7 +300,8 @@ namespace dralaria.driver.trezor.module.services
                 string result;
                 using (var defer = Defer.Make(() => _slim.Release()))
                 {
-                    result = await _transport.Push(request.ToString(), cts.Token);
+                    try { result = await _transport.Push(request.ToString(), cts.Token); }
+                    catch (OperationCanceledException) when (!token.IsCancellationRequested) { result = string.Empty; }
 
                     if (string.IsNullOrEmpty(result) || result[0] == '?')
                     {
