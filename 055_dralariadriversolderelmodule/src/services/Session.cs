@@ -224,7 +224,12 @@ public sealed class Session : ISession
         _logger.LogError(Driver.LogId, "Connection lost: {0}", new object[] { ex });
         cts.Cancel();
 
-        await setDisconnected(root, bus, token);
+        // A cancelled session has been stopped or replaced by a new one, whose states it must not
+        // clear.
+        if (!token.IsCancellationRequested)
+        {
+            await setDisconnected(root, bus, token);
+        }
         // Waits two seconds before the outer loop reconnects. This delay takes no token, so a stop
         // request waits for it to finish.
         await Task.Delay(2000);
