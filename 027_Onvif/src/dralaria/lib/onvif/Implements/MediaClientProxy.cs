@@ -61,14 +61,13 @@ namespace dralaria.lib.onvif.Implements
 		}
 
 		/// <summary>
-		/// Despite the name, this fetches one analytics configuration and sends the profile token
-		/// as its configuration token.
+		/// Lists the analytics configurations that can be added to the given profile.
 		/// </summary>
-		public Task<GetVideoAnalyticsConfigurationResponse> GetCompatibleVideoAnalyticsConfigurations(string xMediaAddr, string profileToken, DateTime cameraTime, CancellationToken token = default(CancellationToken))
+		public Task<GetCompatibleVideoAnalyticsConfigurationsResponse> GetCompatibleVideoAnalyticsConfigurations(string xMediaAddr, string profileToken, DateTime cameraTime, CancellationToken token = default(CancellationToken))
 		{
-			MethodInfo cmdInfo = SymbolExtensions.GetMethodInfo<Media, GetVideoAnalyticsConfigurationResponse>(media => media.GetVideoAnalyticsConfiguration(null));
-			GetVideoAnalyticsConfigurationRequest arg = new GetVideoAnalyticsConfigurationRequest { ConfigurationToken = profileToken};
-			return _httpClient.PostCommand<GetVideoAnalyticsConfigurationResponse>(cmdInfo, arg, xMediaAddr, cameraTime, token);
+			MethodInfo cmdInfo = SymbolExtensions.GetMethodInfo<Media, GetCompatibleVideoAnalyticsConfigurationsResponse>(media => media.GetCompatibleVideoAnalyticsConfigurations(null));
+			GetCompatibleVideoAnalyticsConfigurationsRequest arg = new GetCompatibleVideoAnalyticsConfigurationsRequest { ProfileToken = profileToken};
+			return _httpClient.PostCommand<GetCompatibleVideoAnalyticsConfigurationsResponse>(cmdInfo, arg, xMediaAddr, cameraTime, token);
 		}
 	}
 }
