@@ -6,7 +6,7 @@ namespace System.Reflection
     public static class Xtensions
     {
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static OptionalValue<object> DefaultValueGet(this MemberInfo @this) => @this.GetCustomAttribute<ComponentModel.DefaultValueAttribute>()?.Value;
+        public static OptionalValue<object> DefaultValueGet(this MemberInfo @this) => @this.GetCustomAttribute<ComponentModel.DefaultValueAttribute>() is { } attribute ? new OptionalValue<object>(attribute.Value) : OptionalValue<object>.Undefined;
 
         /// <summary>
         /// Builds a delegate that calls an instance method on an object passed as the first
