@@ -20,13 +20,14 @@ namespace System.Net.Sockets
       result.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
       result.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, multicastTtl);
 
+      // Binding comes after the socket options and before the group join, which needs a bound socket.
+      result.Client.Bind(new IPEndPoint(IPAddress.Any, endpoint.Port));
+
       var option = new MulticastOption(multicastGroup, endpoint.Address);
       result.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, option);
       // Loopback is on, so this host also receives its own multicast sends.
       result.MulticastLoopback = true;
 
-      // Binding happens last, after all options and the group membership are set.
-      result.Client.Bind(new IPEndPoint(IPAddress.Any, endpoint.Port));
       return result;
     }
   }
