@@ -53,16 +53,16 @@ public class VerifyApi : BaseService, IVerifyApi
     }
 
     /// <summary>
-    /// Receive loop, started once by the first GetVerifyRequest call. Each 0x0207 message is
-    /// queued, one waiter is released, and the message is acknowledged. Other commands and unparsed
-    /// data are skipped.
+    /// Receive loop, started once by the first GetVerifyRequest call and kept for every later
+    /// caller until the transport fails. Each 0x0207 message is queued, one waiter is released, and
+    /// the message is acknowledged. Other commands and unparsed data are skipped.
     /// </summary>
     private async Task getVerifyId(TypeCard typeCode, byte format, byte type, CancellationToken token)
     {
         do
         {
             using var cts = CancellationTokenSource.CreateLinkedTokenSource(token);
-            // Each receive gets its own 90-second limit on top of the caller's token. When it
+            // Each receive gets its own 90-second limit on top of the loop's token. When it
             // expires, Receive is cancelled and the loop starts the next receive.
             cts.CancelAfter(TimeSpan.FromSeconds(90));
             RawData? rawData;
@@ -97,8 +97,8 @@ public class VerifyApi : BaseService, IVerifyApi
         CancellationToken token)
     {
         // The card type, format and type from the first call are the ones kept for every later
-        // request.
-        if (_task == null) _task = getVerifyId(typeCode, format, type, token);
+        // request. The loop serves every caller, so no one caller's token stops it.
+        if (_task == null) _task = getVerifyId(typeCode, format, type, CancellationToken.None);
         await _slim.WaitAsync(token);
         // Release happens only after Enqueue, so a released waiter normally finds an item here.
         _evQueue.TryDequeue(out var htc);
