@@ -54,8 +54,8 @@ public class VerifyApi : BaseService, IVerifyApi
 
     /// <summary>
     /// Receive loop, started once by the first GetVerifyRequest call and kept for every later
-    /// caller until the transport fails. Each 0x0207 message is queued, one waiter is released, and
-    /// the message is acknowledged. Other commands and unparsed data are skipped.
+    /// caller until the transport fails or is closed. Each 0x0207 message is queued, one waiter is
+    /// released, and the message is acknowledged. Other commands and unparsed data are skipped.
     /// </summary>
     private async Task getVerifyId(TypeCard typeCode, byte format, byte type, CancellationToken token)
     {
@@ -68,7 +68,11 @@ public class VerifyApi : BaseService, IVerifyApi
             RawData? rawData;
             try
             {
-                rawData = RawData.ParseOne(await this.Transport.Receive(cts.Token));
+                var received = await this.Transport.Receive(cts.Token);
+                // A connection closed by the controller reads zero bytes at once on every receive,
+                // so the loop ends here instead of spinning.
+                if (received.Length == 0) break;
+                rawData = RawData.ParseOne(received);
             }
             catch (OperationCanceledException) when (!token.IsCancellationRequested)
             {
