@@ -53,6 +53,7 @@ public class SnmpJobsTests : IAsyncLifetime
             var packet = await _agent.ReceiveAsync(_cts.Token);
             var request = MessageFactory.Parse(packet.Buffer);
             var pdu = request.Pdu();
+            if (pdu.Variables.Count == 0) continue; // a v3 discovery probe, left unanswered
             var id = pdu.Variables[0].Id.ToString();
             var bulk = new List<Variable>();
             for (var k = next(id); k != null && bulk.Count < pdu.ErrorIndex.ToInt32(); k = next(k))
@@ -68,6 +69,15 @@ public class SnmpJobsTests : IAsyncLifetime
             var bytes = new Message(request.Version, request.Community, new Pdu(SnmpType.ResponsePdu, pdu.RequestId.ToInt32(), status,
                 status == 0 ? 0 : 1, variables)).ToBytes();
             await _agent.SendAsync(bytes, bytes.Length, packet.RemoteEndPoint);
+        }
+    }
+
+    private sealed class LoopbackAddresses : dralaria.lib.driver.service.IAddressDiscovery
+    {
+        public async IAsyncEnumerable<IPAddress> GetAvailableAddresses([System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken token)
+        {
+            await Task.Yield();
+            yield return IPAddress.Loopback;
         }
     }
 
@@ -201,5 +211,22 @@ public class SnmpJobsTests : IAsyncLifetime
         Assert.Equal("ERROR", result.Id);
         Assert.Equal("Not writable", result.Description);
         Assert.Equal("72", _objects["1.3.6.1.2.1.1.7.0"].ToString());
+    }
+
+    [Fact]
+    public async Task Discovery_finds_the_agent_on_each_call()
+    {
+        var options = Microsoft.Extensions.Options.Options.Create(new api.models.SnmpOptions
+            { PollingPort = ((IPEndPoint)_agent.Client.LocalEndPoint!).Port, DiscoveryTimeout = TimeSpan.FromSeconds(2) });
+        var discovery = new services.SnmpDiscovery(_provider.GetRequiredService<Microsoft.Extensions.Logging.ILogger<services.SnmpDiscovery>>(),
+            options, _provider.GetRequiredService<IFactory>(), new LoopbackAddresses(), _provider.GetServices<IUnitFactory>());
+        // The agent answers the v1 and v2c probes; a second call on the same instance finds it again.
+        for (var call = 0; call < 2; call++)
+        {
+            var units = new List<dralaria.primitives.dto.meta.Unit>();
+            await foreach (var unit in discovery.Discovery(_cts.Token)) units.Add(unit);
+            Assert.NotEmpty(units);
+            Assert.All(units, u => Assert.Contains(u.Properties, p => p.Id == "ip_address" && "127.0.0.1".Equals(p.Value?.ToString())));
+        }
     }
 }

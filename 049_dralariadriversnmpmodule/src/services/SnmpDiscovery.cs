@@ -58,6 +58,8 @@ public class SnmpDiscovery: IDiscovery
 		_logger.LogTrace(Driver.LogId, "Start: SNMP discovery");
 		var device = await _unitFactory.GetNode(token);
 
+		// Each call reads its own channel, as discovery() completes the one it fills.
+		_channel = Channel.CreateUnbounded<AgentFoundEventArgs>();
 		// Started before reading so agents stream out as they are found; awaited after the loop to
 		// surface its exceptions.
 		var discoveryTask = discovery(token);
@@ -97,8 +99,7 @@ public class SnmpDiscovery: IDiscovery
 			});
 
 		}));
-		// Completing the writer is what lets ReadAllAsync finish; the channel is created once per
-		// instance, so a second Discovery call reads an already completed channel.
+		// Completing the writer is what lets ReadAllAsync finish.
 		_channel.Writer.Complete();
 	}
 
