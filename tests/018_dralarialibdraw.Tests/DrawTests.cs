@@ -33,6 +33,33 @@ public class DrawTests
     }
 
     [Fact]
+    public async Task GetBase64Image_CachesEachPlacementCanvasAndEffectApart()
+    {
+        var data = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(data, "icons"));
+        Environment.SetEnvironmentVariable("NGP_IXRAREN_DATA_PATH", data);
+        var services = new ServiceCollection().AddLogging();
+        new DrawDi().ConfigureServices(services, new ConfigurationBuilder().Build());
+        var draw = services.BuildServiceProvider().GetRequiredService<IDraw>();
+        var left = new Figure(FigureTypes.Square, Color.Red, new Point(0, 0), new Size(9, 19));
+        var right = left with { Point = new Point(10, 0) };
+
+        await draw.GetBase64Image(20, 20, EffectTypes.None, CancellationToken.None, left);
+        using var moved = new MagickImage(Convert.FromBase64String(
+            await draw.GetBase64Image(20, 20, EffectTypes.None, CancellationToken.None, right)));
+        using var blurred = new MagickImage(Convert.FromBase64String(
+            await draw.GetBase64Image(20, 20, EffectTypes.Blur, CancellationToken.None, right)));
+        using var small = new MagickImage(Convert.FromBase64String(
+            await draw.GetBase64Image(10, 10, EffectTypes.None, CancellationToken.None, right)));
+
+        using var movedPixels = moved.GetPixels();
+        Assert.Equal(new MagickColor(255, 0, 0), movedPixels.GetPixel(15, 10).ToColor());
+        using var blurredPixels = blurred.GetPixels();
+        Assert.InRange(blurredPixels.GetPixel(9, 10).ToColor()!.A, (byte)1, (byte)254);
+        Assert.Equal(10u, small.Width);
+    }
+
+    [Fact]
     public async Task CreateImage_BlurSoftensTheDrawnFigures()
     {
         var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "blurred.png");

@@ -39,9 +39,11 @@ public class Draw : IDraw
             image.Blur();
         }
 
-        // Cache name joins each layer's ARGB hex and type, e.g. opaque red circle gives
-        // "FFFF0000Circle.png"; identical layers reuse one file. NGP_IXRAREN_DATA_PATH must be set.
-        var file = Path.Combine(Environment.GetEnvironmentVariable("NGP_IXRAREN_DATA_PATH")!, "icons", $"{layers.Aggregate("", (x, y) => x + $"{y.Color.ToArgb():X}{y.Type}")}.png");
+        // Cache name joins the canvas size and effects with each layer's ARGB hex, type, point and
+        // size, e.g. an opaque red circle at 16,16 with radii 15 on 32 by 32 gives
+        // "32x32None_FFFF0000Circle16_16_15_15.png"; only identical calls reuse one file.
+        // NGP_IXRAREN_DATA_PATH must be set.
+        var file = Path.Combine(Environment.GetEnvironmentVariable("NGP_IXRAREN_DATA_PATH")!, "icons", $"{layers.Aggregate($"{sizeX}x{sizeY}{effects}", (x, y) => x + $"_{y.Color.ToArgb():X}{y.Type}{y.Point.X}_{y.Point.Y}_{y.Size.Width}_{y.Size.Height}")}.png");
 
         if (!await _slim.WaitAsync(Timeout.Infinite, token))
         {
