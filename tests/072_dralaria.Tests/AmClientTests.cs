@@ -160,6 +160,10 @@ public class AmClientTests
         Assert.Equal((2, "a@b.c", "e-1"), (back.AdditionalParams["hikvision_user_type"], back.AdditionalParams["email"], back.AdditionalParams["external_id"]));
         Assert.Equal((person.Properties.Begin, true), (back.Properties.Begin, back.Properties.IsBlocked));
         Assert.Equal(2, back.AccessData.Identifiers.Count(x => x.Equals(card) || x.Equals(pin)));
+
+        // A modified copy of the mapped properties leaves the original's current values as they were.
+        var unblocked = back.Properties with { IsBlocked = false };
+        Assert.Equal((true, false), ((bool)back.Properties.GetCurrentValues()["IsBlocked"], (bool)unblocked.GetCurrentValues()["IsBlocked"]));
     }
 
     [Fact]

@@ -13,8 +13,8 @@ public record struct Properties
     private DateTime? _expired;
 
     /// <summary>
-    /// Copies of this struct share this dictionary, so a setter on one copy changes what
-    /// GetCurrentValues returns for every copy.
+    /// Copies of this struct share this dictionary until a setter runs: a setter writes a new one,
+    /// so it changes what GetCurrentValues returns for its own copy alone.
     /// </summary>
     private IDictionary<string, object> _values;
 
@@ -24,31 +24,31 @@ public record struct Properties
     public bool IsBlocked
     {
         get => _isBlocked;
-        set => _values["IsBlocked"] = _isBlocked = value;
+        set => _values = new Dictionary<string, object>(_values) { ["IsBlocked"] = _isBlocked = value };
     }
 
     public bool IsGuest
     {
         get => _isGuest;
-        set => _values["IsGuest"] = _isGuest = value;
+        set => _values = new Dictionary<string, object>(_values) { ["IsGuest"] = _isGuest = value };
     }
 
     public bool Antipassback
     {
         get => _antipassback;
-        set => _values["Antipassback"] = _antipassback = value;
+        set => _values = new Dictionary<string, object>(_values) { ["Antipassback"] = _antipassback = value };
     }
 
     public DateTime? Begin
     {
         get => _begin;
-        set => _values["Begin"] = _begin = value;
+        set => _values = new Dictionary<string, object>(_values) { ["Begin"] = _begin = value };
     }
 
     public DateTime? Expired
     {
         get => _expired;
-        set => _values["Expired"] = _expired = value;
+        set => _values = new Dictionary<string, object>(_values) { ["Expired"] = _expired = value };
     }
 
     /// <summary>
