@@ -205,7 +205,7 @@ public class Core(string login, string password, string consolePassword)
     {
         var d = device(p);
         var e = element(d, Int(p, "AGGREGATEADDRESS"), RelayType, InputType);
-        var state = Int(p, "COMMAND") switch { 0 or 2 => RelayOff, 1 or 3 or 9 or 10 => RelayOn, 12 => e.State, var c => throw new KeyNotFoundException($"command {c}") };
+        var state = Int(p, "COMMAND") switch { 0 or 2 or 4 => RelayOff, 1 or 3 or (>= 5 and <= 10) => RelayOn, 12 => e.State, var c => throw new KeyNotFoundException($"command {c}") };
         Change(d, e, state);
         return Response(Struct());
     }

@@ -71,6 +71,8 @@ public class JobsTests
 
         await host.Driver.PerformAction(Action(units[Relay], "ON"), default);
         await host.UntilState(units[Relay], "STATE0020");
+        await host.Driver.PerformAction(Action(units[Relay], "DISABLE_ON_TIME", ("mask", 1), ("time", 8), ("delay", 0)), default);
+        await host.UntilState(units[Relay], "STATE0021");
         await host.Driver.PerformAction(Action(units[Reader], "CONTROL_CMD_4"), default);
         await host.UntilState(units[Reader], "STATE0032");
 

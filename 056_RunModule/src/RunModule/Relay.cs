@@ -78,9 +78,17 @@ namespace RunModule
                 case "BLINK_FROM_OFF":
                 case "BLINK_FROM_ON_TIME":
                 case "BLINK_FROM_OFF_TIME":
-                    // All timed and blink actions send the same command 0x3 with the given mask,
-                    // time and delay.
-                    controlRelay(0x3, od, "Управление", mask, time, delay);
+                    // Each timed and blink action sends its own relay program (0x3 to 0x8) with the
+                    // given mask, time and delay.
+                    controlRelay(message.Action switch
+                    {
+                        "ENABLE_ON_TIME" => 0x3,
+                        "DISABLE_ON_TIME" => 0x4,
+                        "BLINK_FROM_OFF" => 0x5,
+                        "BLINK_FROM_ON" => 0x6,
+                        "BLINK_FROM_OFF_TIME" => 0x7,
+                        _ => 0x8
+                    }, od, "Управление", mask, time, delay);
                     break;
             }
         }
