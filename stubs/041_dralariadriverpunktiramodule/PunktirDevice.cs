@@ -20,6 +20,7 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
     // Codes as the controller reports them: 15 disarmed, 20 normal, 21 active, 24 alarm,
     // 41 manual mode, 42 auto mode.
     readonly Dictionary<int, int> _sensors = new() { [1] = 15, [2] = 15 };
+    readonly Dictionary<int, int> _sensorFaults = [];
     readonly int[] _controllerLoops = [20, 20], _controllerRelays = [20, 20], _ioLoops = [15, 15], _ioRelay = [20], _rmuRelays = [20, 20];
     int _scpStatus = 42, _faults;
     readonly List<NetworkStream> _subscribers = [];
@@ -79,10 +80,13 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
         });
     }
 
-    public void Fault(int bits)
+    /// <summary>Sets the fault word of the line controller, or of the given sensor module.</summary>
+    public void Fault(int bits, int sensor = 0)
     {
         var changes = new List<object>();
-        lock (_lock) Change(changes, Numeric(ControllerIp), 2, 10, null, _faults = bits);
+        lock (_lock)
+            if (sensor == 0) Change(changes, Numeric(ControllerIp), 2, 10, null, _faults = bits);
+            else Change(changes, sensor, 4, 10, null, _sensorFaults[sensor] = bits);
         Push(changes);
     }
 
@@ -210,7 +214,7 @@ public sealed class PunktirDevice(string password, string code) : IDisposable
                     {
                         addr = Segment,
                         controllers = new[] { new { ip_addr = Numeric(ControllerIp), line_addr = 1, connect = 3, loop1 = _controllerLoops[0], loop2 = _controllerLoops[1], relay1 = _controllerRelays[0], relay2 = _controllerRelays[1], faults = _faults } },
-                        sensor_modules = _sensors.Select(s => new { addr = s.Key, connect = 3, status = s.Value, faults = 0 }).ToArray(),
+                        sensor_modules = _sensors.Select(s => new { addr = s.Key, connect = 3, status = s.Value, faults = _sensorFaults.GetValueOrDefault(s.Key) }).ToArray(),
                         io_modules = new[] { new { addr = IoModule, connect = 3, loop1 = _ioLoops[0], loop2 = _ioLoops[1], relay1 = _ioRelay[0], faults = 0 } },
                         scp_modules = new[] { new { addr = ScpModule, connect = 3, status = _scpStatus, faults = 0 } },
                         relay_modules = new[] { new { ip_addr = Numeric(RelayModuleIp), line_addr = 1, connect = 3, loop1 = 0, loop2 = 0, relay1 = _rmuRelays[0], relay2 = _rmuRelays[1] } }

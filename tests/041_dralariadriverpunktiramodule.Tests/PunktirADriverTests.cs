@@ -217,6 +217,18 @@ public sealed class PunktirADriverTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task Combined_fault_bits_report_the_first_fault_not_connected()
+    {
+        await Download();
+        var (controller, s2) = (await Uid("AX_PUNKTIR_A_CONTROLLER", PunktirDevice.Numeric(PunktirDevice.ControllerIp)), await Uid("AX_PUNKTIR_A_SENSOR", 2));
+        await Until(controller, "STATE_CONNECTED");
+        _device.Fault(0x0009);
+        _device.Fault(0x0006, 2);
+        await Until(controller, "LKA_CASE_OPENED");
+        await Until(s2, "STATE_MODULE_DATA_ERROR");
+    }
+
+    [Fact]
     public async Task Commands_outside_the_unit_type_are_refused()
     {
         await Download();

@@ -68,12 +68,12 @@ internal class ControllerUnit(string uid, string name, ISettings settings)
   }
 
   /// <summary>
-  /// Matches whole values, not bits: a single set flag gives its name, but combined flags such as
-  /// 0x0003 match no case and report STATE_CONNECTED, as zero does.
+  /// Matches the lowest set flag, so combined flags such as 0x0003 report the first fault
+  /// (LKA_CASE_OPENED); zero, or an unknown lowest flag, reports STATE_CONNECTED.
   /// </summary>
   internal string SetupLkaFaults(int lkaFault)
   {
-    return lkaFault switch
+    return (lkaFault & -lkaFault) switch
     {
       LKA_NO_FAULTS => "STATE_CONNECTED",
       LKA_CASE_OPENED => "LKA_CASE_OPENED",
@@ -91,11 +91,11 @@ internal class ControllerUnit(string uid, string name, ISettings settings)
   
   /// <summary>
   /// The two cable break codes and the two short circuit codes collapse to one name each. Combined
-  /// or unknown bits fall back to STATE_CONNECTED.
+  /// bits report the lowest set one; an unknown lowest bit falls back to STATE_CONNECTED.
   /// </summary>
   internal string SetupModuleFaults(int moduleFault)
   {
-    return moduleFault switch
+    return (moduleFault & -moduleFault) switch
     { 
       MODULE_NO_FAULTS => "STATE_CONNECTED",
       MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",

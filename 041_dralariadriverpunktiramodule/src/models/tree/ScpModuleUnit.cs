@@ -52,11 +52,12 @@ internal class ScpModuleUnit(string uid, string name, ISettings settings)
   }
   
   /// <summary>
-  /// Exact match on the fault word; combined bits such as 0x0011 fall back to STATE_CONNECTED.
+  /// Matches the lowest set bit of the fault word, so combined bits such as 0x0011 report
+  /// STATE_MODULE_POWER_ERROR; zero, or an unknown lowest bit, reports STATE_CONNECTED.
   /// </summary>
   internal string SetupModuleFaults(int moduleFault)
   {
-    return moduleFault switch
+    return (moduleFault & -moduleFault) switch
     {
       MODULE_NO_FAULTS => "STATE_CONNECTED",
       MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",

@@ -66,12 +66,12 @@ internal class SensorUnit(string uid, string name, ISettings settings)
   }
   
   /// <summary>
-  /// The fault word is compared as one value: a single flag gives its name, while zero, combined
-  /// flags and unknown codes all report STATE_CONNECTED.
+  /// The lowest set flag of the fault word gives its name, so combined flags report their first
+  /// fault, while zero, or an unknown lowest flag, reports STATE_CONNECTED.
   /// </summary>
   internal string SetupModuleFaults(int state)
   {
-    return state switch
+    return (state & -state) switch
     {
       MODULE_NO_FAULTS => "STATE_CONNECTED",
       MODULE_POWER_ERROR => "STATE_MODULE_POWER_ERROR",
