@@ -134,6 +134,10 @@ public class ModbusSlaveJobsTests : IAsyncLifetime
         await Until(async () => _messages.OfType<IEvent>().FirstOrDefault(e => e.Id == "VALUE" && e.Uid == register(2) && e.Description == "7"));
         Assert.Contains(await _driver.GetCurrentStates(register(2)), s => s.Id == "VALUE" && s.Name == "7");
         Assert.Equal("7", (await _driver.PerformAction(new IxrarenAction(register(2), "GET_VALUE", settings()), _cts.Token)).Description);
+        // A write above 32767 is published as the signed value that is stored and that SET_VALUE takes.
+        await slave.WriteSingleRegisterAsync(1, 0, 40000);
+        Assert.Equal("-25536", (await Until(async () => _messages.OfType<IEvent>().FirstOrDefault(e => e.Id == "VALUE" && e.Uid == register(0)))).Description);
+        Assert.Equal("-25536", (await _driver.PerformAction(new IxrarenAction(register(0), "GET_VALUE", settings()), _cts.Token)).Description);
 
         // Registers and slaves the configuration does not hold are refused with exception answers.
         Assert.Equal(2, (await Assert.ThrowsAsync<SlaveException>(() => slave.ReadHoldingRegistersAsync(1, 2, 2))).SlaveExceptionCode);
@@ -148,7 +152,8 @@ public class ModbusSlaveJobsTests : IAsyncLifetime
         await _driver.ApplySettings(Root, settings(("port", other)), _cts.Token);
         await settled(marker, register(2), 2);
         slave = await master(other);
-        Assert.Equal([0, 65534, 7], await Until(async () => await slave.ReadHoldingRegistersAsync(9, 0, 3)));
+        Assert.Equal([40000, 65534, 7], await Until(async () => await slave.ReadHoldingRegistersAsync(9, 0, 3)));
+        await Until(async () => (await _driver.GetCurrentStates(register(0))).FirstOrDefault(s => s.Id == "VALUE" && s.Name == "-25536"));
         await _driver.DeleteUnit(Root, _cts.Token);
         Assert.Empty(_driver.Uids);
     }

@@ -64,13 +64,13 @@ public static class DriverExtensions
 
         if (unitType == Constants.MODBUS_SLAVE_HOLDING_REGISTER)
         {
-            var value = ev.Value.ToString();
+            // Registers hold signed 16-bit values, as SET_VALUE takes them, so a written 40000 is
+            // published and stored alike as -25536.
+            var value = ((short)ev.Value).ToString();
             // The states keep a state's first name while it stays active, so the old value is
             // unset before the new one is set.
             child.UnsetState(localizer, Constants.VALUE);
             child.ListCurrentStates.Update(child.CreateState(Constants.VALUE, value, true));
-            // The cast keeps only the low 16 bits, so a written 40000 is stored as -25536 while
-            // the state text above still reads 40000.
             await api.UpdateHoldingRegisterAsync(devUnit.Uid, ev.Address, (short)ev.Value, token);
             return child.CreateEvent(Constants.VALUE,value, value);
         }
