@@ -94,12 +94,12 @@ internal class Partition : IxrarenUnit, IStreletzUnit
 
     private (string State, AlarmLevel Level) MapApiStateToDriverState(int stateCode, object? flags)
     {
-        // Codes 1 and 5 map to ARM state but NORMAL level, while code 8 gives ARM level with no
-        // state and is therefore dropped.
+        // The level agrees with GetAlarmLevel for the state: DISCONNECTED (0, 4) and ALARM (9) at
+        // Alarm, ARM (1, 5) at ARM.
         var level = stateCode switch
         {
-            4 => AlarmLevel.Alarm,
-            8 => AlarmLevel.ARM,
+            0 or 4 => AlarmLevel.Alarm,
+            1 or 5 => AlarmLevel.ARM,
             9 => AlarmLevel.Alarm,
             _ => AlarmLevel.NORMAL
         };
