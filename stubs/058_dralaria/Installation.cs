@@ -36,7 +36,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         public bool Online { get; set; } = true;
     }
 
-    public sealed record AccessPoint(string Name, AccessPointType Type, AccessPointBaseState State, LocalEndpoint Endpoint);
+    public sealed record AccessPoint(string Name, string Title, AccessPointType Type, AccessPointBaseState State, LocalEndpoint Endpoint);
 
     private readonly StorageService _storage = new(context, new StorageServiceConfiguration());
     private readonly List<LocalEndpoint> _endpoints = new();
@@ -51,9 +51,9 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         await ControllerAdd("nc8k-1", "NC8K", "Controller 1");
         await ControllerAdd("nc60km-1", "NC60KM", "Controller 2");
         await ControllerAdd("nc100k-1", "NC100K", "Controller 3");
-        await Point("door1", AccessPointType.Door, new AccessPointDoorState { State = DoorStateType.Closed, LockState = LogicalStateType.On, GuardMode = GuardModeType.Disarmed });
-        await Point("turnstile1", AccessPointType.Turnstile, new AccessPointTurnstileState { State = TurnstileStateType.Closed, LockStateDirection0 = LogicalStateType.On, LockStateDirection1 = LogicalStateType.On });
-        await Point("gateway1", AccessPointType.Gateway, new AccessPointGatewayState { State = GatewayStateType.Idle, StateDirection0 = DoorStateType.Closed, StateDirection1 = DoorStateType.Closed, LockStateDirection0 = LogicalStateType.On, LockStateDirection1 = LogicalStateType.On });
+        await Point("door1", "Door 1", AccessPointType.Door, new AccessPointDoorState { State = DoorStateType.Closed, LockState = LogicalStateType.On, GuardMode = GuardModeType.Disarmed });
+        await Point("turnstile1", "Turnstile 1", AccessPointType.Turnstile, new AccessPointTurnstileState { State = TurnstileStateType.Closed, LockStateDirection0 = LogicalStateType.On, LockStateDirection1 = LogicalStateType.On });
+        await Point("gateway1", "Gateway 1", AccessPointType.Gateway, new AccessPointGatewayState { State = GatewayStateType.Idle, StateDirection0 = DoorStateType.Closed, StateDirection1 = DoorStateType.Closed, LockStateDirection0 = LogicalStateType.On, LockStateDirection1 = LogicalStateType.On });
 
         var host = await Endpoint(NCHostClient.Signature, "nc_host");
         await host.Commands.AddHandler<DevicesListArguments>((handler, arguments) => handler.TryRespondOk(new DevicesListResponse(Controllers.Select(Digest))));
@@ -108,12 +108,12 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         await Verbalized(controller.Endpoint, online ? "connected" : "disconnected", new JObject(), Item(DataItemType.Device, name));
     }
 
-    private async Task Point(string name, AccessPointType type, AccessPointBaseState state)
+    private async Task Point(string name, string title, AccessPointType type, AccessPointBaseState state)
     {
         state.Connected = true;
         state.Enabled = true;
         state.AbsoluteBlockMode = state.RelativeBlockMode = state.EmergencyMode = LogicalStateType.Off;
-        var point = new AccessPoint(name, type, state, await Endpoint(AccessPointBaseAPI.Signature.WithName(name), $"access_point_{type.ToString().ToLowerInvariant()}"));
+        var point = new AccessPoint(name, title, type, state, await Endpoint(AccessPointBaseAPI.Signature.WithName(name), $"access_point_{type.ToString().ToLowerInvariant()}"));
         AccessPoints.Add(point);
         foreach (var (command, change) in Changes())
             await point.Endpoint.Commands.AddHandler(handler => Perform(point, handler, change), new DeliveryHandlerParameters { InvokationFilter = DeliveryInvocationFilter.ByName(command) });
@@ -177,7 +177,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         if (opening && point.State.AbsoluteBlockMode == LogicalStateType.On) { await handler.TryRespondRejected(); return; }
         if (change(point.State) is not { } @event) { await handler.TryRespondRejected(); return; }
         await point.Endpoint.StateEmit(point.State);
-        await Verbalized(point.Endpoint, @event, new JObject(), Item(DataItemType.AccessPoint, point.Name));
+        await Verbalized(point.Endpoint, @event, new JObject(), Item(DataItemType.AccessPoint, point.Title, point.Name));
         await handler.TryRespondOk();
     }
 
@@ -187,7 +187,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
     public Task Pass(string name, string card, string? holder)
     {
         var point = AccessPoints.First(x => x.Name == name);
-        var items = new List<DataItem> { Item(DataItemType.AccessPoint, name) };
+        var items = new List<DataItem> { Item(DataItemType.AccessPoint, point.Title, name) };
         if (holder is null) return Verbalized(point.Endpoint, "access denied", new JObject(), [.. items, Item(DataItemType.IdentifierCode, card)]);
         return Verbalized(point.Endpoint, "access granted", new JObject(), [.. items, Item(DataItemType.Identifier, card), Item(DataItemType.Subject, holder)]);
     }
@@ -200,7 +200,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         var point = AccessPoints.First(x => x.Name == name);
         if (point.State is AccessPointDoorState door) door.State = DoorStateType.Breaking;
         await point.Endpoint.StateEmit(point.State);
-        await Verbalized(point.Endpoint, "broken", new JObject(), Item(DataItemType.AccessPoint, name));
+        await Verbalized(point.Endpoint, "broken", new JObject(), Item(DataItemType.AccessPoint, point.Title, name));
     }
 
     /// <summary>
@@ -214,7 +214,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
         await Verbalized(endpoint, "territory entry", new JObject { ["territory_id"] = territory.Id, ["identifiers"] = new JArray(holder) }, Item(DataItemType.Territory, territory.Title), Item(DataItemType.Subject, holder));
     }
 
-    private static DataItem Item(DataItemType type, string title) => new() { Type = type.ToSerializationString(), ID = title, Title = title };
+    private static DataItem Item(DataItemType type, string title, string? id = null) => new() { Type = type.ToSerializationString(), ID = id ?? title, Title = title };
 
     private async Task Verbalized(LocalEndpoint endpoint, string title, JObject payload, params DataItem[] items)
     {
@@ -232,7 +232,7 @@ public sealed class Installation(IServiceContext context) : IAsyncDisposable
 
     private AccessPointDigestDto Digest(AccessPoint point) => new()
     {
-        Name = point.Name, Type = point.Type, Title = point.Name, Enabled = true,
+        Name = point.Name, Type = point.Type, Title = point.Title, Enabled = true,
         Endpoint = point.Endpoint.Signature, ProviderEndpoint = NCHostClient.Signature
     };
 

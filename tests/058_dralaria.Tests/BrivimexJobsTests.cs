@@ -103,22 +103,22 @@ public class BrivimexJobsTests : IAsyncLifetime
         await waitStates(uid("Controller 2"), s => s.Contains("CONNECTED") && s.Contains("USERBASEISDEFRAGMENTED_ON"));
 
         // Actions: the door opens; under absolute block it refuses, and the result says so.
-        var opened = await _driver.PerformAction(new IxrarenAction(uid("door1"), "OPEN_BRIVIMEX_DOOR", null!), _cts.Token);
+        var opened = await _driver.PerformAction(new IxrarenAction(uid("Door 1"), "OPEN_BRIVIMEX_DOOR", null!), _cts.Token);
         Assert.Equal(("SYS_INFO", "Command performed"), (opened.Id, opened.Description));
-        await waitStates(uid("door1"), s => s.Contains("DOOR_OPEN") && s.Contains("DOOR_LOCK_OFF"));
-        await _driver.PerformAction(new IxrarenAction(uid("door1"), "ABSOLUTE_ON_BRIVIMEX_DOOR", null!), _cts.Token);
-        await waitStates(uid("door1"), s => s.Contains("DOOR_ABSOLUTE_BLOCK_MODE_ON"));
-        var refused = await _driver.PerformAction(new IxrarenAction(uid("door1"), "OPEN_BRIVIMEX_DOOR", null!), _cts.Token);
+        await waitStates(uid("Door 1"), s => s.Contains("DOOR_OPEN") && s.Contains("DOOR_LOCK_OFF"));
+        await _driver.PerformAction(new IxrarenAction(uid("Door 1"), "ABSOLUTE_ON_BRIVIMEX_DOOR", null!), _cts.Token);
+        await waitStates(uid("Door 1"), s => s.Contains("DOOR_ABSOLUTE_BLOCK_MODE_ON"));
+        var refused = await _driver.PerformAction(new IxrarenAction(uid("Door 1"), "OPEN_BRIVIMEX_DOOR", null!), _cts.Token);
         Assert.StartsWith("Command failed", refused.Description);
-        await _driver.PerformAction(new IxrarenAction(uid("turnstile1"), "OPEN_DIRECTION1_BRIVIMEX_DOOR", null!), _cts.Token);
+        await _driver.PerformAction(new IxrarenAction(uid("Turnstile 1"), "OPEN_DIRECTION1_BRIVIMEX_DOOR", null!), _cts.Token);
         Assert.Equal(["TURNSTILE_ABSOLUTE_BLOCK_MODE_OFF", "TURNSTILE_CONNECTED", "TURNSTILE_EMERGENCY_MODE_OFF", "TURNSTILE_LOCK_DIRECTION0_ON", "TURNSTILE_LOCK_DIRECTION1_OFF", "TURNSTILE_OPENDIRECTION1", "TURNSTILE_RELATIVE_BLOCK_MODE_OFF"],
-            (await waitStates(uid("turnstile1"), s => s.Contains("TURNSTILE_OPENDIRECTION1"))).Order());
+            (await waitStates(uid("Turnstile 1"), s => s.Contains("TURNSTILE_OPENDIRECTION1"))).Order());
 
         // Events: a pass names its card (hex on the bus, decimal here), a forced door, a controller going offline, an entry.
         await _installation.Services.Pass("door1", "1A2B", "Ivanov");
-        Assert.Equal("Ivanov, Card: 6699", (await waitEvent("ACCESS_IN", uid("door1"))).Description);
+        Assert.Equal("Ivanov, Card: 6699", (await waitEvent("ACCESS_IN", uid("Door 1"))).Description);
         await _installation.Services.Forced("door1");
-        await waitEvent("BROKEN", uid("door1"));
+        await waitEvent("BROKEN", uid("Door 1"));
         await _installation.Services.ControllerOnline("nc8k-1", false);
         await waitEvent("DISCONNECTED", uid("Controller 1"));
         await waitStates(uid("Controller 1"), s => s.SequenceEqual(["DISCONNECTED"]));

@@ -431,9 +431,9 @@ namespace dralaria.driver.brivimex.mqtt.module
                 {
                     case StateEvent<Brivimex.AccessPoint.States.AccessPointDoorState> accessPointDoor:
                         {
-                            // Door, turnstile and gateway states are matched by the "acc_title"
+                            // Door, turnstile and gateway states are matched by the "acc_name"
                             // setting against the node name.
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_name", "").ToString() == accessPointDoor.NodeName)?.FirstOrDefault();
 
                             if (ap == null || accessPointDoor.State == null)
                                 return;
@@ -467,7 +467,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                         break;
                     case StateEvent<Brivimex.AccessPoint.States.AccessPointTurnstileState> accessPointTurnstile:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointTurnstile.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_name", "").ToString() == accessPointTurnstile.NodeName)?.FirstOrDefault();
 
                             if (ap == null || accessPointTurnstile.State == null)
                                 return;
@@ -495,7 +495,7 @@ namespace dralaria.driver.brivimex.mqtt.module
                         break;
                     case StateEvent<Brivimex.AccessPoint.States.AccessPointGatewayState> accessPointGateway:
                         {
-                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_title", "").ToString() == accessPointGateway.NodeName)?.FirstOrDefault();
+                            var ap = root.GetChildren().Where(x => x.Settings.Get("acc_name", "").ToString() == accessPointGateway.NodeName)?.FirstOrDefault();
 
                             if (ap == null || accessPointGateway.State == null)
                                 return;

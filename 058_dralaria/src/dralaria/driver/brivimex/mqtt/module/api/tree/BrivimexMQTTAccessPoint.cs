@@ -24,7 +24,7 @@ public record BrivimexMQTTAccessPoint : IMQTTHardwareChild
     public virtual string DeviceType => "BRIVIMEX_MQTT_ACCESS_POINT";
 
     /// <summary>
-    /// Built fresh on every read; commands find the access point by acc_name, states and events
+    /// Built fresh on every read; commands and states find the access point by acc_name, events
     /// by acc_title.
     /// </summary>
     public IDictionary<string, object> Settings

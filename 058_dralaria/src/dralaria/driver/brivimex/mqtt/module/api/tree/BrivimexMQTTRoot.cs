@@ -502,11 +502,11 @@ namespace dralaria.driver.brivimex.mqtt.module.api.tree
                 case "access_point_door":
                     {
                         // A door-schema state can come from a turnstile access point. The sender
-                        // is matched by its Title against nameFrom, and First throws if no child
-                        // has that title. The match is also made before the payload is read, so
-                        // the type it is parsed into follows the child tree rather than the
-                        // schema.
-                        if(Childs!.First(c => c.Title == nameFrom).GetType()==typeof(BrivimexMQTTAccessPointTurnstile))
+                        // is matched by its Name, the name its client was created with, against
+                        // nameFrom; a sender not in the tree is read as a door. The match is also
+                        // made before the payload is read, so the type it is parsed into follows
+                        // the child tree rather than the schema.
+                        if(Childs!.OfType<IMQTTHardwareChild>().FirstOrDefault(c => c.Name == nameFrom)?.GetType()==typeof(BrivimexMQTTAccessPointTurnstile))
                         {
                             StateEvent<AccessPointTurnstileState> args =
                             new StateEvent<AccessPointTurnstileState>(nameFrom, arg.Delivery.Payload.FromJson<AccessPointTurnstileState>(), Address.ToString());
