@@ -852,7 +852,10 @@ namespace RunModule
             // 32-33 ACCT. These only line up if the phone number takes eight bytes.
             List<byte> cfgData = new List<byte>();
 
-            cfgData.AddRange(getParamUShortBytes(RubiconParams.F_LEVEL));            //# Переменная - F_level
+            // A non-zero F_LEVEL is sent with 0x6000 added in, as LEVEL_ID is, and zero stays zero,
+            // as CreateConfigParams reads it back.
+            int fLevel = DrarerexParams.GetParamAsInt32(RubiconParams.F_LEVEL);
+            cfgData.AddRange(BitConverter.GetBytes((ushort)(fLevel == 0 ? 0 : fLevel | 0x6000)));            //# Переменная - F_level
             cfgData.AddRange(getParamUShortBytes(RubiconParams.FILTERS));            //# Устанавливаемые фильтры
             cfgData.Add(getParamByte(RubiconParams.CNT2VAL));                        //# Константа для работы в режиме набирания номера
             cfgData.AddRange(getParamUShortBytes(RubiconParams.ADCLIMITMIN));        //# Порог определения параметров сети

@@ -215,6 +215,22 @@ public class RubiconJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_sub_units_settings_read_from_the_panel_are_written_back_unchanged()
+    {
+        // A TI unit: F_LEVEL 5 as 0x6005, filters, dialling settings, phone number 12345 and ACCT 1A2B.
+        byte[] ti = [0x05, 0x60, 7, 0, 0x10, 0x20, 0, 1, 3, 4, 0, 0, 0x12, 0x34, 0x5A, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0, 0,
+            0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0xAA, 0, 0, 0x1A, 0x2B, 0xFF, 0xFF];
+        lock (_panel.Files)
+            _panel.Files[0x5002] = [10, 4, 40, 0, 0, 0, 0x00, 0x50, 1, 0, 0, 0xF6, 0x01, 0x2D, .. ti];
+        await download();
+        Assert.NotNull(await _driver.GetElement(u => u.InternalType == "AXRBC_SU_TI"));
+
+        await act(Root, "WRITE_CFG");
+        await waitEvent("SYSTEM_MESSAGE", Root, e => e.Description == "Конфигурация записана успешно");
+        Assert.Equal(ti[..2], _panel.Files[0x5002][14..16]);
+    }
+
+    [Fact]
     public async Task An_unreachable_panel_or_a_missing_serial_gives_link_lost_with_the_reason()
     {
         // Bound without listening, the port refuses connections, and no other listener takes it meanwhile.
