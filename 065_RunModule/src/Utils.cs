@@ -69,14 +69,14 @@ namespace RunModule
         }
 
         /// <summary>
-        /// Digits of the number, one character a byte, after a count byte.
+        /// The number in eight bytes, one digit a half byte, the first in the high half, padded with
+        /// A digits as the TI block reads it back; for example "12345" gives 12 34 5A AA AA AA AA AA.
+        /// Digits past the sixteenth are dropped.
         /// </summary>
         internal static List<byte> GetPhoneNumberBytes(string number)
         {
-            var digits = new string(number.Where(c => char.IsDigit(c) || c == '+').ToArray());
-            var result = new List<byte> { (byte)digits.Length };
-            result.AddRange(digits.Select(c => (byte)c));
-            return result;
+            var digits = new string(number.Where(char.IsAsciiDigit).Take(16).ToArray()).PadRight(16, 'A');
+            return Enumerable.Range(0, 8).Select(i => Convert.ToByte(digits.Substring(i * 2, 2), 16)).ToList();
         }
 
         #region Files

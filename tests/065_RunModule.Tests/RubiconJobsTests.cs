@@ -227,7 +227,7 @@ public class RubiconJobsTests : IAsyncLifetime
 
         await act(Root, "WRITE_CFG");
         await waitEvent("SYSTEM_MESSAGE", Root, e => e.Description == "Конфигурация записана успешно");
-        Assert.Equal(ti[..2], _panel.Files[0x5002][14..16]);
+        Assert.Equal(Convert.ToHexString(ti), Convert.ToHexString(_panel.Files[0x5002][14..]));
     }
 
     [Fact]
