@@ -82,6 +82,11 @@ public class StrelecProtocolTests
         Assert.Equal([0xCD], answer.Data);
         Assert.Null(DevicePacket.FromPacket(packet(0x85, 0x90, 0x09, 0x01, 0x01, 0x07)));
         Assert.Null(DevicePacket.FromPacket(packet(0x85, 0x90, 0x09, 0x00, 0x01)));
+
+        // A Neuron ID answer holds the subnet and the 48-bit ID in the bytes ahead of its data.
+        var neuron = DevicePacket.FromPacket(packet(0x85, 0x90, 0x09, 0x18, 0x02, 0x01, 0x23, 0x45, 0x67, 0x89, 0xAB, 0xCD))!;
+        Assert.Equal(((byte)2, 0x0123456789ABL), (neuron.Address.AsNeuronIdAddress.Subnet, neuron.Address.AsNeuronIdAddress.NeuronID));
+        Assert.Equal([0xCD], neuron.Data);
     }
 
     [Fact]

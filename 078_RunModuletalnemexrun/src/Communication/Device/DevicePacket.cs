@@ -114,7 +114,7 @@ namespace RunModule.talnemex_run.Communication.Device
                         return null;
                     }
 
-                    devPack.Address = new DeviceNeuronIdAddress(ds.GetByte(3, 7, 8), ds.GetLong(4, 0, 48));
+                    devPack.Address = new DeviceNeuronIdAddress(ds.GetByte(3, 7, 8), ds.GetLong(4, 7, 48));
                     devPack.Data.AddRange(ds.GetBytes(10, ds.Count - 10));
                     break;
             }
