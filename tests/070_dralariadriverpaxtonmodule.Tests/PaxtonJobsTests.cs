@@ -173,9 +173,9 @@ public class PaxtonJobsTests : IAsyncLifetime
         await repository.UpdateLastEventIdAsync(3, "b");
         var again = new EventRepository(NullLogger.Instance, contexts.CreateDbContext());
         Assert.Equal((9UL, 3UL), (await again.GetLastEventIdAsync("a"), await again.GetLastEventIdAsync("b")));
-        // Without its row, a device gets the id last read for any device.
+        // Without its row, a device gets the id last read for itself, and one never read gets 0.
         contexts.CreateDbContext().ClearDatabase("a");
-        Assert.Equal(3UL, await again.GetLastEventIdAsync("a"));
+        Assert.Equal((9UL, 0UL), (await again.GetLastEventIdAsync("a"), await again.GetLastEventIdAsync("c")));
         Assert.Equal(0UL, await new EventRepository(NullLogger.Instance, contexts.CreateDbContext()).GetLastEventIdAsync("a"));
     }
 }

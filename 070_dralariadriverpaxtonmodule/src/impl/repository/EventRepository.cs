@@ -12,10 +12,10 @@ public class EventRepository
     private readonly ILogger _logger;
     private readonly PaxtonContext _dbContext;
     /// <summary>
-    /// This value is shared by all devices. A device without a stored row receives the ID last read
-    /// or written for any device, and 0 before that.
+    /// The ID last read or written for each device. A device without a stored row receives its own
+    /// value, and 0 before that.
     /// </summary>
-    private ulong _lastEventId;
+    private readonly Dictionary<string, ulong> _lastEventIds = new();
 
     /// <summary>
     /// Initializes a new instance of the <see cref="EventRepository"/> class.
@@ -42,20 +42,20 @@ public class EventRepository
             // No stored row means the device has not been processed yet.
             if (lastEvent == null)
             {
-                // If no record is found, return the current in-memory value.
-                return _lastEventId;
+                // If no record is found, return the device's current in-memory value.
+                return _lastEventIds.GetValueOrDefault(deviceIndex);
             }
 
             // Sync the in-memory value and return it.
-            _lastEventId = lastEvent.LastEventId;
-            return _lastEventId;
+            _lastEventIds[deviceIndex] = lastEvent.LastEventId;
+            return lastEvent.LastEventId;
         }
         catch (Exception ex)
         {
-            // On a database failure the last in-memory ID is returned, so the caller continues
+            // On a database failure the device's last in-memory ID is returned, so the caller continues
             // from there.
             _logger.LogError($"GetLastEvent error - {ex.Message} ||| {ex.InnerException}");
-            return _lastEventId;
+            return _lastEventIds.GetValueOrDefault(deviceIndex);
         }
     }
 
@@ -71,7 +71,7 @@ public class EventRepository
         {
             // Retrieve an existing record asynchronously.
             var lastEvent = await _dbContext.LastEvents.FirstOrDefaultAsync(x=>x.DeviceIndex == deviceIndex);
-            // A new row does not update _lastEventId; only existing rows do.
+            // A new row does not update _lastEventIds; only existing rows do.
             if (lastEvent == null)
             {
                 // If no record exists, add a new one using AddAsync.
@@ -80,8 +80,8 @@ public class EventRepository
             else
             {
                 // Update the in-memory value and set it on the retrieved record.
-                _lastEventId = lastEventId;
-                lastEvent.LastEventId = _lastEventId;
+                _lastEventIds[deviceIndex] = lastEventId;
+                lastEvent.LastEventId = lastEventId;
             }
 
             // Persist changes to the database asynchronously.
