@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Diagnostics;
 using dralaria.driver.hikvision.module.service;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -109,6 +110,15 @@ public class HikvisionJobsTests : IAsyncLifetime
         Assert.True(_receiver.FindZone(2)!.Bypassed);
         await _driver.PerformAction(new IxrarenAction(relay, "OPEN_OUTPUT", null!), _cts.Token);
         await waitStates(relay, s => s.Contains("OPEN"));
+        // The states follow the receiver every param_poll_interval ms: four switches of the relay, each awaited in turn,
+        // take far less than the 6 s that polls 2 s apart would need.
+        var switches = Stopwatch.StartNew();
+        foreach (var open in new[] { false, true, false, true })
+        {
+            _receiver.SetOutput(open);
+            await waitStates(relay, s => s.Contains(open ? "OPEN" : "CLOSED"));
+        }
+        Assert.True(switches.ElapsedMilliseconds < 5000, $"{switches.ElapsedMilliseconds} ms");
         // An action the unit's type does not take comes back as an error event.
         Assert.Equal("ERROR", (await _driver.PerformAction(new IxrarenAction(relay, "DISARM", null!), _cts.Token)).Id);
 

@@ -197,7 +197,7 @@ internal class HikvisionDriver : Driver<IHikvisionApi>
         await root.SetState(Localizer, "DISCONNECTED", token);
       }
 
-      await Task.Delay(2000, token);
+      await Task.Delay(root.GetConnectionSettings().PollInterval, token);
     }
   }
 
