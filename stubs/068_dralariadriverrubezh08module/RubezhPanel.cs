@@ -286,7 +286,7 @@ public class Panel
             {
                 var found = records.Where(x => number(x, 1) == number(data, 2)).ToList();
                 if (found.Count == 0) return (NOT_FOUND, []);
-                if (op == 5) return (OK, [type, op, .. found[0], 0, 0]);
+                if (type == USER && op == 5) return (OK, [type, op, .. found[0], 0, 0]);
                 records.RemoveAll(found.Contains);
             }
             else if (op != list && op is >= 1 and <= 4 && data.Length > 4)

@@ -203,6 +203,27 @@ public class RubezhJobsTests : IAsyncLifetime
     }
 
     [Fact]
+    public async Task A_deleted_levels_number_is_taken_again()
+    {
+        await start(_panel.Port, _panel.Serial);
+        // The panel's first event stores the device that the links name.
+        await waitEvent("EVENT0001", Root);
+        var consumer = _provider.GetRequiredService<IDriverContext>().GetService<IEnumerable<IFactoryDataProcessor>>()
+            .Single(f => f.AsmName == "dralaria.driver.rubezh_08").CreateConsumer(Root);
+        static Level level(int i) => new($"l{i}", i, "Office", [], new Dictionary<string, object>());
+
+        // 251 levels made one after another, each one's predecessor deleted: one level stands at a time, far below
+        // the panel's 250, and the last one takes number 1 again.
+        Assert.Equal(DataError.NoError, await consumer.Update((Level?)null, level(0), _cts.Token));
+        for (var i = 1; i <= 250; i++)
+        {
+            Assert.Equal(DataError.NoError, await consumer.Update((Level?)null, level(i), _cts.Token));
+            Assert.Equal(DataError.NoError, await consumer.Update(level(i - 1), (Level?)null, _cts.Token));
+        }
+        Assert.Equal(1, Assert.Single(_panel.Access[Panel.LEVEL])[1]);
+    }
+
+    [Fact]
     public async Task A_panel_of_another_serial_leaves_the_device_disconnected()
     {
         await start(_panel.Port, 7);

@@ -38,7 +38,12 @@ internal class AccessLevelApi : IAccessLevelApi
 		{
 			SerialNumber = _rubezhApi.SerialNumber,
 			InnerId = level.Uid,
-			OuterId = await _repository.NextOuterId<RubezhAccessLevelLink>(_rubezhApi.SerialNumber, token)
+			// The lowest of the panel's 250 numbers that no link holds, so a deleted level's number is
+			// taken again; with all of them held it is 251, which the store refuses.
+			OuterId = (ushort)Enumerable.Range(1, 250)
+				.Except((await _repository.GetLinks<RubezhAccessLevelLink>(_rubezhApi.SerialNumber, x => x.RubezhAccessLevelLinks, token))
+					.Select(x => (int)x.OuterId))
+				.DefaultIfEmpty(251).First()
 		};
 
 		var create = await _rubezhApi.CreateAccessLevel(token, (await toRubezhRights((byte)link.OuterId, level, token)).ToArray());
