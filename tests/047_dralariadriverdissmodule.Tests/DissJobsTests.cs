@@ -1,4 +1,7 @@
 using System.Collections.Concurrent;
+using System.Reflection;
+using dralaria.driver.diss.module.api;
+using dralaria.driver.diss.module.api.interfaces;
 using dralaria.driver.diss.module.services;
 using dralaria.lib.core.module.containers;
 using dralaria.lib.driver.service;
@@ -120,6 +123,24 @@ public class DissJobsTests : IAsyncLifetime
 
         _server.Card("Door 1", 77, true, "R1");
         await Until(() => _bus.OfType<IEvent>().Any(e => e.Id == "ACCESS_IN" && e.Uid == door && e.Description == "Card 77 at Door 1 (R1)"));
+    }
+
+    [Fact]
+    public async Task A_restarted_driver_resumes_card_events_after_the_stored_time()
+    {
+        await Download();
+        _server.Card("Door 1", 77, true, "R1");
+        var repository = _provider.GetRequiredService<IDissRepository>();
+        for (var i = 0; i < 600 && await repository.GetLastEventTime("127.0.0.1", default) == DateTimeOffset.MinValue; i++)
+            await Task.Delay(100);
+        // The driver starts again as in a new process, whose first poll has not run yet.
+        typeof(DissApi).GetField("isFirstIteration", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, true);
+        _ = _driver.PostInitialize(Root).AsTask();
+        var second = DateTime.Now.Second;
+        await Until(() => DateTime.Now.Second != second);
+        _server.Card("Door 1", 78, true, "R1");
+        await Until(() => _bus.OfType<IEvent>().Any(e => e.Description == "Card 78 at Door 1 (R1)"));
+        Assert.Single(_bus.OfType<IEvent>(), e => e.Description == "Card 77 at Door 1 (R1)");
     }
 
     [Fact]

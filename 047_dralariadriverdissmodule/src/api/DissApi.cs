@@ -82,10 +82,12 @@ namespace dralaria.driver.diss.module.api
                 // Re-read every pass so a time saved by another poller for the same Ip is picked
                 // up; the key is the controller address, not this instance.
                 var lastEventTime = await _repository.GetLastEventTime(_connectionSettings.Ip, token);
+                // A stored time outlives a restart, so the first poll filters by it as any other.
+                if (lastEventTime != DateTimeOffset.MinValue) isFirstIteration = false;
                 var fromDate = DateTimeOffset.MinValue;
-                // isFirstIteration is static, so only the first poll of the whole process asks
-                // from DateTimeOffset.MinValue and yields everything unfiltered; later DissApi
-                // instances start filtering at once.
+                // isFirstIteration is static, so only the first poll of the whole process, with no
+                // stored time, asks from DateTimeOffset.MinValue and yields everything unfiltered;
+                // later DissApi instances start filtering at once.
                 // With no stored time the window starts at MinValue, which has no second before it.
                 if (false == isFirstIteration && lastEventTime != DateTimeOffset.MinValue)
                 {
