@@ -111,8 +111,9 @@ public class BrivimexJobsTests : IAsyncLifetime
         var refused = await _driver.PerformAction(new IxrarenAction(uid("Door 1"), "OPEN_BRIVIMEX_DOOR", null!), _cts.Token);
         Assert.StartsWith("Command failed", refused.Description);
         await _driver.PerformAction(new IxrarenAction(uid("Turnstile 1"), "OPEN_DIRECTION1_BRIVIMEX_DOOR", null!), _cts.Token);
-        Assert.Equal(["TURNSTILE_ABSOLUTE_BLOCK_MODE_OFF", "TURNSTILE_CONNECTED", "TURNSTILE_EMERGENCY_MODE_OFF", "TURNSTILE_LOCK_DIRECTION0_ON", "TURNSTILE_LOCK_DIRECTION1_OFF", "TURNSTILE_OPENDIRECTION1", "TURNSTILE_RELATIVE_BLOCK_MODE_OFF"],
-            (await waitStates(uid("Turnstile 1"), s => s.Contains("TURNSTILE_OPENDIRECTION1"))).Order());
+        // The states of one message are set one after another, so the wait takes all of them before comparing.
+        string[] turnstile = ["TURNSTILE_ABSOLUTE_BLOCK_MODE_OFF", "TURNSTILE_CONNECTED", "TURNSTILE_EMERGENCY_MODE_OFF", "TURNSTILE_LOCK_DIRECTION0_ON", "TURNSTILE_LOCK_DIRECTION1_OFF", "TURNSTILE_OPENDIRECTION1", "TURNSTILE_RELATIVE_BLOCK_MODE_OFF"];
+        Assert.Equal(turnstile, (await waitStates(uid("Turnstile 1"), s => turnstile.All(s.Contains))).Order());
 
         // Events: a pass names its card (hex on the bus, decimal here), a forced door, a controller going offline, an entry.
         await _installation.Services.Pass("door1", "1A2B", "Ivanov");
